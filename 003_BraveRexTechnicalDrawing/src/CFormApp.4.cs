@@ -1,0 +1,8 @@
+namespace BraveRex.TechnicalDrawing
+{
+    using System.Windows.Forms;
+
+    public partial class CFormApp : Form
+    {
+    }
+}

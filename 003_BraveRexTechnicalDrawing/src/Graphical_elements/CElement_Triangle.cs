@@ -1,0 +1,29 @@
+using System.Drawing;
+using System.Xml.Serialization;
+using System.Windows.Forms;
+using BraveRex.TechnicalDrawing.Object_properties;
+using BraveRex.TechnicalDrawing.Properties;
+
+namespace BraveRex.TechnicalDrawing.Graphical_elements 
+{
+	public class CElement_Triangle : CElement_Shape
+	{
+		public CElement_Triangle()
+		{
+		}
+
+        /// <summary>
+        /// Drawing a triangle on screen has no effect.
+        /// </summary>
+        public override void Draw(System.Drawing.Graphics g, float ftScale)
+        {
+        }
+
+        /// <summary>
+        /// Printing a triangle has no effect.
+        /// </summary>
+        public override void Print(System.Drawing.Graphics g, float ftScale)
+        {
+        }
+    }
+}

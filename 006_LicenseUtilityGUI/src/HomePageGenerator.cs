@@ -1,0 +1,19 @@
+using resourcesGui;
+using Welvidex.Protection.Managed;
+using System.Windows.Controls;
+using System.Windows;
+
+namespace LicenseUtility.GUI
+{
+    public class HomePageGenerator : INavigatorHomePageGenerator
+    {
+        /// <summary>
+        /// Builds the home control and returns its data context, which the navigator pushes as the
+        /// first page.
+        /// </summary>
+        public NavigatorPageDataContext GenerateHomePage(NavigatorDataContext navigatorDataContext)
+        {
+            return new HomePageControl(navigatorDataContext).DataContext as HomePageDataContext;
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+
+namespace EC7.MathT
+{
+    public class ParametricLineEquation3D
+    {
+
+        private List<double> _equationParameters;
+
+        public List<double> EquationParameters {
+            get {
+                return _equationParameters;
+            }
+            set {
+                this._equationParameters = value;
+            }
+        }
+
+        public void SetParametricEquation(double x1, double y1, double z1, double x2, double y2, double z2)
+        {
+            // Stored as [dx, x1, dy, y1, dz, z1]; CheckPointIsOnLine reads by these indices.
+            // Throws if EquationParameters is null, and repeated calls append after earlier
+            // values.
+            EquationParameters.Add(x2 - x1);
+            EquationParameters.Add(x1);
+            EquationParameters.Add(y2 - y1);
+            EquationParameters.Add(y1);
+            EquationParameters.Add(z2 - z1);
+            EquationParameters.Add(z1);
+        }
+
+        public bool? CheckPointIsOnLine(List<double> pointCoordinates) {
+            if (EquationParameters != null)
+            {
+                bool result = true;
+                int staticCount = 0;
+                // Counts axes where the line is constant and the point matches that constant.
+                for (int i = 0; i < 3; i++) {
+                    if (EquationParameters[i * 2] == 0 && EquationParameters[i * 2 + 1] == pointCoordinates[i]) {
+                        staticCount++;
+                    }
+                }
+
+                // Two matching constant axes mean the point lies on an axis-parallel line, so the
+                // division below is skipped.
+                if (staticCount == 2) {
+                    return result;
+                }
+
+                // A zero direction component gives NaN or infinity here, and NaN never equals, so
+                // such cases return false.
+                double M1 = (pointCoordinates[0] - EquationParameters[1]) / EquationParameters[0];
+                double M2 = (pointCoordinates[1] - EquationParameters[3]) / EquationParameters[2];
+                double M3 = (pointCoordinates[2] - EquationParameters[5]) / EquationParameters[4];
+
+                // Exact equality; floating-point rounding can reject points on the line.
+                result = (result && (M1 == M2) && (M1 == M3));
+
+                return result;
+            }
+            else
+            {
+                // Null means no equation has been set.
+                return null;
+            }
+        }
+        
+        public double DistanceBetweenTwoPoints(double x1, double y1, double z1, double x2, double y2, double z2)
+        {
+            double distance = Math.Sqrt(Math.Pow(x1 - x2, 2) + Math.Pow(y1 - y2, 2) + Math.Pow(z1 - z2, 2));
+            return distance;
+        }
+                
+    }
+}

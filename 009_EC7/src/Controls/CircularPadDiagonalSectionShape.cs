@@ -1,0 +1,126 @@
+using System;
+using System.Windows;
+using BraveRex.Controls.Viewers;
+using EC7.Media;
+using BraveRex.Controls.Primitives;
+using System.Windows.Media;
+using System.Runtime.CompilerServices;
+
+namespace EC7.Controls
+{
+    public partial class CircularPadDiagonalSectionShape : FoundationSectionShape
+    {
+        private const string ModeExy = "exy";
+        
+        readonly RectangleGeometry section;
+        readonly ColumnSectionGeometry columnGeometry;
+        readonly LineGeometry diagonalGeometry;
+        readonly DirectDimension RDimension; // по кругу
+        readonly Dimension l1Dimension; // ось X
+        readonly Dimension b1Dimension; //ось Y
+        readonly Dimension e1Dimension; // при l=b<R
+        readonly PinPoint rightPin;
+        readonly PinPoint leftPin;
+        readonly PinPoint topPin;
+        readonly PinPoint bottomPin;
+        readonly PinPoint centerPin;
+
+        private Rect geometryRect;
+        protected Rect columnRect;
+
+        public static readonly DependencyProperty RProperty;
+        public static readonly DependencyProperty l1Property;
+        public static readonly DependencyProperty b1Property;
+        public static readonly DependencyProperty ex1Property;
+        public static readonly DependencyProperty r1Property;
+        public static readonly DependencyProperty isCircColProperty;
+
+        protected Rect GeometryRect
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return geometryRect; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // The old rectangle is captured before assignment so OnGeometryRectChanged sees
+                // both states. It runs on every set, even when the value is equal.
+                var oldValue = geometryRect;
+                geometryRect = value;
+                OnGeometryRectChanged(oldValue, value);
+            }
+        }
+
+        protected Rect ColumnRect
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this.columnRect; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                var oldValue = this.columnRect;
+                this.columnRect = value;
+                OnColumnRectChanged(oldValue, value);
+            }
+        }
+
+        protected static object OnCoerceR(DependencyObject o, Object value)
+        {
+            // A value that is not a boxed double throws InvalidCastException here.
+            return (double)value;
+        }
+
+        protected static void OnRChanged(DependencyObject o, DependencyPropertyChangedEventArgs e)
+        {
+            CircularPadDiagonalSectionShape item = o as CircularPadDiagonalSectionShape;
+            // Callbacks from objects of another type are ignored.
+            if (item != null) item.OnRChanged((double)e.NewValue);
+        }
+
+        private void OnRChanged(double newValue)
+        {
+            // data.R keeps the converted value, not the raw property value.
+            double value = ConvertValue(newValue);
+            // The previous data.R is read before it is overwritten so that the virtual overload
+            // receives both the old and the new value.
+            double oldValue = data.R;
+            data.R = value;
+            OnRChanged(oldValue, value);
+        }
+
+        /// <summary>
+        /// Overrides replace this rectangle update unless they call base.
+        /// </summary>
+        protected virtual void OnRChanged(double oldValue, double newValue)
+        {
+            double h = data.h;
+            // Both the origin x and the width are the radius, and the origin y sits 30 above the
+            // height. For example, R = 500 and h = 300 give origin (500, 330) and size 500 × 300.
+            GeometryRect = new Rect(new Point(newValue, h + 30), new Size(newValue, h));
+        }
+
+        public double R
+        {
+            get { return (double)this.GetValue(RProperty); }
+            set { this.SetValue(RProperty, value); }
+        }
+
+        protected override void OnhChanged(double oldValue, double newValue)
+        {
+            double r = data.R;
+            // This rebuilds the same rectangle as OnRChanged from the stored R, so a change to
+            // either R or h gives an identical outline.
+            GeometryRect = new Rect(new Point(r, newValue + 30), new Size(r, newValue));
+        }
+
+        protected static object OnCoercel1(DependencyObject o, Object value)
+        {
+            return (double)value;
+        }
+
+        protected static void Onl1Changed(DependencyObject o, DependencyPropertyChangedEventArgs e)
+        {
+            CircularPadDiagonalSectionShape item = o as CircularPadDiagonalSectionShape;
+            if (item != null) item.Onl1Changed((double)e.NewValue);
+        }
+    }
+}

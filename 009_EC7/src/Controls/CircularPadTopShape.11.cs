@@ -1,0 +1,64 @@
+namespace EC7.Controls
+{
+  using System.Windows;
+  using System.Windows.Media;
+  using EC7.Media;
+  using System.Runtime.CompilerServices;
+
+  
+
+  /// <summary>
+  /// Represents the shape of a circular pad top.
+  /// </summary>
+  public partial class CircularPadTopShape : PadTopShape
+  {
+    /// <summary>
+    /// One geometry instance is reused; UpdateSize only changes its radii, so anything drawing with
+    /// it follows the new size without rebuilding.
+    /// </summary>
+    readonly EllipseGeometry ellipseGeometry = new EllipseGeometry();
+    readonly SectionMarkerVisual sectionMarkerVisual = new SectionMarkerVisual();
+
+    /// <summary>
+    /// Identifies the R dependency property
+    /// </summary>
+    public static readonly DependencyProperty RProperty = DependencyProperty.Register("R", typeof(double), typeof(CircularPadTopShape), new FrameworkPropertyMetadata(50d, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange, new PropertyChangedCallback(OnRChanged), new CoerceValueCallback(OnCoerceR)));
+
+    /// <summary>
+    /// The R value, in millimeters
+    /// </summary>
+    public double R
+    {
+      get { return (double)GetValue(RProperty); }
+      set { SetValue(RProperty, value); }
+    }
+
+    /// <summary>
+    /// Updates the scaled data
+    /// </summary>
+    protected override void UpdateScaledData(double scale)
+    {
+      // Base scaling runs first so the values set here are written last.
+      base.UpdateScaledData(scale);
+      // The scaled pad radius is stored in data.unit, which UpdateSize reads for the circle radii
+      // and marker padding.
+      data.unit = ScaleValue(R);
+      data.r1 = ScaleValue(r1);
+    }
+
+    /// <summary>
+    /// Updates the size of the shape
+    /// </summary>
+    protected override void UpdateSize()
+    {
+      ellipseGeometry.RadiusX = data.unit;
+      ellipseGeometry.RadiusY = data.unit;
+
+      // The marker sits 20 units outside the scaled circle, e.g. a scaled radius of 50 gives a
+      // padding of 70 on both sides.
+      double r = data.unit + 20;
+      sectionMarkerVisual.Padding2 = r;
+      sectionMarkerVisual.Padding1 = r;
+    }
+  }
+}

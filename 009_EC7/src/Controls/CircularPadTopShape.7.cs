@@ -1,0 +1,6 @@
+namespace EC7.Controls
+{
+    public partial class CircularPadTopShape : PadTopShape
+    {
+    }
+}

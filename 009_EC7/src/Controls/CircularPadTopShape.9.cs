@@ -1,0 +1,55 @@
+using System;
+using BraveRex.Controls.Primitives;
+using System.Windows;
+using System.Windows.Media;
+
+namespace EC7.Controls
+{
+    public partial class CircularPadTopShape : PadTopShape
+    {
+        void Rebuild()
+        {
+            double dy=0,dx=0,l=0,ox=0,oy=0;
+
+            Point a = OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD.Point;
+            dx = a.X - PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM.Point.X;
+            dy = OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD.Point.Y - PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM.Point.Y;
+            l = Math.Sqrt(Math.Pow(dx, 2) + Math.Pow(dy, 2));
+
+            // Coincident reference points give zero length; the offset is zeroed to avoid dividing
+            // by zero.
+            if (l == 0)
+            {
+                ox = 0;
+                oy = 0;
+            }
+            else
+            {
+                // Each offset is scaled by its own direction cosine, so the marker moves by
+                // OffsetX*dx/l in X and OffsetY*dy/l in Y, not a fixed distance along the line.
+                ox = ((dynamic)data).OffsetX * dx / l;
+                oy = ((dynamic)data).OffsetY * dy / l;
+            }
+
+            DAAONBKKEOLEIJAKKBGPLECPJDGBECEAMLNA.Point = new Point(
+                OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD.Point.X - ox,
+                OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD.Point.Y - oy);
+        }
+
+        public static Rect CalculateRectColumn(double r, double ex1, double ey, double l1, double b1)
+        {
+            // Y is measured downward, so eccentricity ey is subtracted; the column centre sits at
+            // (r+ex1, r-ey), and the rectangle starts half its size back.
+            double a = (r + ex1 - (double)l1/2);
+            double o = (r - ey - (double)b1/2);
+            return new Rect(a, o, l1, b1);
+        }
+
+        public static EllipseGeometry CalculateCircColumn(double r, double ex1, double ey, double r1)
+        {
+            Point c = new Point(r + ex1, r - ey);
+            return new EllipseGeometry(c, r1, r1);
+        }
+       
+    }
+}

@@ -1,0 +1,33 @@
+using System.Windows;
+
+namespace EC7.Controls
+{
+	public class SquarePadSection1Shape : SquarePadSection1ShapeBase
+	{
+		#region SquarePadFoundationSection1Shape
+
+		protected override void OnColumnRectChanged(Rect oldValue, Rect newValue)
+		{
+			base.OnColumnRectChanged(oldValue, newValue);
+			// Dimension lines are laid out again after the base handler so they match the new
+			// column rect.
+			dimensionDrawer.UpdateLayout(false);
+		}
+
+		#endregion
+
+		/// <summary>
+		/// Section sizes for this pad shape, holding h, B, b1 and ey.
+		/// </summary>
+		protected internal struct Data
+		{
+			public double h { get; set; }
+
+			public double B { get; set; }
+
+			public double b1 { get; set; }
+
+			public double ey { get; set; }
+		}
+	}
+}

@@ -1,0 +1,230 @@
+using System;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using BraveRex.Converters;
+using EC7.Models;
+
+#pragma warning disable CS1591
+
+namespace EC7.Calculation
+{
+    public static partial class Calc
+    {
+        public static partial class CalcReinforcementModel
+        {
+            #region FunctionsForAREA
+            /// <summary>
+            /// Расчёт страница 299
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public static PunchingShearCheck GetPunchingShearCheck(WorkModel model, UltimateLimitStateCriticalLC u, BendingMoments bending, bool isTwoColumn)
+            {
+                var PSC = new PunchingShearCheck();
+                PSC.U1_byAX = GetU1_byAx(model.MaterialsModel.fc,
+                    model.GeometryModel.l1, 0);
+
+                PSC.VRdcMax = (0.4 * model.DvCapModel.dv * bending.My).ValueToKilo();
+
+                // U0 takes the smaller of the column-face perimeter and the perimeter derived from
+                // R, so the governing length is the shorter one.
+                PSC.U0_byAx = Math.Min(
+                    GetU0_byAx(model.MaterialsModel.fc,
+                    model.GeometryModel.lc, PSC.d), 
+                    GetPerimeter(Calc.CalcDesignParamModel.R(model, false), 0));
+
+                // This beta1 is computed before d is possibly replaced below. On the non-pile-cap
+                // path it is recomputed after the perimeters are settled; on the pile-cap path
+                // this first value is the one used for VEd.
+                PSC.beta1 = GetBeta(model.MaterialsModel.fc, model.FoundationModel.lc, PSC.fwd, PSC.d, PSC.U1_byAX, PSC.Vc);
+                // A NaN or infinite roY means the bending result gives no usable ratio, so the
+                // effective depth falls back to the model's dv.
+                if (double.IsNaN(bending.roY) || double.IsInfinity(bending.roY))
+                {
+                    PSC.d = model.dv;
+                    
+                }
+
+                PSC.ro = 2 * PSC.fwd;
+
+                // Pile caps use l1 for both perimeter and resistance. Other foundations branch on
+                // a circular connection (diameter D) versus a rectangular one (lc or the
+                // twin-column lc).
+                if (model.GeometryModel.eFoundationType != EFoundationType.PileCap)
+                {
+                    if (model.GeometryModel.eConnectionType != EConnectionType.Circular)
+                    {
+                        if (model.IsTwoColumn)
+                        {
+                            // For twin columns the basic perimeter is capped by the R-based
+                            // perimeter, in the same way as U0.
+                            PSC.U1_byAX = Math.Min(GetU1_byAx(model.FoundationModel.fc,
+                            model.FoundationModel.lc_TwoColumn, PSC.fwd), GetPerimeter(Calc.CalcDesignParamModel.R(model, false), 0));
+                            PSC.R = GetPunchingShearR(model.MaterialsModel.fc,
+                                    model.FoundationModel.lc_TwoColumn, PSC.fwd, PSC.d);
+                        }
+                        else
+                        {
+                            PSC.U1_byAX = GetU1_byAx(model.FoundationModel.fc,
+                            model.FoundationModel.lc, 0);
+                            PSC.R = GetPunchingShearR(model.MaterialsModel.fc,
+                                    model.FoundationModel.lc, PSC.fwd, PSC.d);
+                        }
+                    }
+                    else
+                    {
+                        PSC.U1_byAX = GetU1_byAx(model.GeometryModel.D, PSC.fwd);
+                        PSC.R = GetPunchingShearR(model.FoundationModel.fc,
+                            model.FoundationModel.lc, 0, PSC.d);
+                    }
+                    PSC.beta1 = GetBeta(model.FoundationModel.fc,
+                            PSC.fwd, PSC.d, PSC.U1_byAX, PSC.Vc);
+                }
+                else
+                {
+                    PSC.U1_byAX = GetU1_byAx(model.GeometryModel.l1, 0);
+                    PSC.R = GetPunchingShearR(model.MaterialsModel.fc, model.GeometryModel.l1, 0, PSC.d);
+                }
+                // Piles[0] decides the VEd formula for the whole check, so Piles must contain at
+                // least one entry.
+                if (model.FoundationModel.Piles[0].IsLocatedBelowWP)
+                    PSC.VEd = PSC.beta1 * GetVEdLoad(u, model) /
+                        GetPunchingShearVEd(model.GeometryModel.l1, model.FoundationModel.h0, PSC.d);
+                else PSC.VEd = GetPunchingShearVEd(PSC.beta1 * GetVEdLoad(u, model), model.FoundationModel.Piles[0], PSC.d);
+                double sum_V;
+                // Vcdm is written back onto the shared model here, so callers see it changed even
+                // when the method returns early at the VEd/VRdc check.
+                model.DvCapModel.Vcdm = model.FoundationModel.h0 / model.DvCapModel.dv;
+
+                PSC.VRdc = Calc.CalcReinforcementModel.NAGFLFAAGJHBHGJPJGLABABMABACEDLIMKBC(bending, model, PSC, 0);
+
+                // Early exit when VEd does not exceed VRdc. Only VRdcCondition is set, so the
+                // stability, pile-sum and twin-column fields below keep their defaults on this
+                // path.
+                if (PSC.VEd / PSC.VRdc <= 1)
+                {
+                    PSC.VRdcCondition = PSC.VRdc < PSC.VRdcMax;
+                    return PSC;
+                }
+
+                PSC.VEdWithStability = model.GeometryModel.MyxWithStability;
+                PSC.MuA = model.GeometryModel.MyxWithStability;
+
+                // Every result statement is read with load case Pl and key "0" from the first
+                // column load. The twin-column block also needs a second entry in
+                // CollectionColumnLoads.
+                PSC.TuA = u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuA;
+                if (model.GeometryModel.eConnectionType != EConnectionType.Circular)
+                {
+                    PSC.MuB = u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").MuB;
+
+                    PSC.TuB = u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuB;
+                    // TxuA is computed from TuB and TxuB from TuA.
+                    PSC.TxuA = CalcReinforcementModel.CalcPunchingShearTx(bending, model, PSC.TuB, PSC.Ws, PSC.U0_byAx, PSC.U1_byAX);
+                    PSC.TxuB = CalcReinforcementModel.CalcPunchingShearTx(bending, model, PSC.TuA, PSC.Ws, PSC.U0_byAx, PSC.U1_byAX);
+                }
+                else PSC.TxuA = CalcReinforcementModel.CalcPunchingShearTx(bending, model, 0, PSC.Ws, PSC.U0_byAx, PSC.U1_byAX);
+
+                // Uses the first registered national annex that reports itself valid. First throws
+                // if none qualifies.
+                var NationalAnnex = ((EC7.NationalAnnex.NationalAnnex)Core.NationalAnnexes.First(f => f.IsValid(nameof(EC7.NationalAnnex.NationalAnnex))));
+                // Submerged caps take CRd,c from roY alone, while others also use fc, roZ, ro and
+                // d.
+                if (model.DvCapModel.Submerged)
+                {
+                    PSC.Vc = NationalAnnex.ShearCoefficientCRdc_Q91(
+                        bending.roY);
+                }
+                else PSC.Vc = NationalAnnex.ShearCoefficientCRdc_Q89(
+                    model.FoundationModel.fc,
+                        bending.roY,
+                        bending.roZ,
+                        PSC.ro, PSC.d);
+                // sum_V starts at zero. With no piles it stays zero, which makes Vmin zero and the
+                // stability ratio below divide by zero.
+                sum_V = 0;
+                foreach (var item in model.GeometryModel.Piles)
+                {
+
+                    item.PileVRdc = PSC.Vc * item.PileRo * model.GeometryModel.l1 / model.DvCapModel.dv / item.PileHeight;
+                    if (model.GeometryModel.eConnectionType == EConnectionType.Circular)
+                    {
+                        // Circular connections add both the x and z pile forces; others add only
+                        // the x force.
+                        sum_V = sum_V + item.PileVFx0 + item.PileVFz0;
+                    }
+                    else sum_V = sum_V + item.PileVFx0;
+                }
+
+                // The 0.33333 power is a cube root. For example, if R·fc = 27 then the factor is
+                // about 3 and vmin_for_Vmin ≈ 0.035·3·2·d = 0.21·d.
+                PSC.vmin_for_Vmin = 0.035 * Math.Pow((CalcDesignParamModel.R(model, false) * model.FoundationModel.fc), 0.33333) * 2 * PSC.d;
+
+                PSC.Vmin = Math.Sqrt(Math.Pow(PSC.Vc, 2) + PSC.vmin_for_Vmin * CalcReinforcementModel.CalcPunchingShearTx(bending, model, PSC.TuA, PSC.Ws, PSC.U0_byAx, PSC.U1_byAX)) *
+                    sum_V /
+                    PSC.d;
+
+                PSC.VRdcStabilityCondition = PSC.VRdc / PSC.Vmin;
+                // The ternary ratios divide by TuA and TuB. A zero column force gives an infinite
+                // result or NaN rather than an exception.
+                PSC.RuABternary = u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").RуAtenary / PSC.TuA;
+                PSC.RuBternary = u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").RуBtenary / PSC.TuB;
+
+                // The share of the column forces carried by the first pile is taken as
+                // PileProeFx0/sumProverFx0.
+                PSC.VEdPrimA = PSC.beta1 * (u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuA *
+                        model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0 + u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuB *
+                        model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0) / (PSC.U0_byAx * PSC.d);
+
+                if (model.IsTwoColumn)
+                {
+
+                    PSC.VEdBred = (u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuA * PSC.Ws +
+                        u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[1], "0").TuA * PSC.ws) /
+                        PSC.U0B;
+
+                    PSC.VEdB = (u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuA * PSC.Ws +
+                        u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[1], "0").TuA * PSC.ws) *
+                        (PSC.Ws - 15000000) / PSC.d / Math.Max(PSC.U0B, PSC.U1B);
+
+                    PSC.VEdBtetrad = ((u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuA / 4 * PSC.Ws +
+                        u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[1], "0").TuA / 4 * PSC.Ws) *
+                        (!double.IsNaN(model.GeometryModel.lb) ? Math.Sqrt(model.GeometryModel.l1 * model.GeometryModel.lb / 2) : model.GeometryModel.l1) / PSC.d / PSC.U1B) + (
+                        (u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuA / 4 * PSC.Ws +
+                        u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[1], "0").TuA / 4 * PSC.ws) *
+                        (PSC.d - model.DvCapModel.dv) / PSC.d / Math.Max(PSC.U0B, PSC.U1B));
+
+                    PSC.VEdBtrad = (PSC.beta1 * u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[1], "0").TuA *
+                        model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0 + u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[1], "0").TuB *
+                        model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0) / (PSC.U0B * PSC.d);
+
+                    // The governing primary stress for twin columns is the larger of the column A
+                    // and column B values.
+                    PSC.VEdPrimA = Math.Max(PSC.VEdPrimA, PSC.VEdBtrad);
+
+                    // When both candidates are numbers the larger is used. If VEdBetter is NaN,
+                    // VEdBtetrad is used. If only VEdBtetrad is NaN, the result is 0.
+                    PSC.VEdPrimcond = !double.IsNaN(PSC.VEdBetter) && !double.IsNaN(PSC.VEdBtetrad) ?
+                        Calc.Max(PSC.VEdBetter, PSC.VEdBtetrad) : double.IsNaN(PSC.VEdBetter) ? PSC.VEdBtetrad : 0;
+                }
+                return PSC;
+            }
+
+            /// <summary>
+            /// Расчёт страница 312
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private static void SetREinforcementRatio(WorkModel model, BendingMoments bending)
+            {
+                // As_min is copied from the bending result into a fresh condition object, which
+                // replaces any condition already attached to the bending result.
+                Func<BendingMoments, double> G = new Func<BendingMoments, double>(moments => moments.As_min);
+                var reinforcementCondition = new ReinforcementCondition();
+                reinforcementCondition.As_min = G(bending);
+                bending.reinforcementCondition = reinforcementCondition;
+            }
+            #endregion
+            #region FunctionsForHorizontalBaseSlabes
+            #endregion
+        }
+    }
+}

@@ -1,0 +1,270 @@
+#pragma warning disable 1591
+using EC7.Models;
+using BraveRex.Data;
+using System;
+using System.Linq;
+
+namespace EC7.Calculation
+{
+    public static partial class Calc
+    {
+        public static partial class CalcUltimaLimitStateModel
+        {
+            /// <summary>
+            /// Builds the sliding check for one load case. Up to two column loads are read, and a
+            /// missing second column contributes 0.
+            /// </summary>
+            private static SlidingCheck CalcSlidingCheck(WorkModel wm, LoadEccentricity e, LayeredSubstrata substrata, Load l, SoilLayer lay)
+            {
+                // Returns null rather than a check when inputs are missing. wm, l and e are
+                // dereferenced below, but substrata is never used and lay is not null-checked.
+                if (wm == null || l == null || e == null) return null;
+                // Masonry connections drop the ex1 eccentricity and the axial moment terms further
+                // down.
+                bool IsMasonry = wm.FoundationModel.ConnectionType == EConnectionType.Masonry;
+                SlidingCheck check = new SlidingCheck();
+                // Only the first combination set of the design approach is used.
+                setCombinationSetsDesignApproach sets = wm.DesignSettingModel.SetCombinationSetsDesignApproach[0];
+
+                // HD - resultant horizontal load
+                check.Hyd = CalcLoadsModel.Fdown(
+                    l.CollectionColumnLoads[0].HyA,
+                    l.CollectionColumnLoads.Count > 1 ? l.CollectionColumnLoads[1].HyA : 0,
+                    check.Rya);
+
+                // RD - lateral sliding resistence, design
+                check.Rds = CalcLoadsModel.CalcRds(
+                    lay.Deltakan_min,
+                    sets.factors.YRh,
+                    l.CollectionColumnLoads[0].CmaD,
+                    l.CollectionColumnLoads.Count > 1 ? l.CollectionColumnLoads[1].CmaD : 0);
+
+                // Passive resistance Rpyd is computed only for layers flagged Isincohesion.
+                if (lay.Isincohesion)
+                {
+                    // When no Concrete is selected, the value falls back to 24.53. Otherwise it is
+                    // sigma_cm scaled by 1000 and then divided by 200; for example, sigma_cm 5
+                    // gives 25.
+                    double c = ((wm.GeometryModel.ConcreteMaterial as Selector<Material>).Selected as Concrete) == null ? 24.53 : (((wm.GeometryModel.ConcreteMaterial as Selector<Material>).Selected as Concrete).sigma_cm * 1000) / 200;
+                    
+                    double Fswt = CalcLoadsModel.CalcFswt(
+                        c,
+                        wm.FoundationModel);
+
+                    check.Rpyd = CalcLoadsModel.CalcRpyd(
+                        l.CollectionColumnLoads[0].RwaD,
+                        l.CollectionColumnLoads.Count > 1 ? l.CollectionColumnLoads[1].RwaD : 0,
+                        l.CollectionColumnLoads[0].NaD,
+                        l.CollectionColumnLoads[0].NvD,
+                        CalcLoadsModel.FG(
+                            e.ey,
+                            l.CollectionColumnLoads[0].QxD,
+                            Calc.CalcDesignParamModel.B(wm, e.EccentricityType),
+                            (wm.FoundationModel as SoilModel).FormationLevel_z
+                              + Calc.CalcDesignParamModel.h(wm, e.EccentricityType),
+                            Fswt)
+                        );
+                }
+                else
+                {
+                    // This marker value flags that Rpyd was not computed. Any code reading Rpyd
+                    // must treat it as "not applicable", not as a real resistance.
+                    check.Rpyd = -666.666;
+                }
+
+                // For masonry connections the axial overturning moment is forced to zero, and QyD
+                // is also passed as zero.
+                check.Mxaxial = IsMasonry ? 0 : CalcLoadsModel.CalcMxaxial(
+                    l.CollectionColumnLoads[0].QxD,
+                    sets.actionsGEO,
+                    CalcDesignParamModel.B(wm, e.EccentricityType),
+                    lay.Gammakaxd,
+                    l.CollectionColumnLoads[0].RwaD,
+                    wm.GeometryModel.ex,
+                    IsMasonry ? 0 : l.CollectionColumnLoads[0].QyD,
+                    check.Rya);
+
+                check.Mysw = CalcLoadsModel.CalcMysw(CalcDesignParamModel.B(wm, e.EccentricityType),
+                    CalcDesignParamModel.L(wm, e.EccentricityType),
+                    lay.Gammakr,
+                    (wm.FoundationModel as SoilModel).FormationLevel_z
+                                  + wm.GeometryModel.h,
+                    sets.actionsGEO,
+                    CalcDesignParamModel.L(wm, e.EccentricityType));
+
+                // check.Rya is read here but is not assigned anywhere in this method. A zero Rya
+                // falls back to 1 so the division is defined.
+                check.HdProportion = check.Hyd / (check.Rya!=0 ? check.Rya : 1d);
+
+                check.MxOd = CalcLoadsModel.CalcMxOd(CalcDesignParamModel.B(wm, e.EccentricityType),
+                    CalcDesignParamModel.L(wm, e.EccentricityType),
+                    lay.Gammakr,
+                    1, sets.actionsGEO,
+                    CalcDesignParamModel.L(wm, e.EccentricityType),
+                    IsMasonry ? 0 : wm.GeometryModel.ex1,
+                    wm.GeometryModel.ex2,
+                    (wm.FoundationModel as SoilModel).FormationLevel_z
+                                 + wm.GeometryModel.h);
+
+                check.Rpqd = CalcLoadsModel.CalcRpqd(Calc.CalcDesignParamModel.B(wm, e.EccentricityType),
+                    CalcDesignParamModel.L(wm, e.EccentricityType),
+                    lay.Gammakr,
+                    (wm.FoundationModel as SoilModel).FormationLevel_z
+                                  + wm.GeometryModel.h,
+                    sets.actionsGEO,
+                    Calc.CalcDesignParamModel.B(wm, e.EccentricityType));
+
+                // Refreshes lay.HyT from B, L and the self-weight term. It must run before
+                // HyTProportion is computed, because that ratio reads lay.HyT.
+                CalcMysw(wm, e.EccentricityType, lay);
+                // The governing design resistance is the smallest of Rds, Rpyd and MxOd. When the
+                // layer is not cohesive, Rpyd holds -666.666, so the minimum is always that
+                // negative value.
+                check.Ryd = Math.Min(Math.Min(check.Rds,check.Rpyd),check.MxOd);
+
+                // A zero denominator is replaced by 1, so the ratio becomes Hyd itself rather than
+                // infinity or NaN.
+                check.HydProportion = check.Hyd / (check.Ryd != 0 ? check.Ryd : 1d);
+                check.Msgf = check.Mysw < 0 ? -1 : 1;
+
+                // lay.HyT is the value just written by CalcMysw. A zero HyT falls back to dividing
+                // by 1.
+                check.HyTProportion = check.Hyd / (lay.HyT != 0 ? lay.HyT : 1d);
+
+                // Written as "not greater than 1", so a ratio of exactly 1 passes. A NaN ratio
+                // also passes, because NaN > 1 is false.
+                check.HyCondition = !(check.HyTProportion > 1);
+                return check;
+
+            }
+            
+            /// <summary>
+            /// Builds the overturning check for one load case. Single-column foundations return
+            /// early, after the MxO check and without computing Myres.
+            /// </summary>
+            private static OverturningCheck CalCulateOverturningCheck(WorkModel wm, LoadEccentricity eccentricity, Load load)
+            {
+                // Only wm is checked for null. eccentricity and load are dereferenced without a
+                // check.
+                if (wm == null) return null;
+
+                OverturningCheck result = new OverturningCheck();
+                setCombinationSetsDesignApproach set = wm.DesignSettingModel.SetCombinationSetsDesignApproach[0];
+
+                // Overturning Moment Due to Axial Force
+                result.Mxaxial = CalcLoadsModel.CalcMxaxial(
+                    load.HxD,
+                    set.actionsGEO,
+                    CalcDesignParamModel.B(wm, eccentricity.EccentricityType),
+                    wm.GeometryModel.e,
+                    eccentricity.IsBaseReaction ? 0 : load.HyD,
+                    load.HyA);
+
+                // Overturning Moment Due to Horizontal Force At Base 
+                result.Mysw = CalcLoadsModel.CalcMysw(
+                    CalcDesignParamModel.B(wm, eccentricity.EccentricityType),
+                    CalcDesignParamModel.L(wm, eccentricity.EccentricityType),
+                    CalcLoadsModel.Fswt(25.53, wm.FoundationModel),
+                    (wm.FoundationModel as SoilModel).FormationLevel_z
+                                 + wm.GeometryModel.h,
+                    set.actionsGEO,
+                    CalcDesignParamModel.L(wm, eccentricity.EccentricityType));
+
+                // Right and Left Overturning Moment
+                result.Maxial = CalcLoadsModel.CalcMaxial(
+                    wm.GeometryModel.S,
+                    CalcLoadsModel.Qswt(wm),
+                    (wm.FoundationModel as SoilModel).FormationLevel_z
+                            + wm.GeometryModel.h,
+                    set.actionsGEO.factors.YnRmax,
+                    CalcDesignParamModel.R(wm, eccentricity.EccentricityType));
+
+                // Overturning Moment Due to Horizontal Force At Pile Cap
+                result.MyO = CalcLoadsModel.CalcMyOd(
+                    load.HxD,
+                    eccentricity.IsBaseReaction ? 0 : load.HyD,
+                    load.MxA,
+                    eccentricity.IsBaseReaction ? 0 : load.HyA,
+                    CalcDesignParamModel.R(wm, eccentricity.EccentricityType));
+
+                // Overturning Moment Due to Axial Force
+                result.Mxay = CalcLoadsModel.CalcMxay(
+                    wm.FoundationModel as SoilModel,
+                    wm.GeometryModel.S,
+                    set.actionsGEO.factors.YnRmax,
+                    CalcDesignParamModel.R(wm, eccentricity.EccentricityType));
+
+                // Moment Resistance Pile Cap
+                result.MxO = CalcLoadsModel.CalcMxO(
+                    CalcDesignParamModel.B(wm, eccentricity.EccentricityType),
+                    CalcDesignParamModel.L(wm, eccentricity.EccentricityType),
+                    CalcLoadsModel.CalcFswt(25.53, wm.FoundationModel),
+                    (wm.FoundationModel as SoilModel).FormationLevel_z + wm.GeometryModel.h,
+                    set.actionsGEO,
+                    CalcDesignParamModel.B(wm, eccentricity.EccentricityType));
+
+                // For circular connections, the MxO computed above is replaced by the net moment
+                // MyO minus MyOsoil taken from the large-eccentricity model.
+                if (wm.FoundationModel.ConnectionType == EConnectionType.Circular)
+                {
+
+                    // The "as" cast yields null if CalcModel returns another type, and the next
+                    // line would then throw.
+                    EC7.Models.DesignLargeLoadEccentricity loadEccentricity = CalcDesignParamModel.CalcModel(wm, load, eccentricity.IsBaseReaction) as EC7.Models.DesignLargeLoadEccentricity;
+                    result.MxO = loadEccentricity.MyO - loadEccentricity.MyOsoil;
+
+                    result.MxOsoil = loadEccentricity.MyOsoil;
+                    result.Msoil = loadEccentricity.MoSoil;
+                }
+                else
+                {
+                    // This marker value means no soil moment applies for non-circular connections.
+                    result.MxOsoil = -666.666;
+                }
+
+                // The single-column path compares MxO with MxOT. MxOT is not set in this method,
+                // so if it is zero the ratio becomes infinite or NaN.
+                if (wm.FoundationModel.ColumnType == EColumnType.One)
+                {
+                    // Unlike the sliding ratios, there is no guard against a zero denominator
+                    // here.
+                    result.MxOTProportion = result.MxO / result.MxOT;
+                    result.MxOCondition = !(result.MxOTProportion > 1);
+                    return result;
+                }
+
+                // Overturning Moment Resistance
+                result.Myres = CalcLoadsModel.CalcMyres(
+                    load.MxD,
+                    load.HxD,
+                    CalcDesignParamModel.R(wm, eccentricity.EccentricityType),
+                    load.FyD * wm.GeometryModel.gd,
+                    CalcDesignParamModel.L(wm, eccentricity.EccentricityType),
+                    eccentricity.IsBaseReaction);
+
+                // A zero Myres gives an infinite or NaN ratio. NaN then passes the condition
+                // below, because NaN > 1 is false.
+                result.MOTProportion = result.MyO / result.Myres;
+                result.MOTCondition = !(result.MOTProportion > 1);
+                return result;
+            }
+
+
+
+
+            /// <summary>
+            /// Despite its name, this method only writes layer.HyT. It mutates the SoilLayer passed
+            /// in, using a fixed 1000 for the self-weight input.
+            /// </summary>
+            private static void CalcMysw(WorkModel wm, EEccentricity caclType, SoilLayer layer)
+            {
+                double Fswt = CalcLoadsModel.CalcFswt(1000, wm.FoundationModel);
+                layer.HyT = CalcLoadsModel.CalcHyT(
+                    CalcDesignParamModel.B(wm, caclType),
+                    CalcDesignParamModel.L(wm, caclType),
+                    Fswt);
+            }
+        }
+    }
+}
+#pragma warning restore 1591

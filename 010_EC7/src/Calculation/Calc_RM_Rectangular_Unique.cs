@@ -1,0 +1,290 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using EC7.MathT;
+using EC7.Models;
+
+namespace EC7.Calculation
+{
+    public static partial class Calc
+    {
+        public static partial class CalcReinforcementModel
+        {
+            /// <summary>
+            /// The column faces are taken as one rectangle. Its left edge comes from the first
+            /// column and its right edge from the second column when there are two. Each face
+            /// moment is the slab area beyond that face × qd × the distance from that area's
+            /// centroid to the face.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public static BendingMoments GetBendingMoments_UniqueforRectangular(WorkModel model, UltimateLimitStateCriticalLC u, bool isTwoColumn, BendingMoments bending)
+            {
+                #region Geometria-inputs
+                List<Point> points = new List<Point>(4);
+                double polygonArea = 0;
+                Point? centroid;
+
+                var reinforcement = (DesignReinforcementParameters)model.ReinforcementModel.DesignParameters;
+                var phi = reinforcement.BotXDiam;
+                var phiTopX = reinforcement.TopXDiam;
+                var phi2 = reinforcement.BotYDiam;
+                var phiTopY = reinforcement.TopYDiam;
+                var cover = reinforcement.Cover;
+
+                var geometry = (GeometryModel)model.FoundationModel;
+                var Lg = geometry.L;
+                var xMid = geometry.L / 2.0;
+                var Bg = geometry.B;
+                var yMid = geometry.B / 2.0;
+                var halfA1 = geometry.a1 / 2.0;
+                var halfB1 = geometry.b1 / 2.0;
+                var halfA2 = geometry.a2 / 2.0;
+                var halfB2 = geometry.b2 / 2.0;
+                var ex1 = geometry.ex1;
+                var ex2 = geometry.ex2;
+                // With one column the span is ex1. With two it is the distance between the column
+                // offsets. Only the step position uses it.
+                var span = geometry.ColumnType != EColumnType.Two ? ex1 : Math.Abs(ex2 - ex1);
+                var x1 = ex1;
+                var x2 = geometry.ColumnType == EColumnType.Two ? ex2 : ex1;
+                var halfWidth2 = geometry.ColumnType == EColumnType.Two ? halfA2 : halfA1;
+                var ey = geometry.ey;
+                #endregion
+
+                #region Pressures
+                var q1 = u.SoilPressure.Q1;
+                var q2 = u.SoilPressure.Q2;
+                var q3 = u.SoilPressure.Q3;
+                var q4 = u.SoilPressure.Q4;
+                var qd = u.SoilPressure.QMax;
+                var L = Calc.CalcDesignParamModel.L(model, false);
+                var B = Calc.CalcDesignParamModel.B(model, false);
+
+                // Each edge pressure is the mean of its two corner pressures. For example, q1 =
+                // 100 and q2 = 140 give QLeft = 120.
+                bending.QLeft = (q1 + q2) / 2.0;
+                bending.QRight = (q3 + q4) / 2.0;
+                bending.QTop = (q2 + q4) / 2.0;
+                bending.QBottom = (q1 + q3) / 2.0;
+                // The cantilever lengths are measured from the footing centre, offset by the
+                // column eccentricities.
+                bending.LL = L / 2.0 + ex1;
+                bending.LR = L / 2.0 - ex2;
+                bending.LT = B / 2.0 - ey;
+                bending.LB = B / 2.0 + ey;
+                bending.LM = geometry.LM;
+                bending.Lx = L;
+                // The gradient is the pressure change per unit length across the footing. For
+                // example, QLeft = 120, QRight = 80 and L = 2 give −20 per unit length.
+                bending.GradientX = (bending.QRight - bending.QLeft) / L;
+                bending.Ly = B;
+                bending.GradientY = (bending.QTop - bending.QBottom) / B;
+                #endregion
+
+                #region Column corners
+                // Footing coordinates start at the bottom-left corner. Column positions are
+                // offsets from the centre (xMid, yMid), shifted by ey in Y.
+                var topLeft = new Point(xMid + x1 - halfA1, yMid + ey + halfB1);
+                var topRight = geometry.ColumnType == EColumnType.One
+                    ? new Point(xMid + x1 + halfA1, yMid + ey + halfB1)
+                    : new Point(xMid + x2 + halfWidth2, yMid + ey + halfB2);
+                var bottomRight = geometry.ColumnType == EColumnType.One
+                    ? new Point(xMid + x1 + halfA1, yMid + ey - halfB1)
+                    : new Point(xMid + x2 + halfWidth2, yMid + ey - halfB2);
+                var bottomLeft = new Point(xMid + x1 - halfA1, yMid + ey - halfB1);
+                #endregion
+
+                #region Moments at column faces
+                //top side
+                points.Add(new Point(0, Bg));
+                // Corners are listed in order around the trapezoid: two outer footing corners,
+                // then the two column corners on the same side. The order keeps the edges from
+                // crossing.
+                points.Add(new Point(Lg, Bg));
+                points.Add(topRight);
+                points.Add(topLeft);
+                // A zero area means the column face lies on the footing edge. No slab projects
+                // there, so the moment stays at the value already in bending. Checking the area
+                // first also keeps it out of the centroid call.
+                if ((polygonArea = EC7.MathT.MathT.CalcPolygonArea(points)) != 0)
+                {
+                    centroid = EC7.MathT.MathT.CalcPolygonCentroid(points, polygonArea);
+                    if (centroid.HasValue)
+                        bending.MxT = polygonArea * qd * Math.Abs(centroid.Value.Y - topRight.Y);
+                }
+                // The one list is reused for each side, so it must be emptied before the next four
+                // corners are added.
+                points.Clear();
+
+                //right side
+                points.Add(new Point(Lg, Bg));
+                points.Add(new Point(Lg, 0));
+                points.Add(bottomRight);
+                points.Add(topRight);
+                if ((polygonArea = EC7.MathT.MathT.CalcPolygonArea(points)) != 0)
+                {
+                    centroid = EC7.MathT.MathT.CalcPolygonCentroid(points, polygonArea);
+                    if (centroid.HasValue)
+                        bending.MyT = polygonArea * qd * Math.Abs(centroid.Value.X - bottomRight.X);
+                }
+                points.Clear();
+
+                //bottom side
+                points.Add(new Point(Lg, 0));
+                points.Add(new Point(0, 0));
+                points.Add(bottomLeft);
+                points.Add(bottomRight);
+                if ((polygonArea = EC7.MathT.MathT.CalcPolygonArea(points)) != 0)
+                {
+                    centroid = EC7.MathT.MathT.CalcPolygonCentroid(points, polygonArea);
+                    if (centroid.HasValue)
+                        bending.MxB = polygonArea * qd * Math.Abs(centroid.Value.Y - bottomLeft.Y);
+                }
+                points.Clear();
+
+                //left side
+                points.Add(new Point(0, 0));
+                points.Add(new Point(0, Bg));
+                points.Add(topLeft);
+                points.Add(bottomLeft);
+                if ((polygonArea = EC7.MathT.MathT.CalcPolygonArea(points)) != 0)
+                {
+                    centroid = EC7.MathT.MathT.CalcPolygonCentroid(points, polygonArea);
+                    if (centroid.HasValue)
+                        bending.MyB = polygonArea * qd * Math.Abs(centroid.Value.X - topLeft.X);
+                }
+                points.Clear();
+
+                // Each direction is governed by the larger moment of its two opposite faces.
+                bending.My = Math.Max(bending.MyT, bending.MyB);
+                bending.Mx = Math.Max(bending.MxT, bending.MxB);
+                #endregion
+
+                #region Moments at step faces
+                if (geometry.FoundationType == EFoundationType.Stepped)
+                {
+                    var stepL = geometry.aStep;
+                    var stepB = geometry.bStep;
+                    // The step is centred on the span, measured from the left column face.
+                    var stepLeft = topLeft.X + (span - stepL) / 2.0;
+                    var stepRight = stepLeft + stepL;
+                    var stepBottom = yMid + ey - stepB / 2.0;
+                    var stepTop = stepBottom + stepB;
+                    double MyLeft = 0, MyRight = 0, MxTop = 0, MxBottom = 0;
+
+                    //top side
+                    points.Add(new Point(stepLeft, stepTop));
+                    points.Add(new Point(stepRight, stepTop));
+                    points.Add(topRight);
+                    points.Add(topLeft);
+                    if ((polygonArea = EC7.MathT.MathT.CalcPolygonArea(points)) != 0)
+                    {
+                        centroid = EC7.MathT.MathT.CalcPolygonCentroid(points, polygonArea);
+                        if (centroid.HasValue)
+                            MxTop = polygonArea * qd * (centroid.Value.Y - topRight.Y);
+                    }
+                    points.Clear();
+
+                    //right side
+                    points.Add(new Point(stepRight, stepTop));
+                    points.Add(new Point(stepRight, stepBottom));
+                    points.Add(bottomRight);
+                    points.Add(topRight);
+                    if ((polygonArea = EC7.MathT.MathT.CalcPolygonArea(points)) != 0)
+                    {
+                        centroid = EC7.MathT.MathT.CalcPolygonCentroid(points, polygonArea);
+                        if (centroid.HasValue)
+                            MyRight = polygonArea * qd * (centroid.Value.X - bottomRight.X);
+                    }
+                    points.Clear();
+
+                    //bottom side
+                    points.Add(new Point(stepRight, stepBottom));
+                    points.Add(new Point(stepLeft, stepBottom));
+                    points.Add(bottomLeft);
+                    points.Add(bottomRight);
+                    if ((polygonArea = EC7.MathT.MathT.CalcPolygonArea(points)) != 0)
+                    {
+                        centroid = EC7.MathT.MathT.CalcPolygonCentroid(points, polygonArea);
+                        if (centroid.HasValue)
+                            MxBottom = polygonArea * qd * (centroid.Value.Y - bottomLeft.Y);
+                    }
+                    points.Clear();
+
+                    //left side
+                    points.Add(new Point(stepLeft, stepBottom));
+                    points.Add(new Point(stepLeft, stepTop));
+                    points.Add(topLeft);
+                    points.Add(bottomLeft);
+                    if ((polygonArea = EC7.MathT.MathT.CalcPolygonArea(points)) != 0)
+                    {
+                        centroid = EC7.MathT.MathT.CalcPolygonCentroid(points, polygonArea);
+                        if (centroid.HasValue)
+                            MyLeft = polygonArea * qd * (centroid.Value.X - topLeft.X);
+                    }
+                    points.Clear();
+
+                    var MyStep = Math.Max(MyLeft, MyRight);
+                    var MxStep = Math.Max(MxTop, MxBottom);
+
+                    // A step-face moment replaces the column-face moment only when it is larger.
+                    // The lengths and gradient are reset to the same values set above, so the
+                    // outputs stay consistent whichever face governs.
+                    if (bending.My < MyStep)
+                    {
+                        bending.LL = L / 2.0 + ex1;
+                        bending.LR = L / 2.0 - ex2;
+                        bending.LM = geometry.LM;
+                        bending.Lx = L;
+                        bending.GradientX = (bending.QRight - bending.QLeft) / bending.Lx;
+                        bending.MyB = MyLeft;
+                        bending.MyT = MyRight;
+                        bending.My = MyStep;
+                    }
+                    if (bending.Mx < MxStep)
+                    {
+                        bending.LT = B / 2.0 - ey;
+                        bending.LB = B / 2.0 + ey;
+                        bending.MxT = MxTop;
+                        bending.MxB = MxBottom;
+                        bending.Mx = MxStep;
+                    }
+                }
+                #endregion
+
+                #region Cover and effective depths
+                // The Y bars lie over the X bars, so their centre sits at cover + full X diameter
+                // + half Y diameter. For example, cover 50, φX 16 and φY 12 give 50 + 16 + 6 = 72.
+                bending.a1y = phi2 / 2.0 + phi + cover;
+                bending.a2y = phiTopY / 2.0 + phiTopX + cover;
+                bending.bx = B;
+                bending.by = L;
+                bending.d2y = bending.h - bending.a1y;
+                bending.d = bending.h - bending.d1y;
+                bending.MmaxX = bending.Mx;
+                bending.MmaxY = bending.My;
+                bending.MminY = 0;
+                // On a stepped footing the X effective depth comes from the step height, not the
+                // full height h.
+                if (geometry.FoundationType == EFoundationType.Stepped)
+                {
+                    bending.MminX = 0;
+                    var dStep = geometry.hStep - bending.a1x;
+                    bending.d2x = dStep;
+                    bending.dx = dStep;
+                }
+                else
+                {
+                    bending.d1x = bending.h - bending.a1x;
+                    bending.d2x = bending.h - bending.a2x;
+                }
+                #endregion
+
+                // The remaining bending results are filled in from the values set here.
+                return CompleteBendingMoments(model, u, isTwoColumn, bending);
+            }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+namespace EC7.Data {
+  using BraveRex.Data;
+  using BraveRex.Reporting;
+  using BraveRex.Reporting.Dynamic;
+  using EC7.Models;
+  using EC7.Reports;
+
+  public partial class IssueData : IssueBase<ProjectData, GeneralData, ElementData, IssueData> {
+    private IssueModel issueModel;
+    public IssueModel IssueModel {
+      get => issueModel;
+      set => issueModel = value;
+    }
+
+    public override StringReplacer CreateReplacer() {
+      // The report is generated only on the first call and cached on the model. Later calls reuse
+      // it and only refresh its names.
+      if (issueModel.MainReplacer == null) {
+        issueModel.MainReplacer = ReportGenerator.GenerateMainReport(new WorkModel(base.Element.ElementModel, IssueModel,
+            base.MainProject.General.GeneralModel), issueModel.CalculationType, true);
+      }
+
+      issueModel.MainReplacer.Name = base.FullName;
+      // If the header block is absent, the header is left unchanged and the report is still
+      // returned.
+      try {
+        StringReplacer dynamicBlockByName =
+                ((StringReplacer)issueModel.MainReplacer).GetDynamicBlockByName("T_2_4_1_21").GetDynamicBlockByNum(0);
+        // Each entry is removed before it is added again, so repeated calls replace the value
+        // instead of stacking entries.
+        dynamicBlockByName.RemoveReplacementString(nameof(Name));
+        dynamicBlockByName.AddReplacementString("DynamicBlockName", base.Name, null);
+        dynamicBlockByName.RemoveReplacementString(nameof(ElementName));
+        dynamicBlockByName.AddReplacementString(nameof(ElementName), base.ElementName, null);
+      } catch {
+        // ignored
+      }
+      return (StringReplacer)issueModel.MainReplacer;
+    }
+
+    public IssueData() {
+      issueModel = new IssueModel();
+      Initialize();
+    }
+  }
+}

@@ -1,0 +1,514 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace EC2.NorvaRo
+{
+	[AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Enum | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Event | AttributeTargets.Interface | AttributeTargets.Parameter | AttributeTargets.Delegate, AllowMultiple = true, Inherited = false)]
+	[ComVisible(true)]
+	internal sealed class ForDocumentation : Attribute
+	{
+		private bool publicDocumentation;
+
+		private bool authorDocumentation;
+
+		private bool internalModule;
+
+		public bool PublicDocumentation
+		{
+			get
+			{
+				return this.publicDocumentation;
+			}
+			set
+			{
+				this.publicDocumentation = value;
+			}
+		}
+
+		public bool AuthorDocumentation
+		{
+			get
+			{
+				return this.authorDocumentation;
+			}
+			set
+			{
+				this.authorDocumentation = value;
+			}
+		}
+
+		public bool InternalModule
+		{
+			get
+			{
+				return this.internalModule;
+			}
+			set
+			{
+				this.internalModule = value;
+			}
+		}
+
+		public ForDocumentation()
+		{
+			this.publicDocumentation = true;
+			this.authorDocumentation = true;
+			this.internalModule = true;
+		}
+	}
+}
+
+namespace EC7.ImportFromARSA
+{
+	public enum CaseImportedFromInARSA
+	{
+		AllCases = 1,
+		Selected
+	}
+}
+
+namespace EC7.Models
+{
+	public enum CalculationType
+	{
+		ULS = 1,
+		SLS,
+		Reinforcement
+	}
+	public enum ECastType
+	{
+		CastInSitu = 1,
+		PreCast
+	}
+	public enum EColumnType
+	{
+		One = 1,
+		Two
+	}
+	public enum EConnectionType
+	{
+		Circular = 1,
+		Rectangular,
+		Strip
+	}
+	public enum ECorners
+	{
+		ToLeftToRightCorners = 1,
+		ToBottomToTopCorners,
+		Corners,
+		RigidFastening
+	}
+	public enum ECriticalLoadCombinations
+	{
+		ULSCriticalLoadCombinations = 1,
+		ULSCriticalLCforSlidingcheck,
+		ULSCriticalLCforOverturningcheck,
+		ULSCriticalLCforBearingcheck,
+		ULSCriticalLCforUpliftcheck
+	}
+	public enum ECriticalLoadCombinationsReinforcment
+	{
+		RFCriticalLoadCombinations = 1,
+		RFCriticalLCforBendinginX,
+		RFCriticalLCfornegativeBendinginX,
+		RFCriticalLCforBendinginY,
+		RFCriticalLCforPunchingShear
+	}
+	public enum ECriticalLoadCombinationsServiceability
+	{
+		SLSCriticalLoadCombinations = 1,
+		SLSCriticalLCforSettlementcheck,
+		SLSCriticalLCforDifferentialSettlementcheck
+	}
+	public enum EDesignApproach
+	{
+		Undefined = 0,
+		DA1 = 1,
+		DA2 = 2,
+		DA3 = 3
+	}
+	public enum EDesignCasesLoads
+	{
+		ToDesignLoads = 1,
+		ToCasesLoads
+	}
+	public enum EForces
+	{
+		V = 1,
+		Hx,
+		Hy,
+		My,
+		Mx
+	}
+	public interface IDesignParameters
+	{
+		double Htop
+		{
+			get;
+			set;
+		}
+
+		double q
+		{
+			get;
+			set;
+		}
+
+		System.Collections.Generic.IList<double> K(WorkModel model);
+	}
+	public enum EFoundationType
+	{
+		Pad = 1,
+		Stepped,
+		Trapezoidal,
+		PileCap
+	}
+	public enum ELifeLoadsAct
+	{
+		NotNecessarilySameTime = 1,
+		SameTime,
+		Independently,
+		UserDefined
+	}
+	[Flags]
+	public enum ELimiteStateNature
+	{
+		ULS = 0x0,
+		SLS = 0x1,
+		DeadLoads = 0x2,
+		LifeLoads = 0x4,
+		SnowLoads = 0x8,
+		WindLoads = 0x10
+	}
+	public enum ESettlementType
+	{
+		LessYear = 1,
+		MoreYear
+	}
+}
+
+namespace EC7.ServiceRef
+{
+	[System.CodeDom.Compiler.GeneratedCode("System.ServiceModel", "3.0.0.0")]
+	[System.ServiceModel.ServiceContract(Namespace="urn:http://norvaro.example/communication/libs/db/licenseinfo", ConfigurationName="ServiceRef.LicenseInfoPortType")]
+	public interface LicenseInfoPortType
+	{
+		[System.ServiceModel.XmlSerializerFormat(Style=System.ServiceModel.OperationFormatStyle.Rpc, Use=System.ServiceModel.OperationFormatUse.Encoded)]
+		[System.ServiceModel.OperationContract(Action="urn:http://norvaro.example/communication/libs/db/licenseinfo#getLicenseVersion", ReplyAction="*")]
+		[return: System.ServiceModel.MessageParameter(Name="GetLicenseVersionResult")]
+		bool getLicenseVersion(out string LicVer, string login, string password, string order);
+
+		[System.ServiceModel.OperationContract(Action="urn:http://norvaro.example/communication/libs/db/licenseinfo#getFeaturesVersion", ReplyAction="*")]
+		[System.ServiceModel.XmlSerializerFormat(Style=System.ServiceModel.OperationFormatStyle.Rpc, Use=System.ServiceModel.OperationFormatUse.Encoded)]
+		[return: System.ServiceModel.MessageParameter(Name="GetFeaturesVersionResult")]
+		bool getFeaturesVersion(out string FeatureVer, string login, string password, string order);
+	}
+}
+
+namespace EC7.TmpViewer
+{
+	public delegate void EventHandler(object sender, EventArgs e);
+	public enum ShapeNames
+	{
+		Profile,
+		Plate,
+		Dimmension,
+		BoltMap,
+		Weld,
+		WeldMark,
+		DimText,
+		WeldText,
+		SecText,
+		DescText,
+		GapLine,
+		DashLine,
+		SecLine,
+		DesLine,
+		Forces,
+		ForcesText,
+		Stiffeners,
+		ReinDimmensionX,
+		ReinDimmensionY,
+		ReinTextXcontrol,
+		ReinTextYcontrol
+	}
+}
+
+namespace EC7.Validations
+{
+	public enum RuleEC7MsgType
+	{
+		AreaOfLoadOutside,
+		TopPartNotBig,
+		TopPartOutside,
+		ColumnsOverlap
+	}
+}
+
+namespace EC7.ViewModels
+{
+	public enum KindOfAnchorage
+	{
+		InWards,
+		Outside,
+		WithPlate
+	}
+	public enum KindOfStirrups
+	{
+		Classic,
+		Double,
+		WithLongAnchorage
+	}
+	public enum SelectionTypes
+	{
+		PadOne,
+		StepPadOne,
+		TrapezPadOne,
+		PadTwo,
+		StepPadTwo,
+		TrapezPadTwo,
+		CircPadOne,
+		Strip,
+		StepStrip,
+		TrapezStrip,
+		PileCapSimple,
+		PileCapPermuted,
+		PileCap3
+	}
+	public enum SelectionView
+	{
+		Selection,
+		Geometry,
+		PilesLocation,
+		SoilParameters,
+		Loads,
+		DisignParameters,
+		ReinforcementParameters,
+		ULS,
+		SLS,
+		Reinforcment,
+		Settings,
+		DrawingParameters
+	}
+	public enum SuperiorSelection
+	{
+		PadFoundation,
+		StripFoundation,
+		PileCap
+	}
+}
+
+namespace EC7.ViewerModels
+{
+	public enum ElementShape
+	{
+		Circular,
+		Rectangular
+	}
+}
+
+namespace EC7.Views
+{
+	public enum ViewerTypeEnum
+	{
+		Straight2Bar,
+		Angle2Bar,
+		AngleCircled2Bar,
+		Angle3Bar,
+		Angle4Bar,
+		NotSet
+	}
+}
+
+namespace RobotOM
+{
+	[TypeIdentifier]
+	[Guid("F787078F-CDE5-11D1-8FF1-00A02447BAAE")]
+	[ComImport]
+	public interface IRobotApplication
+	{
+		RobotProject Project
+		{
+			[DispId(2)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+	}
+	[ComImport]
+	[TypeIdentifier]
+	[Guid("2D556A40-CD92-11D2-986B-0080C86BE4DF")]
+	public interface IRobotCase
+	{
+		int Number
+		{
+			[DispId(1610743808)]
+			get;
+			[DispId(1610743808)]
+			[param: In]
+			set;
+		}
+
+		IRobotCaseType Type
+		{
+			[DispId(1610743810)]
+			get;
+		}
+
+		string Name
+		{
+			[return: MarshalAs(UnmanagedType.BStr)]
+			[DispId(1610743811)]
+			get;
+			[DispId(1610743811)]
+			[param: In]
+			[param: MarshalAs(UnmanagedType.BStr)]
+			set;
+		}
+
+		IRobotCaseNature Nature
+		{
+			[DispId(1610743813)]
+			get;
+			[DispId(1610743813)]
+			[param: In]
+			set;
+		}
+	}
+	[TypeIdentifier]
+	[ComImport]
+	[Guid("2D556A44-CD92-11D2-986B-0080C86BE4DF")]
+	public interface IRobotCaseCollection : IRobotCollection
+	{
+		new int Count
+		{
+			[DispId(1)]
+			get;
+		}
+
+		[DispId(2)]
+		[return: MarshalAs(UnmanagedType.IDispatch)]
+		new object Get([In] int idx);
+	}
+	[TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotCaseNature")]
+	public enum IRobotCaseNature
+	{
+		I_CN_PERMANENT,
+		I_CN_EXPLOATATION,
+		I_CN_WIND,
+		I_CN_SNOW,
+		I_CN_TEMPERATURE,
+		I_CN_ACCIDENTAL,
+		I_CN_SEISMIC
+	}
+	[TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotCaseType")]
+	public enum IRobotCaseType
+	{
+		I_CT_SIMPLE,
+		I_CT_COMBINATION,
+		I_CT_CODE_COMBINATION,
+		I_CT_MOBILE
+	}
+	[TypeIdentifier]
+	[Guid("BC4268D0-B46D-11D2-984A-0080C86BE4DF")]
+	[ComImport]
+	public interface IRobotNode : IRobotDataObject
+	{
+		new int Number
+		{
+			[DispId(1610743808)]
+			get;
+		}
+
+		double X
+		{
+			[DispId(1610809344)]
+			get;
+			[DispId(1610809344)]
+			[param: In]
+			set;
+		}
+
+		double Y
+		{
+			[DispId(1610809346)]
+			get;
+			[DispId(1610809346)]
+			[param: In]
+			set;
+		}
+
+		double Z
+		{
+			[DispId(1610809348)]
+			get;
+			[DispId(1610809348)]
+			[param: In]
+			set;
+		}
+
+		bool HasCalcSupport
+		{
+			[DispId(1610809358)]
+			get;
+		}
+	}
+	[TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotObjectType")]
+	public enum IRobotObjectType
+	{
+		I_OT_NODE,
+		I_OT_BAR,
+		I_OT_PANEL = 4,
+		I_OT_FINITE_ELEMENT = 5,
+		I_OT_GEOMETRY = 6,
+		I_OT_FAMILY = 3,
+		I_OT_CASE = 2,
+		I_OT_OBJECT = -2,
+		I_OT_UNDEFINED = -1,
+		I_OT_VOLUME = 7
+	}
+	[TypeIdentifier]
+	[Guid("DDF180C0-D17B-11D2-986F-0080C86BE4DF")]
+	[ComImport]
+	public interface IRobotReactionData
+	{
+		double FX
+		{
+			[DispId(1610743808)]
+			get;
+		}
+
+		double FY
+		{
+			[DispId(1610743809)]
+			get;
+		}
+
+		double FZ
+		{
+			[DispId(1610743810)]
+			get;
+		}
+
+		double MX
+		{
+			[DispId(1610743811)]
+			get;
+		}
+
+		double MY
+		{
+			[DispId(1610743812)]
+			get;
+		}
+	}
+	[Guid("DDF180C2-D17B-11D2-986F-0080C86BE4DF")]
+	[TypeIdentifier]
+	[ComImport]
+	public interface IRobotReactionServer
+	{
+		[return: MarshalAs(UnmanagedType.Interface)]
+		[DispId(1610743815)]
+		RobotReactionData ValueEx([In] int node_num, [In] int case_num, [In] int case_cmpnt = 1);
+	}
+}

@@ -1,0 +1,199 @@
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Media.Media3D;
+
+namespace EC7.Models
+{
+    /// <summary>
+    /// Plain result holder for a footing bending check. It does no calculation and enforces no
+    /// relation between its values, so derived values such as the ratios or the condition flags
+    /// stay as the caller last set them and are never recomputed here.
+    /// </summary>
+    public class BendingMoments
+    {
+        public double fUL { get; set; }
+
+        public double fUR { get; set; }
+
+        public double Lx { get; set; }
+
+        public double Cx { get; set; }
+
+        public double LL { get; set; }
+
+        public double LM { get; set; }
+
+        public double LR { get; set; }
+
+        public double MyL { get; set; }
+
+        public double MyR { get; set; }
+
+        public double My { get; set; }
+
+        public double RxA { get; set; }
+
+        /// <summary>
+        /// Unlike the scalar moments, this holds a list of values, which is empty until callers
+        /// fill it.
+        /// </summary>
+        public List<double> MyM { get; set; }
+
+        public double Myneg { get; set; }
+
+        public double bx { get; set; }
+
+        public double dx { get; set; }
+
+        public double dxT { get; set; }
+
+        public double MmaxX { get; set; }
+
+        public double MminX { get; set; }
+
+        public double MmaxXneg { get; set; }
+
+        public double MminXneg { get; set; }
+
+        public double Asxreq { get; set; }
+
+        public double Asxprov { get; set; }
+
+        public double AsxreqProportion { get; set; }
+
+        /// <summary>
+        /// Defaults to false until a caller sets it.
+        /// </summary>
+        public bool AsxreqCondition { get; set; }
+
+        public double Asxnegreq { get; set; }
+
+        public double Asxnegprov { get; set; }
+
+        public double fUT { get; set; }
+
+        public double fUB { get; set; }
+
+        public double Ly { get; set; }
+
+        public double Cy { get; set; }
+
+        public double LT { get; set; }
+
+        public double LB { get; set; }
+
+        public double MxT { get; set; }
+
+        public double MxB { get; set; }
+
+        public double Mx { get; set; }
+
+        public double by { get; set; }
+
+        public double dy { get; set; }
+
+        public double dyT { get; set; }
+
+        public double MmaxY { get; set; }
+
+        public double MminY { get; set; }
+
+        public double MmaxYneg { get; set; }
+
+        public double MminYneg { get; set; }
+
+        public double Asyreq { get; set; }
+
+        public double AsyreqProportion { get; set; }
+
+        public bool AsyreqCondition { get; set; }
+
+        public double Asyprov { get; set; }
+
+        public double Asy { get; set; }
+
+        public double Asynegprov { get; set; }
+
+        public double Mxneg { get; set; }
+
+        public double Asynegreq { get; set; }
+
+        public double h { get; set; }
+
+        public double b { get; set; }
+
+        public double b1 { get; set; }
+
+        public double d1x { get; set; }
+
+        public double d2x { get; set; }
+
+        public double d1y { get; set; }
+
+        public double d2y { get; set; }
+
+        public double l1 { get; set; }
+
+        public double fck { get; set; }
+
+        public double yc { get; set; }
+
+        public double fcd { get; set; }
+
+        /// <summary>
+        /// Name has no storage of its own: it reads and writes Steel, so setting either one changes
+        /// both, and Name always matches Steel.
+        /// </summary>
+        public string Name { get { return Steel; } set { Steel = value; } }
+
+        public string Concrete { get; set; }
+
+        public string Steel { get; set; }
+
+        public double fyk { get; set; }
+
+        public double fyd { get; set; }
+
+        public double ys { get; set; }
+
+        public double p { get; set; }
+
+        public double roX { get; set; }
+
+        public double roY { get; set; }
+
+        public double Asmin { get; set; }
+
+        public double Wk { get; set; }
+
+        public double pmin { get; set; }
+
+        public double pmax { get; set; }
+
+        public double pneg { get; set; }
+
+        public double As { get; set; }
+
+        public double Ac { get; set; }
+
+        public double A { get; set; }
+
+        public StressesDistribution StressesDistribution { get; set; }
+
+        public ReinforcementCondition reinforcementCondition { get; set; }
+        
+        /// <summary>
+        /// Only MyM and reinforcementCondition get instances here. StressesDistribution starts null
+        /// and every numeric value starts at zero, so callers must set them before reading through
+        /// them.
+        /// </summary>
+        public BendingMoments()
+        {
+            reinforcementCondition = new ReinforcementCondition();
+            // Starts empty so that callers can add values without a null check. A check of the
+            // count is still needed before reading any element.
+            MyM = new List<double>();
+        }
+
+    }
+}

@@ -1,0 +1,98 @@
+using EC7.Interfaces;
+using EC7.Dialogs;
+using EC7.Dialogs.ViewModels;
+
+namespace EC7.Models
+{
+    /// <summary>
+    /// 设计类模型
+    /// </summary>
+    public class ElementModel : ModelBase
+    {
+        /// <summary>
+        /// Each field holds only a reference. The setters do no checks and raise no change notice,
+        /// so a dialog bound to the old object does not see a replaced one.
+        /// </summary>
+        private SoilModel soilModel;
+        /// <summary>
+        /// 土层定义模型
+        /// </summary>
+        public SoilModel SoilModel
+        {
+            get { return soilModel; }
+            set { soilModel = value; }
+        }
+
+        /// <summary>
+        /// This is the object exposed as MainModel.FoundationModel, and it keeps the GeometryModel
+        /// type even though the property has a different name.
+        /// </summary>
+        private GeometryModel foundationModel;
+        /// <summary>
+        /// 基础定义模型
+        /// </summary>
+        public GeometryModel FoundationModel
+        {
+            get { return foundationModel; }
+            set { foundationModel = value; }
+        }
+
+
+        private OptimizationModal optimizationModal;
+        /// <summary>
+        /// 优化接口模型
+        /// </summary>
+        public OptimizationModal OptimizationModal
+        {
+            get { return optimizationModal; }
+            set { optimizationModal = value; }
+        }
+
+
+
+
+        private DesignParamModel designParamModel;
+        /// <summary>
+        /// 设计参数模型
+        /// </summary>
+        public DesignParamModel DesignParamModel
+        {
+            get { return designParamModel; }
+            set { designParamModel = value; }
+        }
+
+  
+
+
+        /// <summary>
+        /// Until assigned, each field is null, because the class has no constructor that fills them
+        /// in.
+        /// </summary>
+        private ReinforcementParamModel reinforcementParamModel;
+        /// <summary>
+        /// 配筋参数模型
+        /// </summary>
+        public ReinforcementParamModel ReinforcementParamModel
+        {
+            get { return reinforcementParamModel; }
+            set { reinforcementParamModel = value; }
+        }
+
+
+        /// <summary>
+        /// 计算结果数据模型
+        /// </summary>
+        private TechnicalDrawModel technicalDrawModel;
+
+        /// <summary>
+        /// 计算结果数据模型
+        /// </summary>
+        public TechnicalDrawModel TechnicalDrawModel
+        {
+            // This is the only member here that MainModel does not forward, so other code reaches
+            // it through ElementModel directly.
+            get { return technicalDrawModel; }
+            set { technicalDrawModel = value; }
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using GeoCommonUtils.Units;
+using GeoSoilProfile;
+
+namespace EC7.Models
+{
+    public class ServiceabilityLimitStateCriticalLC
+    {
+		///<summary>
+        ///Settlement Check values object
+        ///</summary>
+        public SettlementCheck SettlementValid{get;set;}
+		///<summary>
+        ///Differential Settlement Check values object
+        ///</summary>
+        public DifferentialSettlementCheck DifferentialSettlementValid{get;set;}
+		///<summary>
+        ///Current critical load object
+        ///</summary>
+        public Load CurrentLC{get;set;}
+		///<summary>
+        ///Critical load combination object
+        ///</summary>
+        public ECriticalLoadCombinationsServiceability CriticalLoadCombinations{get;set;}
+		
+		/// <summary>
+        /// Initializes a new instance of the <see cref="ServiceabilityLimitStateCriticalLC"/> class.
+        /// </summary>
+        public ServiceabilityLimitStateCriticalLC()
+        {
+            // Both check objects are created here, so a new instance never holds null checks.
+            // CurrentLC is not set and stays null until it is assigned.
+            SettlementValid=new SettlementCheck();
+            DifferentialSettlementValid=new DifferentialSettlementCheck();
+        }
+		
+		/// <summary>
+        /// Clone of the current object
+        /// </summary>
+		public ServiceabilityLimitStateCriticalLC Clone()
+		{
+			// MemberwiseClone makes a shallow copy. The clone shares the same SettlementCheck,
+			// DifferentialSettlementCheck and Load instances with the original, so changing a
+			// value inside them shows up in both. Replacing one of these properties on the clone
+			// leaves the original alone.
+			return (ServiceabilityLimitStateCriticalLC)this.MemberwiseClone();
+		}
+	}
+}

@@ -1,0 +1,129 @@
+using System.ComponentModel.DataAnnotations;
+using BraveRex.Ioc;
+using Microsoft.Practices.Prism;
+using System.Xml.Serialization;
+using EC7.Common;
+using BraveRex.Reporting;
+using GeoSoilDatabase.Models;
+using CommonControls;
+using BraveRex.Controls.Dialogs.Model;
+using BraveRex.Services;
+using BraveRex.Common;
+using Spec = BraveRex.Data.Specification;
+using BraveRex.Data;
+
+namespace EC7.Models
+{
+    /// <summary>
+    /// The model used to describe the MVVM model of the MainViewModel. 
+    /// This model will contain properties that are concerned 
+    /// with any type of calculations (ULS), serviceabilty (SLS) (or reinforcment designing) 
+    /// and optimizing a pile fundation. 
+    /// </summary>
+    public class WorkModel : ModelBase
+    {
+        #region variables
+
+        /// <summary>
+        /// The properties below read and write through these three fields, so each one must be
+        /// assigned before any property is read or set, or the call throws a
+        /// NullReferenceException.
+        /// </summary>
+        ElementModel elementModel;
+        IssueModel issueModel;
+        GeneralModel generalModel;
+
+        #endregion variables
+
+        #region properties
+
+        public GeometryModel FoundationModel
+        {
+            // Geometry, design parameters, reinforcement parameters, soil and optimisation live on
+            // the element model, while loads, limit-state results, reinforcement and safety
+            // factors live on the issue model.
+            get { return elementModel.FoundationModel; }
+            set { elementModel.FoundationModel = value; }
+        }
+
+        public DesignSettingModel DesignSettingModel
+        {
+            // Only the design settings come from the general model; its material lists and dialog
+            // model are not reached through this class.
+            get { return generalModel.DesignSettingModel; }
+            set { generalModel.DesignSettingModel = value; }
+        }
+
+        public LoadsModel LoadsModel
+        {
+            get { return issueModel.LoadsModel; }
+            set { issueModel.LoadsModel = value; }
+        }
+
+        public DesignParamModel DesignParamModel
+        {
+            get { return elementModel.DesignParamModel; }
+            set { elementModel.DesignParamModel = value; }
+        }
+
+        public ReinforcementParamModel ReinforcementParamModel
+        {
+            get { return elementModel.ReinforcementParamModel; }
+            set { elementModel.ReinforcementParamModel = value; }
+        }
+
+        public SoilModel SoilModel
+        {
+            get { return elementModel.SoilModel; }
+            set { elementModel.SoilModel = value; }
+        }
+
+        public UltimaLimitStateModel UltimaLimitStateModel
+        {
+            get { return issueModel.UltimaLimitStateModel; }
+            set { issueModel.UltimaLimitStateModel = value; }
+        }
+
+        public ServiceabilityLimitStateModel ServiceabilityLimitStateModel
+        {
+            get { return issueModel.ServiceabilityLimitStateModel; }
+            set { issueModel.ServiceabilityLimitStateModel = value; }
+        }
+
+        public ReinforcementModel ReinforcementModel
+        {
+            get { return issueModel.ReinforcementModel; }
+            set { issueModel.ReinforcementModel = value; }
+        }
+
+        public OptimizationModal OptimizationModal
+        {
+            get { return elementModel.OptimizationModal; }
+            set { elementModel.OptimizationModal = value; }
+        }
+
+        /// <summary>
+        /// The property name is kept exactly as on the issue model, so code that binds to either
+        /// one uses the same spelling.
+        /// </summary>
+        public CorrelationSafetyFactorsModel CorrelationSafwtyFactorsModel
+        {
+            get { return issueModel.CorrelationSafwtyFactorsModel; }
+            set { issueModel.CorrelationSafwtyFactorsModel = value; }
+        }
+
+        #endregion properties
+
+        #region methods
+
+        public WorkModel Clone()
+        {
+            // MemberwiseClone copies the three field references, so the copy and the original
+            // share the same element, issue and general models; setting a forwarded property on
+            // either one changes what both return.
+            var newClone = (WorkModel)this.MemberwiseClone();
+            return newClone;
+        }
+        #endregion methods
+    }
+}

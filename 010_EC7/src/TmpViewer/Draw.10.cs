@@ -1,0 +1,238 @@
+using BraveRex.TechnicalDrawing;
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using BraveRex.TechnicalDrawing.Dimensions;
+using EC7.ViewModels;
+using EC7.Models;
+using EC7.Styles;
+
+namespace EC7.TmpViewer
+{
+    public static partial class Draw
+    {
+        /// <summary>
+        /// Chooses which dimension lines to draw for one stressed rectangle on the canvas. Only the
+        /// first matching case runs, so the order of the checks sets which edges win when several
+        /// corner loads are zero.
+        /// </summary>
+        private static void DrawRectStressDimensions(RectStress a, Canvas b)
+        {
+            System.Windows.Point p;
+
+            // Circular pads get the outline only, with no dimension lines.
+            if (a.Type == SelectionTypes.CircPadOne)
+            {
+                DrawStressOutline(a, b);
+                return;
+            }
+            // All strip variants get the profile only, so the corner and offset checks below never
+            // apply to them.
+            if (a.Type == SelectionTypes.Strip || a.Type == SelectionTypes.StepStrip || a.Type == SelectionTypes.TrapezStrip)
+            {
+                DrawStressProfile(a, b);
+                return;
+            }
+
+            // Q1 and Q2 zero with X1 above X2. The edge line runs from the lower right corner down
+            // to the bottom of the canvas (b.Height).
+            if (a.Q1 == 0 && a.Q2 == 0 && a.X1 > a.X2)
+            {
+                DrawStressOutline(a, b);
+                p = a.Point;
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X + a.W / 2, p.Y + a.H / 2), new System.Windows.Point(p.X + a.W / 2, b.Height));
+                edge.Stroke = Brushes.Black;
+                b.Children.Add(edge);
+
+                // The sloped line goes from X1 in from the right edge at the top to X2 in at the
+                // bottom. For example, with W = 10, X1 = 4 and X2 = 1, it starts at p.X + 1 and
+                // ends at p.X + 4.
+                System.Windows.Point start = new System.Windows.Point(p.X + a.W / 2 - a.X1, p.Y - a.H / 2);
+                System.Windows.Point end = new System.Windows.Point(p.X + a.W / 2 - a.X2, p.Y + a.H / 2);
+                Vector direction = end - start;
+                // Normalize leaves NaN components when start and end coincide. The branch
+                // conditions with X1 != X2 and the H offset keep the two points apart only while H
+                // or the X difference is nonzero.
+                direction.Normalize();
+                // The line is carried past the end by half the canvas height, so it reaches the
+                // canvas edge at typical scales.
+                DashedLine line = new DashedLine(start, ProjectPoint(direction, end, b.Height / 2));
+                line.Stroke = Brushes.Black;
+                b.Children.Add(line);
+                return;
+            }
+
+            // This is the mirror of the case above with X1 below X2. The edge rises from the upper
+            // right corner to the top of the canvas (Y = 0).
+            if (a.Q1 == 0 && a.Q2 == 0 && a.X1 < a.X2)
+            {
+                DrawStressOutline(a, b);
+                p = a.Point;
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X + a.W / 2, p.Y - a.H / 2), new System.Windows.Point(p.X + a.W / 2, 0));
+                edge.Stroke = Brushes.Black;
+                b.Children.Add(edge);
+
+                System.Windows.Point start = new System.Windows.Point(p.X + a.W / 2 - a.X2, p.Y + a.H / 2);
+                System.Windows.Point end = new System.Windows.Point(p.X + a.W / 2 - a.X1, p.Y - a.H / 2);
+                Vector direction = end - start;
+                direction.Normalize();
+                DashedLine line = new DashedLine(start, ProjectPoint(direction, end, b.Height / 2));
+                line.Stroke = Brushes.Black;
+                b.Children.Add(line);
+                return;
+            }
+
+            // Q4 and Q3 zero: the offsets are measured from the left edge, so X1 and X2 are added
+            // to p.X - W/2.
+            if (a.Q4 == 0 && a.Q3 == 0 && a.X1 > a.X2)
+            {
+                DrawStressOutline(a, b);
+                p = a.Point;
+                // The end X uses p.X + W/2 while the start uses p.X - W/2, so this edge line is
+                // diagonal, unlike the vertical edge in the first cases.
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - a.W / 2, p.Y + a.H / 2), new System.Windows.Point(p.X + a.W / 2, b.Height));
+                edge.Stroke = Brushes.Black;
+                b.Children.Add(edge);
+
+                System.Windows.Point start = new System.Windows.Point(p.X - a.W / 2 + a.X1, p.Y - a.H / 2);
+                System.Windows.Point end = new System.Windows.Point(p.X - a.W / 2 + a.X2, p.Y + a.H / 2);
+                Vector direction = end - start;
+                direction.Normalize();
+                // Only this X branch extends with ExtendPoint. The others use ProjectPoint.
+                DashedLine line = new DashedLine(start, ExtendPoint(direction, end, b.Height / 2));
+                line.Stroke = Brushes.Black;
+                b.Children.Add(line);
+                return;
+            }
+
+            if (a.Q4 == 0 && a.Q3 == 0 && a.X1 < a.X2)
+            {
+                DrawStressOutline(a, b);
+                p = a.Point;
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - a.W / 2, p.Y - a.H / 2), new System.Windows.Point(p.X + a.W / 2, 0));
+                edge.Stroke = Brushes.Black;
+                b.Children.Add(edge);
+
+                System.Windows.Point start = new System.Windows.Point(p.X - a.W / 2 + a.X2, p.Y + a.H / 2);
+                System.Windows.Point end = new System.Windows.Point(p.X - a.W / 2 + a.X1, p.Y - a.H / 2);
+                Vector direction = end - start;
+                direction.Normalize();
+                DashedLine line = new DashedLine(start, ProjectPoint(direction, end, b.Height / 2));
+                line.Stroke = Brushes.Black;
+                b.Children.Add(line);
+                return;
+            }
+
+            // Q1 and Q3 zero: the offsets are vertical. Y1 is measured down from the top edge at
+            // the left side, and Y2 at the right side. These cases draw the profile rather than
+            // the outline.
+            if (a.Q1 == 0 && a.Q3 == 0 && a.Y1 < a.Y2)
+            {
+                DrawStressProfile(a, b);
+                p = a.Point;
+                // The horizontal edge line runs from the top left corner to the left canvas border
+                // (X = 0).
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - a.W / 2, p.Y - a.H / 2), new System.Windows.Point(0, p.Y - a.H / 2));
+                edge.Stroke = Brushes.Black;
+                b.Children.Add(edge);
+
+                System.Windows.Point start = new System.Windows.Point(p.X + a.W / 2, p.Y - a.H / 2 + a.Y2);
+                System.Windows.Point end = new System.Windows.Point(p.X - a.W / 2, p.Y - a.H / 2 + a.Y1);
+                Vector direction = end - start;
+                direction.Normalize();
+                // The Y cases extend by half the canvas width, because the line runs mostly
+                // horizontally.
+                DashedLine line = new DashedLine(start, ExtendPoint(direction, end, b.Width / 2));
+                line.Stroke = Brushes.Black;
+                b.Children.Add(line);
+                return;
+            }
+
+            if (a.Q1 == 0 && a.Q3 == 0 && a.Y1 > a.Y2)
+            {
+                DrawStressProfile(a, b);
+                p = a.Point;
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X + a.W / 2, p.Y - a.H / 2), new System.Windows.Point(b.Width, p.Y - a.H / 2));
+                edge.Stroke = Brushes.Black;
+                b.Children.Add(edge);
+
+                System.Windows.Point start = new System.Windows.Point(p.X - a.W / 2, p.Y - a.H / 2 + a.Y1);
+                System.Windows.Point end = new System.Windows.Point(p.X + a.W / 2, p.Y - a.H / 2 + a.Y2);
+                Vector direction = end - start;
+                direction.Normalize();
+                DashedLine line = new DashedLine(start, ExtendPoint(direction, end, b.Width / 2));
+                line.Stroke = Brushes.Black;
+                b.Children.Add(line);
+                return;
+            }
+
+            // Q2 and Q4 zero: Y1 and Y2 are measured up from the bottom edge, so they are
+            // subtracted from p.Y + H/2.
+            if (a.Q2 == 0 && a.Q4 == 0 && a.Y1 < a.Y2)
+            {
+                DrawStressProfile(a, b);
+                p = a.Point;
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - a.W / 2, p.Y + a.H / 2), new System.Windows.Point(0, p.Y + a.H / 2));
+                edge.Stroke = Brushes.Black;
+                b.Children.Add(edge);
+
+                System.Windows.Point start = new System.Windows.Point(p.X + a.W / 2, p.Y + a.H / 2 - a.Y2);
+                System.Windows.Point end = new System.Windows.Point(p.X - a.W / 2, p.Y + a.H / 2 - a.Y1);
+                Vector direction = end - start;
+                direction.Normalize();
+                DashedLine line = new DashedLine(start, ProjectPoint(direction, end, b.Width / 2));
+                line.Stroke = Brushes.Black;
+                b.Children.Add(line);
+                return;
+            }
+
+            // If no case matches, including Y1 == Y2 or X1 == X2 in every pairing, nothing is
+            // drawn and nothing is added to the canvas.
+            if (a.Q2 == 0 && a.Q4 == 0 && a.Y1 > a.Y2)
+            {
+                DrawStressProfile(a, b);
+                p = a.Point;
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X + a.W / 2, p.Y + a.H / 2), new System.Windows.Point(b.Width, p.Y + a.H / 2));
+                edge.Stroke = Brushes.Black;
+                b.Children.Add(edge);
+
+                System.Windows.Point start = new System.Windows.Point(p.X - a.W / 2, p.Y + a.H / 2 - a.Y1);
+                System.Windows.Point end = new System.Windows.Point(p.X + a.W / 2, p.Y + a.H / 2 - a.Y2);
+                Vector direction = end - start;
+                direction.Normalize();
+                DashedLine line = new DashedLine(start, ExtendPoint(direction, end, b.Width / 2));
+                line.Stroke = Brushes.Black;
+                b.Children.Add(line);
+            }
+        }
+
+        /// <summary>
+        /// When the optimisation is active, each geometry value comes from the entity only if its
+        /// Has flag is set, and otherwise from the modal's default. When it is inactive, the entity
+        /// values are drawn as they are.
+        /// </summary>
+        private static void DrawOptimized(OptimizationModal modal, GeometryModel entity, Canvas canvas, System.Windows.Point startPoint, double scale)
+        {
+            if (modal.IsActive)
+            {
+                double valueR = entity.HasR ? entity.R : modal.R;
+                DrawOptimized(valueR, entity.HasQ ? entity.Q : modal.Q, entity.HasP ? entity.P : modal.P, entity.HasT ? entity.T : modal.T, entity, modal, canvas, startPoint, scale);
+            }
+            else
+            {
+                DrawGeometry(entity.R, entity.Q, entity.P, entity.T, entity, modal, canvas, startPoint, scale);
+            }
+        }
+
+        /// <summary>
+        /// Reads the modal from the global project, so App.mainProject and its Optimization.Modal
+        /// must already be loaded. The cast throws if the modal is of another type.
+        /// </summary>
+        private static void DrawOptimized(GeometryModel entity, Canvas canvas, System.Windows.Point startPoint, double scale)
+        {
+            OptimizationModal modal = (OptimizationModal)App.mainProject.Data.Element.Optimization.Modal;
+            DrawGeometry(entity.R, entity.Q, entity.P, entity.T, entity, modal, canvas, startPoint, scale);
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using EC7;
+using EC7.ViewModels;
+using GeoSoilProfile;
+namespace EC7.TmpViewer
+{
+    public static partial class Draw
+    {
+        /// <summary>
+        /// Draws the top and bottom dimension lines for a loaded area; nothing is drawn unless
+        /// option 900 is enabled.
+        /// </summary>
+        private static void DrawLoadEKNew(RectStress item, Canvas canvas)
+        {
+            if (!MultiLanguage.IsEnabled(900))
+            {
+                return;
+            }
+            // A single circular pad gets one top dimension only, so every path in this branch
+            // returns before the top/bottom logic for other shapes.
+            if (item.Type == SelectionTypes.CircPadOne)
+            {
+                // The negated comparison also returns when X1 is NaN, not only when it is zero or
+                // negative.
+                if (!(item.X1 > 0.0))
+                {
+                    return;
+                }
+                Point point = item.Point;
+                // The sign of Ex picks the side: a positive value measures N back from the right
+                // edge (A / 2), otherwise the span ends at N in from the left.
+                if (item.Ex > 0.0)
+                {
+                    Dimension dimension = new Dimension(new Point(point.X + item.A / 2 - item.N, point.Y - item.C / 2 - item.Gap - item.O), new Point(point.X + item.A / 2, point.Y - item.C / 2 - item.B - item.O), item.B * 2, MultiLanguage.GetString(42554), Dimension.DimmLocation.HorizontUp);
+                    dimension.Location1 = Dimension.DimmLocation.HorizontUp;
+                    dimension.Draw(canvas);
+                }
+                else
+                {
+                    Dimension dimension2 = new Dimension(new Point(point.X - item.W / 2, point.Y - item.C / 2 - item.B - item.O), new Point(point.X - item.A / 2 + item.N, point.Y - item.C / 2 - item.B - item.O), item.B * 2, MultiLanguage.GetString(42560), Dimension.DimmLocation.HorizontUp);
+                    dimension2.Location1 = Dimension.DimmLocation.HorizontUp;
+                    dimension2.Draw(canvas);
+                }
+                return;
+            }
+            // Strip shapes get no dimensions from this method.
+            if (item.Type == SelectionTypes.Strip || item.Type == SelectionTypes.StepStrip || item.Type == SelectionTypes.TrapezStrip)
+            {
+                return;
+            }
+            Point point2 = item.Point;
+            // Top dimensions are drawn only when P or H is set; when both are zero nothing is
+            // drawn above.
+            if (item.P > 0.0)
+            {
+                if (item.H > 0.0)
+                {
+                    // The line sits above the larger of Q2 and H so it clears both, e.g. Q2 = 0.3
+                    // and H = 0.5 place it 0.5 higher.
+                    double top = System.Math.Max(item.Q2, item.H);
+                    Dimension dimension3 = new Dimension(new Point(point2.X - item.A / 2, point2.Y - item.C / 2 - item.B - top), new Point(point2.X + item.A / 2, point2.Y - item.C / 2 - item.B - top), item.B * 2, MultiLanguage.GetString(42566), Dimension.DimmLocation.HorizontUp);
+                    dimension3.Location1 = Dimension.DimmLocation.HorizontUp;
+                    dimension3.Draw(canvas);
+                }
+                else if (item.H == 0.0 && item.N > 0.0)
+                {
+                    // H is zero on this path, so the offset equals P.
+                    double top2 = System.Math.Max(item.P, item.H);
+                    Dimension dimension4 = new Dimension(new Point(point2.X - item.A / 2, point2.Y - item.C / 2 - item.B - top2), new Point(point2.X - item.W / 2 + item.N, point2.Y - item.C / 2 - item.B - top2), item.B * 2, MultiLanguage.GetString(42582), Dimension.DimmLocation.HorizontUp);
+                    dimension4.Location1 = Dimension.DimmLocation.HorizontUp;
+                    dimension4.Draw(canvas);
+                }
+            }
+            else if (item.P == 0.0 && item.H > 0.0 && item.N > 0.0)
+            {
+                Dimension dimension5 = new Dimension(new Point(point2.X + item.A / 2 - item.N, point2.Y - item.C / 2 - item.B - System.Math.Max(item.P, item.H)), new Point(point2.X + item.A / 2, point2.Y - item.H / 2 - item.B - System.Math.Max(item.Q2, item.H)), item.B * 2, MultiLanguage.GetString(42574), Dimension.DimmLocation.HorizontUp);
+                dimension5.Location1 = Dimension.DimmLocation.HorizontUp;
+                dimension5.Draw(canvas);
+            }
+            // Bottom dimensions sit below the larger of Q and S, mirroring the top offsets with a
+            // positive Y.
+            double bottom = System.Math.Max(item.Q, item.S);
+            // The three bottom branches are exclusive; when both Q and S are zero nothing is drawn
+            // below.
+            if (item.Q > 0.0 && item.S > 0.0)
+            {
+                Dimension dimension6 = new Dimension(new Point(point2.X - item.A / 2, point2.Y + item.C / 2 + item.B + bottom), new Point(point2.X + item.A / 2, point2.Y + item.C / 2 + item.B + bottom), item.B * 2, MultiLanguage.GetString(42590), Dimension.DimmLocation.HorizontDown);
+                // Location1 is set to the same location passed to the constructor.
+                dimension6.Location1 = Dimension.DimmLocation.HorizontDown;
+                dimension6.Draw(canvas);
+            }
+            else if (item.Q == 0.0 && item.S > 0.0 && item.J > 0.0)
+            {
+                Dimension dimension7 = new Dimension(new Point(point2.X + item.A / 2 - item.J, point2.Y + item.C / 2 + item.B + bottom), new Point(point2.X + item.A / 2, point2.Y + item.C / 2 + item.B + System.Math.Max(item.Q, item.Q3)), item.B * 2, MultiLanguage.GetString(42598), Dimension.DimmLocation.HorizontDown);
+                dimension7.Location1 = Dimension.DimmLocation.HorizontDown;
+                dimension7.Draw(canvas);
+            }
+            else if (item.Q > 0.0 && item.S == 0.0 && item.J > 0.0)
+            {
+                Dimension dimension8 = new Dimension(new Point(point2.X - item.A / 2, point2.Y + item.C / 2 + item.B + bottom), new Point(point2.X - item.W / 2 + item.J, point2.Y + item.C / 2 + item.Gap + bottom), item.B * 2, MultiLanguage.GetString(42606), Dimension.DimmLocation.HorizontDown);
+                dimension8.Location1 = Dimension.DimmLocation.HorizontDown;
+                dimension8.Draw(canvas);
+            }
+        }
+    }
+}

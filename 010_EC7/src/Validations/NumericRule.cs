@@ -1,0 +1,37 @@
+using System;
+using System.Globalization;
+using System.Windows.Controls;
+
+namespace EC7.Validations
+{
+    public class NumericRule : BaseRule
+    {
+        public override ValidationResult GetValidate(object value, CultureInfo cultureInfo)
+        {
+            double num;
+            num = 0;
+            try
+            {
+                // Any parse failure, including a null value, becomes a failed result carrying the
+                // exception message.
+                num = double.Parse(this.CheckSeparator(value.ToString()));
+            }
+            catch (Exception exception)
+            {
+                ValidationResult validationResult2 = new ValidationResult(false, string.Concat("This value is not a number ", exception.Message));
+                return validationResult2;
+            }
+            // NaN parses without an exception, so it is rejected here.
+            if (double.IsNaN(num))
+            {
+                ValidationResult validationResult = new ValidationResult(false, "This value is not a number");
+                return validationResult;
+            }
+            else
+            {
+                ValidationResult validationResult1 = new ValidationResult(true, null);
+                return validationResult1;
+            }
+        }
+    }
+}

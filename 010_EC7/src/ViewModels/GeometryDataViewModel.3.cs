@@ -1,0 +1,235 @@
+using EC2.Data;
+using EC7.Models;
+using BraveRex.Controls;
+using BraveRex.Controls.Dialogs;
+using BraveRex.Data;
+using BraveRex.TechnicalDrawing.TypeDrawings.SectionProfiles;
+using EC7.Validations;
+using BraveRex.ViewModels;
+using Microsoft.Practices.Prism.ViewModel;
+using System;
+using System.Collections.Generic;
+using BraveRex.Common;
+using EC7.TechnicalDrawings.SectionProfilesGenerator;
+using EC7.RCMenu.Common.Views;
+using EC2.Security.Shapes;
+using BraveRex.TechnicalDrawing.TypeDrawings.SectionProfiles.Geometry;
+using EC7.RCMenu.RCFlexAdjuster;
+using BraveRex.TechnicalDrawing;
+using BraveRex.TechnicalDrawing.TypeDrawings.SectionReinforcements;
+using BraveRex.TechnicalDrawing.TypeDrawings.LongitReinforcements;
+using Result = System.Windows.Forms.DialogResult;
+
+namespace EC7.ViewModels
+{
+    public partial class GeometryDataViewModel : ValidatingViewModel
+    {
+        private string ValidateRule(ActionRule rule, double value)
+        {
+            return _model.Validate(rule.Name, value);
+        }
+        public EC2.Data.CalculationData Data
+        {
+            get { return ReinforecementParameters.Data; }
+        }
+        public MaterialList ConcreteMaterials
+        {
+            get
+            {
+                return Materials.Concrete;
+            }
+        }
+        /// <summary>
+        /// Swaps the selector registered in Materials.Concrete.Selectors for the new one, so only
+        /// the current selector stays in that list. A null value is ignored and leaves the current
+        /// selector and its registration unchanged.
+        /// </summary>
+        public MaterialSelector ConcreteMaterial
+        {
+            get { return _concreteMaterial; }
+            set
+            {
+                if (value == null)
+                {
+                    return;
+                }
+                Materials.Concrete.Selectors.Remove(_concreteMaterial);
+                _concreteMaterial = value;
+                // Each selection change copies the selected clone into the calculation data and
+                // re-raises fck and fcd, because both are computed from the material and have no
+                // stored value to notify on.
+                value.PropertyChanged += (s, a) => 
+                {
+                    ReinforecementParameters.Data.ConcreteMaterial = ConcreteMaterial.SelectedClone;
+                    RaisePropertyChanged("fck");
+                    RaisePropertyChanged("fcd");
+                }; ;
+                Materials.Concrete.Selectors.Add(value);
+                RaisePropertyChanged("ConcreteMaterial");
+            }
+        }
+        public SelectionTypes Type
+        {
+            get
+            {
+                return _type;
+            }
+        }
+      
+        public double fck
+        {
+            get
+            {
+                if (_model.ConcreteMaterial.SelectedClone == null)
+                {
+                    return 0;
+                }
+                return _model.ConcreteMaterial.SelectedClone.f_ck;
+            }
+            // Empty setter, so a binding to this computed value does not fail; values written to
+            // it are dropped.
+            set { }
+
+        }
+        /// <summary>
+        /// Design strength fcd = fck * AlphaCC / Yc, e.g. fck 30 with AlphaCC 1.0 and Yc 1.5 gives
+        /// 20. Returns 0 when no concrete class is selected. A Yc of 0 would divide by zero.
+        /// </summary>
+        public double fcd
+        {
+            get
+            {
+                var f = 0.0;
+                if (_model.ConcreteMaterial.SelectedClone != null)
+                {
+                    f = _model.ConcreteMaterial.SelectedClone.f_ck;
+                }
+                else
+                {
+                    return 0;
+                }
+                // AlphaCC and Yc are stored as decimal in the calculation data and are cast to
+                // double here.
+                f *= (double)ReinforecementParameters.Data.AlphaCC;
+                f /= (double)ReinforecementParameters.Data.Yc;
+                return f;
+            }
+            set { }
+        }
+        public double Yc
+        {
+            get { return (double)ReinforecementParameters.Data.Yc; }
+            // Changing Yc also changes fcd, so both are raised.
+            set
+            {
+                ReinforecementParameters.Data.Yc = (decimal)value;
+                RaisePropertyChanged("Yc");
+                RaisePropertyChanged("fcd");
+            }
+        }
+        public double B
+        {
+            get
+            {
+                return _b;
+            }
+            // A value that fails validation is dropped and neither the field nor the model is
+            // updated. A valid B also re-raises B1, b1 and B2 so bound views re-read them.
+            set
+            {
+                if (!ValidateProperty("B", value))
+                {
+                    return;
+                }
+                _b = value;
+                RaisePropertyChanged("B");
+                RaisePropertyChanged("B1");
+                RaisePropertyChanged("b1");
+                RaisePropertyChanged("B2");
+                // The model is updated only after the change notifications, so listeners of this
+                // view model run before the model sees the new width.
+                _model.B = B;
+            }
+        }
+        public double B1
+        {
+            get
+            {
+                return _b1;
+            }
+            set
+            {
+                if (!ValidateProperty("B1", value))
+                {
+                    return;
+                }
+                _b1 = value;
+                RaisePropertyChanged("B1");
+                _model.B1 = B1;
+            }
+        }
+        public double b1
+        {
+            get
+            {
+                return _bb1;
+            }
+            set
+            {
+                if (!ValidateProperty("b1", value))
+                {
+                    return;
+                }
+                _bb1 = value;
+                RaisePropertyChanged("b1");
+                _model.b1 = b1;
+            }
+        }
+        public double B2
+        {
+            get
+            {
+                return _b2;
+            }
+            // Unlike the other widths, B2 is stored and passed to the model without validation.
+            set
+            {
+                _b2 = value;
+                RaisePropertyChanged("B2");
+                _model.B2 = B2;
+            }
+        }
+        public double b2
+        {
+            get
+            {
+                return _bb2;
+            }
+            set
+            {
+                if (!ValidateProperty("b2", value))
+                {
+                    return;
+                }
+                _bb2 = value;
+                RaisePropertyChanged("b2");
+                _model.b2 = b2;
+            }
+        }
+        public double e2
+        {
+            get
+            {
+                return _e2;
+            }
+            // e2 is stored without validation, and the model is updated before the change is
+            // raised.
+            set
+            {
+                _e2 = value;
+                _model.e2 = e2;
+                RaisePropertyChanged("e2");
+            }
+        }
+    }
+}

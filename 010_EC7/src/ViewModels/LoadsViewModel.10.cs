@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Timers;
+using System.Windows;
+using System.Xml.Serialization;
+using EC7.Models;
+using EC7.Properties;
+using EC7.Views;
+using GeoRobot;
+using WelvidexInfo;
+using WelvidexInfo.S2K.Loads;
+using WelvidexInfo.S2K.Results;
+using WelvidexInfo2x64;
+using WelvidexInfo2x64.Globals;
+using WelvidexInfo2x64.Messages;
+using WelvidexInfo2x64.S2K.Loads;
+using WelvidexInfo2x64.S2K.Results;
+using Microsoft.Win32;
+using EC7.Utilities.Views;
+using System.Linq.Expressions;
+using AutocadFormulaViewer.Components;
+using GeoCommonUtils;
+using GeoCommonUtils.LibSoils;
+using WelvidexInfo.S2K;
+using WelvidexInfo.Utility;
+using WelvidexInfo2x64.GGroups;
+using WelvidexInfo2x64.GTools;
+
+namespace EC7.ViewModels
+{
+    /// <summary>
+    /// Class LoadsViewModel
+    /// </summary>
+    public partial class LoadsViewModel : BaseViewModel
+    {
+        /// <summary>
+        /// Mutable record of one load's values and limit-state settings. Fields are public with no
+        /// validation, so every field starts at its type's default until assigned.
+        /// </summary>
+        private class LoadData
+        {
+            public string Name;
+            public int Number;
+            public bool IsSelected;
+            /// <summary>
+            /// Nothing here ties this to IsSelected, so whoever sets one must keep the pair
+            /// consistent. Its default is Visibility.Visible.
+            /// </summary>
+            public Visibility SelectionVisibility;
+            public bool IsEnabled;
+            /// <summary>
+            /// Likewise kept apart from IsEnabled and not synchronized with it.
+            /// </summary>
+            public Visibility EnabledVisibility;
+            public double Value1;
+            public double Value2;
+            public double Value3;
+            public double Value4;
+            public double Value5;
+            public double Value6;
+            public double Value7;
+            public double Value8;
+            public double Value9;
+            public double Value10;
+            public double Value11;
+            public double Value12;
+            public double Value13;
+            public double Value14;
+            public ELimiteStateNature LimitStateNature;
+            public ELifeLoadsAct LifeLoadsAct;
+            /// <summary>
+            /// Both name dictionaries stay null until assigned, so lookups must check for null
+            /// first.
+            /// </summary>
+            public Dictionary<ELimiteStateNature, string> LimitStateNatureNames;
+            public Dictionary<ELifeLoadsAct, string> LifeLoadsActNames;
+        }
+
+        /// <summary>
+        /// One row of the text report. IsChecked defaults to false, texts to null and values to
+        /// zero.
+        /// </summary>
+        private class LoadReportRow
+        {
+            public string Name;
+            public int Number;
+            public string Text1;
+            public string Text2;
+            public string Text3;
+            public string Text4;
+            public string Text5;
+            public string Text6;
+            public string Text7;
+            public bool IsChecked;
+            public double Value1;
+            public double Value2;
+            public double Value3;
+        }
+    }
+}

@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using EC7.Properties;
+using BraveRex.Converters;
+
+namespace EC7.ViewModels
+{
+    public partial class LoadsViewModel : BaseViewModel
+    {
+        private void ParseLoadValues(string[] entries)
+        {
+            List<double> values = new List<double>();
+            for (int index = 0; index < entries.Count(); index++)
+            {
+                string entry = entries[index].ToString();
+                entry = entry.Trim();
+                entry = RemoveThousandsSeparator(entry);
+                values.Add(ConvertToValue(entry));
+            }
+
+            Func<double, bool> predicate = new Func<double, bool>(IsInvalidValue);
+            // The row is rejected only when every value is invalid; a row with at least one usable
+            // value passes, invalid ones included.
+            if (values.All(predicate))
+            {
+                throw new Exception(Resources.LoadType_ListReconized);
+            }
+
+            // Six values fill components 1, 5, 3, 7, 9, 11 in that order; four fill 1, 5, 9, 11.
+            // Any other count is read as a full row of eleven, and fewer than eleven entries there
+            // throws ArgumentOutOfRangeException.
+            if (entries.Length == 6)
+            {
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1 = values[0];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5 = values[1];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3 = values[2];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7 = values[3];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = values[4];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = values[5];
+            }
+            else if (entries.Length == 4)
+            {
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1 = values[0];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5 = values[1];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = values[2];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = values[3];
+            }
+            else
+            {
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1 = values[0];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value2 = values[1];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3 = values[2];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value4 = values[3];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5 = values[4];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value6 = values[5];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7 = values[6];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value8 = values[7];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = values[8];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value10 = values[9];
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = values[10];
+            }
+
+            SetIsNodataEntry(true, false);
+        }
+
+        private double ConvertToValue(string text)
+        {
+            UnitsConverter converter = new UnitsConverter();
+            double value = (double)converter.Convert(text, typeof(double), null, null);
+
+            // NaN from the converter means the text was not a number, so this entry fails the
+            // whole row.
+            if (double.IsNaN(value))
+            {
+                throw new Exception(Resources.Validation_IsNotaNumber0);
+            }
+
+            value = NormalizeValue(value);
+            return value;
+        }
+
+        private string RemoveThousandsSeparator(string text)
+        {
+            // Counts both ',' and '.' as separators. With one or none the text is returned
+            // unchanged, so a lone separator is left for the converter to read as the decimal
+            // mark.
+            char[] characters = text.ToCharArray();
+            int separatorCount = 0;
+            foreach (char character in characters)
+            {
+                if (character.Equals(',') || character.Equals('.'))
+                {
+                    separatorCount++;
+                }
+            }
+
+            if (separatorCount <= 1)
+            {
+                return text;
+            }
+
+            // Only exactly two separators are accepted; three or more cannot be resolved into one
+            // thousands mark plus a decimal mark, so the entry is rejected.
+            if (separatorCount != 2)
+            {
+                throw new Exception(Resources.LoadType_ExpectedCommaBeforeDecimalPoint);
+            }
+
+            string result = "";
+            // Drops only the first separator and keeps the second as the decimal mark, so
+            // "1,234.5" becomes "1234.5" and "1.234,5" becomes "1234,5".
+            bool skipSeparator = true;
+            foreach (char character in characters)
+            {
+                if ((character.Equals(',') || character.Equals('.')) && skipSeparator)
+                {
+                    skipSeparator = false;
+                    continue;
+                }
+
+                result = result + character.ToString();
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// A failure here is shown as a warning instead of being rethrown.
+        /// </summary>
+        private void ResetNoDataEntry()
+        {
+            try
+            {
+                SetIsNodataEntry(false, false);
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, Resources.Caption_Warning, MessageBoxButton.OK, MessageBoxImage.Warning);
+            }
+        }
+    }
+}

@@ -1,0 +1,217 @@
+using BraveRex.Common.Commands;
+using BraveRex.Controls.Dialogs.Commands;
+using BraveRex.Reporting;
+using EC7.Cad;
+using EC7.Cad.Common;
+using EC7.Calculation;
+using EC7.Calculation.MethodBase;
+using EC7.Calculation.MethodBase.Helpers;
+using EC7.Common;
+using EC7.Controls.Dialogs;
+using EC7.Events;
+using EC7.Models;
+using EC7.Models.Data;
+using EC7.ViewModels.SoilProfile;
+using GeoRobot;
+using GeoSoilDatabase;
+using MathNet.Numerics;
+using Microsoft.Practices.Prism.Events;
+using netDxf;
+using netDxf.Entities;
+using netDxf.Header;
+using netDxf.Objects;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Point = System.Drawing.Point;
+using Color = System.Windows.Media.Color;
+using System.Windows.Input;
+using System.Windows;
+using BraveRex.Controls.Layouts.Views;
+using BraveRex.Controls.Dialogs.Layouts;
+using System.Security.Permissions;
+using MW.Utils;
+using BraveRex.Localization;
+using BraveRex.Controls.Dialogs;
+
+
+namespace EC7.ViewModels
+{
+    public partial class ReinforcmentViewModel : BaseViewModel
+    {
+        #region Constructor
+        private Action<CalculationType> InheritCommand;
+        private Action<CalculationType> UpdateCommand;
+        private WorkModel ReinforcementWorkModel;
+        private MainModel  ReinforcementMainModel;
+
+
+        private Action SelectObjectFromCAD; 
+
+        #endregion
+        #region attributes
+
+        #region Replacer
+
+        private StringReplacer _replacer;
+        public StringReplacer Replacer
+        {
+            get => _replacer;
+            set
+            {
+                _replacer = value;
+                OnPropertyChanged(nameof(Replacer));
+                
+            }
+        }
+        #endregion
+
+        #region ShowList
+        private Dictionary<ECriticalLoadCombinationsReinforcment, string> _showList;
+        public Dictionary<ECriticalLoadCombinationsReinforcment, string> ShowList
+        {
+            get => _showList;
+            set
+            {
+                _showList = value;
+                OnPropertyChanged(nameof(ShowList));
+            }
+        }
+        #endregion
+
+        #region SelectedCombination
+        private ECriticalLoadCombinationsReinforcment _selectedCombination;
+        public ECriticalLoadCombinationsReinforcment SelectedCombination
+        {
+            get => _selectedCombination;
+            set
+            {
+                // The chosen combination is written into the model before the recalculation below,
+                // so the run uses it; clearing Replacer first means a failed run leaves no stale
+                // report.
+                _selectedCombination = value;
+                ((ReinforcementModel)ReinforcementWorkModel.Model).CriticalLoadCombinations = value;
+                Replacer = null;
+                // Passing false marks this as a selection change rather than the Calculate
+                // command; the flag is not read inside _calc.
+                _calc(false);
+                OnPropertyChanged(nameof(SelectedCombination));
+            }
+        }
+        #endregion
+
+        #region IsVisibillity
+        private Visibility _isVisibillity;
+
+        public Visibility IsVisibillity
+        {
+            get => _isVisibillity;
+            set
+            {
+                _isVisibillity = value;
+                OnPropertyChanged(nameof(IsVisibillity));
+                
+            }
+        }
+        #endregion
+
+        #region IsFullNote
+        private bool _isFullNote;
+        public bool IsFullNote
+        {
+            get => _isFullNote;
+            set
+            {
+                ((ReinforcementModel)ReinforcementWorkModel.Model).IsFullNote = _isFullNote= value;
+                
+                OnPropertyChanged(nameof(IsFullNote));
+            }
+        }
+
+        #endregion
+
+        #region Calculate
+        private ICommand _calculate;
+        public ICommand Calculate
+        {
+            get => _calculate ?? (_calculate = new DelegateCommand(() => _calc()));
+        }
+
+        private void _calc()
+        {
+            _calc(true);
+        }
+        
+
+        private void _calc(bool fromCommand)
+        {
+            // A fresh IssueModel is set before every run so issues from an earlier calculation do
+            // not carry over.
+            ReinforcementMainModel.IssueModel = new IssueModel(CalculationType.Reinforcement);
+            int empty;
+            ((BraveRex.Data.CommonData)App.mainProject.Data).Calculate(out empty);
+            // A nonzero count from Calculate means the run found empty input; the report is
+            // cleared and the issue is not marked dirty.
+            if (0 != empty)
+            {
+                Replacer = null;
+                return;
+            }
+            // The report gets a deep copy, so later edits to the work model do not change the text
+            // shown until the next calculation.
+            Replacer = (StringReplacer)(ReinforcementWorkModel.Model as ReinforcementModel).DeepCopy();
+
+            // Only a successful run marks the issue dirty.
+            App.mainProject.Data.Issue.IsDirty=true;
+
+
+
+        }
+        #endregion
+
+        #region AddToNote
+        private ICommand _addToNote;
+
+        public ICommand AddToNote
+        {
+            // InheritCommand is called when the command runs, so it must be assigned by then or
+            // the command throws.
+            get => _addToNote ?? (_addToNote = new DelegateCommand(() => InheritCommand(CalculationType.Reinforcement)));
+        }
+        #endregion
+
+        #region UpdateNote
+        private ICommand _updateNote;
+
+        public ICommand UpdateNote
+        {
+            get => _updateNote ?? (_updateNote = new DelegateCommand(() => UpdateCommand(CalculationType.Reinforcement)));
+        }
+
+
+
+        #endregion
+
+        #region MaterialDataBase
+
+        private ICommand _materialDataBase;
+
+        public ICommand MaterialDataBase
+        {
+            // The delegate is captured when the command is first read, so SelectObjectFromCAD must
+            // be set before the binding reads this property.
+            get { return _materialDataBase ?? (_materialDataBase = new DelegateCommand(SelectObjectFromCAD)); }
+        }
+        #endregion
+
+        #region SaveToDXF
+        private ICommand _saveToDXF;
+        public ICommand SaveToDXF
+        {
+            get { return _saveToDXF ?? (_saveToDXF = new DelegateCommand(_SaveToDXF)); }
+        }
+        #endregion
+
+    }
+        #endregion
+}

@@ -1,0 +1,19 @@
+using EC7.ViewerModels;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace EC7.Viewers
+{
+    /// <summary>
+    /// Logique d'interaction pour PadOneViewer.xaml
+    /// </summary>
+    public partial class PadOneViewer
+    {
+        public PadOneViewer()
+        {
+            // Loads this control's XAML layout; the named element "uc" exists only after this
+            // call.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using Microsoft.Practices.Prism.Commands;
+using JALRANIXCommonComponentsEC7.LocalizationEX;
+using JALRANIXCommonComponentsEC7;
+using BIMCommonUtils.Events.Source;
+using BIMCommonUtils.Models;
+using JALRANIXCommonComponentsEC7.Events;
+using BIMCommonUtils.Controls;
+namespace EC7.Views
+{
+    public partial class SelectView : UserControl
+    {
+        #region Common
+        public SelectView()
+        {
+            // Builds the category labels and the pad, strip and pile-cap picture lists; their
+            // named fields stay null until this returns, so any setup that touches them must come
+            // after it.
+            InitializeComponent();
+        }
+        #region Button
+        private void Image_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+        }
+
+        #endregion Button
+
+        #endregion Common
+
+
+    }
+}

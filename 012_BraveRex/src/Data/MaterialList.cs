@@ -1,0 +1,23 @@
+using System;
+using System.Windows;
+using System.Xml.Serialization;
+using System.Xml.Schema;
+using BraveRex.Common;
+
+namespace BraveRex.Data
+{
+	/// <summary>
+	/// Collection of Material records with the same multi-cursor selection behaviour.
+	/// </summary>
+	[Serializable]
+	public class MaterialList : MultiSelectableCollection<Material>
+	{
+		public MaterialList() : base()
+		{
+		}
+
+		public MaterialList(bool useClone) : base(useClone)
+		{
+		}
+	}
+}

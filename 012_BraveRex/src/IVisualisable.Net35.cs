@@ -1,0 +1,16 @@
+using System.Windows.Media;
+
+namespace BraveRex
+{
+    /// <summary>
+    /// An interface for the visualization of an item.
+    /// </summary>
+    public interface IVisualisable
+    {
+        /// <summary>
+        /// Returns the visualization of the visual item in an Image Source format.
+        /// </summary>
+        /// <returns>The visualization of that instance.</returns>
+        ImageSource ToImage();
+    }
+}

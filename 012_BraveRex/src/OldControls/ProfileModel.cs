@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace BraveRex.OldControls
+{
+    public partial class Profile : IDraw
+    {
+    }
+}

@@ -1,0 +1,353 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Collections.ObjectModel;
+using BraveRex.Common;
+using MigraDoc.DocumentObjectModel;
+using MigraDoc.DocumentObjectModel.Tables;
+using MigraDoc.Rendering;
+using MigraDoc.RtfRendering;
+using PdfSharp.Pdf;
+
+namespace BraveRex.Reporting.rMigraDoc
+{
+	public partial class ReportFactory : Reporting.ReportFactory, IEnumerable<StringReplacer>
+	{
+		protected override void GeneratePreviewHeaderFooter()
+		{
+			Unit un = new Unit(29.7, UnitType.Centimeter);
+			Unit un1 = new Unit(21, UnitType.Centimeter);
+
+			if (!IsPersonalisationChanged)
+			{
+				return;
+			}
+
+			if (reporter != null)
+			{
+				reporter.Clear();
+				reporter = null;
+			}
+
+			RemoveReplacerWithoutSection(HeaderSectionName);
+			FlowDocumentExtentions.RemoveSection(CalcNotePage.FullDoc.Blocks, HeaderSectionName);
+			FlowDocumentExtentions.RemoveSection(CalcNotePage.SimpleDoc.Blocks, HeaderSectionName);
+			reporter = new Reporter();
+
+			double num = 0;
+			MigraDoc.DocumentObjectModel.Section section = null;
+			Document document = null;
+
+			using (MemoryStream ms = new MemoryStream())
+			{
+				reporter.CreateDocument();
+				un = reporter.MhDoc.DefaultPageSetup.PageHeight;
+				un1 = reporter.MhDoc.DefaultPageSetup.PageWidth;
+				reporter.MhDoc.DefaultPageSetup.PageHeight = 842;
+				reporter.MhDoc.DefaultPageSetup.PageWidth = 716;
+				mAssembleDocumentArea = true;
+				document = reporter.MhDoc;
+				if (document != null)
+				{
+					num = (float)document.DefaultPageSetup.PageWidth.Point - (float)document.DefaultPageSetup.LeftMargin.Point -
+					      (float)document.DefaultPageSetup.RightMargin.Point;
+					section = document.LastSection;
+				}
+				if (reporter.HeaderObj != null && section != null)
+				{
+					MigraDoc.DocumentObjectModel.Tables.Table asTable = reporter.HeaderObj.GetAsTable(num, true, true);
+					if (asTable != null)
+					{
+						DocumentObjectModelExtensions.AssignByValue(section, asTable);
+					}
+					else
+					{
+						MigraDoc.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
+						Font fon3 = new Font("Arial", 1);
+						paragraph.Format.Font = fon3;
+					}
+					StringReplacer rp = new StringReplacer();
+					rp.HasSection = true;
+					rp.Name = HeaderSectionName;
+					InsertReplacer(0, rp);
+				}
+
+				reporter.Save(ms);
+				byte[] arr = ms.ToArray();
+
+				using (MemoryStream mreps = new MemoryStream(arr))
+				{
+					isHeaderOrFooter = true;
+					LoadPreviewSection(mreps, HeaderSectionName, 0, CalcNotePage.FullDoc);
+					mreps.Seek(0, SeekOrigin.Begin);
+					LoadPreviewSection(mreps, HeaderSectionName, 0, CalcNotePage.SimpleDoc);
+				}
+			}
+			isHeaderOrFooter = false;
+
+			System.Windows.Documents.Section headerSection;
+			if (FlowDocumentExtentions.ContainSection(CalcNotePage.FullDoc.Blocks, HeaderSectionName, out headerSection))
+			{
+				Image[] img = headerSection.Blocks.Images();
+				for (int i = 0; i < img.Length; i++)
+				{
+					Image im = img[i];
+					im.Tag = LogoName;
+				}
+			}
+
+			if (reporter != null)
+			{
+				reporter.MhDoc.DefaultPageSetup.PageHeight = un;
+				reporter.MhDoc.DefaultPageSetup.PageWidth = un1;
+			}
+
+			if (reporter != null)
+			{
+				reporter.Clear();
+				reporter = null;
+			}
+
+			RemoveReplacerWithoutSection(FooterSectionName);
+			FlowDocumentExtentions.RemoveSection(CalcNotePage.FullDoc.Blocks, FooterSectionName);
+			FlowDocumentExtentions.RemoveSection(CalcNotePage.SimpleDoc.Blocks, FooterSectionName);
+			reporter = new Reporter();
+
+			using (MemoryStream ms = new MemoryStream())
+			{
+				reporter.CreateDocument();
+				un = reporter.MhDoc.DefaultPageSetup.PageHeight;
+				un1 = reporter.MhDoc.DefaultPageSetup.PageWidth;
+				reporter.mDocument.DefaultPageSetup.PageHeight = 842;
+				reporter.mDocument.DefaultPageSetup.PageWidth = 716;
+				mAssembleDocumentArea = false;
+				document = reporter.MhDoc;
+				num = 0;
+				section = null;
+				if (document != null)
+				{
+					num = (float)document.DefaultPageSetup.PageWidth.Point - (float)document.DefaultPageSetup.LeftMargin.Point -
+					      (float)document.DefaultPageSetup.RightMargin.Point;
+					section = document.LastSection;
+				}
+				if (reporter.FooterObj != null && document != null)
+				{
+					MigraDoc.DocumentObjectModel.Tables.Table table = reporter.FooterObj.GetAsTable(num, true, true);
+					if (table != null)
+					{
+						DocumentObjectModelExtensions.AssignByValue(section, table);
+					}
+					else
+					{
+						MigraDoc.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
+						Font fon3 = new Font("Arial", 1);
+						paragraph.Format.Font = fon3;
+					}
+					StringReplacer rp = new StringReplacer();
+					rp.HasSection = true;
+					rp.Name = FooterSectionName;
+					InsertReplacer(mReplacers.Count, rp);
+				}
+
+				reporter.Save(ms);
+				byte[] arr = ms.ToArray();
+
+				using (MemoryStream mreps = new MemoryStream(arr))
+				{
+					isHeaderOrFooter = true;
+					LoadPreviewSection(mreps, FooterSectionName, mReplacers.Count, CalcNotePage.FullDoc);
+					mreps.Seek(0, SeekOrigin.Begin);
+					LoadPreviewSection(mreps, FooterSectionName, mReplacers.Count, CalcNotePage.SimpleDoc);
+				}
+			}
+			isHeaderOrFooter = false;
+
+			System.Windows.Documents.Section footerSection;
+			if (FlowDocumentExtentions.ContainSection(CalcNotePage.FullDoc.Blocks, FooterSectionName, out footerSection))
+			{
+				Image[] img = footerSection.Blocks.Images();
+				for (int i = 0; i < img.Length; i++)
+				{
+					Image im = img[i];
+					im.Tag = LogoName;
+				}
+			}
+
+			if (reporter != null)
+			{
+				reporter.MhDoc.DefaultPageSetup.PageHeight = un;
+				reporter.MhDoc.DefaultPageSetup.PageWidth = un1;
+			}
+            IsPersonalisationChanged = false;
+        }
+
+		public override void LoadNotes(Stream stream, ObservableCollection<StringReplacer> replacers)
+		{
+			if (stream == null)
+			{
+				return;
+			}
+
+			if (CalcNotePage.FullDoc == null || CalcNotePage.SimpleDoc == null)
+			{
+				CalcNotePage.CheckFullSimpleMode();
+			}
+
+			RemoveAllReplacers();
+
+			using (BinaryReader br = new BinaryReader(stream))
+			{
+				long lSize = br.ReadInt64();
+				byte[] buffer = new byte[lSize];
+				int num = br.Read(buffer, 0, (int)lSize);
+                ObservableCollection<SectionInfo> metaInfo = null;
+				using (MemoryStream ms = new MemoryStream(buffer))
+				{
+					BinaryFormatter bf = new BinaryFormatter();
+					metaInfo = (ObservableCollection<SectionInfo>) bf.Deserialize(ms);
+				}
+
+				bool isFullModeStart = CalcNotePage.IsFullMode;
+
+				for (int i = 0; i < 2; i++)
+				{
+					if (i == 0)
+					{
+						CalcNotePage.IsFullMode = true;
+						CalcNotePage.radioButton1.IsChecked = true;
+						CalcNotePage.radioButton2.IsChecked = false;
+						CalcNotePage.CheckFullSimpleMode();
+					}
+					else
+					{
+						CalcNotePage.IsFullMode = false;
+						CalcNotePage.radioButton1.IsChecked = false;
+						CalcNotePage.radioButton2.IsChecked = true;
+						CalcNotePage.CheckFullSimpleMode();
+					}
+
+					TextRange tr = new TextRange(CalcNotePage.richTextBox1.Document.ContentStart, CalcNotePage.richTextBox1.Document.ContentEnd);
+					
+					lSize = br.ReadInt64();
+
+					if (lSize == 0)
+					{
+						continue;
+					}
+
+					buffer = new byte[lSize];
+					num = br.Read(buffer, 0, (int)lSize);
+					
+					using (MemoryStream ms = new MemoryStream(buffer))
+					{
+						tr.Load(ms, DataFormats.XamlPackage);
+					}
+
+					System.Windows.Documents.Section[] sections = CalcNotePage.richTextBox1.Document.Blocks.Sections();
+
+					if (metaInfo.Count == 2)
+					{
+						if (metaInfo[0].Name == null && metaInfo[1].Name == null)
+						{
+							metaInfo[0].Name = HeaderSectionName;
+							metaInfo[1].Name = FooterSectionName;
+						}
+					}
+
+					if (metaInfo != null && sections.GetLength(0) == metaInfo.Count)
+					{
+						int count = sections.GetLength(0);
+						for (int j = 0; j < count; j++)
+						{
+							string name = metaInfo[j].Name;
+
+							sections[j].Tag = name;
+							sections[j].MouseEnter += MouseUnderSection;
+							sections[j].MouseLeave += MouseLeaveSection;
+							sections[j].MouseDown += MouseDownSection;
+							sections[j].Style =
+								CalcNotePage.Resources[STR.HTMLEDITOR_STYLE_SECTION_MOUSE] as
+									System.Windows.Style;
+
+							if (i == 0)
+							{
+								bool findReplacerByName = false;
+								StringReplacer rp = null;
+								if (replacers != null && replacers.Count > 0)
+								{
+									for (int k = 0; k < replacers.Count; k++)
+									{
+										if (replacers[k] != null && replacers[k].Name == name)
+										{
+											findReplacerByName = true;
+											rp = replacers[k];
+											break;
+										}
+									}
+								}
+
+							    if (findReplacerByName)
+							    {
+							        rp.HasSection = true;
+							        mReplacers.Add(rp);
+							        Image[] img = sections[j].Blocks.Images();
+
+							        if (metaInfo[j].Images != null)
+							        {
+							            if (img.Length == metaInfo[j].Images.Count)
+							            {
+							                int l2 = img.Length;
+
+							                for (int k = 0; k < l2; k++)
+							                {
+							                    string imgname = metaInfo[j].Images[k];
+							                    img[k].Tag = imgname;
+
+							                    if (imgname != CallbackParser.StaticImage)
+							                    {
+							                        byte[] bb = ImageToByteArray(img[k]);
+							                        rp.AddReplacementImage(imgname, ImageStore.PutImage(bb));
+							                    }
+							                }
+							            }
+							        }
+							    }
+							    else
+							    {
+							        if (j == 0) name = HeaderSectionName;
+							        else if (j == count - 1) name = FooterSectionName;
+
+							        StringReplacer rpp = new StringReplacer();
+							        rpp.HasSection = true;
+							        rpp.Name = name;
+							        mReplacers.Add(rpp);
+							        Image[] img = sections[j].Blocks.Images();
+							        foreach (Image im in img)
+							        {
+							            im.Tag = LogoName;
+							        }
+							    }
+							}
+						}
+					}
+					else
+					{
+						CalcNotePage.richTextBox1.Document.Blocks.Clear();
+					}
+				}
+
+				if (isFullModeStart)
+				{
+					CalcNotePage.radioButton1.IsChecked = true;
+					CalcNotePage.radioButton2.IsChecked = false;
+					CalcNotePage.CheckFullSimpleMode();
+				}
+			}
+			SetCurrentBlock(HeaderSectionName);
+		}
+	}
+}

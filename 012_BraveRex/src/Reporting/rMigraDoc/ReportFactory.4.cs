@@ -1,0 +1,133 @@
+using System.Collections.Generic;
+using BraveRex.Common;
+using System.Windows;
+using MigraDoc.DocumentObjectModel;
+using MigraDoc.DocumentObjectModel.Tables;
+
+namespace BraveRex.Reporting.rMigraDoc
+{
+    public partial class ReportFactory : BraveRex.Reporting.ReportFactory, IEnumerable<StringReplacer>, System.Collections.IEnumerable
+    {
+        /// <summary>
+        /// Rebuilds the whole report from scratch on every call and writes it to path; any earlier
+        /// reporter is disposed first.
+        /// </summary>
+        public override void GeneratePDF(string path)
+        {
+            PathToPDF = path;
+
+            HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB = CallbackParser.eGenerate.egPDF;
+            SetAllReplacersMode(!CalcNotePage.IsVisible);
+
+            if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD != null)
+            {
+                CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Dispose();
+                CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD = null;
+            }
+
+            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD = new Reporter();
+            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.DocumentKey = GenerateRandomString(32);
+            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.DefaultFont = new Font(ObfuscatedStrings.Get(19802), 16);
+
+            DefineStyles();
+
+            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.CreateDocument();
+
+            Document document = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Document;
+
+            double width = 0;
+            Section section = null;
+
+            if (document != null)
+            {
+                // Usable width in points is page width minus both margins, e.g. 595 - 72 - 72 =
+                // 451; header and footer tables are built to this width.
+                width = (float)document.DefaultPageSetup.PageWidth.Point
+                    - (float)document.DefaultPageSetup.LeftMargin.Point
+                    - (float)document.DefaultPageSetup.RightMargin.Point;
+
+                section = document.LastSection;
+            }
+
+            // Header and footer are placed only when CreateDocument produced a document with a
+            // section; otherwise only the content blocks are rendered.
+            if (section != null && CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header != null)
+            {
+                Table headerTable = BuildTable(CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header, width, false);
+
+                if (headerTable != null)
+                {
+                    if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.RepeatHeader)
+                    {
+                        Point headerSize = MeasureTable(section, headerTable);
+                        // A repeated header is drawn inside the top margin, so the margin is
+                        // widened by the measured table height; without this the body text would
+                        // overlap the header.
+                        section.PageSetup.TopMargin = headerSize.Y + document.DefaultPageSetup.TopMargin.Point;
+
+                        HeaderFooter header = section.Headers.Primary;
+                        header.Add(headerTable);
+                    }
+                    else
+                    {
+                        section.Add(headerTable);
+                    }
+                }
+            }
+
+            foreach (StringReplacer sr in mReplacers)
+            {
+                // curReplacer is set while each block is parsed and cleared afterwards, so it is
+                // only non-null during parsing.
+                curReplacer = sr;
+
+                // A block with a style is parsed as HTML in that style; a block without one is
+                // parsed as plain text.
+                if (!string.IsNullOrEmpty(sr.Style))
+                    ParseHTML(sr.Content, sr.Style);
+                else
+                    ParseText(sr.Content);
+            }
+
+            curReplacer = null;
+
+            // With fewer than three replacers an extra 12-point paragraph is appended after the
+            // content blocks and before the footer.
+            if (section != null && mReplacers.Count < 3)
+            {
+                Paragraph paragraph = section.AddParagraph();
+                Font font = new Font(ObfuscatedStrings.Get(19816), 12);
+                paragraph.AddFormattedText(ObfuscatedStrings.Get(19830), font);
+            }
+
+            if (section != null && CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer != null)
+            {
+                Table footerTable = BuildTable(CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer, width, false);
+
+                if (footerTable != null)
+                {
+                    if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.RepeatFooter)
+                    {
+                        Point footerSize = MeasureTable(section, footerTable);
+                        // The bottom margin is widened by the footer height for the same reason,
+                        // so body text stays above the repeated footer.
+                        section.PageSetup.BottomMargin = footerSize.Y + document.DefaultPageSetup.BottomMargin.Point;
+
+                        HeaderFooter footer = section.Footers.Primary;
+                        footer.Add(footerTable);
+                    }
+                    else
+                    {
+                        Paragraph paragraph = section.AddParagraph();
+                        Font font = new Font(ObfuscatedStrings.Get(19836), 12);
+                        paragraph.AddFormattedText(ObfuscatedStrings.Get(19850), font);
+
+                        section.Add(footerTable);
+                    }
+                }
+            }
+
+            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Save(path);
+        }
+    }
+}

@@ -1,0 +1,250 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Windows;
+
+using MigraDoc.DocumentObjectModel;
+using MigraDoc.Rendering;
+using MigraDoc.RtfRendering;
+
+using BindableObject = BraveRex.Common.BindableObject;
+using BraveRex.Common;
+using BraveRex.Controls.Viewers;
+using BraveRex.Converters;
+using BraveRex.Data.Personalization;
+
+namespace BraveRex.Reporting.rMigraDoc {
+    public partial class ReportFactory : BraveRex.Reporting.ReportFactory {
+
+        /// <summary>Создать заголовок/колонтитул
+        /// </summary>
+        /// <param name="isHeader">Заголовок (иначе колонтитул)</param>
+        protected override void GenerateHeaderAndFooter(bool isHeader)
+        {
+            // Without a target document or saved settings nothing is built and no error is shown.
+            if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD == null || Personalization == null) return;
+
+            // The default font is set up before the header or footer font is created from
+            // fontName.
+            isArialInitialized = Reporter.InitializeDefaultFont(this, ProcessFontName);
+
+            try
+            {
+                if (isHeader)
+                {
+                    // A new header replaces any earlier one, so a repeated call does not add
+                    // columns twice.
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header = new FooterOrHeader();
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.Font = new Font(fontName, 12);
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.BorderColor = new Color(128, 128, 128);
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.BorderThickness = 1f;
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.CreateColumn();
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.CreateColumn();
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.CreateColumn();
+                }
+                else
+                {
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer = new FooterOrHeader();
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.Font = new Font(fontName, 12);
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.BorderColor = new Color(128, 128, 128);
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.BorderThickness = 1f;
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.CreateColumn();
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.CreateColumn();
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.CreateColumn();
+                }
+
+                PersonalizationList ppl = (PersonalizationList)Personalization;
+
+                foreach (var item in ppl.Values)
+                {
+                    int collumnNum = 0;
+                    // Alignment picks one of the three columns made above: Left goes to 0, Middle
+                    // to 1, Right to 2. Any other value leaves 0, so the item lands in the left
+                    // column.
+                    switch (item.Value.Alignment)
+                    {
+                        case BraveRex.Data.Personalization.Alignment.Left:
+                            collumnNum = 0;
+                            break;
+                        case BraveRex.Data.Personalization.Alignment.Middle:
+                            collumnNum = 1;
+                            break;
+                        case BraveRex.Data.Personalization.Alignment.Right:
+                            collumnNum = 2;
+                            break;
+                    }
+
+                    FooterOrHeader process = null;
+                    // Each call fills only one of the two, so an item whose Location does not
+                    // match this pass is skipped by the continue below, not dropped for good.
+                    if (isHeader && item.Value.Location == BraveRex.Data.Personalization.Location.Header)
+                        process = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header;
+                    else if (!isHeader && item.Value.Location == BraveRex.Data.Personalization.Location.Footer)
+                        process = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer;
+
+                    if (process == null) continue;
+
+                    // Indexing relies on exactly three columns having been created for the current
+                    // header or footer.
+                    ColumnElement column = (ColumnElement)process[collumnNum];
+
+                    if (item.Value.Value is string)
+                    {
+                        string val = (string)item.Value.Value;
+
+                        // An automatic ElementID takes the value from ElementIDAutomatic in place
+                        // of the saved text; if that is null, the saved text is kept.
+                        if (item.Key == "ElementID" && item.Value.IsAutomatic && ElementIDAutomatic != null)
+                            val = ElementIDAutomatic;
+
+                        column[item.Key] = val;
+                    }
+                    else if (item.Value.Value is DateTime)
+                    {
+                        // Dates are always written as day.month.year with a four-digit year, for
+                        // example 05.03.2024.
+                        DateTimeToStringConverter dts = new DateTimeToStringConverter();
+                        dts.Format = "dd.MM.yyyy";
+
+                        column[item.Key] = (string)dts.Convert(item.Value.Value, typeof(string), null, null);
+                    }
+                    else if (item.Value.Value is byte[] && ((byte[])item.Value.Value).Length > 0)
+                    {
+                        // Every logo is registered under the same LogoName, so the image is added
+                        // to the column only when registration reports success.
+                        if (Reporter.RegisterImage(BraveRex.Reporting.ReportFactory.LogoName, (byte[])item.Value.Value))
+                            column.AddImage(item.Key, BraveRex.Reporting.ReportFactory.LogoName);
+                    }
+                }
+
+                // Items were placed in columns by their Alignment, and this pass then aligns the
+                // paragraphs inside each column to match it: column 0 left, 1 centre, 2 right.
+                if (isHeader)
+                {
+                    for (int i = 0; i < CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.ColumnCount; i++)
+                        foreach (StemElement p in ((ColumnElement)CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header[i]))
+                        {
+                            switch (i)
+                            {
+                                case 0:
+                                    p.HAlign = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                                    break;
+                                case 1:
+                                    p.HAlign = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+                                    break;
+                                case 2:
+                                    p.HAlign = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+                                    break;
+                            }
+                        }
+                }
+                else
+                {
+                    for (int i = 0; i < CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.ColumnCount; i++)
+                        foreach (StemElement p in ((ColumnElement)CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer[i]))
+                        {
+                            switch (i)
+                            {
+                                case 0:
+                                    p.HAlign = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                                    break;
+                                case 1:
+                                    p.HAlign = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+                                    break;
+                                case 2:
+                                    p.HAlign = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+                                    break;
+                            }
+                        }
+                }
+            }
+            catch (Exception ex)
+            {
+                // Any failure is shown to the user and not rethrown, so the header or footer can
+                // be left partly filled.
+                MessageBox.Show(ex.ToString(), BraveRex.Reporting.Properties.Strings.Error, MessageBoxButton.OK);
+            }
+        }
+
+        /// <summary>Распарсить HTML-контент из файла
+        /// </summary>
+        /// <param name="path">Пусть к файлу</param>
+        protected override void ParseHTML(string path)
+        {
+            List<string> imgNames;
+            ParseHTML(path, out imgNames);
+        }
+
+        /// <summary>Распарсить HTML-контент из файла
+        /// </summary>
+        /// <param name="path">Пусть к файлу</param>
+        /// <param name="iniPath">Путь к файлу настроек</param>
+        protected void ParseHTML(string path, string iniPath)
+        {
+            List<string> imgNames;
+            ParseHTML(path, iniPath, out imgNames);
+        }
+
+        /// <summary>Распарсить HTML-контент из строки
+        /// </summary>
+        /// <param name="path">Контент</param>
+        /// <param name="imageNames">Список имен картинок вставленных на страницу</param>
+        protected override void ParseHTML(String path, out List<string> imageNames)
+        {
+            // imageNames stays null when path is null or parsing fails; callers get a list only
+            // after a successful parse.
+            imageNames = null;
+
+            if (path == null) return;
+
+            String curPath = path;
+
+            CallbackParser cp = new CallbackParser(this, CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD, curReplacer, HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB);
+
+            // BasePath is set to the text before the first backslash. When the string has none, or
+            // starts with one, BasePath is left as it was.
+            int colonPosition = curPath.IndexOf('\\');
+            if (colonPosition > 0)
+                cp.BasePath = curPath.Substring(0, colonPosition);
+
+            // The preview reporter is handed over only in RTF preview mode.
+            if (HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB == CallbackParser.eGenerate.egRTFPreview)
+                cp.PreviewReporter = HIMIINCLGMOJHADHGNAOHDDCOFJKGFMKKJJG;
+
+            HTMLParser hp;
+            ReportLocalizator lc = new ReportLocalizator(curPath);
+
+            // With no localization keys the parser reads curPath directly; otherwise it reads the
+            // content through the localizator.
+            if (lc.GetKeys().Count() <= 0)
+            {
+                hp = new HTMLParser(curPath, new Action<HTMLElement>(cp.ComeElement2), curReplacer);
+            }
+            else
+            {
+                hp = new HTMLParser(new Action<HTMLElement>(cp.ComeElement2), curReplacer, lc);
+            }
+
+            isArialInitialized = Reporter.InitializeDefaultFont(this, ProcessFontName);
+
+            try
+            {
+                hp.Parse();
+
+                imageNames = cp.Images;
+
+                // The replacer is cleared only after a successful parse; when an error is caught
+                // its entries stay in place.
+                curReplacer.Clear();
+            }
+            catch (Exception ex)
+            {
+                // Parsing errors are reported in a message box and swallowed, so callers cannot
+                // tell failure from an empty result except by imageNames being null.
+                String messageStr = Properties.Strings.ReportParsingError + Environment.NewLine + ex.ToString();
+                MessageBox.Show(messageStr, Properties.Strings.ReportParsingError, MessageBoxButton.OK);
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows;
+using System.Windows.Controls;
+using BraveRex.Common;
+using BraveRex.Controls.Viewers;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using MigraDoc.DocumentObjectModel.Tables;
+using MigraDoc.Rendering;
+
+namespace BraveRex.Reporting.rTextSharp
+{
+    public partial class CallbackParser
+    {
+    }
+}

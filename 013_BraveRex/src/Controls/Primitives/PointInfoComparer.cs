@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+
+namespace BraveRex.Controls.Primitives
+{
+    internal class PointInfoComparer : IComparer<PointInfo>
+    {
+        public int Compare(PointInfo first, PointInfo second)
+        {
+            if (first == null || second == null) throw new ArgumentNullException();
+            if (first == second) return 0;
+            // Lengths are rounded before comparing, so nearly equal segments count as ties.
+            double result = ((GetLength(first) - GetLength(second)).Round(Constants.RoundFactor));
+            if (result == 0)
+                return first.Previous == null || first.Next == null ? 1 : -1;
+            return Convert.ToInt32((result).Ceiling());
+        }
+
+        /// <summary>
+        /// Uses the longer squared neighbouring segment; a record with neither neighbour throws.
+        /// </summary>
+        private static double GetLength(PointInfo pointInfo)
+        {
+            bool hasPrevious = pointInfo.Previous != null;
+            bool hasNext = pointInfo.Next != null;
+            if (hasPrevious && hasNext)
+                return Math.Max(pointInfo.Previous.Vector.LengthSquared, pointInfo.Next.Vector.LengthSquared);
+            if (hasPrevious)
+                return pointInfo.Previous.Vector.LengthSquared;
+            if (hasNext)
+                return pointInfo.Next.Vector.LengthSquared;
+            throw new ArgumentException();
+        }
+    }
+}

@@ -1,0 +1,208 @@
+using BIMCommonUtils.Converters.Units;
+using GeoCommonUtils;
+using GeoSoilDatabase;
+using GeoSoilProfile.SoilViewer.Resource;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace GeoSoilProfile.SoilViewer
+{
+    public partial class KxChart
+    {
+        #region CREATION OF CHART ELEMENTS
+        private void UpdateMeasuredLines(List<LevelLine> mainLevelLines, double c)
+        {
+            // The step is 3% of the last main level's Y, so a last Y of 400 gives 12 per key unit.
+            // This throws if mainLevelLines is empty.
+            double num = 0.03 * mainLevelLines.Last().YCoord;
+
+            double num2 = ((double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty) + 0.25);
+            _ = (double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty);
+            _ = KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height;
+
+            int num3 = 0;
+            // Each entry's counter position picks the line it moves, so the line list needs at
+            // least as many lines as there are entries.
+            foreach (var item in JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC)
+            {
+                BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[num3].Y1 = num2 + num * item.Key;
+                // X2 starts 0.5 to the right of the base X and grows with the entry's value
+                // divided by the scale field.
+                BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[num3].X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 0.5 + item.Value / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
+                BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[num3].Y2 = num2 + num * item.Key;
+                num3++;
+            }
+        }
+
+        /// <summary>
+        /// Labels are placed by index from 0 in the first list and from 1 in the second, so both
+        /// lists must be empty on entry.
+        /// </summary>
+        private void CreateDepthLabels()
+        {
+            int num3 = 0;
+            // There is one label per pair of points, and it shows the value at the pair's odd
+            // index. With Count 5, i takes 0 and 2, giving two labels.
+            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i += 2)
+            {
+                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG.Add(new TextBlock { Text = NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(i + 1).ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD), Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush, FontSize = 10.0 });
+                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[num3].SetValue(Panel.ZIndexProperty, 100);
+                // The label sits 13 above its line, which keeps it clear of the label drawn at the
+                // line's own Y.
+                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[num3].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num3].Y1 - 13.0);
+                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[num3].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num3].X1 + 8.0);
+                num3++;
+            }
+
+            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(new TextBlock { Text = NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(0).ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD), Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush, FontSize = 10.0 });
+            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Panel.ZIndexProperty, 100);
+            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0].Y1);
+            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0].X1 + 8.0);
+
+            num3 = 1;
+            int num4 = 1;
+            MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA.Clear();
+            // A value equal to the one just before it gets no label, so coinciding boundaries are
+            // not labelled twice.
+            for (int j = 2; j < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; j += 2)
+            {
+                double num = NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(j);
+                if (num != NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(j - 1))
+                {
+                    NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(new TextBlock { Text = num.ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD), Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush, FontSize = 10.0 });
+                    NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num3].SetValue(Panel.ZIndexProperty, 100);
+                    NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num3].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num4].Y1);
+                    NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num3].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num4].X1 + 8.0);
+                    // The line index is recorded so UpdateDepthLabels can move the same labels
+                    // without repeating the comparison.
+                    MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA.Add(num4, num);
+                    num3++;
+                }
+
+                // This advances even when a label is skipped, so the index stays tied to the pair
+                // rather than to the label count.
+                num4++;
+            }
+        }
+
+        private void UpdateDepthLabels()
+        {
+            int num = 0;
+            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i += 2)
+            {
+                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[num].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num].Y1 - 13.0);
+                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[num].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num].X1 + 8.0);
+                num++;
+            }
+
+            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0].Y1);
+            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0].X1 + 8.0);
+
+            num = 1;
+            // This relies on the map enumerating in the order it was filled, matching the labels
+            // from index 1.
+            foreach (var item in MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA)
+            {
+                NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[item.Key].Y1);
+                NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[item.Key].X1 + 8.0);
+                num++;
+            }
+        }
+
+        private void CreateLevelLines(List<LevelLine> mainLevelLines)
+        {
+            int num = 0;
+            for (int i = 0; i < FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; i++)
+            {
+                if (IsNotMainLevel(i, mainLevelLines))
+                {
+                    // When not metric, Z is divided by 0.30487, so Z 3.0 shows as 9.840.
+                    LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC.Add(new LevelLine(30.0, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[i].Y1, ProjectProperties.GetThis.IsMetricStructureDimension ? DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z.ToString("0.00", System.Globalization.CultureInfo.CurrentCulture.NumberFormat) : (DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z / 0.30487).ToString("0.000", System.Globalization.CultureInfo.CurrentCulture.NumberFormat), HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL));
+                }
+
+                // This advances for main levels too, so line i always reads Z from point 2i.
+                num += 2;
+            }
+        }
+
+        private void UpdateLevelLines(List<LevelLine> mainLevelLines)
+        {
+            int num = 0;
+            for (int i = 0; i < FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; i++)
+            {
+                // Only lines that are not main levels advance the counter, so mainLevelLines must
+                // give the same set as at creation.
+                if (IsNotMainLevel(i, mainLevelLines))
+                {
+                    LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC[num].SetPosition(LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC[num].X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[i].Y1, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[i].Y1);
+                    num++;
+                }
+            }
+        }
+
+        private bool IsNotMainLevel(int c, List<LevelLine> mainLevelLines)
+        {
+            for (int i = 0; i < mainLevelLines.Count; i++)
+            {
+                // Exact double equality is used, so a Y that differs only by rounding counts as
+                // not main.
+                if (FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[c].Y1 == mainLevelLines[i].YCoord)
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        private void CreateObservedValueLabels()
+        {
+            int num = 0;
+            // Only every second element, from index 1, gets a label.
+            for (int i = 1; i < AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count; i += 2)
+            {
+                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL.Add(new TextBlock
+                {
+                    Text = LGEOBAPPIBGMDOOJEFMFMIMGEAMGIBGGKHBK(num).ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD),
+                    Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush,
+                    FontSize = 10.0
+                });
+                // The Z-index is 99, one below the depth labels, which stay on top where they
+                // overlap.
+                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[num].SetValue(Panel.ZIndexProperty, 99);
+                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[num].SetValue(Canvas.TopProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].GetValue(Canvas.TopProperty) - 9.9);
+                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[num].SetValue(Canvas.LeftProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].GetValue(Canvas.LeftProperty) + 27.0);
+                num++;
+            }
+        }
+
+        private void UpdateObservedValueLabels()
+        {
+            int num = 0;
+            for (int i = 1; i < AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count; i += 2)
+            {
+                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[num].SetValue(Canvas.TopProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].GetValue(Canvas.TopProperty) - 9.9);
+                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[num].SetValue(Canvas.LeftProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].GetValue(Canvas.LeftProperty) + 27.0);
+                num++;
+            }
+        }
+
+        private void DrawChart()
+        {
+            if (ChartMode == ChartMode.Ks || ChartMode == ChartMode.Kw)
+            {
+                HDEODOKHLDPBFLCGGGADMKLPFAINCFCDGLPG();
+                OMNKGPMCJEPENMHFNPHFLLHEJOPOJOPPHDAJ();
+            }
+            else
+            {
+                FHFKJFFHDGKHPECEAFEFKEOIJGDOGNIOAKNE();
+            }
+
+            MLELDPDHGBJNCPFIABIJFKPMNMGNBMEGJECB();
+        }
+        #endregion CREATION OF CHART ELEMENTS
+    }
+}

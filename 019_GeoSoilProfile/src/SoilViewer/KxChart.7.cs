@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using GeoSoilDatabase.Utils;
+using GeoSoilDatabase.Entities;
+using BIMCommonUtils.Converters.Units;
+
+namespace GeoSoilProfile.SoilViewer
+{
+    public partial class KxChart
+    {
+        /// <summary>
+        /// Method repainting chart, calculates all points first and then rearanges canvas
+        /// </summary>
+        /// <param name="maxPixelWidth">Maximum width of the viewer window in pixels</param>
+        /// <param name="viewerSegmentation">Number of pixels equaling 1m in viewer</param>
+        /// <param name="mainLevelLines">List of the level lines - KxChart requires it repaints also level lines</param>
+        public void Resize(double maxPixelWidth, double viewerSegmentation, List<LevelLine> mainLevelLines)
+        {
+            // Read before the recalculation below, so DrawLen gets the value as it stood on entry
+            // to Resize.
+            var tmpLevel = this.AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
+
+            // Stored negated, so 50 pixels per metre is kept as -50.
+            this.FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI = -viewerSegmentation;
+            this.MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF = maxPixelWidth;
+
+            //dont calulate anything if any of subsequent results is NaN
+            bool noNaN = true;
+            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; i++)
+                if (double.IsNaN(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i].Kxx))
+                {
+                    noNaN = false;
+                    break;
+                }
+
+            // The scale fields set above stay updated even when this returns, but nothing is
+            // redrawn.
+            if (!noNaN) return;
+
+
+            //calculate maximum values
+            CalculateMaxXX();
+            // A value of zero or less skips all drawing, as the NaN case does.
+            if (this.AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL > 0)
+            {
+                CalculateMaxZ();
+                CalculateMaxKxy();
+                CalculateMinAndMaxKxx();
+                CalculatePoints();
+
+                // Height spans the first to the last element's top, plus 1.5: tops 10 and 210 give
+                // 201.5. An empty list throws here.
+                this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height = (double)this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last().GetValue(Canvas.TopProperty) 
+                    - (double)this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[0].GetValue(Canvas.TopProperty) + 1.5;
+                this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.SetValue(Canvas.LeftProperty, this.HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1 - 4.5);
+                this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.SetValue(Canvas.TopProperty, (double)this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[0].GetValue(Canvas.TopProperty) + 1.5);
+
+                //draw th horizontal lines
+                DrawXXHorizontalLine();
+                DrawViewerHorizontalLines();
+                DrawLevelLines(mainLevelLines);
+
+                DrawMaxKxy();
+                InitializeKxyZero();
+                DrawLen(mainLevelLines, tmpLevel);
+                ReMapLevels();
+            }
+        }
+    }
+}

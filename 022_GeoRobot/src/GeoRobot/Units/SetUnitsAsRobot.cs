@@ -1,0 +1,12 @@
+namespace GeoRobot.Units
+{
+    /// <summary>
+    /// Has no fields or behaviour; its constructor does nothing.
+    /// </summary>
+    public class SetUnitsAsRobot
+    {
+        public SetUnitsAsRobot()
+        {
+        }
+    }
+}

@@ -1,0 +1,140 @@
+using System;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using GeoSoilDatabase.Static;
+
+// ReSharper disable once CheckNamespace
+namespace GeoSoilDatabase.DB.Norm
+{
+    /// <summary> Класс для создания объектов пользовательских грунтов в виде GeoSoilEntity </summary>
+    public static class NormUserStore
+    {
+        /// <summary> Метод создания GeoSoilEntity из базы данных, для грунтов пользователя </summary>
+        /// <param name="geoDBEntities">Объект, транслирующий данные в свойства</param>
+        /// <param name="userSoilID">Код грунта в таблице UserSoil</param>
+        /// <param name="cultureDBName">Указывает, какая БД была определена</param>
+        /// <returns>Возвращается готовый к выдаче объект GeoSoilEntity</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static GeoSoilEntity Get(GeoDBEntities geoDBEntities, int userSoilID, LocalizationNameEnum cultureDBName)
+        {
+            // ID 0 is treated as "no soil selected" and yields null without touching the database.
+            if (userSoilID == 0)
+            {
+                return null;
+            }
+            IUserSoil userSoil = null;
+            // Each regional setting keeps user soils in its own table; RU, US and GB share the 044
+            // table, and any other setting leaves userSoil null so the method returns null.
+            if (cultureDBName == LocalizationNameEnum.PL_048)
+            {
+                // Count() followed by First() issues two queries; an ID with no row simply leaves
+                // userSoil null.
+                IQueryable<UserSoil> val2 = geoDBEntities.UserSoil.Where((UserSoil x) => x.UserSoilID == userSoilID);
+                if (val2.Count() > 0)
+                {
+                    userSoil = val2.First();
+                }
+            }
+            else if (cultureDBName == LocalizationNameEnum.FR_033)
+            {
+                IQueryable<UserSoil033> val3 = geoDBEntities.UserSoil033.Where((UserSoil033 x) => x.UserSoilID == userSoilID);
+                if (val3.Count() > 0)
+                {
+                    userSoil = val3.First();
+                }
+            }
+            else if (cultureDBName == LocalizationNameEnum.RU_007 || cultureDBName == LocalizationNameEnum.US_001 || cultureDBName == LocalizationNameEnum.GB_044)
+            {
+                IQueryable<UserSoil044> val4 = geoDBEntities.UserSoil044.Where((UserSoil044 x) => x.UserSoilID == userSoilID);
+                if (val4.Count() > 0)
+                {
+                    userSoil = val4.First();
+                }
+            }
+            if (userSoil == null)
+            {
+                return null;
+            }
+
+            GeoSoilEntity val = new GeoSoilEntity();
+            val.G_MoistureType = "";
+            val.G_Consolid = "";
+            // Every nullable column is read with .Value, so a NULL in any of these fields throws
+            // InvalidOperationException instead of producing a partial record.
+            val.G_GammaS = userSoil.SoilSolidDensity.Value;
+            val.G_GammaD = userSoil.WetDensity.Value;
+            val.G_NaturalMoisture = userSoil.Moisture.Value;
+            val.G_Ni = userSoil.Poisson.Value;
+            val.G_M = userSoil.ConsolidometerModulus.Value;
+            val.G_Mo = userSoil.InitialConsolidometerModulus.Value;
+            val.G_Beta = userSoil.ConsolidationIndex.Value;
+            val.G_E = userSoil.Young.Value;
+            val.G_Eo = userSoil.InitialYoung.Value;
+            val.G_FiU = userSoil.ShearAngle.Value;
+            // The friction coefficient is derived from the shear angle just read, so G_FiU must be
+            // set before this call.
+            val.G_Mi = NormCommonCalc.GetMiFrictionCoef(1.0, val.G_FiU);
+            // The single stored cohesion fills both the undrained and the effective cohesion.
+            val.G_Cu = userSoil.Cohesion.Value;
+            val.G_C = userSoil.Cohesion.Value;
+            val.G_Type = userSoil.Type;
+            val.G_Name = userSoil.Name;
+            val.G_Symbol = userSoil.SoilSymbol;
+            val.G_IsCohesive = userSoil.CohesiveSoil.Value;
+
+            int stateID = 0;
+            // SoilState holds a numeric row ID as text; a non-numeric value leaves G_CompSoil
+            // unset.
+            if (int.TryParse(userSoil.SoilState, out stateID))
+            {
+                SoilState soilState = NormRowStore.GetSoilStateRow(stateID, geoDBEntities);
+                if (soilState != null)
+                {
+                    val.G_CompSoil = soilState.SoilState1;
+                }
+            }
+
+            // Cohesive soils carry a consolidation type and no moisture type; non-cohesive soils
+            // carry the reverse.
+            if (val.G_IsCohesive)
+            {
+                val.G_MoistureType = "";
+                val.G_Consolid = userSoil.ConsolidationType;
+                if (val.G_Consolid == string.Empty)
+                {
+                    val.G_Consolid = "";
+                }
+            }
+            else
+            {
+                int moistureID = 0;
+                // The same SoilState ID is looked up again, this time as a moisture type row.
+                if (int.TryParse(userSoil.SoilState, out moistureID))
+                {
+                    MoistureType moistureType = NormRowStore.GetMoistureTypeRow(moistureID, geoDBEntities);
+                    val.G_MoistureType = moistureType.MoistureType1;
+                    val.G_Consolid = "";
+                }
+            }
+
+            val.G_IDIL = userSoil.IL_S_ID.Value;
+            val.G_IsVisible = userSoil.Active.Value;
+            // Each colour channel is cast to byte, so values above 255 wrap (for example 256
+            // becomes 0).
+            val.G_Color = NormCommonCalc.GetUserColor((byte)userSoil.ColourR.Value, (byte)userSoil.ColourG.Value, (byte)userSoil.ColourB.Value);
+
+            string calcMethod = userSoil.GeoMethodType;
+            // A null method type is normalised to an empty string.
+            if (calcMethod == null || calcMethod == string.Empty)
+            {
+                calcMethod = "";
+            }
+            val.G_CalcMet = calcMethod;
+            val.G_CapacityQ = userSoil.PileEndCapacity.Value;
+            val.G_CapacityT = userSoil.PileSurfCapacity.Value;
+            val.G_Group = string.Empty;
+            val.G_Zc = userSoil.CriticalDepth.Value;
+            return val;
+        }
+    }
+}
