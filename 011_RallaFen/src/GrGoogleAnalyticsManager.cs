@@ -21,6 +21,13 @@ namespace RallaFen
         static readonly Guid sessionId = Guid.NewGuid();
         static readonly string windowsVersion = GetWindowsVersion();
 
+        /// <summary>
+        /// The collection endpoint and the hosts the connectivity check pings: settings, so that a
+        /// run or a test can point them at this machine.
+        /// </summary>
+        public static string CollectAddress { get; set; } = "https://www.google-analytics.com/mp/collect";
+        public static string[] ConnectivityHosts { get; set; } = { "8.8.8.8", "www.google.com" };
+
         public const int MaxEventNameLength = 40;
         public const int MaxParameterKeyLength = 40;
         public const int MaxParameterValueLength = 100;
@@ -221,7 +228,7 @@ namespace RallaFen
             this.httpClient = new HttpClient();
             // Secret and id are joined into the query without URL encoding, so they must already
             // be URL-safe.
-            this.gaCollectUrl = "https://www.google-analytics.com/mp/collect?api_secret=" + apiSecretKey + "&measurement_id=" + measurementId;
+            this.gaCollectUrl = CollectAddress + "?api_secret=" + apiSecretKey + "&measurement_id=" + measurementId;
         }
 
         public void PostEvent(ITelemetryEvent e)
@@ -762,7 +769,7 @@ namespace RallaFen
         
         private static bool CheckInternetConnectivity()
         {
-            return Ping("8.8.8.8") || Ping("www.google.com");                                 
+            return ConnectivityHosts.Any(Ping);                                 
         }
 
         private static bool Ping(string address)
