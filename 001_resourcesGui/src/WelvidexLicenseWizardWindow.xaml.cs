@@ -59,7 +59,8 @@ namespace resourcesGui.WelvidexLicenseWizard
     public enum BadConnectionOptions
     {
         RetryConnection = 0,
-        GenerateOfflineRequest = 1
+        GenerateOfflineRequest = 1,
+        Cancel = 2
     }
 
     /// <summary>

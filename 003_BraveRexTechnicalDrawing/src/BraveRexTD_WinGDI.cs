@@ -22,6 +22,10 @@ namespace BraveRex.TechnicalDrawing
 		/// </summary>
 		EPropT GetPropertyT(int Ix);
 		CProp GetProperty(int Ix);
+		/// <summary>
+		/// Writes an edited value back; Ix and the property's type are those of GetProperty.
+		/// </summary>
+		void SetProperty(int Ix, CProp o);
 	}
 
 	public interface ITracker

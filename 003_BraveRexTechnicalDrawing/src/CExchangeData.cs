@@ -71,6 +71,7 @@ namespace BraveRex.TechnicalDrawing {
       public ET PropertyForSerialization_eT { get { return eT; } set { eT = value; } }
       public Color PropertyForSerialization_c { get { return c; } set { c = value; } }
       public CBrush() { }
+      protected CBrush( ET eT, String sName, Color c ) : base( EC.EC_Brush, sName ) { this.eT = eT; this.c = c; }
     }
     // ..........................
     public class CBrush_Hatched : CBrush {
@@ -87,6 +88,7 @@ namespace BraveRex.TechnicalDrawing {
         public ET eT;
         public ET PropertyForSerialization_eT { get { return eT; } set { eT = value; } }
         public CPart() { }
+        protected CPart( ET eT ) { this.eT = eT; }
       };
       public class CCube : CPart {
         public float x, y, z, cx, cy, h;
@@ -175,6 +177,7 @@ namespace BraveRex.TechnicalDrawing {
       public PointF PropertyForSerialization_Pt1 { get { return Pt1; } set { Pt1 = value; } }
       public CLine(){
       }
+      public CLine( PointF Pt0, PointF Pt1, int PenStyleIx ) : base( ET.ET_Line, PenStyleIx ) { this.Pt0 = Pt0; this.Pt1 = Pt1; }
     }
     // ..........................
     [XmlInclude( typeof( CTriangle ) )]
@@ -194,15 +197,23 @@ namespace BraveRex.TechnicalDrawing {
       public bool PropertyForSerialization_fClosed { get { return fClosed; } set { fClosed = value; } }
       public bool PropertyForSerialization_fFilled { get { return fFilled; } set { fFilled = value; } }
       public CClosedGeometry() { }
+      protected CClosedGeometry( ET eT, int PenStyleIx, bool fFilled ) : base( eT, PenStyleIx ) {
+        coBreakingParts = new List<CBreakingPart>(); coSections = new List<CSection>();
+        this.fFilled = fFilled;
+      }
     }
     // ..........................
     public class CPolyline : CClosedGeometry {
       public List<PointF> coPts;
       public List<PointF> PropertyForSerialization_coPts { get { return coPts; } set { coPts = value; } }
       public CPolyline() { }
+      public CPolyline( PointF Pt, int PenStyleIx, bool fClosed ) : base( ET.ET_Polyline, PenStyleIx, false ) {
+        coPts = new List<PointF> { Pt };
+        this.fClosed = fClosed;
+      }
       /// <summary>
       /// Returns the index of the new point, which is Count-1 after the add, e.g. 0 for the first
-      /// point. coPts is never created in this class, so it must be assigned before the first call.
+      /// point. The parameterless constructor leaves coPts null, so it must be assigned before the first call.
       /// </summary>
       public int Add( float x, float y ) {
         coPts.Add( new PointF(x, y) );
@@ -219,6 +230,11 @@ namespace BraveRex.TechnicalDrawing {
       public PointF PropertyForSerialization_Pt0 { get { return Pt0; } set { Pt0 = value; } }
       public PointF PropertyForSerialization_Pt1 { get { return Pt1; } set { Pt1 = value; } }
       public PointF PropertyForSerialization_Pt2 { get { return Pt2; } set { Pt2 = value; } }
+      /// <summary>
+      /// The three corners as a list, in the order of Pt0, Pt1, Pt2.
+      /// </summary>
+      [XmlIgnore]
+      public List<PointF> coPts { get { return new List<PointF> { Pt0, Pt1, Pt2 }; } }
       public CTriangle() { }
       public CTriangle( PointF Pt0, PointF Pt1, PointF Pt2, int PenStyleIx, bool fFilled = false )
         : base(ET.ET_Triangle, PenStyleIx, fFilled) {
@@ -233,6 +249,9 @@ namespace BraveRex.TechnicalDrawing {
       public float PropertyForSerialization_cx { get { return cx; } set { cx = value; } }
       public float PropertyForSerialization_cy { get { return cy; } set { cy = value; } }
       public CRectangle() { }
+      public CRectangle( PointF PtTL, float cx, float cy, int PenStyleIx, bool fFill = false ) : base( ET.ET_Rectangle, PenStyleIx, fFill ) {
+        this.PtTL = PtTL; this.cx = cx; this.cy = cy;
+      }
     }
     // ..........................
     public class CEllipse : CClosedGeometry {
@@ -242,6 +261,9 @@ namespace BraveRex.TechnicalDrawing {
       public float PropertyForSerialization_r1 { get { return r1; } set { r1 = value; } }
       public float PropertyForSerialization_r2 { get { return r2; } set { r2 = value; } }
       public CEllipse() { }
+      public CEllipse( PointF Pt0, float r1, float r2, int PenStyleIx, bool IGL = false ) : base( ET.ET_Ellipse, PenStyleIx, IGL ) {
+        this.Pt0 = Pt0; this.r1 = r1; this.r2 = r2;
+      }
     }
     // ..........................
     public class CView {
@@ -276,6 +298,13 @@ namespace BraveRex.TechnicalDrawing {
       }
       public void Add( CGeometry o ) { coGeometries.Add( o ); }
    }
+    // ..........................
+    /// <summary>
+    /// Names shared with the drawing's users.
+    /// </summary>
+    public static class CConst {
+      public static class CView { }
+    }
     // ..........................
     public class CPaper {
       public String sName;

@@ -41,14 +41,14 @@ public partial class CFormApp
     {
         // The buffer takes the control's current pixel size; a zero width or height makes the
         // Bitmap constructor throw ArgumentException.
-        buffer = new Bitmap(this.AOOHMJIPPPJMDOPMLGJEFMDACNKJIHNPCIBD.Width, this.AOOHMJIPPPJMDOPMLGJEFMDACNKJIHNPCIBD.Height);
+        buffer = new Bitmap(this.pbDrawArea.Width, this.pbDrawArea.Height);
         return Graphics.FromImage(buffer);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void ShowBuffer(Bitmap buffer)
     {
-        Graphics graphics = this.AOOHMJIPPPJMDOPMLGJEFMDACNKJIHNPCIBD.CreateGraphics();
+        Graphics graphics = this.pbDrawArea.CreateGraphics();
 
         // The bitmap is copied at the top-left corner at its own size.
         graphics.DrawImage(buffer, 0, 0);
@@ -75,11 +75,6 @@ public partial class CFormApp
 
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void CFormApp_Load(object sender, EventArgs e)
-    {
-    }
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void CFormApp_Resize(object sender, EventArgs e)
     {
     }
@@ -90,8 +85,8 @@ public partial class CFormApp
         // Managed members are disposed only on an explicit Dispose, not from the finalizer.
         if (disposing)
         {
-            if (this.OPLKKPFMELNKCNBBADBFFJIFNGFEGLFBEHFC != null)
-                this.OPLKKPFMELNKCNBBADBFFJIFNGFEGLFBEHFC.Dispose();
+            if (this.components != null)
+                this.components.Dispose();
         }
         // The base class must run in both cases to release the form's own resources.
         base.Dispose(disposing);

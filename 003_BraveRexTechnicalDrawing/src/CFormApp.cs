@@ -139,15 +139,14 @@ namespace BraveRex.TechnicalDrawing
         private void InitPaperList()
         {
             SuspendLayout();
-            PrinterSettings ps=new PrinterSettings();
-            string [] sArrayPaper=new string[ps.PaperSizes.Count];
-            PrinterSettings.PaperSizeCollection pc=ps.PaperSizes;
+            PrinterSettings.PaperSizeCollection pc=GetPaperSizes();
+            string [] sArrayPaper=new string[pc.Count];
             for(int i=0;i<pc.Count;i++)
             {
                 PaperSize fm=pc[i];
                 // Each paper is stored landscape-first: the longer side is passed as width and the
                 // shorter as height, so 850 by 1100 becomes 1100 by 850.
-                CGlobals.AddPaper(new
+                CMain.AddPaper(new
                     CPaper(fm.PaperName,fm.Width>=fm.Height
                     ?fm.Width:fm.Height,
                     fm.Width<=fm.Height
@@ -155,13 +154,12 @@ namespace BraveRex.TechnicalDrawing
                 sArrayPaper[i]=fm.PaperName;
             }
             cmbPaper.Items.AddRange(sArrayPaper);
-            // Selecting index 0 throws when the printer reports no paper sizes; the same holds for
-            // PaperSizeCollection[0] below.
+            // GetPaperSizes never hands back an empty list, so index 0 exists.
             cmbPaper.SelectedIndex=0;
             // An earlier selection is kept, so a paper chosen in a previous window survives
             // reopening.
-            if(CGlobals.SelectedPaper==null)
-                CGlobals.SelectedPaper=CGlobals.PaperSizeCollection[0];
+            if(CMain.DefaultPaper==null)
+                CMain.DefaultPaper=CMain.coPapers[0];
             ResumeLayout();
         }
 
@@ -172,9 +170,10 @@ namespace BraveRex.TechnicalDrawing
             switch(eKey)
 			{
 				case Keys.Escape:
-                    CProject.CancelAction();
+                    CMain.GetActProject().AbandonTemporary();
                     Cursor.Current=Cursors.Default;
-                    CProject.ActiveTool=CProject.DefaultTool;
+                    // Dropping the tool from the stack brings back the default one.
+                    CMain.CloseTopActTool();
                     UpdateSelDrawArea();
 					// Returning false lets the key continue through normal dialog processing
 					// instead of being consumed.
@@ -196,12 +195,12 @@ namespace BraveRex.TechnicalDrawing
 				return false;
 			// The list keeps at most one earlier project: when exactly one is held it is dropped
 			// before the new one is added, so switching replaces it rather than growing the list.
-			if(CGlobals.ListPrj.Count==1)
-				CGlobals.ListPrj.RemoveAt(0);
-			CGlobals.ListPrj.Add(prj);
+			if(CMain.coProjects.Count==1)
+				CMain.coProjects.RemoveAt(0);
+			CMain.coProjects.Add(prj);
 			// The newly added project always becomes the selected one, and selection is by
-			// position in ListPrj.
-			CGlobals.SelectedProjectIndex=CGlobals.ListPrj.Count-1;
+			// position in coProjects.
+			CMain.ActProjectIx=CMain.coProjects.Count-1;
             // The constructor passes false because it adds the combo entry itself after calling
             // prj.Initialize(), so the name would otherwise appear twice.
             if(fSet)
@@ -219,7 +218,7 @@ namespace BraveRex.TechnicalDrawing
             {
                 // The project is loaded at the current size of the drawing area, so the picture
                 // box must already be laid out when this runs.
-                result = CProject.Load(d,pbDrawArea.Width,pbDrawArea.Height);
+                result = CMain.ImportExchangeData(d,pbDrawArea.Width,pbDrawArea.Height);
                 // The combo gets an entry only on a successful load; on failure the list and the
                 // selection stay unchanged.
                 if(result)
@@ -234,8 +233,7 @@ namespace BraveRex.TechnicalDrawing
         public static List<string> GetPaperNames()
         {
             List<string> list=new List<string>();
-            PrinterSettings ps=new PrinterSettings();
-            PrinterSettings.PaperSizeCollection pc=ps.PaperSizes;
+            PrinterSettings.PaperSizeCollection pc=GetPaperSizes();
             for(int i=0;i<pc.Count;i++)
                 list.Add(pc[i].PaperName);
             // Returns null rather than an empty list when no paper sizes are reported, so callers
@@ -249,8 +247,8 @@ namespace BraveRex.TechnicalDrawing
             // points into the list.
             if(cmbProject.SelectedIndex<0)
                 return;
-            // This works only while the combo entries follow the same order as ListPrj.
-            CGlobals.SelectedProjectIndex=cmbProject.SelectedIndex;
+            // This works only while the combo entries follow the same order as coProjects.
+            CMain.ActProjectIx=cmbProject.SelectedIndex;
             UpdateSelDrawArea();
         }
     }

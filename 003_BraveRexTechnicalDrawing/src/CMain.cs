@@ -224,7 +224,7 @@ namespace BraveRex.TechnicalDrawing
 			if (paper == null)
 				paper = CMain.FindPaperBySize(data.Paper.cx, data.Paper.cy);
 			if (paper == null)
-				CMain.AddPaper(new BraveRex.TechnicalDrawing.Graphical_elements.CPaper(data.Paper.sName, data.Paper.cx, data.Paper.cy));
+				CMain.AddPaper(paper = new BraveRex.TechnicalDrawing.Graphical_elements.CPaper(data.Paper.sName, data.Paper.cx, data.Paper.cy));
 			// A single open project is dropped so the import takes its place rather than sitting
 			// beside it.
 			if (CMain.coProjects.Count == 1)
@@ -308,7 +308,7 @@ namespace BraveRex.TechnicalDrawing
 					{
 						for (iSection = 0; iSection < closed.coSections.Count; )
 						{
-							((HENCKGMJAGDKIHCIIOBCOIOPGPNPDLFAKJAP.HCKBKOGFCOEJDEJKKNPPLLEEBCNDLAGKFNFI) element).AddSection(closed.coSections[iSection++]);
+							((SectionContracts.ISectionReceiver) element).AddSection(closed.coSections[iSection++]);
 						}
 					}
 					// A geometry type not handled above leaves element null and is skipped.

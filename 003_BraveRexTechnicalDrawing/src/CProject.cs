@@ -45,13 +45,13 @@ namespace BraveRex.TechnicalDrawing
 				case ETool.ET_DrawPolyline:		return new CTool_DrawPolyline(_s_DefPen_forPhObjects, _s_DefBrush_forPhObjects);
 				case ETool.ET_DrawCircle:		break;
 				case ETool.ET_DrawRectangle:	return new CTool_DrawRectangle(_s_DefPen_forPhObjects, _s_DefBrush_forPhObjects);
-				case ETool.ET_DrawEllipse:		break;
+				case ETool.ET_DrawEllipse:		return new CTool_DrawEllipse(_s_DefPen_forPhObjects, _s_DefBrush_forPhObjects);
 				case ETool.ET_DrawPolygon:		break;
 
 				case ETool.ET_DimmensionLine:	break;
 				case ETool.ET_AngleDimmension:	break;
 
-				case ETool.ET_Text:				break;
+				case ETool.ET_Text:				return new CTool_Text(_s_DefFont_forViewScales, _s_DefBrush_forViewNames);
 				case ETool.ET_ShadedText:		break;
 
 				case ETool.ET_Table:			break;
@@ -132,7 +132,9 @@ namespace BraveRex.TechnicalDrawing
 				SetPageSize();
 			}
 
+			[XmlIgnore]
 			public CPaper PhysicalPaper;
+			[XmlIgnore]
 			public CPaper.EOrientation eO;
 
 			public float cxUsedCA; // Used client area size in initial screen coordinates
@@ -318,19 +320,13 @@ namespace BraveRex.TechnicalDrawing
 			public void SetPaper(CPaper Paper)
 			{
 				PhysicalPaper = Paper;
+				// SetPageSize gives unscaled sizes, which Draw multiplies by ftScale.
 				SetPageSize();
-				// SetPageSize gives unscaled sizes. Multiplying by ftScale again here stores sizes
-				// that Draw multiplies by ftScale a second time, so the drawn page grows with the
-				// square of the zoom.
-				cxLogOpt *= ftScale;
-				cyLogOpt *= ftScale;
 			}
 			public void SetPageOrientation(CPaper.EOrientation eO) // Drawing surface orientation
 			{
 				this.eO = eO;
 				SetPageSize(); // Recalculates the logical-world optimal dimmension of the client area
-				cxLogOpt *= ftScale;
-				cyLogOpt *= ftScale;
 			}
 			protected void SetPageSize()
 			{
@@ -573,10 +569,14 @@ namespace BraveRex.TechnicalDrawing
 			{
 				this.oPnt = oPnt;
 
-				this.y0 = t_View.coPts[0].Y;
-				this.x0 = t_View.coPts[0].X;
-				this.cx = t_View.cx;
-				this.cy = t_View.cy;
+				// The box is drawn in screen pixels and may have been dragged left or up; the view
+				// keeps its top-left corner and sizes in page paper units.
+				PointF o = oPnt.GetAbsoluteScreenCoordinates();
+				float f = oPnt.GetRealConversionFactor() * oPnt.GetActualScreenScale();
+				this.y0 = (System.Math.Min(t_View.coPts[0].Y, t_View.coPts[0].Y + t_View.cy) - o.Y) / f;
+				this.x0 = (System.Math.Min(t_View.coPts[0].X, t_View.coPts[0].X + t_View.cx) - o.X) / f;
+				this.cx = System.Math.Abs(t_View.cx) / f;
+				this.cy = System.Math.Abs(t_View.cy) / f;
 				this.p = p;
 
 				coElements = new List<CElement>();
@@ -1159,6 +1159,35 @@ namespace BraveRex.TechnicalDrawing
 		{
 			coActTools.Add(CreateTool(Ix));
 		}
+		/// <summary>
+		/// Readies a project for showing: links rebuilt after loading, the default tool active.
+		/// </summary>
+		public void Initialize()
+		{
+			ActualizeSubReferences();
+			coActTools.Clear();
+		}
+
+		/// <summary>
+		/// Prints what is finished: drawings in progress and selection colours are dropped first.
+		/// </summary>
+		public void PreparePrinting()
+		{
+			t_View = null;
+			for (int Ix = 0; Ix < coViews.Count; Ix++)
+			{
+				coViews[Ix].t_Element = null;
+				coViews[Ix].DeselectElements();
+				coViews[Ix].fDuringEdit = false;
+			}
+		}
+
+		/// <summary>
+		/// The drawing scale of the active view.
+		/// </summary>
+		[XmlIgnore]
+		public float Graph_Scale { get { return GetActView().ftScale; } set { GetActView().ftScale = value; } }
+
 		public void CloseTopActTool() // Deletes a tool from a stack
 		{
 			if (coActTools.Count > 0) coActTools.RemoveAt(coActTools.Count - 1);

@@ -14,6 +14,24 @@ namespace BraveRex.TechnicalDrawing
         protected ITrackable oTracked;
 
         /// <summary>
+        /// Builds the two columns, names and values, inside the given panel.
+        /// </summary>
+        public CStdPropCtrl(Panel PntPanel)
+        {
+            this.PntPanel = PntPanel;
+            sc = new SplitContainer();
+            sc.Dock = DockStyle.Fill;
+            PntPanel.Controls.Add(sc);
+            LeftPanel = sc.Panel1;
+            RightPanel = sc.Panel2;
+        }
+
+        public ITrackable Tracked
+        {
+            get { return oTracked; }
+        }
+
+        /// <summary>
         /// Rebuilds both columns from scratch, so any edits typed into the old boxes are dropped.
         /// Passing null leaves the panel empty and untracked.
         /// </summary>
@@ -47,6 +65,7 @@ namespace BraveRex.TechnicalDrawing
                 // each row lines up across the two panels.
                 LeftPanel.Controls.Add(CreateLabel(o_.sName, DockStyle.Top, 0, 20));
 
+                int Ix = i;
                 switch (eT)
                 {
                     case EPropT.EPropT_String:
@@ -57,10 +76,16 @@ namespace BraveRex.TechnicalDrawing
                         RightPanel.Controls.Add(CreateTextBox(((CProp_Int)o_).i.ToString(), DockStyle.Top, 0, 20));
                         break;
 
+                    case EPropT.EPropT_Float:
+                        RightPanel.Controls.Add(CreateTextBox(((CProp_Float)o_).ft.ToString(), DockStyle.Top, 0, 20));
+                        break;
+
                     // Any other property type gets a label with no box beside it.
                     default:
-                        break;
+                        continue;
                 }
+                // An edited box writes its value back when it is left.
+                RightPanel.Controls[RightPanel.Controls.Count - 1].Validated += (s, e) => WriteBack(Ix, eT, ((Control)s).Text);
             }
         }
 
@@ -137,10 +162,40 @@ namespace BraveRex.TechnicalDrawing
                         ((Control)RightPanel.Controls[i]).Text = ((CProp_Int)o_).i.ToString();
                         break;
 
+                    case EPropT.EPropT_Float:
+                        ((Control)RightPanel.Controls[i]).Text = ((CProp_Float)o_).ft.ToString();
+                        break;
+
                     default:
                         break;
                 }
             }
+        }
+
+        /// <summary>
+        /// Hands an edited value to the tracked object and redraws the window; a value that does
+        /// not read as a number is dropped and the box shows the stored one again.
+        /// </summary>
+        public void WriteBack(int Ix, EPropT eT, string sText)
+        {
+            CProp o = oTracked.GetProperty(Ix);
+            float ft;
+            int iv;
+            if (eT == EPropT.EPropT_String)
+                ((CProp_String)o).s = sText;
+            else if (eT == EPropT.EPropT_Float && float.TryParse(sText, out ft))
+                ((CProp_Float)o).ft = ft;
+            else if (eT == EPropT.EPropT_Int && int.TryParse(sText, out iv))
+                ((CProp_Int)o).i = iv;
+            else
+            {
+                Actualize();
+                return;
+            }
+            oTracked.SetProperty(Ix, o);
+            Form f = PntPanel.FindForm();
+            if (f != null)
+                f.Refresh();
         }
 
         public void Unbind() { }

@@ -18,6 +18,13 @@ public class Program
             Init();
             return;
         }
+        if (args?.FirstOrDefault() == "-user")
+        {
+            // the watcher's relaunch asks this for the user it runs for: "path;name;sid"
+            string userPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Welvidex", "userdata");
+            Console.WriteLine(string.Join(';', new string[3] { userPath, Environment.UserName, Utils.GetCurrentUserSID() }));
+            return;
+        }
 
         var instanceIdentity = $"Global\\WelbeRaMutex-{Utils.GetCurrentUserSID()}";
         using var mutex = new Mutex(false, instanceIdentity);
@@ -38,8 +45,13 @@ public class Program
         try
         {
             string fullPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles);
+            if (string.IsNullOrEmpty(fullPath))
+            {
+                // no common program files on this platform: the helper ships beside the program
+                fullPath = AppContext.BaseDirectory;
+            }
 
-            string assemblyPath = Path.Combine(fullPath, "Welvidex\\ArkWatcher", "Microsoft.Win32.Registry.dll");
+            string assemblyPath = Path.Combine(fullPath, "Welvidex", "ArkWatcher", "Microsoft.Win32.Registry.dll");
             Assembly assembly = customAssemblyLoadContext.LoadFromAssemblyPath(assemblyPath);
 
             Type registryUtilsType = assembly.GetType("WelbeRa.RegistryUtils");
@@ -111,6 +123,17 @@ public class Program
         }
         catch (Exception) { }
         return null;
+    }
+
+    internal static NamedUserServiceClient GetNamedUserClient() => NamedUserServiceClient.GetInstance();
+
+    public static void ResetNamedUserClient() => NamedUserServiceClient.Reset();
+
+    // The program's own executable (its app host), which the watcher relaunches and registers.
+    public static string? GetPrimaryModuleFile()
+    {
+        string appHost = Path.ChangeExtension(typeof(Program).Assembly.Location, OperatingSystem.IsWindows() ? ".exe" : null);
+        return File.Exists(appHost) ? appHost : GetCurrentExecutablePath();
     }
 
     public static string? GetCurrentExecutablePath()

@@ -1,4 +1,3 @@
-using BIM.CommonUtils;
 using System.Security.Principal;
 using System.Windows;
 using System.Windows.Controls;

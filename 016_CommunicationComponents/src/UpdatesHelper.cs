@@ -6,7 +6,6 @@ using CommonControls.Containers;
 using System.IO;
 using System.Runtime.Remoting.Messaging;
 using CommonControls.Configuration;
-using CommonControls.Logging;
 using System.Net.NetworkInformation;
 using CommunicationComponents.Configuration.CommonCommunicationSettings;
 

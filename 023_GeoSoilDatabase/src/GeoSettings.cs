@@ -1,9 +1,7 @@
-using BIMCommonSettings;
 using System.Data.Entity;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
-using BIM.Settings;
 using System.Xml.Serialization;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;
-using BIMCommonUtils;
 
 namespace GeoSoilDatabase
 {

@@ -20,5 +20,7 @@ namespace GeoSoilDatabase
         GB_044 = 44,
 
         FR_033 = 33,  
+
+        RU_007 = 7,
     }
 }

@@ -62,5 +62,38 @@ namespace RallaFen.Tests
                 }
             }
         }
+
+        [Fact]
+        public async Task NothingIsPostedWhenStatisticsAreOff()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            const string keyPath = "Software\\Welvidex\\License Manager\\";
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(keyPath))
+                key.SetValue("statistics", 0);
+            try
+            {
+                using (var http = new HttpListener())
+                {
+                    http.Prefixes.Add($"http://127.0.0.1:{port}/mp/");
+                    http.Start();
+                    GrGoogleAnalyticsManager.CollectAddress = $"http://127.0.0.1:{port}/mp/collect";
+                    GrGoogleAnalyticsManager.ConnectivityHosts = new[] { "127.0.0.1" };
+                    using (var manager = new GrGoogleAnalyticsManager("G-TEST", "secret", "EC7", "1.0", false, "42"))
+                    {
+                        manager.SendEvent(new TestEvent(TelemetryKeys.LaunchApp));
+                        var contextTask = http.GetContextAsync();
+                        Assert.NotSame(contextTask, await Task.WhenAny(contextTask, Task.Delay(5000)));
+                    }
+                }
+            }
+            finally
+            {
+                using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(keyPath, true))
+                    key?.DeleteValue("statistics", false);
+            }
+        }
     }
 }

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
-using static resourcesGui.ServerRepoAccessConstants;
 
 namespace resourcesGui.WelvidexLicenseWizard
 {
@@ -644,8 +643,23 @@ namespace resourcesGui.WelvidexLicenseWizard
 
         #region Actions
 
+        /// <summary>
+        /// Opens the first page: the trial page while more than half the trial remains, else the
+        /// expiry page or the type chooser.
+        /// </summary>
         public void Start()
         {
+            InitCustomImage();
+            if (StartsWithTrialActivatedWindow)
+            {
+                CalculateCurrentLoadingPoint();
+                currentWindow = new TrialActivatedWindow(this);
+            }
+            else
+            {
+                MoveBackToInitialWindow();
+            }
+            currentWindow.ShowDialog();
         }
 
         /// <summary>

@@ -42,6 +42,20 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
         {
         }
 
+        public CBrush(System.Drawing.Brush oBrush)
+        {
+            Replace(oBrush);
+        }
+
+        /// <summary>
+        /// A solid brush in the colour of the pen's normal state.
+        /// </summary>
+        public CBrush(CPen p)
+        {
+            c = p.GetState(CPen.EState.ES_Normal).GetColour();
+            cARGB = c.ToArgb();
+        }
+
         /// <summary>
         /// This method returns a brush of the current color.
         /// </summary>
@@ -91,6 +105,10 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
         public virtual EPropT GetPropertyT(int Ix)
         {
             return EPropT.EPropT_Unknown;
+        }
+
+        public virtual void SetProperty(int Ix, CProp o)
+        {
         }
 
         public virtual CProp GetProperty(int Ix)

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using BraveRex.TechnicalDrawing.Object_properties;
 using BraveRex.TechnicalDrawing.Tools;
-using BraveRex.TechnicalDrawing.Helpers;
 using System.Xml.Serialization;
 
 namespace BraveRex.TechnicalDrawing.Graphical_elements
@@ -259,6 +258,12 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 		public virtual CProp GetProperty(int Ix)
 		{
 			return new CProp_String(Properties.Resources.Name, sName);
+		}
+
+		public virtual void SetProperty(int Ix, CProp o)
+		{
+			if (Ix == 0)
+				sName = ((CProp_String)o).s;
 		}
 
 		/// <summary>

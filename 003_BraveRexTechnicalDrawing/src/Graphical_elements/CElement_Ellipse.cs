@@ -7,6 +7,10 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements {
     #region Constructors
     public CElement_Ellipse(  ) {
     }//EOM
+
+    public CElement_Ellipse( string sName, IPhysicalScalable oPnt, PointF Pt0, float xR, float yR, CPen p, bool fFilled, CBrush b ) : base( sName, oPnt, p, b ) {
+      coPts.Add( Pt0 ); this.xR = xR; this.yR = yR; this.fFilled = fFilled;
+    }//EOM
     #endregion
     #region Overrides
     public override void Draw( Graphics g, float ftScale ) {

@@ -7,6 +7,17 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements {
     public CElement_Line() {
     }
 
+    public CElement_Line(string sName, IPhysicalScalable oPnt, PointF Pt0, PointF Pt1, CPen p) : base(sName, oPnt, p) {
+      coPts.Add(Pt0);
+      coPts.Add(Pt1);
+    }
+
+    /// <summary>
+    /// A line being drawn: both ends start at the first point, the second then follows the mouse.
+    /// </summary>
+    public CElement_Line(string sName, IPhysicalScalable oPnt, PointF Pt, CPen p) : this(sName, oPnt, Pt, Pt, p) {
+    }
+
     public override void Draw(System.Drawing.Graphics g, float ftScale) {
       float ftRRatio = oPnt.GetActualScreenScale();
       float ftRConv = oPnt.GetRealConversionFactor();
@@ -75,6 +86,17 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements {
           // Indices outside 0 to 4 give null, matching EPropT_Unknown above.
           return null;
       }
+    }
+
+    public override void SetProperty(int Ix, CProp o) {
+      if (Ix < 1 || Ix > 4) {
+        base.SetProperty(Ix, o);
+        return;
+      }
+      // Properties 1 and 2 are the first end, 3 and 4 the second.
+      PointF Pt = coPts[(Ix - 1) / 2];
+      if (Ix % 2 == 1) Pt.X = ((CProp_Float)o).ft; else Pt.Y = ((CProp_Float)o).ft;
+      coPts[(Ix - 1) / 2] = Pt;
     }
 
     public override bool AllowSimpleResize() {

@@ -26,14 +26,23 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
         {
         }
 
+
+        public CElement_Point(string sName, IPhysicalScalable oPnt, PointF Pt, CPen p, CBrush b)
+            : base(sName, oPnt, p, b)
+        {
+            this.Pt = Pt;
+        }
         // <- cstr
 
         public override void Draw(Graphics g, float ftScale)
         {
-            // The circle is centred on the scaled point, and 2 * size + 1 gives it an odd
-            // diameter: a size of 3 draws a 7-wide circle from X - 3.
-            g.DrawEllipse(p.Get(CPen.EState.ES_Normal, 0f), Pt.X * ftScale - CElement._s_iNodeBoundarySize, 
-                                                            Pt.Y * ftScale - CElement._s_iNodeBoundarySize,
+            // The circle is centred on the point mapped to the screen as the other elements map
+            // theirs, and 2 * size + 1 gives it an odd diameter: a size of 3 draws a 7-wide circle
+            // from X - 3.
+            PointF o = oPnt.GetAbsoluteScreenCoordinates();
+            float f = oPnt.GetActualScreenScale() * oPnt.GetRealConversionFactor() * ftScale;
+            g.DrawEllipse(p.Get(fSelected ? CPen.EState.ES_Selected : CPen.EState.ES_Normal, 0f), o.X + Pt.X * f - CElement._s_iNodeBoundarySize, 
+                                                            o.Y + Pt.Y * f - CElement._s_iNodeBoundarySize,
                           (CElement._s_iNodeBoundarySize * 2 + 1), (CElement._s_iNodeBoundarySize * 2 + 1));
         }
 
@@ -133,6 +142,16 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
         }
 
         // <- GetProperty
+
+        public override void SetProperty(int Ix, Object_properties.CProp o)
+        {
+            if (Ix == 1)
+                Pt.X = ((CProp_Float)o).ft;
+            else if (Ix == 2)
+                Pt.Y = ((CProp_Float)o).ft;
+            else
+                base.SetProperty(Ix, o);
+        }
 
         public override bool HasReqSelToMove()
         {

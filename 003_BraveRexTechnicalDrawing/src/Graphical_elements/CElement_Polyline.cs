@@ -15,6 +15,22 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
       public CElement_Polyline()
       {
       }
+
+      public CElement_Polyline(string sName, IPhysicalScalable oPnt, System.Collections.Generic.List<PointF> coPts, CPen p, bool fFilled, CBrush b)
+         : base(sName, oPnt, p, b)
+      {
+         this.coPts.AddRange(coPts);
+         this.fFilled = fFilled;
+      }
+
+      /// <summary>
+      /// A polyline being drawn: it starts with its first vertex and a second one that follows the
+      /// mouse.
+      /// </summary>
+      public CElement_Polyline(string sName, IPhysicalScalable oPnt, PointF Pt, CPen p, bool fFilled, CBrush b)
+         : this(sName, oPnt, new System.Collections.Generic.List<PointF> { Pt, Pt }, p, fFilled, b)
+      {
+      }
       #endregion
       #region Class methods
       /// <summary>

@@ -64,6 +64,17 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 			
 		}
 
+		public CElement_SectionSymbol(string sName, IPhysicalScalable oPnt, CPen p, CBrush b, float x, float y, float ftTgAlpha, bool fX, bool fY, bool fOppositeDirection)
+			: base(sName, oPnt, p, b)
+		{
+			this.x = x;
+			this.y = y;
+			this.ftTgAlpha = ftTgAlpha;
+			this.fX = fX;
+			this.fY = fY;
+			this.fOppositeDirection = fOppositeDirection;
+		}
+
 		public void SetNonEnterFrame(RectangleF r)
 		{
 			NonEnterFrame = r;

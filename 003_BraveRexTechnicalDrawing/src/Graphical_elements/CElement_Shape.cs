@@ -10,7 +10,7 @@ using BraveRex.TechnicalDrawing.Object_properties;
 namespace BraveRex.TechnicalDrawing.Graphical_elements
 {
 	// A shape	Simple	Not resizeable, but translatable and rotatable
-	public class CElement_Shape : CElement_Simple, ISectionContainer
+	public class CElement_Shape : CElement_Simple, SectionContracts.ISectionReceiver
 	{
 		// --- variable declaration --------------------------
 		public static CPen _s_InternalBPsPen = new CPen(Color.White, MConstants.c_ftDefaultCenterMarkerSize, false);
@@ -48,6 +48,14 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 		
 		
 		// ----------------
+
+		public CElement_Shape()
+		{
+		}
+
+		public CElement_Shape(string sName, IPhysicalScalable oPnt, CPen p, CBrush b = null) : base(sName, oPnt, p, b)
+		{
+		}
 
 		public override bool IsIntersectingBounds(float x, float y, float ftSearchTolerance)
 		{

@@ -31,6 +31,11 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 			coPts = new List<PointF>();
 		}
 
+		public CElement_Simple(string sName, IPhysicalScalable oPnt, CPen p, CBrush b = null) : base(sName, oPnt, p, b)
+		{
+			coPts = new List<PointF>();
+		}
+
 		public override bool IsIntersectingBounds(float x, float y, float ftSearchTolerance)
 		{
 			// Hit-testing uses only the segment from the first to the second point and throws if

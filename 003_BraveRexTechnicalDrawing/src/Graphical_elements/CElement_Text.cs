@@ -21,6 +21,14 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
         {
         }
 
+        public CElement_Text(string sName, IPhysicalScalable oPnt, string sValue, PointF RefPt, CFont oFont, CBrush b)
+            : base(sName, oPnt, null, b)
+        {
+            this.sValue = sValue;
+            this.RefPt = RefPt;
+            this.oFont = oFont;
+        }
+
         public override void Draw(System.Drawing.Graphics g, float ftScale)
         {
             float ftScaleActual = oPnt.GetActualScreenScale();

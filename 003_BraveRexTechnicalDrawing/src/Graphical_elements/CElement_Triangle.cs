@@ -12,6 +12,13 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 		{
 		}
 
+		public CElement_Triangle(string sName, IPhysicalScalable oPnt, System.Collections.Generic.List<PointF> coPts, CPen p, bool fFilled, CBrush b)
+			: base(sName, oPnt, p, b)
+		{
+			this.coPts.AddRange(coPts);
+			this.fFilled = fFilled;
+		}
+
         /// <summary>
         /// Drawing a triangle on screen has no effect.
         /// </summary>

@@ -14,6 +14,14 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 		{
 		}
 
+		/// <summary>
+		/// A view frame being drawn on the page, in screen pixels.
+		/// </summary>
+		public CElement_View(string sName, IPhysicalScalable oPnt, PointF Pt, float cx, float cy, CPen p)
+			: base(sName, oPnt, Pt, cx, cy, p, false)
+		{
+		}
+
         public override void Draw(Graphics g, float ftScale)
         {
             Pen oPen = p.Get(fSelected ? CPen.EState.Selected : CPen.EState.Normal, 0f);
@@ -28,8 +36,8 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 
             // A negative width or height means the frame extends left or up from the first point,
             // so the origin moves back by the size.
-            sx = Math.Abs(cx) * ftScale;
-            sy = Math.Abs(cy) * ftScale;
+            sx = System.Math.Abs(cx) * ftScale;
+            sy = System.Math.Abs(cy) * ftScale;
 
             if (cx < 0f)
             {
@@ -57,8 +65,8 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
             PointF pt0 = coPts[0];
             y0 = pt0.Y;
 
-            ws = Math.Abs(cx);
-            hs = Math.Abs(cy);
+            ws = System.Math.Abs(cx);
+            hs = System.Math.Abs(cy);
 
             if (cx < 0f)
             {

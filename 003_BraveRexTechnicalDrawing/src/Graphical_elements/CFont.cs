@@ -32,6 +32,11 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 		{
 		}
 
+		public CFont(Font oFont)
+		{
+			Replace(oFont);
+		}
+
 		public Font Get()
 		{
 			// The font is built lazily and cached; later field changes do not rebuild it unless
@@ -86,6 +91,10 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 		/// <summary>
 		/// Every index yields null, although the count reports one property.
 		/// </summary>
+		public virtual void SetProperty(int Ix, CProp o)
+		{
+		}
+
 		public virtual CProp GetProperty(int Ix)
 		{
 			if(Ix<0)

@@ -25,6 +25,13 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 			ES_OutLocked,
 			ES_Edit,
 			ES_OutEdit
+			,
+			// Other spellings the drawing code uses for the same states.
+			Normal = ES_Normal,
+			NormalState = ES_Normal,
+			EState_Normal = ES_Normal,
+			Selected = ES_Selected,
+			EState_Selected = ES_Selected
 		};
 
 		/// <summary>
@@ -337,6 +344,37 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 		}
 
 		/// <summary>
+		/// A named solid pen; the states other than the normal one take their defaults from it.
+		/// </summary>
+		public CPen(string sName, Color c, float ftThickness)
+		{
+			this.sName = sName;
+			ftResolutionMultiplier = 1;
+			SetState(EState.ES_Normal, c, ftThickness);
+			SetOtherStyles();
+		}
+
+		/// <summary>
+		/// A named dashed pen: aftLengths holds the dash and gap lengths relative to the width.
+		/// </summary>
+		public CPen(string sName, Color c, float ftThickness, float[] aftLengths) : this(sName, c, ftThickness)
+		{
+			this.aftLengths = aftLengths;
+		}
+
+		/// <summary>
+		/// An unnamed pen; fOtherStyles also sets the defaults of the other states, otherwise they
+		/// all draw as the normal state.
+		/// </summary>
+		public CPen(Color c, float ftThickness, bool fOtherStyles)
+		{
+			ftResolutionMultiplier = 1;
+			SetState(EState.ES_Normal, c, ftThickness);
+			if (fOtherStyles)
+				SetOtherStyles();
+		}
+
+		/// <summary>
 		/// Replaces the state's style outright, which also discards any pen cached for that state.
 		/// Values outside the enum throw.
 		/// </summary>
@@ -572,6 +610,10 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual void SetProperty(int Ix, CProp o)
+		{
+		}
+
 		public virtual CProp GetProperty(int Ix)
 		{
 			if (Ix < 0)

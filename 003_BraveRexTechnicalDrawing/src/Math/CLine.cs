@@ -30,6 +30,12 @@ namespace BraveRex.TechnicalDrawing.Math
             Pt1 = new PointF(x1, y1);
         }
 
+        public CLine(PointF Pt0, PointF Pt1)
+        {
+            this.Pt0 = Pt0;
+            this.Pt1 = Pt1;
+        }
+
         public bool IsIntersectingBounds(float x, float y, float iTolerance)
         {
             // The cross product equals the perpendicular distance times the segment length, so the

@@ -38,9 +38,6 @@ namespace BraveRex.TechnicalDrawing.Object_properties
 
     public class CProp_String : CProp
     {
-        /// <summary>
-        /// Stays null until set, because CProp_String has no constructor that takes a value.
-        /// </summary>
         public string s;
 
         public string PropertyForSerialization_s
@@ -57,6 +54,12 @@ namespace BraveRex.TechnicalDrawing.Object_properties
 
         public CProp_String()
         {
+        }
+
+        public CProp_String(string sName, string s)
+            : base(sName)
+        {
+            this.s = s;
         }
 
     }
@@ -166,6 +169,12 @@ namespace BraveRex.TechnicalDrawing.Object_properties
 
         public CProp_Float()
         {
+        }
+
+        public CProp_Float(string sName, float ft)
+            : base(sName)
+        {
+            this.ft = ft;
         }
 
     }

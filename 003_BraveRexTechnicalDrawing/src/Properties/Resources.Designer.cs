@@ -491,5 +491,73 @@ namespace BraveRex.TechnicalDrawing.Properties {
                 return ResourceManager.GetString("Views", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Save the drawing to the project.
+        /// </summary>
+        public static string ToolTip3 {
+            get {
+                return ResourceManager.GetString("ToolTip3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Settings.
+        /// </summary>
+        public static string ToolTip4 {
+            get {
+                return ResourceManager.GetString("ToolTip4", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static global::System.Drawing.Bitmap Button2 {
+            get {
+                object obj = ResourceManager.GetObject("Button2", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static global::System.Drawing.Bitmap Button5 {
+            get {
+                object obj = ResourceManager.GetObject("Button5", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static global::System.Drawing.Bitmap Button20 {
+            get {
+                object obj = ResourceManager.GetObject("Button20", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static global::System.Drawing.Bitmap Button30 {
+            get {
+                object obj = ResourceManager.GetObject("Button30", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static global::System.Drawing.Bitmap Button31 {
+            get {
+                object obj = ResourceManager.GetObject("Button31", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

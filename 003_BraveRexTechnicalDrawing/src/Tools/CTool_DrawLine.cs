@@ -11,6 +11,12 @@ namespace BraveRex.TechnicalDrawing.Tools
     {
         public CPen p;
 
+        public CTool_DrawLine(CPen p)
+        {
+            this.p = p;
+            coStates.Add(new CState(BraveRex.TechnicalDrawing.Properties.Resources.DrawLineTool_Step1Comment, Cursors.Cross));
+            coStates.Add(new CState(BraveRex.TechnicalDrawing.Properties.Resources.DrawLineTool_Step2Comment, Cursors.Cross, false, true));
+        }
 
         /// <summary>
         /// While a line is in progress, mouse moves are wanted too so the end point can follow the
@@ -43,9 +49,9 @@ namespace BraveRex.TechnicalDrawing.Tools
                 if (eEv != EEvent.EEv_MC)
                     return ActStateIx = -1;
 
-                // The temporary line starts at the click; state 1 moves its second point, so coPts
-                // must hold at least two points.
-                a.t_Element = new CElement_Line(null, a, ((MouseEventArgs)ea).Location, p);
+                // The temporary line starts at the click, in the view's own coordinates; state 1
+                // moves its second point, so coPts must hold at least two points.
+                a.t_Element = new CElement_Line(null, a, a.GetConvertedReferencePoint(((MouseEventArgs)ea).X, ((MouseEventArgs)ea).Y), p);
 
                 return base.DoState(eEv, ea, prj);
             }
@@ -56,7 +62,7 @@ namespace BraveRex.TechnicalDrawing.Tools
                     {
                         // The end point follows the mouse
                         ((CElement_Line)a.t_Element).coPts[1] =
-                            new Point(
+                            a.GetConvertedReferencePoint(
                                 ((MouseEventArgs)ea).X,
                                 ((MouseEventArgs)ea).Y);
                         return ActStateIx;

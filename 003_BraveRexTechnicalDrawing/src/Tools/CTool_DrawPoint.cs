@@ -12,6 +12,13 @@ namespace BraveRex.TechnicalDrawing.Tools
         public CPen p;
         public CBrush b;
 
+        public CTool_DrawPoint(CPen p, CBrush b)
+        {
+            this.p = p;
+            this.b = b;
+            coStates.Add(new CState(BraveRex.TechnicalDrawing.Properties.Resources.Point, Cursors.Cross));
+        }
+
         public override bool CheckIfAppropriate(EEvent eEv, EventArgs ea)
         {
             // A point needs a single click, so only state 0 accepts events.
@@ -29,7 +36,7 @@ namespace BraveRex.TechnicalDrawing.Tools
 
             a.t_Element = new CElement_Point(
                 null, a,
-                ((MouseEventArgs)ea).Location,
+                a.GetConvertedReferencePoint(((MouseEventArgs)ea).X, ((MouseEventArgs)ea).Y),
                 p, b);
 
             // The point is accepted at once; no temporary preview step exists.

@@ -15,6 +15,14 @@ namespace BraveRex.TechnicalDrawing.Tools
         public CPen p;
         public CBrush b;
 
+        public CTool_DrawPolyline(CPen p, CBrush b)
+        {
+            this.p = p;
+            this.b = b;
+            coStates.Add(new CState(Resources.DrawLineTool_Step1Comment, Cursors.Cross));
+            coStates.Add(new CState(Resources.DrawLineTool_Step2Comment, Cursors.Cross, false, true));
+        }
+
         public override bool CheckIfAppropriate(EEvent eEv, EventArgs ea)
         {
             switch (ActStateIx)
@@ -30,7 +38,7 @@ namespace BraveRex.TechnicalDrawing.Tools
         public override int DoState(EEvent eEv, EventArgs ea, CProject prj)
         {
             CProject.CView v = (CProject.CView)prj.GetActView();
-            CElement_Line pl;
+            CElement_Polyline pl;
             SetCursor();
             switch (ActStateIx)
             {
@@ -39,7 +47,7 @@ namespace BraveRex.TechnicalDrawing.Tools
                     {
                         // The temporary element is stored on the active view so later moves and
                         // AcceptTemporary can reach it.
-                        v.t_Element = new CElement_Polyline(null, v, ((MouseEventArgs)ea).Location, p, false, b);
+                        v.t_Element = new CElement_Polyline(null, v, v.GetConvertedReferencePoint(((MouseEventArgs)ea).X, ((MouseEventArgs)ea).Y), p, false, b);
                         return base.DoState(eEv, ea, prj);
                     }
                     break;
@@ -47,10 +55,9 @@ namespace BraveRex.TechnicalDrawing.Tools
                 default:
                     if (eEv == EEvent.EEv_MM)
                     {
-                        // The element is created as a CElement_Polyline but read here as a
-                        // CElement_Line, so coPts[1] must exist on the created element.
-                        pl = (CElement_Line)v.t_Element;
-                        pl.coPts[1] = new Point(((MouseEventArgs)ea).X, ((MouseEventArgs)ea).Y);
+                        // The polyline is created with two points, so coPts[1] exists.
+                        pl = (CElement_Polyline)v.t_Element;
+                        pl.coPts[1] = v.GetConvertedReferencePoint(((MouseEventArgs)ea).X, ((MouseEventArgs)ea).Y);
                         return ActStateIx;
                     }
                     else if (eEv == EEvent.EEv_MC)

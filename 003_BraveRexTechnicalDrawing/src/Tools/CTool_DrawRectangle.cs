@@ -16,6 +16,14 @@ namespace BraveRex.TechnicalDrawing.Tools
         public CPen p;
         public CBrush b;
 
+        public CTool_DrawRectangle(CPen p, CBrush b)
+        {
+            this.p = p;
+            this.b = b;
+            coStates.Add(new CState(Resources.DrawRectangleTool_Step1Comment, Cursors.Cross));
+            coStates.Add(new CState(Resources.DrawRectangleTool_Step2Comment, Cursors.Cross, false, true));
+        }
+
         public override bool CheckIfAppropriate(EEvent eEv, EventArgs ea)
         {
             switch (ActStateIx)

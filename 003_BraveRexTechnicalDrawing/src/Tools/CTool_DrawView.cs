@@ -12,6 +12,13 @@ namespace BraveRex.TechnicalDrawing.Tools
     {
         public CPen p;
 
+        public CTool_DrawView(CPen p)
+        {
+            this.p = p;
+            coStates.Add(new CState(Resources.DrawViewTool_Step1Comment, Cursors.Cross));
+            coStates.Add(new CState(Resources.DrawViewTool_Step2Comment, Cursors.Cross, false, true));
+        }
+
         public override bool CheckIfAppropriate(EEvent eEv, EventArgs ea)
         {
             switch (ActStateIx)

@@ -1,9 +1,7 @@
 using System;
-using BraveRex.TechnicalDrawing.Dlg;
 using BraveRex.TechnicalDrawing.Graphical_elements;
 using System.Windows.Forms;
 using System.Drawing;
-using BraveRex.TechnicalDrawing.Serializer;
 
 
 namespace BraveRex.TechnicalDrawing.Tools
@@ -19,6 +17,27 @@ namespace BraveRex.TechnicalDrawing.Tools
         public float yRef;
         public float xSel;
         public float ySel;
+        /// <summary>
+        /// State 0 waits; 1 moves, 2 to 9 resize by an edge or a corner, 10 pans the page and 11
+        /// pans the view being edited.
+        /// </summary>
+        public CTool_ElementSelection()
+        {
+            string s = BraveRex.TechnicalDrawing.Properties.Resources.ObjectManipulationTool_Step1Comment;
+            coStates.Add(new CState(BraveRex.TechnicalDrawing.Properties.Resources.ObjectManipulation, Cursors.Default));
+            coStates.Add(new CState(s, Cursors.SizeAll));
+            coStates.Add(new CState(s, Cursors.SizeNS));
+            coStates.Add(new CState(s, Cursors.SizeNS));
+            coStates.Add(new CState(s, Cursors.SizeWE));
+            coStates.Add(new CState(s, Cursors.SizeWE));
+            coStates.Add(new CState(s, Cursors.SizeNWSE));
+            coStates.Add(new CState(s, Cursors.SizeNESW));
+            coStates.Add(new CState(s, Cursors.SizeNWSE));
+            coStates.Add(new CState(s, Cursors.SizeNESW));
+            coStates.Add(new CState(s, Cursors.Hand));
+            coStates.Add(new CState(s, Cursors.Hand));
+        }
+
         #region Operations
 
         public override int DoState(CTool.EEvent eEv, EventArgs ea, CProject prj)
@@ -130,8 +149,8 @@ namespace BraveRex.TechnicalDrawing.Tools
             // dx and dy compare a physical-unit point with xRef/yRef, while the end of this method
             // and the middle-button paths store raw screen pixels in xRef/yRef, so the two sides
             // of the threshold test are in different units.
-            float dx = Math.Abs(xRef - ptF.X);
-            float dy = Math.Abs(yRef - ptF.Y);
+            float dx = System.Math.Abs(xRef - ptF.X);
+            float dy = System.Math.Abs(yRef - ptF.Y);
 
             if (eEv == CTool.EEvent.EEv_MD)
                 return ActStateIx;

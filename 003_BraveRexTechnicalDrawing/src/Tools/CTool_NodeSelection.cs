@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using BraveRex.TechnicalDrawing.Graphical_elements;
-using BraveRex.TechnicalDrawing.Graphical_views;
 
 using BraveRex.TechnicalDrawing.Properties;
 
@@ -25,6 +24,12 @@ namespace BraveRex.TechnicalDrawing.Tools
         public float yRef;
         public float xSel;
         public float ySel;
+
+        public CTool_NodeSelection()
+        {
+            coStates.Add(new CState(BraveRex.TechnicalDrawing.Properties.Resources.ObjectManipulation, Cursors.Default));
+            coStates.Add(new CState(BraveRex.TechnicalDrawing.Properties.Resources.ObjectManipulationTool_Step1Comment, Cursors.SizeAll));
+        }
 
         public override int DoState(EEvent eEv, EventArgs ea, CProject prj)
         {
@@ -69,6 +74,8 @@ namespace BraveRex.TechnicalDrawing.Tools
                     {
                         /* click on empty space: clear selection */
                         prj.GetActView().DeselectElements(null);
+                        if (CProject._s_oTracker is CStdPropCtrl)
+                            ((CStdPropCtrl)CProject._s_oTracker).Set(null);
                         return ActStateIx;
                     }
 
@@ -82,6 +89,9 @@ namespace BraveRex.TechnicalDrawing.Tools
                     xRef = mea.X;
                     yRef = mea.Y;
                     itmSel.fSelected = true;
+                    // The property panel shows the element just selected.
+                    if (CProject._s_oTracker is CStdPropCtrl)
+                        ((CStdPropCtrl)CProject._s_oTracker).Set(itmSel);
                     eLastEv = eEv;
 
                     /* dragging may start if mouse moves with L button pressed */
@@ -122,8 +132,8 @@ namespace BraveRex.TechnicalDrawing.Tools
                     }
                     if (eEv == EEvent.EEv_MM)
                     {
-                        dx = Math.Abs((int)(xRef - mea.X));
-                        dy = Math.Abs((int)(yRef - mea.Y));
+                        dx = System.Math.Abs((int)(xRef - mea.X));
+                        dy = System.Math.Abs((int)(yRef - mea.Y));
                         // A drag starts once either axis has moved 5 pixels since the press, e.g.
                         // from (100,100) to (103,105). The int cast truncates, so a distance of
                         // 4.9 counts as 4.

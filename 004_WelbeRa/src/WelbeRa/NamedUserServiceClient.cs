@@ -54,6 +54,34 @@ namespace WelbeRa
 
         public Watcher Watcher { get => watcher; set => watcher = value; }
 
+        public string UserPath { get; private set; } = string.Empty;
+
+        public string UserName { get; private set; } = string.Empty;
+
+        public string NamedUserSID { get; private set; } = string.Empty;
+
+        public void Init(Watcher watcher)
+        {
+            this.watcher = watcher;
+            this.url = AppContext.GetData(Constants.SessionsUrlSetting) as string ?? string.Empty;
+        }
+
+        public void InitUserPath(string userPath) => UserPath = userPath;
+
+        public void InitUserName(string userName) => UserName = userName;
+
+        public void InitNamedUserSID(string sid) => NamedUserSID = sid;
+
+        public bool NamedUserConnectionsSynchronized(string[] runningProcessIds)
+        {
+            return SynchProcessIds(runningProcessIds).GetAwaiter().GetResult();
+        }
+
+        public bool RemoveNamedUserProcessSynchronized(int processId)
+        {
+            return RemoveProcessId(processId).GetAwaiter().GetResult();
+        }
+
         public bool IsAuthenticated
         {
             get { return !string.IsNullOrEmpty(this.accessToken); }

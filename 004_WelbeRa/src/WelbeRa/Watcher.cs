@@ -93,8 +93,14 @@ namespace WelbeRa {
         private void Pong() {
         }
 
+        // Reads the tokens the named-user sign-in left in this user's agent root.
+        public bool TryRefreshSingleInstanceTokens(bool userInitiated) {
+            var client = Program.GetNamedUserClient();
+            return NamedUserClientUtils.TryLoadTokens(client, client.UserPath);
+        }
+
         private static HashSet<int> FindAllWelvidexProcessIds() {
-            var currentSid = WindowsIdentity.GetCurrent().User?.Value;
+            var currentSid = Utils.GetCurrentUserSID();
             var processIds = new HashSet<int>();
             var running = Process.GetProcesses().Select(process => process.Id).ToList();
 
@@ -128,11 +134,17 @@ namespace WelbeRa {
         }
         private void StartNamedPipeServer(CancellationToken stoppingToken) {
             while (!stoppingToken.IsCancellationRequested) {
-                PipeSecurity pipeSecurity = new PipeSecurity();
-                using (var currentIdentity = WindowsIdentity.GetCurrent()) {
-                    pipeSecurity.AddAccessRule(new PipeAccessRule(currentIdentity.User!, PipeAccessRights.FullControl, AccessControlType.Allow));
+                PipeSecurity? pipeSecurity = null;
+                if (OperatingSystem.IsWindows()) {
+                    pipeSecurity = new PipeSecurity();
+                    using (var currentIdentity = WindowsIdentity.GetCurrent()) {
+                        pipeSecurity.AddAccessRule(new PipeAccessRule(currentIdentity.User!, PipeAccessRights.FullControl, AccessControlType.Allow));
+                    }
                 }
-                using (var server = NamedPipeServerStreamAcl.Create(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.None, 1024, 1024, pipeSecurity)) {
+                // where pipes carry no access rules, the pipe is kept to the current user
+                using (var server = pipeSecurity != null
+                    ? NamedPipeServerStreamAcl.Create(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.None, 1024, 1024, pipeSecurity)
+                    : new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.CurrentUserOnly, 1024, 1024)) {
                     server.WaitForConnection();
                     try {
                         using (var reader = new StreamReader(server)) {
@@ -162,7 +174,7 @@ namespace WelbeRa {
                     lock (welvidexNamedUserProcessIds) {
                         if (welvidexNamedUserProcessIds.Count > 0) {
                             var running = Process.GetProcesses().Select(process => process.Id).ToList();
-                            foreach (int processId in welvidexNamedUserProcessIds.Where(id => !running.Contains(id))) {
+                            foreach (int processId in welvidexNamedUserProcessIds.Where(id => !running.Contains(id)).ToList()) {
                                 RemoveNamedUserProcessId(processId);
                             }
                         }
@@ -235,6 +247,15 @@ namespace WelbeRa {
         }
 
         private static string[]? GetLoadedModules(int processId) {
+            if (!OperatingSystem.IsWindows()) {
+                // no psapi here: the runtime lists a process's mapped modules itself
+                try {
+                    using var process = Process.GetProcessById(processId);
+                    return process.Modules.Cast<ProcessModule>().Select(m => m.FileName).ToArray();
+                } catch {
+                    return null;
+                }
+            }
             IntPtr hProcess = OpenProcess(PROCESS_QUERY_INFORMATION | PROCESS_VM_READ, false, processId);
             if (hProcess == IntPtr.Zero)
                 return null;

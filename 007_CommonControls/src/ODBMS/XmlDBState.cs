@@ -28,7 +28,7 @@ namespace CommonControls.ODBMS
  
 		protected XmlDBState ()
 		{
-			OpenDatabase (this);
+			OpenDatabase (DatabaseFile);
 		}
  
 		public static void OpenDatabase (string path)
@@ -169,7 +169,7 @@ namespace CommonControls.ODBMS
 		public static List<DynamicType> Search<DynamicType> (Predicate<DynamicType> searchFunction) where DynamicType : IXmlDBSerializable
 		{
 			Type type = typeof (DynamicType);
-			XmlNodeList list = Database.SelectNodes (String.Format ("//{0}", type.FullName, type.Name));
+			XmlNodeList list = Database.SelectNodes (String.Format ("//{0}/{1}", type.FullName, type.Name));
  
 			List<DynamicType> foundObjects = DeserializeNodeList<DynamicType> (list);
 			return foundObjects.FindAll (searchFunction);
@@ -183,7 +183,7 @@ namespace CommonControls.ODBMS
 			// XPath.
 			query = query.Replace ("'", "\"");
  
-			string path = "//" + type.FullName + "[@name=" + type.Name + "[" + query + "]";
+			string path = "//" + type.FullName + "/" + type.Name + "[" + query + "]";
 			try
 			{
 				XmlNodeList list = Database.SelectNodes (path);

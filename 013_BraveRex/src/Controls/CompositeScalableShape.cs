@@ -36,6 +36,17 @@ namespace BraveRex.Controls
         /// Scale or PixelScale changes from its default.
         /// </summary>
         private Double totalScale;
+
+        /// <summary>The size of the shape's geometry with the total scale taken out.</summary>
+        public Size OriginalSize
+        {
+            get
+            {
+                Rect bounds = DefiningGeometry.Bounds;
+                return bounds.IsEmpty || TotalScale == 0.0 ? new Size() : new Size(bounds.Width / TotalScale, bounds.Height / TotalScale);
+            }
+        }
+
         /// <summary>
         /// Gets or sets the scale factor (<see cref="TotalScale"/>).
         /// </summary>

@@ -699,7 +699,7 @@ namespace BraveRex.Controls
                 pen.DashStyle.Offset = newValue;
                 dashStyle = pen.DashStyle;
             }
-            else if (!StrokeDashArray.IsNullOrEmpty())
+            else if (StrokeDashArray != null && StrokeDashArray.Count > 0)
             {
                 dashStyle = new DashStyle(StrokeDashArray, newValue);
             }
@@ -1090,7 +1090,7 @@ namespace BraveRex.Controls
         protected static void AddShapePart(IGrouping<string, Geometry> part, Pen pen, Brush brush, ShapePartContainer<GeometryShapePart> geometryParts)
         {
             var name = part.Key;
-            var geometryPart = new GeometryShapePart(part);
+            var geometryPart = new GeometryShapePart(part.Key, part);
             var singleNamedPart = string.IsNullOrEmpty(name);
 
             if (brush != null && !singleNamedPart)
@@ -1119,7 +1119,7 @@ namespace BraveRex.Controls
         protected static void InsertShapePart(int index, IGrouping<string, Geometry> part, Pen pen, Brush brush, ShapePartContainer<GeometryShapePart> geometryParts)
         {
             var name = part.Key;
-            var geometryPart = new GeometryShapePart(part);
+            var geometryPart = new GeometryShapePart(part.Key, part);
             var singleNamedPart = string.IsNullOrEmpty(name);
 
             if (brush != null && !singleNamedPart)

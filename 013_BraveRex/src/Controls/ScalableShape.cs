@@ -121,6 +121,17 @@ namespace BraveRex.Controls
 			return value * TotalScale;
 		}
 
+
+		/// <summary>The size of the shape's geometry with the total scale taken out.</summary>
+		public Size OriginalSize
+		{
+			get
+			{
+				Rect bounds = DefiningGeometry.Bounds;
+				return bounds.IsEmpty || TotalScale == 0.0 ? new Size() : new Size(bounds.Width / TotalScale, bounds.Height / TotalScale);
+			}
+		}
+
 		#endregion Scale
 	}
 }

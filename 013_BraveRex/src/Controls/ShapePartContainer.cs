@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics.Contracts;
 using System.Windows.Media;
 using BraveRex.Controls.Primitives;
 
@@ -21,7 +20,7 @@ namespace BraveRex.Controls
         readonly private Dictionary<string, T> itemsByName;
         readonly private Dictionary<Visual, T> itemsByVisual;
 
-        ContainerVisual IShapePartContainer<T>.Container
+        public ContainerVisual Container
         {
             get { return container; }
         }
@@ -183,10 +182,10 @@ namespace BraveRex.Controls
             return GetEnumerator();
         }
 
-        [ContractAbbreviator]
+        // A plain check: Contract.Requires<T> fails at run time unless the code-contracts rewriter ran.
         static void EnsureNotNull(object o)
         {
-            Contract.Requires<ArgumentNullException>(o != null);
+            if (o == null) throw new ArgumentNullException();
         }
 
         /// <summary>

@@ -178,7 +178,6 @@ namespace BraveRex.Controls
 
 		[ContractVerification(false)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[ContractAbbreviator]
 		static void verify(object e)
 		{
 			// Requires that the object is a ShapePartProvider, so the non-generic IList members

@@ -229,8 +229,8 @@ namespace DalvoVex.NamedUser
         /// </returns>
         private static bool IsB2CDomainReachable()
         {
-            const string probeUrl =
-                "https://welvidexb2c.b2clogin.com/welvidexb2c.onmicrosoft.com/B2C_1A_SigninSignup1/v2.0/.well-known/openid-configuration";
+            string probeUrl =
+                $"https://{ClientApp.AzureAdB2CHostname}/welvidexb2c.onmicrosoft.com/B2C_1A_SigninSignup1/v2.0/.well-known/openid-configuration";
 
             try
             {

@@ -25,7 +25,7 @@ namespace DalvoVex.NamedUser
             }
             set { resetPasswordPolicy = value; }
         }
-        private string AuthorityBase = $"https://{azureAdB2CHostname}/tfp/{tenant}/";
+        private string AuthorityBase = $"https://{AzureAdB2CHostname}/tfp/{tenant}/";
 
         public string Authority(string somePolicy)
         {
@@ -68,7 +68,7 @@ namespace DalvoVex.NamedUser
             this.tokenCacheHelper = new TokenCacheHelper(clientId
                 , System.IO.Path.Combine(welvidexUserDataFolder, $"msal.cache.{clientId}.dat"));
 
-            this.tokenCacheHelper.RegisterCache(PublicClientApp.UserTokenCache);
+            this.tokenCacheHelper.Bind(PublicClientApp.UserTokenCache);
         }
         private static string FormatClientAppKey(string clientId, string policy)
         {
@@ -89,7 +89,8 @@ namespace DalvoVex.NamedUser
 
         private static readonly string tenantName = "welvidexb2c";
         private static readonly string tenant = $"{tenantName}.onmicrosoft.com";
-        private static readonly string azureAdB2CHostname = $"{tenantName}.b2clogin.com";
+        /// <summary>The B2C sign-in host: a setting, so that a run or a test can point it at this machine.</summary>
+        public static string AzureAdB2CHostname { get; set; } = $"{tenantName}.b2clogin.com";
 
         private static readonly string redirectUri = "https://smartweb.welvidex.com/smartweb.asmx";
 

@@ -16,8 +16,6 @@ namespace DalvoVex.NamedUser
     using System.Text;
     using System.Threading;
     using System.Threading.Tasks;
-    using QlmLicenseLib;
-    using JsonUtility;
     using System.IO.Pipes;
 
     /// <summary>
@@ -88,7 +86,7 @@ namespace DalvoVex.NamedUser
             get
             {
                 var advAuth = advantageAuthenticator;
-                return advAuth is null ? null : advAuth.App;
+                return advAuth is null ? null : advAuth.ClientApp;
             }
         }
 
@@ -138,7 +136,7 @@ namespace DalvoVex.NamedUser
             DateTimeOffset tokenExpiry = advRes.expiry;
             if (!string.IsNullOrEmpty(advRes.token))
             {
-                var sessionsRes = await this.sessionsAuthenticator?.SilentlyAuthenticateAsync();
+                (string token, string name, DateTimeOffset expiry) sessionsRes = await this.sessionsAuthenticator?.SilentlyAuthenticateAsync();
                 sessionsToken = sessionsRes.token;
                 tokenExpiry = DateTimeOffset.Compare(tokenExpiry, sessionsRes.expiry) < 0 ? tokenExpiry : sessionsRes.expiry;
             }
@@ -152,7 +150,7 @@ namespace DalvoVex.NamedUser
 
             if (!string.IsNullOrEmpty(advRes.token))
             {
-                var sessionsRes = await this.sessionsAuthenticator?.SilentlyAuthenticateAsync();
+                (string token, string name, DateTimeOffset expiry) sessionsRes = await this.sessionsAuthenticator?.SilentlyAuthenticateAsync();
                 sessionsToken = sessionsRes.token;
                 tokenExpiry = DateTimeOffset.Compare(tokenExpiry, sessionsRes.expiry) < 0 ? tokenExpiry : sessionsRes.expiry;
             }
@@ -204,12 +202,12 @@ namespace DalvoVex.NamedUser
                     }
                     string data = await response.Content.ReadAsStringAsync();
                     LicensesResponse licensesResponse = Newtonsoft.Json.JsonConvert.DeserializeObject<LicensesResponse>(data);
-                    if (licensesResponse != null && licensesResponse.Success && licensesResponse.data != null)
+                    if (licensesResponse != null && licensesResponse.Success && licensesResponse.Result != null)
                     {
-                        return licensesResponse.data.Select(r => new LicenseData()
+                        return licensesResponse.Result.Select(r => new LicenseData()
                         {
-                            activationId = r.activationConfigurationId,
-                            serialNumber = r.serialNumber
+                            activationId = r.ActivationKey,
+                            serialNumber = r.SerialNumber
                         }).ToList();
                     }
                 }
@@ -222,10 +220,10 @@ namespace DalvoVex.NamedUser
         public bool GetSessionTiming(ref int sessionTimeout, ref int heartbeat)
         {
             SessionTimingResponse res = Get<SessionTimingResponse>("config/session-timing");
-            if (res != null && res.Success && res.data != null)
+            if (res != null && res.Success && res.Result != null)
             {
-                sessionTimeout = res.data.sessionTimeout;
-                heartbeat = res.data.heartbeat;
+                sessionTimeout = res.Result.SessionTimeoutInSeconds;
+                heartbeat = res.Result.HeartbeatIntervalInSeconds;
                 return true;
             }
             return false;
@@ -256,7 +254,7 @@ namespace DalvoVex.NamedUser
             CheckSessionResponse res = Get<CheckSessionResponse>("session/check", FilterByUmnAndKey(activationKey));
             if (res != null && res.Success)
             {
-                return res.data == true;
+                return res.Result == true;
             }
             return false;
         }
@@ -284,7 +282,7 @@ namespace DalvoVex.NamedUser
             IsLicenseActivatedResponse res = Get<IsLicenseActivatedResponse>("license", FilterByUmnAndKey(activationKey));
             if (res != null && res.Success)
             {
-                return res.data == true;
+                return res.Result == true;
             }
             return false;
         }
@@ -292,7 +290,7 @@ namespace DalvoVex.NamedUser
         public bool GetMaxNumberOfDevices(ref int maxNumberOfDevices)
         {
             MaxNumberOfDevicesResponse res = Get<MaxNumberOfDevicesResponse>("config/max-number-of-devices");
-            maxNumberOfDevices = (res == null ? default(int?) : res.data) ?? 0;
+            maxNumberOfDevices = (res == null ? default(int?) : res.Result) ?? 0;
             if (res == null || !res.Success || maxNumberOfDevices <= 0)
             {
                 return false;
@@ -303,7 +301,7 @@ namespace DalvoVex.NamedUser
         public bool GetFlushDevicesInterval(ref int deviceFlushInterval)
         {
             DevicesFlushIntervalResponse res = Get<DevicesFlushIntervalResponse>("config/devices-flush-interval");
-            deviceFlushInterval = (res == null ? default(int?) : res.data) ?? 0;
+            deviceFlushInterval = (res == null ? default(int?) : res.Result) ?? 0;
             return res == null ? false : res.Success;
         }
 
@@ -336,7 +334,7 @@ namespace DalvoVex.NamedUser
             CanFlushDevicesResponse res = Get<CanFlushDevicesResponse>("device/can-flush");
             if (res != null && res.Success)
             {
-                return res.data == true;
+                return res.Result == true;
             }
             return false;
         }
@@ -442,9 +440,9 @@ namespace DalvoVex.NamedUser
                                 var data = await response.Content.ReadAsStringAsync();
                                 TResponse responseData = JsonConvert.DeserializeObject<TResponse>(data);
                                 retVal.success = response.IsSuccessStatusCode && (responseData?.Success ?? false);
-                                retVal.errorCode = responseData?.error?.code ?? 0;
-                                retVal.errorMessage = responseData?.error?.error_description ?? string.Empty;
-                                retVal.data = responseData?.error?.data;
+                                retVal.errorCode = responseData?.Error?.Code ?? 0;
+                                retVal.errorMessage = responseData?.Error?.Message ?? string.Empty;
+                                retVal.data = responseData?.Error?.Data;
                                 break;
 
                             case HttpStatusCode.Unauthorized:
@@ -476,10 +474,16 @@ namespace DalvoVex.NamedUser
             return CheckConnection();
         }
 
+        /// <summary>
+        /// The hosts the connection check pings: a setting, so that a run or a test can point them at
+        /// this machine.
+        /// </summary>
+        public static string[] ConnectivityHosts { get; set; } = { "8.8.8.8", "1.1.1.1" };
+
         //Checks with multiple addresses and returns true if any of them answers
         private static bool CheckConnection()
         {
-            return Ping("8.8.8.8") || Ping("1.1.1.1");
+            return ConnectivityHosts.Any(Ping);
         }
 
         public static bool AttemptPing(string address)

@@ -1,9 +1,7 @@
-using Microsoft.Identity.Client;
-
 namespace DalvoVex.NamedUser
 {
     /// <summary>
-    /// Builds an MSAL public client against the B2C authority for the given sign-in policy; the
+    /// Uses the MSAL public client of the B2C authority for the given sign-in policy; the
     /// reset-password policy is only stored here.
     /// </summary>
     public class NamedUserB2CAuthenticator : B2CAuthenticator
@@ -11,14 +9,30 @@ namespace DalvoVex.NamedUser
         public NamedUserB2CAuthenticator(string clientId, string policy, string resetPasswordPolicy, string scope)
             : base()
         {
-            // Tenant comes from the base class, so it must be set before this runs.
-            this.clientApp = PublicClientApplicationBuilder.Create(clientId)
-            .WithB2CAuthority("https://" + Tenant + "/tfp/" + Tenant + "/" + policy)
-            .Build();
+            this.clientApp = PublicClientBuilder.Build(clientId, policy);
 
-            base.ResetPasswordPolicy = resetPasswordPolicy;
+            ResetPasswordConfigurer.Configure(clientApp, resetPasswordPolicy);
 
             scopes = new string[] { scope };
+        }
+    }
+
+    /// <summary>
+    /// The MSAL client for a client id and sign-in policy, with its redirect, logging and token cache.
+    /// </summary>
+    internal static class PublicClientBuilder
+    {
+        public static ClientApp Build(string clientId, string policy) => ClientApp.GetInstance(clientId, policy);
+    }
+
+    internal static class ResetPasswordConfigurer
+    {
+        public static void Configure(ClientApp clientApp, string resetPasswordPolicy)
+        {
+            if (clientApp != null)
+            {
+                clientApp.ResetPasswordPolicy = resetPasswordPolicy;
+            }
         }
     }
 }

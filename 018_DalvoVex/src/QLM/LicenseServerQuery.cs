@@ -66,7 +66,7 @@ namespace DalvoVex.QLM
             
             if (!string.IsNullOrEmpty(_locn))
             {
-                Log.Error(_locn);
+                Log.Add(_locn);
             }
 
             return _return;

@@ -1,4 +1,3 @@
-using JsonUtility;
 using Microsoft.Win32;
 using QlmLicenseLib;
 using System;
@@ -126,8 +125,8 @@ namespace DalvoVex.QLM
                 var maxQuantity = 0;
                 if (!string.IsNullOrEmpty(Keys.ActivationKey))
                 {
-                    var serverQuery = new LicenseServerQuery(Settings, QlmLicenseHelper.ParseGuid(qlm.GetProductName()));
-                    maxQuantity = serverQuery.GetRemainingQuantity(Keys.ActivationKey);
+                    var serverQuery = new LicenseServerQuery(Settings, new MessageLog(qlm.GetProductName()));
+                    maxQuantity = serverQuery.GetRemainingActivations(Keys.ActivationKey);
                     if (maxQuantity < 0) maxQuantity = 0;
                 }
                 return maxQuantity;

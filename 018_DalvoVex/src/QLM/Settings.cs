@@ -21,6 +21,15 @@ namespace DalvoVex.QLM
                 return path;
             } }
             
+        public static Settings Default { get; } = new Settings();
+
+        /// <summary>The product and application identifiers sent to the licence library.</summary>
+        public int ProductId { get; set; }
+        public string AppVersion { get; set; } = string.Empty;
+        public string ApplicationID { get; set; } = string.Empty;
+        public string RegistryKeyPath { get; set; } = @"Software\Welvidex\License Manager";
+        public string RegistryValueName { get; set; } = "QlmLicense";
+
         private string m_baseurl = "https://v2.licenses2.com";
     }
 }

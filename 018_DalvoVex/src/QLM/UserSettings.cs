@@ -32,6 +32,8 @@ namespace DalvoVex.QLM
 
         private FileHash m_data;
 
+        public static UserSettings Default { get; } = new UserSettings();
+
         public UserSettings() { }
 
         internal UserSettings(FileHash _data)
@@ -41,13 +43,13 @@ namespace DalvoVex.QLM
 
         public bool AutoAcquireFloatingLicense
         {
-            get => Data.GetBoolean(Fields.AutoAcquireFloatingLicense);
+            get => Data.GetBool(Fields.AutoAcquireFloatingLicense);
             set => Data.Set(Fields.AutoAcquireFloatingLicense, value.ToString());
         }
 
         public bool ShowExpiringPopup
         {
-            get => Data.GetBoolean(Fields.ShowExpiringPopup);
+            get => Data.GetBool(Fields.ShowExpiringPopup);
         }
 
         public string UserFullName
@@ -86,7 +88,7 @@ namespace DalvoVex.QLM
 
         public bool GetProductIsFloatingLicense(ProductInfo _product)
         {
-            return Data.GetBoolean(ProductKey(_product, Fields.ProductIsFloatingLicense));
+            return Data.GetBool(ProductKey(_product, Fields.ProductIsFloatingLicense));
         }
 
         public void SetProductIsFloatingLicense(ProductInfo _product, bool _value)
@@ -106,7 +108,7 @@ namespace DalvoVex.QLM
 
         public bool GetProductIsNetwork(ProductInfo _product)
         {
-            return Data.GetBoolean(ProductKey(_product, Fields.ProductIsNetwork));
+            return Data.GetBool(ProductKey(_product, Fields.ProductIsNetwork));
         }
 
         public void SetProductIsNetwork(ProductInfo _product, bool _value)

@@ -42,6 +42,16 @@ namespace DalvoVex.QLM
 
         #region Public Methods
 
+        public static FileHash FromFile(string _fname, bool _cached)
+        {
+            return new FileHash(_fname, _cached);
+        }
+
+        public void Set(string _key, string _value)
+        {
+            this[_key] = _value;
+        }
+
         public void Init(string _fname, bool _cached)
         {
             m_sink = _fname;

@@ -27,7 +27,7 @@ namespace GeoRobot
         private static IRobotApplication ActiveRobot()
         {
             // Creating the COM object attaches to Robot or starts it.
-            IRobotApplication robapp = (RobotApplication)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(RobotApplicationClsid)));
+            IRobotApplication robapp = (RobotApplication)Activator.CreateInstance(typeof(RobotApplication));
             // A hidden instance is made interactive and shown before use.
             if (robapp.Visible == 0)
             {
@@ -41,7 +41,7 @@ namespace GeoRobot
 
         private static IRobotApplication InActiveRobot()
         {
-            IRobotApplication robapp = (RobotApplication)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(RobotApplicationClsid)));
+            IRobotApplication robapp = (RobotApplication)Activator.CreateInstance(typeof(RobotApplication));
             // A hidden instance is treated as Robot not running, so null is returned instead of a
             // usable application.
             if (robapp.Visible == 0)

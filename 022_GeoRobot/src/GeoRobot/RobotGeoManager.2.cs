@@ -25,9 +25,10 @@ namespace GeoRobot
         #region Constructors
 
         /// <summary>
-        /// Konstruktor prywatny. Korzystanie z jednego modułu zawsze w tej samej sesji
+        /// Konstruktor. Korzystanie z jednego modułu zawsze w tej samej sesji (GetThis); EC7 łączy się
+        /// nim także wprost
         /// </summary>
-        private RobotGeoManager()
+        public RobotGeoManager()
         {
             // Próba powiązania
             _RobotGeoAplication = (IRobotApplication)RobotConnection.Connection(false);

@@ -3,7 +3,6 @@ namespace RobotOM
     /// <summary>
     ///  Program folders identified together with a file extension.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotDirectoryExtension")]
     public enum IRobotDirectoryExtension
     {
         /// <summary>
@@ -27,7 +26,6 @@ namespace RobotOM
     /// <summary>
     ///  Program folders.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotDirectory")]
     public enum IRobotDirectory
     {
         /// <summary>
@@ -79,7 +77,6 @@ namespace RobotOM
     /// <summary>
     ///  Language.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotLanguage")]
     public enum IRobotLanguage
     {
         /// <summary>
@@ -99,7 +96,6 @@ namespace RobotOM
     /// <summary>
     ///  Types of system of common units in the program.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotUnitType")]
     public enum IRobotUnitType
     {
         /// <summary>
@@ -175,7 +171,6 @@ namespace RobotOM
     /// <summary>
     ///  Window state.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotWindowState")]
     public enum IRobotWindowState
     {
         /// <summary>
@@ -196,7 +191,6 @@ namespace RobotOM
     /// The value 3 has no member here, so a value read back from the program may not match any
     /// name. Casting it still succeeds, but Enum.IsDefined returns false for it.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotObjectStructuralType")]
     public enum IRobotObjectStructuralType
     {
         /// <summary>
@@ -225,7 +219,6 @@ namespace RobotOM
     /// The values must stay as declared because the analysis program reads the raw integer. Only
     /// I_TO_MOVE moves the source; the two copy options differ only in the dragging mechanism.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotTranslateOptions")]
     public enum IRobotTranslateOptions
     {
         /// <summary>
@@ -245,7 +238,6 @@ namespace RobotOM
     /// <summary>
     ///  Type of Object-Element.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotObjectType")]
     public enum IRobotObjectType
     {
         /// <summary>
@@ -296,7 +288,6 @@ namespace RobotOM
     /// separate cases, and Enum.ToString returns only one name for such a value. The numbers must
     /// match the ones the analysis program uses, so none may be renumbered.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotLabelType")]
     public enum IRobotLabelType
     {
         /// <summary>
@@ -416,7 +407,6 @@ namespace RobotOM
     /// I_PT_DEEP_BEAM and I_PT_CONCRETE_DEEP_BEAM both have the value 18, so a project reported as
     /// 18 cannot be told apart by name. Comparisons should use the number.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotProjectType")]
     public enum IRobotProjectType
     {
         /// <summary>
@@ -506,7 +496,6 @@ namespace RobotOM
     ///  Selection works on the basis of object identifiers. Object identification is operating on lists. For this purpose, the important thing is the type of processed objects.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImport()]
-    [global::System.Runtime.InteropServices.TypeIdentifier()]
     [global::System.Runtime.InteropServices.Guid("B9E29FE3-AB0D-11D2-9845-0080C86BE4DF")]
     public interface IRobotSelection
     {
@@ -544,7 +533,6 @@ namespace RobotOM
     /// called once after a batch of changes rather than after each change.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImport()]
-    [global::System.Runtime.InteropServices.TypeIdentifier()]
     [global::System.Runtime.InteropServices.Guid("95582DE3-004C-11D2-9795-0080C86BE4DF")]
     public interface IRobotViewMngr
     {
@@ -560,7 +548,6 @@ namespace RobotOM
     /// removing or inserting members shifts the slots and makes each call reach a different method.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImport()]
-    [global::System.Runtime.InteropServices.TypeIdentifier()]
     [global::System.Runtime.InteropServices.Guid("BC4268D1-B46D-11D2-984A-0080C86BE4DF")]
     public interface IRobotNodeServer : IRobotDataObjectServer
     {
@@ -603,7 +590,6 @@ namespace RobotOM
     /// number. X, Y and Z can be set in place.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImport()]
-    [global::System.Runtime.InteropServices.TypeIdentifier()]
     [global::System.Runtime.InteropServices.Guid("BC4268D0-B46D-11D2-984A-0080C86BE4DF")]
     public interface IRobotNode : IRobotDataObject
     {
@@ -665,6 +651,14 @@ namespace RobotOM
             [param: global::System.Runtime.InteropServices.In()]
             set;
         }
+        /// <summary>
+        ///  Whether the node is supported in the calculation model.
+        /// </summary>
+        [global::System.Runtime.InteropServices.DispId(1610809358)]
+        bool HasCalcSupport
+        {
+            get;
+        }
     }
 
     /// <summary>
@@ -672,7 +666,6 @@ namespace RobotOM
     /// that cast returns null for a label of another type.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImport()]
-    [global::System.Runtime.InteropServices.TypeIdentifier()]
     [global::System.Runtime.InteropServices.Guid("B4598F11-C5BE-11D2-9860-0080C86BE4DF")]
     public interface IRobotNodeSupportData
     {
@@ -810,7 +803,6 @@ namespace RobotOM
     /// call HasLabel first, before reading Data.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImport()]
-    [global::System.Runtime.InteropServices.TypeIdentifier()]
     [global::System.Runtime.InteropServices.Guid("B9E29FE1-AB0D-11D2-9845-0080C86BE4DF")]
     public interface IRobotLabel
     {
@@ -833,7 +825,6 @@ namespace RobotOM
     /// category, so both calls take an IRobotUnitType value and not a free number.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImport()]
-    [global::System.Runtime.InteropServices.TypeIdentifier()]
     [global::System.Runtime.InteropServices.Guid("7E151B9A-FFB8-40AE-9A09-20EFDC3D0596")]
     public interface IRobotUnitMngr
     {
@@ -863,7 +854,6 @@ namespace RobotOM
     /// unit type.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImport()]
-    [global::System.Runtime.InteropServices.TypeIdentifier()]
     [global::System.Runtime.InteropServices.Guid("DFDD1BFD-7251-4D3A-90E1-78B54C067B83")]
     public interface IRobotUnitData
     {

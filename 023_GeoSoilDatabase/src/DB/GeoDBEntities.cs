@@ -7,6 +7,8 @@ namespace GeoSoilDatabase.DB
 {
     public partial class GeoDBEntities : ObjectContext
     {
+        partial void OnContextCreated();
+
         /// <summary>
         /// These fields hold the lazily created ObjectSets, one per entity set; each stays null
         /// until its property is first read and is never reset afterwards.

@@ -28,7 +28,7 @@ public class GeoSoilDataModel : GeoSoilEntity, IDisposable
             _isLastLayer = value;
             NotifyPropertyChanged(nameof(IsLastLayer));
             // T may depend on whether this is the last layer, so it is raised again here.
-            NotifyPropertyChanged(nameof(T));
+            NotifyPropertyChanged("T");
         }
     }
 
@@ -79,7 +79,7 @@ public class GeoSoilDataModel : GeoSoilEntity, IDisposable
             // calls from looping.
             if (H != Abs(TopValue - _z)) H = Abs(TopValue - _z);
             NotifyPropertyChanged(nameof(Z));
-            NotifyPropertyChanged(nameof(Zref));
+            NotifyPropertyChanged("Zref");
         }
     }
 
@@ -163,7 +163,7 @@ public class GeoSoilDataModel : GeoSoilEntity, IDisposable
             // The last layer is never thinner than a tenth of ProfileScale, so with ProfileScale
             // 10 it keeps at least 1.
             H = height < ProfileScale * .1 ? ProfileScale * .1 : height;
-            NotifyPropertyChanged(nameof(Hef));
+            NotifyPropertyChanged("Hef");
         }
 
         // After the layer above moves, this layer keeps its thickness and shifts its bottom to

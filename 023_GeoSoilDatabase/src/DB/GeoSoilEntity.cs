@@ -476,7 +476,11 @@ namespace GeoSoilDatabase.DB
             }
         }
 
-        
+        /// <summary>
+        /// Id of the norm soil row the record was built from (set by NormCohesiveStore).
+        /// </summary>
+        public int G_ID { get; set; }
+
         #endregion //Properties
 
         /// <summary>

@@ -56,5 +56,13 @@ namespace GeoSoilDatabase.DB
                 return ((string)(ResourceManager.GetString("DataBasesFolder", resourceCulture)));
             }
         }
+
+        public static string WorkingFolderName
+        {
+            get
+            {
+                return ResourceManager.GetString("WorkingFolderName", resourceCulture);
+            }
+        }
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using System.Windows;
-using BraveRex.Types.Views;
-using netDxf;
 
 namespace BraveRex.Controls.Input
 {
@@ -17,6 +15,18 @@ namespace BraveRex.Controls.Input
         {
             // The name is stored as given, with no check; a null or empty name passes straight
             // through, and that is the null case the DrawingName documentation describes.
+            DrawingName = elementName;
+        }
+
+        /// <summary>Initializes a new instance of <see cref="ShapeElementEventArgs"/>.</summary>
+        /// <param name="routedEvent">The underlying identifier for the event.</param>
+        /// <param name="source">Object to assign to the <see cref="System.Windows.RoutedEventArgs.Source"/> property.</param>
+        /// <param name="originalSource">The object that first raised the event (the part's visual).</param>
+        /// <param name="elementName">The name of the element to which the event arguments relate.</param>
+        public ShapeElementEventArgs(RoutedEvent routedEvent, object source, object originalSource, string elementName)
+            : base(routedEvent, originalSource ?? source)
+        {
+            Source = source;
             DrawingName = elementName;
         }
 

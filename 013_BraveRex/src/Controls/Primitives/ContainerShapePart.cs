@@ -10,6 +10,12 @@ namespace BraveRex.Controls.Primitives {
     /// </summary>
     public class ContainerShapePartGeneric<T> : IShapePart where T : class, IShapePart {
 
+        public ContainerShapePartGeneric(string name) {
+            this.Name = name;
+            this.Children = new ShapePartContainer<T>();
+            this.Visual = this.Children.Container;
+        }
+
         public string Name { get; private set; }
         public Visual Visual { get; private set; }
 
@@ -31,6 +37,7 @@ namespace BraveRex.Controls.Primitives {
     /// functionality.
     /// </remarks>
     public class ContainerShapePart : ContainerShapePartGeneric<IShapePart> {
+        public ContainerShapePart(string name) : base(name) { }
     }
 
 }

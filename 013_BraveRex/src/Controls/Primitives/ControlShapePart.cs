@@ -113,6 +113,10 @@ namespace BraveRex.Controls.Primitives {
         /// box, e.g. center alignment at (100, 50) with size 40x20 gives a rect from (80, 40) to
         /// (120, 60).
         /// </summary>
+        private void UpdateBounds(T control, Point p, Size s, AlignmentX x, AlignmentY y) {
+            this.Bounds = control == null ? Rect.Empty : GetBounds(p, s, x, y);
+        }
+
         private static Rect GetBounds(Point p, Size s, AlignmentX x, AlignmentY y) {
             // Left needs no shift because the point is already the left edge.
             switch(x) {

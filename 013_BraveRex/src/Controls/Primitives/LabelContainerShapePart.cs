@@ -26,5 +26,11 @@ namespace BraveRex.Controls.Primitives
             : this(name, name)
         {
         }
+
+        public LabelContainerShapePart(string name, string text)
+            : base(name)
+        {
+            _Text = text;
+        }
     }
 }

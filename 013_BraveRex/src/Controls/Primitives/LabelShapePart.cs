@@ -13,7 +13,7 @@ namespace BraveRex.Controls.Primitives
 	/// A concrete, usable implementation for <see cref="ILabelShapePart"/>,
 	/// derives from <see cref="DependencyObject"/>.
 	/// </summary>
-	public partial class LabelShapePart : DependencyObject, ILabelShapePart
+	public partial class LabelShapePart : DependencyObject, ILabelShapePart, ILabel
 	{
 		#region Private Fields
 

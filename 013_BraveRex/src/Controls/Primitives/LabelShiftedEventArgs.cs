@@ -8,6 +8,12 @@ namespace BraveRex.Controls.Primitives
         /// <summary>
         /// Offset by which the label was moved.
         /// </summary>
+        public LabelShiftedEventArgs(Vector shift, bool swap)
+        {
+            Shift = shift;
+            Swap = swap;
+        }
+
         public Vector Shift { get; private set; }
 
         /// <summary>

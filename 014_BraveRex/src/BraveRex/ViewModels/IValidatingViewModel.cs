@@ -1,5 +1,3 @@
-using BraveRex.Contracts;
-using Microsoft.Practices.Prism.ViewModel;
 using System.Collections.Generic;
 
 namespace BraveRex.ViewModels

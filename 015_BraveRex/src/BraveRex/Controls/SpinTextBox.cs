@@ -241,7 +241,7 @@ namespace BraveRex.Controls
 
 		protected override AutomationPeer OnCreateAutomationPeer()
 		{
-			return new RangeBaseAutomationPeer(this);
+			return new Internal.SpinTextBoxAutomationPeer(this);
 		}
 
 		static object CoerceMinimum(DependencyObject e, object baseValue)

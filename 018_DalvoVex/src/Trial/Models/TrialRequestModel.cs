@@ -1,5 +1,3 @@
-using JsonUtility;
-
 namespace DalvoVex.Trial.Models
 {
     public class TrialRequestModel

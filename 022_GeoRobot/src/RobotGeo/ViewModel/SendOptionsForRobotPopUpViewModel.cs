@@ -3,7 +3,6 @@ using System.Windows;
 using System.ComponentModel;
 using System.Windows.Input;
 
-using MODEL_BIM;
 
 
 namespace RobotGeo.ViewModel

@@ -1,6 +1,3 @@
-using BIM.Foundation.Commons.Log;
-using BIM.Foundation.Commons.Logger;
-using GeoSoilDatabase.Model;
 using System;
 
 namespace GeoSoilDatabase.DB.Norm

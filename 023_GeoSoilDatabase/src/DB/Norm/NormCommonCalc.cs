@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Objects;
 using System.Linq;
 using System.Windows.Media;
-using BIMCommonUtils;
 using System.Runtime.CompilerServices;
 
 namespace GeoSoilDatabase.DB.Norm

@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using BIMCommonUtils;
-using BIMCommonUtils.HardCode;
 
 namespace GeoSoilDatabase.DB.Norm
 {

@@ -1,6 +1,5 @@
 #region References
 using System;
-using GeoSoilDatabase.DB.Serialisation;
 #endregion
 
 namespace GeoSoilDatabase.DB.Norm
@@ -54,7 +53,7 @@ namespace GeoSoilDatabase.DB.Norm
             {
                // The characteristic row is found by group, state and moisture together; all three
                // must match one row or the soil is not built.
-               var characteristic = NormRowStore.GetCharactNonCohesiveRow(soilGroupName, soilState.StateID, moistureType.MoistureID, geoDBEntities);
+               var characteristic = NormRowStore.GetCharactNonCohesiveRow(soilGroupName, (int)soilState.StateID, (int)moistureType.MoistureID, geoDBEntities);
 
                /// проверка наличия характеристик влажности и плотности
                if (characteristic == null) return null;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using GeoSoilDatabase.Static;
 
 // ReSharper disable once CheckNamespace
 namespace GeoSoilDatabase.DB.Norm

@@ -1,4 +1,3 @@
-using BIMCommonUtils;
 
 
 namespace GeoSoilDatabase.DB.SpecialFolders

@@ -14,6 +14,14 @@ namespace BraveRex.Media.Animation
 		private PointCollection _alternateBuffer = new PointCollection();
 		private PointCollection _primaryBuffer = new PointCollection();
 		private bool _useAlternateBuffer;
+		public PointCollectionAnimation()
+		{
+		}
+		public PointCollectionAnimation(PointCollection toValue, Duration duration)
+		{
+			this.To = toValue;
+			this.Duration = duration;
+		}
 		public PointCollection From
 		{
 			get

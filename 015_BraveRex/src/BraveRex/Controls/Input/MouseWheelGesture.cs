@@ -4,6 +4,15 @@ namespace BraveRex.Controls.Input
 {
 	public class MouseWheelGesture : MouseGesture
 	{
+		public MouseWheelGesture()
+		{
+		}
+
+		public MouseWheelGesture(MouseWheelDirection direction)
+		{
+			MouseWheelDirection = direction;
+		}
+
 		public MouseWheelDirection MouseWheelDirection { get; set; }
 
 		public override bool Matches(object targetElement,InputEventArgs inputEventArgs)

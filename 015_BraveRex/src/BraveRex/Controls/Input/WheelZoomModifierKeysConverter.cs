@@ -94,6 +94,7 @@ namespace BraveRex.Controls.Input
               result |= ModifierKeys.Control;
             }
             break;
+          case "ALT":
           case "ALTERNATE":
             {
               result |= ModifierKeys.Alt;

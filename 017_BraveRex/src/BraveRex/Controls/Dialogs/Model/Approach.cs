@@ -109,7 +109,7 @@ namespace BraveRex.Controls.Dialogs.Model
             set { yQposA2 = value; }
         }
         /// <summary>
-        /// Material factors come in two groups, M1 and M2; DA1_a uses M1 in its first set and M2 in
+        /// Material factors come in two groups, M1 and M2; DA1 uses M1 in its first set and M2 in
         /// its second.
         /// </summary>
         private double yfM1;
@@ -255,7 +255,7 @@ namespace BraveRex.Controls.Dialogs.Model
         }
 
         /// <summary>
-        /// Builds one Factors per combination the approach calls for, in order: DA1_a gives two
+        /// Builds one Factors per combination the approach calls for, in order: DA1 gives two
         /// sets, DA2 one, DA3 two. Any other DesignApproach value returns an empty list, never
         /// null, so callers run no check at all.
         /// </summary>
@@ -268,7 +268,7 @@ namespace BraveRex.Controls.Dialogs.Model
             // First set takes A1 actions with M1 materials; the second takes A2 actions with M2
             // materials. Both use the R1 resistance factors, so YRvR2, YRhR2, YRvR3 and YRhR3 are
             // never read for this approach.
-            if( this.designApproach == DesignApproach.DA1_a )
+            if( this.designApproach == DesignApproach.DA1 )
             {                
                 Factors factors = new Factors( );
                 factors.AFactors.YGneg = this.YGnegA1;

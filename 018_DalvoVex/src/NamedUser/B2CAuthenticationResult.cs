@@ -1,0 +1,32 @@
+namespace DalvoVex.NamedUser
+{
+    public enum B2CAuthenticationResult
+    {
+        Fail,
+        Success,
+        Timeout,
+        TimeoutOffline,
+        TimeoutB2CDomainUnreachable
+    }
+
+    /// <summary>
+    /// Hands the named user's access tokens to the sessions and licences clients.
+    /// </summary>
+    public interface ITokenHandler
+    {
+        string GetAccessToken();
+        string GetSessionsAccessToken();
+        bool RefreshToken();
+    }
+
+    internal static class ConstantesWeb
+    {
+        /// <summary>The error B2C gives when the user leaves the sign-in page (for a forgotten password).</summary>
+        public const string ERROR_CODE_USER_CANCELLED = "access_denied";
+    }
+
+    internal static class Log
+    {
+        public static void Error(string message) => System.Diagnostics.Trace.TraceError(message);
+    }
+}
