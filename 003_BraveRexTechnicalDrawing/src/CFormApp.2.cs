@@ -188,8 +188,10 @@ namespace BraveRex.TechnicalDrawing
 		}
 		private void OnPictureBox_Paint(object sender, EventArgs e)
 		{
-			// The canvas has just painted its background; the drawing goes on top of it.
-			Redraw();
+			// The canvas paints through a buffer of its own, so the drawing goes into that buffer,
+			// on top of the background just painted.
+			if (fInitialized)
+				((CProject)Project).Draw(((PaintEventArgs)e).Graphics);
 		}
 		void OnPictureBox_MouseDoubleClick(object sender, MouseEventArgs e)
 		{

@@ -12,7 +12,7 @@ namespace LicenseUtility.GUI
         private readonly FloatingServerWorkflow floatingServerWorkflow;
         readonly MVVMCommand connectCommand;
 
-        public override string Title => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_CONNECT_TO_LICENSE_SERVER, "Connect to license server");
+        public override string Title => NavigatorDataContext.Translator.Translate(TranslatableStringIds.ConnectToLicenseServer, "Connect to license server");
         public override bool IsFullBanner => true;
         public FloatingServerWorkflow FloatingServerWorkflow => floatingServerWorkflow;
         public ICommand ConnectCommand { get { return connectCommand; } }

@@ -1,5 +1,3 @@
-using System.Windows.Controls;
-
 namespace LicenseUtility.GUI
 {
     public class ConnectToLicenseServerPageGenerator : INavigatorHomePageGenerator

@@ -1,4 +1,3 @@
-using resourcesGui;
 using System.Windows.Controls;
 
 namespace LicenseUtility.GUI

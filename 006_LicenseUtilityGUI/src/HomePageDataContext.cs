@@ -13,7 +13,7 @@ namespace LicenseUtility.GUI
     /// </summary>
     public class HomePageDataContext : NavigatorPageDataContext
     {
-        public override string Title => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_HOME, "Home");
+        public override string Title => NavigatorDataContext.Translator.Translate(TranslatableStringIds.Home, "Home");
         public override bool IsFullBanner => true;
         public override bool CanGoBack => false;
 
@@ -123,28 +123,28 @@ namespace LicenseUtility.GUI
                 return string.Empty;
             }
         }
-        public string StrActivateALicense => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_ACTIVATE_LICENCE, "ACTIVATE A LICENSE");
-        public string StrHaveALicense => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_HAVE_LICENCE_TO_ACTIVATE, "Have a license key to activate?");
-        public string StrOnline => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_ONLINE, "Online");
-        public string StrInternetRequired => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_INTERNET_REQUIRED, "(Internet access required)");
-        public string StrConnectToLicenceServer => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_CONNECT_TO_LICENCE_SERVER, "CONNECT TO A LICENSE SERVER");
-        public string StrWantToConnectToServer => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_WANT_TO_CONNECT_TO_SERVER, "Want to connect to a licence server?");
-        public string StrLocalNetworkAccess => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_LOCAL_NETWORK_ACCESS, "Local Network Access");
-        public string StrHostNameRequired => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_HOST_NAME_REQUIRED, "(Server host name required)");
-        public string StrDeactivateOnline => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_DEACTIVATE_ONLINE, "Offline Licensing");
-        public string StrLicenseManager => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_LICENSE_MANAGER, "License Manager");
-        public string StrUseOfflineLicensing => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_USE_OFFLINE_LICENSING, "Use an offline license if connection to the internet is not available");
-        public string StrSignOut => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_SIGN_OUT, "Sign Out");
-        public string StrSignedOutSuccessfully => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_SIGNEDOUT_SUCCESSFULLY, "Signed Out Successfully!");
-        public string StrSignOutFailed => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_SIGN_OUT_FAILED, "Sign out failed!");
-        public string StrSignInOutWhileOffline => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_SIGNIN_OUT_WHILE_OFFLINE, "Sign-in or sign-out is not possible while offline.");
+        public string StrActivateALicense => NavigatorDataContext.Translator.Translate(TranslatableStringIds.ActivateALicense, "ACTIVATE A LICENSE");
+        public string StrHaveALicense => NavigatorDataContext.Translator.Translate(TranslatableStringIds.HaveALicense, "Have a license key to activate?");
+        public string StrOnline => NavigatorDataContext.Translator.Translate(TranslatableStringIds.Online, "Online");
+        public string StrInternetRequired => NavigatorDataContext.Translator.Translate(TranslatableStringIds.InternetRequired, "(Internet access required)");
+        public string StrConnectToLicenceServer => NavigatorDataContext.Translator.Translate(TranslatableStringIds.ConnectToServer, "CONNECT TO A LICENSE SERVER");
+        public string StrWantToConnectToServer => NavigatorDataContext.Translator.Translate(TranslatableStringIds.WantToConnect, "Want to connect to a licence server?");
+        public string StrLocalNetworkAccess => NavigatorDataContext.Translator.Translate(TranslatableStringIds.LocalNetworkAccess, "Local Network Access");
+        public string StrHostNameRequired => NavigatorDataContext.Translator.Translate(TranslatableStringIds.ServerNameRequired, "(Server host name required)");
+        public string StrDeactivateOnline => NavigatorDataContext.Translator.Translate(TranslatableStringIds.OfflineLicensing, "Offline Licensing");
+        public string StrLicenseManager => NavigatorDataContext.Translator.Translate(TranslatableStringIds.LicenseManager, "License Manager");
+        public string StrUseOfflineLicensing => NavigatorDataContext.Translator.Translate(TranslatableStringIds.UseOfflineLicense, "Use an offline license if connection to the internet is not available");
+        public string StrSignOut => NavigatorDataContext.Translator.Translate(TranslatableStringIds.SignOut, "Sign Out");
+        public string StrSignedOutSuccessfully => NavigatorDataContext.Translator.Translate(TranslatableStringIds.SignedOutSuccessfully, "Signed Out Successfully!");
+        public string StrSignOutFailed => NavigatorDataContext.Translator.Translate(TranslatableStringIds.SignOutFailed, "Sign out failed!");
+        public string StrSignInOutWhileOffline => NavigatorDataContext.Translator.Translate(TranslatableStringIds.SignInOutWhileOffline, "Sign-in or sign-out is not possible while offline.");
         /// <summary>
         /// The button reads "Sign out" whenever a user is authenticated or remembered, matching the
         /// branch NamedUserCommand takes.
         /// </summary>
-        public string StrNamedUser => (IsAuthenticated || HasExistingUser) ? NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_SIGN_OUT, "Sign out") : NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_SIGN_IN, "Sign In");
-        public string StrSignedInSuccessfully => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_SIGNIN_SUCCESSFULLY, "Signed in successfully!");
-        public string StrAuthentication => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_AUTHENTICATION, "Authentication");
+        public string StrNamedUser => (IsAuthenticated || HasExistingUser) ? NavigatorDataContext.Translator.Translate(TranslatableStringIds.SignOut, "Sign out") : NavigatorDataContext.Translator.Translate(TranslatableStringIds.SignIn, "Sign In");
+        public string StrSignedInSuccessfully => NavigatorDataContext.Translator.Translate(TranslatableStringIds.SignedInSuccessfully, "Signed in successfully!");
+        public string StrAuthentication => NavigatorDataContext.Translator.Translate(TranslatableStringIds.Authentication, "Authentication");
 
 
         public HomePageDataContext(NavigatorDataContext parentWindow, UserControl parent) : base(parentWindow, parent) 

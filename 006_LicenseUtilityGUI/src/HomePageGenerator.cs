@@ -1,8 +1,3 @@
-using resourcesGui;
-using Welvidex.Protection.Managed;
-using System.Windows.Controls;
-using System.Windows;
-
 namespace LicenseUtility.GUI
 {
     public class HomePageGenerator : INavigatorHomePageGenerator

@@ -100,19 +100,19 @@ namespace LicenseUtility.GUI
         }
         public bool IsFlex
         {
-            get { return licenseSystem == LicenseSystem.FLEX; }
+            get { return licenseSystem == LicenseSystem.Flex; }
         }
         public bool IsCryptlex
         {
-            get { return licenseSystem == LicenseSystem.CRYPTLEX; }
+            get { return licenseSystem == LicenseSystem.Cryptlex; }
         }
         public bool IsQlm
         {
-            get { return licenseSystem == LicenseSystem.QLM; }
+            get { return licenseSystem == LicenseSystem.Qlm; }
         }
         public bool IsNalpeiron
         {
-            get { return licenseSystem == LicenseSystem.NALPEIRON; }
+            get { return licenseSystem == LicenseSystem.Nalpeiron; }
         }
         public LicenseListItem(ITranslator translator, LicenseDataCs licenseData)
         {
@@ -147,7 +147,7 @@ namespace LicenseUtility.GUI
                 (licenseData.IsCryptlex() || licenseData.IsQlm() || licenseData.IsNalpeiron()))
             {
                 // Both columns show the translated "Lifetime" text.
-                daysLeft = expirationDate = translator.Translate(TranslatableStringIds.STR_LIFETIME, "Lifetime");
+                daysLeft = expirationDate = translator.Translate(TranslatableStringIds.Lifetime, "Lifetime");
             }
             else
             {
@@ -166,20 +166,20 @@ namespace LicenseUtility.GUI
             // A record matching none of these keeps default(LicenseSystem).
             if (licenseData.IsCryptlex())
             {
-                licenseSystem = LicenseSystem.CRYPTLEX;
+                licenseSystem = LicenseSystem.Cryptlex;
                 isTrial = (licenseData as CryptlexLicenseDataCs)?.trial ?? false;
             }
             else if (licenseData.IsFlex())
             {
-                licenseSystem = LicenseSystem.FLEX;
+                licenseSystem = LicenseSystem.Flex;
             }
             else if (licenseData.IsQlm())
             {
-                licenseSystem = LicenseSystem.QLM;
+                licenseSystem = LicenseSystem.Qlm;
             }
             else if (licenseData.IsNalpeiron())
             {
-                licenseSystem = LicenseSystem.NALPEIRON;
+                licenseSystem = LicenseSystem.Nalpeiron;
             }
 
             // For a trial, the type column shows "Trial" in place of the license mode.
@@ -258,7 +258,7 @@ namespace LicenseUtility.GUI
         private static string GetStrTrial(ITranslator translator)
         {
             // Returns an empty string when no translator is given.
-            return translator?.Translate(TranslatableStringIds.STR_TRIAL, "Trial") ?? string.Empty;
+            return translator?.Translate(TranslatableStringIds.Trial, "Trial") ?? string.Empty;
         }
 
         /// <summary>
@@ -269,19 +269,19 @@ namespace LicenseUtility.GUI
             switch (licenseType)
             {
                 case LicenseModeCs.DEMO:
-                    return translator.Translate(TranslatableStringIds.STR_LICENSE_DEMO, "Demo");
+                    return translator.Translate(TranslatableStringIds.Demo, "Demo");
                 case LicenseModeCs.EVAL:
-                    return translator.Translate(TranslatableStringIds.STR_LICENSE_EVAL, "Evaluation");
+                    return translator.Translate(TranslatableStringIds.Evaluation, "Evaluation");
                 case LicenseModeCs.EDU:
-                    return translator.Translate(TranslatableStringIds.STR_LICENSE_EDU, "Educational");
+                    return translator.Translate(TranslatableStringIds.Educational, "Educational");
                 case LicenseModeCs.NORMAL:
-                    return translator.Translate(TranslatableStringIds.STR_LICENSE_NORMAL, "Commercial");
+                    return translator.Translate(TranslatableStringIds.Commercial, "Commercial");
                 case LicenseModeCs.RESELL:
-                    return translator.Translate(TranslatableStringIds.STR_LICENSE_RESELL, "Reseller");
+                    return translator.Translate(TranslatableStringIds.Reseller, "Reseller");
                 case LicenseModeCs.INTERNAL:
-                    return translator.Translate(TranslatableStringIds.STR_LICENSE_INTERNAL, "Internal");
+                    return translator.Translate(TranslatableStringIds.Internal, "Internal");
                 case LicenseModeCs.HOME_USE:
-                    return translator.Translate(TranslatableStringIds.STR_HOME_USE, "Home Use");
+                    return translator.Translate(TranslatableStringIds.HomeUse, "Home Use");
                 default:
                     return "-";
             }

@@ -30,7 +30,7 @@ namespace LicenseUtility.GUI
         {
             get
             {
-                string finalTitle = Translator.Translate(TranslatableStringIds.STR_MAIN_TITLE, "License Utility");
+                string finalTitle = Translator.Translate(TranslatableStringIds.LicenseUtility, "License Utility");
                 if (currentPage != null)
                 {
                     string currentPageTitle = currentPage.Title;

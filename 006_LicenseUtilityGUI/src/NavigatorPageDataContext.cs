@@ -22,9 +22,9 @@ namespace LicenseUtility.GUI
         virtual public bool? ClosingDialogResult { get { return null; } }
         virtual public bool CanGoBack { get => true; }
 
-        virtual public string StrBack { get => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_BTN_BACK, "Back"); }
-        virtual public string StrCancel { get => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_BTN_CANCEL, "Cancel"); }
-        virtual public string StrOk { get => NavigatorDataContext.Translator.Translate(TranslatableStringIds.STR_BTN_OK, "Ok"); }
+        virtual public string StrBack { get => NavigatorDataContext.Translator.Translate(TranslatableStringIds.Back, "Back"); }
+        virtual public string StrCancel { get => NavigatorDataContext.Translator.Translate(TranslatableStringIds.Cancel, "Cancel"); }
+        virtual public string StrOk { get => NavigatorDataContext.Translator.Translate(TranslatableStringIds.Ok, "Ok"); }
         
 
         public NavigatorPageDataContext(NavigatorDataContext navigatorDataContext, UserControl parentControl)

@@ -193,6 +193,16 @@ namespace EC7
         /// Loads the defaults from UnitsHelper on first use only. Each field is assigned before its
         /// entry is added, so the map holds the default unit and not null.
         /// </summary>
+        private static Settings _instance;
+
+        /// <summary>
+        /// The instance the model's report code reads its units from.
+        /// </summary>
+        public static Settings Instance
+        {
+            get { return _instance ?? (_instance = new Settings()); }
+        }
+
         public Settings()
         {
             if (!_isSaving)

@@ -34,7 +34,7 @@ namespace GeoSoilProfile
         /// Streams written before this field existed still deserialize.
         /// </summary>
         [OptionalField(VersionAdded = 2)]
-        private LocalizationNameEnum databaseLanguage = LocalizationNameEnum.pl;
+        private LocalizationNameEnum databaseLanguage = LocalizationNameEnum.PL_048;
         private bool ocMove;
         private bool suppressWaterMessage;
         #endregion

@@ -10,8 +10,6 @@ using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 using GeoSoilDatabase.DB;
 using GeoSoilDatabase;
-using GeoCommon.WPF.Utilities;
-using GeoSoilDatabase.MiniEditor;
 
 namespace GeoSoilProfile
 {

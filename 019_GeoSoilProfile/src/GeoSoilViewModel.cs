@@ -598,7 +598,7 @@ namespace GeoSoilProfile
     {
       get
       {
-        if (GeoSettings.GetEnumDBName2(System.Globalization.CultureInfo.CurrentCulture) == LocalizationNameEnum.POLISH)
+        if (GeoSettings.GetEnumDBName2(System.Globalization.CultureInfo.CurrentCulture) == LocalizationNameEnum.PL_048)
         {
           return Visibility.Visible;
         }

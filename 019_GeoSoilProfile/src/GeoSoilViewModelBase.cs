@@ -371,7 +371,7 @@ namespace GeoSoilProfile
         /// Nothing is raised when there are no subscribers. A null name is ignored entirely rather
         /// than treated as a refresh of all properties.
         /// </summary>
-        public void OnPropertyChanged(string propertyName)
+        public void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (PropertyChanged != null)
             {

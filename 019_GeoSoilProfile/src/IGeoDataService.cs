@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Collections.ObjectModel;
 using GeoCommonUtils;
-using GeoSoilProfile.SoilViewer.BaseClasses;
 using GeoSoilProfile.Extensions.ExtensionBase;
 using GeoSoilDatabase.DB;
 using GeoSoilDatabase;

@@ -1,10 +1,12 @@
 /// <summary>
 /// Explicit values fix each language's numeric code, so existing members must keep their numbers.
 /// </summary>
-internal enum LanguageCode
+public enum LanguageCode
 {
 	eEnglishInternational = 0,
+	en = eEnglishInternational,
 	eFrancais = 1,
+	fr = eFrancais,
 	eRomanian = 2,
 	eDeutsch = 3,
 	ePolish = 4,

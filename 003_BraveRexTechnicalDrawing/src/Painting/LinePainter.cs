@@ -118,10 +118,11 @@ namespace BraveRex.TechnicalDrawing.Painting
 
             if (r.fLinePoint1Inside && r.fLinePoint2Inside)
                 DrawSegment(graphics, lineColorToDrawInside, x0, y0, x1, y1);
-            else if (r.fLinePoint1Inside || r.fLinePoint2Inside)
+            else if ((r.fLinePoint1Inside || r.fLinePoint2Inside) && r.IntersectionPointA.HasValue)
             {
                 // With exactly one endpoint inside, the first intersection point splits the line
-                // into an outside part and an inside part.
+                // into an outside part and an inside part. An end lying on the edge gives no
+                // intersection point: such a line is drawn whole with the outside pen below.
                 PointF p0 = r.IntersectionPointA.Value;
 
                 DrawSegment(graphics, lineColorToDrawOutside, x0, y0, p0.X, p0.Y);

@@ -111,9 +111,10 @@ namespace BraveRex.TechnicalDrawing.Tools
 
             if (view == null || !view.fDuringEdit)
             {
-                // Outside an edited view, only the middle button starts a pan (state 10); other
-                // buttons return 0 on empty page or keep the current state over a view.
-                if (args.Button != MouseButtons.Middle)
+                // Outside an edited view, only the middle button's press starts a pan (state 10),
+                // so the click that follows its release does not start another; other events
+                // return 0 on empty page or keep the current state over a view.
+                if (args.Button != MouseButtons.Middle || eEv != CTool.EEvent.EEv_MD)
                     return view == null ? 0 : ActStateIx;
                 xRef = xScr;
                 yRef = yScr;
@@ -123,7 +124,7 @@ namespace BraveRex.TechnicalDrawing.Tools
 
             // Inside the view being edited, the middle button pans that view's UCS (state 11)
             // instead of the page.
-            if (args.Button == MouseButtons.Middle)
+            if (args.Button == MouseButtons.Middle && eEv == CTool.EEvent.EEv_MD)
             {
                 xRef = xScr;
                 yRef = yScr;

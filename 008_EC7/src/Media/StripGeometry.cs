@@ -122,7 +122,7 @@ namespace EC7.Media
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StripGeometry()
 		{
-			hl(this);
+			Init();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using BIMCommonUtils.ReportingServices;
+using static OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG;
 
 namespace RuntimeSupport
 {
@@ -243,7 +244,22 @@ namespace EC7.Enums
 	{
 		VERIFIED,
 		NOT_VERIFIED,
-		NA
+		NA,
+		// The names the checks set and read for the same three states.
+		Ok = VERIFIED,
+		Pass = VERIFIED,
+		PASS = VERIFIED,
+		Correct = VERIFIED,
+		Success = VERIFIED,
+		connectionStateSafe = VERIFIED,
+		Fail = NOT_VERIFIED,
+		NotPass = NOT_VERIFIED,
+		NOTPASS = NOT_VERIFIED,
+		NOT_SAFE = NOT_VERIFIED,
+		Incorrect = NOT_VERIFIED,
+		Error = NOT_VERIFIED,
+		connectionStateLocalOverload = NOT_VERIFIED,
+		NotApplicable = NA
 	}
 
 	public enum ConnectionShapeEnum

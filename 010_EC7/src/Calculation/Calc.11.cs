@@ -1,21 +1,11 @@
 using EC7.Models;
 using System.ComponentModel.DataAnnotations;
-using GeoSoilDatabase.DBClasses;
-using BraveRex.TechnicalDrawing.Visualisation;
 using System.Windows.Media.Media3D;
-using GeoCommonUtils.View.Media3D;
 using GeoSoilDatabase;
-using EC7.Common.ViewModelsComponents;
 using System.Xml.Serialization;
 using System.Windows;
-using BraveRex.Common.Services;
 using BraveRex.Common;
 using BraveRex.TechnicalDrawing;
-using BraveRex.TechnicalDrawing.Entities;
-using BraveRex.TechnicalDrawing.Primitives;
-using BraveRex.TechnicalDrawing.Primitives.Tables;
-using EC7.Common.Services;
-using EC7.Models.Conversion;
 using EC7.Common;
 using EC7.Views;
 

@@ -1,8 +1,5 @@
-using EC7.Applications;
-using EC7.CalculationOptions;
 using EC7.Data;
 using EC7.ViewModels;
-using EC7.ViewModels.SettingData;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.CompilerServices;

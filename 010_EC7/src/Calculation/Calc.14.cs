@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace EC7.Calculation
 {
+    using Resources = EC7.Properties;
     //здесь дополнительные методы и свойства работы со схемой
     public static partial class Calc
     {

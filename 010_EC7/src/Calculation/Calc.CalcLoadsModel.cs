@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using BraveRex.Common.Structures;
 using EC7.Models;
 
 namespace EC7.Calculation

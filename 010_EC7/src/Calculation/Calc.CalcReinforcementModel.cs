@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
-using EC7.Helpers;
 using EC7.Models;
-using BraveRex.Common.Globals;
-using BraveRex.Common.Globals.Tuple;
 using EC7.ViewModels;
 
 namespace EC7.Calculation

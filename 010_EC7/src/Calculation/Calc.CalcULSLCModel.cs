@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using EC7;
 using EC7.Models;
-using EC7.PropertiesModel;
 using BraveRex.Common;
 namespace EC7.Calculation
 {

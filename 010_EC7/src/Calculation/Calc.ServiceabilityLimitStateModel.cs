@@ -1,7 +1,5 @@
 using EC7;
 using EC7.Models;
-using EC7.Data.Repositories;
-using EC7.Interfaces;
 
 namespace EC7.Calculation
 {
@@ -10,7 +8,7 @@ namespace EC7.Calculation
         /// <summary>
         /// Nested in the static partial class Calc; it holds no members yet.
         /// </summary>
-        public static class CalcServiceabilityLimitStateModel
+        public static partial class CalcServiceabilityLimitStateModel
         {
         }
     }

@@ -1,14 +1,7 @@
-using DV.Messages1;
-using DV.Messages1.EC7;
 using BraveRex;
 using BraveRex.Controls;
 using EC7.Models;
-using EC7.GraphicEditor;
-using DV.Services.WCF;
-using BraveRex.GraphicEditor;
-using Welvidex.GAP.Drawing;
 using BraveRex.TechnicalDrawing.Drawing;
-using Welvidex.GAP.Drawing.Math;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using BraveRex.Common;
-using BraveRex.Common.Utils;
 
 using GeoCommonUtils;
 using PointD = System.Windows.Point;
@@ -17,9 +16,7 @@ using EC7;
 
 using EC7.Models;
 
-using EC7.ObjetsGeometriques;
 
-using EC7.Plugin;
 
 
 using EC7.MathT;

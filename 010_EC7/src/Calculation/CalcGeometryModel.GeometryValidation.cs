@@ -6,6 +6,7 @@ using EC7.ViewModels;
 using Math = System.Math;
 
 namespace EC7.Calculation {
+    using Resources = EC7.Properties.Resources;
   public static partial class Calc {
     public static partial class CalcGeometryModel {
       /// <summary>

@@ -1,7 +1,4 @@
 using EC7.Calculation;
-using EC7.Common.ENums.MCB;
-using EC7.GeoCommonUtils.Welvidex;
-using EC7.GeoCommonUtils.Newmark;
 using EC7.Models;
 using System;
 using System.Collections.Generic;

@@ -7,6 +7,7 @@ using EC7.Properties;
 
 namespace EC7.Calculation
 {
+    using Resources = EC7.Properties.Resources;
     public static partial class Calc
     {
         public static partial class CalcLoadsModel

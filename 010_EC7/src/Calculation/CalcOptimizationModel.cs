@@ -1,5 +1,4 @@
 using EC7.Controls;
-using EC7.Localizations;
 using EC7.Models;
 using static EC7.Calculation.Calc;
 using System;
@@ -10,7 +9,7 @@ namespace EC7.Calculation
 {
     public static partial class Calc
     {
-        public static class CalcOptimizationModel
+        public static partial class CalcOptimizationModel
         {
             /// <summary>
             /// Resizes a cloned copy of the work model until the chosen limit-state checks are just

@@ -2,7 +2,6 @@ using EC7.Models;
 using BraveRex.Data;
 using System;
 using System.Linq;
-using BraveRex.Common.Extensions;
 
 namespace EC7.Calculation
 {

@@ -94,12 +94,6 @@ namespace EC7.Calculation
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			private static double CircleArea(double a)
-			{
-				return Math.PI * alq(a, 2);
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			private static double MomentMinus(double a, double hw, double lagw)
 			{
 				return (a - hw / 2) * lagw;

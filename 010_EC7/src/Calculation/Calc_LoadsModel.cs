@@ -4,7 +4,6 @@ using System.Windows;
 using GeoCommonUtils;
 using System.Windows.Forms;
 using System.Windows.Media.Media3D;
-using GeoSoilCommon.Models;
 using MathNet.Numerics.LinearAlgebra.Double;
 
 namespace EC7.Calculation

@@ -1,5 +1,4 @@
 using System;
-using BraveRex.WPF.Common;
 
 namespace EC7.Calculation
 {

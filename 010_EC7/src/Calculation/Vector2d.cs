@@ -1,25 +1,19 @@
 using System;
 using System.Runtime.CompilerServices;
-using BraveRex.Common.Dialogs;
-using EC7.Common.Helpers;
 using MathNet.Numerics;
 using MathNet.Numerics.LinearAlgebra;
 using MathNet.Numerics.LinearAlgebra.Double;
 using System.Windows.Media;
-using BraveRex.Common.Internal.Controls;
 using System.Windows.Controls;
 using System.Windows;
-using BraveRex.TechnicalDrawing.Viewer;
 using BraveRex.Controls.Dialogs;
 using BraveRex.Controls;
 using System.Data.SqlClient;
 using BraveRex.Common;
 using EC7.Common;
 using GeoCommonUtils;
-using GeologProfile;
 using GeoSoilProfile;
 using netDxf;
-using ValidationCommon;
 using GeoRobot;
 using GeoSoilDatabase;
 

@@ -1,5 +1,3 @@
-using Brivedex;
-using Brivedex.EC7;
 #pragma warning disable CS1591
 #pragma warning disable CS1573
 #pragma warning disable CS1587

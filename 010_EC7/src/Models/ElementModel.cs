@@ -1,6 +1,3 @@
-using EC7.Interfaces;
-using EC7.Dialogs;
-using EC7.Dialogs.ViewModels;
 
 namespace EC7.Models
 {

@@ -1,5 +1,3 @@
-using EC7.Controls.Dialogs.Helpers;
-using EC7.Models.Soils;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -1,8 +1,5 @@
 using EC7;
-using EC7.Dialogs;
-using EC7.Dialogs.ViewModels;
 using EC7.Models;
-using EC7.Interfaces;
 
 namespace EC7.Models
 {

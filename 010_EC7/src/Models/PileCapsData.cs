@@ -7,15 +7,12 @@ namespace EC7.Models
     using System.ComponentModel;
     using System.Runtime.Serialization;
 
-    using EC7.Calculations;
     using EC7.Common;
     using EC7.Common.Connectors;
     using EC7.Common.Elements;
     using EC7.Common.Forces;
     using EC7.Common.Results;
     using EC7.Enums;
-    using EC7.Models.Common;
-    using EC7.Utils;
 
     #endregion
 

@@ -1,13 +1,10 @@
-using EC7.Common.Services;
 using EC7;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using EC7.Common;
-using BraveRex.Controls.Annotations;
 using MathNet.Numerics.LinearAlgebra;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.CompilerServices;
-using EC7.Common.View;
 
 namespace EC7.Models
 {

@@ -1,4 +1,3 @@
-using GeoCommonUtils.Units;
 using GeoSoilProfile;
 
 namespace EC7.Models

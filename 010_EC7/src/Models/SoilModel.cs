@@ -3,9 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using BraveRex.Common;
-using BraveRex.Common.Utilities;
 using BraveRex.Data;
-using GeoCommonUtils.SoilProfile;
 using System.Xml.Serialization;
 
 namespace EC7.Models

@@ -1,4 +1,3 @@
-using Brivedex;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Remoting.Messaging;
 

@@ -2,10 +2,7 @@ using System.Windows;
 using BraveRex.Common;
 using BraveRex.Data;
 using BraveRex.TechnicalDrawing;
-using BraveRex.TechnicalDrawing.Entities;
-using BraveRex.TechnicalDrawing.Utilities;
 using System.Xml.Serialization;
-using BraveRex.Common.Utilities;
 
 namespace EC7.Models
 {

@@ -1,5 +1,4 @@
 using System.Windows;
-using BraveRex.Common.Utilities;
 using BraveRex.Data;
 
 namespace EC7.Models

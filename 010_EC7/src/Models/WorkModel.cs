@@ -1,13 +1,10 @@
 using System.ComponentModel.DataAnnotations;
-using BraveRex.Ioc;
 using Microsoft.Practices.Prism;
 using System.Xml.Serialization;
 using EC7.Common;
 using BraveRex.Reporting;
-using GeoSoilDatabase.Models;
 using CommonControls;
 using BraveRex.Controls.Dialogs.Model;
-using BraveRex.Services;
 using BraveRex.Common;
 using Spec = BraveRex.Data.Specification;
 using BraveRex.Data;

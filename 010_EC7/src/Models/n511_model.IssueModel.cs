@@ -1,7 +1,6 @@
 using EC7;
 using EC7.Models;
 using BraveRex.Controls.Dialogs.Model;
-using BraveRex.Services;
 using Microsoft.Practices.Prism;
 using System.ComponentModel.DataAnnotations;
 using System.Xml.Serialization;

@@ -2,7 +2,6 @@ using BraveRex.Data;
 using Microsoft.Practices.Prism;
 using System.ComponentModel.DataAnnotations;
 using EC7.Common;
-using EC7.Governors;
 using BraveRex.Controls.Dialogs.Model;
 
 namespace EC7.Models

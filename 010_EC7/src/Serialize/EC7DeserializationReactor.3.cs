@@ -8,11 +8,7 @@ using BraveRex.Serialize;
 
 using EC7.Data;
 using EC7.Resources;
-using EC7.StageClasses;
 using EC7.ViewModels;
-using BraveRex.Data.Parameters;
-using BraveRex.Data.Profile;
-using BIM.Infrastructure;
 namespace EC7.Serialize
 {
     /// <summary>

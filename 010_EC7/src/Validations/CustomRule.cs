@@ -1,4 +1,3 @@
-using ECDocsValidationBase;
 using System;
 namespace EC7.Validations
 {

@@ -11,6 +11,14 @@ namespace BraveRex.Data
 
         private double mValue;
 
+        public DataCell() : this(0.0) { }
+
+        public DataCell(double value)
+        {
+            _DataCellVersion = new ClassVersion<BaseData>();
+            mValue = value;
+        }
+
         public double Value
         {
             get => mValue;

@@ -25,6 +25,16 @@ namespace BraveRex.Data
 		/// Subscribes to both collections, so _items and _selectors must already exist when this
 		/// runs.
 		/// </summary>
+		public MultiSelectableCollection() : this(false) { }
+
+		/// <summary>No insertion cap (-1).</summary>
+		public MultiSelectableCollection(bool useClone)
+		{
+			_items = new ObservableCollection<T>();
+			_selectors = new SelectorList<T>();
+			Initialize(useClone, -1);
+		}
+
 		private void Initialize(bool useClone, int maxInsertions)
 		{
 			_useClone = useClone;

@@ -1,10 +1,5 @@
-using System.Linq;
 using System.Windows;
 using System.Windows.Documents;
-using BraveRex.Collections.Specialized;
-using BraveRex.Data;
-using BraveRex.Data.Collections;
-using BraveRex.Data.Personalization;
 
 namespace BraveRex.Reporting
 {
@@ -15,6 +10,8 @@ namespace BraveRex.Reporting
     /// <param name="to"></param>
     public delegate void EventChangeCurrentBlock(string from, string to);
 
+    // A shorter copy of IPreview: the fuller one, built, stands in PreviewPage.xaml.cs.
+#if IPREVIEW_SHORT_COPY
     /// <summary>
     /// An interface for Complete and Synthetic calculation Previews
     /// </summary>
@@ -48,6 +45,7 @@ namespace BraveRex.Reporting
         ResourceDictionary Resources { get; }
 
     }
+#endif
 
     /// <summary>
     /// A delegate that provides information regarding units conversion.

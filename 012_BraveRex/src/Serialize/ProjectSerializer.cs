@@ -58,6 +58,35 @@ namespace BraveRex.Serialize
 
         #endregion
 
+        #region Constructors
+
+        /// <summary>
+        /// Part names of the package and the file-mask prefixes of the MD5 dumps; Read and Write
+        /// use the same part names.
+        /// </summary>
+        static ProjectSerializer()
+        {
+            _versionFileName = "version.xml";
+            _projectFileName = "project.xml";
+            _reportFileName = "notes.xml";
+            _sourceForMD5Calculatong = "source";
+            _resultForMD5Calculatong = "result";
+            _propertySourceForMD5Calculatong = "propertySource";
+            _datablockSourceForMD5Calculatong = "datablockSource";
+        }
+
+        /// <param name="extension">Project file extension, with its leading dot.</param>
+        /// <param name="extensionDescription">Description of the extension for the file dialogs.</param>
+        /// <param name="reactor">Application-side hooks and versions for reading projects.</param>
+        public ProjectSerializer(string extension, string extensionDescription, DeserializationReactor reactor)
+        {
+            _extension = extension;
+            _extensionDescription = extensionDescription;
+            _reactor = reactor;
+        }
+
+        #endregion
+
 
         #region Public Properties
 

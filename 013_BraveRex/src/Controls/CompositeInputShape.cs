@@ -317,7 +317,7 @@ namespace BraveRex.Controls
                     {
                         var hg = p.GetHitTestableGeometries();
 
-                        foreach (var gp in hg.GetContainerVisual().Children.Cast<DrawingVisual>())
+                        foreach (var gp in hg.GetContainer().Children.Cast<DrawingVisual>())
                         {
                             /* ...always fire a click with the corresponding
                                 part listed within the respective provider... */
@@ -363,7 +363,7 @@ namespace BraveRex.Controls
                             // index of its DrawingVisual.
                             int index = g.IndexOf(gp);
 
-                            var gv = g.GetContainerVisual().Children[index] as DrawingVisual;
+                            var gv = g.GetContainer().Children[index] as DrawingVisual;
 
                             this.OnClick(gv, gp.Name);
                         }
@@ -465,7 +465,7 @@ namespace BraveRex.Controls
                                  */
                             int index = g.IndexOf(pm);
 
-                            hoveredGeometry = g.GetContainerVisual()
+                            hoveredGeometry = g.GetContainer()
                                 .Children[index] as DrawingVisual;
 
                             // All GeometryDrawings in the hovered part take hoverPen. Their old
@@ -499,7 +499,7 @@ namespace BraveRex.Controls
 
                         hoveredPen = hp.DimensionPen;
 
-                        foreach (var gp in g.GetContainerVisual().Children.Cast<DrawingVisual>())
+                        foreach (var gp in g.GetContainer().Children.Cast<DrawingVisual>())
                         {
                             /* ...for each mutual element as the accepted
                                 hit point, select it as the new hoveredGeometry...
@@ -528,7 +528,7 @@ namespace BraveRex.Controls
                                 // The label container is read at the same index j as the geometry.
                                 // Geometries and labels must stay paired by position, or another
                                 // part's label gets highlighted.
-                                var d = l.GetContainerVisual().Children[j] as Decorator;
+                                var d = l.GetContainer().Children[j] as Decorator;
 
                                 hoveredLabel = d.Child as TextBlock;
 

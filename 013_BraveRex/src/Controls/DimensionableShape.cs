@@ -16,7 +16,7 @@ namespace BraveRex.Controls
     /// for all dimension lines, built from the DimensionStroke properties, and exports its parts as
     /// drawing entities.
     /// </summary>
-    public abstract class DimensionableShape : ScalableShape
+    public abstract partial class DimensionableShape : ScalableShape
     {
         /// <summary>
         /// Scale from shape units to drawing units, applied to every exported coordinate and
@@ -771,9 +771,13 @@ namespace BraveRex.Controls
                         }
                         else
                         {
-                            // Segment types other than line, polyline and Bezier (for example
-                            // arcs) stop the export with an exception.
-                            throw new NotImplementedException();
+                            // Arcs and the other curves are written as the vertices of their
+                            // flattened form, starting where the previous segment ended.
+                            PathFigure piece = new PathFigure(i == 0 ? path.StartPoint : GetEndPoint(path.Segments[i - 1]), new[] { segment.Clone() }, false);
+                            foreach (System.Windows.Point point in GetFlattenedPoints(piece))
+                            {
+                                polyline.Vertexes.Add(new PolylineVertex((point.X + horizontalOffset) * coeff, -1.0 * coeff * (point.Y - verticalOffset)));
+                            }
                         }
                     }
                     dxf.AddEntity(polyline);

@@ -1,24 +1,24 @@
 using System.Windows;
 using System.Windows.Media;
 
-namespace Dimensions
+namespace BraveRex.Controls.Primitives
 {
 	/// <summary>
 	/// Dimension segment bounded by two connection points, each with an optional extension line.
 	/// </summary>
-	internal interface IDimensionSegment
+	internal interface IDimension
 	{
 		string Name { get; }
 
 		string Text { get; }
 
-		KAKPJJEBDGMCHPNNBOKJDAJMJECOEFIOKMPC ConnectionPoint1 { get; set; }
+		ConnectionPoint ConnectionPoint1 { get; set; }
 
-		KAKPJJEBDGMCHPNNBOKJDAJMJECOEFIOKMPC ConnectionPoint2 { get; set; }
+		ConnectionPoint ConnectionPoint2 { get; set; }
 
-		ABDNKJONBPPCJBDPHPHIDKAKDGPDGLJMKFCB ExtensionLine1 { get; set; }
+		ExtensionLine ExtensionLine1 { get; set; }
 
-		ABDNKJONBPPCJBDPHPHIDKAKDGPDGLJMKFCB ExtensionLine2 { get; set; }
+		ExtensionLine ExtensionLine2 { get; set; }
 
 		Vector Vector { get; }
 

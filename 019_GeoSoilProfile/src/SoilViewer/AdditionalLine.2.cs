@@ -10,8 +10,18 @@ namespace GeoSoilProfile.SoilViewer
 {
     public class AdditionalLine : LevelLine
     {
-        Polygon tip;
+        Polygon tip = new Polygon();
         bool bottom = false;
+
+        /// <summary>
+        /// A line at level Y spanning the same width as referenceLine, with an arrow tip near its
+        /// end; bottom keeps the first shape of the base line.
+        /// </summary>
+        public AdditionalLine(LevelLine referenceLine, double Y, string description, ViewerSettings vSettings, bool bottom)
+            : base(referenceLine.X1, referenceLine.X2, Y, description, vSettings)
+        {
+            this.bottom = bottom;
+        }
 
         protected override void SetStroke(SolidColorBrush newColor)
         {

@@ -1,5 +1,4 @@
 using GeoSoilProfile.SoilViewer.Resource;
-using GeoSoilDatabase.CommonData.Table.Structure.Borehole;
 
 namespace GeoSoilProfile.SoilViewer
 {

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.Windows.Media;
-using GeoSoilProfile.SoilViewer;
+using GeoSoilProfile.Resources;
 
 namespace GeoSoilProfile.SoilViewer
 {

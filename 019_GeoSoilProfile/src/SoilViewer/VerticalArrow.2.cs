@@ -32,6 +32,23 @@ namespace GeoSoilProfile.SoilViewer
             set => descriptionLabel.Text = value;
         }
 
+        /// <summary>
+        /// An arrow from topLevel down to bottomLevel, labelled with description; offset moves the
+        /// upright label left of the arrow, and withoutHead leaves out the first head.
+        /// </summary>
+        public VerticalArrow(LevelLine topLevel, LevelLine bottomLevel, int offset, string description, ViewerSettings vSettings, bool withoutHead)
+            : base(topLevel.X2 - 5d, topLevel.YCoord + 2d, bottomLevel.X2 + 5d, bottomLevel.YCoord - 2d, vSettings)
+        {
+            this.topLevel = topLevel;
+            this.bottomLevel = bottomLevel;
+            this.withoutHead = withoutHead;
+            xOffset = offset;
+            descriptionLabel = new TextBlock();
+            labelRotation = new RotateTransform(-90d);
+            SetDescription(description, vSettings.arrowBrush);
+            Resize();
+        }
+
         protected override void SetPosition(double X1, double Y1, double X2, double Y2)
         {
             // Forcing X2 to X1 keeps the arrow vertical even when the two level lines end at

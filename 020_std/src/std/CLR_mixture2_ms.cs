@@ -9,6 +9,9 @@ using System.Threading;
 using resourcesGui;
 using resourcesGui.Network;
 
+// Module1 is the native-code layer (STL, CRT, vendor SDK calls) over native types that stand
+// nowhere: it stays out of the build with the other module1 files.
+#if MODULE1_NATIVE
 internal partial class Module1 {
     internal static unsafe int SafeMemmove(void* _Destination, ulong _DestinationSize, void* _Source, ulong _SourceSize) {
         // Zero bytes succeed before any null check, so null pointers are accepted when nothing is
@@ -751,6 +754,8 @@ namespace std
     }
 }
 
+#endif
+
 namespace Welvidex.Protection.Managed
 {
     public class FloatingServerDataCs : IFloatingServerData
@@ -843,7 +848,7 @@ namespace Welvidex.Protection.Managed
         }
     }
 
-    public abstract class LicenseUtilityManagerCs : IFloatingServerRepository, IDisposable
+    public abstract partial class LicenseUtilityManagerCs : IFloatingServerRepository, IDisposable
     {
         public abstract LicenseSystem Type { get; }
 

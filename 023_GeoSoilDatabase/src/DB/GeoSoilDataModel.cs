@@ -14,6 +14,16 @@ public class GeoSoilDataModel : GeoSoilEntity, IDisposable
 {
     public static double ProfileScale = 1;
 
+    public GeoSoilDataModel() { }
+
+    /// <summary>
+    ///   A new layer chained below <paramref name="previousModel" /> (null for the top layer).
+    /// </summary>
+    public GeoSoilDataModel(GeoSoilDataModel previousModel)
+    {
+        SetNewPreviousModel(previousModel);
+    }
+
     private bool _isLastLayer;
 
     /// <summary>

@@ -121,6 +121,20 @@ namespace GeoSoilDatabase.Resource {
             }
         }
 
+        public static string Combo_CalcMet1 {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ((string)(ResourceManager.GetString("Combo_CalcMet1", resourceCulture)));
+            }
+        }
+
+        public static string Combo_DB_SoilTable2 {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ((string)(ResourceManager.GetString("Combo_DB_SoilTable2", resourceCulture)));
+            }
+        }
+
         public static string Combo_DB_DefaultValue {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {

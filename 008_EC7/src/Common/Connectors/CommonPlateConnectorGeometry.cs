@@ -17,6 +17,16 @@ namespace EC7.Common.Connectors {
 		Range _A42;
 		public Range A42 { get { return _A42; } set { _A42 = value; NotifyPropertyChanged("A42"); } }
 		#endregion
+		public CommonPlateConnectorGeometry(string elementIndex) : base(elementIndex) {
+			A32 = new Range { RangeName = "A32" };
+			A42 = new Range { RangeName = "A42" };
+			SetEventHandlers();
+		}
+		public CommonPlateConnectorGeometry(SerializationInfo info, StreamingContext context) : base(info, context) {
+			A32 = (Range)info.GetValue("A32", typeof(Range));
+			A42 = (Range)info.GetValue("A42", typeof(Range));
+			SetEventHandlers();
+		}
 		#region GetObjectData
 		/// <summary>
 		/// Base data is written first, then A32 and A42 under the same keys their properties

@@ -29,5 +29,13 @@ namespace EC7.Common.Connectors
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
         }
+
+        public Connector()
+        {
+        }
+
+        protected Connector(SerializationInfo info, StreamingContext context)
+        {
+        }
     }
 }

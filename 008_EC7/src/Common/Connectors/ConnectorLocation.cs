@@ -66,6 +66,34 @@ namespace EC7.Common.Connectors
             }
         }
 
+        public ConnectorLocation()
+        {
+        }
+
+        public ConnectorLocation(double x, double z)
+        {
+            xField = x;
+            zField = z;
+        }
+
+        public ConnectorLocation(double x, double z, bool isActive)
+            : this(x, z)
+        {
+            isActiveField = isActive;
+        }
+
+        public ConnectorLocation(double x, double z, int column, int row)
+            : this(x, z)
+        {
+            columnField = column;
+            rowField = row;
+        }
+
+        protected ConnectorLocation(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// A null location throws here, since its X is read; maps Z onto the point's Y axis, like
         /// ToPoint.

@@ -3,9 +3,7 @@ using System.Security;
 using System.Security.Policy;
 using global::System.Windows.Input;
 using System.Runtime.CompilerServices;
-using BIMECOLogics.ECFactory;
 using BIMCommonUtils;
-using BIMCommonUtils.eBIMEC;
 
 #pragma warning disable CS1591
 #pragma warning disable CS0219
@@ -124,6 +122,20 @@ namespace EC7.Common.Connectors
 			}
 		}
 		
+		public Range()
+		{
+		}
+
+		protected Range(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+			MinValue = info.GetDouble("MinValue");
+			MaxValue = info.GetDouble("MaxValue");
+			Value = info.GetDouble("Value");
+			RangeName = info.GetString("RangeName");
+			DisableValidation = info.GetBoolean("DisableValidation");
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{

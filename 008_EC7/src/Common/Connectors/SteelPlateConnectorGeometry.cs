@@ -1,13 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
 using BIMCommonUtils;
-using BraveRex.CompanyDependent.Connectors;
 
 using EC7.Common;
-using BIMECOLogics.ECFactory;
 using System.Runtime.Serialization;
 using BraveRex.Common;
-using BraveRex.LiteDB;
 
 #pragma warning disable CS1591
 #pragma warning disable CS0219

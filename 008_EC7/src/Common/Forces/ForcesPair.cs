@@ -47,6 +47,18 @@ namespace EC7.Common.Forces
 			}
 		}
 
+		public ForcesPair(int index)
+		{
+			_index = index;
+		}
+
+		public ForcesPair(SerializationInfo info, StreamingContext context)
+		{
+			_index = info.GetInt32("_index");
+			_nForce = info.GetDouble("_nforce");
+			_vzForce = info.GetDouble("_vzforce");
+		}
+
 		// Methods
 		public void PrepareReportParameters(IParserParameters parser, string paramer)
 		{

@@ -259,6 +259,37 @@ namespace EC7.Common.Forces
       public virtual void PrepareReportParameters(BIMCommonUtils.ReportingServices.IParserParameters parser, String paramer)
       {
       }
+      public InternalForces()
+      {
+          this.InitializeForces(new ForcesPairCollection());
+      }
+
+      /// <summary>
+      /// Deserialization, under the keys GetObjectData writes.
+      /// </summary>
+      public InternalForces(SerializationInfo info, StreamingContext context)
+      {
+          this.InitializeForces((ForcesPairCollection)info.GetValue("NVForces", typeof(ForcesPairCollection)));
+          this._mxad = info.GetDouble("M0Mt");
+          this._klasaUzytkowaniaKonstrukcji = info.GetInt32("KlasaUzytkowaniaKonstrukcji");
+          this._klasaTrwaniaObciazenia = (LoadClassEnum)info.GetValue("KlasaTrwaniaObciazenia", typeof(LoadClassEnum));
+          this._kmod1 = info.GetDouble("Kmod1");
+          this._kmod2 = info.GetDouble("Kmod2");
+          this._Kmod = info.GetDouble("Kmod");
+          this._userDefinedKmod = info.GetBoolean("UserDefinedKmod");
+          this._mxf = info.GetDouble("Mirosto");
+      }
+
+      private void InitializeForces(ForcesPairCollection forces)
+      {
+          if (_availableKmodDefinitions == null)
+          {
+              _availableKmodDefinitions = this.GenerateAvailableKmodsList();
+          }
+          this._nvforces = forces;
+          this._nvforces.OnCollectionItemChanged += this.OnForcesPairChanged;
+      }
+
       //----------------------------------------------------------------------
       #region Serialize/Deserialize
       /// <summary>

@@ -65,6 +65,17 @@ namespace EC7.Common.Forces
 			}
 		}
 
+		public KmodDefinition()
+		{
+		}
+
+		public KmodDefinition(SerializationInfo info, StreamingContext context)
+		{
+			klasa_uzytkowania_konstrukcji = info.GetInt32("KlasaUzytkowaniaKonstrukcji");
+			klasa_trwania_obciazenia = (LoadClassEnum)info.GetValue("KlasaTrwaniaObciazenia", typeof(LoadClassEnum));
+			kmod_factor = info.GetDouble("KmodFactor");
+		}
+
 		public void PrepareReportParameters(IParserParameters parser, string paramer)
 		{
 		}

@@ -46,6 +46,15 @@ namespace EC7.Common.Forces
 			base.GetObjectData(info, context);
 		}
 
+		public PlateKmodDefinition(TimberMaterialEnum material, TimberPlatesTypesEnum typ, int klasaUzytkowaniaKonstrukcji, LoadClassEnum klasaTrwaniaObciazenia, double kmodFactor)
+		{
+			this.material = material;
+			this.typ = typ;
+			KlasaUzytkowaniaKonstrukcji = klasaUzytkowaniaKonstrukcji;
+			KlasaTrwaniaObciazenia = klasaTrwaniaObciazenia;
+			KmodFactor = kmodFactor;
+		}
+
 		public PlateKmodDefinition(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}

@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using BIMCommonUtils;
 using BIMCommonUtils.Converters.Units;
 using BIMCommonUtils.ReportingServices;
-using EC7.Common.Helpers;
 using EC7.Enums;
 
 namespace EC7.Common.Results

@@ -127,8 +127,8 @@ namespace EC7.Common.Results
         {
             // Parameter names are built from the index, e.g. index "2" gives "An2jednostka"; a
             // null index gives "Anjednostka".
-            parser["An" + _index + "jednostka"] = UnitsHelper.GetDisplay(An, Settings.Default.ElementSectionAreaUnit).ToString();
-            parser["A" + _index + "jednostka"] = UnitsHelper.GetDisplay(A, Settings.Default.ElementSectionAreaUnit).ToString();
+            parser["An" + _index + "jednostka"] = UnitsHelper.GetDisplay(An, Settings.Instance.ElementSectionAreaUnit).ToString();
+            parser["A" + _index + "jednostka"] = UnitsHelper.GetDisplay(A, Settings.Instance.ElementSectionAreaUnit).ToString();
 
             // Each result object must already exist; an instance built with the parameterless
             // constructor has them all null here until ConstructResultsObjects runs.
@@ -187,6 +187,12 @@ namespace EC7.Common.Results
         
         #region Constructors
         public ElementResults() { }
+
+        public ElementResults(string index)
+        {
+            _index = index;
+            ConstructResultsObjects();
+        }
         #endregion
 
         #region SerializationAndCloning

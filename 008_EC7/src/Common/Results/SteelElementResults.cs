@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using BIMCommonUtils.OperationLog;
 using BIMCommonUtils.ReportingServices;
 using BIMCommonUtils;
 using EC7.Enums;

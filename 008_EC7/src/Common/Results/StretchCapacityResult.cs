@@ -3,7 +3,6 @@ using System;
 using BIMCommonUtils.ReportingServices;
 using EC7.Enums;
 using System.Runtime.Serialization;
-using EC7.Common.Attributes;
 using BIMCommonUtils;
 using BIMCommonUtils.Converters.Units;
 

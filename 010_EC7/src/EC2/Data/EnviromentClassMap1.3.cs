@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Resources;
-using CalculationData;
 using BraveRex;
 using BraveRex.Data;
 using EC7.Properties;

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Resources;
-using CalculationData;
 using EC7.Properties;
 
 namespace EC2.Data

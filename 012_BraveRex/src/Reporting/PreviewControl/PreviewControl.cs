@@ -214,6 +214,10 @@ namespace BraveRex.Reporting.PreviewControl
             FlowDocumentExtentions.RemoveAllSections(SimpleDoc.Blocks, names);
         }
 
+        void IPreview.GeneratePreviewEC3() => GeneratePreviewBraveRex();
+
+        void IPreview.RemovePreviewEC3() => RemovePreviewBraveRex();
+
         public void GeneratePreview()
         {
             if (DataIsOutOfDate)

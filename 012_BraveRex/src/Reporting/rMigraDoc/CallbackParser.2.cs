@@ -8,12 +8,12 @@ namespace BraveRex.Reporting.rMigraDoc
     using System.Runtime.CompilerServices;
     using System.Windows;
 
-    using MigraDoc.DocumentObjectModel;
-    using MigraDoc.DocumentObjectModel.Shapes;
+    using MigraDocCore.DocumentObjectModel;
+    using MigraDocCore.DocumentObjectModel.Shapes;
 
     using SgmlReaderDll;
 
-    using MigraDoc.Rendering;
+    using MigraDocCore.Rendering;
 
     using Color = MigraDoc.DocumentObjectModel.Color;
     #region Новые операторы

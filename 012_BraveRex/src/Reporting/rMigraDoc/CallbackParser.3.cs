@@ -15,7 +15,7 @@ using BraveRex.MVVM;
 
 using MIGRA = global::MigraDoc.DocumentObjectModel;
 using MIGRA_REND = global::MigraDoc.Rendering;
-using PdfSharp.Pdf;
+using PdfSharpCore.Pdf;
 using System.IO.Packaging;
 
 // MiDaDoc Callback functions

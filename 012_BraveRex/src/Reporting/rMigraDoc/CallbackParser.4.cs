@@ -8,10 +8,10 @@ using BraveRex.Controls.Viewers.HTML;
 using BraveRex.Properties;
 
 using HtmlParser;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 
 namespace BraveRex.Reporting.rMigraDoc
 {

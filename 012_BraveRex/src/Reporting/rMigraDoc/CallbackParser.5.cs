@@ -8,8 +8,8 @@ using System.IO.Packaging;
 using System.Runtime.CompilerServices;
 using BraveRex.Converters;
 using BraveRex.Properties;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 #endregion
 

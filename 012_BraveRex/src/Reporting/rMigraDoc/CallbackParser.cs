@@ -1,7 +1,7 @@
 using BraveRex.Common;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.RtfRendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.RtfRendering;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Markup;

@@ -7,11 +7,11 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Collections.ObjectModel;
 using BraveRex.Common;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using MigraDoc.RtfRendering;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using MigraDocCore.RtfRendering;
+using PdfSharpCore.Pdf;
 
 namespace BraveRex.Reporting.rMigraDoc
 {

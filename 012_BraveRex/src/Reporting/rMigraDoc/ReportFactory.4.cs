@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using BraveRex.Common;
 using System.Windows;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 namespace BraveRex.Reporting.rMigraDoc
 {

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 
 using System.Windows;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using BraveRex.Data;
 using BraveRex.Converters;
 using BraveRex.Data.Personalization;

@@ -4,9 +4,9 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
-using MigraDoc.RtfRendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.Rendering;
+using MigraDocCore.RtfRendering;
 
 using BindableObject = BraveRex.Common.BindableObject;
 using BraveRex.Common;

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Documents;
 
-using MigraDoc.Rendering;
-using MigraDoc.Rendering.Printing;
-using MigraDoc.Rendering.Rtf;
-using MigraDoc.Rendering.Forms;
-using MigraDoc.Rendering.Resources;
+using MigraDocCore.Rendering;
+using MigraDocCore.Rendering.Printing;
+using MigraDocCore.Rendering.Rtf;
+using MigraDocCore.Rendering.Forms;
+using MigraDocCore.Rendering.Resources;
 
 namespace BraveRex.Reporting.rMigraDoc
 {

@@ -4,8 +4,8 @@ using BraveRex.Reporting.Properties;
 using BraveRex.Data;
 using BraveRex.Data.Personalization;
 using SgmlReaderDll;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
 using System.Windows;
 using System.Collections.Generic;
 namespace BraveRex.Reporting.rMigraDoc

@@ -5,8 +5,8 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 using Wpf=System.Windows.Media;
 using BraveRex.Common.rGeneral;
 

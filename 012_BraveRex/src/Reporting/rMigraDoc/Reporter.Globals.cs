@@ -1,14 +1,14 @@
 using System;
 using System.Security;
 using System.Windows;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.RtfRendering;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.Security;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.RtfRendering;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.Security;
 using SysMath = System.Math;
-using MigraDoc.Rendering;
+using MigraDocCore.Rendering;
 
 namespace BraveRex.Reporting.rMigraDoc
 {

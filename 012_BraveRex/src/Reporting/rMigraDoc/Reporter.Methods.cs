@@ -1,14 +1,14 @@
 using System.IO;
 using System.Windows;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
-using MigraDoc.RtfRendering;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.Rendering;
+using MigraDocCore.RtfRendering;
+using MigraDocCore.DocumentObjectModel.Shapes;
 
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf.Security;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf.Security;
 
 namespace BraveRex.Reporting.rMigraDoc
 {

@@ -1,11 +1,11 @@
 using System;
 using System.IO;
 using System.Windows;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.Rendering;
 using BraveRex.Properties;
-using PdfSharp;
-using PdfSharp.Pdf;
+using PdfSharpCore;
+using PdfSharpCore.Pdf;
 
 namespace BraveRex.Reporting.rMigraDoc
 {

@@ -4,8 +4,8 @@ using BraveRex.Common;
 using BraveRex.Controls.Viewers;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 
 namespace BraveRex.Reporting.rTextSharp
 {

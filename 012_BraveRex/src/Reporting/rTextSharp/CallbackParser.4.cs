@@ -71,7 +71,7 @@ namespace BraveRex.Reporting.rTextSharp
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetRgbColorStroke(object b, int c, int d, int e)
         {
-            ((PdfContentByte) b).SetRGBColorStroke(c, d, e);
+            ((PdfContentByte) b).SetRgbColorStroke(c, d, e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -200,7 +200,7 @@ namespace BraveRex.Reporting.rTextSharp
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetFontColor(object b, object c)
         {
-            ((Font) b).Color = (Color) c;
+            ((Font) b).Color = (BaseColor) c;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -246,7 +246,7 @@ namespace BraveRex.Reporting.rTextSharp
         {
             // The mode is an iTextSharp render mode, the stroke width is in points, and the colour
             // is for the stroke.
-            return ((Chunk) b).SetTextRenderMode(c, d, (Color) e);
+            return ((Chunk) b).SetTextRenderMode(c, d, (BaseColor) e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -529,13 +529,13 @@ namespace BraveRex.Reporting.rTextSharp
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetDefaultCellBorderColor(object b, object c)
         {
-            ((Table) b).DefaultCellBorderColor = (Color) c;
+            ((Table) b).DefaultCellBorderColor = (BaseColor) c;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetBorderColor(object b, object c)
         {
-            ((Rectangle) b).BorderColor = (Color) c;
+            ((Rectangle) b).BorderColor = (BaseColor) c;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -627,7 +627,7 @@ namespace BraveRex.Reporting.rTextSharp
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetBackgroundColor(object b, object c)
         {
-            ((Rectangle) b).BackgroundColor = (Color) c;
+            ((Rectangle) b).BackgroundColor = (BaseColor) c;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,7 +9,7 @@ namespace BraveRex.Reporting.rTextSharp
     /// <summary>
     /// Used to replace command tags with actual field data
     /// </summary>
-    public class CallbackParser
+    public partial class CallbackParser
     {
         /// <summary>
         /// Holds one field's replacement text together with optional font settings; each nullable

@@ -58,8 +58,8 @@ namespace BraveRex.Reporting.rTextSharp
             Spacing = .5f;
             // Borders default to white with width 0, so nothing shows unless the caller changes
             // them.
-            DefaultCellBorderColor = new iTextSharp.text.Color(255, 255, 255);
-            BorderColor = new iTextSharp.text.Color(255, 255, 255);
+            DefaultCellBorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
+            BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
             Border = 0;
             Whidth = 100;
             BorderWidth = 0;
@@ -121,11 +121,11 @@ namespace BraveRex.Reporting.rTextSharp
         private float spacing;
         public float Spacing { get { return spacing; } set { spacing = value; } }
 
-        private iTextSharp.text.Color cellDefaultBorderColor;
-        public Color DefaultCellBorderColor { get { return cellDefaultBorderColor; } set { cellDefaultBorderColor = value; } }
+        private iTextSharp.text.BaseColor cellDefaultBorderColor;
+        public BaseColor DefaultCellBorderColor { get { return cellDefaultBorderColor; } set { cellDefaultBorderColor = value; } }
 
-        private iTextSharp.text.Color cellBorderColor;
-        public Color BorderColor { get { return cellBorderColor; } set { cellBorderColor = value; } }
+        private iTextSharp.text.BaseColor cellBorderColor;
+        public BaseColor BorderColor { get { return cellBorderColor; } set { cellBorderColor = value; } }
 
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace BraveRex.Reporting.rTextSharp
         PdfPTable headTable, headAlternativeTable;
         PdfPTable footTable, footAlternativeTable;
         float headHeight, footHeight;
-        public Color borderColor { get; set; }
+        public BaseColor borderColor { get; set; }
 
         /// <summary>
         /// Setting the header to null turns off header drawing, frame included, for every page that
@@ -36,7 +36,7 @@ namespace BraveRex.Reporting.rTextSharp
             this.headHeight = headHeight;
             this.footHeight = footHeight;
             // The default frame is black. Set borderColor before pages end to change it.
-            this.borderColor = new Color(0, 0, 0);
+            this.borderColor = new BaseColor(0, 0, 0);
         }
        
         public override void OnEndPage(PdfWriter writer, Document doc)
@@ -126,7 +126,7 @@ namespace BraveRex.Reporting.rTextSharp
                 }
 
                 // Marco de la cabecera
-                cb.SetRGBColorStroke(borderColor.R, borderColor.G, borderColor.B);
+                cb.SetRgbColorStroke(borderColor.R, borderColor.G, borderColor.B);
                 // The frame spans from doc.Top to headHeight above it, offset by the extra
                 // leading. It is a closed rectangle the width of the page content.
                 cb.MoveTo(doc.Left, doc.Top + Reporter.AdditionLeadingPDF);
@@ -200,7 +200,7 @@ namespace BraveRex.Reporting.rTextSharp
             }
 
             // Marco del pie
-            cb.SetRGBColorStroke(borderColor.R, borderColor.G, borderColor.B);
+            cb.SetRgbColorStroke(borderColor.R, borderColor.G, borderColor.B);
             cb.MoveTo(doc.Left, doc.Bottom - Reporter.AdditionLeadingPDF);
             // The frame extends footHeight below doc.Bottom, minus the extra leading.
             cb.LineTo(doc.Left, doc.Bottom - footHeight - Reporter.AdditionLeadingPDF);

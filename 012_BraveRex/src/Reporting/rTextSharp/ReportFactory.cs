@@ -720,14 +720,14 @@ namespace BraveRex.Reporting.rTextSharp
                 mReporter.CreateHeader();
                 mReporter.Header.Font = GetFont(12f, iTextSharp.text.Font.NORMAL);
                 mReporter.Header.Border = 15;
-                mReporter.Header.BorderColor = new iTextSharp.text.Color(128, 128, 128);
+                mReporter.Header.BorderColor = new iTextSharp.text.BaseColor(128, 128, 128);
                 mReporter.Header.BorderWidth = 1f;
 
                 // Подвал
                 mReporter.CreateFooter();
                 mReporter.Footer.Font = GetFont(12f, iTextSharp.text.Font.NORMAL);
                 mReporter.Footer.Border = 15;
-                mReporter.Footer.BorderColor = new iTextSharp.text.Color(128, 128, 128);
+                mReporter.Footer.BorderColor = new iTextSharp.text.BaseColor(128, 128, 128);
                 mReporter.Footer.BorderWidth = 1f;
 
                 // По три колонки в заголовке и подвале
@@ -873,7 +873,7 @@ namespace BraveRex.Reporting.rTextSharp
                     mReporter.CreateHeader();
                     mReporter.Header.Font = GetFont(12f, iTextSharp.text.Font.NORMAL);
                     mReporter.Header.Border = 15;
-                    mReporter.Header.BorderColor = new iTextSharp.text.Color(128, 128, 128);
+                    mReporter.Header.BorderColor = new iTextSharp.text.BaseColor(128, 128, 128);
                     mReporter.Header.BorderWidth = 1f;
 
                     ((FooterOrHeader) mReporter.Header).CreateColumn();
@@ -886,7 +886,7 @@ namespace BraveRex.Reporting.rTextSharp
                     mReporter.CreateFooter();
                     mReporter.Footer.Font = GetFont(12f, iTextSharp.text.Font.NORMAL);
                     mReporter.Footer.Border = 15;
-                    mReporter.Footer.BorderColor = new iTextSharp.text.Color(128, 128, 128);
+                    mReporter.Footer.BorderColor = new iTextSharp.text.BaseColor(128, 128, 128);
                     mReporter.Footer.BorderWidth = 1f;
 
                     ((FooterOrHeader) mReporter.Footer).CreateColumn();

@@ -504,7 +504,7 @@ namespace BraveRex.Reporting.rTextSharp
             cb.BeginText();
             cb.SetFontAndSize(bf, fontsize);
             // Light grey fill. The arguments are 0–255 channel values.
-            cb.SetRGBColorFill(230, 230, 230);
+            cb.SetRgbColorFill(230, 230, 230);
             rt = new RotateTransform(degrees);
 
             row = -rows;
@@ -555,7 +555,7 @@ namespace BraveRex.Reporting.rTextSharp
                 return null;
             }
 
-            Header.BorderColor = new Color(100, 100, 100);
+            Header.BorderColor = new BaseColor(100, 100, 100);
             Table table = Header.GetAsRTFTable();
             Font f = FontFactory.GetFont(FontFactory.COURIER, 1f, iTextSharp.text.Font.NORMAL);
             // A 1-pt Courier carriage return follows the table so that the header ends after it.
@@ -622,7 +622,7 @@ namespace BraveRex.Reporting.rTextSharp
                 return null;
             }
 
-            Footer.BorderColor = new Color(100, 100, 100);
+            Footer.BorderColor = new BaseColor(100, 100, 100);
             Table rTable = Footer.GetAsRTFTable();
             Font f = FontFactory.GetFont(FontFactory.COURIER, 1f, iTextSharp.text.Font.NORMAL);
             Paragraph p = new Paragraph("\n", f);

@@ -283,7 +283,7 @@ namespace BraveRex.Controls.Primitives
             return result;
         }
 
-        internal override bool CheckAvoidingGeometry(double distance)
+        internal override bool ResizeGeometries(double distance)
         {
             // An all-zero rect means there is nothing to avoid.
             if (GeometryToAvoid.Equals(new Rect(0.0, 0.0, 0.0, 0.0)))
@@ -293,7 +293,7 @@ namespace BraveRex.Controls.Primitives
             // The test area is the horizontal span between the connection points, with zero height
             // at the first point's Y.
             Rect area = new Rect(ConnectionPoint1.Point, new Size(ConnectionPoint2.Point.X - ConnectionPoint1.Point.X, 0.0));
-            if (GeometryToAvoid.Intersects(area))
+            if (GeometryToAvoid.IntersectsWith(area))
             {
                 // Both points step out along their extension lines by distance, away from the
                 // rect.

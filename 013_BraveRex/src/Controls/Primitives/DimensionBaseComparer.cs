@@ -1,13 +1,11 @@
 namespace BraveRex.Controls.Primitives {
-    using netDxf.Entities;
     using System;
     using System.Collections.Generic;
 
     /// <summary>
-    /// Delegates to the entity's own Equals and GetHashCode, so equality is whatever netDxf defines
-    /// for dimensions.
+    /// Delegates to the dimension's own Equals and GetHashCode.
     /// </summary>
-    public class DimensionBaseComparer: IEqualityComparer<netDxf.Entities.DimensionBase> {
+    public class DimensionBaseComparer: IEqualityComparer<DimensionBase> {
 
         /// <summary>
         /// Throws when x is null.

@@ -8,6 +8,8 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using BraveRex.Common;
 using BraveRex.Extensions;
+using FigureSegment = BraveRex.Controls.Primitives.ExtensionLine;
+using DimensionSegmentHelper = BraveRex.Controls.Viewers.Objects.DimensionExtensions;
 
 namespace BraveRex.Controls.Primitives
 {
@@ -31,7 +33,7 @@ namespace BraveRex.Controls.Primitives
     /// <summary>
     /// Последовательность отрезков размерных линий.
     /// </summary>
-    private List<DimensionSegment> _dimensionSegments;
+    private List<IDimension> _dimensionSegments;
 
     /// <summary>
     /// Выносные линии, подлежащие перерисовке.
@@ -315,7 +317,7 @@ namespace BraveRex.Controls.Primitives
       // UpdateDimensionsIndices.
       Dimensions.CollectionChanged += DimensionsOnCollectionChanged;
 
-      _dimensionSegments = new List<DimensionSegment>();
+      _dimensionSegments = new List<IDimension>();
 
       // The flag is set through the field, not the property, so construction does not run
       // Initialize on an empty collection.
@@ -366,7 +368,7 @@ namespace BraveRex.Controls.Primitives
         dimension.Duration = Duration;
         dimension.EasingFunction = EasingFunction;
 
-        var dimensionSegment = dimension as DimensionSegment;
+        var dimensionSegment = dimension as IDimension;
         if (dimensionSegment != null)
         {
           FigureSegment extensionLine1 = dimensionSegment.ExtensionLine1;
@@ -390,12 +392,12 @@ namespace BraveRex.Controls.Primitives
     /// Возвращает список отрезков размерных линий конкретного чертежа.
     /// </summary>
     /// <param name="dimensions">Размеры конкретного чертежа.</param>
-    private static List<DimensionSegment> GetDimensionSegments(ISet<DimensionBase> dimensions)
+    private static List<IDimension> GetDimensionSegments(ISet<DimensionBase> dimensions)
     {
-      var result = new List<DimensionSegment>(dimensions.Count);
+      var result = new List<IDimension>(dimensions.Count);
       foreach (DimensionBase dimension in dimensions)
       {
-        var dimensionSegment = dimension as DimensionSegment;
+        var dimensionSegment = dimension as IDimension;
         if (dimensionSegment != null)
         {
           result.Add(dimensionSegment);
@@ -425,7 +427,7 @@ namespace BraveRex.Controls.Primitives
     /// <returns>
     /// Значение ложь показывает, что метод не обнаружил пересечения графических примитивов, истина -- наоборот.
     /// </returns>
-    private bool PerformRedrawingDimensionFigures(List<DimensionSegment> dimensionSegments)
+    private bool PerformRedrawingDimensionFigures(List<IDimension> dimensionSegments)
     {
       bool result = false;
       // The hit-test stroke is 10% wider than Padding. With Padding 10 the pen is 11 wide, so
@@ -436,7 +438,7 @@ namespace BraveRex.Controls.Primitives
       // index 0 is never offset here.
       for (int i = 1; i < dimensionSegments.Count; i++)
       {
-        DimensionSegment dimensionSegment = dimensionSegments[i];
+        IDimension dimensionSegment = dimensionSegments[i];
         for (int j = 0; j < i; j++)
         {
           switch (((Geometry) dimensionSegment.Geometry).StrokeContainsWithDetail(_hitTestPen,
@@ -488,12 +490,12 @@ namespace BraveRex.Controls.Primitives
     /// Возвращает квадрат длины отрезка размерной линии.
     /// </summary>
     /// <param name="e">Отрезок размерной линии.</param>
-    private static double GetSize(DimensionSegment e)
+    private static double GetSize(IDimension e)
     {
       return e.Vector.LengthSquared;
     }
 
-    private static int CompareEditedDimensionFigureSize(DimensionSegment e, DimensionSegment o)
+    private static int CompareEditedDimensionFigureSize(IDimension e, IDimension o)
     {
       Vector dimensionLength = e.Vector;
 
@@ -576,7 +578,7 @@ namespace BraveRex.Controls.Primitives
 
         foreach (DimensionBase dimension in Dimensions)
         {
-          isChanged |= dimension.Redraw(Padding);
+          isChanged |= dimension.ResizeGeometries(Padding);
         }
 
         isChanged |= PerformRedrawingDimensionFigures(_dimensionSegments);
@@ -619,7 +621,7 @@ namespace BraveRex.Controls.Primitives
 
       // Segments are processed from shortest to longest. The first segment to add an equal
       // extension line owns the shared instance, and later segments are redirected to it.
-      foreach (DimensionSegment dimension in Dimensions.OfType<DimensionSegment>().OrderBy(GetSize))
+      foreach (IDimension dimension in Dimensions.OfType<IDimension>().OrderBy(GetSize))
       {
         dimension.InitializeDimensionSegment();
 
@@ -673,7 +675,7 @@ namespace BraveRex.Controls.Primitives
 
         foreach (DimensionBase dimension in Dimensions)
         {
-          isChanged |= dimension.Redraw(Padding);
+          isChanged |= dimension.ResizeGeometries(Padding);
         }
 
         isChanged |= PerformRedrawingDimensionFigures(_dimensionSegments);

@@ -1,7 +1,8 @@
-using BraveRex.Common.CAD;
-using BraveRex.Common.Renderable.Visitors;
 using BraveRex.Extensions;
 using System.Windows;
+using ArbiterPoint = BraveRex.Controls.Primitives.ConnectionPoint;
+using ProtectionZone = BraveRex.Controls.Primitives.ExtensionLine;
+using RenderablePrimitive = BraveRex.Controls.Primitives.IDimension;
 
 namespace BraveRex.Controls.Primitives
 {
@@ -164,7 +165,7 @@ namespace BraveRex.Controls.Primitives
         {
             // The cast throws InvalidCastException for anything that is not an ArbiterPoint, and a
             // null argument fails when CalculatePoint is called.
-            return ((ArbiterPoint) e).CalculatePoint();
+            return ((ArbiterPoint) e).Point;
         }
 
         internal static Point Subtract(Point e, Vector o)

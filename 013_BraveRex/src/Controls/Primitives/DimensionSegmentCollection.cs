@@ -239,7 +239,6 @@ namespace BraveRex.Controls.Primitives
         public DimensionSegmentCollection()
         {
             this.items = new List<DimensionSegment>();
-            qa(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

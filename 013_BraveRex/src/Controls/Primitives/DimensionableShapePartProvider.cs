@@ -1,5 +1,3 @@
-using BraveRex.Common.DebugHelpers;
-using BraveRex.Controls.CoordinateSystems;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -11,7 +9,6 @@ using UIPropMD = System.Windows.UIPropertyMetadata;
 using FwPropMD = System.Windows.FrameworkPropertyMetadata;
 using PropChgCb = System.Windows.PropertyChangedCallback;
 using CoerceCb = System.Windows.CoerceValueCallback;
-using BraveRex.Common.ExtensionMethods;
 
 namespace BraveRex.Controls.Primitives
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
-using BraveRex.Controls.Primitives.Internal;
 using BraveRex.Extensions;
 
 namespace BraveRex.Controls.Primitives
@@ -384,7 +383,7 @@ namespace BraveRex.Controls.Primitives
         }
 
 
-        internal override bool AvoidGeometry(double distance)
+        internal override bool ResizeGeometries(double distance)
         {
             var result = false;
             var o = GeometryToAvoid;
@@ -398,7 +397,7 @@ namespace BraveRex.Controls.Primitives
             // connection point 2. Only its horizontal extent at that Y is tested.
             var o2 = new Rect(p, new Size(ConnectionPoint2.Point.X - ConnectionPoint1.Point.X, 0));
 
-            if (GeometryToAvoid.Intersects(o2))
+            if (GeometryToAvoid.IntersectsWith(o2))
             {
                 var start = ConnectionPoint1;
                 // Each connection point is pushed along its extension line's direction by the

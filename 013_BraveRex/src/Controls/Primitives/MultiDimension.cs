@@ -8,7 +8,7 @@ namespace BraveRex.Controls.Primitives
     /// Geometries exposes the protected list directly, so derived classes fill it and callers see
     /// later changes.
     /// </summary>
-    public class MultiDimension : ExtendedDimension
+    public abstract class MultiDimension : ExtendedDimension
     {
         #region Members
 

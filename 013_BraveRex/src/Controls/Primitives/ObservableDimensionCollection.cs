@@ -1,4 +1,3 @@
-using BraveRex.Common.Sorting;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using PointInfo = BraveRex.Controls.Primitives.ConnectionPoint;
 
 namespace BraveRex.Controls.Primitives
 {

@@ -6,6 +6,8 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using BraveRex.Controls.Primitives;
 using BraveRex.Extensions;
+using WireJunction = BraveRex.Controls.Primitives.ConnectionPoint;
+using WireJunctionComparer = BraveRex.Controls.Primitives.PointInfoComparer;
 
 namespace BraveRex.Controls.Viewers
 {
@@ -80,10 +82,6 @@ namespace BraveRex.Controls.Viewers
         /// </summary>
         internal void Layout(Double spacing, Double startOffset = 0.0d)
         {
-            if (!RuntimeSwitches.Current.IsOn(208))
-            {
-                return;
-            }
             this.geometries.Clear();
             this.segments.Clear();
             Point start = this.Pin.Point;
@@ -104,28 +102,6 @@ namespace BraveRex.Controls.Viewers
                 {
                     this.geometries.Add(new KeyValuePair<String, Geometry>(junction.OutputWire.Name, segment));
                     this.geometries.Add(new KeyValuePair<String, Geometry>(junction.OutputWire.Name, junction.Marker));
-                }
-                for (Int32 j = i; j < points.Count; j++)
-                {
-                    if (junction.InputWire != null)
-                    {
-                        this.geometries.Add(new KeyValuePair<String, Geometry>(junction.InputWire.Name, junction.Marker));
-                    }
-                    if (junction.OutputWire != null)
-                    {
-                        this.geometries.Add(new KeyValuePair<String, Geometry>(junction.OutputWire.Name, junction.Marker));
-                    }
-                }
-                for (Int32 j = 0; j < points.Count; j++)
-                {
-                    if (junction.InputWire != null)
-                    {
-                        this.geometries.Add(new KeyValuePair<String, Geometry>(junction.InputWire.Name, segment));
-                    }
-                    if (junction.OutputWire != null)
-                    {
-                        this.geometries.Add(new KeyValuePair<String, Geometry>(junction.OutputWire.Name, segment));
-                    }
                 }
                 // Each segment starts where the previous junction ends, so the segments form one
                 // chain along the lead.
@@ -157,10 +133,6 @@ namespace BraveRex.Controls.Viewers
         /// </summary>
         internal void AnimateLayout(Double spacing, Double startOffset = 0.0d)
         {
-            if (RuntimeSwitches.Current.IsOn(212))
-            {
-                return;
-            }
             using (SortedSet<WireJunction>.Enumerator enumerator = this.Junctions.GetEnumerator())
             {
                 // With no junctions there is nothing to animate.
@@ -190,10 +162,6 @@ namespace BraveRex.Controls.Viewers
         /// </summary>
         internal void MergeLooseEnds()
         {
-            if (!RuntimeSwitches.Current.IsOn(216))
-            {
-                return;
-            }
             List<WireJunction> withoutInput = this.GetJunctionsWithoutInput();
             List<WireJunction> withoutOutput = this.GetJunctionsWithoutOutput();
             Int32 count = Math.Min(withoutInput.Count, withoutOutput.Count);

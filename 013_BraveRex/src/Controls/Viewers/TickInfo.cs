@@ -4,6 +4,7 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using BraveRex.Common;
 using BraveRex.Extensions;
+using ScaleSegment = BraveRex.Controls.Primitives.IDimension;
 
 namespace BraveRex.Controls.Viewers
 {

@@ -1,6 +1,7 @@
 using BraveRex.Controls.Primitives;
 using System.Windows;
 using System.Windows.Media;
+using DimensionVisual = BraveRex.Controls.Primitives.IDimension;
 
 namespace BraveRex.Controls.Viewers.Objects
 {

@@ -1,0 +1,250 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using BraveRex.TechnicalDrawing;
+using BraveRex.TechnicalDrawing.Graphical_elements;
+using BraveRex.TechnicalDrawing.Object_properties;
+using BraveRex.TechnicalDrawing.Tools;
+using Xunit;
+
+// The program keeps its projects in statics: the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class DrawingTests
+{
+    static object Call(object o, string name, params object[] args)
+    {
+        return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+            Array.ConvertAll(args, a => a.GetType()), null).Invoke(o, args);
+    }
+    static T Field<T>(object o, string name)
+    {
+        return (T)typeof(CFormApp).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+    }
+    static MouseEventArgs M(int x, int y, MouseButtons b = MouseButtons.Left, int delta = 0) { return new MouseEventArgs(b, 1, x, y, delta); }
+    static void Mouse(CTool.EEvent e, int x, int y, MouseButtons b = MouseButtons.Left) { CMain.DoToolEvent(e, M(x, y, b)); }
+    static void Click(ToolStripItem item) { item.PerformClick(); }
+    static PointF Screen(CProject.CView v, PointF pt)
+    {
+        PointF o = v.GetAbsoluteScreenCoordinates();
+        float f = v.GetActualScreenScale() * v.GetRealConversionFactor() * v.ftScale;
+        return new PointF(o.X + pt.X * f, o.Y + pt.Y * f);
+    }
+
+    [Fact]
+    public void StartShowsPageViewToolbarsAndPaperList()
+    {
+        using (CFormApp form = new CFormApp())
+        {
+            CProject prj = CMain.GetActProject();
+            Assert.Single(prj.coViews);
+            Assert.NotEmpty(Field<ToolStrip>(form, "toolStripDraw").Items);
+            ToolStripComboBox papers = Field<ToolStripComboBox>(form, "cmbPaper");
+            Assert.NotEmpty(papers.Items);
+            Assert.Contains("A3", CFormApp.GetPaperNames());
+            // Paper choice and orientation reach the page.
+            papers.SelectedItem = "A3";
+            Assert.Equal("A3", prj.Page.PhysicalPaper.sName);
+            Field<ToolStripButton>(form, "toolStripButton13").PerformClick();
+            Assert.Equal(CPaper.EOrientation.EO_Landscape, prj.Page.eO);
+            Assert.True(prj.Page.cxLogOpt > prj.Page.cyLogOpt);
+        }
+    }
+
+    [Fact]
+    public void ToolsPlaceElementsUnderTheMouse()
+    {
+        using (CFormApp form = new CFormApp())
+        {
+            CProject prj = CMain.GetActProject();
+            CProject.CView v = prj.GetActView();
+            Click(Field<ToolStripButton>(form, "toolStripButton7"));          // line
+            Mouse(CTool.EEvent.EEv_MC, 300, 200); Mouse(CTool.EEvent.EEv_MM, 350, 230); Mouse(CTool.EEvent.EEv_MC, 400, 260);
+            Click(Field<ToolStripButton>(form, "toolStripButton6"));          // point
+            Mouse(CTool.EEvent.EEv_MC, 250, 400);
+            Click(Field<ToolStripButton>(form, "toolStripButton8"));          // polyline
+            Mouse(CTool.EEvent.EEv_MC, 450, 150); Mouse(CTool.EEvent.EEv_MC, 500, 220);
+            Click(Field<ToolStripButton>(form, "toolStripButton9"));          // rectangle
+            Mouse(CTool.EEvent.EEv_MC, 320, 300); Mouse(CTool.EEvent.EEv_MC, 420, 380);
+            Click(Field<ToolStripButton>(form, "toolStripButton10"));         // ellipse
+            Mouse(CTool.EEvent.EEv_MC, 350, 450); Mouse(CTool.EEvent.EEv_MC, 370, 460);
+            Click(Field<ToolStripButton>(form, "toolStripButton31"));         // view
+            Mouse(CTool.EEvent.EEv_MC, 560, 420); Mouse(CTool.EEvent.EEv_MC, 480, 300);
+
+            Assert.Equal(5, v.coElements.Count);
+            CElement_Line line = (CElement_Line)v.coElements[0];
+            Assert.Equal(400, Screen(v, line.coPts[1]).X, 1);
+            Assert.Equal(260, Screen(v, line.coPts[1]).Y, 1);
+            Assert.Equal(400, Screen(v, ((CElement_Point)v.coElements[1]).Pt).Y, 1);
+            CElement_Polyline pl = (CElement_Polyline)v.coElements[2];
+            Assert.Equal(500, Screen(v, pl.coPts[1]).X, 1);
+            CElement_Rectangle r = (CElement_Rectangle)v.coElements[3];
+            Assert.Equal(320, Screen(v, r.coPts[0]).X, 1);
+            Assert.Equal(420, Screen(v, new PointF(r.coPts[0].X + r.cx, r.coPts[0].Y + r.cy)).X, 1);
+            Assert.Equal(20, ((CElement_Ellipse)v.coElements[4]).xR * v.GetActualScreenScale() * v.GetRealConversionFactor(), 1);
+            // The view dragged up-left keeps its top-left corner at the upper click.
+            CProject.CView nv = prj.coViews[1];
+            Assert.Equal(480, nv.GetAbsoluteScreenCoordinates().X, 1);
+            Assert.True(nv.IsInsideBounds(500, 400));
+            using (Bitmap bmp = new Bitmap(760, 520))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                prj.Draw(g);
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(320, 340).ToArgb());
+            }
+        }
+    }
+
+    [Fact]
+    public void SelectMovePanZoomEditAndEscape()
+    {
+        using (CFormApp form = new CFormApp())
+        {
+            CProject prj = CMain.GetActProject();
+            CProject.CView v = prj.GetActView();
+            Click(Field<ToolStripButton>(form, "toolStripButton9"));
+            Mouse(CTool.EEvent.EEv_MC, 300, 160); Mouse(CTool.EEvent.EEv_MC, 380, 220);
+            CElement_Rectangle r = (CElement_Rectangle)v.coElements[0];
+            float x0 = r.coPts[0].X;
+            // Node selection picks the element and drags it past the 5 pixel threshold.
+            Click(Field<ToolStripButton>(form, "toolStripButton20"));
+            Mouse(CTool.EEvent.EEv_MD, 330, 180);
+            Assert.True(r.fSelected);
+            Assert.Same(r, form.StdPropCtrl.Tracked);
+            Mouse(CTool.EEvent.EEv_MM, 340, 180); Mouse(CTool.EEvent.EEv_MU, 340, 180);
+            Assert.True(r.coPts[0].X > x0);
+            // Middle button pans the page; double click edits the view; the wheel zooms.
+            Click(Field<ToolStripButton>(form, "toolStripButton5"));
+            float xRef = prj.Page.xLogRef;
+            Mouse(CTool.EEvent.EEv_MD, 600, 500, MouseButtons.Middle);
+            Mouse(CTool.EEvent.EEv_MM, 620, 500, MouseButtons.Middle);
+            Mouse(CTool.EEvent.EEv_MU, 620, 500, MouseButtons.Middle);
+            Mouse(CTool.EEvent.EEv_MC, 620, 500, MouseButtons.Middle);
+            Mouse(CTool.EEvent.EEv_MM, 700, 500, MouseButtons.None);
+            Assert.Equal(xRef + 20, prj.Page.xLogRef, 1);
+            Mouse(CTool.EEvent.EEv_MDC, 330, 180);
+            Assert.True(v.fDuringEdit);
+            Call(form, "pbDrawArea_MouseWheel", form, M(330, 180, MouseButtons.None, 120));
+            Assert.Equal(1.06f, v.ftScale, 3);
+            Mouse(CTool.EEvent.EEv_MDC, 330, 180);
+            Call(form, "pbDrawArea_MouseWheel", form, M(330, 180, MouseButtons.None, 120));
+            Assert.Equal(1.06f, prj.Page.ftScale, 3);
+            // Escape drops the line being drawn and brings back the selection tool.
+            Click(Field<ToolStripButton>(form, "toolStripButton7"));
+            Mouse(CTool.EEvent.EEv_MC, 300, 200);
+            Assert.NotNull(v.t_Element);
+            Call(form, "ProcessDialogKey", Keys.Escape);
+            Assert.Null(v.t_Element);
+            Assert.IsType<CTool_ElementSelection>(CMain.GetActTool());
+        }
+    }
+
+    [Fact]
+    public void PropertyPanelWritesBackAndPrintSkipsSelection()
+    {
+        using (CFormApp form = new CFormApp())
+        {
+            CProject prj = CMain.GetActProject();
+            CProject.CView v = prj.GetActView();
+            Click(Field<ToolStripButton>(form, "toolStripButton6"));
+            Mouse(CTool.EEvent.EEv_MC, 350, 200);
+            CElement_Point pt = (CElement_Point)v.coElements[0];
+            Click(Field<ToolStripButton>(form, "toolStripButton20"));
+            Mouse(CTool.EEvent.EEv_MD, 350, 200);
+            Assert.Same(pt, form.StdPropCtrl.Tracked);
+            form.StdPropCtrl.WriteBack(1, EPropT.EPropT_Float, "12.5");
+            form.StdPropCtrl.WriteBack(2, EPropT.EPropT_Float, "not a number");
+            form.StdPropCtrl.WriteBack(0, EPropT.EPropT_String, "P1");
+            Assert.Equal(12.5f, pt.Pt.X);
+            Assert.Equal("P1", pt.sName);
+            prj.PreparePrinting();
+            Assert.False(pt.fSelected);
+            Assert.Empty(v.coSelectedElementIxs);
+        }
+    }
+
+    static CExchangeData Exchange()
+    {
+        CExchangeData d = new CExchangeData(new CExchangeData.CPaper("A4", true), "Pad");
+        d.Add(new CExchangeData.CPen { eC = CExchangeData.CStyle.EC.EC_Pen, sName = "pen", c = Color.Blue, ftThickness = 0.5f });
+        d.ViewsDrawingPenIx = d.OnEdgeBreakingLinesPenIx = d.InternalBreakingLinesPenIx = 0;
+        CExchangeData.CView v = new CExchangeData.CView(10, 10, 120, 80, "[View from top]", 0.5f);
+        v.Add(new CExchangeData.CPoint { eT = CExchangeData.CGeometry.ET.ET_Point, Pt = new PointF(5, 5) });
+        v.Add(new CExchangeData.CLine(new PointF(0, 0), new PointF(100, 0), 0));
+        CExchangeData.CPolyline pl = new CExchangeData.CPolyline(new PointF(0, 0), 0, fClosed: true);
+        pl.Add(50, 0); pl.Add(50, 40);
+        v.Add(pl);
+        v.Add(new CExchangeData.CTriangle(new PointF(0, 0), new PointF(9, 0), new PointF(0, 9), 0));
+        CExchangeData.CRectangle r = new CExchangeData.CRectangle(new PointF(10, 10), 30, 20, 0, fFill: true);
+        r.coSections.Add(new CSection("A", new CRelation_HalfwidthToEdge()));
+        v.Add(r);
+        v.Add(new CExchangeData.CEllipse(new PointF(60, 30), 8, 8, 0, IGL: true));
+        d.Add(v);
+        return d;
+    }
+
+    [Fact]
+    public void ExchangeDataOpensEveryKindAndGoesBack()
+    {
+        CProject saved = null;
+        using (CFormApp form = new CFormApp(Exchange()))
+        {
+            Assert.Single(CMain.coProjects);
+            CProject prj = CMain.GetActProject();
+            Assert.Equal("Pad", prj.sName);
+            Assert.Equal(CPaper.EOrientation.EO_Landscape, prj.Page.eO);
+            CProject.CView v = prj.coViews[0];
+            Assert.Equal(0.5f, v.ftScale);
+            Assert.Equal(new[] { typeof(CElement_Point), typeof(CElement_Line), typeof(CElement_Polyline), typeof(CElement_Triangle), typeof(CElement_Rectangle), typeof(CElement_Ellipse) },
+                v.coElements.ConvertAll(e => e.GetType()).ToArray());
+            Assert.True(v.coElements[2].fClosed);
+            Assert.Single(((CElement_Rectangle)v.coElements[4]).coSections);
+            Assert.Equal(Color.Blue.ToArgb(), v.coElements[1].p.Get(CPen.EState.ES_Normal, 1).Color.ToArgb());
+            using (Bitmap bmp = new Bitmap(760, 520))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                prj.Draw(g);
+                prj.Print(g);
+            }
+            typeof(CFormApp).GetField("fn", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, (CFormApp.SaveDrawFromProject)(p => saved = p));
+            Click(Field<ToolStripButton>(form, "toolStripButton3"));
+            Assert.Same(prj, saved);
+        }
+    }
+
+    [Fact]
+    public void HitTestsFindShapesAndNodes()
+    {
+        CElement_Rectangle r = new CElement_Rectangle(null, null, new PointF(10, 10), 20, 10, null, false);
+        Assert.True(r.IsIntersectingBounds(20, 15, 1));
+        Assert.True(r.IsIntersectingBounds(9.5f, 15, 1));
+        Assert.False(r.IsIntersectingBounds(40, 15, 1));
+        CElement_Polyline pl = new CElement_Polyline(null, null, new List<PointF> { new PointF(0, 0), new PointF(20, 0), new PointF(20, 20) }, null, false, null);
+        Assert.True(pl.IsIntersectingBounds(0.5f, 0.5f, 1));
+        Assert.Equal(CToolableSelection.ET.ET_Point, pl.coSelections[0].eT);
+        Assert.True(pl.IsIntersectingBounds(10, 0.5f, 1));
+        Assert.Equal(CToolableSelection.ET.ET_Edge, pl.coSelections[1].eT);
+        Assert.False(pl.IsIntersectingBounds(-10, 30, 1));
+    }
+
+    [Fact]
+    public void ZoomKeepsThePointUnderTheCursor()
+    {
+        CProject prj = new CProject("z", 800, 600, new CPaper("A4", 1169, 827));
+        CProject.CView v = prj.GetActView();
+        PointF before = v.GetConvertedReferencePoint(300, 200);
+        prj.ModifyZoom(M(300, 200, MouseButtons.None, 120));
+        PointF after = v.GetConvertedReferencePoint(300, 200);
+        Assert.Equal(before.X, after.X, 2);
+        Assert.Equal(before.Y, after.Y, 2);
+        prj.ModifyZoom(M(300, 200, MouseButtons.None, -120));
+        Assert.Equal(1f, prj.Page.ftScale, 4);
+        // Changing paper keeps the page size unscaled, whatever the zoom.
+        prj.ModifyZoom(M(300, 200, MouseButtons.None, 120));
+        float cx = prj.Page.cxLogOpt;
+        prj.SetPaper(new CPaper("A4", 1169, 827));
+        Assert.Equal(cx, prj.Page.cxLogOpt, 2);
+    }
+}
