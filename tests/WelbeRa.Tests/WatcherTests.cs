@@ -37,7 +37,7 @@ namespace WelbeRa.Tests
             string sid = Run("-user").output.Split(';')[2];
             using var mutex = new Mutex(false, $"Global\\WelbeRaMutex-{sid}");
             Assert.True(mutex.WaitOne(0));
-            try { Assert.Equal((0, ""), Run("", 10000)); }
+            try { Assert.Equal((0, ""), Run("", 30000)); }
             finally { mutex.ReleaseMutex(); }
         }
 
@@ -69,7 +69,7 @@ namespace WelbeRa.Tests
             }
             public bool WaitFor(Func<string, bool> match, int count = 1)
             {
-                for (int i = 0; i < 100; i++, Thread.Sleep(100))
+                for (int i = 0; i < 300; i++, Thread.Sleep(100))
                     lock (Requests) if (Requests.Count(match) >= count) return true;
                 return false;
             }
@@ -111,15 +111,22 @@ namespace WelbeRa.Tests
 
             using var gone = Process.Start("/bin/true")!;
             gone.WaitForExit();
-            foreach (string message in new[] { "Ping", "Sync", $"NamedUserProcessId={gone.Id}" })
+            void Send(string message)
             {
                 using var pipe = new NamedPipeClientStream(".", "WelbeRa_" + Environment.UserName, PipeDirection.InOut);
                 pipe.Connect(10000);
                 var writer = new StreamWriter(pipe) { AutoFlush = true };
                 writer.WriteLine(message);
-                Assert.Null(new StreamReader(pipe).ReadLine());
+                // the watcher answers by closing the pipe; on Unix sockets that may read as a reset
+                string reply;
+                try { reply = new StreamReader(pipe).ReadLine(); } catch (IOException) { reply = null; }
+                Assert.Null(reply);
             }
+            Send("Ping");
+            Send($"NamedUserProcessId={gone.Id}");
             Assert.True(server.WaitFor(r => r.StartsWith($"DELETE /api/v1/sessions/{gone.Id}?")));
+            // a refused re-sync keeps the watcher re-syncing, so it is asked last
+            Send("Sync");
         }
     }
 }

@@ -1,13 +1,9 @@
-using EC7.Controls.Primitives;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using netDxf;
-using BraveRex.Collections;
-using BraveRex.Common.Drawing;
-using BraveRex.Common.Numerics;
 using BraveRex.Controls;
 using BraveRex.Controls.Primitives;
 using Point = System.Windows.Point;

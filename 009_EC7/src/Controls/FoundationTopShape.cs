@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using BraveRex.Controls;
-using BraveRex.Controls.Annotations;
 using BraveRex.Controls.Primitives;
 using BraveRex.Media;
 
@@ -142,8 +141,8 @@ namespace EC7.Controls {
 			// Stores the scaled value, not the raw one. The old scaled value is read before it is
 			// overwritten so the overload receives both values.
 			double scaled = this.ScaleValue(newValue);
-			double oldValue = this.data.b1;
-			this.data.b1 = scaled;
+			double oldValue = ((dynamic)this.data).b1;
+			((dynamic)this.data).b1 = scaled;
 			this.Onb1Changed(oldValue, scaled);
 		}
 
@@ -195,7 +194,7 @@ namespace EC7.Controls {
 			// The raw b1 stays in the dependency property and only the scaled copy is stored in
 			// data. It is recomputed whenever the scale changes, because Onb1Changed fires only
 			// when b1 itself changes.
-			this.data.b1 = this.ScaleValue(this.b1);
+			((dynamic)this.data).b1 = this.ScaleValue(this.b1);
 		}
 	}
 }

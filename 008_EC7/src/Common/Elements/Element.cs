@@ -9,9 +9,6 @@ using BIMCommonUtils.Converters.Units;
 
 using BIMCommonUtils.ReportingServices;
 
-using BraveRex.Common;
-using BraveRex.Common.Converters;
-using BraveRex.Common.Reporting;
 using EC7.Common.Resources;
 
 namespace EC7.Common.Elements
@@ -60,6 +57,19 @@ namespace EC7.Common.Elements
 
         private ArrayList _Events =
             new ArrayList();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Element()
+        {
+            settings = Settings.Instance;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Element(String elementIndex)
+            : this()
+        {
+            _elementIndex = elementIndex;
+        }
 
         public String ElementIndex
         {

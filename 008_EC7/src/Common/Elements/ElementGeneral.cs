@@ -5,15 +5,17 @@ namespace EC7.Common.Elements
 	using System.Runtime.Serialization;
 	using BIMCommonUtils.Converters.Units;
 	using BIMCommonUtils.ReportingServices;
-	using FEKFAFNFCMNFHIKCIHDPKFNOBGLAJJNPOCIJ;
+	using BIMCommonUtils.Util;
 	
 	/// <summary>
 	/// Element data that raises change notifications, supplies its default values and fills report
 	/// fields. ElementAngle is held in radians.
 	/// </summary>
 	[Serializable()]
-	public class ElementGeneral : NotifyObject, OIOGMFIMMLNGEMIBICBBOFMGJLPCMCOINCAC, ISerializable
+	public class ElementGeneral : NotifyObject, IStateSerializable, ISerializable
 	{
+		protected string _elementIndex;
+		
 		private double _elementAngle;
 		
 		private double _ld1;

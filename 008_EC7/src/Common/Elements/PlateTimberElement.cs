@@ -2,7 +2,6 @@ namespace EC7.Common.Elements
 {
 	using System;
 	using EC7.Enums;
-	using FEKFAFNFCMNFHIKCIHDPKFNOBGLAJJNPOCIJ;
 	using System.Runtime.CompilerServices;
 	using System.Linq;
 	using System.Runtime.Serialization;
@@ -12,6 +11,12 @@ namespace EC7.Common.Elements
 	public class PlateTimberElement : BaseTimberElement
 	{
 		private TimberPlatesTypesEnum _materialType;
+		
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public PlateTimberElement(string elementIndex)
+			: base(elementIndex)
+		{
+		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SetMaterialType(TimberMaterialEnum material, string grade)

@@ -1,6 +1,5 @@
 namespace EC7.Common.Elements {
     using System;
-    using System.Linq;
     using System.Runtime.Serialization;
     using BIMCommonUtils;
     using BIMCommonUtils.Converters.Units;

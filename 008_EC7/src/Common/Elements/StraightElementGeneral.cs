@@ -1,8 +1,6 @@
 namespace EC7.Common.Elements {
     using System;
-    using System.Linq;
     using System.Runtime.Serialization;
-    using BIMCommonUtils;
     using BIMCommonUtils.Converters.Units;
     using BIMCommonUtils.ReportingServices;
 

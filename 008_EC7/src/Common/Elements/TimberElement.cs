@@ -1,11 +1,8 @@
 using System;
 using BIMCommonUtils.Converters.Units;
 using BIMCommonUtils.ReportingServices;
-using EC7.Common.SerializationProxies;
-using EC7.Common.Settings;
 using EC7.Common.Resources;
 using EC7.Enums;
-using EC7.Common.Elements.Constructions;
 
 namespace EC7.Common.Elements
 {
@@ -28,7 +25,7 @@ namespace EC7.Common.Elements
             get { return _woodType; }
             // Each setter raises a change notification for its own property so WPF bindings
             // refresh. The value is stored even when it is unchanged.
-            set { _woodType = value; NotifyPropertyChanged(() => WoodType); }
+            set { _woodType = value; NotifyPropertyChanged(nameof(WoodType)); }
         }
 
         /// <summary>
@@ -38,7 +35,7 @@ namespace EC7.Common.Elements
         public double Kh
         {
             get { return _kyEl; }
-            set { _kyEl = value; NotifyPropertyChanged(() => Kh); }
+            set { _kyEl = value; NotifyPropertyChanged(nameof(Kh)); }
         }
 
         /// <summary>
@@ -48,14 +45,14 @@ namespace EC7.Common.Elements
         public double W
         {
             get { return _w; }
-            set { _w = value; NotifyPropertyChanged(() => W);}
+            set { _w = value; NotifyPropertyChanged(nameof(W));}
         }
 
         private bool _kyAvailable;
         public bool KhAvailable
         {
             get { return _kyAvailable; }
-            set { _kyAvailable = value; NotifyPropertyChanged(() => KhAvailable); }
+            set { _kyAvailable = value; NotifyPropertyChanged(nameof(KhAvailable)); }
         }
 
         private bool _kyEnabled;
@@ -65,7 +62,7 @@ namespace EC7.Common.Elements
         public bool KhEnabled
         {
             get { return _kyEnabled; }
-            set { _kyEnabled = value; NotifyPropertyChanged(() => KhEnabled); }
+            set { _kyEnabled = value; NotifyPropertyChanged(nameof(KhEnabled)); }
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-namespace JALDAVO.Controls
+namespace EC7.Controls
 {
     using BraveRex.Controls;
     using System.Runtime.CompilerServices;
@@ -13,7 +13,7 @@ namespace JALDAVO.Controls
         }
 
         /// <summary>
-        /// This hook does nothing here. Subclasses override it to react after data.ex1 has already
+        /// This hook does nothing here. Subclasses override it to react after ((dynamic)data).ex1 has already
         /// been updated.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -31,8 +31,8 @@ namespace JALDAVO.Controls
             double newValue = base.ScaleValue(value);
             // The old value is read from the data model before the write, so the hook gets the
             // previous scaled value, not the previous property value.
-            double oldValue = data.ex1;
-            data.ex1 = newValue;
+            double oldValue = ((dynamic)data).ex1;
+            ((dynamic)data).ex1 = newValue;
             // Subclasses see both values in the model's scaled units, never the raw property
             // value.
             this.Onex1Changed(oldValue, newValue);
@@ -74,8 +74,8 @@ namespace JALDAVO.Controls
         private void Onl1Changed1(double value)
         {
             double newValue = base.ScaleValue(value);
-            double oldValue = data.l1;
-            data.l1 = newValue;
+            double oldValue = ((dynamic)data).l1;
+            ((dynamic)data).l1 = newValue;
             this.Onl1Changed(oldValue, newValue);
         }
 
@@ -110,8 +110,8 @@ namespace JALDAVO.Controls
         private void Onr1Changed1(double value)
         {
             double newValue = base.ScaleValue(value);
-            double oldValue = data.r1;
-            data.r1 = newValue;
+            double oldValue = ((dynamic)data).r1;
+            ((dynamic)data).r1 = newValue;
             this.Onr1Changed(oldValue, newValue);
         }
 
@@ -147,8 +147,8 @@ namespace JALDAVO.Controls
         {
             // The flag is copied unscaled because scale does not apply to a boolean.
             bool newValue = value;
-            bool oldValue = data.isCircCol;
-            data.isCircCol = newValue;
+            bool oldValue = ((dynamic)data).isCircCol;
+            ((dynamic)data).isCircCol = newValue;
             this.OnisCircColChanged(oldValue, newValue);
         }
 
@@ -184,8 +184,8 @@ namespace JALDAVO.Controls
             // ex1 and l1 in the data model from them after the base class has updated its own data
             // for the new scale.
             base.UpdateScaledData(scale);
-            data.ex1 = base.ScaleValue(this.ex1);
-            data.l1 = base.ScaleValue(this.l1);
+            ((dynamic)data).ex1 = base.ScaleValue(this.ex1);
+            ((dynamic)data).l1 = base.ScaleValue(this.l1);
         }
 
         public static readonly DependencyProperty ex1Property;
