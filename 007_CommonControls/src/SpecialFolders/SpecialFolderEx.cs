@@ -1,8 +1,8 @@
 namespace SpecialFolders
 {
     /// <summary>
-    /// Windows special folders by their CSIDL number (SHGetFolderPath). MyDocuments and Personal
-    /// share 5.
+    /// Several members share a value: MyDocuments and Personal are both 5, so converting 5 back to
+    /// a name may yield either.
     /// </summary>
     public enum SpecialFolderEx
     {

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Text;
+using SpecialFolders;
 
 namespace GeoSoilDatabase.DB.SpecialFolders
 {

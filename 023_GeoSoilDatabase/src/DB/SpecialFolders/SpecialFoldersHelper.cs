@@ -1,4 +1,5 @@
 using System.IO;
+using SpecialFolders;
 
 namespace GeoSoilDatabase.DB.SpecialFolders
 {
