@@ -137,13 +137,20 @@ namespace BraveRex.TechnicalDrawing
 			[XmlIgnore]
 			public CPaper.EOrientation eO;
 
+			[XmlIgnore]
 			public float cxUsedCA; // Used client area size in initial screen coordinates
+			[XmlIgnore]
 			public float cyUsedCA; // Used client area size in initial screen coordinates
+			[XmlIgnore]
 			public float ftScale;
 
+			[XmlIgnore]
 			public float cxLogOpt; // Optimal logical width of the page in scaled logical coordinates
+			[XmlIgnore]
 			public float cyLogOpt; // Optimal logical height of the page in scaled logical coordinates
+			[XmlIgnore]
 			public float xLogRef;
+			[XmlIgnore]
 			public float yLogRef;
 
 			[XmlIgnore]
@@ -456,6 +463,7 @@ namespace BraveRex.TechnicalDrawing
 			public CElement_Text ElScale;
 			[XmlIgnore]
 			public CToolableSelection SelectedPart;
+			[XmlIgnore]
 			public List<CElement> coElements;
 			public float ftScale;
 			[XmlIgnore]
@@ -908,7 +916,7 @@ namespace BraveRex.TechnicalDrawing
 
 		[XmlElement("Views")]
 		public List<CView> PropertyForSerialization_coViews { get { return coViews; } set { coViews = value; } }
-		[XmlArray("Page")]
+		[XmlElement("Page")]
 		public CPage PropertyForSerialization_Page { get { return Page; } set { Page = value; } }
 		[XmlElement("Name")]
 		public string PropertyForSerialization_sName { get { return sName; } set { sName = value; } }
@@ -925,19 +933,24 @@ namespace BraveRex.TechnicalDrawing
 
 		[XmlIgnore]
 		public int ActViewIx;
+		[XmlIgnore]
 		public CPage Page;
 		[XmlIgnore]
 		public int FullSizeViewIx;
 
 		// Project serializable properties on top of adjacent object collections
+		[XmlIgnore]
 		public string sName;
+		[XmlIgnore]
 		public List<CView> coViews; // Your logical views on the project (function-specific way of element organization)
 
 		[XmlIgnore]
 		public List<CTool> coActTools; // Construction chain - the smallest item (when empty - use current tool)
 		[XmlIgnore]
 		public CElement_View t_View;
+		[XmlIgnore]
 		public List<CPen> coPens;
+		[XmlIgnore]
 		public List<CBrush> coBrushes;
 		[XmlIgnore]
 		public int ActPenIx;

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
+using System.IO;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using BraveRex.TechnicalDrawing;
 using BraveRex.TechnicalDrawing.Graphical_elements;
 using BraveRex.TechnicalDrawing.Object_properties;
@@ -211,6 +213,32 @@ public class DrawingTests
             typeof(CFormApp).GetField("fn", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, (CFormApp.SaveDrawFromProject)(p => saved = p));
             Click(Field<ToolStripButton>(form, "toolStripButton3"));
             Assert.Same(prj, saved);
+        }
+    }
+
+    // EC7 keeps the drawing handed back (TechnicalDrawModel.Project) in its XML project file.
+    [Fact]
+    public void DrawingSavedByXmlSerializerOpensAgain()
+    {
+        StringWriter xml = new StringWriter();
+        XmlSerializer ser = new XmlSerializer(typeof(CProject));
+        using (CFormApp form = new CFormApp(Exchange()))
+            ser.Serialize(xml, CMain.GetActProject());
+        CProject prj = (CProject)ser.Deserialize(new StringReader(xml.ToString()));
+        using (CFormApp form = new CFormApp(prj))
+        {
+            Assert.Same(prj, CMain.GetActProject());
+            Assert.Equal("Pad", prj.sName);
+            Assert.Equal(CPaper.EOrientation.EO_Landscape, prj.Page.eO);
+            CProject.CView v = prj.coViews[0];
+            Assert.Equal(0.5f, v.ftScale);
+            Assert.Equal(new[] { typeof(CElement_Point), typeof(CElement_Line), typeof(CElement_Polyline), typeof(CElement_Triangle), typeof(CElement_Rectangle), typeof(CElement_Ellipse) },
+                v.coElements.ConvertAll(e => e.GetType()).ToArray());
+            Assert.Equal(3, ((CElement_Polyline)v.coElements[2]).coPts.Count);
+            Assert.Equal(Color.Blue.ToArgb(), v.coElements[1].p.Get(CPen.EState.ES_Normal, 1).Color.ToArgb());
+            using (Bitmap bmp = new Bitmap(760, 520))
+            using (Graphics g = Graphics.FromImage(bmp))
+                prj.Draw(g);
         }
     }
 

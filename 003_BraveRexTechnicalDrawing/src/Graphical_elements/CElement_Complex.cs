@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
 using System.Drawing;
+using System.Xml.Serialization;
 using BraveRex.TechnicalDrawing.Graphical_elements;
 using BraveRex.TechnicalDrawing.Object_properties;
 
@@ -15,8 +16,10 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 	{
 		// --- variable declaration --------------------------
 
+		[XmlIgnore]
 		public List<CBreakingPart> coBreakingParts;			// Declared as public because of serialization issues.
 
+		[XmlIgnore]
 		public List<CElement> coSubElements = null;			// Declared as public because of serialization issues.
 			
 		public bool fLockSubselecting = false;				// Declared as public because of serialization issues.

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Xml.Serialization;
 using System.Collections.Generic;
 
 using BraveRex.TechnicalDrawing.Math;
@@ -18,8 +19,10 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 		public static CPen _s_OnEdgeBPsPen = new CPen(Color.White, MConstants.c_ftDefaultBoundingpointSize, false);
 			
 		
+		[XmlIgnore]
 		public List<CBreakingPart> coBreakingParts = new List<CBreakingPart>();				// Declared as public because of serialization issues.
 		
+		[XmlIgnore]
 		public List<CSection> coSections = new List<CSection>();								// Declared as public because of serialization issues.
 		
 		public bool fFilled = false;															// Declared as public because of serialization issues.

@@ -22,6 +22,7 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 
 	public class CElement_Simple: CElement
 	{
+		[XmlIgnore]
 		public	List<PointF>	coPts;
 		public	List<PointF>	PropertyForSerialization_coPts         { get { return( coPts ); } set { coPts = value; } }
 

@@ -1,7 +1,5 @@
 using System.Windows;
 using BraveRex.Controls.Primitives;
-using EC7.Controls.Shapes;
-using EC7.Models.Pieces;
 namespace EC7.Controls
 {
 /// <summary>

@@ -1,7 +1,5 @@
 using System.Windows;
 using BraveRex.Controls.Primitives;
-using BraveRex.Common.Extensions;
-using EC7.Controls.Shapes;
 namespace EC7.Controls
 {
 /// <summary>

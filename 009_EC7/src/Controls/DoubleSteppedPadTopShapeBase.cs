@@ -2,10 +2,7 @@ using System.Windows;
 using System.Windows.Media;
 using BraveRex.Controls;
 using BraveRex.Controls.Primitives;
-using BraveRex.Drawing.Configuration;
-using EC7.Drawing.Configuration;
 using EC7.Media;
-using EC7.Extensions;
 
 namespace EC7.Controls
 {

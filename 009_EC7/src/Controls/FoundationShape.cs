@@ -43,7 +43,7 @@ namespace EC7.Controls
         protected static readonly PointCollection arrowPattern;
         protected static readonly Size arrowPatternSize;
 
-        protected object data;
+        protected dynamic data;
 
         protected readonly ShapePartContainer<IShapePart> decorations;
         protected readonly ShapePartContainer<LabelShapePart> decorationLabels;
@@ -236,6 +236,7 @@ namespace EC7.Controls
             // solid X and Y axes.
             axialLinePen.DashStyle = DashStyles.DashDot;
 
+            data = CreateData();
             // UpdateSize is abstract and runs here, before the derived constructor body and before
             // decorations and decorationLabels exist, so overrides must not rely on either.
             UpdateSize();
@@ -254,6 +255,19 @@ namespace EC7.Controls
             // Dimensions are not initialized automatically until isNeedToInitializeDimensions is
             // set to true.
             dimensionDrawer.isNeedToInitializeDimensions = false;
+        }
+        /// <summary>
+        /// Each shape keeps its scaled sizes in the nested Data type that it, or the nearest base
+        /// declaring one, defines; data holds a boxed instance of it.
+        /// </summary>
+        object CreateData()
+        {
+            for (var type = GetType(); type != null; type = type.BaseType)
+            {
+                var dataType = type.GetNestedType("Data", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+                if (dataType != null) return Activator.CreateInstance(dataType);
+            }
+            return null;
         }
         void FoundationShape_Initialized(object sender, EventArgs e)
         {

@@ -49,7 +49,7 @@ namespace EC7.Controls
                     break;
             }
             // 重新计算顶图形矩形。
-            ColumnRect = GetPlotRect(data.b, data.ey, data.b1, newValue);
+            ColumnRect = GetPlotRect(GeometryRect, data.ey, data.b1, newValue);
 
             // The column rectangle is recomputed with the new side before the base class handles
             // the change.
@@ -92,7 +92,7 @@ namespace EC7.Controls
         protected virtual void Onb1Changed(double oldValue, double newValue)
         {
             // 重新计算顶图形矩形。
-            ColumnRect = GetPlotRect(data.b, data.ey, newValue
+            ColumnRect = GetPlotRect(GeometryRect, data.ey, newValue
                 , SectionSide);
         }
 
@@ -158,7 +158,7 @@ namespace EC7.Controls
             }
 
             // 重新计算顶图形矩形。
-            ColumnRect = GetPlotRect(data.b, newValue, data.b1, SectionSide);
+            ColumnRect = GetPlotRect(GeometryRect, newValue, data.b1, SectionSide);
         }
 
         protected override void OnGeometryRectChanged(Rect oldValue, Rect newValue)
@@ -166,7 +166,7 @@ namespace EC7.Controls
             base.OnGeometryRectChanged(oldValue, newValue);
 
             // 重新计算顶图形矩形。
-            ColumnRect = GetPlotRect(data.b, data.ey, data.b1, SectionSide);
+            ColumnRect = GetPlotRect(GeometryRect, data.ey, data.b1, SectionSide);
         }
 
         protected override void UpdateScaledData(double scale)

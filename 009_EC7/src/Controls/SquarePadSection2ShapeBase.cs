@@ -28,7 +28,7 @@ namespace EC7.Controls
 
             // The column outline is recalculated before the base handler runs, so the base sees
             // the rectangle for the new side.
-            ColumnRect = SquareBoundByY(data.Bounds, data.ey, data.b2, newValue);
+            ColumnRect = GetPlotRect(GeometryRect, data.ey, data.b2, newValue);
             base.OnSectionSideChanged(oldValue, newValue);
         }
 
@@ -65,7 +65,7 @@ namespace EC7.Controls
 
         protected virtual void Onb2Changed(double oldValue, double newValue)
         {
-            ColumnRect = SquareBoundByY(data.Bounds, data.ey, newValue, SectionSide);
+            ColumnRect = GetPlotRect(GeometryRect, data.ey, newValue, SectionSide);
         }
 
         public double b2 
@@ -115,14 +115,14 @@ namespace EC7.Controls
                 }
             }
 
-            ColumnRect = SquareBoundByY(data.Bounds, newValue, data.b2, SectionSide);
+            ColumnRect = GetPlotRect(GeometryRect, newValue, data.b2, SectionSide);
         }
 
         protected override void OnGeometryRectChanged(Rect oldValue, Rect newValue)
         {
             base.OnGeometryRectChanged(oldValue, newValue);
 
-            ColumnRect = SquareBoundByY(data.Bounds, data.ey, data.b2, SectionSide);
+            ColumnRect = GetPlotRect(GeometryRect, data.ey, data.b2, SectionSide);
         }
 
         protected override void UpdateScaledData(double scale)

@@ -94,7 +94,7 @@ namespace EC7.Controls
         {
             // The step is recalculated first, because the mirrored eccentricity depends on the new
             // side.
-            StepRect = CalculateStepRect(data.B, data.B1, data.ey, data.h, data.h1, SectionSide);
+            StepRect = CalculateStepRect(AxesCenter + ZeroOffset, data.B, data.B1, data.ey, data.h, data.h1, SectionSide);
             var dimensions = dimensionDrawer.Dimensions;
             // The previous h1 dimension is removed before a new one is built, so only one stays in
             // the collection after a side change.
@@ -181,7 +181,7 @@ namespace EC7.Controls
 
         protected virtual void OnB1Changed(double oldValue, double newValue)
         {
-            StepRect = CalculateStepRect(data.B, newValue, data.ey, data.h, data.h1, SectionSide);
+            StepRect = CalculateStepRect(AxesCenter + ZeroOffset, data.B, newValue, data.ey, data.h, data.h1, SectionSide);
             dimensionDrawer.UpdateLayout(false);
         }
 
@@ -199,7 +199,7 @@ namespace EC7.Controls
         {
             base.OneyChanged(oldValue, newValue);
             // The new eccentricity is passed directly because the step position depends on it.
-            StepRect = CalculateStepRect(data.B, data.B1, newValue, data.h, data.h1, SectionSide);
+            StepRect = CalculateStepRect(AxesCenter + ZeroOffset, data.B, data.B1, newValue, data.h, data.h1, SectionSide);
             InvalidateArrange();
         }
 

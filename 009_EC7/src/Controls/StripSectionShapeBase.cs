@@ -53,7 +53,7 @@ namespace EC7.Controls
         {
             // The column outline depends on both the offset and b1, so it is recomputed with the
             // current data.ey.
-            ColumnRect = CoerceColumnRect(data.ColumnRect, data.ey, newValue, SectionSide);
+            ColumnRect = GetPlotRect(GeometryRect, data.ey, newValue, SectionSide);
         }
 
         protected override void OneyChanged(double oldValue, double newValue)
@@ -96,13 +96,13 @@ namespace EC7.Controls
                 }
             }
 
-            ColumnRect = CoerceColumnRect(data.ColumnRect, newValue, data.b1, SectionSide);
+            ColumnRect = GetPlotRect(GeometryRect, newValue, data.b1, SectionSide);
         }
 
         protected override void OnGeometryRectChanged(Rect oldValue, Rect newValue)
         {
             base.OnGeometryRectChanged(oldValue, newValue);
-            ColumnRect = CoerceColumnRect(data.ColumnRect, data.ey, data.b1, SectionSide);
+            ColumnRect = GetPlotRect(GeometryRect, data.ey, data.b1, SectionSide);
         }
 
         protected override void UpdateScaledData(double scale)

@@ -585,12 +585,12 @@ namespace EC7.Media
             this.geometricVisual = new DrawingVisual();
             // These are the initial captions. Setting Text later overwrites both with the same
             // string.
-            this.label1 = new LabelShapePart(Localizer.Localize(3486))
+            this.label1 = new LabelShapePart(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3486))
             {
                 AreaHeight = 20,
                 TextAlignment = TextAlignment.Center,
             };
-            this.label2 = new LabelShapePart(Localizer.Localize(3502))
+            this.label2 = new LabelShapePart(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3502))
             {
                 AreaHeight = 20,
                 TextAlignment = TextAlignment.Center,

@@ -1,6 +1,6 @@
 namespace EC7.Models
 {
-    using EC7.Calculation.Calc;
+    using static EC7.Calculation.Calc;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
 

@@ -183,7 +183,7 @@ namespace EC7.Models
         {
             // The copy is whatever XMLClone produces from this instance, so callers get a separate
             // SoilModel object.
-            return this.XMLClone();
+            return BraveRex.Data.DeepCloner.XMLClone(this);
         }
 
 

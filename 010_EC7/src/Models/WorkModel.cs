@@ -6,7 +6,6 @@ using BraveRex.Reporting;
 using CommonControls;
 using BraveRex.Controls.Dialogs.Model;
 using BraveRex.Common;
-using Spec = BraveRex.Data.Specification;
 using BraveRex.Data;
 
 namespace EC7.Models

@@ -16,7 +16,7 @@ namespace BraveRex.Data
 
         public static string LastError => mLastError;
 
-        public static T DeepClone<T>(T original)
+        public static T DeepClone<T>(this T original)
                         where T : BaseData
         {
             // Every call resets LastError first, so a stale message from an earlier failure is

@@ -19,5 +19,16 @@ namespace BraveRex.Data
 		public MaterialList(bool useClone) : base(useClone)
 		{
 		}
+
+		/// <summary>
+		/// A new selector attached to this list.
+		/// </summary>
+		public MaterialSelector CreateSelector()
+		{
+			MaterialSelector selector = new MaterialSelector();
+			selector.EnforceFilter = EnforceFilter;
+			Selectors.Add(selector);
+			return selector;
+		}
 	}
 }

@@ -43,6 +43,12 @@ namespace BraveRex.Data
 			_selectors.CollectionChanged += OnSelectorsCollectionChanged;
 		}
 
+		/// <summary>
+		/// Whether the selectors this collection creates filter their view.
+		/// </summary>
+		[XmlIgnore]
+		public bool EnforceFilter { get; set; } = true;
+
 		public ObservableCollection<T> Items
 		{
 			get { return _items; }

@@ -967,6 +967,16 @@ namespace BraveRex.Data
 
 
         /// <summary>
+        /// Rectangular (box) tubes: the code between the H-sections and the circular tube.
+        /// </summary>
+        private int[] SectionRectTubeFilter =>
+            new[]
+            {
+                35
+            };
+
+
+        /// <summary>
         /// A - 2*b*tf + (tw + 2r)*tf. For A=5000, b=100, tf=10, tw=6, r=12 this gives 5000 - 2000 +
         /// 300 = 3300.
         /// </summary>

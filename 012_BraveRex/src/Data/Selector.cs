@@ -160,6 +160,28 @@ namespace BraveRex.Data
             }
         }
 
+        public Selector()
+        {
+            m_View = new CollectionViewSource();
+        }
+
+        bool m_EnforceFilter;
+        /// <summary>
+        /// While set, the view shows only the items CheckFilter accepts.
+        /// </summary>
+        [XmlIgnore]
+        public bool EnforceFilter
+        {
+            get { return m_EnforceFilter; }
+            set
+            {
+                if (m_EnforceFilter == value) return;
+                m_EnforceFilter = value;
+                if (value) m_View.Filter += m_View_Filter; else m_View.Filter -= m_View_Filter;
+                Refresh();
+            }
+        }
+
         public bool Refresh()
         {
             bool res;

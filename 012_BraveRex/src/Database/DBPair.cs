@@ -47,6 +47,12 @@ namespace BraveRex.Database
 
 		#region Constructors
 
+		public DBPair(string fullPath, string description)
+		{
+			_fullPath = fullPath;
+			_description = description;
+		}
+
 		public DBPair(string fullPath, string cultureName, string dbPrefix)
 		{
 			Init(fullPath, cultureName, dbPrefix, null);

@@ -61,6 +61,9 @@ namespace BraveRex.Database
         // Query that selects materials of one type.
         private static readonly string MaterialDatabaseQueryType;
 
+        // Parameter of MaterialDatabaseQueryType that takes the type.
+        private static readonly string TypeParameter;
+
         // Format of the whole type list.
         private static readonly string TypeListFormat;
 
@@ -628,6 +631,7 @@ namespace BraveRex.Database
                     {
                         // command type.
                         myCommand.CommandType = CommandType.Text;
+                        myCommand.Parameters.AddWithValue(TypeParameter, (int)SelectedType);
 
                         // Items database tabels.
                         SQLiteDataReader myItem = myCommand.ExecuteReader();
@@ -700,7 +704,7 @@ namespace BraveRex.Database
         public MaterialDatabase()
         {
             // Get base folder path for .cer project.
-            string CerDatabaseFolderPath = Workspace.GetDataFolder(Workspace.SubFolderType.MaterialData);
+            string CerDatabaseFolderPath = Workspace.GetDataFolder(Workspace.SubFolderType.Materials);
 
             // Get names of the current language.
             string englishDatabasePath = Culture.CurrentNationalAnnexName;
@@ -771,17 +775,65 @@ namespace BraveRex.Database
             materialTypes = new SortedList<Material.MaterialType, String>();
 
             // Create lits.
-            materialTypes.Add(Material.MaterialType.Timber, BraveRex.Properties.Resources.Wood);
+            materialTypes.Add(Material.MaterialType.Wood, BraveRex.Properties.Resources.Wood);
             materialTypes.Add(Material.MaterialType.Aluminium, BraveRex.Properties.Resources.Aluminium);
 
             materialTypes.Add(Material.MaterialType.Others, BraveRex.Properties.Resources.Others);
             materialTypes.Add(Material.MaterialType.Reinforcement, BraveRex.Properties.Resources.Reinforcement);
 
             // Select default value.
-            selectedType = Material.MaterialType.Timber;
+            selectedType = Material.MaterialType.Wood;
 
             // Create new list
             DBConnect();
+        }
+
+        /// <summary>
+        /// The dialog's data for the project's materials, offering only the given types (all the
+        /// default types when none are given).
+        /// </summary>
+        public MaterialDatabase(MaterialList projectMaterials, Material.MaterialType[] filter)
+            : this()
+        {
+            project = projectMaterials;
+            if (project != null)
+                projectSelector = project.CreateSelector();
+
+            if (filter != null && filter.Length > 0)
+            {
+                SortedList<Material.MaterialType, string> allTypes = materialTypes;
+                materialTypes = new SortedList<Material.MaterialType, string>();
+                foreach (Material.MaterialType type in filter)
+                {
+                    string name;
+                    // The default list leaves out steel and concrete.
+                    if (!allTypes.TryGetValue(type, out name))
+                        name = type == Material.MaterialType.Concrete ? Resources.Concrete : Resources.Steel;
+                    materialTypes[type] = name;
+                }
+                selectedType = filter[0];
+                DBConnect();
+            }
+        }
+
+        static MaterialDatabase()
+        {
+            // The shipped material files: Materials_<name>.db3, one table Materials, one column
+            // per field below (MaterialDatabase.sql).
+            DatabaseShortName = "Materials_";
+            DatabasePattern = "Materials_*.db3";
+            TypeParameter = "@type";
+            MaterialDatabaseQueryType = "SELECT * FROM Materials WHERE TYPE = @type ORDER BY NAME";
+            DESCRIPTION = "DESCRIPTION";
+            TYPE = "TYPE";
+            NAME = "NAME";
+            E = "E";
+            NU = "NU";
+            KIRCHOFF = "KIRCHOFF";
+            RO = "RO";
+            RE = "RE";
+            RT = "RT";
+            RESERVE = "RESERVE";
         }
 
         // Compare materials by name.

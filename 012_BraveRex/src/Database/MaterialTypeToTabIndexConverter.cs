@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 
-using BraveRex.Data.Material;
+using static BraveRex.Data.Material;
 
 namespace BraveRex.Database
 {

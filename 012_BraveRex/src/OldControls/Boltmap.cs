@@ -5,7 +5,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Collections.Generic;
-using OldDraw;
 
 namespace BraveRex.OldControls
 {
@@ -147,7 +146,7 @@ namespace BraveRex.OldControls
 				scTran.ScaleX = scaleFactor;
 				scTran.ScaleY = scaleFactor;
 
-				BraveRex.Common.DrawCanvasUtils.ModifyTransPoint(InsertionPoint, transPoint, scaleFactor);
+				DrawCanvasUtils.ModifyTransPoint(InsertionPoint, transPoint, scaleFactor);
 			}
 		}
 		public double StrockeThickness
@@ -575,7 +574,7 @@ namespace BraveRex.OldControls
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void DrawPolarMap()
 		{
-			List<Point> points = new List<Point>(BraveRex.Common.DrawCanvasUtils.GetCirclePoints(radius, rotAngle, origin, boltsCount));
+			List<Point> points = new List<Point>(DrawCanvasUtils.GetCirclePoints(radius, rotAngle, origin, boltsCount));
 
 			switch (viewType)
 			{

@@ -274,7 +274,7 @@ namespace BraveRex.OldControls
             {
                 text = value;
                 TextBlock.Text = value;
-                TextBlock.HorizontalAlignment = WelbeRa.Left;
+                TextBlock.HorizontalAlignment = HorizontalAlignment.Left;
                 TextBlock.VerticalAlignment = VerticalAlignment.Center;
             }
         }

@@ -1,4 +1,3 @@
-using BraveRex.Common.STDClasses;
 using SST = System.String;
 
 namespace BraveRex.OldControls
@@ -9,7 +8,6 @@ namespace BraveRex.OldControls
     using System.Windows;
     using System.Windows.Shapes;
     using System.Windows.Input;
-    using BraveRex.Common.Observatories;
     using System.Runtime.CompilerServices;
 
     public class Marks : IDraw
@@ -81,7 +79,7 @@ namespace BraveRex.OldControls
             {
                 text = value;
                 textBox.Text = value;
-                textBox.HorizontalAlignment = WelbeRa.Left;
+                textBox.HorizontalAlignment = HorizontalAlignment.Left;
                 textBox.VerticalAlignment = VerticalAlignment.Center;
             }
         }

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
-using BraveRex.OldControls.Input;
+using BraveRex.Controls.Input;
 
 namespace BraveRex.OldControls
 {
@@ -309,7 +309,7 @@ namespace BraveRex.OldControls
             textTb = GetTemplateChild(NTEXT) as TextBox;
             if (textTb != null)
             {
-                Binding b = new Binding("Text");
+                Binding b = new Binding("Value");
                 b.Source = this;
                 b.Mode = BindingMode.TwoWay;
                 b.BindsDirectlyToSource = true;

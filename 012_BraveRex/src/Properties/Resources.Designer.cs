@@ -482,6 +482,18 @@ namespace BraveRex.Properties {
             }
         }
         
+        public static string ImageStore_PutImageError {
+            get {
+                return ResourceManager.GetString("ImageStore_PutImageError", resourceCulture);
+            }
+        }
+        
+        public static string ImageStore_PutImageFromFileError {
+            get {
+                return ResourceManager.GetString("ImageStore_PutImageFromFileError", resourceCulture);
+            }
+        }
+        
         public static string IOError {
             get {
                 return ResourceManager.GetString("IOError", resourceCulture);

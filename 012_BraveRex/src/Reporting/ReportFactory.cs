@@ -9,12 +9,10 @@ using System.Windows.Media.Imaging;
 using System.Windows.Input;
 using BraveRex.Data.Personalization;
 using System.Collections.Specialized;
-using BraveRex.Core;
 using System.IO;
 using System.Text;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
-using BraveRex.Controls.Viewers.Documents.Rendering.Core;
 using System.Runtime.InteropServices;
 
 namespace BraveRex.Reporting

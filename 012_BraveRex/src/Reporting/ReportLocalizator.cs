@@ -5,11 +5,9 @@ namespace BraveRex.Reporting
     using System.Windows;
 
     using BraveRex.Common;
-    using BraveRex.Reporting.LocalizationResources;
 
     using System.IO;
     using System.Text.RegularExpressions;
-    using BraveRex.Controls.Viewers.Reports;
 
     /// <summary>
     /// Слой локализации отчета.

@@ -47,7 +47,7 @@ namespace GeoSoilProfile.SoilViewer
             // index. With Count 5, i takes 0 and 2, giving two labels.
             for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i += 2)
             {
-                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG.Add(new TextBlock { Text = NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(i + 1).ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD), Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush, FontSize = 10.0 });
+                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG.Add(new TextBlock { Text = GetResultValue(i + 1).ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotCoefficientOfSubgradeReactionByLength), Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush, FontSize = 10.0 });
                 MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[num3].SetValue(Panel.ZIndexProperty, 100);
                 // The label sits 13 above its line, which keeps it clear of the label drawn at the
                 // line's own Y.
@@ -56,7 +56,7 @@ namespace GeoSoilProfile.SoilViewer
                 num3++;
             }
 
-            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(new TextBlock { Text = NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(0).ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD), Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush, FontSize = 10.0 });
+            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(new TextBlock { Text = GetResultValue(0).ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotCoefficientOfSubgradeReactionByLength), Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush, FontSize = 10.0 });
             NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Panel.ZIndexProperty, 100);
             NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0].Y1);
             NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0].X1 + 8.0);
@@ -68,10 +68,10 @@ namespace GeoSoilProfile.SoilViewer
             // not labelled twice.
             for (int j = 2; j < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; j += 2)
             {
-                double num = NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(j);
-                if (num != NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(j - 1))
+                double num = GetResultValue(j);
+                if (num != GetResultValue(j - 1))
                 {
-                    NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(new TextBlock { Text = num.ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD), Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush, FontSize = 10.0 });
+                    NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(new TextBlock { Text = num.ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotCoefficientOfSubgradeReactionByLength), Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush, FontSize = 10.0 });
                     NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num3].SetValue(Panel.ZIndexProperty, 100);
                     NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num3].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num4].Y1);
                     NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num3].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num4].X1 + 8.0);
@@ -165,7 +165,7 @@ namespace GeoSoilProfile.SoilViewer
             {
                 PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL.Add(new TextBlock
                 {
-                    Text = LGEOBAPPIBGMDOOJEFMFMIMGEAMGIBGGKHBK(num).ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD),
+                    Text = GetAlternateResultValue(num).ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotForceBySquareLength),
                     Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush,
                     FontSize = 10.0
                 });
@@ -193,15 +193,15 @@ namespace GeoSoilProfile.SoilViewer
         {
             if (ChartMode == ChartMode.Ks || ChartMode == ChartMode.Kw)
             {
-                HDEODOKHLDPBFLCGGGADMKLPFAINCFCDGLPG();
-                OMNKGPMCJEPENMHFNPHFLLHEJOPOJOPPHDAJ();
+                DrawValues();
+                DrawMaskLine();
             }
             else
             {
-                FHFKJFFHDGKHPECEAFEFKEOIJGDOGNIOAKNE();
+                PlaceSegmentMarkers();
             }
 
-            MLELDPDHGBJNCPFIABIJFKPMNMGNBMEGJECB();
+            PlaceEndMarkers();
         }
         #endregion CREATION OF CHART ELEMENTS
     }

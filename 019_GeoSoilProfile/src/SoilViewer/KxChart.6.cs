@@ -32,11 +32,11 @@ namespace GeoSoilProfile.SoilViewer
                 case Resource.ChartMode.Kxy:
                     return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c].Kxy;
                 case Resource.ChartMode.Ks:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c].Ks;
+                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c].Kxx;
                 case Resource.ChartMode.Kw:
                     return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c].Kxy;
                 default:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c].Ks;
+                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c].Kxx;
             }
         }
 
@@ -46,15 +46,15 @@ namespace GeoSoilProfile.SoilViewer
             switch (this.ChartMode)
             {
                 case Resource.ChartMode.Kxx:
-                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].Kxx;
+                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].kxx;
                 case Resource.ChartMode.Kxy:
-                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].Kxy;
+                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].kxy;
                 case Resource.ChartMode.Ks:
-                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].Kxx;
+                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].kxx;
                 case Resource.ChartMode.Kw:
-                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].Kxy;
+                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].kxy;
                 default:
-                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].Kxx;
+                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].kxx;
             }
         }
 
@@ -68,11 +68,11 @@ namespace GeoSoilProfile.SoilViewer
                 case Resource.ChartMode.Kxy:
                     return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(k => k.Kxy).Max();
                 case Resource.ChartMode.Ks:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(k => k.Ks).Max();
+                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(k => k.Kxx).Max();
                 case Resource.ChartMode.Kw:
                     return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(k => k.Kxy).Max();
                 default:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(k => k.Ks).Max();
+                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(k => k.Kxx).Max();
             }
         }
 
@@ -132,7 +132,7 @@ namespace GeoSoilProfile.SoilViewer
                 {
                     // Layer depths are stored as negative AlphaX, so negating AlphaX gives a
                     // positive depth.
-                    e = -this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num + 1].AlphaX;
+                    e = -this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num + 1].Z;
                     i = this.GetResultValue(num + 1);
                     return true;
                 }
@@ -147,9 +147,9 @@ namespace GeoSoilProfile.SoilViewer
         {
             for (int num = 0; num < this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; num++)
             {
-                if (num > 0 && -this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].AlphaX > c)
+                if (num > 0 && -this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z > c)
                 {
-                    return new Point(-this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num - 1].AlphaX, this.GetResultValue(num - 1));
+                    return new Point(-this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num - 1].Z, this.GetResultValue(num - 1));
                 }
             }
             return default(Point);
@@ -160,9 +160,9 @@ namespace GeoSoilProfile.SoilViewer
         {
             for (int num = 0; num < this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; num++)
             {
-                if (-this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].AlphaX > c)
+                if (-this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z > c)
                 {
-                    return new Point(-this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].AlphaX, this.GetResultValue(num));
+                    return new Point(-this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z, this.GetResultValue(num));
                 }
             }
             return default(Point);

@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using GeoSoilDatabase.Utils;
-using GeoSoilDatabase.Entities;
-using BIMCommonUtils.Converters.Units;
 
 namespace GeoSoilProfile.SoilViewer
 {
@@ -41,14 +38,12 @@ namespace GeoSoilProfile.SoilViewer
 
 
             //calculate maximum values
-            CalculateMaxXX();
+            CalculateMaxScaleValue();
             // A value of zero or less skips all drawing, as the NaN case does.
             if (this.AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL > 0)
             {
-                CalculateMaxZ();
-                CalculateMaxKxy();
-                CalculateMinAndMaxKxx();
-                CalculatePoints();
+                PositionAxisLines();
+                PositionGridPoints();
 
                 // Height spans the first to the last element's top, plus 1.5: tops 10 and 210 give
                 // 201.5. An empty list throws here.
@@ -58,13 +53,13 @@ namespace GeoSoilProfile.SoilViewer
                 this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.SetValue(Canvas.TopProperty, (double)this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[0].GetValue(Canvas.TopProperty) + 1.5);
 
                 //draw th horizontal lines
-                DrawXXHorizontalLine();
-                DrawViewerHorizontalLines();
-                DrawLevelLines(mainLevelLines);
+                ChangeCrvLines();
+                ChangeScaleLines();
+                UpdateLevelLines(mainLevelLines);
 
-                DrawMaxKxy();
-                InitializeKxyZero();
-                DrawLen(mainLevelLines, tmpLevel);
+                UpdateDepthLabels();
+                UpdateObservedValueLabels();
+                UpdateMeasuredLines(mainLevelLines, tmpLevel);
                 ReMapLevels();
             }
         }

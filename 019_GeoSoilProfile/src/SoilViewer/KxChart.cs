@@ -2,98 +2,91 @@ namespace GeoSoilProfile.SoilViewer
 {
     using System.Windows.Shapes;
     using System;
-    using GeoSoilProfile.LayerInfoPanel;
     using System.Linq;
     using System.Collections.Generic;
     using System.Windows.Media;
     using System.Collections.ObjectModel;
     using System.Windows.Controls;
     using System.Windows;
-    using BIMCommonUtils;
     using BIMCommonUtils.Controls;
-    using BIMCommonUtils.Extensions;
-    using BIMCommonUtils.Units;
     using BIMCommonUtils.Converters.Units;
-    using GeoSoilDatabase;
-    using GeoSoilProfile.ChartControl;
-    using BIMCommonUtils.Mathematics;
     using GeoSoilProfile.SoilViewer.Resource;
 
     public partial class KxChart
     {
-        private ObservableCollection<KResults> kxResults;
+        private ObservableCollection<KResults> DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH;
 
-        private ObservableCollection<kResults> kResultItems;
+        private ObservableCollection<kResults> FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA;
 
-        private List<LightweightParameterTextBlock> parameterLabels;
+        private List<LightweightParameterTextBlock> DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG;
 
-        private List<LevelLine> levelLines;
+        private List<LevelLine> LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC;
 
-        private List<TextBlock> levelTexts;
+        private List<TextBlock> MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG;
 
-        private List<TextBlock> levelValueTexts;
+        private List<TextBlock> NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL;
 
-        private List<TextBlock> levelNameTexts;
+        private List<TextBlock> PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL;
 
-        private List<Ellipse> pointMarkers;
+        private List<Ellipse> AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM;
 
-        private List<Line> valueLines;
+        private List<Line> FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO;
 
-        private List<Line> horizontalLines;
+        private List<Line> PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI;
 
-        private List<Line> verticalLines;
+        private List<Line> BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ;
 
-        private List<Polygon> fillPolygons;
+        private List<Polygon> GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL;
 
-        private List<Polyline> outlinePolylines;
+        private List<Polyline> FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC;
 
-        private List<Line> areaLines;
+        private List<Line> CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN;
 
-        private List<Polygon> areaPolygons;
+        private List<Polygon> BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN;
 
-        private List<Polyline> areaPolylines;
+        private List<Polyline> AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK;
 
-        private System.Windows.Shapes.Line zeroLine;
+        private System.Windows.Shapes.Line HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL;
 
-        private System.Windows.Shapes.Line axisLine;
+        private System.Windows.Shapes.Line JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI;
 
-        private List<double> depthValues;
+        private List<double> MHPNADPNLENCIOOBDIGOFNHOLLBCJHCHBEJA;
 
-        private Dictionary<int, double> lowerValues;
+        private Dictionary<int, double> JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC;
 
-        private Dictionary<int, double> upperValues;
+        private Dictionary<int, double> MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA;
 
-        private System.Windows.Shapes.Rectangle frameRectangle;
+        private System.Windows.Shapes.Rectangle KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP;
 
-        private System.Windows.Shapes.Path outlinePath;
+        private System.Windows.Shapes.Path FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB;
 
-        private LightweightParameterTextBlock maxValueLabel;
+        private LightweightParameterTextBlock NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN;
 
-        private LightweightParameterTextBlock minValueLabel;
+        private LightweightParameterTextBlock KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP;
 
-        private double offsetX;
+        private double ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
 
-        private double offsetY;
+        private double EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
 
-        private double unitFactor;
+        private double MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF;
 
-        private double maxScaleValue;
+        private double AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
 
-        private double scaleFactor;
+        private double FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI;
 
         private System.Windows.Media.DoubleCollection dashArray;
 
-        private Polyline springLine;
+        private Polyline CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL;
 
         private Polyline plainLine;
 
-        private Polyline springSymbol;
+        private Polyline DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC;
 
-        private System.Windows.Shapes.Polygon arrowHead;
+        private System.Windows.Shapes.Polygon BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI;
 
-        private ViewerSettings viewerSettings;
+        private ViewerSettings HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL;
 
-        private RobotUnitSettings unitSettings;
+        private RobotUnitSettings IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD;
 
         private ChartMode chartMode;
 
@@ -134,56 +127,56 @@ namespace GeoSoilProfile.SoilViewer
 
             // A 50-unit legend line with a single zigzag between x = 12 and x = 18 that swings 3
             // units above and below the axis.
-            springLine.Points.Add(new Point(0, 0));
-            springLine.Points.Add(new Point(12, 0));
-            springLine.Points.Add(new Point(14, -3));
-            springLine.Points.Add(new Point(16, 3));
-            springLine.Points.Add(new Point(18, 0));
-            springLine.Points.Add(new Point(50, 0));
-            springLine.Stroke = viewerSettings.chartTextBrush;
-            ep(springLine, 1d);
+            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points.Add(new Point(0, 0));
+            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points.Add(new Point(12, 0));
+            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points.Add(new Point(14, -3));
+            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points.Add(new Point(16, 3));
+            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points.Add(new Point(18, 0));
+            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points.Add(new Point(50, 0));
+            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
+            ep(CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL, 1d);
 
             // A straight 50-unit legend line, drawn twice as thick as the spring line.
             plainLine.Points.Add(new Point(0, 0));
             plainLine.Points.Add(new Point(50, 0));
-            plainLine.Stroke = viewerSettings.chartTextBrush;
+            plainLine.Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
             ep(plainLine, 2d);
 
             // Only the zigzag part of the spring line, ending at x = 18 with no tail.
-            springSymbol.Points.Add(new Point(0, 0));
-            springSymbol.Points.Add(new Point(12, 0));
-            springSymbol.Points.Add(new Point(14, -3));
-            springSymbol.Points.Add(new Point(16, 3));
-            springSymbol.Points.Add(new Point(18, 0));
-            springSymbol.Stroke = viewerSettings.chartTextBrush;
-            ep(springSymbol, 1.0d);
+            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points.Add(new Point(0, 0));
+            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points.Add(new Point(12, 0));
+            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points.Add(new Point(14, -3));
+            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points.Add(new Point(16, 3));
+            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points.Add(new Point(18, 0));
+            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
+            ep(DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC, 1.0d);
 
             // Triángulo Kx.
-            arrowHead.Points.Add(new Point(0, 0));
+            BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points.Add(new Point(0, 0));
             // The tip sits at the origin and the base is at x = 6, so the triangle points toward
             // negative x.
-            arrowHead.Points.Add(new Point(6, 3));
-            arrowHead.Points.Add(new Point(6, -3));
-            arrowHead.Fill = viewerSettings.chartTextBrush;
+            BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points.Add(new Point(6, 3));
+            BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points.Add(new Point(6, -3));
+            BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
 
             firstLabel = new LightweightParameterTextBlock();
             firstLabel.Text = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(896);
-            parameterLabels.Add(firstLabel);
+            DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG.Add(firstLabel);
 
             secondLabel = new LightweightParameterTextBlock();
             secondLabel.Text = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(912);
-            parameterLabels.Add(secondLabel);
+            DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG.Add(secondLabel);
 
             thirdLabel = new LightweightParameterTextBlock();
             thirdLabel.Text = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(928);
-            parameterLabels.Add(thirdLabel);
+            DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG.Add(thirdLabel);
 
             // This uses indices 0 to 2, so it reaches the three labels above only when
-            // parameterLabels was empty before this method. ZIndex 200 keeps the labels above the
+            // DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG was empty before this method. ZIndex 200 keeps the labels above the
             // axis lines at 100.
             for (index = 0; index < 3; index++)
             {
-                parameterLabels[index].SetValue(System.Windows.Controls.Panel.ZIndexProperty, 200);
+                DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[index].SetValue(System.Windows.Controls.Panel.ZIndexProperty, 200);
             }
         }
 
@@ -203,14 +196,14 @@ namespace GeoSoilProfile.SoilViewer
             allPositive = true;
             // The scan stops at the first NaN. A negative value only clears allPositive, and zero
             // counts as positive. An empty list leaves both flags true.
-            for (index = 0; index < kxResults.Count; index++)
+            for (index = 0; index < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; index++)
             {
-                if (Double.IsNaN(kxResults[index].Kxx))
+                if (Double.IsNaN(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[index].Kxx))
                 {
                     allValid = false;
                     break;
                 }
-                if (kxResults[index].Kxx < 0)
+                if (DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[index].Kxx < 0)
                 {
                     allPositive = false;
                 }
@@ -227,30 +220,30 @@ namespace GeoSoilProfile.SoilViewer
                 else
                 {
                     // With negative data the top is the largest Kxx in display units plus 10. For
-                    // example, a largest Kxx of 250 with unitFactor 10 gives 35.
-                    maxScaleValue = kxResults.Select(m => m.Kxx).Max() / unitFactor + 10;
+                    // example, a largest Kxx of 250 with MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF 10 gives 35.
+                    AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL = DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(m => m.Kxx).Max() / MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF + 10;
                 }
 
-                if (!double.IsInfinity(maxScaleValue))
+                if (!double.IsInfinity(AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL))
                 {
                     // All-positive data is drawn only when the top is above zero. Mixed-sign data
                     // is drawn even when the top is zero or negative.
-                    if ((maxScaleValue > 0)
+                    if ((AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL > 0)
                         || (!allPositive))
                     {
                         // Draw.
                         DrawAxes();
-                        IBLPONHDDKBPDMGBNLFCILIIJMDHIKNOFMLA();
-                        GHLJDNCHHIMAPNFKBJFFBMPGJGKMFAEHLGLG();
-                        HGGELGIJGAJOMMDBLPBODMJCFGLBPNIOFNGC();
-                        GBLGOLGIONJKNPIFJCIJHPHGODFOPCGMLKEL();
-                        IPONLGBDGDPCJLDNCMEEMJNONDBJIGAEHCOJ();
-                        KNOEKNOEIOJEIDIHBJMBMCKCDNGIHDBEIMBH();
-                        JFNPDAHOPLHCPMNEJKKCDAFKHAMAOPIEJLHC();
-                        ACAKMHLIINFHGMEFHFOGALLHHDAALLGJIPBE(mainLevelLines);
-                        HKJHOBCDCHMCNDAIOKBLFIJPPHAEDDIPMHAP();
-                        DLIFGNGPEAOLJKLJOFFDGCJBNHENLLCKIMLF(mainLevelLines);
-                        NCGEJFCIICCFLFHKDMMOEJENPKHDCJNBEDHJ();
+                        DrawGridPoints();
+                        DrawCrvLines();
+                        DrawScaleLines();
+                        DrawGrid();
+                        CreateDepthLabels();
+                        CreateObservedValueLabels();
+                        DrawChart();
+                        CreateLevelLines(mainLevelLines);
+                        DrawParameterLabels();
+                        DrawBackgroundGrid(mainLevelLines);
+                        PositionLegendLabels();
                     }
                 }
             }
@@ -260,13 +253,13 @@ namespace GeoSoilProfile.SoilViewer
         private void CalculateMaxScaleValue()
         {
             // The top is the helper's result in display units minus 10. For example, 500 with
-            // unitFactor 10 gives 40, while 50 gives -5, which stops DrawKxChart from drawing.
-            maxScaleValue = HAKPMAACFAOHPEMFOOIMPCCHHOGINOGJPOFP() / unitFactor - 10;
+            // MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF 10 gives 40, while 50 gives -5, which stops DrawKxChart from drawing.
+            AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL = GetMaxResultValue() / MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF - 10;
             // This is an exact comparison, so the fallback of 100 applies only when the helper's
             // result divides to exactly zero.
-            if (maxScaleValue == -10)
+            if (AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL == -10)
             {
-                maxScaleValue = 100;
+                AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL = 100;
             }
         }
 
@@ -275,7 +268,7 @@ namespace GeoSoilProfile.SoilViewer
         private void DrawAxes()
         {
             SetupAxisLines();
-            APMDJIOPBPJNDGCEJNOBBBNIHDPOKEBJLCDG();
+            PositionAxisLines();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -283,15 +276,15 @@ namespace GeoSoilProfile.SoilViewer
         {
             // This depends on CreateLegendShapes having built dashArray. At ZIndex 100, both lines
             // stay below the legend labels.
-            ga(zeroLine, dashArray);
-            zeroLine.Stroke = viewerSettings.chartTextBrush;
-            zeroLine.SetValue(System.Windows.Controls.Panel.ZIndexProperty, 100);
-            ep(zeroLine, 1);
+            ga(HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL, dashArray);
+            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
+            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.SetValue(System.Windows.Controls.Panel.ZIndexProperty, 100);
+            ep(HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL, 1);
 
-            ga(axisLine, dashArray);
-            axisLine.Stroke = viewerSettings.chartTextBrush;
-            axisLine.SetValue(System.Windows.Controls.Panel.ZIndexProperty, 100);
-            ep(axisLine, 1);
+            ga(JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI, dashArray);
+            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
+            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.SetValue(System.Windows.Controls.Panel.ZIndexProperty, 100);
+            ep(JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI, 1);
         }
     }
 }

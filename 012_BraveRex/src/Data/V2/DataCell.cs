@@ -11,6 +11,17 @@ namespace BraveRex.Data.V2
         private bool invalid;
         private ErrorStatus err;
 
+        /// <summary>A cell with no value yet: reading Value throws until one is set.</summary>
+        public DataCell()
+        {
+            invalid = true;
+        }
+
+        public DataCell(double value)
+        {
+            d = value;
+        }
+
         public double Value
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

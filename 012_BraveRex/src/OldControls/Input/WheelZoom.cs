@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Markup;
+using BraveRex.Controls.Input;
 
 namespace BraveRex.OldControls.Input
 {

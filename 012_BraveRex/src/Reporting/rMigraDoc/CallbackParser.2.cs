@@ -15,10 +15,10 @@ namespace BraveRex.Reporting.rMigraDoc
 
     using MigraDocCore.Rendering;
 
-    using Color = MigraDoc.DocumentObjectModel.Color;
+    using Color = MigraDocCore.DocumentObjectModel.Color;
     #region Новые операторы
     using HTMLElement = SgmlReaderDll.XmlElement;
-    using Image = MigraDoc.DocumentObjectModel.Shapes.Image;
+    using Image = MigraDocCore.DocumentObjectModel.Shapes.Image;
     #endregion
 
     public partial class CallbackParser

@@ -13,8 +13,8 @@ using BraveRex.Controls;
 using BraveRex.Helpers;
 using BraveRex.MVVM;
 
-using MIGRA = global::MigraDoc.DocumentObjectModel;
-using MIGRA_REND = global::MigraDoc.Rendering;
+using MIGRA = global::MigraDocCore.DocumentObjectModel;
+using MIGRA_REND = global::MigraDocCore.Rendering;
 using PdfSharpCore.Pdf;
 using System.IO.Packaging;
 

@@ -65,7 +65,7 @@ namespace BraveRex.Reporting.rMigraDoc
             return pStringReplacer.IsSimpleReport;
         }
 
-        internal static MigraDoc.DocumentObjectModel.Document GetMDocument(Reporter pReporter)
+        internal static MigraDocCore.DocumentObjectModel.Document GetMDocument(Reporter pReporter)
         {
             return pReporter.mDocument;
         }
@@ -187,7 +187,7 @@ namespace BraveRex.Reporting.rMigraDoc
         {
             // Measures how Content would render with the given font in this section. This lets the
             // caller size or place text before layout.
-            return MigraDoc.Rendering.PdfDocumentRenderer.GetTextDimension(pSection, pFont, Content);
+            return MigraDocCore.Rendering.PdfDocumentRenderer.GetTextDimension(pSection, pFont, Content);
         }
 
         internal static ParagraphFormat GetFormat(Paragraph pParagraph)
@@ -215,7 +215,7 @@ namespace BraveRex.Reporting.rMigraDoc
             pFormatStack.AFIGGABFOHHLJFFJLCGMMCOADMHPJDPHIJLB(Font);
         }
 
-        internal static MigraDoc.DocumentObjectModel.Unit GetSize(Font pFont)
+        internal static MigraDocCore.DocumentObjectModel.Unit GetSize(Font pFont)
         {
             return pFont.Size;
         }
@@ -271,7 +271,7 @@ namespace BraveRex.Reporting.rMigraDoc
             return pColoredString.Color;
         }
 
-        internal static void SetColor(Font pFont, MigraDoc.DocumentObjectModel.Color Color)
+        internal static void SetColor(Font pFont, MigraDocCore.DocumentObjectModel.Color Color)
         {
             pFont.Color = Color;
         }
@@ -298,7 +298,7 @@ namespace BraveRex.Reporting.rMigraDoc
             pDocumentObjectCollection.RemoveObjectAt(Index);
         }
 
-        internal static MigraDoc.DocumentObjectModel.Color GetFontColor(Font pFont)
+        internal static MigraDocCore.DocumentObjectModel.Color GetFontColor(Font pFont)
         {
             return pFont.Color;
         }
@@ -312,33 +312,33 @@ namespace BraveRex.Reporting.rMigraDoc
             return pStr.Trim();
         }
 
-        internal static void SetFirstLineIndent(ParagraphFormat pParagraphFormat, MigraDoc.DocumentObjectModel.Unit Value)
+        internal static void SetFirstLineIndent(ParagraphFormat pParagraphFormat, MigraDocCore.DocumentObjectModel.Unit Value)
         {
             pParagraphFormat.FirstLineIndent = Value;
         }
 
-        internal static MigraDoc.DocumentObjectModel.Unit ToUnit(float Number)
+        internal static MigraDocCore.DocumentObjectModel.Unit ToUnit(float Number)
         {
             // The float is cast to Unit through MigraDoc's implicit conversion from the number.
-            return (MigraDoc.DocumentObjectModel.Unit)Number;
+            return (MigraDocCore.DocumentObjectModel.Unit)Number;
         }
 
-        internal static void SetLeftIndent(ParagraphFormat pParagraphFormat, MigraDoc.DocumentObjectModel.Unit Value)
+        internal static void SetLeftIndent(ParagraphFormat pParagraphFormat, MigraDocCore.DocumentObjectModel.Unit Value)
         {
             pParagraphFormat.LeftIndent = Value;
         }
 
-        internal static void SetRightIndent(ParagraphFormat pParagraphFormat, MigraDoc.DocumentObjectModel.Unit Value)
+        internal static void SetRightIndent(ParagraphFormat pParagraphFormat, MigraDocCore.DocumentObjectModel.Unit Value)
         {
             pParagraphFormat.RightIndent = Value;
         }
 
-        internal static void SetSpaceBefore(ParagraphFormat pParagraphFormat, MigraDoc.DocumentObjectModel.Unit Value)
+        internal static void SetSpaceBefore(ParagraphFormat pParagraphFormat, MigraDocCore.DocumentObjectModel.Unit Value)
         {
             pParagraphFormat.SpaceBefore = Value;
         }
 
-        internal static void SetSpaceAfter(ParagraphFormat pParagraphFormat, MigraDoc.DocumentObjectModel.Unit Value)
+        internal static void SetSpaceAfter(ParagraphFormat pParagraphFormat, MigraDocCore.DocumentObjectModel.Unit Value)
         {
             pParagraphFormat.SpaceAfter = Value;
         }
@@ -373,11 +373,11 @@ namespace BraveRex.Reporting.rMigraDoc
             return pImage.Clone();
         }
 
-        internal static System.Windows.Point GetImageSize(Section pSection, MigraDoc.DocumentObjectModel.DocumentObject pImage)
+        internal static System.Windows.Point GetImageSize(Section pSection, MigraDocCore.DocumentObjectModel.DocumentObject pImage)
         {
             // Measures the object as it would render in the section. The result can be used to
             // choose ScaleWidth and ScaleHeight before the image is added.
-            return MigraDoc.Rendering.PdfDocumentRenderer.GetObjDimension(pSection, pImage);
+            return MigraDocCore.Rendering.PdfDocumentRenderer.GetObjDimension(pSection, pImage);
         }
 
         internal static void AssignScaleHeight(Image pImage, double Value)
@@ -418,7 +418,7 @@ namespace BraveRex.Reporting.rMigraDoc
             return pHTMLElement.IsEndElement;
         }
 
-        internal static ParagraphElements GetElementsInternal(MigraDoc.DocumentObjectModel.Paragraph pParagraph)
+        internal static ParagraphElements GetElementsInternal(MigraDocCore.DocumentObjectModel.Paragraph pParagraph)
         {
             return pParagraph.Elements;
         }
@@ -468,50 +468,50 @@ namespace BraveRex.Reporting.rMigraDoc
             return pSection.AddTable();
         }
 
-        internal static MigraDoc.DocumentObjectModel.Unit ToUnit(double Number)
+        internal static MigraDocCore.DocumentObjectModel.Unit ToUnit(double Number)
         {
             // The double overload exists beside the float one so that callers with double values
             // need no cast at the call site.
-            return (MigraDoc.DocumentObjectModel.Unit)Number;
+            return (MigraDocCore.DocumentObjectModel.Unit)Number;
         }
 
-        internal static void SetRightPadding(MigraDoc.DocumentObjectModel.Tables.Table pTable, MigraDoc.DocumentObjectModel.Unit Value)
+        internal static void SetRightPadding(MigraDocCore.DocumentObjectModel.Tables.Table pTable, MigraDocCore.DocumentObjectModel.Unit Value)
         {
             pTable.RightPadding = Value;
         }
 
-        internal static void SetLeftPadding(MigraDoc.DocumentObjectModel.Tables.Table pTable, MigraDoc.DocumentObjectModel.Unit Value)
+        internal static void SetLeftPadding(MigraDocCore.DocumentObjectModel.Tables.Table pTable, MigraDocCore.DocumentObjectModel.Unit Value)
         {
             pTable.LeftPadding = Value;
         }
 
-        internal static void SetTopPadding(MigraDoc.DocumentObjectModel.Tables.Table pTable, MigraDoc.DocumentObjectModel.Unit Value)
+        internal static void SetTopPadding(MigraDocCore.DocumentObjectModel.Tables.Table pTable, MigraDocCore.DocumentObjectModel.Unit Value)
         {
             pTable.TopPadding = Value;
         }
 
-        internal static void SetBottomPadding(MigraDoc.DocumentObjectModel.Tables.Table pTable, MigraDoc.DocumentObjectModel.Unit Value)
+        internal static void SetBottomPadding(MigraDocCore.DocumentObjectModel.Tables.Table pTable, MigraDocCore.DocumentObjectModel.Unit Value)
         {
             pTable.BottomPadding = Value;
         }
 
-        internal static MigraDoc.DocumentObjectModel.Borders GetBorders(MigraDoc.DocumentObjectModel.Tables.Table pTable)
+        internal static MigraDocCore.DocumentObjectModel.Borders GetBorders(MigraDocCore.DocumentObjectModel.Tables.Table pTable)
         {
             return pTable.Borders;
         }
 
-        internal static void SetDistance(MigraDoc.DocumentObjectModel.Borders pBorders, MigraDoc.DocumentObjectModel.Unit Value)
+        internal static void SetDistance(MigraDocCore.DocumentObjectModel.Borders pBorders, MigraDocCore.DocumentObjectModel.Unit Value)
         {
             // Sets how far the borders sit from the content they frame.
             pBorders.Distance = Value;
         }
 
-        internal static MigraDoc.DocumentObjectModel.Tables.RowFormat GetTableFormat(MigraDoc.DocumentObjectModel.Tables.Table pTable)
+        internal static MigraDocCore.DocumentObjectModel.Tables.RowFormat GetTableFormat(MigraDocCore.DocumentObjectModel.Tables.Table pTable)
         {
             return pTable.Format;
         }
 
-        internal static void ClearCells(List<MigraDoc.DocumentObjectModel.Tables.Cell> pListCell)
+        internal static void ClearCells(List<MigraDocCore.DocumentObjectModel.Tables.Cell> pListCell)
         {
             // Only the list is emptied. The cells it held stay in their table rows.
             pListCell.Clear();
@@ -529,56 +529,56 @@ namespace BraveRex.Reporting.rMigraDoc
             return TableCurrent.AddRow();
         }
 
-        internal static void SetWidth(MigraDoc.DocumentObjectModel.Borders pBorders, MigraDoc.DocumentObjectModel.Unit Value)
+        internal static void SetWidth(MigraDocCore.DocumentObjectModel.Borders pBorders, MigraDocCore.DocumentObjectModel.Unit Value)
         {
             pBorders.Width = Value;
         }
 
-        internal static void SetVisible(MigraDoc.DocumentObjectModel.Borders pBorders, bool Value)
+        internal static void SetVisible(MigraDocCore.DocumentObjectModel.Borders pBorders, bool Value)
         {
             pBorders.Visible = Value;
         }
 
-        internal static void SetMergeDown(MigraDoc.DocumentObjectModel.Tables.Cell pCell, int Value)
+        internal static void SetMergeDown(MigraDocCore.DocumentObjectModel.Tables.Cell pCell, int Value)
         {
             // MergeDown counts the extra rows spanned below this cell. A value of 0 means no
             // merge, and 2 means the cell covers three rows.
             pCell.MergeDown = Value;
         }
 
-        internal static void SetMergeRight(MigraDoc.DocumentObjectModel.Tables.Cell pCell, int Value)
+        internal static void SetMergeRight(MigraDocCore.DocumentObjectModel.Tables.Cell pCell, int Value)
         {
             // MergeRight counts the extra columns spanned to the right. A value of 1 means the
             // cell covers two columns.
             pCell.MergeRight = Value;
         }
 
-        internal static void SetVerticalAlignment(MigraDoc.DocumentObjectModel.Tables.Cell pCell, MigraDoc.DocumentObjectModel.Tables.VerticalAlignment pVerticalAlignment)
+        internal static void SetVerticalAlignment(MigraDocCore.DocumentObjectModel.Tables.Cell pCell, MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment pVerticalAlignment)
         {
             pCell.VerticalAlignment = pVerticalAlignment;
         }
 
-        internal static ParagraphFormat GetCellFormat(MigraDoc.DocumentObjectModel.Tables.Cell pCell)
+        internal static ParagraphFormat GetCellFormat(MigraDocCore.DocumentObjectModel.Tables.Cell pCell)
         {
             return pCell.Format;
         }
 
-        internal static void SetShadingColor(MigraDoc.DocumentObjectModel.Shading pShading, MigraDoc.DocumentObjectModel.Color Value)
+        internal static void SetShadingColor(MigraDocCore.DocumentObjectModel.Shading pShading, MigraDocCore.DocumentObjectModel.Color Value)
         {
             pShading.Color = Value;
         }
 
-        internal static MigraDoc.DocumentObjectModel.Shading GetShading(ParagraphFormat pParagraphFormat)
+        internal static MigraDocCore.DocumentObjectModel.Shading GetShading(ParagraphFormat pParagraphFormat)
         {
             return pParagraphFormat.Shading;
         }
 
-        internal static DocumentElements GetCellElements(MigraDoc.DocumentObjectModel.Tables.Cell pCell)
+        internal static DocumentElements GetCellElements(MigraDocCore.DocumentObjectModel.Tables.Cell pCell)
         {
             return pCell.Elements;
         }
 
-        internal static System.Collections.IEnumerator GetEnumerator(MigraDoc.DocumentObjectModel.DocumentObjectCollection pDocumentObjectCollection)
+        internal static System.Collections.IEnumerator GetEnumerator(MigraDocCore.DocumentObjectModel.DocumentObjectCollection pDocumentObjectCollection)
         {
             // Pair this with MoveNext and Current. Current is valid only after MoveNext has
             // returned true.
@@ -590,12 +590,12 @@ namespace BraveRex.Reporting.rMigraDoc
             return pIEnumerator.Current;
         }
 
-        internal static MigraDoc.DocumentObjectModel.Tables.Cells GetCells(MigraDoc.DocumentObjectModel.Tables.Row pRow)
+        internal static MigraDocCore.DocumentObjectModel.Tables.Cells GetCells(MigraDocCore.DocumentObjectModel.Tables.Row pRow)
         {
             return pRow.Cells;
         }
 
-        internal static Cell GetCellByIndex(MigraDoc.DocumentObjectModel.Tables.Cells pCells, int Index)
+        internal static Cell GetCellByIndex(MigraDocCore.DocumentObjectModel.Tables.Cells pCells, int Index)
         {
             // Cells are indexed from 0 by column position.
             return pCells[Index];

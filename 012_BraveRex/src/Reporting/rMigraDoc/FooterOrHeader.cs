@@ -16,9 +16,9 @@ using BraveRex.Controls.Static;
 using BraveRex.Controls.Viewers.Text;
 using MigraDocCore.Rendering;
 
-using Color = MigraDoc.DocumentObjectModel.Color;
-using Font = MigraDoc.DocumentObjectModel.Font;
-using Image = MigraDoc.DocumentObjectModel.Shapes.Image;
+using Color = MigraDocCore.DocumentObjectModel.Color;
+using Font = MigraDocCore.DocumentObjectModel.Font;
+using Image = MigraDocCore.DocumentObjectModel.Shapes.Image;
 
 namespace BraveRex.Reporting.rMigraDoc {
 	#region FooterOrHeader

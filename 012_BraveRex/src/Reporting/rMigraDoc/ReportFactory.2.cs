@@ -39,7 +39,7 @@ namespace BraveRex.Reporting.rMigraDoc
 			reporter = new Reporter();
 
 			double num = 0;
-			MigraDoc.DocumentObjectModel.Section section = null;
+			MigraDocCore.DocumentObjectModel.Section section = null;
 			Document document = null;
 
 			using (MemoryStream ms = new MemoryStream())
@@ -59,14 +59,14 @@ namespace BraveRex.Reporting.rMigraDoc
 				}
 				if (reporter.HeaderObj != null && section != null)
 				{
-					MigraDoc.DocumentObjectModel.Tables.Table asTable = reporter.HeaderObj.GetAsTable(num, true, true);
+					MigraDocCore.DocumentObjectModel.Tables.Table asTable = reporter.HeaderObj.GetAsTable(num, true, true);
 					if (asTable != null)
 					{
 						DocumentObjectModelExtensions.AssignByValue(section, asTable);
 					}
 					else
 					{
-						MigraDoc.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
+						MigraDocCore.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
 						Font fon3 = new Font("Arial", 1);
 						paragraph.Format.Font = fon3;
 					}
@@ -136,14 +136,14 @@ namespace BraveRex.Reporting.rMigraDoc
 				}
 				if (reporter.FooterObj != null && document != null)
 				{
-					MigraDoc.DocumentObjectModel.Tables.Table table = reporter.FooterObj.GetAsTable(num, true, true);
+					MigraDocCore.DocumentObjectModel.Tables.Table table = reporter.FooterObj.GetAsTable(num, true, true);
 					if (table != null)
 					{
 						DocumentObjectModelExtensions.AssignByValue(section, table);
 					}
 					else
 					{
-						MigraDoc.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
+						MigraDocCore.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
 						Font fon3 = new Font("Arial", 1);
 						paragraph.Format.Font = fon3;
 					}

@@ -128,13 +128,13 @@ namespace BraveRex.Reporting.rMigraDoc {
                             switch (i)
                             {
                                 case 0:
-                                    p.HAlign = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                                    p.HAlign = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
                                     break;
                                 case 1:
-                                    p.HAlign = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+                                    p.HAlign = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
                                     break;
                                 case 2:
-                                    p.HAlign = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+                                    p.HAlign = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
                                     break;
                             }
                         }
@@ -147,13 +147,13 @@ namespace BraveRex.Reporting.rMigraDoc {
                             switch (i)
                             {
                                 case 0:
-                                    p.HAlign = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                                    p.HAlign = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
                                     break;
                                 case 1:
-                                    p.HAlign = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+                                    p.HAlign = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
                                     break;
                                 case 2:
-                                    p.HAlign = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+                                    p.HAlign = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
                                     break;
                             }
                         }

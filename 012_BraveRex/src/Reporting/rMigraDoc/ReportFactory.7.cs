@@ -46,7 +46,7 @@ namespace BraveRex.Reporting.rMigraDoc
             else
                 parserHTML = new HTMLParser(htmlFile, parser.ComeElement2, curReplacer);
 
-            isArialInitialized = InitializeSystemFont(MigraDoc.Rendering.Resources.ResourceStore.FontArial);
+            isArialInitialized = InitializeSystemFont(MigraDocCore.Rendering.Resources.ResourceStore.FontArial);
 
             try
             {
@@ -85,7 +85,7 @@ namespace BraveRex.Reporting.rMigraDoc
             mIsPreviewPageMode = false;
         }
 
-        public MigraDoc.DocumentObjectModel.Font GetFont(float size, int style)
+        public MigraDocCore.DocumentObjectModel.Font GetFont(float size, int style)
         {
             return GetFont(size, style, "Arial");        
         }
@@ -105,9 +105,9 @@ namespace BraveRex.Reporting.rMigraDoc
         /// static, so every ReportFactory gets the same Font object for the same key; changing a
         /// returned font alters it for all later callers.
         /// </summary>
-        public MigraDoc.DocumentObjectModel.Font GetFont(float size, int style, string fontName)
+        public MigraDocCore.DocumentObjectModel.Font GetFont(float size, int style, string fontName)
         {
-            MigraDoc.DocumentObjectModel.Font result = null;
+            MigraDocCore.DocumentObjectModel.Font result = null;
 
             FontsCash fonts;
             if (!AFGDJOGDPCJNHIEFLBHCJHKNIKAJLDMDJGAB.TryGetValue(fontName, out fonts))
@@ -119,11 +119,11 @@ namespace BraveRex.Reporting.rMigraDoc
 
             // Fonts are cached per name first, then by size and style within that name's
             // FontsCash.
-            MigraDoc.DocumentObjectModel.Font cached = fonts.GetFontFamiliSize(size, style);
+            MigraDocCore.DocumentObjectModel.Font cached = fonts.GetFontFamiliSize(size, style);
             if (cached != null)
                 return cached;
 
-            result = new MigraDoc.DocumentObjectModel.Font(fontName, size);
+            result = new MigraDocCore.DocumentObjectModel.Font(fontName, size);
 
             if (ReportFactory.FontStyle.IsBold(style))
                 result.Bold = true;
@@ -132,7 +132,7 @@ namespace BraveRex.Reporting.rMigraDoc
                 result.Italic = true;
 
             if (ReportFactory.FontStyle.IsUnderlined(style))
-                result.Underline = MigraDoc.DocumentObjectModel.Underline.Single;
+                result.Underline = MigraDocCore.DocumentObjectModel.Underline.Single;
 
             if (ReportFactory.FontStyle.IsSubscript(style))
                 result.Subscript = true;

@@ -7,6 +7,14 @@ namespace BraveRex.Controls.Primitives
 {
     public partial class Dimension
     {
+        /// <summary>An unnamed dimension with no label or pins yet, drawing nothing.</summary>
+        public Dimension()
+        {
+            line = new LineGeometry();
+            geometries = new List<KeyValuePair<string, Geometry>>();
+            labels = new List<KeyValuePair<string, ILabel>>();
+        }
+
         /// <param name="isAligned">
         /// True when the measure line follows the pins (a rotateable dimension); otherwise it keeps
         /// the orientation given, or the direction from the first pin to the second.

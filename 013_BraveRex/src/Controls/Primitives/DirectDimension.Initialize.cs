@@ -7,6 +7,14 @@ namespace BraveRex.Controls.Primitives
 {
     public partial class DirectDimension
     {
+        /// <summary>An unnamed dimension with no label or pins yet, drawing nothing.</summary>
+        public DirectDimension()
+        {
+            dimensionLine = new LineGeometry();
+            geometries = new List<KeyValuePair<string, Geometry>>();
+            labels = new List<KeyValuePair<string, ILabel>>();
+        }
+
         /// <param name="isRotateable">True when the dimension line follows the pins.</param>
         /// <param name="isDirect">True when the line is drawn between the pins themselves, with no extension line.</param>
         public DirectDimension(string name, string text, ILabel label, PinPoint pinPoint1, PinPoint pinPoint2, Vector? orientation, bool isRotateable, bool isDirect)

@@ -23,7 +23,19 @@ namespace BraveRex.Controls.Primitives
 		/// <summary>Indicates label will be shifted to the bottom.</summary>
 		Bottom = 7,
 		/// <summary>Indicates label will be shifted to the bottom-left.</summary>
-		BottomLeft = 8
+		BottomLeft = 8,
+		/// <summary>Indicates label will be shifted away from the left side (to the left).</summary>
+		FromLeft = Left,
+		/// <summary>Indicates label will be shifted away from the right side (to the right).</summary>
+		FromRight = Right,
+		/// <summary>Indicates label will be shifted up.</summary>
+		Up = Top,
+		/// <summary>Indicates label will be shifted down.</summary>
+		Down = Bottom,
+		/// <summary>Indicates label will be shifted outward, away from the section's column (to the left).</summary>
+		Outward = Left,
+		/// <summary>Indicates label will be shifted inward, toward the section's column (to the right).</summary>
+		Inward = Right
 	}
 
 	/// <summary>Responsible to provide label functionality.</summary>

@@ -22,6 +22,8 @@ namespace BraveRex.Controls.Primitives
             }
         }
 
+        public PinPoint() { }
+
         public PinPoint(Point point)
         {
             _point = _controlPoint = point;

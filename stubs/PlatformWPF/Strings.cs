@@ -1,0 +1,17 @@
+// Stand-in for PlatformWPF (absent): the platform's string table, looked up by key.
+using System.Resources;
+
+namespace PlatformWPF.Resources
+{
+    public static class Strings
+    {
+        static readonly ResourceManager manager =
+            new ResourceManager("PlatformWPF.Resources.Strings", typeof(Strings).Assembly);
+
+        /// <summary>The string stored under key, or null when there is none.</summary>
+        public static string GetString(string key)
+        {
+            return manager.GetString(key);
+        }
+    }
+}
