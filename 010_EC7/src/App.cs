@@ -58,11 +58,15 @@ namespace EC7
 
     public static GeoDataService GeoDataService;
 
+    public static SoilViewModel SoilViewModel;
+
     private static readonly string PathnameProp;
 
     public static ReportFactory ReportFactory = (ReportFactory)ReportFactory.CreateMigraDocReport();
 
     private static MainViewModel m_mainViewModel;
+
+    private static EC7DeserializationReactor m_deserializationReactor;
 
     public RoutedEventHandler App_Loaded { get; set; }
 
@@ -224,7 +228,7 @@ namespace EC7
                 }
                 else
                 {
-                  selection = SelectionTypes.PadMulti;
+                  selection = SelectionTypes.PadTwo;
                 }
               }
               break;
@@ -236,7 +240,7 @@ namespace EC7
                 }
                 else
                 {
-                  selection = SelectionTypes.StepPadMulti;
+                  selection = SelectionTypes.StepPadTwo;
                 }
               }
               break;
@@ -248,7 +252,7 @@ namespace EC7
                 }
                 else
                 {
-                  selection = SelectionTypes.TrapezPadMulti;
+                  selection = SelectionTypes.TrapezPadTwo;
                 }
               }
               break;
@@ -582,6 +586,14 @@ namespace EC7
 
       // The provider entry must be registered before any data access made during startup.
       RegisterDataProvider();
+    }
+
+    /// <summary>
+    /// The protected build's start-up hook, run first of all.
+    /// </summary>
+    private void InitializeApplication()
+    {
+      PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
     }
 
     protected override void OnLoadCompleted(NavigationEventArgs e)

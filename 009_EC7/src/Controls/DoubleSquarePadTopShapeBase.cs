@@ -12,13 +12,13 @@ namespace EC7.Controls
 {
     public abstract class DoubleSquarePadTopShapeBase : SquarePadTopShapeBase
     {
-        protected readonly RectangleGeometry column2Geometry;
-        protected readonly SectionMarkerVisual section2Visual;
+        protected readonly RectangleGeometry column2Geometry = new RectangleGeometry();
+        protected readonly SectionMarkerVisual section2Visual = new SectionMarkerVisual();
 
         // Define the pin points
-        protected readonly PinPoint column2CenterPinPoint, column2TopLeftPinPoint, column2TopRightPinPoint, column2bottomRightPinPoint;
+        protected readonly PinPoint column2CenterPinPoint = new PinPoint(), column2TopLeftPinPoint = new PinPoint(), column2TopRightPinPoint = new PinPoint(), column2bottomRightPinPoint = new PinPoint();
 
-        protected PinPoint topCenterColumn2PinPoint;
+        protected PinPoint topCenterColumn2PinPoint = new PinPoint();
 
         protected bool isDefiningGeometryChanged;
 
@@ -39,6 +39,13 @@ namespace EC7.Controls
                 this.OnColumn2RectChanged(oldValue, value);
             }
         }
+        /// <summary>Column 2 is drawn with the pad, and its section marker among the decorations.</summary>
+        protected DoubleSquarePadTopShapeBase()
+        {
+            AddShapePart(new System.Collections.Generic.KeyValuePair<string, System.Windows.Media.Geometry>("Column2", column2Geometry), Pen, Fill, geometries);
+            decorations.Add(new VisualShapePart("Section2", section2Visual));
+        }
+
         protected abstract void OnColumn2RectChanged(Rect oldValue, Rect newValue);
 
         #region "Column2 ex Property"

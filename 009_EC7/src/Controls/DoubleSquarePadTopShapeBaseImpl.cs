@@ -21,12 +21,18 @@ namespace EC7.Controls
         protected const string b1DimensionName = "b1";
         protected const string eyDimensionName = "ey";
 
-        protected readonly ColumnsAxialLineVisual axialLine;
+        protected readonly ColumnsAxialLineVisual axialLine = new ColumnsAxialLineVisual();
 
-        protected readonly Dimension b1Dimension, l1Dimension;
-        protected readonly Dimension b2Dimension, l2Dimension;
-        protected readonly Dimension ex1Dimension, ex2Dimension;
-        protected readonly Dimension e2Dimension, eyDimension;
+        protected readonly Dimension b1Dimension = new Dimension(), l1Dimension = new Dimension();
+        protected readonly Dimension b2Dimension = new Dimension(), l2Dimension = new Dimension();
+        protected readonly Dimension ex1Dimension = new Dimension(), ex2Dimension = new Dimension();
+        protected readonly Dimension e2Dimension = new Dimension(), eyDimension = new Dimension();
+
+        /// <summary>The axial line joining the two columns is shown among the decorations.</summary>
+        protected DoubleSquarePadTopShapeBaseImpl()
+        {
+            decorations.Add(new VisualShapePart("AxialLine", axialLine));
+        }
 
         /// <summary>
         /// ey 값이 변경되면 b1, ey 치수선 및 그 라벨을 조정합니다.

@@ -15,7 +15,7 @@ namespace EC7.Controls
         protected const double defaultL1 = 60;
 
         /// <value>A Rectangle defining the area to be filled to display the up step section (i.e. the anchorage area).</value>
-        protected readonly RectangleGeometry baseGeometry;
+        protected readonly RectangleGeometry baseGeometry = new RectangleGeometry();
 
         protected Rect baseRect;
         /// <value>Stores the 'step section' area defined by the lower step column.</value>
@@ -37,18 +37,24 @@ namespace EC7.Controls
         }
 
         /// <value>A dimension defining the lower step column lenght dimension.</value>
-        protected readonly Dimension B1Dimension;
+        protected readonly Dimension B1Dimension = new Dimension();
         /// <value>A dimension defining the step section width.</value>
-        protected readonly Dimension L1Dimension;
+        protected readonly Dimension L1Dimension = new Dimension();
 
         /// <value>Stores the first point of the step section lenght dimension.</value>
-        protected readonly PinPoint baseTopLeftPinPoint;
+        protected readonly PinPoint baseTopLeftPinPoint = new PinPoint();
         /// <value>Stores the first point of the step section length dimension.</value>
-        protected readonly PinPoint baseTopRightPinPoint;
+        protected readonly PinPoint baseTopRightPinPoint = new PinPoint();
         /// <value>Stores the second point of the step section length dimension.</value>
-        protected readonly PinPoint baseBottomLeftPinPoint;
+        protected readonly PinPoint baseBottomLeftPinPoint = new PinPoint();
         
         /// <value>Gets or sets the base step section width.</value>
+        /// <summary>The base outline is drawn with the pad.</summary>
+        protected DoubleSteppedPadTopShapeBase()
+        {
+            AddShapePart(new System.Collections.Generic.KeyValuePair<string, System.Windows.Media.Geometry>("Base", baseGeometry), Pen, Fill, geometries);
+        }
+
         public static readonly DependencyProperty L1Property =
             DependencyProperty.Register("L1", typeof(double), typeof(DoubleSteppedPadTopShapeBase),
                 new FrameworkPropertyMetadata(defaultL1, OnL1PropertyChanged, CoerceL1));

@@ -302,6 +302,9 @@ namespace EC7.Controls
             InvalidateArrange();
         }
 
+        /// <summary>Writes the shape into dxf, shifted right by horizontalOffset (the DXF export's call).</summary>
+        public void Print(DxfDocument dxf, double horizontalOffset) => GetGeometriesToDXF(dxf, horizontalOffset);
+
         public override void GetGeometriesToDXF(DxfDocument dxf, double horizontalOffset = 0)
         {
             // coeff is set to the small section padding before any geometry is exported.

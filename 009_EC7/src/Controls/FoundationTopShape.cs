@@ -20,14 +20,14 @@ namespace EC7.Controls {
 		private static readonly Vector XAxisLabelOffset = new Vector(8, 0);
 		private static readonly Vector YAxisLabelOffset = new Vector(0, 8);
 
-		private readonly ArrowGeometry xAxisGeometry;
-		private readonly ArrowGeometry yAxisGeometry;
-		private readonly TextBlock xAxisText;
-		private readonly TextBlock yAxisText;
-		private readonly LabelShapePart xAxisTextPart;
-		private readonly LabelShapePart yAxisTextPart;
+		private readonly ArrowGeometry xAxisGeometry = new ArrowGeometry();
+		private readonly ArrowGeometry yAxisGeometry = new ArrowGeometry();
+		private readonly TextBlock xAxisText = new TextBlock { Text = xAxisName };
+		private readonly TextBlock yAxisText = new TextBlock { Text = yAxisName };
+		private readonly LabelShapePart xAxisTextPart = new LabelShapePart(xAxisName);
+		private readonly LabelShapePart yAxisTextPart = new LabelShapePart(yAxisName);
 
-		private Pen sectionPen;
+		private Pen sectionPen = new Pen();
 
 		/// <summary>Identifies the <see cref="b1"/> dependency property.</summary>
 		public static readonly DependencyProperty b1Property;
@@ -48,6 +48,14 @@ namespace EC7.Controls {
 			// The default of 10 is an unscaled dimension and is coerced like any other set value.
 			b1Property = DependencyProperty.Register("b1", typeof(double), typeof(FoundationTopShape),
 				new FrameworkPropertyMetadata((double)10, Onb1Changed, Coerceb1));
+		}
+
+		/// <summary>The x and y axes and their labels are shown among the decorations.</summary>
+		protected FoundationTopShape() {
+			this.decorations.Add(new GeometryShapePart(xAxisName, this.xAxisGeometry) { Pen = this.XAxisPen });
+			this.decorations.Add(new GeometryShapePart(yAxisName, this.yAxisGeometry) { Pen = this.YAxisPen });
+			this.decorationLabels.Add(this.xAxisTextPart);
+			this.decorationLabels.Add(this.yAxisTextPart);
 		}
 
 		private static void OnAxesCenterChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e) {

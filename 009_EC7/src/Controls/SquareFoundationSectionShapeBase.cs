@@ -22,12 +22,18 @@ namespace EC7.Controls
         protected readonly PinPoint bottomRightPinPoint = new PinPoint();
         protected readonly PinPoint bottomCenterPinPoint = new PinPoint();
 
-        protected Dimension eyDimension;
+        protected Dimension eyDimension = new Dimension();
 
         public static readonly DependencyProperty BProperty = DependencyProperty.Register("B", typeof(double), typeof(SquareFoundationSectionShapeBase),
             new FrameworkPropertyMetadata(defaultB, (d, e) => (d as SquareFoundationSectionShapeBase)?.UpdateB((double)e.NewValue), (d, value) => CoerceDimension((double)value)));
         public static readonly DependencyProperty SectionSideProperty = DependencyProperty.Register("SectionSide", typeof(SectionSide), typeof(SquareFoundationSectionShapeBase),
             new FrameworkPropertyMetadata(SectionSide.Right, (d, e) => (d as SquareFoundationSectionShapeBase)?.OnSectionSideChanged((SectionSide)e.OldValue, (SectionSide)e.NewValue)));
+
+        /// <summary>The column is drawn with the section.</summary>
+        protected SquareFoundationSectionShapeBase()
+        {
+            AddShapePart(new System.Collections.Generic.KeyValuePair<string, System.Windows.Media.Geometry>("Column", columnGeometry), Pen, Fill, geometries);
+        }
 
         public double B
         {

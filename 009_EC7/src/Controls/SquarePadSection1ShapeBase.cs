@@ -107,7 +107,7 @@ namespace EC7.Controls
         /// <summary>
         /// b1 尺寸。
         /// </summary>
-        protected readonly Dimension b1Dimension;
+        protected readonly Dimension b1Dimension = new Dimension();
 
         #endregion
 

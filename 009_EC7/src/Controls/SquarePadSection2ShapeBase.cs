@@ -10,7 +10,7 @@ namespace EC7.Controls
     {
         protected const 
         string b2DimensionName = "b2";
-        protected readonly Dimension b2Dimension;
+        protected readonly Dimension b2Dimension = new Dimension();
 
         protected override void OnSectionSideChanged(Media.SectionSide oldValue, Media.SectionSide newValue)
         {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
 using BraveRex.Controls.Primitives;
@@ -29,6 +30,13 @@ namespace EC7.Controls
             new FrameworkPropertyMetadata(defaultL, (d, e) => (d as SquarePadTopShapeBase)?.UpdateL((double)e.NewValue), (d, value) => CoerceDimension((double)value)));
         public static readonly DependencyProperty BProperty = DependencyProperty.Register("B", typeof(double), typeof(SquarePadTopShapeBase),
             new FrameworkPropertyMetadata(defaultB, (d, e) => (d as SquarePadTopShapeBase)?.UpdateB((double)e.NewValue), (d, value) => CoerceDimension((double)value)));
+
+        /// <summary>Column 1 is drawn with the pad, and its section marker among the decorations.</summary>
+        protected SquarePadTopShapeBase()
+        {
+            AddShapePart(new KeyValuePair<string, Geometry>("Column1", column1Geometry), Pen, Fill, geometries);
+            decorations.Add(new VisualShapePart("Section1", section1Visual));
+        }
 
         public double L
         {
@@ -143,7 +151,6 @@ namespace EC7.Controls
             base.UpdateScaledData(scale);
             data.L = ScaleValue(L);
             data.B = ScaleValue(B);
-            data.ey = ScaleValue(ey);
         }
     }
 }

@@ -16,13 +16,17 @@ namespace EC7.Controls {
     protected const string ex1DimensionName = "ex1";
     protected const string eyDimensionName = "ey";
     #endregion Dimension names
-    private readonly CrossGeometry column1CenterCross;
+    private readonly CrossGeometry column1CenterCross = new CrossGeometry();
     #region Dimensions
     protected Dimension b1Dimension;
     protected Dimension l1Dimension;
     protected Dimension ex1Dimension;
     protected Dimension eyDimension;
     #endregion Dimensions
+    /// <summary>The cross marking column 1's centre is the decoration the DXF export writes.</summary>
+    protected SquarePadTopShapeBaseImpl() {
+      decorations.Add(new GeometryShapePart(NameHolder.decorationName, column1CenterCross) { Pen = AxialLinePen });
+    }
     #region ReinitializeDimensionsOnex1Changed
     /// <summary>
     /// Recreates the ey and b1 dimensions after the sign of ex1 has changed.

@@ -6,7 +6,7 @@ namespace EC7.Controls
 {
 	public class SteppedPadSection1Shape : SteppedPadSection1ShapeBase
 	{
-		private readonly SteppedFoundationSectionGeometry geometry;
+		private readonly SteppedFoundationSectionGeometry geometry = new SteppedFoundationSectionGeometry();
 		#region SquarePadFoundationSection1Shape
 
 		protected override void OnGeometryRectChanged(Rect oldValue, Rect newValue)

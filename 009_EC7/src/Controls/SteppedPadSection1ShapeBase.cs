@@ -64,7 +64,7 @@ namespace EC7.Controls
             }
         }
         protected const string h1DimensionName = "h1";
-        private readonly Dimension explicitB1Dimension;
+        private readonly Dimension explicitB1Dimension = new Dimension();
         private Dimension h1Dimension;
         private readonly PinPoint geometryTopLeftPinPoint = new PinPoint();
         private readonly PinPoint geometryTopRightPinPoint = new PinPoint();

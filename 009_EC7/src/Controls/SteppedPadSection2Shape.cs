@@ -6,7 +6,7 @@ namespace EC7.Controls
 {
 	public class SteppedPadSection2Shape : SteppedPadSection2ShapeBase
 	{
-		private readonly SteppedFoundationSectionGeometry geometry;
+		private readonly SteppedFoundationSectionGeometry geometry = new SteppedFoundationSectionGeometry();
 		#region SquarePadFoundationSection2Shape
 
 		protected override void OnGeometryRectChanged(Rect oldValue, Rect newValue)

@@ -20,21 +20,26 @@ namespace EC7.Controls {
         /// The base outline. Its Rect is written only through UpdateBaseGeometry, so the geometry
         /// and the base pin points change together.
         /// </summary>
-        protected readonly RectangleGeometry baseGeometry;
+        protected readonly RectangleGeometry baseGeometry = new RectangleGeometry();
         /// <summary>
         /// Not readonly because ReinitializeDimensionsOnex1Changed replaces it with a new Dimension
         /// each time it runs.
         /// </summary>
         protected Dimension B1Dimension;
-        protected readonly Dimension L1Dimension;
-        protected readonly PinPoint baseTopLeftPinPoint;
-        protected readonly PinPoint baseTopRightPinPoint;
-        protected readonly PinPoint baseBottomLeftPinPoint;
+        protected readonly Dimension L1Dimension = new Dimension();
+        protected readonly PinPoint baseTopLeftPinPoint = new PinPoint();
+        protected readonly PinPoint baseTopRightPinPoint = new PinPoint();
+        protected readonly PinPoint baseBottomLeftPinPoint = new PinPoint();
         /// <summary>
         /// Backing field for BaseRect. Writing this field directly skips OnBaseRectChanged and the
         /// dimension layout pass it triggers.
         /// </summary>
         protected Rect baseRect;
+
+        /// <summary>The base outline is drawn with the pad.</summary>
+        protected SteppedPadTopShapeBase() {
+            AddShapePart(new System.Collections.Generic.KeyValuePair<string, System.Windows.Media.Geometry>("Base", baseGeometry), Pen, Fill, geometries);
+        }
 
         public static readonly DependencyProperty L1Property;
         public static readonly DependencyProperty B1Property;

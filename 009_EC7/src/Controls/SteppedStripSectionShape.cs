@@ -13,7 +13,7 @@ namespace EC7.Controls
     /// </summary>
     public class SteppedStripSectionShape : SteppedStripSectionShapeBase
     {
-        private readonly EC7.Media.SteppedFoundationSectionGeometry geometry;
+        private readonly EC7.Media.SteppedFoundationSectionGeometry geometry = new EC7.Media.SteppedFoundationSectionGeometry();
 
         protected override void OnGeometryRectChanged(System.Windows.Rect oldValue, System.Windows.Rect newValue)
         {

@@ -9,14 +9,19 @@ namespace EC7.Controls
 	{
 		#region Protected Fields
 
-		protected readonly WallGeometry stepGeometry;
-		protected readonly Dimension B1Dimension;
-		protected readonly PinPoint stepTopLeftPinPoint;
-		protected readonly PinPoint stepBottomLeftPinPoint;
+		protected readonly WallGeometry stepGeometry = new WallGeometry();
+		protected readonly Dimension B1Dimension = new Dimension();
+		protected readonly PinPoint stepTopLeftPinPoint = new PinPoint();
+		protected readonly PinPoint stepBottomLeftPinPoint = new PinPoint();
 
 		protected Rect stepRect;
 
 		#endregion
+
+		/// <summary>The step outline is drawn with the strip.</summary>
+		public SteppedStripTopShape() {
+			AddShapePart(new System.Collections.Generic.KeyValuePair<string, System.Windows.Media.Geometry>("Step", stepGeometry), Pen, Fill, geometries);
+		}
 
 		#region B1 Dependency Property
 

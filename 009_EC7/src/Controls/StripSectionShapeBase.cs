@@ -11,7 +11,7 @@ namespace EC7.Controls
     public abstract class StripSectionShapeBase : SquareFoundationSectionShapeBase
     {
         private const string b1Name = "b1";
-        protected readonly Dimension b1Dimension;
+        protected readonly Dimension b1Dimension = new Dimension();
 
         /// <summary>
         /// Gets or sets the b1 property

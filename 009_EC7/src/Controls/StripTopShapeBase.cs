@@ -71,6 +71,13 @@ namespace EC7.Controls {
 		protected readonly PinPoint wallTopLeftPinPoint = new PinPoint();
 		protected readonly PinPoint wallBottomLeftPinPoint = new PinPoint();
 		protected readonly PinPoint wallCenterLeftPinPoint = new PinPoint();
+		/// <summary>The wall and the axial line are drawn with the strip, its section marker among the decorations.</summary>
+		protected StripTopShapeBase() {
+			AddShapePart(new System.Collections.Generic.KeyValuePair<string, System.Windows.Media.Geometry>("Wall", wallGeometry), Pen, Fill, geometries);
+			decorations.Add(new GeometryShapePart("AxialLine", axialLineGeometry) { Pen = AxialLinePen });
+			decorations.Add(new VisualShapePart("Section", sectionVisual));
+		}
+
 		protected Rect WallRect {
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			get {

@@ -13,7 +13,7 @@ namespace EC7.Controls
     /// </summary>
     public class TrapezoidalStripSectionShape : SteppedStripSectionShapeBase
     {
-        private readonly EC7.Media.TrapezoidalFoundationSectionGeometry geometry;
+        private readonly EC7.Media.TrapezoidalFoundationSectionGeometry geometry = new EC7.Media.TrapezoidalFoundationSectionGeometry();
 
         protected override void OnGeometryRectChanged(System.Windows.Rect oldValue, System.Windows.Rect newValue)
         {

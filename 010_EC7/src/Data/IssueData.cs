@@ -1,7 +1,6 @@
 namespace EC7.Data {
   using BraveRex.Data;
   using BraveRex.Reporting;
-  using BraveRex.Reporting.Dynamic;
   using EC7.Models;
   using EC7.Reports;
 

@@ -12,6 +12,7 @@ using System.Windows;
 
 namespace EC7.Data
 {
+    using Resources = EC7.Properties.Resources;
     public class ProjectData : ProjectBase<ProjectData, GeneralData, ElementData, IssueData>
     {
         public override bool Calculate(out int warnings)

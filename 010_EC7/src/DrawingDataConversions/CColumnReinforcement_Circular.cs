@@ -13,6 +13,12 @@ namespace EC7.DrawingDataConversions
         /// becomes infinite, but the loop draws nothing.
         /// </summary>
         protected float DowelsRadialQty = 0;
+
+        public CColumnReinforcement_Circular(int PenIx, float ftCNom, float ftDowelDiam, CStirrup Stirrup, CAnchorage Anchorage, int DowelsRadialQty)
+            : base(PenIx, ftCNom, ftDowelDiam, Stirrup, Anchorage, true)
+        {
+            this.DowelsRadialQty = DowelsRadialQty;
+        }
         
         #region Draw
 

@@ -1,5 +1,4 @@
 using BraveRex.TechnicalDrawing;
-using BraveRex.TechnicalDrawing.Geometry;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Runtime.CompilerServices;
@@ -15,6 +14,13 @@ namespace EC7.DrawingDataConversions
         #region member fields
         protected int XDowelsQty;
         protected int YDowelsQty;
+
+        public CColumnReinforcement_Rectangular(int PenIx, float ftCNom, float ftDowelDiam, CStirrup Stirrup, CAnchorage Anchorage, int XDowelsQty, int YDowelsQty)
+            : base(PenIx, ftCNom, ftDowelDiam, Stirrup, Anchorage)
+        {
+            this.XDowelsQty = XDowelsQty;
+            this.YDowelsQty = YDowelsQty;
+        }
         #endregion
 
         #region protected methods

@@ -1,5 +1,4 @@
 using BraveRex.TechnicalDrawing;
-using BraveRex.TechnicalDrawing.Geometry;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Runtime.CompilerServices;
@@ -13,6 +12,12 @@ namespace EC7.DrawingDataConversions
     {
         #region member fields
         protected float ftDowelsSpacing;       
+
+        public CColumnReinforcement_Stripe(int PenIx, float ftCNom, float ftDowelDiam, CStirrup Stirrup, CAnchorage Anchorage, float ftDowelsSpacing)
+            : base(PenIx, ftCNom, ftDowelDiam, Stirrup, Anchorage)
+        {
+            this.ftDowelsSpacing = ftDowelsSpacing;
+        }
         #endregion
 
         #region protected methods

@@ -274,7 +274,7 @@ namespace EC7.DrawingDataConversions
                 // The horizontal leg is never shorter than the minimum set by the dowel diameter.
                 ftHBarLength = (ftMinHBarLength > ftHooklessStraightLegLength) ? ftMinHBarLength : ftHooklessStraightLegLength;
 
-                if (eAnchorageT == EC7.ViewModels.KindOfAnchorage.Inside)
+                if (eAnchorageT == EC7.ViewModels.KindOfAnchorage.InWards)
                     anchorage = new CAnchorage_Inward(ModelThinPenIx, ftHBarLength, ftAnchorageLengthInColumn,
                                                         ftConcreteXStressTransmissionLength, ftCornerRadius,
                                                             ftDowelDiam, ftCNom, ftCoverWithRods, RodsXQty, RodsYQty);
@@ -330,7 +330,7 @@ namespace EC7.DrawingDataConversions
                 ftMinHBarLength = ftDowelDiam * CAnchorage_Outward._sc_ftMinHBarLengthFactor;
                 ftHBarLength = (ftMinHBarLength > ftHooklessStraightLegLength) ? ftMinHBarLength : ftHooklessStraightLegLength;
 
-                if (eAnchorageT == EC7.ViewModels.KindOfAnchorage.Inside)
+                if (eAnchorageT == EC7.ViewModels.KindOfAnchorage.InWards)
                     anchorage = new CAnchorage_Inward(this.ModelThinPenIx, ftHBarLength, ftAnchorageLengthInColumn,
                                                         ftConcreteXStressTransmissionLength, ftCornerRadius,
                                                             ftDowelDiam, ftCNom, ftCoverWithRods, RodsQty);

@@ -1,13 +1,10 @@
 using System;
 using System.Linq;
 using EC7.Data;
-using EC7.Data.BusinessModuleCommon;
 using BraveRex.TechnicalDrawing;
 using EC7;
 using EC7.Models;
 using System.Drawing;
-using EC7.Data.CalcDefinition;
-using EC7.Manipulations;
 
 namespace EC7.DrawingDataConversions
 {

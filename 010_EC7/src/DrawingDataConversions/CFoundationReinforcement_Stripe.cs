@@ -23,7 +23,7 @@ namespace EC7.DrawingDataConversions
             {
                 // Each bar is centred on its position, so Rr is subtracted, and spans the depth
                 // minus the cover at both ends.
-                CV.Add(new CExchangeData.CRectangle(new System.Drawing.PointF(x + i * YSpc - Rr, y), YDiam, yi - ftCNom - y, PenIx, IGL: true));
+                CV.Add(new CExchangeData.CRectangle(new System.Drawing.PointF(x + i * YSpc - Rr, y), YDiam, yi - ftCNom - y, PenIx, fFill: true));
             }
         }
         public override void DrawFromBottom(CExchangeData ExData, int ViewIx, float x0, float y0, float cxF, float cyF) => DrawFromTop(ExData, ViewIx, x0, y0, cxF, cyF);
@@ -32,7 +32,7 @@ namespace EC7.DrawingDataConversions
         {
             CExchangeData.CView CV = ExData.coViews[ViewIx];
             // There is a single longitudinal bar resting on the bottom cover; fTop is ignored.
-            CV.Add(new CExchangeData.CRectangle(new System.Drawing.PointF(x0 + ftCNom, y0 + cyF - (ftCNom + YDiam)), cxF - ftCNom * 2, YDiam, PenIx, IGL: true));
+            CV.Add(new CExchangeData.CRectangle(new System.Drawing.PointF(x0 + ftCNom, y0 + cyF - (ftCNom + YDiam)), cxF - ftCNom * 2, YDiam, PenIx, fFill: true));
         }
         public override void DrawFromFront(CExchangeData ExData, int ViewIx, float x0, float y0, float cxF, float cyF, bool fTop = false) => DrawFromBack(ExData, ViewIx, x0, y0, cxF, cyF, fTop);
         public override void DrawFromBack(CExchangeData ExData, int ViewIx, float x0, float y0, float cxF, float cyF, bool fTop = false)

@@ -37,7 +37,7 @@ namespace EC7.DrawingDataConversions
                 // Half chord of Ri at offset dist + hF from the centre; the offset must stay
                 // within ±Ri, or Asin returns NaN.
                 hF = (float)Math.Cos(Math.Asin((dist + hF) / Ri)) * Ri;
-                CV.Add(new CExchangeData.CRectangle(new System.Drawing.PointF(xb += YSpc, y0 + (R0 - hF)), YDiam, hF * 2F, PenIx, IGL: true));
+                CV.Add(new CExchangeData.CRectangle(new System.Drawing.PointF(xb += YSpc, y0 + (R0 - hF)), YDiam, hF * 2F, PenIx, fFill: true));
                 // The value of hF kept here feeds the next offset, so the order of these two
                 // statements matters.
                 hF = (dist -= YSpc) >= xMax ? YDiam : 0F;
@@ -53,7 +53,7 @@ namespace EC7.DrawingDataConversions
                 // The same chord rule as above for bars running the other way: Sin(Acos(d/Ri))
                 // equals Cos(Asin(d/Ri)).
                 hF = (float)Math.Sin(Math.Acos((dist + hF) / Ri)) * Ri;
-                CV.Add(new CExchangeData.CRectangle(new System.Drawing.PointF(x0 + (R0 - hF), yb += XSpc), hF * 2F, XDiam, PenIx, IGL: true));
+                CV.Add(new CExchangeData.CRectangle(new System.Drawing.PointF(x0 + (R0 - hF), yb += XSpc), hF * 2F, XDiam, PenIx, fFill: true));
                 hF = (dist -= XSpc) >= yMax ? XDiam : 0F;
             }
         }
@@ -73,7 +73,7 @@ namespace EC7.DrawingDataConversions
             // With fTop the layer hangs below the top cover plus one X bar; otherwise it rests on
             // the bottom cover.
             y = y0 + (fTop ? ftCNom + XDiam : cyF - (ftCNom + YDiam));
-            CV.Add(new CExchangeData.CRectangle(new System.Drawing.PointF(x, y), lxF, YDiam, PenIx, IGL: true));
+            CV.Add(new CExchangeData.CRectangle(new System.Drawing.PointF(x, y), lxF, YDiam, PenIx, fFill: true));
             R0 = XDiam / 2F;
             x = x0 + (cxF - (XQty - 1) * XSpc) / 2F;
             // Moves the X bar section circles up by one radius so they lie on the Y bar line.
@@ -101,7 +101,7 @@ namespace EC7.DrawingDataConversions
             x = x0 + ftCNom;
             // The X bar runs just above the Y bar sections.
             y -= XDiam + R0;
-            CV.Add(new CExchangeData.CRectangle(new System.Drawing.PointF(x, y), lxF, XDiam, PenIx, IGL: true));
+            CV.Add(new CExchangeData.CRectangle(new System.Drawing.PointF(x, y), lxF, XDiam, PenIx, fFill: true));
         }
 
         public override float GetXThickness() => XDiam;

@@ -10,7 +10,6 @@ using EC7.Models;
 
 using MathNet.Numerics.LinearAlgebra.Double;
 using System.Windows.Media.Media3D;
-using MathNet.Numerics.Interpolation.Algorithms;
 
 using EC7.MathT;
 using GeoRobot;
@@ -189,7 +188,6 @@ namespace EC7.ImportFromARSA
                     }
 
                     IRobotReactionServer Reactions = RobotAPP.Project.Structure.Results.Nodes.Reactions;
-                    RobotNodeServer nodes = RobotAPP.Project.Structure.Nodes.GetAll();
 
                     RobotSelection selection = RobotAPP.Project.Structure.Selections.Get(IRobotObjectType.I_OT_NODE);
 

@@ -39,6 +39,51 @@ namespace EC7.Models
         /// </summary>
         public List<double> MyM { get; set; }
 
+        // Values the reinforcement calculation stores for the report and the checks.
+        public List<double> MxM { get; set; } = new List<double>();
+        public double AAy { get; set; }
+        public double As_min { get; set; }
+        public double Asx { get; set; }
+        public double Asxext { get; set; }
+        public double Asxov { get; set; }
+        public double Asyext { get; set; }
+        public double Asyov { get; set; }
+        public double B { get; set; }
+        public double D { get; set; }
+        public double GradientX { get; set; }
+        public double GradientY { get; set; }
+        public double L { get; set; }
+        public double LA { get; set; }
+        public double Lref { get; set; }
+        public double MEd { get; set; }
+        public double MEdx { get; set; }
+        public double MN { get; set; }
+        public double MxA { get; set; }
+        public double MxMax { get; set; }
+        public double MyA { get; set; }
+        public double MyB { get; set; }
+        public double MyT { get; set; }
+        public double Mypos { get; set; }
+        public double QBottom { get; set; }
+        public double QLeft { get; set; }
+        public double QRight { get; set; }
+        public double QTop { get; set; }
+        public double RxB { get; set; }
+        public double RyB { get; set; }
+        public double W { get; set; }
+        public double a { get; set; }
+        public double a1x { get; set; }
+        public double a1y { get; set; }
+        public double a2x { get; set; }
+        public double a2y { get; set; }
+        public double d { get; set; }
+        public double hg { get; set; }
+        public double qmin { get; set; }
+        public double roZ { get; set; }
+        public bool IsAsxfailed { get; set; }
+        public bool IsAsyfailed { get; set; }
+        public bool IsMxXreqfailed { get; set; }
+
         public double Myneg { get; set; }
 
         public double bx { get; set; }

@@ -138,6 +138,16 @@ namespace EC7.Models
 			}
 			return 1.0;
 		}
+
+		// The combinations read the same factors under the names of the actions they scale:
+		// unfavourable permanent (Ygpos), favourable permanent (Ygneg) and variable (Yqpos).
+		public double DeadGEO(bool isDesign) => GetYgpos(isDesign);
+
+		public double DeadFavourableGEO(bool isDesign) => GetYgneg(isDesign);
+
+		public double VariableGEO(bool isDesign) => GetYqpos(isDesign);
+
+		public double GetYq(bool isDesign) => GetYqpos(isDesign);
 	}
 
 	public class SoilParameters
@@ -197,6 +207,12 @@ namespace EC7.Models
 		public DesignSettingModel()
 			: this(EDesignApproach.Undefined)
 		{
+		}
+
+		public DesignSettingModel(EDesignApproach designApproach)
+		{
+			DesignApproach = designApproach;
+			SetCombinationSetsDesignApproach = new List<setCombinationSetsDesignApproach>();
 		}
 	}
 }

@@ -126,5 +126,16 @@ namespace EC7.Models
         public DesignSlidingCheck()
         {
         }
+
+        // Values the calculation stores here for the checks and the report.
+        public double D { get; set; }
+        public double EpB { get; set; }
+        public double EpL { get; set; }
+        public double EpMin { get; set; }
+        public double Htot { get; set; }
+        public double Joint { get; set; }
+        public double Zp { get; set; }
+        public double k { get; set; }
+        public double pB { get; set; }
     }
 }

@@ -64,5 +64,12 @@ namespace EC7.Models
             // never changes the other.
             StressesSettlementMax=new List<StressesSettlement>();
         }
+
+		// Values the calculation stores here for the checks and the report.
+		public double Disclinaison { get; set; }
+		public double Sdmax { get; set; }
+		public double Sdmin { get; set; }
+		public double Smixt { get; set; }
+		public bool AppreciationDisclinaison { get; set; }
 	}
 }

@@ -30,5 +30,15 @@ namespace EC7.Models
         public double qultD { get; set; }
         public double qultProportion { get; set; }
         public bool qultCondition { get; set; }
+
+        // Values the calculation stores here for the checks and the report.
+        public double Alpha { get; set; }
+        public double CoeffSafety { get; set; }
+        public double Delta { get; set; }
+        public double Theta { get; set; }
+        public double bGamma { get; set; }
+        public double iGamma { get; set; }
+        public double q { get; set; }
+        public double sGamma { get; set; }
     }
 }

@@ -475,5 +475,24 @@ namespace EC7.Models
                 this.OnPropertyChanged("SuperiorSelection");
             }
         }
+
+        #region Names the calculation reads these values under
+
+        /// <summary>The concrete material of the foundation.</summary>
+        public BraveRex.Data.MaterialSelector Material { get { return ConcreteMaterial; } }
+
+        public bool IsHFixed { get { return isFixh; } }
+        public bool IsBFixed { get { return isFixB; } }
+        public bool IsLFixed { get { return isFixL; } }
+        public bool IsBuFixed { get { return isFixBu; } }
+        public bool IsBbFixed { get { return isFixBb; } }
+        public bool IsLpFixed { get { return isFixLp; } }
+
+        public EConnectionType ConnectionType { get { return eConnectionType; } }
+        public EFoundationType FoundationType { get { return eFoundationType; } }
+        public EFoundationType EFoundationType { get { return eFoundationType; } }
+        public EColumnType ColumnType { get { return eColumnType; } }
+
+        #endregion
     }
 }

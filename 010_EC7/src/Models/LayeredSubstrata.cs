@@ -54,4 +54,17 @@ public class LayeredSubstrata
 
     public string SoilName { get; set; }
 
+    // Values the calculation stores here for the checks and the report.
+    public double Area { get; set; }
+    public double D { get; set; }
+    public double H { get; set; }
+    public double Hz { get; set; }
+    public double HzR { get; set; }
+    public double LTx { get; set; }
+    public double LTy { get; set; }
+    public double PsPlus { get; set; }
+    public double R0 { get; set; }
+    public double V { get; set; }
+    public double WTxy { get; set; }
+    public double b_1 { get; set; }
 }

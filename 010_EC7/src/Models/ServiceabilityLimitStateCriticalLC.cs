@@ -43,5 +43,11 @@ namespace EC7.Models
 			// leaves the original alone.
 			return (ServiceabilityLimitStateCriticalLC)this.MemberwiseClone();
 		}
+
+		// Values the calculation stores here for the checks and the report.
+		public double Ratio { get; set; }
+		public double RatioApply { get; set; }
+		public double sCenter { get; set; }
+		public double DifferentialSettlement { get; set; }
 	}
 }

@@ -234,6 +234,20 @@ namespace EC7.Models
             get { return _CurrentSoilLayer; }
             set { _CurrentSoilLayer = value; }
         }
+
+        // Values the calculation stores here for the checks and the report.
+        public double Dsettlement { get; set; }
+        public double Ep { get; set; }
+        public double Eta { get; set; }
+        public double Hi { get; set; }
+        public double Ksi { get; set; }
+        public double L_B { get; set; }
+        public double P { get; set; }
+        public double S { get; set; }
+        public double Sc { get; set; }
+        public double Ss { get; set; }
+        public double Sz { get; set; }
+        public double Sz_B { get; set; }
     }
 
     /// <summary>
@@ -329,5 +343,13 @@ namespace EC7.Models
             get { return _SProportion; }
             set { _SProportion = value; }
         }
+
+        // Values the calculation stores here for the checks and the report.
+        public double SCheckPercentage { get; set; }
+        public double SConditionCalc { get; set; }
+        public double SLimit { get; set; }
+        public double Sc { get; set; }
+        public double Sci { get; set; }
+        public double Ss { get; set; }
     }
 }

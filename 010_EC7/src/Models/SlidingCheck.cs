@@ -460,5 +460,28 @@ namespace EC7.Models
 		public SlidingCheck()
 		{
 		}
+
+		// Values the calculation stores here for the checks and the report.
+		public double Check { get; set; }
+		public double EmmdEffect { get; set; }
+		public double EmmdResistance { get; set; }
+		public double FFactorSlidingResistance { get; set; }
+		public double Hrdm { get; set; }
+		public double Hxdm { get; set; }
+		public double HyTProportion { get; set; }
+		public double Msgf { get; set; }
+		public double MxOd { get; set; }
+		public double Mxaxial { get; set; }
+		public double Mysw { get; set; }
+		public double OverturningFS { get; set; }
+		public double RatioApply { get; set; }
+		public double RatioComb { get; set; }
+		public double RatioRoundApply { get; set; }
+		public double Rds { get; set; }
+		public double Rpqd { get; set; }
+		public double Ryd { get; set; }
+		public double SlidingForBottomCheck { get; set; }
+		public double Utilization { get; set; }
+		public bool HyCondition { get; set; }
 	}
 }

@@ -56,5 +56,9 @@ namespace EC7.Models
         public SoilPressure()
         {
         }
+
+        // Values the calculation stores here for the checks and the report.
+        public double N { get; set; }
+        public double BaseCentrX { get; set; }
     }
 }

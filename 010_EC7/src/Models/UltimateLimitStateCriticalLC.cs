@@ -40,6 +40,34 @@ namespace EC7.Models
         public ECriticalLoadCombinations CriticalLoadCombinations { get; set; }
         public bool IsCriticalLoadCombinations { get; set; }
 
+        // The checks read the same objects under these names.
+        public ECriticalLoadCombinations Code { get { return CriticalLoadCombinations; } }
+        public LoadEccentricity LoadEccentricity { get { return Load_eccentricity; } }
+        public StressesDistribution StressesDistribution { get { return Stresses_distribution; } }
+        public FailureByUplift FailureByUplift { get { return Failurebyuplift; } }
+
+        // Values the ULS calculation stores per load combination.
+        public double Area_A { get; set; }
+        public double CRxpk { get; set; }
+        public double CRypk { get; set; }
+        public double G1xd { get; set; }
+        public double G1yd { get; set; }
+        public double G2xd { get; set; }
+        public double G2yd { get; set; }
+        public double Ed { get; set; }
+        public double Rd { get; set; }
+        public double Ratio { get; set; }
+        public double Rpyd { get; set; }
+        public double Rya { get; set; }
+        public double Ryres { get; set; }
+        public double eTx { get; set; }
+        public double eTy { get; set; }
+        public double Overturningba { get; set; }
+        public bool IsGType { get; set; }
+        public bool IsOverTurn { get; set; }
+        public bool OverTurningValid { get; set; }
+        public bool isExtraSlsSlid_Sid { get; set; }
+
         public double GetMaxDrainedCondition
         {
             // Returns 0 when no load combination was recorded, so an empty list reads as zero

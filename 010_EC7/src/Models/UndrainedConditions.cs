@@ -31,5 +31,10 @@ namespace EC7.Models
         /// Auto-property with no backing field listed above, unlike the other members.
         /// </summary>
         public bool qultCondition { get; set; }
+
+        // Values the calculation stores here for the checks and the report.
+        public double Alpha { get; set; }
+        public double CoeffSafety { get; set; }
+        public double qultD { get; set; }
     }
 }

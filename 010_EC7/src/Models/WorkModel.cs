@@ -42,6 +42,12 @@ namespace EC7.Models
             set { elementModel.FoundationModel = value; }
         }
 
+        /// <summary>The calculation reads the foundation geometry under this name.</summary>
+        public GeometryModel GeometryModel
+        {
+            get { return FoundationModel; }
+        }
+
         public DesignSettingModel DesignSettingModel
         {
             // Only the design settings come from the general model; its material lists and dialog

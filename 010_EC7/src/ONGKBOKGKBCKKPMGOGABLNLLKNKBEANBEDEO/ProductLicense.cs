@@ -6,7 +6,7 @@ namespace EC7
     /// The program's licence check: the product code is checked out from the protection layer
     /// for this version, and the licence manager is the protection layer's own tool.
     /// </summary>
-    internal static class ProductLicense
+    public static class ProductLicense
     {
         public static bool Check(string version, string productCode, bool checkOut, string language)
         {

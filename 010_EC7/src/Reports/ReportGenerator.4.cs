@@ -1,23 +1,18 @@
 using System;
 using System.Collections.Generic;
-using CommonComponents;
 using BraveRex.Common;
 using BraveRex.Controls;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using BraveRex.Reporting;
-using EC7.Calculation.Calc;
-using EC7.Algorythms;
+using static EC7.Calculation.Calc;
 using Microsoft.Win32;
-using BraveRex.Common.Clipboard;
 using System.Windows.Controls;
 using EC7.Models;
-using EC7.Utils;
+using static EC7.Utils;
 using System.Resources;
 using GeoSoilProfile;
 using MathNet.Numerics;
-using EC7.Controls.Charts;
-using EC7.Models.Reports;
 
 namespace EC7.Reports
 {

@@ -1,15 +1,11 @@
 using BraveRex.Reporting;
 using EC7.Models;
-using EC7.Control;
-using BraveRex.Reporting.DataAccess;
 using BraveRex.Common;
 using System.Windows;
 using BraveRex.TechnicalDrawing;
 using BraveRex.Controls.Dialogs;
 using EC7.Viewers;
-using EC7.Models.Analysis;
 using GeoSoilDatabase;
-using GeoTools.GeoSituation;
 using EC7.Common;
 
 namespace EC7.Reports

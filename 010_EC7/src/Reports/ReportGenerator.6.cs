@@ -8,6 +8,7 @@ using EC7.Properties;
 
 namespace EC7.Reports
 {
+    using Resources = EC7.Properties.Resources;
   public static partial class ReportGenerator
   {
     /// <summary>

@@ -7,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using BimCommonUtils;
 using EC7.Models;
 
 namespace EC7.Reports;

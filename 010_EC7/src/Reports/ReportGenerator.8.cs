@@ -4,14 +4,12 @@ using EC7.ViewModels;
 using BraveRex.Common;
 using EC7.Properties;
 using BraveRex.TechnicalDrawing;
-using EC7.Controls.Viewers;
-using CommonControls.IconsDictionary;
 using GeoCommonUtils;
-using EC7.Visitors;
 using System.Windows;
 
 namespace EC7.Reports
 {
+    using Resources = EC7.Properties.Resources;
     public static partial class ReportGenerator
     {
 

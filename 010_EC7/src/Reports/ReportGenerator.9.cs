@@ -5,14 +5,10 @@ using System.Collections.Generic;
 using System.Windows;
 using EC7.Data;
 using EC7.Models;
-using Welvidex.Foundation.Model;
-using Microsoft.Practices.Prism.Modularity;
-using EC7.Calculations.SoilParameters;
 using EC7.TmpViewer;
 using EC7.Properties;
 using System.Reflection;
 using System;
-using Welvidex.GeoRobot.api;
 
 namespace EC7.Reports
 {

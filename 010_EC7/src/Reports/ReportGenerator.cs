@@ -1,14 +1,12 @@
 using System;
 using BraveRex.Reporting;
-using EC7.Extensions;
 using EC7.Models;
 using EC7.Properties;
-using EC7.Models.Settings;
-using EC7.Models.Reports;
 using System.Collections.Generic;
 
 namespace EC7.Reports
 {
+    using Resources = EC7.Properties.Resources;
     public static partial class ReportGenerator
     {
         /// <summary>

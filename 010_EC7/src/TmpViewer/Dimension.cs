@@ -225,7 +225,7 @@ namespace EC7.TmpViewer
             {
                 text = value;
                 textBlock.Text = value;
-                textBlock.HorizontalAlignment = WelbeRa.Left;
+                textBlock.HorizontalAlignment = HorizontalAlignment.Left;
                 textBlock.VerticalAlignment = VerticalAlignment.Center;
             }
         }
@@ -426,6 +426,16 @@ namespace EC7.TmpViewer
             textBlock.MouseEnter += CustomDimension_MouseEnter;
             textBlock.MouseLeave += CustomDimension_MouseLeave;
             textBlock.MouseLeftButtonUp += CustomDimension_MouseLeftButtonUp;
+        }
+
+        /// <summary>
+        /// A dimension whose line lies the given distance from startP, on the side the location
+        /// names (see Distants).
+        /// </summary>
+        public Dimension(System.Windows.Point startP, System.Windows.Point endP, double distants, string text, DimmLocation location)
+            : this(startP, endP, default(System.Windows.Point), text, location)
+        {
+            Distants = distants;
         }
 
         #endregion

@@ -3,10 +3,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using BraveRex.TechnicalDrawing.Dimensions;
 using EC7.ViewModels;
 using EC7.Models;
-using EC7.Styles;
 
 namespace EC7.TmpViewer
 {

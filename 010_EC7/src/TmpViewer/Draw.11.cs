@@ -5,7 +5,6 @@ using System.Windows.Shapes;
 using EC7.Models;
 using EC7.ViewModels;
 using System;
-using BraveRex.Common.Extensions;
 
 namespace EC7.TmpViewer
 {

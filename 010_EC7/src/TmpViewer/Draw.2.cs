@@ -4,6 +4,7 @@ using EC7.Properties;
 
 namespace EC7.TmpViewer
 {
+    using Resources = EC7.Properties.Resources;
     public static partial class Draw
     {
       

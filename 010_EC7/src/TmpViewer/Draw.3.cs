@@ -3,6 +3,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using System.Windows.Shapes;
 
 namespace EC7.TmpViewer
 {
@@ -153,6 +154,9 @@ namespace EC7.TmpViewer
       Canvas drawarea,
       Func<string, string> act)
     {
+      if (step == null)
+        return;
+      DrawSketch(drawarea, act, step.L, step.B, step.h, Top.Step, step.L1, step.B1, step.h1, step.ey, step.l1, step.b1, step.ex1);
     }
 
     private static void DrawStepTwo(
@@ -160,13 +164,19 @@ namespace EC7.TmpViewer
       Canvas drawarea,
       Func<string, string> act)
     {
+      if (step == null)
+        return;
+      DrawSketch(drawarea, act, step.L, step.B, step.h, Top.Step, step.L1, step.B1, step.h1, step.ey, step.l1, step.b1, step.ex1, step.l2, step.b2, step.ex2);
     }
 
-    private static void DrawStepStrip(
+    private static void DrawStripStep(
       StepStripModel step,
       Canvas drawarea,
       Func<string, string> act)
     {
+      if (step == null)
+        return;
+      DrawSketch(drawarea, act, 2.0 * step.B, step.B, step.h, Top.Step, 2.0 * step.B, step.B1, step.h1, step.ey, 2.0 * step.B, step.b1, 0.0);
     }
 
     private static void DrawStrip(
@@ -174,20 +184,51 @@ namespace EC7.TmpViewer
       Canvas drawarea,
       Func<string, string> act)
     {
+      if (strip == null)
+        return;
+      DrawSketch(drawarea, act, 2.0 * strip.B, strip.B, strip.h, Top.None, 0.0, 0.0, 0.0, strip.ey, 2.0 * strip.B, strip.b1, 0.0);
     }
 
+    /// <summary>
+    /// Draws the round pad in plan (left) and its section (right) with a round or rectangular
+    /// column, dimensioned like the other sketches.
+    /// </summary>
     private static void DrawCircPadOne(
       CircPadOneModel pad,
       Canvas drawarea,
       Func<string, string> act)
     {
+      if (pad == null || drawarea == null)
+        return;
+      double d = 150.0, D = 2.0 * pad.R, h = pad.h;
+      double column = pad.isCircCol ? 2.0 * pad.r1 : pad.b1;
+      drawarea.Children.Clear();
+      drawarea.Height = 2.0 * d + Math.Max(D, h * 2.5);
+      drawarea.Width = 3.0 * d + 2.0 * D;
+      double y0 = d + Math.Max(D, h * 2.5);
+      Point centre = new Point(d + D / 2.0, y0 - D / 2.0);
+      AddCircle(drawarea, centre, D);
+      Point columnCentre = new Point(centre.X + pad.ex1, centre.Y - pad.ey);
+      if (pad.isCircCol)
+        AddCircle(drawarea, columnCentre, column);
+      else
+        AddBox(drawarea, columnCentre, pad.l1, pad.b1);
+      AddDim(drawarea, new Point(centre.X - D / 2.0, centre.Y + D / 2.0), new Point(centre.X + D / 2.0, centre.Y + D / 2.0), d / 3.0, "R", Dimension.DimmLocation.HorizontDown, act);
+      Rect section = AddBox(drawarea, new Point(centre.X + D / 2.0 + d + D / 2.0, y0 - h / 2.0), D, h);
+      AddColumn(drawarea, new Point(section.Point.X + pad.ey, section.Point.Y - h / 2.0), column, h);
+      AddDim(drawarea, new Point(section.Point.X + D / 2.0, section.Point.Y - h / 2.0), new Point(section.Point.X + D / 2.0, section.Point.Y + h / 2.0), d / 3.0, "h", Dimension.DimmLocation.VerticalRight, act);
+      AddDim(drawarea, new Point(section.Point.X, section.Point.Y), new Point(section.Point.X + pad.ey, section.Point.Y), h / 4.0, "ey", Dimension.DimmLocation.HorizontDown, act);
+      AddDim(drawarea, new Point(section.Point.X + pad.ey - column / 2.0, section.Point.Y - h * 1.5), new Point(section.Point.X + pad.ey + column / 2.0, section.Point.Y - h * 1.5), d / 3.0, pad.isCircCol ? "r1" : "b1", Dimension.DimmLocation.HorizontUp, act);
     }
 
-    private static void DrawTrapezOne(
+    private static void DrawTrapezPadOne(
       TrapezOneModel trapez,
       Canvas drawarea,
       Func<string, string> act)
     {
+      if (trapez == null)
+        return;
+      DrawSketch(drawarea, act, trapez.L, trapez.B, trapez.h, Top.Slope, trapez.L1, trapez.B1, trapez.h1, trapez.ey, trapez.l1, trapez.b1, trapez.ex1);
     }
 
     private static void DrawTrapezStrip(
@@ -195,13 +236,104 @@ namespace EC7.TmpViewer
       Canvas drawarea,
       Func<string, string> act)
     {
+      if (trapez == null)
+        return;
+      DrawSketch(drawarea, act, 2.0 * trapez.B, trapez.B, trapez.h, Top.Slope, 2.0 * trapez.B, trapez.B1, trapez.h1, trapez.ey, 2.0 * trapez.B, trapez.b1, 0.0);
     }
 
-    private static void DrawTrapezTwo(
+    private static void DrawTrapezPadTwo(
       TrapezTwoModel trapez,
       Canvas drawarea,
       Func<string, string> act)
     {
+      if (trapez == null)
+        return;
+      DrawSketch(drawarea, act, trapez.L, trapez.B, trapez.h, Top.Slope, trapez.L1, trapez.B1, trapez.h1, trapez.ey, trapez.l1, trapez.b1, trapez.ex1, trapez.l2, trapez.b2, trapez.ex2);
+    }
+
+    /// <summary>The upper part of a pad over its base block: none, a step, or a sloped top.</summary>
+    private enum Top
+    {
+      None,
+      Step,
+      Slope
+    }
+
+    /// <summary>
+    /// The layout of DrawPadOne for the other rectangular pads and the strips: the plan (L x B
+    /// with the upper part's L1 x B1 outline and the columns l x b, off the centre by ex and
+    /// -ey) on the left, the section across B on the right, each dimension named by its
+    /// parameter (a clicked dimension hands the name to act). A strip has no length, so its plan
+    /// shows a piece 2 B long. A second column is drawn when l2 is above zero.
+    /// </summary>
+    private static void DrawSketch(Canvas c, Func<string, string> act, double L, double B, double h, Top top, double L1, double B1, double h1, double ey,
+      double l1, double b1, double ex1, double l2 = 0.0, double b2 = 0.0, double ex2 = 0.0)
+    {
+      if (c == null)
+        return;
+      double d = 150.0, up = top == Top.None ? 0.0 : h1;
+      c.Children.Clear();
+      c.Height = 2.0 * d + Math.Max(B, (h + up) * 2.5);
+      c.Width = 3.0 * d + L + B;
+      double y0 = d + Math.Max(B, (h + up) * 2.5);
+      Rect plan = AddBox(c, new Point(d + L / 2.0, y0 - B / 2.0), L, B);
+      if (top != Top.None)
+        AddBox(c, plan.Point, L1, B1);
+      AddBox(c, new Point(plan.Point.X + ex1, plan.Point.Y - ey), l1, b1);
+      if (l2 > 0.0)
+        AddBox(c, new Point(plan.Point.X + ex2, plan.Point.Y - ey), l2, b2);
+      AddDim(c, new Point(plan.Point.X - L / 2.0, plan.Point.Y + B / 2.0), new Point(plan.Point.X + L / 2.0, plan.Point.Y + B / 2.0), d / 3.0, "L", Dimension.DimmLocation.HorizontDown, act);
+      AddDim(c, new Point(plan.Point.X + L / 2.0, plan.Point.Y - B / 2.0), new Point(plan.Point.X + L / 2.0, plan.Point.Y + B / 2.0), d / 3.0, "B", Dimension.DimmLocation.VerticalRight, act);
+      AddDim(c, new Point(plan.Point.X + ex1 - l1 / 2.0, plan.Point.Y - B / 2.0), new Point(plan.Point.X + ex1 + l1 / 2.0, plan.Point.Y - B / 2.0), d / 3.0, "l1", Dimension.DimmLocation.HorizontUp, act);
+      if (l2 > 0.0)
+        AddDim(c, new Point(plan.Point.X + ex2 - l2 / 2.0, plan.Point.Y - B / 2.0), new Point(plan.Point.X + ex2 + l2 / 2.0, plan.Point.Y - B / 2.0), d / 3.0 * 2.0, "l2", Dimension.DimmLocation.HorizontUp, act);
+      Rect section = AddBox(c, new Point(plan.Point.X + L / 2.0 + d + B / 2.0, y0 - h / 2.0), B, h);
+      double x = section.Point.X, topY = section.Point.Y - h / 2.0;
+      if (top == Top.Step)
+        AddBox(c, new Point(x, topY - h1 / 2.0), B1, h1);
+      else if (top == Top.Slope)
+        c.Children.Add(new Polygon { Stroke = Brushes.Black, Fill = Brushes.LightGray, Points = new PointCollection { new Point(x - B / 2.0, topY), new Point(x + B / 2.0, topY), new Point(x + B1 / 2.0, topY - h1), new Point(x - B1 / 2.0, topY - h1) } });
+      AddColumn(c, new Point(x + ey, topY - up), b1, h);
+      AddDim(c, new Point(x - B / 2.0, section.Point.Y + h / 2.0), new Point(x + B / 2.0, section.Point.Y + h / 2.0), d / 3.0, "B", Dimension.DimmLocation.HorizontDown, act);
+      AddDim(c, new Point(x + B / 2.0, topY), new Point(x + B / 2.0, section.Point.Y + h / 2.0), d / 3.0, "h", Dimension.DimmLocation.VerticalRight, act);
+      AddDim(c, new Point(x, section.Point.Y), new Point(x + ey, section.Point.Y), h / 4.0, "ey", Dimension.DimmLocation.HorizontDown, act);
+      if (top != Top.None)
+      {
+        AddDim(c, new Point(x + B / 2.0, topY - h1), new Point(x + B / 2.0, topY), d / 3.0 * 2.0, "h1", Dimension.DimmLocation.VerticalRight, act);
+        AddDim(c, new Point(x - B1 / 2.0, topY - h1), new Point(x + B1 / 2.0, topY - h1), d / 3.0 * 2.0, "B1", Dimension.DimmLocation.HorizontUp, act);
+      }
+    }
+
+    private static Rect AddBox(Canvas c, Point centre, double w, double h)
+    {
+      Rect box = new Rect { Point = centre, W = w, H = h, Stroke = Brushes.Black, Fill = Brushes.LightGray };
+      c.Children.Add(box);
+      return box;
+    }
+
+    private static void AddCircle(Canvas c, Point centre, double diameter)
+    {
+      Ellipse circle = new Ellipse { Width = diameter, Height = diameter, Stroke = Brushes.Black, Fill = Brushes.LightGray };
+      Canvas.SetLeft(circle, centre.X - diameter / 2.0);
+      Canvas.SetTop(circle, centre.Y - diameter / 2.0);
+      c.Children.Add(circle);
+    }
+
+    /// <summary>A column stub of the given width standing on the point, broken off at its top.</summary>
+    private static void AddColumn(Canvas c, Point foot, double width, double height)
+    {
+      OpenRect column = new OpenRect { H = height, W = width, Point = new Point(foot.X, foot.Y - height / 2.0), Stroke = Brushes.Black };
+      c.Children.Add(column);
+      c.Children.Add(new GapLine(new Point(foot.X - width / 2.0, foot.Y - height), new Point(foot.X + width / 2.0, foot.Y - height)) { Stroke = Brushes.Black });
+      c.Children.Add(new DashedLine(new Point(foot.X, foot.Y - height), new Point(foot.X, foot.Y + height)) { Stroke = Brushes.Black });
+    }
+
+    private static void AddDim(Canvas c, Point from, Point to, double offset, string name, Dimension.DimmLocation location, Func<string, string> act)
+    {
+      Dimension dimension = new Dimension(from, to, offset, name, location);
+      dimension.Location1 = location;
+      dimension.DimAction = act;
+      dimension.Draw(c);
     }
   }
 }

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using BraveRex.Common;
 
 using EC7.ViewModels;
-using BraveRex.Controls.Norms.Viewers;
-using BraveRex.TechnicalDrawing.Viewers;
 
 namespace EC7.TmpViewer
 {

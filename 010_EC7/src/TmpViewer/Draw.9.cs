@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
 using EC7.ViewModels;
-using EC7.CommonEC7;
 using System.Windows.Controls;
 using System.Windows;
-using EC7.Models.Stage;
-using BraveRex.Common.ObjectStructuring.ApplicationAPI;
 
 namespace EC7.TmpViewer
 {

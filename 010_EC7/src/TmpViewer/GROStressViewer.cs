@@ -5,12 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using GOIExecutor;
 using EC7.Models;
 using GeoSoilProfile.SoilViewer;
-using BIM;
-using BraveRexConstants;
-using BraveRexCommon;
 using EC7.ViewModels;
 
 namespace EC7.TmpViewer

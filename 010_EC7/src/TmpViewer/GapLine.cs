@@ -1,4 +1,3 @@
-using EC7.ODS;
 using System.Windows;
 using System.Windows.Media;
 

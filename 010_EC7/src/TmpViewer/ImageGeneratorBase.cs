@@ -5,9 +5,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using BraveRex.Converters;
 using BraveRex.Controls;
-using EC7.Generation.Visitors;
 using BraveRex.TechnicalDrawing;
-using EC7.GROViewer;
 using System.Windows.Shapes;
 
 namespace EC7.TmpViewer {

@@ -3,21 +3,13 @@ using EC7.Models;
 using BraveRex.Controls;
 using BraveRex.Controls.Dialogs;
 using BraveRex.Data;
-using BraveRex.TechnicalDrawing.TypeDrawings.SectionProfiles;
 using EC7.Validations;
 using BraveRex.ViewModels;
 using Microsoft.Practices.Prism.ViewModel;
 using System;
 using System.Collections.Generic;
 using BraveRex.Common;
-using EC7.TechnicalDrawings.SectionProfilesGenerator;
-using EC7.RCMenu.Common.Views;
-using EC2.Security.Shapes;
-using BraveRex.TechnicalDrawing.TypeDrawings.SectionProfiles.Geometry;
-using EC7.RCMenu.RCFlexAdjuster;
 using BraveRex.TechnicalDrawing;
-using BraveRex.TechnicalDrawing.TypeDrawings.SectionReinforcements;
-using BraveRex.TechnicalDrawing.TypeDrawings.LongitReinforcements;
 using Result = System.Windows.Forms.DialogResult;
 
 namespace EC7.ViewModels

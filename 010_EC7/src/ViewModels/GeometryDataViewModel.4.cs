@@ -1,4 +1,3 @@
-using BraveRex.Common.Command;
 using EC7.Models;
 
 namespace EC7.ViewModels
@@ -8,7 +7,7 @@ namespace EC7.ViewModels
         #region Properties
 
         /// <summary>
-        /// Each validated setter follows one pattern: check with IsPropertyValid, store, push to
+        /// Each validated setter follows one pattern: check with ValidateProperty, store, push to
         /// the geometry model, notify. An invalid value is dropped without a trace, so the field,
         /// the model and the view all keep the previous value.
         /// </summary>
@@ -18,7 +17,7 @@ namespace EC7.ViewModels
 
             set
             {
-                if (IsPropertyValid("ex1", value))
+                if (ValidateProperty("ex1", value))
                 {
                     FEGBHBEJLPNCNEMGLABPLDGOPFJKLCBIJDMO = value;
 
@@ -44,7 +43,7 @@ namespace EC7.ViewModels
 
             set
             {
-                if (IsPropertyValid("ex2", value))
+                if (ValidateProperty("ex2", value))
                 {
                     NENHOAPCFDIOPKHGPKGNMDMMPNCFIELMMAJL = value;
 
@@ -66,7 +65,7 @@ namespace EC7.ViewModels
 
             set
             {
-                if (IsPropertyValid("ey", value))
+                if (ValidateProperty("ey", value))
                 {
                     AJJDKIBPJHEMGFFOCPOIBHMODJBCBDGPNBOM = value;
 
@@ -86,7 +85,7 @@ namespace EC7.ViewModels
 
             set
             {
-                if (IsPropertyValid("L", value))
+                if (ValidateProperty("L", value))
                 {
                     KKINBKHLCGONPFMLHPGCOICHFPKDIAGCLEGN = value;
 
@@ -103,7 +102,7 @@ namespace EC7.ViewModels
 
             set
             {
-                if (IsPropertyValid("L1", value))
+                if (ValidateProperty("L1", value))
                 {
                     CLBOBDBBBCDCEPOHPDAKDMKCDLKGNLMJINKM = value;
 
@@ -120,7 +119,7 @@ namespace EC7.ViewModels
 
             set
             {
-                if (IsPropertyValid("l1", value))
+                if (ValidateProperty("l1", value))
                 {
                     DEFDJGLBOGOHBIOMGMLDLKIOLHJFNJNNMDJL = value;
 
@@ -137,7 +136,7 @@ namespace EC7.ViewModels
 
             set
             {
-                // There is no IsPropertyValid check here, so any value, including NaN or a
+                // There is no ValidateProperty check here, so any value, including NaN or a
                 // negative number, goes straight to the model.
                 FMLMNOPDPMOBHOKPGMAIDICHBGMHGLDJNOPJ = value;
 
@@ -153,7 +152,7 @@ namespace EC7.ViewModels
 
             set
             {
-                if (IsPropertyValid("l2", value))
+                if (ValidateProperty("l2", value))
                 {
                     PIPELGCDCMJMFOPBLIBOCADEJGNLHMPDJAMO = value;
 
@@ -170,7 +169,7 @@ namespace EC7.ViewModels
 
             set
             {
-                if (IsPropertyValid("h", value))
+                if (ValidateProperty("h", value))
                 {
                     COAJBHFHEJPDECHPOHOKLIPEEMDLGMIIJGKH = value;
 

@@ -6,6 +6,7 @@ using System;
 
 namespace EC7.ViewModels
 {
+    using Resources = EC7.Properties.Resources;
     public partial class GeometryDataViewModel : ValidatingViewModel
     {
         /// <summary>

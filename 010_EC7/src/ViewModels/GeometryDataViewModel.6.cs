@@ -3,6 +3,7 @@ using BraveRex.ViewModels;
 using System.Windows.Controls;
 
 namespace EC7.ViewModels {
+    using Resources = EC7.Properties.Resources;
     public partial class GeometryDataViewModel : ValidatingViewModel
     {
         /// <summary>

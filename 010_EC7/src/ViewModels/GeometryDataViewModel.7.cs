@@ -1,5 +1,4 @@
 using EC7.Models;
-using GTRS.InfoFloatContainerNet;
 using System.Windows.Controls;
 
 namespace EC7.ViewModels
@@ -8,10 +7,8 @@ namespace EC7.ViewModels
     /// Pushes the fixed state of base width and lengths on to the geometry model, and raises change
     /// notices for the dependent bindings.
     /// </summary>
-    public class GeometryDataViewModel : BraveRex.ViewModels.ValidatingViewModel
+    public partial class GeometryDataViewModel : BraveRex.ViewModels.ValidatingViewModel
     {
-        private GeometryModel geometryModel;
-        private DesignOptimization designOptimization;
         private bool isAutoPermanentLoad = false;
         private bool verifySLS;
         private bool isWall;

@@ -8,22 +8,15 @@ using EC2.Data;
 using EC7.Properties;
 using EC7.Validations;
 using BraveRex.Data;
-using EC7.Common.EC7ConfigurationService;
-using BraveRex.Serialization;
-using EC7.Banners;
 using EC7.ViewModels;
 using EC7.Calculation;
-using EC8.Calculation;
-using EC8.Controls.ViewModels;
 using System.Windows.Controls;
-using BraveRex.Common.Logger;
 using EC7.Common;
-using BraveRex.Platform.Common.Services;
 using EC7.Models;
-using EC2.UI.CustomControl;
 
 namespace EC7.ViewModels
 {
+    using Resources = EC7.Properties.Resources;
     public partial class GeometryDataViewModel : ValidatingViewModel
     {
         /// <summary>

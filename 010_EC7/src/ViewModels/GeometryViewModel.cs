@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using BraveRex.Data;
-using BraveRex.TechnicalDrawing.Data;
 using EC7.Models;
 using BraveRex.Controls.Viewers;
 
@@ -34,6 +33,28 @@ namespace EC7.ViewModels
         #region Disposal methods
         #endregion
         #region Constructor
+        /// <summary>
+        /// The geometry page (or the pile positions page) of the foundation in the model: the
+        /// drawing of the selected foundation type and the parameters that drive it.
+        /// </summary>
+        public GeometryViewModel(MainModel mainModel, Action onRefreshDocAndView, SelectionView sv)
+        {
+            _mainModel = mainModel;
+            _geometryModel = mainModel.FoundationModel;
+            _onRefreshDocAndView = onRefreshDocAndView;
+            _sv = sv;
+            RefreshViewer();
+            if (sv == SelectionView.PilesLocation)
+            {
+                CurrentData = new PileCapDataViewModel(mainModel);
+                _currentData.PropertyChanged += CurrentDataViewModel_PropertyChanged;
+            }
+            else
+            {
+                CurrentData = new GeometryDataViewModel(mainModel, onRefreshDocAndView);
+                _currentData.PropertyChanged += VM_PropertyChanged;
+            }
+        }
         #endregion
         #region Event handlers
         /// <summary>

@@ -10,6 +10,7 @@ using System.Windows.Input;
 
 namespace EC7.ViewModels
 {
+    using Resources = EC7.Properties.Resources;
     public class ImportDesignLoadsFromARSAVM : BaseViewModel
     {
         private bool _isDesignLoad;

@@ -7,24 +7,9 @@ using EC7.Models;
 using EC7.Properties;
 using EC7.Views;
 using GeoRobot;
-using WelvidexInfo;
-using WelvidexInfo.S2K.Loads;
-using WelvidexInfo.S2K.Results;
-using WelvidexInfo2x64;
-using WelvidexInfo2x64.Globals;
-using WelvidexInfo2x64.Messages;
-using WelvidexInfo2x64.S2K.Loads;
-using WelvidexInfo2x64.S2K.Results;
 using Microsoft.Win32;
-using EC7.Utilities.Views;
 using System.Linq.Expressions;
-using AutocadFormulaViewer.Components;
 using GeoCommonUtils;
-using GeoCommonUtils.LibSoils;
-using WelvidexInfo.S2K;
-using WelvidexInfo.Utility;
-using WelvidexInfo2x64.GGroups;
-using WelvidexInfo2x64.GTools;
 
 namespace EC7.ViewModels
 {

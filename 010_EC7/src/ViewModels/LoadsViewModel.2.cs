@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using EC7.Calculation.Calc;
+using static EC7.Calculation.Calc;
 using EC7.Models;
 using EC7.Properties;
 using EC7.Views;
 using BraveRex.Common;
-using BraveRex.Tools;
 
 namespace EC7.ViewModels
 {

@@ -7,13 +7,13 @@ using System.Windows.Controls;
 using EC7.Models;
 using EC7.Controls;
 using EC7.Properties;
-using EC7.Calculation.Calc;
+using static EC7.Calculation.Calc;
 using GeoSoilDatabase;
-using BraveRex.Windows;
 using GroupItem = BraveRex.Controls.CFlyoutControl.Item;
 
 namespace EC7.ViewModels
 {
+    using Resources = EC7.Properties.Resources;
     public partial class LoadsViewModel : BaseViewModel
     {
         public string IsToolTipVA

@@ -7,6 +7,7 @@ using BraveRex.Converters;
 
 namespace EC7.ViewModels
 {
+    using Resources = EC7.Properties.Resources;
     public partial class LoadsViewModel : BaseViewModel
     {
         private void ParseLoadValues(string[] entries)

@@ -7,14 +7,14 @@ using BIMCommonUtils;
 
 using GeoRobot;
 
-using EC7.BEHDLNLMOFICLCIADFGNKFEICMNFMHFFPGO.MMLNIOLGAPKALLOKIELHKFGGDHELJAPKFPN;
-using EC7.Calculation.Calc;
+using static EC7.Calculation.Calc;
 using EC7.Models;
 using EC7.Properties;
 using EC7.Views;
 
 namespace EC7.ViewModels
 {
+    using Resources = EC7.Properties.Resources;
     public partial class LoadsViewModel : BaseViewModel
     {
         #region Public properties

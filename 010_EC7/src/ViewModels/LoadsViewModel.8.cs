@@ -1,15 +1,6 @@
-using EC7.Calculation.Calc;
-using EC7.Calculation.CodesRules;
+using static EC7.Calculation.Calc;
 using EC7.Commands;
-using EC7.DataBase.Bridge;
-using EC7.Localization;
-using EC7.ManagerData;
 using EC7.Models;
-using EC7.Models.Calculation;
-using EC7.Models.Regulations;
-using EC7.ToolGeneral;
-using EC7.Views.Constructions;
-using WelvidexCommonControls.TDMControl.Impl.Views;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -6,7 +6,6 @@ using BraveRex.Converters;
 using ec = EC7.Common;
 using EC7.Models;
 using gi = WelvidexInfo.DataSource;
-using EC7.Services;
 
 namespace EC7.ViewModels
 {

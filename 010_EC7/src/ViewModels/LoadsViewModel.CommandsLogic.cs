@@ -1,32 +1,21 @@
 using System;
 using System.Windows;
 using System.Windows.Input;
-using GeoSoilProfile.Models;
-using EC7.Common.Data;
-using EC7.Controls.Viewers;
-using AddinEC7;
 using System.ServiceModel.Channels;
-using AddinEC7.Code;
 using BraveRex.Converters;
 using EC7.Models;
 using EC7.Commands;
 using ColumnGroup = BraveRex.Controls.Dialogs.ColumnGroup;
 using BatchDialog = GeoSoilProfile.Controls.BatchDialog;
-using GeoSoilProfile.Controls;
 using GeoCommonUtils;
-using GeoCommonUtils.Controls;
-using EC7.Common.Data.Helpers;
 using BraveRex.TechnicalDrawing;
-using BraveRex.Common.TechnicalDrawing;
 using System.Windows.Controls;
 using EC7.Common;
-using GeoSoilProfile.Data;
-using EC7.Common.Misc;
 using BIMCommonUtils;
-using EC7.Common.Data.Analysis;
 
 namespace EC7.ViewModels
 {
+    using Resources = EC7.Properties.Resources;
     public partial class LoadsViewModel : BaseViewModel
     {
         public Load IsSelectedItem
@@ -36,7 +25,7 @@ namespace EC7.ViewModels
                 return GPLLBLCJPGIKFFJGEMGJIOGBFDPIBBGGIDDM;
             }
             // Setting the selection clears the flag below before asking the edit command to
-            // re-query AbleToEditCurrentPoint. This order means the edit button state is
+            // re-query GestionnaireCanExecute. This order means the edit button state is
             // re-evaluated for the new item with the flag already reset.
             set
             {
@@ -68,7 +57,7 @@ namespace EC7.ViewModels
             get
             {
                 if (JPBANKFNBGNBOJDJNPFNLNKDBEEJMMDMMBHI == null)
-                    JPBANKFNBGNBOJDJNPFNLNKDBEEJMMDMMBHI = new DelegateCommand(Add_Load);
+                    JPBANKFNBGNBOJDJNPFNLNKDBEEJMMDMMBHI = new DelegateCommand(() => AddCurrentLoad(false, false));
 
                 return JPBANKFNBGNBOJDJNPFNLNKDBEEJMMDMMBHI;
             }
@@ -78,7 +67,7 @@ namespace EC7.ViewModels
             get
             {
                 if (OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK == null)
-                    OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK = new DelegateCommand(EditLoad, AbleToEditCurrentPoint);
+                    OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK = new DelegateCommand(EditLoad, GestionnaireCanExecute);
 
                 return OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK;
             }
@@ -254,22 +243,22 @@ namespace EC7.ViewModels
             get
             {
                 if (HNKOBJKLKHLAHMAMBLGHKAKIPCNCADBCEFIE == null)
-                    HNKOBJKLKHLAHMAMBLGHKAKIPCNCADBCEFIE = new DelegateCommand(RemoveLoad);
+                    HNKOBJKLKHLAHMAMBLGHKAKIPCNCADBCEFIE = new DelegateCommand(OnRemoveCommand);
 
                 return HNKOBJKLKHLAHMAMBLGHKAKIPCNCADBCEFIE;
             }
         }
         public ICommand AddCorrelationSafetyFactorsClick
         {
-            get { return DNKJFCMPBGNKPPNHHPMMFHOIBHEFOEEFFGIO ?? (DNKJFCMPBGNKPPNHHPMMFHOIBHEFOEEFFGIO = new DelegateCommand(AddCorrelationSafetyFactors)); }
+            get { return DNKJFCMPBGNKPPNHHPMMFHOIBHEFOEEFFGIO ?? (DNKJFCMPBGNKPPNHHPMMFHOIBHEFOEEFFGIO = new DelegateCommand(OnCorrelationSafetyFactorsCommand)); }
         }
-        public ICommand propDeleteAll { get { return AMGLHOIKIGJIMANIACMOLMAOFKMAJHBMHIFA ?? (AMGLHOIKIGJIMANIACMOLMAOFKMAJHBMHIFA = new DelegateCommand(DeleteAll)); } }
+        public ICommand propDeleteAll { get { return AMGLHOIKIGJIMANIACMOLMAOFKMAJHBMHIFA ?? (AMGLHOIKIGJIMANIACMOLMAOFKMAJHBMHIFA = new DelegateCommand(DeleteAllLoads)); } }
 
         public ICommand ImportFromARSA
         {
             get
             {
-                return JNGNDLMFMBGLFOCHPMGHEFODPFOLOBHFGODH ?? (JNGNDLMFMBGLFOCHPMGHEFODPFOLOBHFGODH = new DelegateCommand(ImportFromARSAFile));
+                return JNGNDLMFMBGLFOCHPMGHEFODPFOLOBHFGODH ?? (JNGNDLMFMBGLFOCHPMGHEFODPFOLOBHFGODH = new DelegateCommand(ExecuteImportLoadsFromARSA));
             }
         }
 

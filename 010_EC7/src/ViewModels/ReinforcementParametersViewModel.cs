@@ -4,7 +4,6 @@ using EC7.Views;
 using BraveRex;
 using BraveRex.Controls.Dialogs.Commands;
 using BraveRex.Data;
-using BraveRex.PlatformWpf;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;

@@ -24,7 +24,7 @@ namespace EC7.ViewModels
         /// into a DXF document with dimension labels filled in, and saves and opens it. A selection
         /// not covered by the switch leaves bvm null, so nothing is shown or saved.
         /// </summary>
-        private void ShowPreview()
+        private void _SaveToDXF()
         {
             BaseViewModel bvm = null;
             GeometryModel geometryModel = OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.WkGeometry;

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using BraveRex.Common.Base;
-using BraveRex.NE7.Langs.Common;
 using EC7.Common;
 using EC7.Models;
-using BraveRex.Controls.Dialogs.Controls;
-using BraveRex.Controls.Dialogs.ViewModels;
 using netDxf;
 using netDxf.Entities;
 using netDxf.Tables;

@@ -1,4 +1,4 @@
-using EC7.Calculation.Calc;
+using static EC7.Calculation.Calc;
 using EC7.Models;
 using EC7.Properties;
 using netDxf;
@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace EC7.ViewModels
 {
+    using Resources = EC7.Properties.Resources;
     public partial class ReinforcmentViewModel : BaseViewModel
     {
         void SetBotXSymbols(DxfDocument dxf, Polyline p, double scale, out double lx)

@@ -1,4 +1,4 @@
-using EC7.Calculation.Calc;
+using static EC7.Calculation.Calc;
 using EC7.Common;
 using EC7.Models;
 using System;

@@ -1,21 +1,11 @@
-using BraveRex.Common.Commands;
 using BraveRex.Controls.Dialogs.Commands;
 using BraveRex.Reporting;
-using EC7.Cad;
-using EC7.Cad.Common;
 using EC7.Calculation;
-using EC7.Calculation.MethodBase;
-using EC7.Calculation.MethodBase.Helpers;
 using EC7.Common;
-using EC7.Controls.Dialogs;
-using EC7.Events;
 using EC7.Models;
-using EC7.Models.Data;
-using EC7.ViewModels.SoilProfile;
 using GeoRobot;
 using GeoSoilDatabase;
 using MathNet.Numerics;
-using Microsoft.Practices.Prism.Events;
 using netDxf;
 using netDxf.Entities;
 using netDxf.Header;
@@ -27,11 +17,7 @@ using Point = System.Drawing.Point;
 using Color = System.Windows.Media.Color;
 using System.Windows.Input;
 using System.Windows;
-using BraveRex.Controls.Layouts.Views;
-using BraveRex.Controls.Dialogs.Layouts;
 using System.Security.Permissions;
-using MW.Utils;
-using BraveRex.Localization;
 using BraveRex.Controls.Dialogs;
 
 

@@ -7,11 +7,7 @@ using System.Xml.Linq;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using BIMCommonUtils.Converters.Units;
-using GeoSoilSolver;
 using System.Windows.Markup;
-using GeoSoilSolver.Data;
-using Microsoft.Practices.Prism.Mvvm;
-using CommonComponents.Serialize;
 using BIMCommonUtils.Configuration;
 
 namespace EC7.ViewModels

@@ -2,19 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
 using EC7.Resources;
-using BIM.Design.Module;
-using BraveRex.Admin;
-using BraveRex.Admin.Metadata;
-using BIM.Infrastructure;
-using BIM.Infrastructure.CommunicationMessages;
-using BIM.Utils;
-using BIM.Infrastructure.InternalHelpers;
-using Microsoft.Practices.Prism.Events;
 using BIMCommonUtils.Configuration;
 using System.Reflection;
 using System.Xml.Linq;
 using BIMCommonUtils.Converters.Units;
-using EC7.Utility;
 
 namespace EC7.ViewModels
 {

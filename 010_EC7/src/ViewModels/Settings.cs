@@ -4,15 +4,11 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Xml.Linq;
 using BIMCommonUtils.Configuration;
-using BIMCommonUtils.Converters;
-using BIMCommonUtils.UnitsConverter;
-using EC7.Common.ViewModels;
-using BraveRex.Controls.ViewModels;
+using Units = BIMCommonUtils.Converters.Units;
 using EC7;
 using EC7.Common;
 using GeoCommonUtils;
 using BraveRex.Common;
-using BraveRex.Common.ViewModels;
 using BraveRex.Controls.Viewers;
 
 namespace EC7.ViewModels
@@ -21,6 +17,15 @@ namespace EC7.ViewModels
     {
 
         private UnitSettings _unitSettings;
+
+        /// <summary>
+        /// The options of the named program (the entry assembly, whose name the configuration
+        /// path carries) with its unit settings.
+        /// </summary>
+        public Settings(string assemblyName)
+        {
+            _unitSettings = new UnitSettings();
+        }
 
 
 		/// <summary>

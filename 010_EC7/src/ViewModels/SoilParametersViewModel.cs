@@ -18,6 +18,28 @@ namespace EC7.ViewModels
         SoilModel soilModel;
 
         /// <summary>
+        /// The soil page of the model, edited in the program's shared soil profile editor.
+        /// </summary>
+        public SoilParametersViewModel(SoilModel soilModel)
+            : this(soilModel, App.SoilViewModel)
+        {
+        }
+
+        /// <summary>
+        /// The soil model shown in the given soil profile editor; edits go back to the model.
+        /// </summary>
+        public SoilParametersViewModel(SoilModel soilModel, SoilViewModel soilViewModel)
+        {
+            this.soilModel = soilModel;
+            this.soilViewModel = soilViewModel;
+            this.soilViewModel.DataChanged += SoilViewModel_DataChanged;
+            if (soilModel != null)
+            {
+                SoilModelToViewModel();
+            }
+        }
+
+        /// <summary>
         /// Unhooks the old editor before taking App.SoilViewModel, so the old editor no longer
         /// writes into the model. SoilViewModel must not be null on the first call.
         /// </summary>

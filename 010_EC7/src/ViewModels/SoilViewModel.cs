@@ -14,6 +14,7 @@ using GeoSoilProfile;
 
 namespace EC7.ViewModels
 {
+    using Resources = EC7.Properties.Resources;
     public class SoilViewModel : GeoSoilViewModel
     {
 
@@ -28,6 +29,20 @@ namespace EC7.ViewModels
         private double _sdiff;
         private ECastType _castType;
         private ESettlementType _settlementType;
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// The soil profile over the given soil data; any change of the view model is reported as
+        /// DataChanged.
+        /// </summary>
+        public SoilViewModel(GeoDataService dataService)
+        {
+            DataModel = dataService;
+            PropertyChanged += SoilViewModelPropertyChanged;
+        }
 
         #endregion
 

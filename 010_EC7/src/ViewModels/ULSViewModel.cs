@@ -1,4 +1,3 @@
-using BraveRex.Windows;
 using BraveRex.Reporting;
 using System;
 using System.Collections.Generic;
@@ -26,6 +25,24 @@ namespace EC7.ViewModels
         private DelegateCommand _updateNoteCommand;
 
         #endregion
+
+        /// <summary>
+        /// The ULS preview of the model's issue: the critical combinations by their resource
+        /// names, the preview of a calculated issue, and the note actions of the owner.
+        /// </summary>
+        public ULSViewModel(MainModel model, Action<CalculationType> addToNote, Action<CalculationType> updateNote)
+        {
+            _m = model;
+            _addToNote = addToNote;
+            _updateNote = updateNote;
+            _combintations = new Dictionary<ECriticalLoadCombinations, string>();
+            foreach (ECriticalLoadCombinations combination in Enum.GetValues(typeof(ECriticalLoadCombinations)))
+                _combintations[combination] = EC7.Properties.Resources.ResourceManager.GetString(combination.ToString());
+            _selectedCombination = _m.UltimaLimitStateModel.CriticalLoadCombinations;
+            _isFullNote = _m.UltimaLimitStateModel.IsFullNote;
+            if (App.mainProject.Data.Issue.IsIssueCalculated)
+                _text = _m.IssueModel.PreviewULSReplacer;
+        }
 
         #region Свойства
 

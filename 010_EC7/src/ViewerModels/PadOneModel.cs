@@ -185,5 +185,14 @@ namespace EC7.ViewerModels
         public PadOneModel()
         {
         }
+
+        /// <summary>
+        /// A pile cap with the given number of piles, shown on the given page.
+        /// </summary>
+        public PadOneModel(int numberOfPiles, SelectionView selectionView)
+        {
+            _numberOfPiles = numberOfPiles;
+            this.selectionView = selectionView;
+        }
     }
 }

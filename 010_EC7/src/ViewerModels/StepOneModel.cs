@@ -1,14 +1,9 @@
-using BraveRex.Common.Services;
 using EC7.Common;
-using EC7.Common.FEM;
-using EC7.Common.IoC;
 using EC7.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using BraveRex.Common;
-using Microsoft.Practices.Prism.Views;
-using BraveRex.Controls.Dialogs.Abstractions;
 using System.Xml.XPath;
 using MessageBox = System.Windows.MessageBox;
 

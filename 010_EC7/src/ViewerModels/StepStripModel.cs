@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using EC7.Common;
-using EC7.Common.FEM;
-using EC7.Common.IoC;
 using BraveRex.Common;
 using EC7.ViewModels;
 using System.Windows;
@@ -9,8 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using MessageBox = System.Windows.MessageBox;
-using BraveRex.Common.Services;
-using BraveRex.Controls.Dialogs.Abstractions;
 
 namespace EC7.ViewerModels
 {

@@ -1,4 +1,3 @@
-using BraveRex.DotNetCommunication.Client;
 using EC7.Common;
 using EC7.ViewModels;
 using System.ComponentModel.DataAnnotations;

@@ -1,18 +1,14 @@
 using System.Windows.Media.Media3D;
 using System.Linq.Expressions;
 using System.Windows;
-using BraveRex.BuildingStone.VertexToONBTransform.VertexToONBTransform;
 using System.CodeDom.Compiler;
 using System.Windows.Ink;
 using System.Windows.Automation;
-using EC7.Viewers.ViewerStatistics;
 using System.Windows.Automation.Peers;
 using System.Windows.Media.Animation;
-using BraveRex.Visual.Model3D;
 using System.Windows.Controls;
 using BraveRex.Controls;
 using BraveRex.Controls.Dialogs;
-using BraveRex.Terrain.TSim.Utils;
 namespace EC7.Viewers
 {
     /// <summary>

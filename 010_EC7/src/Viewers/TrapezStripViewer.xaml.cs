@@ -4,16 +4,12 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.CodeDom.Compiler;
 using Microsoft.Win32;
-using BraveRex.Visual.Model3D;
 using System.Windows.Automation.Peers;
-using EC7.Viewers.ViewerStatistics;
 using BraveRex.Controls;
 using BraveRex.Controls.Dialogs;
 using System.Linq.Expressions;
 using System.Windows.Controls;
-using BraveRex.BuildingStone.VertexToONBTransform.VertexToONBTransform;
 using System.Windows.Media.Media3D;
-using BraveRex.Terrain.TSim.Utils;
 namespace EC7.Viewers
 {
     /// <summary>

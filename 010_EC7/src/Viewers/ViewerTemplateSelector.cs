@@ -1,16 +1,12 @@
-using EC7.Viewers.ViewerStatistics;
 using System.Windows.Ink;
 using System.Windows.Media.Media3D;
 using System.Linq.Expressions;
-using BraveRex.Visual.Model3D;
-using BraveRex.BuildingStone.VertexToONBTransform.VertexToONBTransform;
 using System.Windows;
 using System.Windows.Automation.Peers;
 using System.Windows.Media.Animation;
 using System.Windows.Automation;
 using System.Windows.Controls;
 using BraveRex.Controls.Dialogs;
-using BraveRex.Terrain.TSim.Utils;
 using System.CodeDom.Compiler;
 using EC7.ViewerModels;
 using Microsoft.Win32;

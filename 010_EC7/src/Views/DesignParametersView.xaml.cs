@@ -3,7 +3,6 @@ using BIMCommonUtils.Converters.Units;
 using BIMCommonUtils.Controls;
 using BIMCommonUtils.Validators;
 using System.Windows;
-using EC7.Validators;
 using EC7.ViewModels;
 using System.Windows.Input;
 

@@ -4,10 +4,6 @@ using System.Windows.Input;
 
 using BIMCommonUtils.Converters.Units;
 
-using JALRANIXCommonComponentsEC7.Events;
-using JALRANIXCommonComponentsEC7.Events.Source;
-using BIMCommonUtils.Events.Source;
-using BIMCommonUtils.Models;
 using BIMCommonUtils.Controls;
 using System.Windows.Controls.Primitives;
 

@@ -2,7 +2,6 @@ using BIMCommonUtils.Controls;
 using BIMCommonUtils.Converters.Units;
 using BIMCommonUtils.Texts;
 using BIMCommonUtils.Validators;
-using EC7.Anchor.GUI.CrossSection.CircularCrossSectionForControls;
 using EC7.Common;
 using EC7.Common.Connectors;
 using EC7.Enums;

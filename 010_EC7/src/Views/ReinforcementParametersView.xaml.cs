@@ -4,8 +4,6 @@ using System.Windows.Markup;
 using BIMCommonUtils.Controls;
 using BIMCommonUtils.Converters.Units;
 using BIMCommonUtils.Validators;
-using EC7.Helpers;
-using EC7.Localization;
 using EC7.ViewModels;
 using System.CodeDom.Compiler;
 using System.Windows;
@@ -13,8 +11,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
-using EC7.ViewModels.EC3;
-using EC7.ViewModels.EC2;
 
 #endregion
 

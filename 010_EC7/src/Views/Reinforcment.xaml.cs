@@ -1,11 +1,7 @@
 using System.Media;
 using System.Windows;
 using System.Windows.Controls;
-using JALRANIXCommonComponentsEC7.Events;
-using JALRANIXCommonComponentsEC7.Events.Source;
 using BIMCommonUtils.Converters.Units;
-using BIMCommonUtils.Events.Source;
-using BIMCommonUtils.Models;
 
 namespace EC7.Views
 {

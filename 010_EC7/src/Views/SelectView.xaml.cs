@@ -1,12 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Microsoft.Practices.Prism.Commands;
-using JALRANIXCommonComponentsEC7.LocalizationEX;
-using JALRANIXCommonComponentsEC7;
-using BIMCommonUtils.Events.Source;
-using BIMCommonUtils.Models;
-using JALRANIXCommonComponentsEC7.Events;
 using BIMCommonUtils.Controls;
 namespace EC7.Views
 {

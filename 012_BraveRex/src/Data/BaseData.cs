@@ -21,6 +21,12 @@ namespace BraveRex.Data
 
         public ClassVersion<DataCell> _BaseDataVersion;
 
+        /// <summary>True while a designer, not the running program, hosts the data.</summary>
+        protected static bool IsInDesignMode
+        {
+            get { return DesignerProperties.GetIsInDesignMode(new System.Windows.DependencyObject()); }
+        }
+
         public event PropertyChangedEventHandler PropertyChanged
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -61,7 +67,7 @@ namespace BraveRex.Data
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected virtual void OnPropertyChanged(string propertyName)
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             // Copying to a local keeps a concurrent removal from nulling the field between the
             // check and the call.

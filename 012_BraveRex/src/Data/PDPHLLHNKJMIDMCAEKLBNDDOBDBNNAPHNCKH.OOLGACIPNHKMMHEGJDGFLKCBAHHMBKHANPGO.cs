@@ -389,6 +389,14 @@ namespace BraveRex.Data
             return isElementExist;
         }
 
+        /// <summary>
+        /// Elements join and leave the project as issues do.
+        /// </summary>
+        private void _Elements_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            _Issues_CollectionChanged(sender, e);
+        }
+
         private void _Issues_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             int i;

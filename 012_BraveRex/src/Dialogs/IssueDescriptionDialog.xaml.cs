@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using BraveRex.Data;
-using BraveRex.Calc;
 using BraveRex.Dialogs;
 
 

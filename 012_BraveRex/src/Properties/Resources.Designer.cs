@@ -368,6 +368,12 @@ namespace BraveRex.Properties {
             }
         }
         
+        public static string EnumToIndexTargetMustBeInt32 {
+            get {
+                return ResourceManager.GetString("EnumToIndexTargetMustBeInt32", resourceCulture);
+            }
+        }
+        
         public static string Error {
             get {
                 return ResourceManager.GetString("Error", resourceCulture);
@@ -491,6 +497,12 @@ namespace BraveRex.Properties {
         public static string ImageStore_PutImageFromFileError {
             get {
                 return ResourceManager.GetString("ImageStore_PutImageFromFileError", resourceCulture);
+            }
+        }
+        
+        public static string StaticImageRes {
+            get {
+                return ResourceManager.GetString("StaticImageRes", resourceCulture);
             }
         }
         
@@ -767,6 +779,12 @@ namespace BraveRex.Properties {
         public static string PlasticityLimit {
             get {
                 return ResourceManager.GetString("PlasticityLimit", resourceCulture);
+            }
+        }
+        
+        public static string PlatformContentName {
+            get {
+                return ResourceManager.GetString("PlatformContentName", resourceCulture);
             }
         }
         

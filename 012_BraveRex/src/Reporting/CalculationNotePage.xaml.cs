@@ -60,6 +60,26 @@ namespace BraveRex.Reporting
 			DataIsOutOfDate = true;
 		}
 
+		/// <summary>
+		/// A page that takes over the note of the page it replaces (null on first startup): its
+		/// documents and its full or simple mode.
+		/// </summary>
+		public CalculationNotePage(CalculationNotePage previous)
+			: this()
+		{
+			if (previous == null || !previous.IsDocPulled)
+				return;
+			IsFullMode = previous.IsFullMode;
+			FullDoc = previous.FullDoc;
+			SimpleDoc = previous.SimpleDoc;
+			// A document belongs to one text box at a time.
+			previous.richTextBox1.Document = new FlowDocument();
+			radioButton1.IsChecked = IsFullMode;
+			radioButton2.IsChecked = !IsFullMode;
+			richTextBox1.Document = IsFullMode ? FullDoc : SimpleDoc;
+			IsDocPulled = true;
+		}
+
 		public void ParseSubSupElements()
 		{
 			var fDoc = (FlowDocument)richTextBox1.Document;

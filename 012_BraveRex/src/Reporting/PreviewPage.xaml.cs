@@ -36,7 +36,7 @@ namespace BraveRex.Reporting
                 // Uses the page's own DataContext if it is CommonData. Otherwise it falls back to
                 // the main window's DataContext. If neither is CommonData, the property returns
                 // null, so callers must check for null.
-                var project = DataContext as CommonData ?? App.Current.MainWindow.DataContext as CommonData;
+                var project = DataContext as CommonData ?? Application.Current.MainWindow.DataContext as CommonData;
 
                 ReportFactory returner = null;
                 if (project != null)

@@ -62,6 +62,19 @@ namespace BraveRex.Reporting
             set;
         }
 
+        /// <summary>
+        /// The engine's factory names its engine; the block lists start empty.
+        /// </summary>
+        protected ReportFactory(eTypeOfReport type)
+        {
+            TypeRep = type;
+            mReplacers = new ObservableCollection<StringReplacer>();
+            mReplacers.CollectionChanged += ReplacersChanged;
+            mRemovedReplacers = new List<StringReplacer>();
+            if (Images == null)
+                Images = new ImageStore();
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool IsTextSharp()
         {
@@ -266,6 +279,12 @@ namespace BraveRex.Reporting
             public SectionInfo()
             {
                 Images = new ObservableCollection<string>();
+            }
+
+            public SectionInfo(string name)
+                : this()
+            {
+                Name = name;
             }
         }
 

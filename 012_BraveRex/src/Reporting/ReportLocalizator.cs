@@ -86,6 +86,16 @@ namespace BraveRex.Reporting
             InitReportLocalizator(reportFileName);
         }
 
+        /// <summary>
+        /// A report with its own localization file; the file is used when it exists.
+        /// </summary>
+        public ReportLocalizator(string reportFileName, string localizationFileName)
+        {
+            ReportFileName = reportFileName;
+            LocalizationFileName = localizationFileName;
+            UseLocalizationFiles = !string.IsNullOrEmpty(localizationFileName) && File.Exists(localizationFileName);
+        }
+
         private void InitReportLocalizator(string fileOrReport)
         {
             Match match;

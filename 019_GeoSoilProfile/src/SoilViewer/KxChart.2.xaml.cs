@@ -3,15 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using System.Windows.Media.Effects;
-using System.Media;
-using System.Windows.Ink;
-using System.Xml.Linq;
-using GeoSoilDatabase;
-using GeoCommonUtils;
 
 namespace GeoSoilProfile.SoilViewer
 {

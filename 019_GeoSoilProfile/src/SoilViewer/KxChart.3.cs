@@ -1,6 +1,5 @@
 using BIMCommonUtils.Converters.Units;
 using GeoCommonUtils;
-using GeoSoilDatabase;
 using GeoSoilProfile.SoilViewer.Resource;
 using System.Collections.Generic;
 using System.Linq;

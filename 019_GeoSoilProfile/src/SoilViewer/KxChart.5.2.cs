@@ -1,10 +1,8 @@
-using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using GeoSoilDatabase;
 using GeoSoilProfile.SoilViewer.Resource;
 
 namespace GeoSoilProfile.SoilViewer

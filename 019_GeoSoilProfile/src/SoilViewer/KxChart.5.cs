@@ -1,15 +1,7 @@
 using System.Linq;
-using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.Windows.Media;
-using System.Windows.Media.Effects;
-using GeoSoilDatabase.Entities;
-using GeoCommonUtils;
-using GeoCommonUtils.DBViews;
-using BIMCommonUtils.Entities;
-using System.Windows.Automation;
-using System.Windows.Media.Media3D;
 
 namespace GeoSoilProfile.SoilViewer
 {

@@ -130,7 +130,7 @@ namespace GeoSoilProfile.SoilViewer
             {
                 if (Math.Abs(c - this.PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[num].Y1 + this.EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL) < 0.5)
                 {
-                    // Layer depths are stored as negative AlphaX, so negating AlphaX gives a
+                    // Layer depths are stored as negative Z, so negating Z gives a
                     // positive depth.
                     e = -this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num + 1].Z;
                     i = this.GetResultValue(num + 1);

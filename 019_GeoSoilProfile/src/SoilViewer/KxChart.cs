@@ -86,7 +86,7 @@ namespace GeoSoilProfile.SoilViewer
 
         private ViewerSettings HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL;
 
-        private RobotUnitSettings IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD;
+        private KxChartUnits IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD;
 
         private ChartMode chartMode;
 
@@ -172,7 +172,7 @@ namespace GeoSoilProfile.SoilViewer
             DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG.Add(thirdLabel);
 
             // This uses indices 0 to 2, so it reaches the three labels above only when
-            // DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG was empty before this method. ZIndex 200 keeps the labels above the
+            // the label list was empty before this method. ZIndex 200 keeps the labels above the
             // axis lines at 100.
             for (index = 0; index < 3; index++)
             {
@@ -220,7 +220,7 @@ namespace GeoSoilProfile.SoilViewer
                 else
                 {
                     // With negative data the top is the largest Kxx in display units plus 10. For
-                    // example, a largest Kxx of 250 with MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF 10 gives 35.
+                    // example, a largest Kxx of 250 with a chart width of 10 gives 35.
                     AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL = DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(m => m.Kxx).Max() / MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF + 10;
                 }
 
@@ -253,7 +253,7 @@ namespace GeoSoilProfile.SoilViewer
         private void CalculateMaxScaleValue()
         {
             // The top is the helper's result in display units minus 10. For example, 500 with
-            // MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF 10 gives 40, while 50 gives -5, which stops DrawKxChart from drawing.
+            // a chart width of 10 gives 40, while 50 gives -5, which stops DrawKxChart from drawing.
             AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL = GetMaxResultValue() / MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF - 10;
             // This is an exact comparison, so the fallback of 100 applies only when the helper's
             // result divides to exactly zero.

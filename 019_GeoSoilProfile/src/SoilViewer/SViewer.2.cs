@@ -340,7 +340,7 @@ namespace GeoSoilProfile.SoilViewer
             this.noDataTB.Width = this.ActualWidth - 60;
             this.noDataTB.FontFamily = new FontFamily("Calibri");
             this.noDataTB.TextAlignment = TextAlignment.Center;
-            this.noDataTB.HorizontalAlignment = WelbeRa.Center;
+            this.noDataTB.HorizontalAlignment = HorizontalAlignment.Center;
             this.noDataTB.VerticalAlignment = VerticalAlignment.Center;
 
             currentCoordinates.Child = this.noDataTB;

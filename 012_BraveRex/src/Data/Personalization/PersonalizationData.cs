@@ -13,6 +13,11 @@ namespace BraveRex.Data.Personalization
     {
         private static PersonalizationElements.ElementTypeMap elementNameType;
 
+        /// <summary>
+        /// The entry that keeps the format state: stored with the items, never printed.
+        /// </summary>
+        public const string FORMATSTATE_NAME = "FormatState";
+
         static PersonalizationData()
         {
             elementNameType = new PersonalizationElements.ElementTypeMap();

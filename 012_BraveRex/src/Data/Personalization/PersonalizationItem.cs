@@ -18,6 +18,19 @@ namespace BraveRex.Data.Personalization
         object item = null;
 
 
+        public PersonalizationItem() { }
+
+        /// <summary>
+        /// A new item holding the empty value of the given type: an empty text, no picture or
+        /// the default date.
+        /// </summary>
+        public PersonalizationItem(Type itemType)
+        {
+            if (itemType == typeof(string)) item = string.Empty;
+            else if (itemType == typeof(byte[])) item = new byte[0];
+            else if (itemType != null) item = Activator.CreateInstance(itemType);
+        }
+
         #region Events
 
         /// <summary>

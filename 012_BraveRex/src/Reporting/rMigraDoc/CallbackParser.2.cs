@@ -11,13 +11,11 @@ namespace BraveRex.Reporting.rMigraDoc
     using MigraDocCore.DocumentObjectModel;
     using MigraDocCore.DocumentObjectModel.Shapes;
 
-    using SgmlReaderDll;
 
     using MigraDocCore.Rendering;
 
     using Color = MigraDocCore.DocumentObjectModel.Color;
     #region Новые операторы
-    using HTMLElement = SgmlReaderDll.XmlElement;
     using Image = MigraDocCore.DocumentObjectModel.Shapes.Image;
     #endregion
 
@@ -35,7 +33,7 @@ namespace BraveRex.Reporting.rMigraDoc
             // is on, so opens and closes must stay in step or the pop check reports a mismatch.
             string tagName;
             bool conditionMet;
-            StyleState style;
+            StyleEntry style;
             bool attached = false;
 
             if (!IsStartTag(node))
@@ -47,13 +45,13 @@ namespace BraveRex.Reporting.rMigraDoc
                 // so this tag's own close pops only when its name also matches the tag checked in
                 // the pop condition.
                 tagName = node.Name;
-                if (tagName == ProtectedStrings.Get(18592))
+                if (tagName == StringTable.Get(18592))
                     trackTags = false;
                 conditionMet = true;
                 // This closing tag ends conditional mode. The condition is still evaluated for its
                 // side effects, but the result is discarded and the method returns without popping
                 // the style stack.
-                if (tagName == ProtectedStrings.Get(18604))
+                if (tagName == StringTable.Get(18604))
                 {
                     EvaluateCondition(node);
                     conditionalMode = false;
@@ -66,11 +64,11 @@ namespace BraveRex.Reporting.rMigraDoc
                 if (!conditionMet)
                     return;
 
-                if (!trackTags && tagName == ProtectedStrings.Get(18618))
+                if (!trackTags && tagName == StringTable.Get(18618))
                 {
                     inStyleBlock = false;
                 }
-                else if (tagName == ProtectedStrings.Get(18632))
+                else if (tagName == StringTable.Get(18632))
                 {
                     // For PDF, a paragraph whose last formatted text ends in a '\0' character gets
                     // a trailing space before it is closed.
@@ -97,7 +95,7 @@ namespace BraveRex.Reporting.rMigraDoc
                     currentParagraph = null;
                     simpleParagraph = null;
                 }
-                else if (tagName == ProtectedStrings.Get(18638))
+                else if (tagName == StringTable.Get(18638))
                 {
                     // Undoes everything the matching block-opening tag pushed. The replacer stack
                     // is popped only if that open actually pushed a block item, as recorded in
@@ -112,7 +110,7 @@ namespace BraveRex.Reporting.rMigraDoc
                 // A tag that is always popped, even when tracking is off, still needs a matching
                 // push on open. A name mismatch means the template's tags are not nested properly;
                 // the method reports it and carries on.
-                if (trackTags || tagName == ProtectedStrings.Get(18656))
+                if (trackTags || tagName == StringTable.Get(18656))
                 {
                     style = styleStack.Pop();
                     if (style.TagName != tagName)
@@ -124,9 +122,9 @@ namespace BraveRex.Reporting.rMigraDoc
             // Opening-tag branch. Tracking and conditional mode are switched on before the
             // condition check, so the tag that enables them is itself subject to that check.
             tagName = node.Name;
-            if (tagName == ProtectedStrings.Get(17690))
+            if (tagName == StringTable.Get(17690))
                 trackTags = true;
-            if (tagName == ProtectedStrings.Get(17702))
+            if (tagName == StringTable.Get(17702))
                 conditionalMode = true;
             conditionMet = true;
             if (conditionalMode)
@@ -136,7 +134,7 @@ namespace BraveRex.Reporting.rMigraDoc
 
             // A new style inherits font style and size from the enclosing tag. At the top level it
             // takes the report defaults instead.
-            style = new StyleState(tagName);
+            style = new StyleEntry(tagName);
             if (styleStack.Count > 0)
             {
                 style.SetFontStyle(styleStack.Peek().GetFontStyle());
@@ -149,21 +147,21 @@ namespace BraveRex.Reporting.rMigraDoc
             }
 
             // Style-block content is handled only outside tracked regions.
-            if (!trackTags && tagName == ProtectedStrings.Get(17716))
+            if (!trackTags && tagName == StringTable.Get(17716))
             {
                 inStyleBlock = true;
             }
-            else if (tagName == ProtectedStrings.Get(17730))
+            else if (tagName == StringTable.Get(17730))
             {
                 // A style value that matches the checked key marks this paragraph as attached. An
                 // attached paragraph is not mirrored into the simple report in RTF preview, and in
                 // other modes it continues the previous paragraph when paragraphContinued is set.
                 attached = false;
                 string styleAttribute = null;
-                if (HasAttributes(node) && node.Attributes.TryGetValue(ProtectedStrings.Get(17736), out styleAttribute))
+                if (HasAttributes(node) && node.Attributes.TryGetValue(StringTable.Get(17736), out styleAttribute))
                 {
-                    string value = GetStyleValue(styleAttribute, ProtectedStrings.Get(17750));
-                    if (value != null && value == ProtectedStrings.Get(17764))
+                    string value = GetStyleValue(styleAttribute, StringTable.Get(17750));
+                    if (value != null && value == StringTable.Get(17764))
                         attached = true;
                 }
 
@@ -219,50 +217,50 @@ namespace BraveRex.Reporting.rMigraDoc
                 // Reset so the largest font used in this paragraph can be tracked from zero.
                 maxFontSize = 0F;
             }
-            else if (tagName == ProtectedStrings.Get(17776))
+            else if (tagName == StringTable.Get(17776))
             {
                 // The five tags OR one bit each (1, 2, 4, 8, 16) into the inherited font style, so
                 // nested tags combine. For example, 1 inside 2 gives 3. Peek assumes the stack is
                 // not empty, which holds only while tracking is on.
                 style.SetFontStyle(styleStack.Peek().GetFontStyle() | 1);
             }
-            else if (tagName == ProtectedStrings.Get(17782))
+            else if (tagName == StringTable.Get(17782))
             {
                 style.SetFontStyle(styleStack.Peek().GetFontStyle() | 2);
             }
-            else if (tagName == ProtectedStrings.Get(17788))
+            else if (tagName == StringTable.Get(17788))
             {
                 style.SetFontStyle(styleStack.Peek().GetFontStyle() | 4);
             }
-            else if (tagName == ProtectedStrings.Get(17794))
+            else if (tagName == StringTable.Get(17794))
             {
                 style.SetFontStyle(styleStack.Peek().GetFontStyle() | 8);
             }
-            else if (tagName == ProtectedStrings.Get(17804))
+            else if (tagName == StringTable.Get(17804))
             {
                 style.SetFontStyle(styleStack.Peek().GetFontStyle() | 16);
             }
-            else if (tagName == ProtectedStrings.Get(17814))
+            else if (tagName == StringTable.Get(17814))
             {
                 // Marks text inside this scope as taking its values from the current dynamic block
                 // item. The matching close pops it together with the block stacks.
                 dynamicScopeStack.Push(true);
             }
-            else if (tagName == ProtectedStrings.Get(17832))
+            else if (tagName == StringTable.Get(17832))
             {
                 // PDF and RTF use different line-break text in the main paragraph. The simple
                 // report always uses its own.
                 if (currentParagraph != null)
                 {
                     if (generateMode == eGenerate.egPDF)
-                        currentParagraph.AddFormattedText(ProtectedStrings.Get(17840), GetCurrentFont());
+                        currentParagraph.AddFormattedText(StringTable.Get(17840), GetFontOfText());
                     else
-                        currentParagraph.AddFormattedText(ProtectedStrings.Get(17846), GetCurrentFont());
+                        currentParagraph.AddFormattedText(StringTable.Get(17846), GetFontOfText());
                 }
                 if (simpleParagraph != null)
-                    simpleParagraph.AddFormattedText(ProtectedStrings.Get(17852), GetCurrentFont());
+                    simpleParagraph.AddFormattedText(StringTable.Get(17852), GetFontOfText());
             }
-            else if (tagName == ProtectedStrings.Get(17858))
+            else if (tagName == StringTable.Get(17858))
             {
                 // A horizontal rule is drawn only outside an open paragraph. It is a centred run
                 // of lineChar repeated to fill the given percentage of the page width.
@@ -273,12 +271,12 @@ namespace BraveRex.Reporting.rMigraDoc
                     {
                         foreach (Pair<string, string> attribute in node)
                         {
-                            if (attribute.First != ProtectedStrings.Get(17866))
+                            if (attribute.First != StringTable.Get(17866))
                                 continue;
                             // The width value is expected to end with one unit character, such as
                             // '%'. Its last character is removed before parsing, and a non-numeric
                             // remainder throws.
-                            string widthString = GetStyleValue(attribute.Second, ProtectedStrings.Get(17880));
+                            string widthString = GetStyleValue(attribute.Second, StringTable.Get(17880));
                             if (widthString != null)
                                 widthPercent = int.Parse(widthString.Substring(0, widthString.Length - 1), NumberStyles.Number);
                         }
@@ -286,10 +284,10 @@ namespace BraveRex.Reporting.rMigraDoc
 
                     attached = false;
                     string styleAttribute = null;
-                    if (HasAttributes(node) && node.Attributes.TryGetValue(ProtectedStrings.Get(17894), out styleAttribute))
+                    if (HasAttributes(node) && node.Attributes.TryGetValue(StringTable.Get(17894), out styleAttribute))
                     {
-                        string value = GetStyleValue(styleAttribute, ProtectedStrings.Get(17908));
-                        if (value != null && value == ProtectedStrings.Get(17922))
+                        string value = GetStyleValue(styleAttribute, StringTable.Get(17908));
+                        if (value != null && value == StringTable.Get(17922))
                             attached = true;
                     }
 
@@ -304,8 +302,8 @@ namespace BraveRex.Reporting.rMigraDoc
                         // lineWidth is 250 and 50 characters are drawn. A width that is smaller
                         // than one character produces no rule.
                         float lineWidth = pageWidth * widthPercent / 100f;
-                        Font font = GetCurrentFont();
-                        Point charSize = MeasureText(section, font, new string(lineChar, 1));
+                        Font font = GetFontOfText();
+                        Point charSize = GetTextDimension(section, font, new string(lineChar, 1));
                         int length = (int)(lineWidth / charSize.X);
                         if (length > 0)
                         {
@@ -348,7 +346,7 @@ namespace BraveRex.Reporting.rMigraDoc
             // of 1 on both outputs.
             if (!HasAttributes(node))
             {
-                if (tagName == ProtectedStrings.Get(18586))
+                if (tagName == StringTable.Get(18586))
                 {
                     float leftIndent = 2f;
                     float rightIndent = 2f;
@@ -370,23 +368,23 @@ namespace BraveRex.Reporting.rMigraDoc
                     }
                 }
             }
-            else if (inStyleBlock && tagName == ProtectedStrings.Get(17934))
+            else if (inStyleBlock && tagName == StringTable.Get(17934))
             {
                 // Each style attribute inside a style block pushes a fresh font style. It always
                 // uses the default font style, and the named font or size when given, otherwise
                 // the fallbacks.
                 foreach (Pair<string, string> attribute in node)
                 {
-                    if (attribute.First != ProtectedStrings.Get(17952))
+                    if (attribute.First != StringTable.Get(17952))
                         continue;
-                    StyleState blockStyle = new StyleState(ProtectedStrings.Get(17970));
+                    StyleEntry blockStyle = new StyleEntry(StringTable.Get(17970));
                     string styleText = attribute.Second;
-                    string fontName = GetStyleValue(styleText, ProtectedStrings.Get(17994));
+                    string fontName = GetStyleValue(styleText, StringTable.Get(17994));
                     if (fontName != null)
                         blockStyle.SetFontName(fontName);
                     else
-                        blockStyle.SetFontName(ProtectedStrings.Get(18020));
-                    string fontSize = GetStyleValue(styleText, ProtectedStrings.Get(18034));
+                        blockStyle.SetFontName(StringTable.Get(18020));
+                    string fontSize = GetStyleValue(styleText, StringTable.Get(18034));
                     if (fontSize != null)
                     {
                         // Size values are assumed to carry a two-character unit suffix that is
@@ -405,15 +403,15 @@ namespace BraveRex.Reporting.rMigraDoc
                     styleStack.Push(blockStyle);
                 }
             }
-            else if (trackTags && tagName == ProtectedStrings.Get(18056))
+            else if (trackTags && tagName == StringTable.Get(18056))
             {
                 foreach (Pair<string, string> attribute in node)
                 {
-                    if (attribute.First != ProtectedStrings.Get(18068))
+                    if (attribute.First != StringTable.Get(18068))
                         continue;
                     // Records the largest font size used in the current paragraph, in points,
                     // before any colour is changed.
-                    Font currentFont = GetCurrentFont();
+                    Font currentFont = GetFontOfText();
                     if (maxFontSize < (float)currentFont.Size.Point)
                         maxFontSize = (float)currentFont.Size.Point;
                     Font textFont = currentFont.Clone();
@@ -427,7 +425,7 @@ namespace BraveRex.Reporting.rMigraDoc
                         StringReplacer block = replacer.GetDynamicBlockByName(blockNameStack.Peek());
                         if (block != null)
                         {
-                            StringReplacer blockItem = block.GetBlock(blockIndexStack.Peek());
+                            StringReplacer blockItem = block.GetDynamicBlockByNum(blockIndexStack.Peek());
                             if (blockItem != null)
                                 replacer = blockItem;
                         }
@@ -442,14 +440,14 @@ namespace BraveRex.Reporting.rMigraDoc
                             List<string> keys = HTMLParser.ReplacementCash[hash];
                             foreach (string key in keys)
                             {
-                                if (!replacer.ContainsKey(key))
+                                if (!replacer.ContainsString(key))
                                     continue;
-                                ColoredString replacement = replacer.GetValue(key);
+                                ColoredString replacement = replacer[key];
                                 // A key with no value hides the whole paragraph. The last
                                 // paragraph is removed from each section, both current paragraphs
                                 // are cleared, and textFont is set to null so the text is not
                                 // written.
-                                if (replacement == null || replacement.Value == null)
+                                if (replacement == null || replacement.Text == null)
                                 {
                                     if (currentParagraph != null)
                                     {
@@ -470,7 +468,7 @@ namespace BraveRex.Reporting.rMigraDoc
                                     textFont = null;
                                     break;
                                 }
-                                text = text.Replace(string.Concat(ProtectedStrings.Get(18086), key, ProtectedStrings.Get(18092)), replacement.Value);
+                                text = text.Replace(string.Concat(StringTable.Get(18086), key, StringTable.Get(18092)), replacement.Text);
                                 // A nonzero colour is given full alpha by OR-ing 0xFF000000 into
                                 // it.
                                 if (replacement.Color != 0)
@@ -495,7 +493,7 @@ namespace BraveRex.Reporting.rMigraDoc
                     }
                 }
             }
-            else if (tagName == ProtectedStrings.Get(18098))
+            else if (tagName == StringTable.Get(18098))
             {
                 // Defaults for paragraph layout. They are reset for each style attribute, so
                 // values from one style attribute do not carry over to the next.
@@ -511,11 +509,11 @@ namespace BraveRex.Reporting.rMigraDoc
                     bool hasSpaceBefore = false;
                     float firstLineIndent = 0f;
                     bool hasFirstLineIndent = false;
-                    if (attribute.First != ProtectedStrings.Get(18104))
+                    if (attribute.First != StringTable.Get(18104))
                         continue;
 
                     string number;
-                    string leftValue = GetStyleValue(attribute.Second, ProtectedStrings.Get(18118));
+                    string leftValue = GetStyleValue(attribute.Second, StringTable.Get(18118));
                     if (leftValue != null)
                     {
                         number = leftValue.Substring(0, leftValue.Length - 2);
@@ -523,7 +521,7 @@ namespace BraveRex.Reporting.rMigraDoc
                         leftIndent = float.Parse(number);
                         hasLeftIndent = true;
                     }
-                    string rightValue = GetStyleValue(attribute.Second, ProtectedStrings.Get(18144));
+                    string rightValue = GetStyleValue(attribute.Second, StringTable.Get(18144));
                     if (rightValue != null)
                     {
                         number = rightValue.Substring(0, rightValue.Length - 2);
@@ -533,7 +531,7 @@ namespace BraveRex.Reporting.rMigraDoc
                     }
                     // Spacing after and before uses FindStyle; the other properties use
                     // GetStyleValue.
-                    string afterValue = FindStyle(attribute.Second, ProtectedStrings.Get(18172));
+                    string afterValue = FindStyle(attribute.Second, StringTable.Get(18172));
                     if (afterValue != null)
                     {
                         number = afterValue.Substring(0, afterValue.Length - 2);
@@ -541,7 +539,7 @@ namespace BraveRex.Reporting.rMigraDoc
                         spaceAfter = float.Parse(number);
                         hasSpaceAfter = true;
                     }
-                    string beforeValue = FindStyle(attribute.Second, ProtectedStrings.Get(18202));
+                    string beforeValue = FindStyle(attribute.Second, StringTable.Get(18202));
                     if (beforeValue != null)
                     {
                         number = beforeValue.Substring(0, beforeValue.Length - 2);
@@ -549,7 +547,7 @@ namespace BraveRex.Reporting.rMigraDoc
                         spaceBefore = float.Parse(number);
                         hasSpaceBefore = true;
                     }
-                    string indentValue = GetStyleValue(attribute.Second, ProtectedStrings.Get(18226));
+                    string indentValue = GetStyleValue(attribute.Second, StringTable.Get(18226));
                     if (indentValue != null)
                     {
                         number = indentValue.Substring(0, indentValue.Length - 2);
@@ -557,10 +555,10 @@ namespace BraveRex.Reporting.rMigraDoc
                         firstLineIndent = float.Parse(number);
                         hasFirstLineIndent = true;
                     }
-                    string fontName = GetStyleValue(attribute.Second, ProtectedStrings.Get(18252));
+                    string fontName = GetStyleValue(attribute.Second, StringTable.Get(18252));
                     if (fontName != null)
                         style.SetFontName(fontName);
-                    string fontSize = GetStyleValue(attribute.Second, ProtectedStrings.Get(18278));
+                    string fontSize = GetStyleValue(attribute.Second, StringTable.Get(18278));
                     if (fontSize != null)
                     {
                         number = fontSize.Substring(0, fontSize.Length - 2);
@@ -569,23 +567,23 @@ namespace BraveRex.Reporting.rMigraDoc
                     }
 
                     ParagraphAlignment alignment = ParagraphAlignment.Left;
-                    string alignValue = GetStyleValue(attribute.Second, ProtectedStrings.Get(18300));
+                    string alignValue = GetStyleValue(attribute.Second, StringTable.Get(18300));
                     if (alignValue != null)
                     {
                         string align = alignValue.ToLower();
-                        if (align == ProtectedStrings.Get(18324))
+                        if (align == StringTable.Get(18324))
                             alignment = ParagraphAlignment.Center;
-                        else if (align == ProtectedStrings.Get(18340))
+                        else if (align == StringTable.Get(18340))
                             alignment = ParagraphAlignment.Right;
                     }
 
-                    string visibilityValue = GetStyleValue(attribute.Second, ProtectedStrings.Get(18354));
+                    string visibilityValue = GetStyleValue(attribute.Second, StringTable.Get(18354));
                     if (visibilityValue != null)
                     {
                         string visibility = visibilityValue.ToLower();
                         // A matching visibility value removes the paragraph in RTF modes only; PDF
                         // keeps it.
-                        if (visibility == ProtectedStrings.Get(18366) && generateMode != eGenerate.egPDF)
+                        if (visibility == StringTable.Get(18366) && generateMode != eGenerate.egPDF)
                         {
                             if (currentParagraph != null)
                             {
@@ -606,11 +604,11 @@ namespace BraveRex.Reporting.rMigraDoc
                         }
                     }
 
-                    string breakValue = GetStyleValue(attribute.Second, ProtectedStrings.Get(18376));
+                    string breakValue = GetStyleValue(attribute.Second, StringTable.Get(18376));
                     // In preview, a matching break value drops only the simple-report copy. In
                     // other modes the main paragraph is dropped, but only when it continues the
                     // previous one.
-                    if (breakValue != null && breakValue == ProtectedStrings.Get(18390))
+                    if (breakValue != null && breakValue == StringTable.Get(18390))
                     {
                         if (generateMode == eGenerate.egRTFPreview)
                         {
@@ -675,26 +673,26 @@ namespace BraveRex.Reporting.rMigraDoc
                     }
                 }
             }
-            else if (tagName == ProtectedStrings.Get(18402))
+            else if (tagName == StringTable.Get(18402))
             {
-                string imageId = node[ProtectedStrings.Get(18412)];
+                string imageId = node[StringTable.Get(18412)];
                 if (imageId != null)
                 {
                     byte[] imageData = null;
                     // The image id is first resolved through the outermost replacer. If that path
                     // does not exist, the raw id is tried as a file path.
-                    string imagePath = replacerStack.First().Apply(imageId);
+                    string imagePath = replacerStack.First().GetReplacementImage(imageId);
                     if (imagePath != null && File.Exists(imagePath))
-                        imageData = GetImageLoader().Load(imagePath);
+                        imageData = File.ReadAllBytes(imagePath);
                     else if (File.Exists(imageId))
-                        imageData = GetImageLoader().Load(imageId);
+                        imageData = File.ReadAllBytes(imageId);
 
                     if (imageData != null)
                     {
                         try
                         {
-                            Uri imageUri = CreateImageUri(imageData, imageData.Length);
-                            Image image = new Image(imageUri);
+                            Uri imageUri = CreateMemoryResourceUri(imageData, imageData.Length);
+                            Image image = MemoryImage.CreateImage(imageUri);
                             Image simpleImage = image.Clone();
                             Section section = currentReport.LastSection;
                             Point imageSize = PdfDocumentRenderer.GetObjDimension(section, image);
@@ -739,7 +737,7 @@ namespace BraveRex.Reporting.rMigraDoc
                                     imageParagraph.Add(simpleImage);
                                 }
                             }
-                            usedImages.Add(imageId);
+                            images.Add(imageId);
                         }
                         catch
                         {
@@ -750,15 +748,15 @@ namespace BraveRex.Reporting.rMigraDoc
                 {
                     foreach (Pair<string, string> attribute in node)
                     {
-                        if (attribute.First != ProtectedStrings.Get(18420))
+                        if (attribute.First != StringTable.Get(18420))
                             continue;
                         // A static image path is relative to the template folder. Separators are
                         // normalised before loading.
-                        string fileName = string.Concat(pathToTemplate, ProtectedStrings.Get(18430), attribute.Second);
-                        fileName = fileName.Replace(ProtectedStrings.Get(18436), ProtectedStrings.Get(18446));
+                        string fileName = string.Concat(pathToTemplate, StringTable.Get(18430), attribute.Second);
+                        fileName = fileName.Replace(StringTable.Get(18436), StringTable.Get(18446));
                         try
                         {
-                            Image image = new Image(fileName);
+                            Image image = MemoryImage.CreateImage(fileName);
                             Image simpleImage = image.Clone();
                             Section section = currentReport.LastSection;
                             Point imageSize = PdfDocumentRenderer.GetObjDimension(section, image);
@@ -785,7 +783,7 @@ namespace BraveRex.Reporting.rMigraDoc
                                 if (simpleContainer != null)
                                     simpleContainer.Add(simpleImage);
                             }
-                            usedImages.Add(StaticImage);
+                            images.Add(StaticImage);
                         }
                         catch
                         {
@@ -793,7 +791,7 @@ namespace BraveRex.Reporting.rMigraDoc
                     }
                 }
             }
-            else if (tagName == ProtectedStrings.Get(18452))
+            else if (tagName == StringTable.Get(18452))
             {
                 // Block defaults are an index of -1 and an empty name, and the attributes override
                 // them. Every push here is undone by the block's closing tag.
@@ -801,13 +799,13 @@ namespace BraveRex.Reporting.rMigraDoc
                 blockNameStack.Push(string.Empty);
                 foreach (Pair<string, string> attribute in node)
                 {
-                    if (attribute.First == ProtectedStrings.Get(18470))
+                    if (attribute.First == StringTable.Get(18470))
                     {
                         blockIndexStack.Pop();
                         // int.Parse throws on a non-numeric index.
                         blockIndexStack.Push(int.Parse(attribute.Second));
                     }
-                    else if (attribute.First == ProtectedStrings.Get(18486))
+                    else if (attribute.First == StringTable.Get(18486))
                     {
                         blockNameStack.Pop();
                         blockNameStack.Push(attribute.Second);
@@ -823,7 +821,7 @@ namespace BraveRex.Reporting.rMigraDoc
                     StringReplacer block = replacer.GetDynamicBlockByName(blockNameStack.Peek());
                     if (block != null)
                     {
-                        StringReplacer blockItem = block.GetBlock(blockIndexStack.Peek());
+                        StringReplacer blockItem = block.GetDynamicBlockByNum(blockIndexStack.Peek());
                         if (blockItem != null)
                         {
                             replacerStack.Push(blockItem);
@@ -839,20 +837,20 @@ namespace BraveRex.Reporting.rMigraDoc
                 // checked value hides the content.
                 foreach (Pair<string, string> attribute in node)
                 {
-                    if (attribute.First != ProtectedStrings.Get(18498))
+                    if (attribute.First != StringTable.Get(18498))
                         continue;
-                    string fontName = GetStyleValue(attribute.Second, ProtectedStrings.Get(18512));
+                    string fontName = GetStyleValue(attribute.Second, StringTable.Get(18512));
                     if (fontName != null)
                         style.SetFontName(fontName);
-                    string fontSize = GetStyleValue(attribute.Second, ProtectedStrings.Get(18538));
+                    string fontSize = GetStyleValue(attribute.Second, StringTable.Get(18538));
                     if (fontSize != null)
                     {
                         string number = fontSize.Substring(0, fontSize.Length - 2);
                         number = ReductionDecimalFormat(number);
                         style.SetFontSize(new float?(float.Parse(number)));
                     }
-                    string display = GetStyleValue(attribute.Second, ProtectedStrings.Get(18560));
-                    if (display == null || display != ProtectedStrings.Get(18574))
+                    string display = GetStyleValue(attribute.Second, StringTable.Get(18560));
+                    if (display == null || display != StringTable.Get(18574))
                         continue;
 
                     // In preview the simple copy is removed. If no simple paragraph is open yet
@@ -869,7 +867,7 @@ namespace BraveRex.Reporting.rMigraDoc
                         }
                         if (simpleParagraph != null)
                             simpleParagraph = null;
-                        else if (activeSimpleBlock == null)
+                        else if (simpleContainer == null)
                             skipParagraph = true;
                     }
                     else if (paragraphContinued)
@@ -883,7 +881,7 @@ namespace BraveRex.Reporting.rMigraDoc
                         }
                         if (currentParagraph != null)
                             currentParagraph = null;
-                        else if (activeBlock == null)
+                        else if (currentContainer == null)
                             skipParagraph = true;
                     }
                 }

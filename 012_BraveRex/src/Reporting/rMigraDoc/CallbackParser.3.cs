@@ -10,8 +10,6 @@ using System.Windows.Threading;
 using System.Windows.Media.Media3D;
 
 using BraveRex.Controls;
-using BraveRex.Helpers;
-using BraveRex.MVVM;
 
 using MIGRA = global::MigraDocCore.DocumentObjectModel;
 using MIGRA_REND = global::MigraDocCore.Rendering;
@@ -139,11 +137,11 @@ namespace BraveRex.Reporting.rMigraDoc
                 // Without a taken-over font, the font is built from the collected size and color,
                 // which fall back to the start values if unset.
                 if (result == null)
-                    result = (MIGRA.Font)OOMEDHMHAPNGPGLDNPGCEHLEGOIBPIPPLNDI.getFont(fontSize, renderColor);
+                    result = (MIGRA.Font)OOMEDHMHAPNGPGLDNPGCEHLEGOIBPIPPLNDI.GetFont(fontSize, renderColor);
             }
             else
             {
-                result = (MIGRA.Font)OOMEDHMHAPNGPGLDNPGCEHLEGOIBPIPPLNDI.getFont(OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE, LNCANHNFPHFOHFDOFJDEIELIBBJKLEKHKELP);
+                result = (MIGRA.Font)OOMEDHMHAPNGPGLDNPGCEHLEGOIBPIPPLNDI.GetFont(OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE, LNCANHNFPHFOHFDOFJDEIELIBBJKLEKHKELP);
             }
 
             return result;

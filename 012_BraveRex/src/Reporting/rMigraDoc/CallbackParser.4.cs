@@ -4,10 +4,8 @@ using System.Linq;
 using System.Windows;
 
 using BraveRex.Common;
-using BraveRex.Controls.Viewers.HTML;
 using BraveRex.Properties;
 
-using HtmlParser;
 using MigraDocCore.DocumentObjectModel;
 using MigraDocCore.DocumentObjectModel.Shapes;
 using MigraDocCore.DocumentObjectModel.Tables;
@@ -119,7 +117,7 @@ namespace BraveRex.Reporting.rMigraDoc
             return pFirst == pSecond;
         }
 
-        internal static int GetStackCount(Stack<CallbackParser.APCPPLONCBNLKFGNBIDEKEKPNCFJCOJBNJDB> pFormatStack)
+        internal static int GetStackCount(Stack<CallbackParser.StyleEntry> pFormatStack)
         {
             return pFormatStack.Count;
         }
@@ -187,7 +185,7 @@ namespace BraveRex.Reporting.rMigraDoc
         {
             // Measures how Content would render with the given font in this section. This lets the
             // caller size or place text before layout.
-            return MigraDocCore.Rendering.PdfDocumentRenderer.GetTextDimension(pSection, pFont, Content);
+            return PdfDocumentRenderer.GetTextDimension(pSection, pFont, Content);
         }
 
         internal static ParagraphFormat GetFormat(Paragraph pParagraph)
@@ -200,7 +198,7 @@ namespace BraveRex.Reporting.rMigraDoc
             pParagraphFormat.Alignment = Alignment;
         }
 
-        internal static void AddBreak(CallbackParser.APCPPLONCBNLKFGNBIDEKEKPNCFJCOJBNJDB pFormatStack, string HTMLText)
+        internal static void AddBreak(CallbackParser.StyleEntry pFormatStack, string HTMLText)
         {
             pFormatStack.AGCLPFLBKIACMJDLDBMJBMBOKKNCIGJHEJJK(HTMLText);
         }
@@ -210,7 +208,7 @@ namespace BraveRex.Reporting.rMigraDoc
             return StrToFloat(pStr);
         }
 
-        internal static void PushFont(CallbackParser.APCPPLONCBNLKFGNBIDEKEKPNCFJCOJBNJDB pFormatStack, Font Font)
+        internal static void PushFont(CallbackParser.StyleEntry pFormatStack, Font Font)
         {
             pFormatStack.AFIGGABFOHHLJFFJLCGMMCOADMHPJDPHIJLB(Font);
         }
@@ -227,12 +225,12 @@ namespace BraveRex.Reporting.rMigraDoc
             return pFont.Clone();
         }
 
-        internal static DynamicBlock GetDynamicBlockByName(StringReplacer pStringReplacer, string Name)
+        internal static StringReplacer GetDynamicBlockByName(StringReplacer pStringReplacer, string Name)
         {
             return pStringReplacer.GetDynamicBlockByName(Name);
         }
 
-        internal static DynamicBlock GetDynamicBlockByNum(StringReplacer pStringReplacer, int pos)
+        internal static StringReplacer GetDynamicBlockByNum(StringReplacer pStringReplacer, int pos)
         {
             return pStringReplacer.GetDynamicBlockByNum(pos);
         }
@@ -242,7 +240,7 @@ namespace BraveRex.Reporting.rMigraDoc
             return pStringReplacer.ContainsString(Name);
         }
 
-        internal static DynamicString GetString(StringReplacer pStringReplacer, string Name)
+        internal static ColoredString GetString(StringReplacer pStringReplacer, string Name)
         {
             return pStringReplacer[Name];
         }
@@ -358,7 +356,7 @@ namespace BraveRex.Reporting.rMigraDoc
             return ReportFactory.Images;
         }
 
-        internal static MemoryImage GetImage(ImageStore pImages, string Name)
+        internal static byte[] GetImage(ImageStore pImages, string Name)
         {
             return pImages[Name];
         }
@@ -377,7 +375,7 @@ namespace BraveRex.Reporting.rMigraDoc
         {
             // Measures the object as it would render in the section. The result can be used to
             // choose ScaleWidth and ScaleHeight before the image is added.
-            return MigraDocCore.Rendering.PdfDocumentRenderer.GetObjDimension(pSection, pImage);
+            return PdfDocumentRenderer.GetObjDimension(pSection, pImage);
         }
 
         internal static void AssignScaleHeight(Image pImage, double Value)
@@ -443,7 +441,7 @@ namespace BraveRex.Reporting.rMigraDoc
             return pParagraphElements.AddCharacter(C);
         }
 
-        internal static string GetCurrentText(CallbackParser.APCPPLONCBNLKFGNBIDEKEKPNCFJCOJBNJDB pFormatStack)
+        internal static string GetCurrentText(CallbackParser.StyleEntry pFormatStack)
         {
             return pFormatStack.LMIIKKOANLFPBBDIPOLOKNLNBJNFAHHMLGCH();
         }
@@ -506,7 +504,7 @@ namespace BraveRex.Reporting.rMigraDoc
             pBorders.Distance = Value;
         }
 
-        internal static MigraDocCore.DocumentObjectModel.Tables.RowFormat GetTableFormat(MigraDocCore.DocumentObjectModel.Tables.Table pTable)
+        internal static ParagraphFormat GetTableFormat(MigraDocCore.DocumentObjectModel.Tables.Table pTable)
         {
             return pTable.Format;
         }

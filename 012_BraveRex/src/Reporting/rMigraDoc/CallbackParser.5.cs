@@ -28,7 +28,7 @@ namespace BraveRex.Reporting.rMigraDoc
         /// Holds one named style. Every value other than the name starts out null, and a null value
         /// means the style does not set it.
         /// </summary>
-        private class StyleEntry
+        internal partial class StyleEntry
         {
             private string name;
             private string text;

@@ -30,21 +30,21 @@ namespace BraveRex.Reporting.rMigraDoc
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.currentReport;
+				return this.previewReporter;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
-				this.currentReport = value;
+				this.previewReporter = value;
 				// A null report is stored but nothing is built, so the property can be cleared
 				// without side effects.
-				if (this.currentReport == null)
+				if (this.previewReporter == null)
 				{
 					return;
 				}
 				// Setting a report rebuilds and processes a document straight away, so assigning
 				// the same report twice processes it twice.
-				Document document = (Document)BuildDocument(this.currentReport);
+				Document document = (Document)BuildDocument(this.previewReporter);
 				// If no document can be built from the report, processing is skipped and the
 				// report stays assigned.
 				if (document == null)
@@ -86,7 +86,7 @@ namespace BraveRex.Reporting.rMigraDoc
 
 		private Stack<int> indentStack;
 
-		private Stack<string> styleStack;
+		private Stack<StyleEntry> styleStack;
 
 		private Stack<bool> visibilityStack;
 

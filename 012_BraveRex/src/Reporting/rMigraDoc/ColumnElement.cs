@@ -18,6 +18,11 @@ namespace BraveRex.Reporting.rMigraDoc
         /// </summary>
         private FooterOrHeader Container;
 
+        public ColumnElement(FooterOrHeader owner)
+        {
+            Container = owner;
+        }
+
         public IEnumerator<StemElement> GetEnumerator()
         {
             foreach (StemElement stem in Stems)

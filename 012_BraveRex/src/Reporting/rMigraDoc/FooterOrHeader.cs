@@ -12,8 +12,6 @@ using MigraDocCore.DocumentObjectModel;
 using MigraDocCore.DocumentObjectModel.Shapes;
 using MigraDocCore.DocumentObjectModel.Tables;
 
-using BraveRex.Controls.Static;
-using BraveRex.Controls.Viewers.Text;
 using MigraDocCore.Rendering;
 
 using Color = MigraDocCore.DocumentObjectModel.Color;
@@ -395,7 +393,7 @@ namespace BraveRex.Reporting.rMigraDoc {
 								double dpiX = bi.DpiX;
 								double dpiY = bi.DpiY;
 
-								Image img = new Image(uri);
+								Image img = MemoryImage.CreateImage(uri);
 
 								// Images are scaled only for RTF output; PDF output uses the image
 								// at its own size.

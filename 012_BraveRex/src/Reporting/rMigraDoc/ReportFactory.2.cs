@@ -45,24 +45,24 @@ namespace BraveRex.Reporting.rMigraDoc
 			using (MemoryStream ms = new MemoryStream())
 			{
 				reporter.CreateDocument();
-				un = reporter.MhDoc.DefaultPageSetup.PageHeight;
-				un1 = reporter.MhDoc.DefaultPageSetup.PageWidth;
-				reporter.MhDoc.DefaultPageSetup.PageHeight = 842;
-				reporter.MhDoc.DefaultPageSetup.PageWidth = 716;
+				un = reporter.mDocument.DefaultPageSetup.PageHeight;
+				un1 = reporter.mDocument.DefaultPageSetup.PageWidth;
+				reporter.mDocument.DefaultPageSetup.PageHeight = 842;
+				reporter.mDocument.DefaultPageSetup.PageWidth = 716;
 				mAssembleDocumentArea = true;
-				document = reporter.MhDoc;
+				document = reporter.mDocument;
 				if (document != null)
 				{
 					num = (float)document.DefaultPageSetup.PageWidth.Point - (float)document.DefaultPageSetup.LeftMargin.Point -
 					      (float)document.DefaultPageSetup.RightMargin.Point;
 					section = document.LastSection;
 				}
-				if (reporter.HeaderObj != null && section != null)
+				if (reporter.Header != null && section != null)
 				{
-					MigraDocCore.DocumentObjectModel.Tables.Table asTable = reporter.HeaderObj.GetAsTable(num, true, true);
+					MigraDocCore.DocumentObjectModel.Tables.Table asTable = reporter.Header.GetAsTable(num, true, true);
 					if (asTable != null)
 					{
-						DocumentObjectModelExtensions.AssignByValue(section, asTable);
+						section.Add(asTable);
 					}
 					else
 					{
@@ -76,7 +76,7 @@ namespace BraveRex.Reporting.rMigraDoc
 					InsertReplacer(0, rp);
 				}
 
-				reporter.Save(ms);
+				reporter.RenderRTF(ms);
 				byte[] arr = ms.ToArray();
 
 				using (MemoryStream mreps = new MemoryStream(arr))
@@ -102,8 +102,8 @@ namespace BraveRex.Reporting.rMigraDoc
 
 			if (reporter != null)
 			{
-				reporter.MhDoc.DefaultPageSetup.PageHeight = un;
-				reporter.MhDoc.DefaultPageSetup.PageWidth = un1;
+				reporter.mDocument.DefaultPageSetup.PageHeight = un;
+				reporter.mDocument.DefaultPageSetup.PageWidth = un1;
 			}
 
 			if (reporter != null)
@@ -120,12 +120,12 @@ namespace BraveRex.Reporting.rMigraDoc
 			using (MemoryStream ms = new MemoryStream())
 			{
 				reporter.CreateDocument();
-				un = reporter.MhDoc.DefaultPageSetup.PageHeight;
-				un1 = reporter.MhDoc.DefaultPageSetup.PageWidth;
+				un = reporter.mDocument.DefaultPageSetup.PageHeight;
+				un1 = reporter.mDocument.DefaultPageSetup.PageWidth;
 				reporter.mDocument.DefaultPageSetup.PageHeight = 842;
 				reporter.mDocument.DefaultPageSetup.PageWidth = 716;
 				mAssembleDocumentArea = false;
-				document = reporter.MhDoc;
+				document = reporter.mDocument;
 				num = 0;
 				section = null;
 				if (document != null)
@@ -134,12 +134,12 @@ namespace BraveRex.Reporting.rMigraDoc
 					      (float)document.DefaultPageSetup.RightMargin.Point;
 					section = document.LastSection;
 				}
-				if (reporter.FooterObj != null && document != null)
+				if (reporter.Footer != null && document != null)
 				{
-					MigraDocCore.DocumentObjectModel.Tables.Table table = reporter.FooterObj.GetAsTable(num, true, true);
+					MigraDocCore.DocumentObjectModel.Tables.Table table = reporter.Footer.GetAsTable(num, true, true);
 					if (table != null)
 					{
-						DocumentObjectModelExtensions.AssignByValue(section, table);
+						section.Add(table);
 					}
 					else
 					{
@@ -153,7 +153,7 @@ namespace BraveRex.Reporting.rMigraDoc
 					InsertReplacer(mReplacers.Count, rp);
 				}
 
-				reporter.Save(ms);
+				reporter.RenderRTF(ms);
 				byte[] arr = ms.ToArray();
 
 				using (MemoryStream mreps = new MemoryStream(arr))
@@ -179,8 +179,8 @@ namespace BraveRex.Reporting.rMigraDoc
 
 			if (reporter != null)
 			{
-				reporter.MhDoc.DefaultPageSetup.PageHeight = un;
-				reporter.MhDoc.DefaultPageSetup.PageWidth = un1;
+				reporter.mDocument.DefaultPageSetup.PageHeight = un;
+				reporter.mDocument.DefaultPageSetup.PageWidth = un1;
 			}
             IsPersonalisationChanged = false;
         }
@@ -270,7 +270,7 @@ namespace BraveRex.Reporting.rMigraDoc
 							sections[j].MouseLeave += MouseLeaveSection;
 							sections[j].MouseDown += MouseDownSection;
 							sections[j].Style =
-								CalcNotePage.Resources[STR.HTMLEDITOR_STYLE_SECTION_MOUSE] as
+								CalcNotePage.Resources["styleSection"] as
 									System.Windows.Style;
 
 							if (i == 0)

@@ -26,14 +26,13 @@ namespace BraveRex.Reporting.rMigraDoc
             }
 
             CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD = new Reporter();
-            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.DocumentKey = GenerateRandomString(32);
-            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.DefaultFont = new Font(ObfuscatedStrings.Get(19802), 16);
+            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.OwnerPassword = GenerateRandomString(32);
+            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Font = new Font(StringTable.Get(19802), 16);
 
-            DefineStyles();
 
             CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.CreateDocument();
 
-            Document document = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Document;
+            Document document = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.mDocument;
 
             double width = 0;
             Section section = null;
@@ -53,13 +52,13 @@ namespace BraveRex.Reporting.rMigraDoc
             // section; otherwise only the content blocks are rendered.
             if (section != null && CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header != null)
             {
-                Table headerTable = BuildTable(CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header, width, false);
+                Table headerTable = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.GetAsTable(width, false);
 
                 if (headerTable != null)
                 {
-                    if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.RepeatHeader)
+                    if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.IsHeaderOnEachPage)
                     {
-                        Point headerSize = MeasureTable(section, headerTable);
+                        Point headerSize = PdfDocumentRenderer.GetObjDimension(section, headerTable);
                         // A repeated header is drawn inside the top margin, so the margin is
                         // widened by the measured table height; without this the body text would
                         // overlap the header.
@@ -83,10 +82,10 @@ namespace BraveRex.Reporting.rMigraDoc
 
                 // A block with a style is parsed as HTML in that style; a block without one is
                 // parsed as plain text.
-                if (!string.IsNullOrEmpty(sr.Style))
-                    ParseHTML(sr.Content, sr.Style);
+                if (!string.IsNullOrEmpty(sr.PathToINIFull))
+                    ParseHTML(sr.PathToTemplateFull, sr.PathToINIFull);
                 else
-                    ParseText(sr.Content);
+                    ParseHTML(sr.PathToTemplateFull);
             }
 
             curReplacer = null;
@@ -96,19 +95,19 @@ namespace BraveRex.Reporting.rMigraDoc
             if (section != null && mReplacers.Count < 3)
             {
                 Paragraph paragraph = section.AddParagraph();
-                Font font = new Font(ObfuscatedStrings.Get(19816), 12);
-                paragraph.AddFormattedText(ObfuscatedStrings.Get(19830), font);
+                Font font = new Font(StringTable.Get(19816), 12);
+                paragraph.AddFormattedText(StringTable.Get(19830), font);
             }
 
             if (section != null && CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer != null)
             {
-                Table footerTable = BuildTable(CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer, width, false);
+                Table footerTable = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.GetAsTable(width, false);
 
                 if (footerTable != null)
                 {
-                    if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.RepeatFooter)
+                    if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.IsFooterOnEachPage)
                     {
-                        Point footerSize = MeasureTable(section, footerTable);
+                        Point footerSize = PdfDocumentRenderer.GetObjDimension(section, footerTable);
                         // The bottom margin is widened by the footer height for the same reason,
                         // so body text stays above the repeated footer.
                         section.PageSetup.BottomMargin = footerSize.Y + document.DefaultPageSetup.BottomMargin.Point;
@@ -119,15 +118,15 @@ namespace BraveRex.Reporting.rMigraDoc
                     else
                     {
                         Paragraph paragraph = section.AddParagraph();
-                        Font font = new Font(ObfuscatedStrings.Get(19836), 12);
-                        paragraph.AddFormattedText(ObfuscatedStrings.Get(19850), font);
+                        Font font = new Font(StringTable.Get(19836), 12);
+                        paragraph.AddFormattedText(StringTable.Get(19850), font);
 
                         section.Add(footerTable);
                     }
                 }
             }
 
-            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Save(path);
+            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.RenderPDF(path);
         }
     }
 }

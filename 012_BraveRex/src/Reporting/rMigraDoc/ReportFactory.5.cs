@@ -38,13 +38,13 @@ namespace BraveRex.Reporting.rMigraDoc {
                 Location location;
 
                 reporter.Header.Font = new Font("Arial", 12);
-                reporter.Header.LineColor = new Color(128, 128, 128);
+                reporter.Header.BorderColor = new Color(128, 128, 128);
 
                 reporter.Header.BorderWidth = 1;
 
                 reporter.Footer.Font = new Font("Arial", 12);
-                reporter.Footer.LineColor = new Color(128, 128, 128);
-                reporter.Footer.LineWidth = 1;
+                reporter.Footer.BorderColor = new Color(128, 128, 128);
+                reporter.Footer.BorderWidth = 1;
 
                 // Exactly three columns are created so that indexes 0 to 2 chosen below always
                 // exist.
@@ -59,11 +59,11 @@ namespace BraveRex.Reporting.rMigraDoc {
                 reporter.FooterMargin = Personalization.FooterMargin;
                 reporter.HeaderMargin = Personalization.HeaderMargin;
 
-                PersonalizationList personalizationList = (PersonalizationList)Personalization;
+                PersonalizationList personalizationList = Personalization.GetData();
                 foreach (KeyValuePair<string, PersonalizationItem> item in personalizationList.Values) {
                     kvp = item;
                     pi = kvp.Value;
-                    location = pi.Location;
+                    location = pi.Placement;
 
                     // Items with no location are skipped, and any location other than header or
                     // footer also falls through below.
@@ -91,30 +91,30 @@ namespace BraveRex.Reporting.rMigraDoc {
 
                     // The item type is compared by full type name string, so only string, DateTime
                     // and byte array items are placed; other types are ignored.
-                    if (pi.ItemType == typeof(string).FullName) {
+                    if (pi.ItemType == typeof(string)) {
                         value = pi.Text;
 
                         // For the center entry with a visible logo, the automatic element ID
                         // replaces the configured text when one is set.
-                        if (kvp.Key == ReportFactory.RepCenter && kvp.Value.VisibleLogo && ElementIDAutomatic != null) {
+                        if (kvp.Key == "ElementID" && kvp.Value.IsDefault && ElementIDAutomatic != null) {
                             value = ElementIDAutomatic;
                         }
 
-                        footerOrHeader[index].AddFormattedText(kvp.Key, value);
+                        footerOrHeader[index].AddText(kvp.Key, value);
                     }
-                    else if (pi.ItemType == typeof(DateTime).FullName) {
+                    else if (pi.ItemType == typeof(DateTime)) {
                         cnvDateTime = new DateTimeToStringConverter();
                         // The date is stored as text and converted to its display string before
                         // being added.
-                        value = (string)cnvDateTime.Convert(pi.Text, typeof(string), null, null);
-                        footerOrHeader[index].AddFormattedText(kvp.Key, value);
+                        value = (string)cnvDateTime.Convert(pi.Date, typeof(string), null, null);
+                        footerOrHeader[index].AddText(kvp.Key, value);
                     }
-                    else if (pi.ItemType == typeof(byte[]).FullName) {
-                        byte[] b = (byte[])pi.Value;
+                    else if (pi.ItemType == typeof(byte[])) {
+                        byte[] b = (byte[])pi.Item;
 
                         // An empty image or a failed save adds nothing, so the column keeps no
                         // broken image reference.
-                        if (b.Length > 0 && SaveImage(ReportFactory.LogoName, b)) {
+                        if (b.Length > 0 && ImageStore.PutImage(ReportFactory.LogoName, b)) {
                             footerOrHeader[index].AddImage(kvp.Key, ReportFactory.LogoName);
                         }
                     }
@@ -126,13 +126,13 @@ namespace BraveRex.Reporting.rMigraDoc {
                 for (int i = 0; i < countRef; i++) {
                     foreach (StemElement iParag in reporter.Header[i]) {
                         if (i == 2) {
-                            iParag.Alignment = ParagraphAlignment.Right;
+                            iParag.HAlign = ParagraphAlignment.Right;
                         }
                         else if (i == 1) {
-                            iParag.Alignment = ParagraphAlignment.Center;
+                            iParag.HAlign = ParagraphAlignment.Center;
                         }
                         else if (i == 0) {
-                            iParag.Alignment = ParagraphAlignment.Left;
+                            iParag.HAlign = ParagraphAlignment.Left;
                         }
                     }
                 }
@@ -141,19 +141,19 @@ namespace BraveRex.Reporting.rMigraDoc {
                 for (int i = 0; i < countRef; i++) {
                     foreach (StemElement iParag in reporter.Footer[i]) {
                         if (i == 2) {
-                            iParag.Alignment = ParagraphAlignment.Right;
+                            iParag.HAlign = ParagraphAlignment.Right;
                         }
                         else if (i == 1) {
-                            iParag.Alignment = ParagraphAlignment.Center;
+                            iParag.HAlign = ParagraphAlignment.Center;
                         }
                         else if (i == 0) {
-                            iParag.Alignment = ParagraphAlignment.Left;
+                            iParag.HAlign = ParagraphAlignment.Left;
                         }
                     }
                 }
             }
             catch (Exception ex) {
-                MessageBox.Show(ex.Message, BraveRex.Reporting.ReportFactory.ApplicationName, MessageBoxButton.OK);
+                MessageBox.Show(ex.Message, Workspace.GetApplicationName(), MessageBoxButton.OK);
             }
         }
     }

@@ -8,9 +8,7 @@ using MigraDocCore.DocumentObjectModel;
 using MigraDocCore.Rendering;
 using MigraDocCore.RtfRendering;
 
-using BindableObject = BraveRex.Common.BindableObject;
 using BraveRex.Common;
-using BraveRex.Controls.Viewers;
 using BraveRex.Converters;
 using BraveRex.Data.Personalization;
 
@@ -27,7 +25,7 @@ namespace BraveRex.Reporting.rMigraDoc {
 
             // The default font is set up before the header or footer font is created from
             // fontName.
-            isArialInitialized = Reporter.InitializeDefaultFont(this, ProcessFontName);
+            isArialInitialized = InitializeSystemFont(ResourceStore.FontArial);
 
             try
             {
@@ -35,26 +33,26 @@ namespace BraveRex.Reporting.rMigraDoc {
                 {
                     // A new header replaces any earlier one, so a repeated call does not add
                     // columns twice.
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header = new FooterOrHeader();
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.CreateHeader();
                     CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.Font = new Font(fontName, 12);
                     CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.BorderColor = new Color(128, 128, 128);
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.BorderThickness = 1f;
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.BorderWidth = 1f;
                     CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.CreateColumn();
                     CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.CreateColumn();
                     CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.CreateColumn();
                 }
                 else
                 {
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer = new FooterOrHeader();
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.CreateFooter();
                     CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.Font = new Font(fontName, 12);
                     CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.BorderColor = new Color(128, 128, 128);
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.BorderThickness = 1f;
+                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.BorderWidth = 1f;
                     CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.CreateColumn();
                     CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.CreateColumn();
                     CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.CreateColumn();
                 }
 
-                PersonalizationList ppl = (PersonalizationList)Personalization;
+                PersonalizationList ppl = Personalization.GetData();
 
                 foreach (var item in ppl.Values)
                 {
@@ -62,7 +60,7 @@ namespace BraveRex.Reporting.rMigraDoc {
                     // Alignment picks one of the three columns made above: Left goes to 0, Middle
                     // to 1, Right to 2. Any other value leaves 0, so the item lands in the left
                     // column.
-                    switch (item.Value.Alignment)
+                    switch (item.Value.Align)
                     {
                         case BraveRex.Data.Personalization.Alignment.Left:
                             collumnNum = 0;
@@ -78,9 +76,9 @@ namespace BraveRex.Reporting.rMigraDoc {
                     FooterOrHeader process = null;
                     // Each call fills only one of the two, so an item whose Location does not
                     // match this pass is skipped by the continue below, not dropped for good.
-                    if (isHeader && item.Value.Location == BraveRex.Data.Personalization.Location.Header)
+                    if (isHeader && item.Value.Placement == BraveRex.Data.Personalization.Location.Header)
                         process = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header;
-                    else if (!isHeader && item.Value.Location == BraveRex.Data.Personalization.Location.Footer)
+                    else if (!isHeader && item.Value.Placement == BraveRex.Data.Personalization.Location.Footer)
                         process = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer;
 
                     if (process == null) continue;
@@ -89,31 +87,31 @@ namespace BraveRex.Reporting.rMigraDoc {
                     // header or footer.
                     ColumnElement column = (ColumnElement)process[collumnNum];
 
-                    if (item.Value.Value is string)
+                    if (item.Value.Item is string)
                     {
-                        string val = (string)item.Value.Value;
+                        string val = (string)item.Value.Item;
 
                         // An automatic ElementID takes the value from ElementIDAutomatic in place
                         // of the saved text; if that is null, the saved text is kept.
-                        if (item.Key == "ElementID" && item.Value.IsAutomatic && ElementIDAutomatic != null)
+                        if (item.Key == "ElementID" && item.Value.IsDefault && ElementIDAutomatic != null)
                             val = ElementIDAutomatic;
 
-                        column[item.Key] = val;
+                        column.AddText(item.Key, val);
                     }
-                    else if (item.Value.Value is DateTime)
+                    else if (item.Value.Item is DateTime)
                     {
                         // Dates are always written as day.month.year with a four-digit year, for
                         // example 05.03.2024.
                         DateTimeToStringConverter dts = new DateTimeToStringConverter();
-                        dts.Format = "dd.MM.yyyy";
+                        dts.FormatType = "dd.MM.yyyy";
 
-                        column[item.Key] = (string)dts.Convert(item.Value.Value, typeof(string), null, null);
+                        column.AddText(item.Key, (string)dts.Convert(item.Value.Item, typeof(string), null, null));
                     }
-                    else if (item.Value.Value is byte[] && ((byte[])item.Value.Value).Length > 0)
+                    else if (item.Value.Item is byte[] && ((byte[])item.Value.Item).Length > 0)
                     {
                         // Every logo is registered under the same LogoName, so the image is added
                         // to the column only when registration reports success.
-                        if (Reporter.RegisterImage(BraveRex.Reporting.ReportFactory.LogoName, (byte[])item.Value.Value))
+                        if (ImageStore.PutImage(BraveRex.Reporting.ReportFactory.LogoName, (byte[])item.Value.Item))
                             column.AddImage(item.Key, BraveRex.Reporting.ReportFactory.LogoName);
                     }
                 }
@@ -122,7 +120,7 @@ namespace BraveRex.Reporting.rMigraDoc {
                 // paragraphs inside each column to match it: column 0 left, 1 centre, 2 right.
                 if (isHeader)
                 {
-                    for (int i = 0; i < CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.ColumnCount; i++)
+                    for (int i = 0; i < CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.Count; i++)
                         foreach (StemElement p in ((ColumnElement)CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header[i]))
                         {
                             switch (i)
@@ -141,7 +139,7 @@ namespace BraveRex.Reporting.rMigraDoc {
                 }
                 else
                 {
-                    for (int i = 0; i < CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.ColumnCount; i++)
+                    for (int i = 0; i < CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.Count; i++)
                         foreach (StemElement p in ((ColumnElement)CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer[i]))
                         {
                             switch (i)
@@ -163,7 +161,7 @@ namespace BraveRex.Reporting.rMigraDoc {
             {
                 // Any failure is shown to the user and not rethrown, so the header or footer can
                 // be left partly filled.
-                MessageBox.Show(ex.ToString(), BraveRex.Reporting.Properties.Strings.Error, MessageBoxButton.OK);
+                MessageBox.Show(ex.ToString(), BraveRex.Properties.Resources.Error, MessageBoxButton.OK);
             }
         }
 
@@ -206,7 +204,7 @@ namespace BraveRex.Reporting.rMigraDoc {
             // starts with one, BasePath is left as it was.
             int colonPosition = curPath.IndexOf('\\');
             if (colonPosition > 0)
-                cp.BasePath = curPath.Substring(0, colonPosition);
+                cp.pathToTemplate = curPath.Substring(0, colonPosition);
 
             // The preview reporter is handed over only in RTF preview mode.
             if (HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB == CallbackParser.eGenerate.egRTFPreview)
@@ -217,7 +215,7 @@ namespace BraveRex.Reporting.rMigraDoc {
 
             // With no localization keys the parser reads curPath directly; otherwise it reads the
             // content through the localizator.
-            if (lc.GetKeys().Count() <= 0)
+            if (!lc.UseLocalizationFiles)
             {
                 hp = new HTMLParser(curPath, new Action<HTMLElement>(cp.ComeElement2), curReplacer);
             }
@@ -226,7 +224,7 @@ namespace BraveRex.Reporting.rMigraDoc {
                 hp = new HTMLParser(new Action<HTMLElement>(cp.ComeElement2), curReplacer, lc);
             }
 
-            isArialInitialized = Reporter.InitializeDefaultFont(this, ProcessFontName);
+            isArialInitialized = InitializeSystemFont(ResourceStore.FontArial);
 
             try
             {
@@ -236,14 +234,14 @@ namespace BraveRex.Reporting.rMigraDoc {
 
                 // The replacer is cleared only after a successful parse; when an error is caught
                 // its entries stay in place.
-                curReplacer.Clear();
+                curReplacer.RestoreRemovedStrings();
             }
             catch (Exception ex)
             {
                 // Parsing errors are reported in a message box and swallowed, so callers cannot
                 // tell failure from an empty result except by imageNames being null.
-                String messageStr = Properties.Strings.ReportParsingError + Environment.NewLine + ex.ToString();
-                MessageBox.Show(messageStr, Properties.Strings.ReportParsingError, MessageBoxButton.OK);
+                String messageStr = BraveRex.Properties.Resources.Error + Environment.NewLine + ex.ToString();
+                MessageBox.Show(messageStr, BraveRex.Properties.Resources.Error, MessageBoxButton.OK);
             }
         }
     }

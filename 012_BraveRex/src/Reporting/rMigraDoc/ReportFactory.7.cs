@@ -4,10 +4,6 @@ using System.Windows;
 using System.Windows.Documents;
 
 using MigraDocCore.Rendering;
-using MigraDocCore.Rendering.Printing;
-using MigraDocCore.Rendering.Rtf;
-using MigraDocCore.Rendering.Forms;
-using MigraDocCore.Rendering.Resources;
 
 namespace BraveRex.Reporting.rMigraDoc
 {
@@ -31,7 +27,7 @@ namespace BraveRex.Reporting.rMigraDoc
             // A path with no backslash, or one only at index 0, leaves HtmlDirectory unset.
             int find = htmlFile.LastIndexOf('\\');
             if (find > 0)
-                parser.HtmlDirectory = htmlFile.Substring(0, find);
+                parser.pathToTemplate = htmlFile.Substring(0, find);
 
             if (HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB == CallbackParser.eGenerate.egRTFPreview)
                 parser.PreviewReporter = HIMIINCLGMOJHADHGNAOHDDCOFJKGFMKKJJG;
@@ -41,21 +37,21 @@ namespace BraveRex.Reporting.rMigraDoc
 
             // A valid localizator supplies the template text itself, so the file path goes to
             // HTMLParser only when there is no translation.
-            if (localizator.IsValid)
+            if (localizator.UseLocalizationFiles)
                 parserHTML = new HTMLParser(parser.ComeElement2, curReplacer, localizator);
             else
                 parserHTML = new HTMLParser(htmlFile, parser.ComeElement2, curReplacer);
 
-            isArialInitialized = InitializeSystemFont(MigraDocCore.Rendering.Resources.ResourceStore.FontArial);
+            isArialInitialized = InitializeSystemFont(ResourceStore.FontArial);
 
             try
             {
-                parserHTML.Go();
+                parserHTML.Parse();
 
                 // On a parse failure imageNames stays null and curReplacer is never completed; the
                 // error is only shown in a message box.
                 imageNames = parser.Images;
-                curReplacer.Complete();
+                curReplacer.RestoreRemovedStrings();
             }
             catch (Exception ex)
             {
@@ -96,7 +92,6 @@ namespace BraveRex.Reporting.rMigraDoc
         /// </summary>
         static ReportFactory()
         {
-            std.e.InitUnit();
             AFGDJOGDPCJNHIEFLBHCJHKNIKAJLDMDJGAB = new Dictionary<string, FontsCash>();
         }
 

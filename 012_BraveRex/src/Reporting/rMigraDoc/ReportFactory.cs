@@ -8,7 +8,6 @@ using System.Windows.Documents;
 using MigraDocCore.Rendering;
 using PdfSharpCore.Pdf;
 using Wpf=System.Windows.Media;
-using BraveRex.Common.rGeneral;
 
 
 namespace BraveRex.Reporting.rMigraDoc
@@ -66,10 +65,10 @@ namespace BraveRex.Reporting.rMigraDoc
 
             // Both documents are recreated if either one is missing, so they are never built out
             // of step.
-            if (CalcNotePage.Document == null || CalcNotePage.RTFDocument == null)
-                CalcNotePage.CreateDocuments();
+            if (CalcNotePage.FullDoc == null || CalcNotePage.SimpleDoc == null)
+                CalcNotePage.CheckFullSimpleMode();
 
-            PrepareReplacers();
+            GeneratePreviewHeaderFooter();
 
             #region Partial showing (begin)
             int count = mReplacers.Count;
@@ -82,7 +81,7 @@ namespace BraveRex.Reporting.rMigraDoc
                 int index;
                 // A section is skipped only when it is both present in the document and marked
                 // loaded; a loaded flag without the section still regenerates it.
-                if (CalcNotePage.Document.Blocks.ContainSection(curSection, out index) && rr.IsLoaded)
+                if (CalcNotePage.FullDoc.Blocks.ContainSection(curSection, out index) && rr.HasSection)
                     continue;
 
                 if (mDocument != null)
@@ -116,8 +115,8 @@ namespace BraveRex.Reporting.rMigraDoc
                             ParseHTML(rr.PathToTemplateFull, out images);
                         curReplacer = null;
 
-                        CreatePreviewDocument(mDocument, memStr);
-                        CreatePreviewDocument(mCurDocument, memStrRTF);
+                        mDocument.RenderRTF(memStr);
+                        mCurDocument.RenderRTF(memStrRTF);
 
                         // The rendered bytes are copied into a fresh stream, so loading reads from
                         // the start and not from the writer's end position.
@@ -126,24 +125,24 @@ namespace BraveRex.Reporting.rMigraDoc
                         var strS = new System.IO.MemoryStream(xx);
                         // The loop index is passed as the section position, so sections keep the
                         // order of mReplacers.
-                        LoadPreviewSection(strS, curSection, i, CalcNotePage.Document);
+                        LoadPreviewSection(strS, curSection, i, CalcNotePage.FullDoc);
                         strS.Close();
 
                         xx = memStrRTF.ToArray();
 
                         strS = new System.IO.MemoryStream(xx);
-                        LoadPreviewSection(strS, curSection, i, CalcNotePage.RTFDocument);
+                        LoadPreviewSection(strS, curSection, i, CalcNotePage.SimpleDoc);
                         strS.Close();
 
                         // Set before the image step, so a section whose images cannot be matched
                         // still counts as loaded.
-                        rr.IsLoaded = true;
+                        rr.HasSection = true;
 
                         if (images == null || images.Count <= 0)
                             continue;
 
                         Section section;
-                        if (!CalcNotePage.Document.Blocks.ContainSection(curSection, out section))
+                        if (!CalcNotePage.FullDoc.Blocks.ContainSection(curSection, out section))
                             continue;
 
                         var pictures = section.Blocks.Images();
@@ -163,7 +162,7 @@ namespace BraveRex.Reporting.rMigraDoc
             if (!PreviewModeIsPartial)
                 return;
 
-            var sectis = CalcNotePage.Document.Blocks.Sections();
+            var sectis = CalcNotePage.FullDoc.Blocks.Sections();
 
             for (int k = 0; k < sectis.Length; ++k)
             {
@@ -172,7 +171,7 @@ namespace BraveRex.Reporting.rMigraDoc
                 curSectioN.Style = CalcNotePage.Resources["ff"] as Style;
             }
 
-            sectis = CalcNotePage.RTFDocument.Blocks.Sections();
+            sectis = CalcNotePage.SimpleDoc.Blocks.Sections();
 
             for (int k = 0; k < sectis.Length; ++k)
             {
@@ -191,8 +190,8 @@ namespace BraveRex.Reporting.rMigraDoc
             mGenerate = CallbackParser.eGenerate.egRTFPreview;
 
             #region Full showing (begin)
-            if (!(Preview.Document != null && Preview.SimpleDoc != null))
-                Preview.CreateDocuments();
+            if (!(Preview.FullDoc != null && Preview.SimpleDoc != null))
+                Preview.CheckFullSimpleMode();
 
             // r must be set before this call; Name is read without a null check.
             var r = mPreviewReplacer;
@@ -225,14 +224,14 @@ namespace BraveRex.Reporting.rMigraDoc
 
                     curReplacer = null;
 
-                    CreatePreviewDocument(mDocument, memStr);
-                    CreatePreviewDocument(mCurDocument, memStrRTF);
+                    mDocument.RenderRTF(memStr);
+                    mCurDocument.RenderRTF(memStrRTF);
 
                     var ss = memStr.ToArray();
 
                     using (var strS = new System.IO.MemoryStream(ss))
                     {
-                        LoadPreviewSection(strS, curSection, 0, Preview.Document);
+                        LoadPreviewSection(strS, curSection, 0, Preview.FullDoc);
                         strS.Close();
                     }
 
@@ -240,7 +239,7 @@ namespace BraveRex.Reporting.rMigraDoc
 
                     using (var strS = new System.IO.MemoryStream(ss2))
                     {
-                        LoadPreviewSection(strS, curSection, 0, Preview.RTFDocument);
+                        LoadPreviewSection(strS, curSection, 0, Preview.SimpleDoc);
                         strS.Close();
                     }
                 }
@@ -249,7 +248,7 @@ namespace BraveRex.Reporting.rMigraDoc
             if (!PreviewModeIsPartial)
                 return;
 
-            var sections = Preview.Document.Blocks.Sections();
+            var sections = Preview.FullDoc.Blocks.Sections();
 
             for (int k = 0; k < sections.Length; ++k)
             {
@@ -258,7 +257,7 @@ namespace BraveRex.Reporting.rMigraDoc
                 curSectioN.Style = Preview.Resources["ff"] as Style;
             }
 
-            sections = Preview.RTFDocument.Blocks.Sections();
+            sections = Preview.SimpleDoc.Blocks.Sections();
 
             for (int k = 0; k < sections.Length; ++k)
             {

@@ -156,7 +156,7 @@ namespace BraveRex.Reporting.rMigraDoc
 						if (showWatermarkGrid)
 						{
 							gfx.DrawArc(pen, tx - 5, ty - 5, 10, 10, 0, 360);
-							gfx.DrawLine(pen, new System.Windows.Point(tx, ty), new System.Windows.Point(tx + textWidth, ty));
+							gfx.DrawLine(pen, new XPoint(tx, ty), new XPoint(tx + textWidth, ty));
 							infoText = String.Format("{0}/{1}", tb, tf);
 							gfx.DrawString(infoText, infoFont, brush1, new XPoint(tx + 10, ty - 10), format);
 						}

@@ -33,6 +33,10 @@ namespace BraveRex.Reporting.rMigraDoc
 			this.mDocument.DefaultPageSetup.LeftMargin = this.mPageSetup.LeftMargin;
 			this.mDocument.DefaultPageSetup.RightMargin = this.mPageSetup.RightMargin;
 			this.mDocument.DefaultPageSetup.BottomMargin = this.mPageSetup.BottomMargin;
+			// The report's font is the document's text style, and the parser writes into the
+			// document's last section.
+			this.mDocument.Styles[StyleNames.Normal].Font = this.Font.Clone();
+			this.mDocument.AddSection();
 
 			// A new Document is created on every call, so calling this again discards earlier
 			// content.

@@ -57,6 +57,13 @@ namespace BraveRex.Reporting.rMigraDoc
             this.HAlign = ParagraphAlignment.Center;
         }
 
+        /// <summary>A stem element of the given type.</summary>
+        public StemElement(ColumnElement Owner, StemElement.ElementType Type, string ControlMark)
+            : this(Owner, ControlMark)
+        {
+            myType = Type;
+        }
+
         public static StemElement CreateTextElement(ColumnElement Owner, string ControlMark, string Text)
         {
             // This overload, taking a type, lives in another part of the partial class; the type

@@ -131,7 +131,7 @@ namespace BraveRex.Reporting.rTextSharp
 
                 // Walks the stack in enumeration order. Style and size are taken from the first
                 // items that supply them.
-                foreach (APCPPLONCBNLKFGNBIDEKEKPNCFJCOJBNJDB item in OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF)
+                foreach (StyleEntry item in OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF)
                 {
                     if (item.MMOLIAKCBPBHEOELDMADNMDEPNPCOELMPNEF != null)
                     {
@@ -206,7 +206,7 @@ namespace BraveRex.Reporting.rTextSharp
             size = OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE; 
             // The first item that has either a font or its own size decides the size. An empty
             // stack keeps the default.
-            foreach (APCPPLONCBNLKFGNBIDEKEKPNCFJCOJBNJDB item in OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF)
+            foreach (StyleEntry item in OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF)
             {
                 if (item.MMOLIAKCBPBHEOELDMADNMDEPNPCOELMPNEF == null)
                 {

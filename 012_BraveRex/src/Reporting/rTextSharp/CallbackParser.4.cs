@@ -5,8 +5,6 @@ using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using BraveRex.Common;
-using BraveRex.Reporting.Data;
-using BraveRex.Reporting.rTextSharp.Sgml;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using BraveRex.Properties;
@@ -298,7 +296,7 @@ namespace BraveRex.Reporting.rTextSharp
         internal static bool AddToCell(object b, object c)
         {
             // Returns Cell.Add's own success flag, which callers can check.
-            return ((Cell) b).Add(c);
+            return ((Cell) b).Add((IElement) c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

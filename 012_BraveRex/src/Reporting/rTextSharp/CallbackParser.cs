@@ -1,6 +1,3 @@
-using BraveRex.Common.Compression;
-using BraveRex.Common.Security;
-using BraveRex.Common.Utilities;
 using BraveRex.Controls.Viewers;
 using iTextSharp.text;
 using iTextSharp.text.html;

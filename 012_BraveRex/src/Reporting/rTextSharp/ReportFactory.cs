@@ -742,7 +742,7 @@ namespace BraveRex.Reporting.rTextSharp
                 mReporter.IsFooterOnEachPage = this.Personalization.FooterOnEachPage;
 
                 PersonalizationList list = this.Personalization.GetData();
-                foreach (var kvp in list)
+                foreach (var kvp in list.Values)
                 {
                     FooterOrHeader curTbl = null;
                     PersonalizationItem item = kvp.Value;
@@ -783,7 +783,7 @@ namespace BraveRex.Reporting.rTextSharp
                     if (item.ItemType == typeof(String))
                     {
                         String elementID = item.Text;
-                        if (kvp.Key == Replacer.PersonalizationIsUsedPropName && kvp.Value.IsDefault && ElementIDAutomatic != null)
+                        if (kvp.Key == "ElementID" && kvp.Value.IsDefault && ElementIDAutomatic != null)
                         {
                             elementID = ElementIDAutomatic;
                         }
@@ -895,7 +895,7 @@ namespace BraveRex.Reporting.rTextSharp
                 }
 
                 PersonalizationList list = this.Personalization.GetData();
-                foreach (var kvp in list)
+                foreach (var kvp in list.Values)
                 {
                     FooterOrHeader curTbl = null;
                     PersonalizationItem item = kvp.Value;
@@ -939,7 +939,7 @@ namespace BraveRex.Reporting.rTextSharp
                     if (item.ItemType == typeof(String))
                     {
                         String elementID = item.Text;
-                        if (kvp.Key == Replacer.PersonalizationIsUsedPropName && kvp.Value.IsDefault && ElementIDAutomatic != null)
+                        if (kvp.Key == "ElementID" && kvp.Value.IsDefault && ElementIDAutomatic != null)
                         {
                             elementID = ElementIDAutomatic;
                         }

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using BraveRex.Properties;
-using BraveRex.Common.Configuration;
-using BraveRex.Common.Globalization;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using iTextSharp.text.rtf;

@@ -53,6 +53,13 @@ namespace BraveRex.Reporting.rTextSharp
 			this.FLeading = OwnerFont().Size * 1.5f;
 		}
 
+		/// <summary> Instantiates a stem element of the given type.</summary>
+		public StemElement(ColumnElement Owner, ElementType Type, string ControlMark)
+			: this(Owner, ControlMark)
+		{
+			FType = Type;
+		}
+
 		/// <summary> Creates and returns a new stem element representing text data.</summary>
 		public static StemElement CreateTextElement(ColumnElement Owner, string ControlMark, string Text)
 		{

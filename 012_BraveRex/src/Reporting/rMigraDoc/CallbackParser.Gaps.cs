@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using BraveRex.Properties;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+
+namespace BraveRex.Reporting.rMigraDoc
+{
+    /// <summary>
+    /// Members of the MigraDoc parser that its fragments use and that no fragment declares: its
+    /// constructor, the state of the element walk, and the names the fragments read them under.
+    /// </summary>
+    public partial class CallbackParser
+    {
+        /// <summary>Frame of an element that is open during the walk.</summary>
+        private class ParseFrame
+        {
+        }
+
+        private static int defaultFontStyle;
+        private static char lineChar;
+
+        private bool trackTags;
+        private bool conditionalMode;
+        private bool inStyleBlock;
+        private bool skipParagraph;
+        private bool paragraphContinued;
+        private bool textWritten;
+        private float maxFontSize;
+        private Paragraph simpleParagraph;
+        private Cell currentContainer;
+        private Cell simpleContainer;
+        private Stack<bool> dynamicScopeStack;
+        private Stack<int> blockIndexStack;
+        private Stack<string> blockNameStack;
+        private Stack<bool> replacerPushedStack;
+        private Reporter previewReporter;
+
+        /// <summary>The reporter of the simple document, in the preview.</summary>
+        public Reporter PreviewReporter { get { return currentReportSimple; } set { currentReportSimple = value; } }
+
+        public CallbackParser(ReportFactory factory, Reporter report, StringReplacer replacer, eGenerate mode)
+        {
+            reportFactory = factory;
+            reporter = report;
+            currentReport = report;
+            generateMode = mode;
+            images = new List<string>();
+            replacerStack = new Stack<StringReplacer>();
+            if (replacer != null)
+                replacerStack.Push(replacer);
+            styleStack = new Stack<StyleEntry>();
+            dynamicScopeStack = new Stack<bool>();
+            dynamicScopeStack.Push(false);
+            blockIndexStack = new Stack<int>();
+            blockIndexStack.Push(-1);
+            blockNameStack = new Stack<string>();
+            blockNameStack.Push(string.Empty);
+            replacerPushedStack = new Stack<bool>();
+        }
+
+        private static float OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE { get { return defaultFontSize; } set { defaultFontSize = value; } }
+
+        private static int LNCANHNFPHFOHFDOFJDEIELIBBJKLEKHKELP { get { return defaultFontStyle; } set { defaultFontStyle = value; } }
+
+        private static char ODOLAIJMKBLECGNIKOILBOJEPAEKOFEAMPAA { get { return lineChar; } set { lineChar = value; } }
+
+        /// <summary>Number of the last in-memory image package.</summary>
+        private static int DDHIIIOKNIBCPOCJCCLHMIHENIHFPOPCJFCI { get { return imageCounter; } set { imageCounter = value; } }
+
+        private Stack<StyleEntry> OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF { get { return styleStack; } }
+
+        private ReportFactory OOMEDHMHAPNGPGLDNPGCEHLEGOIBPIPPLNDI { get { return reportFactory; } }
+
+        /// <summary>The decimal separator that number formats are brought to.</summary>
+        private static string KNNLOLLILBCPIMCOFHEDIANPHDGPFDHKGMAM { get { return NumberFormatInfo.CurrentInfo.NumberDecimalSeparator; } }
+
+        /// <summary>The separators a number format may hold instead of the current one.</summary>
+        private static readonly char[] DGJGEDBFMKPLBBCOMHNOIDCEMDMBGMEEDLFK = { '.', ',' };
+
+        /// <summary>Width of the page between its margins, in points.</summary>
+        private float pageWidth
+        {
+            get
+            {
+                Unit width, height;
+                PageSetup.GetPageSize(currentReport.mPageFormat, out width, out height);
+                PageSetup margins = currentReport.mPageSetup;
+                return (float)(width.Point - margins.LeftMargin.Point - margins.RightMargin.Point);
+            }
+        }
+
+        private static bool IsStartTag(HTMLElement node)
+        {
+            return node.IsStartElement;
+        }
+
+        private static bool IsEndTag(HTMLElement node)
+        {
+            return node.IsEndElement;
+        }
+
+        /// <summary>
+        /// A condition holds when every string its element names is in the current block with a
+        /// text.
+        /// </summary>
+        private bool EvaluateCondition(HTMLElement node)
+        {
+            if (!node.HasAttributes || replacerStack.Count == 0)
+                return true;
+            StringReplacer replacer = replacerStack.Peek();
+            foreach (Pair<string, string> attribute in node)
+            {
+                if (!replacer.ContainsString(attribute.Second))
+                    return false;
+                ColoredString value = replacer[attribute.Second];
+                if (value == null || string.IsNullOrEmpty(value.Text))
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>The trimmed value of one property of a style attribute, or null.</summary>
+        private static string GetStyleValue(string style, string name)
+        {
+            string value = FindStyle(style, name);
+            return value == null ? null : value.Trim();
+        }
+
+        /// <summary>Keeps the largest font size written into the current paragraph.</summary>
+        private void TrackFont(Font font)
+        {
+            if (maxFontSize < (float)font.Size.Point)
+                maxFontSize = (float)font.Size.Point;
+        }
+
+        private static string TagMismatchMessage()
+        {
+            return Resources.StringError;
+        }
+
+        private static string TagMismatchCaption()
+        {
+            return Resources.Error;
+        }
+
+        /// <summary>The report's document, created when it has none yet.</summary>
+        private static object BuildDocument(Reporter report)
+        {
+            if (report.mDocument == null)
+                report.CreateDocument();
+            return report.mDocument;
+        }
+
+        /// <summary>Gives the document a section to write into.</summary>
+        private static void ProcessDocument(Document document)
+        {
+            if (document.Sections.Count == 0)
+                document.AddSection();
+        }
+
+        internal partial class StyleEntry
+        {
+            private string fontName;
+            private int? fontColor;
+
+            public string TagName { get { return name; } }
+
+            public Font SelectedFont { get { return font; } }
+
+            public int? SelectedFontColor { get { return fontColor; } }
+
+            public float? SelectedFontSize { get { return fontSize; } }
+
+            public string SelectedFontName { get { return fontName; } }
+
+            public int? GetFontStyle() { return fontStyle; }
+
+            public void SetFontStyle(int? value) { fontStyle = value; }
+
+            public float? GetFontSize() { return fontSize; }
+
+            public void SetFontSize(float? value) { fontSize = value; }
+
+            public void SetFontName(string value) { fontName = value; }
+
+            public void SetFont(Font value) { font = value; }
+
+            /// <summary>Appends text to the style's text.</summary>
+            public void AGCLPFLBKIACMJDLDBMJBMBOKKNCIGJHEJJK(string value) { text = text + value; }
+
+            public void AFIGGABFOHHLJFFJLCGMMCOADMHPJDPHIJLB(Font value) { font = value; }
+
+            public string LMIIKKOANLFPBBDIPOLOKNLNBJNFAHHMLGCH() { return text; }
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System.Collections.Generic;
+using MigraDocCore.DocumentObjectModel;
+
+namespace BraveRex.Reporting.rMigraDoc
+{
+    /// <summary>
+    /// Members of the MigraDoc factory that its fragments use and that no fragment declares: the
+    /// names under which the fragments read its reporters, its mode and its font cache, and the
+    /// font helpers they call.
+    /// </summary>
+    public partial class ReportFactory
+    {
+        /// <summary>Font of the header and footer texts.</summary>
+        private const string fontName = "Arial";
+
+        /// <summary>The reporter that renders the header and footer for the preview.</summary>
+        private Reporter reporter;
+
+        /// <summary>Whether the header (true) or the footer (false) is being assembled.</summary>
+        private bool mAssembleDocumentArea;
+
+        /// <summary>The reporter of the full document.</summary>
+        private Reporter CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD { get { return mDocument; } set { mDocument = value; } }
+
+        /// <summary>The reporter of the simple document of the preview.</summary>
+        private Reporter HIMIINCLGMOJHADHGNAOHDDCOFJKGFMKKJJG { get { return mCurDocument; } set { mCurDocument = value; } }
+
+        private CallbackParser.eGenerate HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB { get { return mGenerate; } set { mGenerate = value; } }
+
+        private static Dictionary<string, FontsCash> AFGDJOGDPCJNHIEFLBHCJHKNIKAJLDMDJGAB { get { return FontFamilyies; } set { FontFamilyies = value; } }
+
+        /// <summary>The style bits of the parser's fonts.</summary>
+        public static class FontStyle
+        {
+            public const int Bold = 1;
+            public const int Italic = 2;
+            public const int Underlined = 4;
+            public const int Subscript = 8;
+            public const int Superscript = 16;
+
+            public static bool IsBold(int style) { return (style & Bold) != 0; }
+
+            public static bool IsItalic(int style) { return (style & Italic) != 0; }
+
+            public static bool IsUnderlined(int style) { return (style & Underlined) != 0; }
+
+            public static bool IsSubscript(int style) { return (style & Subscript) != 0; }
+
+            public static bool IsSuperscript(int style) { return (style & Superscript) != 0; }
+
+            public static int GetStyle(Font font)
+            {
+                int style = 0;
+                if (font.Bold) style |= Bold;
+                if (font.Italic) style |= Italic;
+                if (font.Underline != Underline.None) style |= Underlined;
+                if (font.Subscript) style |= Subscript;
+                if (font.Superscript) style |= Superscript;
+                return style;
+            }
+        }
+
+        /// <summary>The fonts of one family made so far, by size and style.</summary>
+        public class FontsCash
+        {
+            private readonly Dictionary<float, Dictionary<int, Font>> fonts = new Dictionary<float, Dictionary<int, Font>>();
+
+            /// <summary>The font of this size and style made before, or null.</summary>
+            public Font GetFontFamiliSize(float size, int style)
+            {
+                Dictionary<int, Font> styles;
+                Font font;
+                if (fonts.TryGetValue(size, out styles) && styles.TryGetValue(style, out font))
+                    return font;
+                return null;
+            }
+
+            /// <summary>Keeps the font made for this size and style.</summary>
+            public void GetFontFamiliSize(float size, int style, Font font)
+            {
+                Dictionary<int, Font> styles;
+                if (!fonts.TryGetValue(size, out styles))
+                    fonts[size] = styles = new Dictionary<int, Font>();
+                styles[style] = font;
+            }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System.IO;
+using System.Text;
+using PdfSharpCore.Pdf.IO;
+using Xunit;
+using Reporter = BraveRex.Reporting.rMigraDoc.Reporter;
+
+namespace BraveRex.Reporting.Tests
+{
+    // The factory and its header/footer tables hold WPF types, which Mono does not load; the
+    // MigraDoc reporter that renders the note runs without them.
+    public class ReportingTests
+    {
+        [Fact]
+        public void ReporterRendersTwoBlocksToPdfAndRtf()
+        {
+            var reporter = new Reporter();
+            reporter.CreateDocument();
+            reporter.LastSection.AddParagraph("Block one: footing F1");
+            reporter.LastSection.AddPageBreak();
+            reporter.LastSection.AddParagraph("Block two: bearing check");
+
+            using (var pdf = new MemoryStream())
+            {
+                Assert.True(reporter.RenderPDF(pdf));
+                // Saving closes the stream; its bytes stay readable.
+                using (var saved = new MemoryStream(pdf.ToArray()))
+                    Assert.Equal(2, PdfReader.Open(saved, PdfDocumentOpenMode.Import).PageCount);
+            }
+            using (var rtf = new MemoryStream())
+            {
+                Assert.True(reporter.RenderRTF(rtf));
+                string text = Encoding.ASCII.GetString(rtf.ToArray());
+                Assert.StartsWith(@"{\rtf1", text);
+                Assert.Contains("Block one: footing F1", text);
+                Assert.Contains("Block two: bearing check", text);
+            }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using BraveRex.Data;
+using BraveRex.Database;
+using Xunit;
+
+namespace BraveRex.Tests
+{
+    public class MaterialDatabaseTests
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        // The dialog's own load of one material type from the shipped table (the constructor needs
+        // the data folder and the WPF selectors, so the fields it would set are set here).
+        [Fact]
+        public void ShippedTableLoadsTheSelectedType()
+        {
+            var db = (MaterialDatabase)FormatterServices.GetUninitializedObject(typeof(MaterialDatabase));
+            // A list without its selectors (they hold WPF views).
+            var list = (MaterialList)FormatterServices.GetUninitializedObject(typeof(MaterialList));
+            list.Items = new System.Collections.ObjectModel.ObservableCollection<Material>();
+            typeof(MaterialDatabase).GetField("database", Private).SetValue(db, list);
+            typeof(MaterialDatabase).GetField("selectedDatabase", Private).SetValue(db,
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Materials", "en-US", "Materials_Eurocode.db3"));
+            typeof(MaterialDatabase).GetField("selectedType", Private).SetValue(db, Material.MaterialType.Concrete);
+
+            Assert.True((bool)typeof(MaterialDatabase).GetMethod("DBConnect", Private).Invoke(db, null));
+            Assert.Equal(4, list.Items.Count);
+            Assert.All(list.Items, m => Assert.Equal(Material.MaterialType.Concrete, m.Type));
+            Material c30 = list.Items.Single(m => m.Name == "C30/37");
+            Assert.Equal("Eurocode", c30.Database);
+            Assert.Equal(33e9, (double)c30.Young);
+            Assert.Equal(30e6, (double)c30.Resistance);
+        }
+    }
+}
