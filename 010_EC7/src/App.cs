@@ -159,7 +159,7 @@ namespace EC7
       // any culture change made since startup.
       GeoSettings.GetThis.DatabaseLanguage = GeoSettings.GetEnumDBName2(new CultureInfo(BraveRex.Culture.CurrentCulture.Name));
 
-      m_mainViewModel.SetCurrentView(SelectionView.Selection);
+      m_mainViewModel.ViewSelected(SelectionView.Selection);
 
       sideMenuController.ShowMainMenu();
 

@@ -51,7 +51,7 @@ namespace EC7
             this.mainViewModel.ChangedToGeometryView += new EC7.ViewModels.MainViewModel.ChangedViewEventHandler(this.OnChangedToGeometryView);
             // The project selector is made visible on the window's side menu before any groups are
             // inserted.
-            mainWindow.SideMenu.ProjectSelector = SideMenuControl.ProjectSelection.Visible;
+            mainWindow.SideMenu.ProjectSelector = SideMenuControl.ProjectSelection.TypeMenu;
             // The same side menu the groups are inserted into below. Both selection methods change
             // SelectedItem on this control, so it must be the one that holds geometryItem and
             // mainMenuItem.

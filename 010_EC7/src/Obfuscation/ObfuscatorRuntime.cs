@@ -86,6 +86,26 @@ namespace EC7
         }
     }
 
+    internal static class Catalog
+    {
+        internal static string GetString(int index)
+        {
+            return Obfuscation.Runtime.GetString(index);
+        }
+    }
+
+    /// <summary>The protected build's check as GROStressViewer asks it.</summary>
+    internal static class ModuleLicense
+    {
+        internal static class Checker
+        {
+            internal static bool IsRestricted(int index)
+            {
+                return Obfuscation.Runtime.IsBlocked(index);
+            }
+        }
+    }
+
     /// <summary>The string table and its check as GROViewer asks them.</summary>
     internal sealed class LangClient
     {

@@ -83,6 +83,28 @@ namespace EC7.ViewModels
         bool fixOptimization;
 
         /// <summary>
+        /// The design parameters page over the design parameters; the soil model bounds
+        /// the optimisation step.
+        /// </summary>
+        public DesignParametersViewModel(DesignParamModel eModel, GeometryModel geometryModel, SoilModel soilModel)
+        {
+            this.eModel = eModel;
+            this.soilModel = soilModel;
+            passiveOfSoil = eModel.SlidingResistance.PassiveOfSoil;
+            hsoil = eModel.SlidingResistance.Hsoil;
+            soilCohesion = eModel.SlidingResistance.SoilCohesion;
+            activePreassureFromSoil = eModel.SlidingResistance.ActivePreassureFromSoil;
+            unDrainedCondition = eModel.SlidingResistance.UnDrainedCondition;
+            workTolerance = eModel.LargeEccentricity.WorkTolerance;
+            overturningCheck = eModel.LargeEccentricity.OverturningCheck;
+            considerOptimization = eModel.Optimization.ConsiderOptimization;
+            visibleVolume = eModel.Optimization.VisibleVolume;
+            incresementStep = eModel.Optimization.IncresementStep;
+            restrictionInOneWay = eModel.Optimization.RestrictionInOneWay;
+            constantVolume = eModel.Optimization.ConstantVolume;
+        }
+
+        /// <summary>
         /// Gets or sets a value indicating whether [passive of soil].
         /// </summary>
         /// <value><c>true</c> if [passive of soil]; otherwise, <c>false</c>.</value>

@@ -10,7 +10,6 @@ using BraveRex;
 using System.IO;
 using netDxf;
 using netDxf.Entities;
-using netDxf.Units;
 using System.Windows.Forms;
 using BraveRex.Controls;
 using EC7.Controls;

@@ -1,11 +1,6 @@
 using EC7.Models;
 using BraveRex.Common;
 using MathNet.Numerics.LinearAlgebra;
-using netDxf;
-using netDxf.Entities;
-using netDxf.Header;
-using netDxf.Tables;
-using netDxf.Units;
 using System;
 using System.Windows;
 using BraveRex.Controls.Dialogs;

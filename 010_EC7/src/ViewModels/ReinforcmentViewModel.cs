@@ -9,7 +9,6 @@ using MathNet.Numerics;
 using netDxf;
 using netDxf.Entities;
 using netDxf.Header;
-using netDxf.Objects;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -33,6 +32,28 @@ namespace EC7.ViewModels
 
 
         private Action SelectObjectFromCAD; 
+
+        /// <summary>
+        /// The reinforcement preview of the issue: the critical combinations by their resource
+        /// names, the note actions of the owner, and the material database the MaterialDataBase
+        /// command opens.
+        /// </summary>
+        public ReinforcmentViewModel(MainModel model, Action<CalculationType> inheritCommand, Action<CalculationType> updateCommand, Action materialDataBase)
+        {
+            ReinforcementMainModel = model;
+            InheritCommand = inheritCommand;
+            UpdateCommand = updateCommand;
+            SelectObjectFromCAD = materialDataBase;
+            ReinforcementWorkModel = new WorkModel(App.mainProject.Data.Element.ElementModel, App.mainProject.Data.Issue.IssueModel, App.mainProject.Data.General.GeneralModel);
+            ReinforcementModel reinforcement = (ReinforcementModel)ReinforcementWorkModel.Model;
+            _showList = new Dictionary<ECriticalLoadCombinationsReinforcment, string>();
+            foreach (ECriticalLoadCombinationsReinforcment combination in Enum.GetValues(typeof(ECriticalLoadCombinationsReinforcment)))
+                _showList[combination] = EC7.Properties.Resources.ResourceManager.GetString(combination.ToString());
+            _selectedCombination = reinforcement.CriticalLoadCombinations;
+            _isFullNote = reinforcement.IsFullNote;
+            if (App.mainProject.Data.Issue.IsIssueCalculated)
+                _replacer = model.IssueModel.PreviewReinReplacer;
+        }
 
         #endregion
         #region attributes

@@ -163,13 +163,13 @@ namespace BraveRex.Reporting.rMigraDoc
         internal partial class StyleEntry
         {
             private string fontName;
-            private int? fontColor;
 
             public string TagName { get { return name; } }
 
             public Font SelectedFont { get { return font; } }
 
-            public int? SelectedFontColor { get { return fontColor; } }
+            /// <summary>The style bits the factory's GetFont takes with the size.</summary>
+            public int? SelectedFontColor { get { return fontStyle; } }
 
             public float? SelectedFontSize { get { return fontSize; } }
 

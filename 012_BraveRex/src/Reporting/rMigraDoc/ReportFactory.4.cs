@@ -28,6 +28,9 @@ namespace BraveRex.Reporting.rMigraDoc
             CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD = new Reporter();
             CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.OwnerPassword = GenerateRandomString(32);
             CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Font = new Font(StringTable.Get(19802), 16);
+            // The personalised header and footer, as the iText factory makes them for its PDF.
+            GenerateHeaderAndFooter(true);
+            GenerateHeaderAndFooter(false);
 
 
             CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.CreateDocument();

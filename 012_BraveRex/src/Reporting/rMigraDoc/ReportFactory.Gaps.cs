@@ -13,11 +13,14 @@ namespace BraveRex.Reporting.rMigraDoc
         /// <summary>Font of the header and footer texts.</summary>
         private const string fontName = "Arial";
 
-        /// <summary>The reporter that renders the header and footer for the preview.</summary>
-        private Reporter reporter;
+        /// <summary>The factory's reporter, under the name the preview of the header and footer uses.</summary>
+        private Reporter reporter { get { return mDocument; } set { mDocument = value; } }
 
-        /// <summary>Whether the header (true) or the footer (false) is being assembled.</summary>
-        private bool mAssembleDocumentArea;
+        /// <summary>
+        /// Assembles the personalised header (true) or footer (false) into the reporter, as the
+        /// preview of the header and footer sets it before it renders that area.
+        /// </summary>
+        private bool mAssembleDocumentArea { set { GenerateHeaderAndFooter(value); } }
 
         /// <summary>The reporter of the full document.</summary>
         private Reporter CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD { get { return mDocument; } set { mDocument = value; } }
