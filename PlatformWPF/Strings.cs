@@ -1,4 +1,5 @@
-// Stand-in for PlatformWPF (absent): the platform's string table, looked up by key.
+// PlatformWPF, the maker's platform library that the tree lacks: its string table, looked up by key
+// (only the member DBPair calls).
 using System.Resources;
 
 namespace PlatformWPF.Resources
