@@ -28,5 +28,13 @@ namespace BraveRex.TechnicalDrawing
         public CRelation_HalfwidthToEdge()
         {
         }
+
+        /// <summary>
+        /// Ties the node to the half-width of edge iIx, in the opposite direction when asked.
+        /// </summary>
+        public CRelation_HalfwidthToEdge(bool fOppositeDirection, int iIx) : base(ET.ET_HalfwidthToEdge, fOppositeDirection)
+        {
+            Ix = iIx;
+        }
     }
 }

@@ -37,8 +37,7 @@ namespace BraveRex.TechnicalDrawing
         public CBreakingPart() { }
 
         /// <summary>
-        /// Lets a subclass fix fOnEdge when it is built. Neither subclass shown here calls it, so
-        /// their fOnEdge starts false.
+        /// Lets a subclass fix fOnEdge when it is built (CBreakingPart_OnEdge(int) sets it true).
         /// </summary>
         protected CBreakingPart(bool fOnEdge)
         {
@@ -69,6 +68,14 @@ namespace BraveRex.TechnicalDrawing
         /// Needed by XmlSerializer, and leaves fOnEdge and EdgeIx at their defaults.
         /// </summary>
         public CBreakingPart_OnEdge() { }
+
+        /// <summary>
+        /// A break mark on the part's edge EdgeIx.
+        /// </summary>
+        public CBreakingPart_OnEdge(int iEdgeIx) : base(true)
+        {
+            EdgeIx = iEdgeIx;
+        }
     }
 
     public class CBreakingPart_Internal : CBreakingPart

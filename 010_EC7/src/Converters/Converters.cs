@@ -26,10 +26,10 @@ namespace EC7.Converters
 
             switch (type)
             {
-                case EC7.Enums.PileSetTypeEnum.Prosto:
+                case EC7.Enums.PileSetTypeEnum.PROSTOKATNY:
                     resault = Strings.Prostokatny;
                     break;
-                case EC7.Enums.PileSetTypeEnum.Rozstaw:
+                case EC7.Enums.PileSetTypeEnum.PRZESTAWIONY:
                     resault = Strings.Przestawiony;
                     break;
             }
@@ -37,17 +37,17 @@ namespace EC7.Converters
         }
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            EC7.Enums.PileSetTypeEnum type = EC7.Enums.PileSetTypeEnum.Prosto;
+            EC7.Enums.PileSetTypeEnum type = EC7.Enums.PileSetTypeEnum.PROSTOKATNY;
 
             // Labels are compared with the localized resource strings, so the text must match the
-            // current resource exactly; any other text maps to Prosto.
+            // current resource exactly; any other text maps to PROSTOKATNY.
             if (value.ToString() == Strings.Prostokatny)
             {
-                type = EC7.Enums.PileSetTypeEnum.Prosto;
+                type = EC7.Enums.PileSetTypeEnum.PROSTOKATNY;
             }
             else if (value.ToString() == Strings.Przestawiony)
             {
-                type = EC7.Enums.PileSetTypeEnum.Rozstaw;
+                type = EC7.Enums.PileSetTypeEnum.PRZESTAWIONY;
             }
             return type;
         }

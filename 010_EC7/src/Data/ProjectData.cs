@@ -196,6 +196,39 @@ namespace EC7.Data
             return stringBuilder.ToString();
         }
 
+        /// <summary>
+        /// Stores the working issue under newName with its element: the list entries it was
+        /// opened from are replaced, or new entries are added, and the stored issue is selected.
+        /// </summary>
+        public override bool UpdateIssue(string newName)
+        {
+            if (string.IsNullOrEmpty(newName))
+                return false;
+            Issue.Name = newName;
+            ElementData element = DeepCloner.XMLClone(Element);
+            if (element == null)
+                return false;
+            if (IsNewElement)
+            {
+                Elements.Add(element);
+                Issue.ElementIndex = Elements.Count - 1;
+            }
+            else
+                Elements[Issue.ElementIndex] = element;
+
+            int index = IsUpdatable ? IssueIndex : Issues.Count;
+            Issue.Index = index;
+            IssueData issue = DeepCloner.XMLClone(Issue);
+            if (issue == null)
+                return false;
+            if (index < Issues.Count)
+                Issues[index] = issue;
+            else
+                Issues.Add(issue);
+            IssueIndex = index;
+            return true;
+        }
+
         public override IssueData Issue
         {
             get { return base.Issue; }

@@ -21,6 +21,16 @@ namespace EC7.DrawingDataConversions
 		
 		#endregion
 
+        /// <summary>
+        /// Holds the bends and the horizontal legs to their least size: a corner radius and a leg
+        /// length of at least their factor times the bar diameter.
+        /// </summary>
+        private void Calc()
+        {
+            ftCornerRadius = Math.Max(ftCornerRadius, _sc_ftCornerRadiusFactor * ftBarDiameter);
+            ftHBarLength = Math.Max(ftHBarLength, _sc_ftMinHBarLengthFactor * ftBarDiameter);
+        }
+
         #region Draw methods.
         public override void DrawFromTop(CExchangeData ExData, int ViewIx, float x0, float y0, float cxF, float cyF)
         {

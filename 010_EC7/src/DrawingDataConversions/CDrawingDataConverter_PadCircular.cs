@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Markup;
 using BraveRex.TechnicalDrawing;
+using EC7.Calculation;
+using EC7.Models;
 
 namespace EC7.DrawingDataConversions
 {
@@ -11,6 +13,61 @@ namespace EC7.DrawingDataConversions
     /// </summary>
 	public class CDrawingDataConverter_PadCircular : CDrawingDataConverter
 	{
+        #region CONSTRUCTORS
+
+        /// <summary>
+        /// A circular pad under a circular column with DowelsQty dowels on a ring (lengths in mm).
+        /// </summary>
+        public CDrawingDataConverter_PadCircular(string sPaperFormat, bool fLandscape, string sProjectName, float ftMainViewportScale, float ftAuxViewportScale,
+                                                 float ftDowelDiam, int DowelsQty,
+                                                 EC7.ViewModels.KindOfStirrups eStirrupsT, int StirrupsQty, float ftStirrupsDiam,
+                                                 float ftDistanceFromTop, float ftDistanceFromBottom,
+                                                 EC7.ViewModels.KindOfAnchorage eAnchorageT, float ftAnchorageLengthInColumn, float ftAnchorageLengthInFoundation)
+            : base(sPaperFormat, fLandscape, sProjectName, ftMainViewportScale, ftAuxViewportScale, GetColumnHeight(ftAnchorageLengthInColumn, ftDowelDiam))
+        {
+            float ftH = (float)Foundation.h * c_ftMilimetersInMeter;
+            float ftCNom = SetCircularMesh();
+            CStirrup stirrup = GetStirrupDefinition(ftH, ftStirrupsDiam, ftCNom, ModelThinPenIx, eStirrupsT, CStirrup.ET.ET_Circular,
+                                                    StirrupsQty, ftDistanceFromTop, ftDistanceFromBottom);
+            CAnchorage anchorage = GetAnchorageDefinition(ftH, ftCNom, (float)Bars.BotXDiam * c_ftMilimetersInMeter, (float)Bars.BotYDiam * c_ftMilimetersInMeter,
+                                                          ftDowelDiam, ftAnchorageLengthInColumn, ftAnchorageLengthInFoundation, eAnchorageT, DowelsQty);
+            Column1Reinforcement = new CColumnReinforcement_Circular(ModelThinPenIx, ftCNom, ftDowelDiam, stirrup, anchorage, DowelsQty);
+        }
+
+        /// <summary>
+        /// A circular pad under a rectangular column with dowel counts along X and Y.
+        /// </summary>
+        public CDrawingDataConverter_PadCircular(string sPaperFormat, bool fLandscape, string sProjectName, float ftMainViewportScale, float ftAuxViewportScale,
+                                                 float ftDowelDiam, int XDowelsQty, int YDowelsQty,
+                                                 EC7.ViewModels.KindOfStirrups eStirrupsT, int StirrupsQty, float ftStirrupsDiam,
+                                                 float ftDistanceFromTop, float ftDistanceFromBottom,
+                                                 EC7.ViewModels.KindOfAnchorage eAnchorageT, float ftAnchorageLengthInColumn, float ftAnchorageLengthInFoundation)
+            : base(sPaperFormat, fLandscape, sProjectName, ftMainViewportScale, ftAuxViewportScale, GetColumnHeight(ftAnchorageLengthInColumn, ftDowelDiam))
+        {
+            SetCircularMesh();
+            Column1Reinforcement = GetRectangularColumn(ftDowelDiam, XDowelsQty, YDowelsQty, eStirrupsT, StirrupsQty, ftStirrupsDiam,
+                                                        ftDistanceFromTop, ftDistanceFromBottom, eAnchorageT, ftAnchorageLengthInColumn, ftAnchorageLengthInFoundation);
+        }
+
+        /// <summary>
+        /// The bottom mesh clipped to the circle, bars counted over the diameter; returns the cover
+        /// in mm.
+        /// </summary>
+        private float SetCircularMesh()
+        {
+            DesignReinforcementParameters p = Bars;
+            double dftDiameter = 2.0 * Foundation.R;
+            float ftCNom = (float)p.Cnom * c_ftMilimetersInMeter;
+
+            BottomReinforcement = new CReinforcement_Circular(ModelThinPenIx,
+                (float)p.BotXDiam * c_ftMilimetersInMeter, (float)p.BotYDiam * c_ftMilimetersInMeter,
+                (float)p.BotXSpacing * c_ftMilimetersInMeter, (float)p.BotYSpacing * c_ftMilimetersInMeter, ftCNom,
+                Calc.CalcReinforcementModel.GetBarsQty(dftDiameter, p.Cnom, p.BotXSpacing), Calc.CalcReinforcementModel.GetBarsQty(dftDiameter, p.Cnom, p.BotYSpacing));
+            return ftCNom;
+        }
+
+        #endregion
+
         #region INHERITED INTERFACE
 
         /// <summary>

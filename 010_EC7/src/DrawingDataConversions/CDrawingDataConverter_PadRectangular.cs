@@ -19,6 +19,38 @@ namespace EC7.DrawingDataConversions
         public int YRightDowelsQty = 0;
 
         /// <summary>
+        /// A pad under one column: dowel counts along X and Y, stirrups and anchorage in mm.
+        /// </summary>
+        public CDrawingDataConverter_PadRectangular(string sPaperFormat, bool fLandscape, string sProjectName, float ftMainViewportScale, float ftAuxViewportScale,
+                                                    float ftDowelDiam, int XDowelsQty, int YDowelsQty,
+                                                    EC7.ViewModels.KindOfStirrups eStirrupsT, int StirrupsQty, float ftStirrupsDiam,
+                                                    float ftDistanceFromTop, float ftDistanceFromBottom,
+                                                    EC7.ViewModels.KindOfAnchorage eAnchorageT, float ftAnchorageLengthInColumn, float ftAnchorageLengthInFoundation)
+            : base(sPaperFormat, fLandscape, sProjectName, ftMainViewportScale, ftAuxViewportScale, GetColumnHeight(ftAnchorageLengthInColumn, ftDowelDiam))
+        {
+            SetRectangularMeshes();
+            Column1Reinforcement = GetRectangularColumn(ftDowelDiam, XDowelsQty, YDowelsQty, eStirrupsT, StirrupsQty, ftStirrupsDiam,
+                                                        ftDistanceFromTop, ftDistanceFromBottom, eAnchorageT, ftAnchorageLengthInColumn, ftAnchorageLengthInFoundation);
+        }
+
+        /// <summary>
+        /// A pad under two columns, each with its own dowel counts.
+        /// </summary>
+        public CDrawingDataConverter_PadRectangular(string sPaperFormat, bool fLandscape, string sProjectName, float ftMainViewportScale, float ftAuxViewportScale,
+                                                    float ftDowelDiam, int XLeftDowelsQty, int YLeftDowelsQty, int XRightDowelsQty, int YRightDowelsQty,
+                                                    EC7.ViewModels.KindOfStirrups eStirrupsT, int StirrupsQty, float ftStirrupsDiam,
+                                                    float ftDistanceFromTop, float ftDistanceFromBottom,
+                                                    EC7.ViewModels.KindOfAnchorage eAnchorageT, float ftAnchorageLengthInColumn, float ftAnchorageLengthInFoundation)
+            : this(sPaperFormat, fLandscape, sProjectName, ftMainViewportScale, ftAuxViewportScale, ftDowelDiam, XLeftDowelsQty, YLeftDowelsQty,
+                   eStirrupsT, StirrupsQty, ftStirrupsDiam, ftDistanceFromTop, ftDistanceFromBottom, eAnchorageT, ftAnchorageLengthInColumn, ftAnchorageLengthInFoundation)
+        {
+            this.XRightDowelsQty = XRightDowelsQty;
+            this.YRightDowelsQty = YRightDowelsQty;
+            Column2Reinforcement = GetRectangularColumn(ftDowelDiam, XRightDowelsQty, YRightDowelsQty, eStirrupsT, StirrupsQty, ftStirrupsDiam,
+                                                        ftDistanceFromTop, ftDistanceFromBottom, eAnchorageT, ftAnchorageLengthInColumn, ftAnchorageLengthInFoundation);
+        }
+
+        /// <summary>
         /// Creates and configures a CExchangeData class object with all the information to extract a drawing that 
         /// represents common types of rectangular pads of spread footings.
         /// </summary>

@@ -12,6 +12,32 @@ namespace EC7.DrawingDataConversions
   {
     public static readonly float _sc_ftLengthMultiplier = 2f; //To make the drawings more clear.
 
+    /// <summary>
+    /// A strip under a wall: two rows of dowels at ftDowelsSpacing, transverse bottom bars along
+    /// the drawn length (lengths in mm).
+    /// </summary>
+    public CDrawingDataConverter_Stripe(string sPaperFormat, bool fLandscape, string sProjectName, float ftMainViewportScale, float ftAuxViewportScale,
+                                        float ftDowelDiam, float ftDowelsSpacing,
+                                        EC7.ViewModels.KindOfStirrups eStirrupsT, int StirrupsQty, float ftStirrupsDiam,
+                                        float ftDistanceFromTop, float ftDistanceFromBottom,
+                                        EC7.ViewModels.KindOfAnchorage eAnchorageT, float ftAnchorageLengthInColumn, float ftAnchorageLengthInFoundation)
+      : base(sPaperFormat, fLandscape, sProjectName, ftMainViewportScale, ftAuxViewportScale, GetColumnHeight(ftAnchorageLengthInColumn, ftDowelDiam))
+    {
+      DesignReinforcementParameters p = Bars;
+      float ftH = (float)Foundation.h * c_ftMilimetersInMeter;
+      float ftCNom = (float)p.Cnom * c_ftMilimetersInMeter;
+
+      // As in the calculation, a strip's main (X) bars are spread at the Y spacing.
+      BottomReinforcement = new CFoundationReinforcement_Stripe(ModelThinPenIx, (float)p.BotXDiam * c_ftMilimetersInMeter,
+        (float)p.BotYSpacing * c_ftMilimetersInMeter, ftCNom,
+        EC7.Calculation.Calc.CalcReinforcementModel.GetBarsQty(_sc_ftLengthMultiplier * Foundation.B, p.Cnom, p.BotYSpacing));
+      CStirrup stirrup = GetStirrupDefinition(ftH, ftStirrupsDiam, ftCNom, ModelThinPenIx, eStirrupsT, CStirrup.ET.ET_Linear,
+                                              StirrupsQty, ftDistanceFromTop, ftDistanceFromBottom);
+      CAnchorage anchorage = GetAnchorageDefinition(ftH, ftCNom, (float)p.BotXDiam * c_ftMilimetersInMeter, 0f,
+                                                    ftDowelDiam, ftAnchorageLengthInColumn, ftAnchorageLengthInFoundation, eAnchorageT, 2, 0);
+      Column1Reinforcement = new CColumnReinforcement_Stripe(ModelThinPenIx, ftCNom, ftDowelDiam, stirrup, anchorage, ftDowelsSpacing);
+    }
+
     public override CExchangeData Convert()
     {
       GeometryModel clGeometryModel = (GeometryModel)App.mainProject.Data.Element.ElementModel.FoundationModel;

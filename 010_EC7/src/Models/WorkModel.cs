@@ -31,6 +31,13 @@ namespace EC7.Models
 
         #endregion variables
 
+        public WorkModel(ElementModel elementModel, IssueModel issueModel, GeneralModel generalModel)
+        {
+            this.elementModel = elementModel;
+            this.issueModel = issueModel;
+            this.generalModel = generalModel;
+        }
+
         #region properties
 
         public GeometryModel FoundationModel

@@ -366,5 +366,622 @@ namespace EC7.Properties {
                 return ResourceManager.GetString("ImportDesignLoadsFromARSA", resourceCulture);
             }
         }
+
+        public static string err_OutOfRange {
+            get {
+                return ResourceManager.GetString("err_OutOfRange", resourceCulture);
+            }
+        }
+        public static string Caption_Warning {
+            get {
+                return ResourceManager.GetString("Caption_Warning", resourceCulture);
+            }
+        }
+
+        public static string DeadLoads {
+            get {
+                return ResourceManager.GetString("DeadLoads", resourceCulture);
+            }
+        }
+
+        public static string DesignCircularPadOneColumn {
+            get {
+                return ResourceManager.GetString("DesignCircularPadOneColumn", resourceCulture);
+            }
+        }
+
+        public static string DesignPadForTwoColumns {
+            get {
+                return ResourceManager.GetString("DesignPadForTwoColumns", resourceCulture);
+            }
+        }
+
+        public static string DesignPadOneColumn {
+            get {
+                return ResourceManager.GetString("DesignPadOneColumn", resourceCulture);
+            }
+        }
+
+        public static string DesignSteppedPadOneColumn {
+            get {
+                return ResourceManager.GetString("DesignSteppedPadOneColumn", resourceCulture);
+            }
+        }
+
+        public static string DesignSteppedPadTwoColumns {
+            get {
+                return ResourceManager.GetString("DesignSteppedPadTwoColumns", resourceCulture);
+            }
+        }
+
+        public static string DesignSteppedStrip {
+            get {
+                return ResourceManager.GetString("DesignSteppedStrip", resourceCulture);
+            }
+        }
+
+        public static string DesignStrip {
+            get {
+                return ResourceManager.GetString("DesignStrip", resourceCulture);
+            }
+        }
+
+        public static string DesignTrapezoidalPadOneColumn {
+            get {
+                return ResourceManager.GetString("DesignTrapezoidalPadOneColumn", resourceCulture);
+            }
+        }
+
+        public static string DesignTrapezoidalPadTwoColumns {
+            get {
+                return ResourceManager.GetString("DesignTrapezoidalPadTwoColumns", resourceCulture);
+            }
+        }
+
+        public static string DesignTrapezoidalStrip {
+            get {
+                return ResourceManager.GetString("DesignTrapezoidalStrip", resourceCulture);
+            }
+        }
+
+        public static string DesignType {
+            get {
+                return ResourceManager.GetString("DesignType", resourceCulture);
+            }
+        }
+
+        public static string Diameter {
+            get {
+                return ResourceManager.GetString("Diameter", resourceCulture);
+            }
+        }
+
+        public static string FormatException {
+            get {
+                return ResourceManager.GetString("FormatException", resourceCulture);
+            }
+        }
+
+        public static string GeomhFixed {
+            get {
+                return ResourceManager.GetString("GeomhFixed", resourceCulture);
+            }
+        }
+
+        public static string Independently {
+            get {
+                return ResourceManager.GetString("Independently", resourceCulture);
+            }
+        }
+
+        public static string InvalidInput {
+            get {
+                return ResourceManager.GetString("InvalidInput", resourceCulture);
+            }
+        }
+
+        public static string LABEL_BELOWWATERTABLEHINT {
+            get {
+                return ResourceManager.GetString("LABEL_BELOWWATERTABLEHINT", resourceCulture);
+            }
+        }
+
+        public static string LABEL_CANTVARYINMIDDLEOFLAYERHINT {
+            get {
+                return ResourceManager.GetString("LABEL_CANTVARYINMIDDLEOFLAYERHINT", resourceCulture);
+            }
+        }
+
+        public static string LifeLoadBatiment {
+            get {
+                return ResourceManager.GetString("LifeLoadBatiment", resourceCulture);
+            }
+        }
+
+        public static string LoadType_ExpectedCommaBeforeDecimalPoint {
+            get {
+                return ResourceManager.GetString("LoadType_ExpectedCommaBeforeDecimalPoint", resourceCulture);
+            }
+        }
+
+        public static string LoadType_ListReconized {
+            get {
+                return ResourceManager.GetString("LoadType_ListReconized", resourceCulture);
+            }
+        }
+
+        public static string LoadsTableFormat {
+            get {
+                return ResourceManager.GetString("LoadsTableFormat", resourceCulture);
+            }
+        }
+
+        public static string NatureLoads {
+            get {
+                return ResourceManager.GetString("NatureLoads", resourceCulture);
+            }
+        }
+
+        public static string Noname {
+            get {
+                return ResourceManager.GetString("Noname", resourceCulture);
+            }
+        }
+
+        public static string NotNecessarilySameTime {
+            get {
+                return ResourceManager.GetString("NotNecessarilySameTime", resourceCulture);
+            }
+        }
+
+        public static string PadLoadsTableFormat {
+            get {
+                return ResourceManager.GetString("PadLoadsTableFormat", resourceCulture);
+            }
+        }
+
+        public static string QST1 {
+            get {
+                return ResourceManager.GetString("QST1", resourceCulture);
+            }
+        }
+
+        public static string QST2 {
+            get {
+                return ResourceManager.GetString("QST2", resourceCulture);
+            }
+        }
+
+        public static string REINFORCEMENT_PREFIX {
+            get {
+                return ResourceManager.GetString("REINFORCEMENT_PREFIX", resourceCulture);
+            }
+        }
+
+        public static string SLS_PREFIX {
+            get {
+                return ResourceManager.GetString("SLS_PREFIX", resourceCulture);
+            }
+        }
+
+        public static string ST1 {
+            get {
+                return ResourceManager.GetString("ST1", resourceCulture);
+            }
+        }
+
+        public static string SameTime {
+            get {
+                return ResourceManager.GetString("SameTime", resourceCulture);
+            }
+        }
+
+        public static string SnowLoads {
+            get {
+                return ResourceManager.GetString("SnowLoads", resourceCulture);
+            }
+        }
+
+        public static string StripLoadsTableFormat {
+            get {
+                return ResourceManager.GetString("StripLoadsTableFormat", resourceCulture);
+            }
+        }
+
+        public static string ULS_PREFIX {
+            get {
+                return ResourceManager.GetString("ULS_PREFIX", resourceCulture);
+            }
+        }
+
+        public static string Unit {
+            get {
+                return ResourceManager.GetString("Unit", resourceCulture);
+            }
+        }
+
+        public static string UserDefined {
+            get {
+                return ResourceManager.GetString("UserDefined", resourceCulture);
+            }
+        }
+
+        public static string Warning {
+            get {
+                return ResourceManager.GetString("Warning", resourceCulture);
+            }
+        }
+
+        public static string crComDead {
+            get {
+                return ResourceManager.GetString("crComDead", resourceCulture);
+            }
+        }
+
+        public static string crComDesHxAEdit {
+            get {
+                return ResourceManager.GetString("crComDesHxAEdit", resourceCulture);
+            }
+        }
+
+        public static string crComDesHxBEdit {
+            get {
+                return ResourceManager.GetString("crComDesHxBEdit", resourceCulture);
+            }
+        }
+
+        public static string crComDesHyAEdit {
+            get {
+                return ResourceManager.GetString("crComDesHyAEdit", resourceCulture);
+            }
+        }
+
+        public static string crComDesHyBEdit {
+            get {
+                return ResourceManager.GetString("crComDesHyBEdit", resourceCulture);
+            }
+        }
+
+        public static string crComDesIndex {
+            get {
+                return ResourceManager.GetString("crComDesIndex", resourceCulture);
+            }
+        }
+
+        public static string crComDesMxAEdit {
+            get {
+                return ResourceManager.GetString("crComDesMxAEdit", resourceCulture);
+            }
+        }
+
+        public static string crComDesMxBEdit {
+            get {
+                return ResourceManager.GetString("crComDesMxBEdit", resourceCulture);
+            }
+        }
+
+        public static string crComDesMyAEdit {
+            get {
+                return ResourceManager.GetString("crComDesMyAEdit", resourceCulture);
+            }
+        }
+
+        public static string crComDesMyBEdit {
+            get {
+                return ResourceManager.GetString("crComDesMyBEdit", resourceCulture);
+            }
+        }
+
+        public static string crComDesName {
+            get {
+                return ResourceManager.GetString("crComDesName", resourceCulture);
+            }
+        }
+
+        public static string crComDesQSurEdit {
+            get {
+                return ResourceManager.GetString("crComDesQSurEdit", resourceCulture);
+            }
+        }
+
+        public static string crComDesVxEdit {
+            get {
+                return ResourceManager.GetString("crComDesVxEdit", resourceCulture);
+            }
+        }
+
+        public static string crComDesVyEdit {
+            get {
+                return ResourceManager.GetString("crComDesVyEdit", resourceCulture);
+            }
+        }
+
+        public static string crComIndex {
+            get {
+                return ResourceManager.GetString("crComIndex", resourceCulture);
+            }
+        }
+
+        public static string crComLife1 {
+            get {
+                return ResourceManager.GetString("crComLife1", resourceCulture);
+            }
+        }
+
+        public static string crComLife2 {
+            get {
+                return ResourceManager.GetString("crComLife2", resourceCulture);
+            }
+        }
+
+        public static string crComLife3 {
+            get {
+                return ResourceManager.GetString("crComLife3", resourceCulture);
+            }
+        }
+
+        public static string crComLife4 {
+            get {
+                return ResourceManager.GetString("crComLife4", resourceCulture);
+            }
+        }
+
+        public static string crComName {
+            get {
+                return ResourceManager.GetString("crComName", resourceCulture);
+            }
+        }
+
+        public static string crComSnow {
+            get {
+                return ResourceManager.GetString("crComSnow", resourceCulture);
+            }
+        }
+
+        public static string crComWind {
+            get {
+                return ResourceManager.GetString("crComWind", resourceCulture);
+            }
+        }
+
+        public static string crDACase {
+            get {
+                return ResourceManager.GetString("crDACase", resourceCulture);
+            }
+        }
+
+        public static string crHxAEdit {
+            get {
+                return ResourceManager.GetString("crHxAEdit", resourceCulture);
+            }
+        }
+
+        public static string crHxBEdit {
+            get {
+                return ResourceManager.GetString("crHxBEdit", resourceCulture);
+            }
+        }
+
+        public static string crHyAEdit {
+            get {
+                return ResourceManager.GetString("crHyAEdit", resourceCulture);
+            }
+        }
+
+        public static string crHyBEdit {
+            get {
+                return ResourceManager.GetString("crHyBEdit", resourceCulture);
+            }
+        }
+
+        public static string crIndex {
+            get {
+                return ResourceManager.GetString("crIndex", resourceCulture);
+            }
+        }
+
+        public static string crLoadName {
+            get {
+                return ResourceManager.GetString("crLoadName", resourceCulture);
+            }
+        }
+
+        public static string crMxAEdit {
+            get {
+                return ResourceManager.GetString("crMxAEdit", resourceCulture);
+            }
+        }
+
+        public static string crMxBEdit {
+            get {
+                return ResourceManager.GetString("crMxBEdit", resourceCulture);
+            }
+        }
+
+        public static string crMyAEdit {
+            get {
+                return ResourceManager.GetString("crMyAEdit", resourceCulture);
+            }
+        }
+
+        public static string crMyBEdit {
+            get {
+                return ResourceManager.GetString("crMyBEdit", resourceCulture);
+            }
+        }
+
+        public static string crQSurEdit {
+            get {
+                return ResourceManager.GetString("crQSurEdit", resourceCulture);
+            }
+        }
+
+        public static string crSingleCase {
+            get {
+                return ResourceManager.GetString("crSingleCase", resourceCulture);
+            }
+        }
+
+        public static string crSingleHxA {
+            get {
+                return ResourceManager.GetString("crSingleHxA", resourceCulture);
+            }
+        }
+
+        public static string crSingleHxB {
+            get {
+                return ResourceManager.GetString("crSingleHxB", resourceCulture);
+            }
+        }
+
+        public static string crSingleHyA {
+            get {
+                return ResourceManager.GetString("crSingleHyA", resourceCulture);
+            }
+        }
+
+        public static string crSingleHyB {
+            get {
+                return ResourceManager.GetString("crSingleHyB", resourceCulture);
+            }
+        }
+
+        public static string crSingleIndex {
+            get {
+                return ResourceManager.GetString("crSingleIndex", resourceCulture);
+            }
+        }
+
+        public static string crSingleMxA {
+            get {
+                return ResourceManager.GetString("crSingleMxA", resourceCulture);
+            }
+        }
+
+        public static string crSingleMxB {
+            get {
+                return ResourceManager.GetString("crSingleMxB", resourceCulture);
+            }
+        }
+
+        public static string crSingleMyA {
+            get {
+                return ResourceManager.GetString("crSingleMyA", resourceCulture);
+            }
+        }
+
+        public static string crSingleMyB {
+            get {
+                return ResourceManager.GetString("crSingleMyB", resourceCulture);
+            }
+        }
+
+        public static string crSingleName {
+            get {
+                return ResourceManager.GetString("crSingleName", resourceCulture);
+            }
+        }
+
+        public static string crSingleQSur {
+            get {
+                return ResourceManager.GetString("crSingleQSur", resourceCulture);
+            }
+        }
+
+        public static string crSingleVx {
+            get {
+                return ResourceManager.GetString("crSingleVx", resourceCulture);
+            }
+        }
+
+        public static string crSingleVy {
+            get {
+                return ResourceManager.GetString("crSingleVy", resourceCulture);
+            }
+        }
+
+        public static string crVxEdit {
+            get {
+                return ResourceManager.GetString("crVxEdit", resourceCulture);
+            }
+        }
+
+        public static string crVyEdit {
+            get {
+                return ResourceManager.GetString("crVyEdit", resourceCulture);
+            }
+        }
+
+        public static string dxf_diameter {
+            get {
+                return ResourceManager.GetString("dxf_diameter", resourceCulture);
+            }
+        }
+
+        public static string dxf_mm {
+            get {
+                return ResourceManager.GetString("dxf_mm", resourceCulture);
+            }
+        }
+
+        public static string loadscombinationdesginstringreplacer {
+            get {
+                return ResourceManager.GetString("loadscombinationdesginstringreplacer", resourceCulture);
+            }
+        }
+
+        public static string loadscombinationstringreplacer {
+            get {
+                return ResourceManager.GetString("loadscombinationstringreplacer", resourceCulture);
+            }
+        }
+
+        public static string loadstringreplacer {
+            get {
+                return ResourceManager.GetString("loadstringreplacer", resourceCulture);
+            }
+        }
+
+        public static string reportcriticalloadsrectangular1 {
+            get {
+                return ResourceManager.GetString("reportcriticalloadsrectangular1", resourceCulture);
+            }
+        }
+
+        public static string reportcriticalloadsrectangular2 {
+            get {
+                return ResourceManager.GetString("reportcriticalloadsrectangular2", resourceCulture);
+            }
+        }
+
+        public static string reportcriticalloadsstrip {
+            get {
+                return ResourceManager.GetString("reportcriticalloadsstrip", resourceCulture);
+            }
+        }
+
+        public static string reportnaturalloadsrectangular1 {
+            get {
+                return ResourceManager.GetString("reportnaturalloadsrectangular1", resourceCulture);
+            }
+        }
+
+        public static string reportnaturalloadsrectangular2 {
+            get {
+                return ResourceManager.GetString("reportnaturalloadsrectangular2", resourceCulture);
+            }
+        }
+
+        public static string reportnaturalloadsstrip {
+            get {
+                return ResourceManager.GetString("reportnaturalloadsstrip", resourceCulture);
+            }
+        }
+
+        public static string singleloadstringreplacer {
+            get {
+                return ResourceManager.GetString("singleloadstringreplacer", resourceCulture);
+            }
+        }
     }
 }

@@ -291,10 +291,10 @@ public static partial class Draw
 			num2 / 3.0, Dimension.DimmLocation.HorizontUp);
 
 		/* 导出图片 */
-		var viewbox = (Viewbox)ToViewbox(canvas);
+		var viewbox = ImageGeneratorBase.GetViewboxFromCanvas(canvas);
 		var size = new Size(viewbox.Width, viewbox.Height);
 		viewbox.Measure(size);
 		viewbox.Arrange(new System.Windows.Rect(size));
-		return ToImageBytes(viewbox);
+		return ImageGeneratorBase.SaveCanvasToByteArray(viewbox);
 	}
 }

@@ -96,7 +96,7 @@ namespace EC7.Validations
         private string MsgMod()
         {
             string str = string.Empty;
-            if (this.msgt == RuleEC7MsgType.Rebar)
+            if (this.msgt == RuleEC7MsgType.AreaOfLoadOutside)
             {
                 str = Resources.Validation1;
             }

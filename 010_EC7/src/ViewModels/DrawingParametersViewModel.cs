@@ -343,7 +343,7 @@ namespace EC7.ViewModels
 
       // The rectangular counts cover a single column that is neither on a strip connection nor in
       // the circular case. This keeps them from showing alongside the circular count.
-      if (geometryModel.SuperiorSelection == SuperiorSelection.Column
+      if (geometryModel.SuperiorSelection == SuperiorSelection.PadFoundation
         && geometryModel.eColumnType == EColumnType.One
         && geometryModel.eConnectionType != EConnectionType.Strip
         && !circularDowels)

@@ -3,9 +3,9 @@ namespace EC7.ViewModels
     public partial class GeometryDataViewModel : BraveRex.ViewModels.ValidatingViewModel
     {
         /// <summary>
-        /// Fields only; selection starts as Box until set otherwise.
+        /// Fields only; selection starts as PadOne (the plain box pad) until set otherwise.
         /// </summary>
-        private SelectionTypes selectionType = SelectionTypes.Box;
+        private SelectionTypes selectionType = SelectionTypes.PadOne;
 
         private EC7.Models.GeometryModel geometryModel;
 

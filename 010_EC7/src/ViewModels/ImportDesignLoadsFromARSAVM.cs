@@ -2,7 +2,7 @@ using EC7.Commands;
 using EC7.ImportFromARSA;
 using EC7.Models;
 using EC7.Properties;
-using BaseViewModel = EC7.ViewModels.Base.BaseViewModel;
+using BaseViewModel = EC7.ViewModels.BaseViewModel;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;

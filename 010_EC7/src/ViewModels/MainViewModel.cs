@@ -6,7 +6,7 @@ using System.Windows.Input;
 using EC7.Models;
 using EC7.Data;
 using EC7.Commands;
-using Platform;
+using BraveRex.Platform;
 using BraveRex.Dialogs;
 using static EC7.Calculation.Calc;
 using static BraveRex.Data.Material;
@@ -671,7 +671,7 @@ namespace EC7.ViewModels
         /// </summary>
         public void OpenPlatform()
         {
-            PlatformElement platformElement = Platform.PlatformEntry.LoadFromPlatform(Properties.Settings.Default.CalculationUnitId);
+            PlatformElement platformElement = PlatformEntry.LoadFromPlatform(Properties.Settings.Default.CalculationUnitId);
             if (platformElement != null)
             {
                 if (platformElement.ContentStream.Length > 0)
@@ -680,7 +680,7 @@ namespace EC7.ViewModels
                 }
                 else
                 {
-                    Metadata metadata = platformElement.Metadata;
+                    BraveRex.Platform.Metadata metadata = platformElement.Metadata;
                     Program js = metadata.GetProgram("EmbeddedFoundation", "7.0");
                     if (js != null)
                     {

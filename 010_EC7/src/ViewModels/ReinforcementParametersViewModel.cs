@@ -46,6 +46,38 @@ namespace EC7.ViewModels
         private Visibility _ParameterViewVisibillity;
         private Visibility _DirectionViewVisibillity;
 
+        /// <summary>
+        /// The reinforcement parameters of the current element: bar lists, the bars set on the
+        /// model with their provided areas, and the steel of the project's materials. The top
+        /// bars are shown for two columns only and the Y direction not for a strip.
+        /// </summary>
+        public ReinforcementParametersViewModel(MainModel mainModel, GeometryModel geometry, Action materialDataBase)
+        {
+            this.mainModel = mainModel;
+            materialDataBaseAction = materialDataBase;
+            model = new WorkModel(App.mainProject.Data.Element.ElementModel, App.mainProject.Data.Issue.IssueModel, App.mainProject.Data.General.GeneralModel);
+            DesignReinforcementParameters bars = model.ReinforcementParamModel.ReinforcementParameters;
+
+            DiameterList = new ObservableCollection<double> { 0.006, 0.008, 0.010, 0.012, 0.014, 0.016, 0.020, 0.025, 0.028, 0.032, 0.040 };
+            SpacingList = new ObservableCollection<double> { 0.05, 0.075, 0.10, 0.125, 0.15, 0.175, 0.20, 0.25, 0.30 };
+            _botXDiam = bars.BotXDiam;
+            _botYDiam = bars.BotYDiam;
+            _topXDiam = bars.TopXDiam;
+            _topYDiam = bars.TopYDiam;
+            _botXSpacing = bars.BotXSpacing;
+            _botYSpacing = bars.BotYSpacing;
+            _topXSpacing = bars.TopXSpacing;
+            _topYSpacing = bars.TopYSpacing;
+            BotXAprov = Calculation.Calc.CalcReinforcementModel.AsprovBotX(model);
+            BotYAprov = Calculation.Calc.CalcReinforcementModel.AsprovBotY(model);
+            TopXAprov = Calculation.Calc.CalcReinforcementModel.AsprovToptX(model);
+            TopYAprov = Calculation.Calc.CalcReinforcementModel.AsprovTopY(model);
+            MainBarsMaterial = bars.MainBarsMaterial;
+
+            IsVisibillity = geometry.eColumnType == EColumnType.Two ? Visibility.Visible : Visibility.Collapsed;
+            IsDirectionVisibillity = geometry.eConnectionType == EConnectionType.Strip ? Visibility.Collapsed : Visibility.Visible;
+        }
+
         public int SelectedIndex
         {
             get

@@ -168,8 +168,8 @@ namespace EC7.ViewModels
             // shown until the next calculation.
             Replacer = (StringReplacer)(ReinforcementWorkModel.Model as ReinforcementModel).DeepCopy();
 
-            // Only a successful run marks the issue dirty.
-            App.mainProject.Data.Issue.IsDirty=true;
+            // Only a successful run marks the issue calculated.
+            App.mainProject.Data.Issue.IsCalculated=true;
 
 
 

@@ -257,7 +257,7 @@ namespace EC7.ViewModels
 
                 Data.DatabaseLanguage = GeoSettings.GetThis.DatabaseLanguage;
                 var localGeoDataService = (GeoDataService)bf.Deserialize(ms);
-                if (localGeoDataService.DatabaseLanguage == LocalizationNameEnum.DataNone)
+                if (localGeoDataService.DatabaseLanguage == LocalizationNameEnum.None)
                     localGeoDataService.DatabaseLanguage = Data.DatabaseLanguage;
                 if (localGeoDataService.DatabaseLanguage == Data.DatabaseLanguage)
                 {

@@ -4,7 +4,7 @@ using System.Resources;
 namespace CommunicationComponents.Properties
 {
     /// <summary>The component's texts (Resources.resx).</summary>
-    internal static class Resources
+    public static class Resources
     {
         private static ResourceManager resourceManager;
 
@@ -12,7 +12,7 @@ namespace CommunicationComponents.Properties
             resourceManager ?? (resourceManager = new ResourceManager("CommunicationComponents.Properties.Resources", typeof(Resources).Assembly));
 
         /// <summary>The culture of the texts; null follows the thread's UI culture.</summary>
-        internal static CultureInfo Culture { get; set; }
+        public static CultureInfo Culture { get; set; }
 
         internal static string ContactFormTitle => ResourceManager.GetString("ContactFormTitle", Culture);
         internal static string UpdatesFormTitle => ResourceManager.GetString("UpdatesFormTitle", Culture);

@@ -16,7 +16,7 @@ namespace EC2.Data
         /// One converter shared by all instances; formats values with the millimetre unit resource
         /// and a precision argument of 3.
         /// </summary>
-        static DoubleDataToStringConverter gdoubleDataToStringConverter = new DoubleDataToStringConverter(Properties.Resources.mm, 3);
+        static DoubleDataToStringConverter gdoubleDataToStringConverter = new DoubleDataToStringConverter(EC7.Properties.Resources.mm, 3);
 
         public static uint CurrentVersion
         {
@@ -24,6 +24,10 @@ namespace EC2.Data
         }
 
         public ClassVersion<BarThickness> _BarThicknessVersion;
+
+        public BarThickness() : this(0d)
+        {
+        }
 
         public BarThickness(double value)
         {

@@ -12,6 +12,17 @@ namespace EC2.Data
 	{
 		private System.Globalization.CultureInfo m_Culture;
 
+		// CalculationData replaces the map when the construction standard changes.
+		public static EnviromentClassMap1 Names;
+
+		public EnviromentClassMap1() : this(BraveRex.Culture.CurrentNationalAnnex)
+		{
+		}
+
+		public EnviromentClassMap1(System.Globalization.CultureInfo culture) : base(EC7.Properties.Resources.ResourceManager, culture, "")
+		{
+		}
+
 		protected override void Create(System.Collections.ObjectModel.ObservableCollection<EnumToValueMap<CalculationData.EnviromentClass1>.EnumValuePair<CalculationData.EnviromentClass1>> strings, System.Resources.ResourceManager manager, System.Globalization.CultureInfo culture)
 		{
 			base.Create(strings, manager, culture);

@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using BraveRex.Data;
 using EC7;
-using CalculationData = GeoSoilSolver.Data;
 
 namespace EC2.Data
 {
@@ -31,7 +30,16 @@ namespace EC2.Data
         /// <summary>
         /// Creates get-only property Names for xaml purposes
         /// </summary>
-        public readonly static EnviromentClassMaterial Names = new EnviromentClassMaterial();
+        // CalculationData replaces the map when the construction standard changes.
+        public static EnviromentClassMaterial Names = new EnviromentClassMaterial();
+
+        public EnviromentClassMaterial() : this(BraveRex.Culture.CurrentNationalAnnex)
+        {
+        }
+
+        public EnviromentClassMaterial(System.Globalization.CultureInfo culture) : base(EC7.Properties.Resources.ResourceManager, culture, "Material")
+        {
+        }
 
 
 

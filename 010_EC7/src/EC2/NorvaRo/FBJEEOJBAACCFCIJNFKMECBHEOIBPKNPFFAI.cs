@@ -141,22 +141,6 @@ namespace EC7.Models
 		My,
 		Mx
 	}
-	public interface IDesignParameters
-	{
-		double Htop
-		{
-			get;
-			set;
-		}
-
-		double q
-		{
-			get;
-			set;
-		}
-
-		System.Collections.Generic.IList<double> K(WorkModel model);
-	}
 	public enum EFoundationType
 	{
 		Pad = 1,
@@ -274,7 +258,18 @@ namespace EC7.ViewModels
 		TrapezStrip,
 		PileCapSimple,
 		PileCapPermuted,
-		PileCap3
+		PileCap3,
+		// The footing kinds of the other version whose geometry rules EC7GeometryRules holds.
+		PadFooting,
+		CombinedFooting,
+		SteppedPadFooting,
+		TrapezoidalFooting,
+		CircularFooting,
+		StripFooting,
+		WallFooting,
+		RaftFooting,
+		StrapFooting,
+		PileCap
 	}
 	public enum SelectionView
 	{
