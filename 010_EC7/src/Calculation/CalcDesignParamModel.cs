@@ -56,7 +56,7 @@ namespace EC7.Calculation
 				double B = 0;
 				// When optimization is enabled, the optimizer's starting B0 replaces the user's B;
 				// a null OptimizationModal falls back to the foundation value.
-				if (model.OptimizationModal != null && model.OptimizationModal.IsOptimizationEnable)
+				if (model.OptimizationModal != null && model.OptimizationModal.IsOptimization)
 				{
 					B = model.OptimizationModal.B0;
 				}
@@ -104,7 +104,7 @@ namespace EC7.Calculation
 				}
 
 				double L = 0;
-				if (model.OptimizationModal != null && model.OptimizationModal.IsOptimizationEnable)
+				if (model.OptimizationModal != null && model.OptimizationModal.IsOptimization)
 				{
 					L = model.OptimizationModal.L0;
 				}
@@ -144,7 +144,7 @@ namespace EC7.Calculation
 				}
 
 				double R = 0;
-				if (model.OptimizationModal != null && model.OptimizationModal.IsOptimizationEnable)
+				if (model.OptimizationModal != null && model.OptimizationModal.IsOptimization)
 				{
 					R = model.OptimizationModal.R0;
 				}
@@ -179,7 +179,7 @@ namespace EC7.Calculation
 				// Height is used by every foundation shape, so no connection type check is made.
 				double h = 0;
 
-				if (model.OptimizationModal != null && model.OptimizationModal.IsOptimizationEnable)
+				if (model.OptimizationModal != null && model.OptimizationModal.IsOptimization)
 				{
 					h = model.OptimizationModal.h0;
 				}

@@ -41,5 +41,16 @@ namespace EC7.Data {
       issueModel = new IssueModel();
       Initialize();
     }
+
+    /// <summary>
+    /// Gives a new issue its loads, correlation factors, result and reinforcement models.
+    /// </summary>
+    private void Initialize() {
+      issueModel.LoadsModel = new LoadsModel { DesignLoads = new DesignLoadsModel<Load>(), NatureLoads = new NatureLoadsModel<Load>() };
+      issueModel.CorrelationSafwtyFactorsModel = new CorrelationSafetyFactorsModel();
+      issueModel.UltimaLimitStateModel = new UltimaLimitStateModel();
+      issueModel.ServiceabilityLimitStateModel = new ServiceabilityLimitStateModel();
+      issueModel.ReinforcementModel = new ReinforcementModel();
+    }
   }
 }

@@ -229,6 +229,12 @@ namespace EC7.Data
             return true;
         }
 
+        /// <summary>
+        /// Application and version the project was last read by; set by EC7DeserializationReactor.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public BraveRex.Serialize.VersionInfo VersionInfo { get; set; }
+
         public override IssueData Issue
         {
             get { return base.Issue; }

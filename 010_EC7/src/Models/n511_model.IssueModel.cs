@@ -24,6 +24,15 @@ namespace EC7.Models
 
         #endregion variables
 
+        public IssueModel()
+        {
+        }
+
+        public IssueModel(CalculationType calculationType)
+        {
+            CalculationType = calculationType;
+        }
+
         #region properties
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace EC7.Serialize
         #region OVERRIDES
         /// <summary>
         /// Sets the <see cref="VersionInfo.ApplicationType"/> on deserialized 
-        /// project data files to <see cref="AppType.EC7"/>
+        /// project data files to <see cref="AppType.EC7FD"/>
         /// </summary>
         /// <see cref="DeserializationReactor.AfterDeserialization"/>
         public override bool AfterDeserialization(XmlSerializer serializer, CommonData baseData)
@@ -33,7 +33,7 @@ namespace EC7.Serialize
                 // assembly's version.
                 projectData.VersionInfo = new VersionInfo()
                 {
-                    ApplicationType = AppType.EC7,
+                    ApplicationType = AppType.EC7FD,
                     ApplicationVersion = (VersionInfo.Version)Assembly.GetEntryAssembly().GetName().Version
                 };
                 // Tagging still returns false, the same as when nothing was done.

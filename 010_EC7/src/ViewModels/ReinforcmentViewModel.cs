@@ -45,7 +45,7 @@ namespace EC7.ViewModels
             UpdateCommand = updateCommand;
             SelectObjectFromCAD = materialDataBase;
             ReinforcementWorkModel = new WorkModel(App.mainProject.Data.Element.ElementModel, App.mainProject.Data.Issue.IssueModel, App.mainProject.Data.General.GeneralModel);
-            ReinforcementModel reinforcement = (ReinforcementModel)ReinforcementWorkModel.Model;
+            ReinforcementModel reinforcement = (ReinforcementModel)ReinforcementWorkModel.ReinforcementModel;
             _showList = new Dictionary<ECriticalLoadCombinationsReinforcment, string>();
             foreach (ECriticalLoadCombinationsReinforcment combination in Enum.GetValues(typeof(ECriticalLoadCombinationsReinforcment)))
                 _showList[combination] = EC7.Properties.Resources.ResourceManager.GetString(combination.ToString());
@@ -97,7 +97,7 @@ namespace EC7.ViewModels
                 // so the run uses it; clearing Replacer first means a failed run leaves no stale
                 // report.
                 _selectedCombination = value;
-                ((ReinforcementModel)ReinforcementWorkModel.Model).CriticalLoadCombinations = value;
+                ((ReinforcementModel)ReinforcementWorkModel.ReinforcementModel).CriticalLoadCombinations = value;
                 Replacer = null;
                 // Passing false marks this as a selection change rather than the Calculate
                 // command; the flag is not read inside _calc.
@@ -129,7 +129,7 @@ namespace EC7.ViewModels
             get => _isFullNote;
             set
             {
-                ((ReinforcementModel)ReinforcementWorkModel.Model).IsFullNote = _isFullNote= value;
+                ((ReinforcementModel)ReinforcementWorkModel.ReinforcementModel).IsFullNote = _isFullNote= value;
                 
                 OnPropertyChanged(nameof(IsFullNote));
             }
@@ -166,7 +166,7 @@ namespace EC7.ViewModels
             }
             // The report gets a deep copy, so later edits to the work model do not change the text
             // shown until the next calculation.
-            Replacer = (StringReplacer)(ReinforcementWorkModel.Model as ReinforcementModel).DeepCopy();
+            Replacer = (StringReplacer)(ReinforcementWorkModel.ReinforcementModel as ReinforcementModel).DeepCopy();
 
             // Only a successful run marks the issue calculated.
             App.mainProject.Data.Issue.IsCalculated=true;

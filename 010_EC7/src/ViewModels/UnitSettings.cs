@@ -11,6 +11,13 @@ namespace EC7.ViewModels
 {
     public class UnitSettings: IAbstractSettings, INotifyPropertyChanged
     {
+        /// <summary>
+        /// The unit group of Robot's stresses and the name of its megapascal unit, as the input
+        /// views set them on RobotUnitSettings.
+        /// </summary>
+        public static readonly string RobotStressUnitGroupName = GroupsEnum.ROBOT_STRESS.ToString();
+        public const string MPa = "MPa";
+
         #region Properties
 
         /// <summary>

@@ -139,6 +139,15 @@ namespace BraveRex.Converters
       DataConverter = dataConverter;
     }
 
+    public DoubleDataToStringConverter( string dataConverter, int digits )
+    {
+      m_Factor = 1.0d;
+      m_BackFactor = 1.0d;
+      m_DecimalDigits = 3;
+      DataConverter = dataConverter;
+      DecimalDigits = digits;
+    }
+
     public DoubleDataToStringConverter( string dataConverter, string backConverter )
     {
       m_Factor = 1.0d;

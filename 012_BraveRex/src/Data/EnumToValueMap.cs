@@ -47,6 +47,19 @@ namespace BraveRex.Data
       }
 
       protected string Suffix {get; private set;}
+
+      public EnumToValueMap() {}
+
+      /// <summary>
+      /// (Re)fills the shared pair list of this suffix from the manager's strings in the culture.
+      /// </summary>
+      public EnumToValueMap(ResourceManager manager, CultureInfo culture, string suffix)
+      {
+         Suffix = suffix ?? String.Empty;
+         ObservableCollection<EnumValuePair<TEnum>> strings = new ObservableCollection<EnumValuePair<TEnum>>();
+         Create(strings, manager, culture);
+         m_Strings[Suffix] = strings;
+      }
       /// <summary>
       /// Initializes the enum-string pairs for the current culture and the string suffix
       /// </summary>

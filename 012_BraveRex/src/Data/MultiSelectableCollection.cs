@@ -35,6 +35,15 @@ namespace BraveRex.Data
 			Initialize(useClone, -1);
 		}
 
+		public MultiSelectableCollection(int maxInsertions) : this(false, maxInsertions) { }
+
+		public MultiSelectableCollection(bool useClone, int maxInsertions)
+		{
+			_items = new ObservableCollection<T>();
+			_selectors = new SelectorList<T>();
+			Initialize(useClone, maxInsertions);
+		}
+
 		private void Initialize(bool useClone, int maxInsertions)
 		{
 			_useClone = useClone;

@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Xml.Serialization;
 using BraveRex.Data;
 
@@ -7,6 +8,17 @@ namespace BraveRex.Serialize
     {
         public VersionInfo CurrentVersion { get; private set; }
         public VersionInfo ReadedVersion { get; set; }
+
+        /// <summary>
+        /// The running program's version: the workspace's application type and the entry
+        /// assembly's version.
+        /// </summary>
+        public DeserializationReactor() : this(new VersionInfo())
+        {
+            Assembly entry = Assembly.GetEntryAssembly();
+            if (entry != null)
+                CurrentVersion.ApplicationVersion = (VersionInfo.Version)entry.GetName().Version;
+        }
 
         public DeserializationReactor(VersionInfo currentVersion)
         {

@@ -176,6 +176,15 @@ namespace BraveRex.Serialize
       }
 
 
+      /// <summary>
+      /// Major and minor of an assembly version; build and revision are dropped.
+      /// </summary>
+      public static explicit operator Version(System.Version version)
+      {
+        return new Version(version.Major, version.Minor);
+      }
+
+
       [MethodImpl(MethodImplOptions.NoInlining)]
       public static bool operator <(Version v1, Version v2)
       {
