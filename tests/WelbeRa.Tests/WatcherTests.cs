@@ -111,16 +111,19 @@ namespace WelbeRa.Tests
 
             using var gone = Process.Start("/bin/true")!;
             gone.WaitForExit();
+            // The watcher answers by closing the pipe. A message that reaches the pipe the watcher is still
+            // closing is reset unread (Unix sockets), so it is sent again.
             void Send(string message)
             {
-                using var pipe = new NamedPipeClientStream(".", "WelbeRa_" + Environment.UserName, PipeDirection.InOut);
-                pipe.Connect(10000);
-                var writer = new StreamWriter(pipe) { AutoFlush = true };
-                writer.WriteLine(message);
-                // the watcher answers by closing the pipe; on Unix sockets that may read as a reset
-                string reply;
-                try { reply = new StreamReader(pipe).ReadLine(); } catch (IOException) { reply = null; }
-                Assert.Null(reply);
+                for (int attempt = 0; attempt < 10; attempt++)
+                {
+                    using var pipe = new NamedPipeClientStream(".", "WelbeRa_" + Environment.UserName, PipeDirection.InOut);
+                    pipe.Connect(10000);
+                    var writer = new StreamWriter(pipe) { AutoFlush = true };
+                    writer.WriteLine(message);
+                    try { Assert.Null(new StreamReader(pipe).ReadLine()); return; } catch (IOException) { }
+                }
+                Assert.Fail($"{message} was reset every time");
             }
             Send("Ping");
             Send($"NamedUserProcessId={gone.Id}");

@@ -20,8 +20,8 @@ namespace EC7.ViewModels
         private Models.DesignLoadsModel<Models.Load> _DesignLoads;
         private Models.Load _selectedLoad;
 
-        private NatureLoadsModel _NatureLoads;
-        private NatureDesignLoadsModel _NatureDesignLoads;
+        private Models.NatureLoadsModel<Models.Load> _NatureLoads;
+        private Models.DesignLoadsModel<Models.Load> _NatureDesignLoads;
 
         private bool _IsShowForceUpAchieved;
         /// <summary>

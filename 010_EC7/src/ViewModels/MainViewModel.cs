@@ -698,13 +698,13 @@ namespace EC7.ViewModels
                                 switch (foundationTypeValue)
                                 {
                                     case 1:
-                                        project.Data.Element.ElementModel.FoundationModel.eFoundationType = EFoundationType.PadFoundation;
+                                        project.Data.Element.ElementModel.FoundationModel.SuperiorSelection = SuperiorSelection.PadFoundation;
                                         break;
                                     case 2:
-                                        project.Data.Element.ElementModel.FoundationModel.eFoundationType = EFoundationType.StripFoundation;
+                                        project.Data.Element.ElementModel.FoundationModel.SuperiorSelection = SuperiorSelection.StripFoundation;
                                         break;
                                     default:
-                                        project.Data.Element.ElementModel.FoundationModel.eFoundationType = EFoundationType.PileFoundation;
+                                        project.Data.Element.ElementModel.FoundationModel.SuperiorSelection = SuperiorSelection.PileCap;
                                         break;
                                 }
                             }

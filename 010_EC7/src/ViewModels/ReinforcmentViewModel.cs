@@ -164,9 +164,9 @@ namespace EC7.ViewModels
                 Replacer = null;
                 return;
             }
-            // The report gets a deep copy, so later edits to the work model do not change the text
-            // shown until the next calculation.
-            Replacer = (StringReplacer)(ReinforcementWorkModel.ReinforcementModel as ReinforcementModel).DeepCopy();
+            // The report is the one the calculation generated for this issue; it stays as shown
+            // until the next calculation.
+            Replacer = ReinforcementMainModel.IssueModel.PreviewReinReplacer;
 
             // Only a successful run marks the issue calculated.
             App.mainProject.Data.Issue.IsCalculated=true;
