@@ -682,6 +682,7 @@ namespace EC7
       }
 
       issueSelectorPage = new IssueSelector();
+      issueSelectorPage.DetailsSelector = new IssueDetailsSelector();
       personalizationPage = new PersonalizationWindow();
 
       // On first startup the previous page is null.

@@ -29,6 +29,8 @@ namespace EC7
             /// 结构倾覆检验
             /// </summary>
             public bool OverturningCheck { get; set; }
+            /// <summary>Whether the design values are taken for a large eccentricity.</summary>
+            public bool IsLargeEccentricity { get; set; }
         }
     }
 }

@@ -129,6 +129,17 @@ namespace EC7
             /// </summary>
             public double fyk { get; set; }
             public double fyd { get; set; }
+
+            /// <summary>
+            /// Whether the provided bottom x area was given explicitly (AsxProvided) instead of
+            /// being computed from the bars.
+            /// </summary>
+            public bool AsxStatusProvAssigned { get; set; }
+
+            /// <summary>
+            /// The provided bottom x area given explicitly, read when AsxStatusProvAssigned is set.
+            /// </summary>
+            public double AsxProvided { get; set; }
         }
     }
 }

@@ -41,6 +41,8 @@ namespace EC7
             /// 土的粘聚力考虑
             /// </summary>
             public bool SoilCohesion { get; set; }
+            public bool CohesionOfSoil { get { return SoilCohesion; } }
+            public double Htop { get { return Hsoil; } }
             /// <summary>
             /// 土不排水条件
             /// </summary>

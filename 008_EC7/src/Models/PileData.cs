@@ -108,6 +108,23 @@ namespace EC7.Models
             this.Px = px;
             this.Py = py;
         }
+
+        /// <summary>Whether the pile stands below the column, where VEd is taken over the column's perimeter.</summary>
+        public bool IsLocatedBelowWP { get; set; }
+        /// <summary>Height of the pile under the cap.</summary>
+        public double PileHeight { get; set; }
+        /// <summary>Reinforcement ratio of the pile.</summary>
+        public double PileRo { get; set; }
+        /// <summary>Shear resistance VRd,c at the pile.</summary>
+        public double PileVRdc { get; set; }
+        /// <summary>Pile force along x.</summary>
+        public double PileVFx0 { get; set; }
+        /// <summary>Pile force along z.</summary>
+        public double PileVFz0 { get; set; }
+        /// <summary>The pile's own share of the x force.</summary>
+        public double PileProeFx0 { get; set; }
+        /// <summary>Sum of the shares of the x force over the piles.</summary>
+        public double sumProverFx0 { get; set; }
     }
 
 }

@@ -90,8 +90,8 @@ namespace EC7.Calculation
 				if (IsCaseActiveA(DataLoadsCombinationsAccording))
 				{
 					safetyCombination.Value = yEsup5 * (!FixedValue ? GetPermanentAction(qEx, NotVSurface) : GetFixedAction(qEx, NotVSurface)) + yEsup6 * GetVariableAction(qEx, NotVSurface) * GetPsiFactorA(pai_yq) + yEsup7 * GetVariableAction(qEx, NotVSurface) * GetPsiFactorB(pai_yq) + yEsup8 * GetVariableAction(qEx, NotVSurface);
-					// With FixedValue set, the dead text shows GetYgpos while Value uses
-					// GetFixedAction. The text and the sum come from different getters here.
+					// With FixedValue set, the dead text reads GetYgpos directly, the same
+					// factor GetFixedAction gives the sum.
 					safetyCombination.combination.Dead = (!FixedValue ? GetPermanentAction(qEx, NotVSurface) : qEx.GetYgpos(NotVSurface)).ToString();
 					string text = GetVariableAction(qEx, NotVSurface).ToString() + " * " + pai_yq.PsiOE.ToString();
 					SetLife4Text(safetyCombination.combination, text);

@@ -9,8 +9,8 @@ namespace EC7.Calculation
 
 
             /// <summary>
-            /// Dead-load-only combination. EC7GEO and EC7NA1 return as soon as the dead factor is
-            /// set. CzechHighSasag falls through to the shared return. Any other rule returns the
+            /// Dead-load-only combination. Eq. 6.10 and 6.10a return as soon as the dead factor is
+            /// set. 6.10b falls through to the shared return. Any other rule returns the
             /// object as constructed, with no factor text or value set here.
             /// </summary>
             private static SafetyCombination GetDeadLoadCombination(double dead, double live, double wind, double snow, CorrelationSafetyFactors factors,
@@ -21,7 +21,7 @@ namespace EC7.Calculation
 
                 SafetyC = new SafetyCombination();
                 coeff = 0.85;
-                if (according == LoadCombinationsAccording.EC7GEO || according == LoadCombinationsAccording.EC7NA1)
+                if (IsCaseActiveA(according) || IsCaseActiveB(according))
                 {
                     // The text holds the same factor that the value uses below. positive chooses
                     // between the favourable and unfavourable factor, and mode is passed through
@@ -35,9 +35,9 @@ namespace EC7.Calculation
                     SafetyC.Value = dead * (positive ? actions.GetYgpos(mode) : actions.GetYgneg(mode));
                     return SafetyC;
                 }
-                if (according == LoadCombinationsAccording.CzechHighSasag)
+                if (IsCaseActiveC(according))
                 {
-                    // For CzechHighSasag, the favourable (negative) case also multiplies by the
+                    // For 6.10b, the favourable (negative) case also multiplies by the
                     // fixed 0.85, and the text records both factors. With Ygneg = 1.0 and dead =
                     // 100, the text is "0.85*1" and the value is 85.
                     SafetyC.combination.Dead = positive ? "" + actions.GetYgpos(mode) : "" + coeff + "*" + actions.GetYgneg(mode);
@@ -52,7 +52,7 @@ namespace EC7.Calculation
             /// <summary>
             /// Imposed load leads at full value, while wind and snow are reduced by their
             /// combination factors. For example, with dead 100, live 50, wind 20, snow 10, PsiOS
-            /// 0.6 and PsiOS2 0.5, the result is 100 + 50 + 12 + 5 = 167.
+            /// 0.6 and PsiOS 0.5, the result is 100 + 50 + 12 + 5 = 167.
             /// </summary>
             private static SafetyCombination GetLiveLeadingCombination(double dead, double live, double wind, double snow,
                 CorrelationSafetyFactors factors, bool option)
@@ -63,15 +63,15 @@ namespace EC7.Calculation
                 // load passed in is taken as already factored.
                 SafetyC.combination.Dead = "";
                 SafetyC.combination.Wind = "" + factors.PsiOS;
-                SafetyC.combination.Snow = "" + factors.PsiOS2;
+                SafetyC.combination.Snow = "" + factors.PsiOS;
                 SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "";
-                SafetyC.Value = dead + live + wind * factors.PsiOS + snow * factors.PsiOS2;
+                SafetyC.Value = dead + live + wind * factors.PsiOS + snow * factors.PsiOS;
                 return SafetyC;
             }
 
             /// <summary>
             /// Wind leads at full value, and imposed and snow loads are reduced. For example, with
-            /// live 50 and PsiW 0.7, the imposed part is 35.
+            /// live 50 and PsiOE 0.7, the imposed part is 35.
             /// </summary>
             private static SafetyCombination GetWindLeadingCombination(double dead, double live, double wind, double snow,
                 CorrelationSafetyFactors factors, bool option)
@@ -81,14 +81,14 @@ namespace EC7.Calculation
                 SafetyC.combination.Dead = "";
                 SafetyC.combination.Wind = "";
                 SafetyC.combination.Snow = "" + factors.PsiOS;
-                // All four imposed-load slots share one PsiW, so they read the same factor.
-                SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "" + factors.PsiW;
-                SafetyC.Value = dead + live * factors.PsiW + wind + snow * factors.PsiOS2;
+                // All four imposed-load slots share one PsiOE, so they read the same factor.
+                SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "" + factors.PsiOE;
+                SafetyC.Value = dead + live * factors.PsiOE + wind + snow * factors.PsiOS;
                 return SafetyC;
             }
 
             /// <summary>
-            /// Snow leads at full value, and imposed and wind loads are reduced by PsiW and PsiOS.
+            /// Snow leads at full value, and imposed and wind loads are reduced by PsiOE and PsiOS.
             /// </summary>
             private static SafetyCombination
                 GetSnowLeadingCombination(double dead, double live, double wind, double snow, CorrelationSafetyFactors factors, bool option)
@@ -98,8 +98,8 @@ namespace EC7.Calculation
                 SafetyC.combination.Dead = "";
                 SafetyC.combination.Wind = "" + factors.PsiOS;
                 SafetyC.combination.Snow = "";
-                SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "" + factors.PsiW;
-                SafetyC.Value = dead + live * factors.PsiW + wind * factors.PsiOS + snow;
+                SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "" + factors.PsiOE;
+                SafetyC.Value = dead + live * factors.PsiOE + wind * factors.PsiOS + snow;
                 return SafetyC;
             }
 
@@ -131,8 +131,8 @@ namespace EC7.Calculation
                 SafetyC.combination.Dead = "";
                 SafetyC.combination.Wind = "";
                 SafetyC.combination.Snow = "";
-                SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "" + factors.PsiW;
-                SafetyC.Value = dead + live * factors.PsiW + wind;
+                SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "" + factors.PsiOE;
+                SafetyC.Value = dead + live * factors.PsiOE + wind;
                 return SafetyC;
 
             }
@@ -149,7 +149,7 @@ namespace EC7.Calculation
                 SafetyC.combination.Wind ="";
                 SafetyC.combination.Snow = "" + factors.PsiOS;
                 SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "";
-                SafetyC.Value = dead + live + snow * factors.PsiOS2;
+                SafetyC.Value = dead + live + snow * factors.PsiOS;
                 return SafetyC;
 
             }
@@ -165,12 +165,12 @@ namespace EC7.Calculation
                 SafetyC.combination.Dead = "";
                 SafetyC.combination.Wind = "";
                 SafetyC.combination.Snow = "";
-                SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "" + factors.PsiW;
-                SafetyC.Value = dead + live * factors.PsiW + snow;
+                SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "" + factors.PsiOE;
+                SafetyC.Value = dead + live * factors.PsiOE + snow;
                 return SafetyC;
             }
             /// <summary>
-            /// Only wind and snow actions take part. Wind leads, snow is reduced by PsiOS2, and
+            /// Only wind and snow actions take part. Wind leads, snow is reduced by PsiOS, and
             /// imposed load is ignored.
             /// </summary>
             private static SafetyCombination
@@ -181,9 +181,9 @@ namespace EC7.Calculation
                 SafetyC = new SafetyCombination();
                 SafetyC.combination.Dead = "";
                 SafetyC.combination.Wind = "";
-                SafetyC.combination.Snow = "" + factors.PsiOS2;
+                SafetyC.combination.Snow = "" + factors.PsiOS;
                 SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "";
-                SafetyC.Value = dead + wind + snow * factors.PsiOS2;
+                SafetyC.Value = dead + wind + snow * factors.PsiOS;
                 return SafetyC;
             }
         }

@@ -13,6 +13,9 @@ namespace EC7.Calculation
         {
             public static partial class GeometryValidation
             {
+                private static Func<double, double, double, bool, bool> GOABBDDCLDCAMJBBEDFLHCJAIPJNDKHEONCO;
+                private static Func<double, double, double, bool> BEBEPCNBIPFDHAIIOFLMCKHDLNKOCEIIBDKJ;
+
                 /// <summary>
                 /// Length check for a DataAnnotations custom validator. It rebuilds the footing's
                 /// length dimensions with the edited field taken from value and reports whether the
@@ -21,18 +24,18 @@ namespace EC7.Calculation
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 public static ValidationResult IsLValid(object value, ValidationContext validationContext)
                 {
-                    // The FitsInLength delegate is created once and cached in the static field,
+                    // The IsEdgeInside delegate is created once and cached in the static field,
                     // then reused on every call.
                     if (GOABBDDCLDCAMJBBEDFLHCJAIPJNDKHEONCO == null)
                     {
-                        GOABBDDCLDCAMJBBEDFLHCJAIPJNDKHEONCO = new Func<double, double, double, bool, bool>(FitsInLength);
+                        GOABBDDCLDCAMJBBEDFLHCJAIPJNDKHEONCO = new Func<double, double, double, bool, bool>(IsEdgeInside);
                     }
                     Func<double, double, double, bool, bool> func = GOABBDDCLDCAMJBBEDFLHCJAIPJNDKHEONCO;
                     bool valid = false;
                     GeometryDataViewModel geometry = validationContext.ObjectInstance as GeometryDataViewModel;
                     // Validation can be switched off globally, and circular pads are never checked
                     // here; both return success before any dimension is read.
-                    if (!IsGeometryValidationEnabled() || geometry.Type == SelectionTypes.CircPadOne)
+                    if (!IsLoad || geometry.Type == SelectionTypes.CircPadOne)
                     {
                         return ValidationResult.Success;
                     }
@@ -65,14 +68,14 @@ namespace EC7.Calculation
                                     // from geometry; the remaining branches follow the same
                                     // pattern for their own field.
                                     L = (double)value;
-                                    offset1 = GetOffsetL1(geometry);
+                                    offset1 = geometry.ex1;
                                     l1 = geometry.l1;
                                     // Second-pad values are read only for twin footings; for a
                                     // single pad offset2 and l2 stay 0.0 and are never used.
                                     if (!singlePad)
                                     {
-                                        offset2 = GetOffsetL2(geometry);
-                                        l2 = GetL2(geometry);
+                                        offset2 = geometry.ex2;
+                                        l2 = geometry.l2;
                                     }
                                 }
                                 else if (name == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2700))
@@ -82,41 +85,41 @@ namespace EC7.Calculation
                                     L = geometry.L;
                                     if (!singlePad)
                                     {
-                                        offset2 = GetOffsetL2(geometry);
-                                        l2 = GetL2(geometry);
+                                        offset2 = geometry.ex2;
+                                        l2 = geometry.l2;
                                     }
                                 }
                                 else if (name == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2710))
                                 {
                                     l1 = (double)value;
-                                    offset1 = GetOffsetL1(geometry);
+                                    offset1 = geometry.ex1;
                                     L = geometry.L;
                                     if (!singlePad)
                                     {
-                                        offset2 = GetOffsetL2(geometry);
-                                        l2 = GetL2(geometry);
+                                        offset2 = geometry.ex2;
+                                        l2 = geometry.l2;
                                     }
                                 }
                                 else if (name == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2718))
                                 {
                                     offset2 = (double)value;
-                                    offset1 = GetOffsetL1(geometry);
+                                    offset1 = geometry.ex1;
                                     l1 = geometry.l1;
                                     L = geometry.L;
                                     if (!singlePad)
                                     {
-                                        l2 = GetL2(geometry);
+                                        l2 = geometry.l2;
                                     }
                                 }
                                 else if (name == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2728))
                                 {
                                     l2 = (double)value;
-                                    offset1 = GetOffsetL1(geometry);
+                                    offset1 = geometry.ex1;
                                     l1 = geometry.l1;
                                     L = geometry.L;
                                     if (!singlePad)
                                     {
-                                        offset2 = GetOffsetL2(geometry);
+                                        offset2 = geometry.ex2;
                                     }
                                 }
                             }
@@ -162,15 +165,15 @@ namespace EC7.Calculation
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 public static ValidationResult IsBValid(object value, ValidationContext validationContext)
                 {
-                    // The FitsInWidth delegate is created once and cached in the static field.
+                    // The IsInsideNegativeSide delegate is created once and cached in the static field.
                     if (BEBEPCNBIPFDHAIIOFLMCKHDLNKOCEIIBDKJ == null)
                     {
-                        BEBEPCNBIPFDHAIIOFLMCKHDLNKOCEIIBDKJ = new Func<double, double, double, bool>(FitsInWidth);
+                        BEBEPCNBIPFDHAIIOFLMCKHDLNKOCEIIBDKJ = new Func<double, double, double, bool>(IsInsideNegativeSide);
                     }
                     Func<double, double, double, bool> func = BEBEPCNBIPFDHAIIOFLMCKHDLNKOCEIIBDKJ;
                     bool valid = false;
                     GeometryDataViewModel geometry = validationContext.ObjectInstance as GeometryDataViewModel;
-                    if (!IsGeometryValidationEnabled() || geometry.Type == SelectionTypes.CircPadOne)
+                    if (!IsLoad || geometry.Type == SelectionTypes.CircPadOne)
                     {
                         return ValidationResult.Success;
                     }
@@ -189,13 +192,13 @@ namespace EC7.Calculation
                             if (name == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2736))
                             {
                                 B = (double)value;
-                                offset = GetOffsetB(geometry);
+                                offset = geometry.ey;
                                 b1 = geometry.b1;
                                 if (twoPads)
                                 {
                                     // b2 is read only for twin footings; otherwise it stays 0.0
                                     // and is ignored.
-                                    b2 = GetB2(geometry);
+                                    b2 = geometry.b2;
                                 }
                             }
                             else if (name == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2742))
@@ -204,28 +207,28 @@ namespace EC7.Calculation
                                 b1 = geometry.b1;
                                 // The footing width is read through GetB rather than a field,
                                 // unlike the length check, which reads geometry.L directly.
-                                B = GetB(geometry);
+                                B = geometry.B;
                                 if (twoPads)
                                 {
-                                    b2 = GetB2(geometry);
+                                    b2 = geometry.b2;
                                 }
                             }
                             else if (name == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2750))
                             {
                                 b1 = (double)value;
-                                offset = GetOffsetB(geometry);
-                                B = GetB(geometry);
+                                offset = geometry.ey;
+                                B = geometry.B;
                                 if (twoPads)
                                 {
-                                    b2 = GetB2(geometry);
+                                    b2 = geometry.b2;
                                 }
                             }
                             else if (name == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2758))
                             {
                                 b2 = (double)value;
-                                offset = GetOffsetB(geometry);
+                                offset = geometry.ey;
                                 b1 = geometry.b1;
-                                B = GetB(geometry);
+                                B = geometry.B;
                             }
                         }
                         if (!twoPads)
@@ -237,7 +240,7 @@ namespace EC7.Calculation
                         {
                             // For twin pads the offset and the two area widths are combined into
                             // one offset and one width, and a single fit check is made against B.
-                            valid = func(B, GetTwoPadOffset(offset), GetTwoPadWidth(b1, b2));
+                            valid = func(B, Math.Abs(offset), Math.Max(b1, b2));
                         }
                         // A negative width always fails, whatever the fit check returned.
                         if (B < 0.0)

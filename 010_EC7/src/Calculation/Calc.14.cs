@@ -1,6 +1,5 @@
 using EC7.Models;
 using EC7.ViewModels;
-using MathNet.Numerics.LinearAlgebra;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

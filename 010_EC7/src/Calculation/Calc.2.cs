@@ -179,7 +179,7 @@ namespace EC7.Calculation
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void CallApplyVariant(object work, object optimization, double value)
             {
-                ApplyVariant((WorkModel)work, (OptimizationModal)optimization, value);
+                ChangeThickness((WorkModel)work, (OptimizationModal)optimization, value);
             }
 
             /// <summary>
@@ -189,13 +189,13 @@ namespace EC7.Calculation
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void CallChangeDimensionB(object work, double value, bool reverse)
             {
-                ChangeDimensionB((WorkModel)work, value, reverse);
+                ChangeDimensionW((WorkModel)work, value, reverse);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void CallChangeDimensionBu(object work, double value, bool reverse)
             {
-                ChangeDimensionBu((WorkModel)work, value, reverse);
+                ChangeDimensionW((WorkModel)work, value, reverse);
             }
 
             /// <summary>
@@ -206,7 +206,7 @@ namespace EC7.Calculation
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void CallRestoreVariant(object work, object optimization)
             {
-                RestoreVariant((WorkModel)work, (OptimizationModal)optimization);
+                AddBackMainDimensions((WorkModel)work, (OptimizationModal)optimization);
             }
 
             /// <summary>
@@ -236,7 +236,7 @@ namespace EC7.Calculation
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void CallChangeDimensionLp(object work, double value, bool reverse)
             {
-                ChangeDimensionLp((WorkModel)work, value, reverse);
+                ChangeDimensionL((WorkModel)work, value, reverse);
             }
 
             /// <summary>
@@ -382,7 +382,7 @@ namespace EC7.Calculation
             {
                 // The factor goes straight to ScaleDimensions. No check is made here for zero or
                 // negative factors.
-                ScaleDimensions((WorkModel)work, value);
+                OptimizeSetback((WorkModel)work, value);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

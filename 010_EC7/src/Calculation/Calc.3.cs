@@ -193,7 +193,7 @@ namespace EC7.Calculation
             /// Passes all six arguments straight through in the same order, so the roles of c, d, e
             /// and g are fixed by the target method.
             /// </summary>
-            internal static object ComputeLayerStresses(WorkModel a, SoilLayer b, double c, double d, double e, double g) => MKPKONNMCAIEEBCLNBJMCHJGICNNCCIOOOJA(a, b, c, d, e, g);
+            internal static object ComputeLayerStresses(WorkModel a, SoilLayer b, double c, double d, double e, double g) => GetStressesSettlementObject(a, b, c, d, e, g);
             internal static void SetA(StressesSettlement a, double value) => a.a = value;
             internal static void SetB(StressesSettlement a, double value) => a.b = value;
             internal static double GetSigmazp(StressesSettlement a) => a.sigmazp;

@@ -14,6 +14,9 @@ namespace EC7.Calculation
         {
             #region CriticalLoadCombination
 
+            // Count of the stress warnings already shown; ResetCountWarningStress clears it.
+            private static int KHOEPDEAJFGCFCLCNDILPGENBBBHAPBMEHOD;
+
             /// <summary>
             /// Загрузка критических расчетов 
             /// </summary>
@@ -86,15 +89,15 @@ namespace EC7.Calculation
                         Int16 I2 = 0; // номер итерации с максимальным qultProportion
                         foreach (Models.SoilLayer s in model.SoilModel.CollectionSoilLayer)
                         {
-                            Models.LayeredSubstrata layered = Calc.CalcLayeredSubstrata.Qult(
+                            Models.LayeredSubstrata layered = GetModelingUltimaLimitState(
                                 model, tempxxLC.Load_eccentricity, lc, s, I1);
 
-                            Models.DrainedCondition DrainedCondition = Calc.CalcSlidingResistance.qult(model,
+                            Models.DrainedCondition DrainedCondition = Calculate_DrainedCondition(model,
                                 tempxxLC.Load_eccentricity,
                                 tempxxLC.Stresses_distribution,
                                 layered, lc, s, I1);
 
-                            Models.UndrainedConditions UndrainedConditions = Calc.CalcSlidingResistance.qultR(model,
+                            Models.UndrainedConditions UndrainedConditions = Calculate_UndrainedConditions(model,
                                 tempxxLC.Load_eccentricity,
                                 tempxxLC.Stresses_distribution,
                                 layered, lc, s);
@@ -142,14 +145,15 @@ namespace EC7.Calculation
 
                         // 6. Определение критерия несущей способности фундамента на странице Фундамент путем деления расчетного сопротивления грунта
                         //    на максимальную краевую нормальную составляющую давления по подошве фундамента
-                        tempxxLC.Slidingcheck.Add(Calc.CalcSlidingResistance.slidingCheck(model,
+                        tempxxLC.Slidingcheck.Add(CalcSlidingCheck(model,
                             tempxxLC.Load_eccentricity,
                             tempxxLC.Layeredsubstrata,
                             lc, Calc.CalcSoilModel.FLSoilLayer(model)));
 
-                        tempxxLC.Overturningcheck = Calc.CalcOverturningModel.OverturningCheck_old(model, tempxxLC.Load_eccentricity, lc);
+                        tempxxLC.Overturningcheck = CalCulateOverturningCheck(model, tempxxLC.Load_eccentricity, lc);
+                        tempxxLC.OverTurningValid = tempxxLC.Overturningcheck != null && tempxxLC.Overturningcheck.MOTCondition;
 
-                        tempxxLC.Failurebyuplift = Calc.CalcFailureByUplift.FailureByUplift(model, tempxxLC.Load_eccentricity, lc,
+                        tempxxLC.Failurebyuplift = CalculatetFailureByUplift(model, tempxxLC.Load_eccentricity, lc,
                             Calc.CalcSoilModel.FLSoilLayer(model), DesignLoadSum);
 
                         tempxxLC.CriticalLoadCombinations = model.UltimaLimitStateModel.CriticalLoadCombinations;
@@ -158,7 +162,7 @@ namespace EC7.Calculation
                     }
 
                     if (IsulsCriticalLC)
-                        criticalResults = CalcCriticalLC(model, results, model.UltimaLimitStateModel.CriticalLoadCombinations, model.FoundationModel.eConnectionType, Soilqult);
+                        criticalResults = GetCriticalLCForEachULSCheckType(model, results, model.UltimaLimitStateModel.CriticalLoadCombinations, model.FoundationModel.eConnectionType, Soilqult);
 
                     Models.UltimateLimitStateCriticalLC tempRes = null;
                     try

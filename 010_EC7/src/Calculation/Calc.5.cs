@@ -20,6 +20,8 @@ namespace EC7.Calculation
             /// <param name="so">рассматриваемый слой грунта</param>
             /// <param name="show_warning">показать предупреждения</param>
             /// <returns>Возвращает модель слоистого основания</returns>
+            private static Func<double, double, double> IMGFDGPJOMAFCPPDCOGONPJLIJJCEGDCLGNL;
+
             private static LayeredSubstrata GetModelingUltimaLimitState(
                 WorkModel m_Model,
                 LoadEccentricity E,
@@ -33,9 +35,9 @@ namespace EC7.Calculation
                 // функция эффективного размера
                 Func<double, double, double> Ng = IMGFDGPJOMAFCPPDCOGONPJLIJJCEGDCLGNL;
                 // The delegate is stored in a static field on first use, so later calls reuse it
-                // instead of rebinding Ng_.
+                // instead of rebinding Difference.
                 if (Ng == null)
-                    Ng = IMGFDGPJOMAFCPPDCOGONPJLIJJCEGDCLGNL = Ng_;
+                    Ng = IMGFDGPJOMAFCPPDCOGONPJLIJJCEGDCLGNL = Difference;
                 LayeredSubstrata layeredSubstrataModel = new LayeredSubstrata();
                 // вертикальная сила активации фундамента
                 layeredSubstrataModel.PsPlus = Calc.CalcLoadsModel.V(0, L, work_model);
@@ -134,7 +136,7 @@ namespace EC7.Calculation
                     }
                     catch (Exception ex) { throw; }
                     // определяем параметры нагрузки
-                    layeredSubstrataModel.e2Tx = NHPEPCEDOONMHFBCNEOCBHHMEHCBODGDDDCM(L.CollectionColumnLoads[0].Fz,
+                    layeredSubstrataModel.e2Tx = ComputeEccentricity(L.CollectionColumnLoads[0].Fz,
                         Math.Abs(((GeometryModel)work_model.FoundationModel).ex),
                         0d,
                         0d,
@@ -144,7 +146,7 @@ namespace EC7.Calculation
                         0d,
                         Calc.CalcDesignParamModel.h(work_model, E.Value) + Hpodpod,
                         layeredSubstrataModel.R);
-                    layeredSubstrataModel.e2Ty = PAOFPINONEMPHNPEADHIJOCJHFPNLHGJACBP(L.CollectionColumnLoads[0].Fz,
+                    layeredSubstrataModel.e2Ty = ComputeSharedEccentricity(L.CollectionColumnLoads[0].Fz,
                         ((GeometryModel)work_model.FoundationModel).ey,
                         0d,
                         L.CollectionColumnLoads[0].My,
@@ -183,7 +185,7 @@ namespace EC7.Calculation
                 catch (Exception ex) { throw; }
                 // определяем параметры нагрузки
                 layeredSubstrataModel.e2Tx = work_model.FoundationModel.eConnectionType == EConnectionType.Rectangular ?
-                    NHPEPCEDOONMHFBCNEOCBHHMEHCBODGDDDCM(L.CollectionColumnLoads[0].Fz,
+                    ComputeEccentricity(L.CollectionColumnLoads[0].Fz,
                     Math.Abs(((GeometryModel)work_model.FoundationModel).ex),
                     L.CollectionColumnLoads.Count > 1 ? L.CollectionColumnLoads[1].Fz : 0d,
                     L.CollectionColumnLoads.Count > 1 ? ((GeometryModel)work_model.FoundationModel).ex2 : 0d,
@@ -196,7 +198,7 @@ namespace EC7.Calculation
                 // The lever arm passed in is the base depth plus Hpodpod, so the moments are taken
                 // at the level of the deeper layer rather than at the base.
                 layeredSubstrataModel.e2Ty = work_model.FoundationModel.eConnectionType == EConnectionType.Rectangular ?
-                    PAOFPINONEMPHNPEADHIJOCJHFPNLHGJACBP(L.CollectionColumnLoads[0].Fz,
+                    ComputeSharedEccentricity(L.CollectionColumnLoads[0].Fz,
                     ((GeometryModel)work_model.FoundationModel).ey,
                     L.CollectionColumnLoads.Count > 1 ? L.CollectionColumnLoads[1].Fz : 0d,
                     L.CollectionColumnLoads[0].My,

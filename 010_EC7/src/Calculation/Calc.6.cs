@@ -25,11 +25,11 @@ namespace EC7.Calculation
             /// <returns>Undrained conditions</returns>
             private static UndrainedConditions Calculate_UndrainedConditions(WorkModel model, LoadEccentricity eccentricity, StressesDistribution distribution, LayeredSubstrata stratas, Load load, SoilLayer soilLayer)
             {
-                Func<double, double> BaseFactor = IMICJBJAPPGGEFOCFNGDOFBECCLHKNFMIPHF;
-                Func<double, double, double> ShapeFactor = JNOLIHNPKHKCIODHNGBFFAAOMFGLEBGABIOM;
-                Func<double, double, double> HorizontalResultant = GMBJHOOLCDCGHIJOHFMBEMLPODJCNIEOCJNP;
-                Func<double, double, double, double> InclinationFactor = KBIFKCBJKIGMDGGOAGBJHCDFFJAIAFHHHKIK;
-                Func<double, double, double, double, double, double> BearingResistance = BALDPCGGLGJFJAOBMHIDEGMNGPHODAFFELLJ;
+                Func<double, double> BaseFactor = CzChz;
+                Func<double, double, double> ShapeFactor = ShapeFactorScUndrained;
+                Func<double, double, double> HorizontalResultant = ResultantHorizontalLoad;
+                Func<double, double, double, double> InclinationFactor = InclinationFactorIcUndrained;
+                Func<double, double, double, double, double, double> BearingResistance = UndrainedBearingResistance;
 
                 // A missing model, soil model, foundation model, load or substrata yields null
                 // rather than a result, so callers must treat null as "not computed".
@@ -58,7 +58,7 @@ namespace EC7.Calculation
                     // The effective area passed to the inclination factor depends on footing
                     // shape: a diameter-based helper for circular footings, a B and L based helper
                     // otherwise.
-                    conditions.ic = InclinationFactor(conditions.H, model.FoundationModel.ConnectionType == EConnectionType.Circular ? BNMEGACJPLNIPOPNFFADJBKHLLOPHFLOJBMC(stratas.D) : ICBENBAADPGIKHNJLADFGMAMLNHOOOBKPCCD(stratas.B, stratas.L), soilLayer.cu_by_Div(Calc.Ycu_Max(model)));
+                    conditions.ic = InclinationFactor(conditions.H, model.FoundationModel.ConnectionType == EConnectionType.Circular ? CircleArea(stratas.D) : Multiply(stratas.B, stratas.L), soilLayer.cu_by_Div(Calc.Ycu_Max(model)));
 
                     // The final false argument selects the undrained variant of the overburden at
                     // formation level; the drained branch passes true.
@@ -92,20 +92,21 @@ namespace EC7.Calculation
             /// <returns>Drained conditions</returns>
             private static DrainedCondition Calculate_DrainedCondition(WorkModel model, LoadEccentricity eccentricity, StressesDistribution distribution, LayeredSubstrata stratas, Load load, SoilLayer soilLayer, int layer_num = 0)
             {
-                Func<double, double> BearingFactorNq = HIIDNDFAEDGIHNPMLIPOGDJDEOMGGPDOBEKL;
-                Func<double, double, double, double> BearingFactorNy = KOGALJNKAACJODIPAILIFOPLBGAJMDDNCKLL;
-                Func<double, double, double> BearingFactorNc = OCFIICBJJCCKLNLDDBAIHPADPHDMKPACBLII;
-                Func<double, double, double> BaseFactorQ = KBJIFFLOMDOBIJIIAFNLHJAPMHKIMFJPANAP;
-                Func<double, double, double, double> BaseFactorC = KJHBNAAFBMKGFACNPHOMCKFFLMOCGEEEFOFK;
-                Func<double, double, double, double> ShapeFactorQ = NDNLNBOGMILOMAMPBKJJPLHBGBPJPCIIGPGJ;
-                Func<double, double, double> ShapeFactorGamma = GIKJIBFAHMBOMLPHHLFKPIEBNHCNODNHPIPA;
-                Func<double, double, double> LoadAngle = LGCJPALGBDCMBABIJMIAJONKIBFAMDMBMJMD;
-                Func<double, double, double> ExponentFactor = MBBMCBKLDEPDJFJEALMIDHIBNOHNIDCOJKJG;
-                Func<double, double, double, double> ExponentFactorTheta = NLGBPKLJNGAMJCJPIDCIFEBMBJHHBNKCDHEE;
-                Func<double, double, double> HorizontalResultant = MHNCJAPKAKANIFEENHPKPJDGPAEJCAKKAGHH;
-                Func<double, double, double, double, double, double, double> InclinationFactorQ = PLHLDAMJAEBOKILBEFMMLAJFJIANHICFFFCC;
-                Func<double, double, double, double, double, double, double> InclinationFactorGamma = EHKLODEFAPJPGMIKDIBDPGNEDDLABPLBGEBB;
-                Func<double, double, double, double, double, double, double, double, double, double, double, double, double, double, double, double, double> BearingResistance = GBIFDPGEBICPMEGJIEFIBAECJOBKJEPCPDII;
+                Func<double, double> BearingFactorNq = CPlAs0;
+                // EN 1997-1 D.4: Ny = 2 (Nq - 1) tan(phi), Nc = (Nq - 1) cot(phi).
+                Func<double, double, double, double> BearingFactorNy = (nq, c, phi) => AlphaLyCy(nq, phi);
+                Func<double, double, double> BearingFactorNc = (nq, phi) => LambdaLyCy(nq, 0d, phi);
+                Func<double, double, double> BaseFactorQ = ChyCy;
+                Func<double, double, double, double> BaseFactorC = EtaLyCy;
+                Func<double, double, double, double> ShapeFactorQ = CK0nKu;
+                Func<double, double, double> ShapeFactorGamma = HuCh0;
+                Func<double, double, double> LoadAngle = AlphaLzCz;
+                Func<double, double, double> ExponentFactor = CwAlpha0Chz;
+                Func<double, double, double, double> ExponentFactorTheta = InclinationExponent;
+                Func<double, double, double> HorizontalResultant = ResultantLoad;
+                Func<double, double, double, double, double, double, double> InclinationFactorQ = InclinationFactorIq;
+                Func<double, double, double, double, double, double, double> InclinationFactorGamma = InclinationFactorIGamma;
+                Func<double, double, double, double, double, double, double, double, double, double, double, double, double, double, double, double, double> BearingResistance = DrainedBearingResistance;
 
                 if (model == null || model.SoilModel == null || model.FoundationModel == null)
                     return null;
@@ -153,8 +154,8 @@ namespace EC7.Calculation
 
                 // iq uses D-based area for circular footings and B·L otherwise, while iGamma below
                 // uses stratas.Area and the friction angle in degrees rather than radians.
-                condition.iq = InclinationFactorQ(condition.m, stratas.V, model.FoundationModel.ConnectionType == EConnectionType.Circular ? BNMEGACJPLNIPOPNFFADJBKHLLOPHFLOJBMC(stratas.D) : stratas.B * stratas.L, soilLayer.c_by_Div(Calc.Yc_Max(model)), soilLayer.fiRad_by_Div(Calc.Yfi_Max(model)), condition.H);
-                condition.iGamma = InclinationFactorGamma(condition.m, stratas.V, stratas.Area, soilLayer.c_by_Div(Calc.Yc_Max(model)), soilLayer.fi_by_Div(Calc.Yfi_Max(model)), condition.H);
+                condition.iq = InclinationFactorQ(condition.H, stratas.V, model.FoundationModel.ConnectionType == EConnectionType.Circular ? CircleArea(stratas.D) : stratas.B * stratas.L, soilLayer.c_by_Div(Calc.Yc_Max(model)), soilLayer.fiRad_by_Div(Calc.Yfi_Max(model)), condition.m);
+                condition.iGamma = InclinationFactorGamma(condition.H, stratas.V, stratas.Area, soilLayer.c_by_Div(Calc.Yc_Max(model)), soilLayer.fi_by_Div(Calc.Yfi_Max(model)), condition.m);
                 // ic is derived from iq. Because it divides by Nc·tan φ, a zero friction angle
                 // makes this term infinite or NaN.
                 condition.ic = condition.iq - (1d - condition.iq) / (condition.Nc * Math.Tan(soilLayer.fiRad_by_Div(Calc.Yfi_Max(model))));

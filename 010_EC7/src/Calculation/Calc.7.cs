@@ -96,21 +96,21 @@ namespace EC7.Calculation
                 if (workModel.Geometry.ConnectionType == EConnectionType.Circular)
                 {
                     failByUplift.Vdstd = velocityCoef(
-                        GetUpliftForce(0, load, workModel),
+                        CalcLoadsModel.V(0, load, workModel),
                         layer.Weight,
                         h3,
                         h1,
-                        BNMEGACJPLNIPOPNFFADJBKHLLOPHFLOJBMC(
+                        CircleArea(
                             Calc.CalcDesignParamModel.R(workModel, loadEccentricity.TangentialEccentricity)));
                 }
                 else
                 {
                     failByUplift.Vdstd = velocityCoef(
-                        GetUpliftForce(0, load, workModel),
+                        CalcLoadsModel.V(0, load, workModel),
                         layer.Weight,
                         h3,
                         h1,
-                        ICBENBAADPGIKHNJLADFGMAMLNHOOOBKPCCD(
+                        Multiply(
                             Calc.CalcDesignParamModel.B(workModel, loadEccentricity.TangentialEccentricity),
                             Calc.CalcDesignParamModel.L(workModel, loadEccentricity.TangentialEccentricity)));
                 }
@@ -118,6 +118,7 @@ namespace EC7.Calculation
                 // calc stability
 
                 failByUplift.Stability = (failByUplift.Vdstd / failByUplift.R).ToSafeDouble();
+                failByUplift.VdstdProportion = failByUplift.Stability;
                 // The condition holds when Stability is at most 1, so the uplift action does not
                 // exceed the reaction R.
                 failByUplift.VdstdCondition = !(failByUplift.Stability > 1d);

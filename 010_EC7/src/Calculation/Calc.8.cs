@@ -374,7 +374,7 @@ namespace EC7.Calculation
 
             internal static double GetLayerValue(SoilLayer soilLayer, double value)
             {
-                return soilLayer.INMPHNGKPJCBKHBBGLENFHNNAGBEAECPKBLK(value);
+                return soilLayer.Y_s_by_Div(value);
             }
 
             /// <summary>

@@ -15,11 +15,11 @@ namespace EC7.Calculation
             /// so passing a non-empty nature keeps its bits. An empty collection returns nature
             /// unchanged.
             /// </summary>
-            private static ELimiteStateNature GetLimitStateNature(ObservableCollection<Load> pt, ELimiteStateNature nature)
+            private static ELimiteStateNature GetLimiteState(ObservableCollection<Load> pt, ELimiteStateNature nature)
             {
                 IEnumerable<Load> loads = default;
 
-                loads = pt.Where(c => c.LoadType == ELoadType.Dead);
+                loads = pt.Where(IsDeadLoad);
 
                 // Each check is independent, so a column with dead and wind loads gets both
                 // DeadLoads and WindLoads.
@@ -28,21 +28,21 @@ namespace EC7.Calculation
                     nature |= ELimiteStateNature.DeadLoads;
                 }
 
-                loads = pt.Where(c => c.LoadType == ELoadType.Life);
+                loads = pt.Where(IsLifeLoad);
 
                 if (loads.Count() > 0)
                 {
                     nature |= ELimiteStateNature.LifeLoads;
                 }
 
-                loads = pt.Where(c => c.LoadType == ELoadType.Snow);
+                loads = pt.Where(IsSnowLoad);
 
                 if (loads.Count() > 0)
                 {
                     nature |= ELimiteStateNature.SnowLoads;
                 }
 
-                loads = pt.Where(c => c.LoadType == ELoadType.Wind);
+                loads = pt.Where(IsWindLoad);
 
                 if (loads.Count() > 0)
                 {
@@ -56,7 +56,7 @@ namespace EC7.Calculation
             /// Picks the ultimate combination delegate by index, stores its value in the column
             /// force named by force, and records its factors.
             /// </summary>
-            private static void ApplyCombination(int index, OnActionsGEO actions, bool flag, EForces force, CorrelationSafetyFactors factors, LoadCombinationsAccording according, double first, double second, double third, double fourth, Dictionary<int, Func<double, double, double, double, CorrelationSafetyFactors, OnActionsGEO, bool, LoadCombinationsAccording, bool, SafetyCombination>> ULS, ref ColumnLoads columnLoads, ref Combination combination, string set)
+            private static void CalcForceCombination(int index, OnActionsGEO actions, bool flag, EForces force, CorrelationSafetyFactors factors, LoadCombinationsAccording according, double first, double second, double third, double fourth, Dictionary<int, Func<double, double, double, double, CorrelationSafetyFactors, OnActionsGEO, bool, LoadCombinationsAccording, bool, SafetyCombination>> ULS, ref ColumnLoads columnLoads, ref Combination combination, string set)
             {
                 // If set matches none of the three names, result stays a new SafetyCombination,
                 // and its Value and combination are still copied out below.
@@ -124,7 +124,7 @@ namespace EC7.Calculation
                 combination.Snow = result.combination.Snow;
             }
 
-            private static void ApplyCombination(int index, EForces force, CorrelationSafetyFactors factors, double first, double second, double third, double fourth, bool flag, Dictionary<int, Func<double, double, double, double, CorrelationSafetyFactors, bool, SafetyCombination>> SLS, ref ColumnLoads columnLoads, ref Combination combination)
+            private static void CalcForceCombination(int index, EForces force, CorrelationSafetyFactors factors, double first, double second, double third, double fourth, bool flag, Dictionary<int, Func<double, double, double, double, CorrelationSafetyFactors, bool, SafetyCombination>> SLS, ref ColumnLoads columnLoads, ref Combination combination)
             {
                 SafetyCombination result = new SafetyCombination();
                 // Same argument order as the ultimate overload: second is passed last. An index

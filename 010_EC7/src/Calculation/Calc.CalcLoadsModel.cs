@@ -24,26 +24,26 @@ namespace EC7.Calculation
 		        {
 			        try
 			        {
-				        // Only the active loads are summed. With no active loads the sum is 0.
+				        // Only the permanent (dead) loads are summed. With none the sum is 0.
 				        if (force == EForces.V)
 				        {
-					        return dict.Where(item=>item.Active == true).Sum(item => item.CollectionColumnLoads[columnIndex].V);
+					        return dict.Where(IsDeadLoad).Sum(item => item.CollectionColumnLoads[columnIndex].V);
 				        }
 				        if (force == EForces.My)
 				        {
-					        return dict.Where(item => item.Active).Sum(item => item.CollectionColumnLoads[columnIndex].My);
+					        return dict.Where(IsDeadLoad).Sum(item => item.CollectionColumnLoads[columnIndex].My);
 				        }
 				        if (force == EForces.Mx)
 				        {
-					        return dict.Where(item => item.Active).Sum(item => item.CollectionColumnLoads[columnIndex].Mx);
+					        return dict.Where(IsDeadLoad).Sum(item => item.CollectionColumnLoads[columnIndex].Mx);
 				        }
 				        if (force == EForces.Hx)
 				        {
-					        return dict.Where(item => item.Active).Sum(item => item.CollectionColumnLoads[columnIndex].Hx);
+					        return dict.Where(IsDeadLoad).Sum(item => item.CollectionColumnLoads[columnIndex].Hx);
 				        }
 				        if (force == EForces.Hy)
 				        {
-					        return dict.Where(item => item.Active).Sum(item => item.CollectionColumnLoads[columnIndex].Hy);
+					        return dict.Where(IsDeadLoad).Sum(item => item.CollectionColumnLoads[columnIndex].Hy);
 				        }
 				        return 0;
 			        }
@@ -62,7 +62,7 @@ namespace EC7.Calculation
 	                // without an empty check.
 	                var result = new List<double>();
 			       
-							var lst = dict.Where(item => item.Active);
+							var lst = dict.Where(IsLifeLoad);
 							// With no active loads the result is a single 0 for every mode.
 							if (lst.Count() == 0) {result.Add(0); return result;}
 
@@ -177,7 +177,7 @@ namespace EC7.Calculation
                 private static List<double> GetActiveLoadValues(ObservableCollection<Load> dict, Int32 columnIndex, EForces force)
 				        {
 					        var result = new List<double>();
-					        var lst = dict.Where(item => item.Active==true);
+					        var lst = dict.Where(IsWindLoad);
 					        // No active loads gives the single value 0, the same as
 					        // GetLoadVariations.
 					        if (lst.Count() == 0) { result.Add(0); return result; }
@@ -214,7 +214,7 @@ namespace EC7.Calculation
                 /// </summary>
                 private static double SumActiveLoads(ObservableCollection<Load> dict, Int32 columnIndex, EForces force)
                 {
-	                var lst = dict.Where(item => item.Active);
+	                var lst = dict.Where(IsSnowLoad);
 	                if (force == EForces.V)
 	                {
 		                return lst.Sum(item => item.CollectionColumnLoads[columnIndex].V);
@@ -265,15 +265,15 @@ namespace EC7.Calculation
 			    {
 				    if (geometry.FoundationType == EFoundationType.Stepped)
 				    {
-					    // Stepped: A*B*(A_1 - A_0) plus B*H*A_0. For example, A=2, B=2, A_1=1,
-					    // A_0=0.4, H=1 gives 2*2*0.6 + 2*1*0.4 = 3.2, then times unitWeight.
-					    return unitWeight * (geometry.A * geometry.B * (geometry.A_1 - geometry.A_0) + geometry.B * geometry.H * geometry.A_0);
+					    // Stepped: L*B*h1 plus B*L1*(h - h1). For example, L=2, B=2, h=1,
+					    // h1=0.6, L1=1 gives 2*2*0.6 + 2*1*0.4 = 3.2, then times unitWeight.
+					    return unitWeight * (geometry.L * geometry.B * geometry.h1 + geometry.B * geometry.L1 * (geometry.h - geometry.h1));
 				    }
 				    if (geometry.FoundationType == EFoundationType.Trapezoidal)
 				    {
-					    // Trapezoidal: A_1*(B_1*H + A*B)/2 times unitWeight. For example, A_1=1,
-					    // B_1=1, H=1, A=2, B=2 gives 1*(1 + 4)/2 = 2.5.
-					    return unitWeight * geometry.A_1 * (geometry.B_1 * geometry.H + geometry.A * geometry.B) / 2;
+					    // Trapezoidal: h*(B1*L1 + L*B)/2 times unitWeight. For example, h=1,
+					    // B1=1, L1=1, L=2, B=2 gives 1*(1 + 4)/2 = 2.5.
+					    return unitWeight * geometry.h * (geometry.B1 * geometry.L1 + geometry.L * geometry.B) / 2;
 				    }
 				    return 0;
 	        }
@@ -297,63 +297,63 @@ namespace EC7.Calculation
 
                 // The flag iftestforPsiOneEqualsQuants selects the favourable dead load in place
                 // of DeadGEO, both in Value and in the Dead text.
-                if (selectioncombinations.IsFirstOption())
+                if (selectioncombinations.isActive610)
 				{
                     // Every variable, wind and snow term uses VariableGEO(variable) scaled by its
                     // own factor and coefficient. The dead term uses permanentFactor.
                     combination.Value =
                         permanentFactor * (!iftestforPsiOneEqualsQuants ? geo.DeadGEO(variable) : geo.DeadFavourableGEO(variable)) +
                         variableFactor * geo.VariableGEO(variable) +
-                        windFactor * geo.VariableGEO(variable) * correlationCoefs.Psi1W +
+                        windFactor * geo.VariableGEO(variable) * correlationCoefs.PsiOW +
                         snowFactor * geo.VariableGEO(variable) * correlationCoefs.PsiOS;
                     combination.combination.Dead =
                         (!iftestforPsiOneEqualsQuants ? geo.DeadGEO(variable) : geo.DeadFavourableGEO(variable)).ToString();
-                    // Variable and Life1 to Life3 share the same text, assigned in a chained
+                    // Life1 to Life4 share the same text, assigned in a chained
                     // assignment.
-                    combination.combination.Variable = combination.combination.Life2 = combination.combination.Life3 =
+                    combination.combination.Life4 = combination.combination.Life2 = combination.combination.Life3 =
                         combination.combination.Life1 = geo.VariableGEO(variable).ToString();
                     // The texts join the value and coefficient with "*", so they show the
                     // expression rather than its product.
-                    combination.combination.Wind = geo.VariableGEO(variable) + "*" + correlationCoefs.Psi1W;
-                    combination.combination.Snow = geo.VariableGEO(variable) + "*" + correlationCoefs.Psi1S;
+                    combination.combination.Wind = geo.VariableGEO(variable) + "*" + correlationCoefs.PsiOW;
+                    combination.combination.Snow = geo.VariableGEO(variable) + "*" + correlationCoefs.PsiOS;
 					return combination;					
                 }
 
-                if (selectioncombinations.IsSecondOption())
+                if (selectioncombinations.isActive610a)
                 {
-                    // The second option also scales the variable term by PsiQ1.
+                    // The second option also scales the variable term by PsiOE.
                     combination.Value =
                         permanentFactor * (!iftestforPsiOneEqualsQuants ? geo.DeadGEO(variable) : geo.DeadFavourableGEO(variable)) +
-                        variableFactor * geo.VariableGEO(variable) * correlationCoefs.PsiQ1 +
-                        windFactor * geo.VariableGEO(variable) * correlationCoefs.Psi1W +
-                        snowFactor * geo.VariableGEO(variable) * correlationCoefs.Psi1S;
+                        variableFactor * geo.VariableGEO(variable) * correlationCoefs.PsiOE +
+                        windFactor * geo.VariableGEO(variable) * correlationCoefs.PsiOW +
+                        snowFactor * geo.VariableGEO(variable) * correlationCoefs.PsiOS;
                     combination.combination.Dead =
                         (!iftestforPsiOneEqualsQuants ? geo.DeadGEO(variable) : geo.DeadFavourableGEO(variable)).ToString();
-                    combination.combination.Variable = combination.combination.Life2 = combination.combination.Life3 =
-                        combination.combination.Life1 = geo.VariableGEO(variable) + "*" + correlationCoefs.PsiQ1;
+                    combination.combination.Life4 = combination.combination.Life2 = combination.combination.Life3 =
+                        combination.combination.Life1 = geo.VariableGEO(variable) + "*" + correlationCoefs.PsiOE;
                     combination.combination.Wind = geo.VariableGEO(variable) + "*" + correlationCoefs.PsiOW;
-                    combination.combination.Snow = geo.VariableGEO(variable) + "*" + correlationCoefs.Psi1S;
+                    combination.combination.Snow = geo.VariableGEO(variable) + "*" + correlationCoefs.PsiOS;
 					return combination;
                 }
 
-                if (selectioncombinations.IsThirdOption())
+                if (selectioncombinations.isActive610b)
                 {
                     // The 0.85 applies only when the favourable dead load is not selected,
                     // matching the Dead text below.
                     combination.Value =
                         permanentFactor * (!iftestforPsiOneEqualsQuants ? value * geo.DeadGEO(variable) : geo.DeadFavourableGEO(variable)) +
                         variableFactor * geo.VariableGEO(variable) +
-                        windFactor * geo.VariableGEO(variable) * correlationCoefs.Psi1W +
+                        windFactor * geo.VariableGEO(variable) * correlationCoefs.PsiOW +
                         snowFactor * geo.VariableGEO(variable) * correlationCoefs.PsiOS;
                     // The Dead text shows the 0.85 factor only in the same case where Value uses
                     // it.
                     combination.combination.Dead = iftestforPsiOneEqualsQuants
                         ? geo.DeadFavourableGEO(variable).ToString()
                         : value + "*" + geo.DeadGEO(variable);
-                    combination.combination.Variable = combination.combination.Life2 = combination.combination.Life3 =
+                    combination.combination.Life4 = combination.combination.Life2 = combination.combination.Life3 =
                         combination.combination.Life1 = geo.VariableGEO(variable).ToString();
-                    combination.combination.Wind = geo.VariableGEO(variable) + "*" + correlationCoefs.Psi1W;
-                    combination.combination.Snow = geo.VariableGEO(variable) + "*" + correlationCoefs.Psi1S;
+                    combination.combination.Wind = geo.VariableGEO(variable) + "*" + correlationCoefs.PsiOW;
+                    combination.combination.Snow = geo.VariableGEO(variable) + "*" + correlationCoefs.PsiOS;
                 }
 
                 // The third option returns here. This line is also reached when no option matches.

@@ -55,7 +55,7 @@ namespace EC7.Calculation
                 {
                     // For strip foundations the X area is spread over the Y spacing, not the X
                     // spacing.
-                    if (w.FoundationModel.eSuperiorModelType == SuperiorSelection.StripFoundation)
+                    if (w.FoundationModel.eConnectionType == EConnectionType.Strip)
                         return System.Math.PI * System.Math.Pow(w.ReinforcementParamModel.ReinforcementParameters.BotXDiam, 2) / (4 * ((DesignReinforcementParameters)w.ReinforcementParamModel.ReinforcementParameters).BotYSpacing);
                     else
                         return System.Math.PI * System.Math.Pow(w.ReinforcementParamModel.ReinforcementParameters.BotXDiam, 2) / (4 * ((DesignReinforcementParameters)w.ReinforcementParamModel.ReinforcementParameters).BotXSpacing);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using EC7;
 using EC7.Models;
@@ -96,7 +95,7 @@ namespace EC7.Calculation
                     if (eCriticalLoadCombinations == ECriticalLoadCombinations.ULSCriticalLCforBearingcheck || eCriticalLoadCombinations == ECriticalLoadCombinations.ULSCriticalLoadCombinations)
                     {
                         //求地梁承载力
-                        coULSLC_Final.Add(GetCriticalLC_Bearing(model, listULSLC,Soilqult, eCriticalLoadCombinations == ECriticalLoadCombinations.ULSCriticalLoadCombinations));
+                        coULSLC_Final.Add(MaxQultIinCriticalLC(model, listULSLC,Soilqult, eCriticalLoadCombinations == ECriticalLoadCombinations.ULSCriticalLoadCombinations));
                     }
 
                     if (eCriticalLoadCombinations == ECriticalLoadCombinations.ULSCriticalLCforSlidingcheck || eCriticalLoadCombinations == ECriticalLoadCombinations.ULSCriticalLoadCombinations)
@@ -145,7 +144,7 @@ namespace EC7.Calculation
                             // divided by Area_A and then by the effective foundation thickness.
                             // Zero area or zero thickness gives an infinity or NaN that joins the
                             // Max.
-                            var max_qult = listULSLC.Max(f => (f.CRxpk + f.CRypk + f.G1xd + f.G1yd + f.G2xd + f.G2yd) / f.Area_A / Calc.CalcDesignParamModel.EffectiveFoundationThickness(model));
+                            var max_qult = listULSLC.Max(f => (f.CRxpk + f.CRypk + f.G1xd + f.G1yd + f.G2xd + f.G2yd) / f.Area_A / Calc.CalcDesignParamModel.h(model));
 
                             UltimateLimitStateCriticalLC prop = new UltimateLimitStateCriticalLC();
 
@@ -168,7 +167,7 @@ namespace EC7.Calculation
                     {
                         //求地梁抗拔承载力
 
-                        var max_qult = listULSLC.Max(f => (f.CRxpk + f.CRypk + f.G1xd + f.G1yd + f.G2xd + f.G2yd) / f.Area_A / Calc.CalcDesignParamModel.EffectiveFoundationThickness(model));
+                        var max_qult = listULSLC.Max(f => (f.CRxpk + f.CRypk + f.G1xd + f.G1yd + f.G2xd + f.G2yd) / f.Area_A / Calc.CalcDesignParamModel.h(model));
 
                         UltimateLimitStateCriticalLC prop = new UltimateLimitStateCriticalLC();
 

@@ -150,10 +150,29 @@ namespace EC7.Calculation
                     // Accepted when the settlement difference is smaller than the minimum
                     // settlement, which is the same as a ratio below 1.
                     dsettlement.AppreciationDisclinaison = (dsettlement.Sdmax - dsettlement.Sdmin) < dsettlement.Sdmin;
+
+                    // Checked against the allowed differential settlement of the soil model.
+                    dsettlement.Sdiff = Math.Abs(dsettlement.Smax - dsettlement.Smin);
+                    dsettlement.SProportion = Data.SoilModel.SettlementDifferential != 0 ? dsettlement.Sdiff / Math.Abs(Data.SoilModel.SettlementDifferential) : 0;
+                    dsettlement.SCondition = dsettlement.SProportion <= 1;
                 }
                 #endregion
 
                 return dsettlement;
+            }
+
+            /// <summary>
+            /// One slice below the equivalent base at depth level, thickness z, under the contact
+            /// pressure q0 spread by the factor ss: Sz is the stress the footing adds there, S the
+            /// soil's own stress and Dsettlement the slice thickness the caller sums for the next depth.
+            /// </summary>
+            private static Models.StressesSettlement GetStressesSettlementObject(Models.WorkModel model, Models.SoilLayer layer, double level, double q0, double ss, double z)
+            {
+                Models.StressesSettlement stresses = new Models.StressesSettlement(model, layer, level, q0, ss, z);
+                stresses.Sz = stresses.Ep;
+                stresses.S = stresses.P;
+                stresses.Dsettlement = z;
+                return stresses;
             }
         }
     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using EC7.Models;
-using DbSetsConverter = EC7.Models.DbSetsConverter;
 using DesignSettingModel = EC7.Models.DesignSettingModel;
 using WorkModel = EC7.Models.WorkModel;
 
@@ -61,6 +60,13 @@ namespace EC7.Calculation
 			public static Func<WorkModel, double> AsprovBotY;
 			public static Func<WorkModel, double> AsprovToptX;
 			public static Func<WorkModel, double> AsprovTopY;
+			// Punching-shear helpers of EN 1992-1-1 6.4, set in the static constructor: W1 (halved),
+			// the eccentricity factor beta, the basic control perimeter of a rectangular column and
+			// that of a circular column.
+			static Func<double, double, double, double> HGGPCDGPMDPECJJNGJDFLEBONCOCJJNDCHIK;
+			static Func<double, double, double, double> OLGBBJGAALBJKJOIOPDNAHFCEPJJPICKOGKF;
+			static Func<double, double, double, double> GAGKGNDJHNIMKIGAHICCLGOHLAGKHIAPHLMG;
+			static Func<double, double, double> IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO;
 
 			/// <summary>
 			/// Метод вычисляет количество стержней на длине подошвы
@@ -134,7 +140,7 @@ namespace EC7.Calculation
 						}
 					}
 
-					result = SelectCriticalLoadCombinations(model, all, model.ReinforcementModel.CriticalLoadCombinations,
+					result = GetCriticalLoadCombinations(model, all, model.ReinforcementModel.CriticalLoadCombinations,
 						model.FoundationModel.eConnectionType);
 				}
 				catch (NullReferenceException)
@@ -167,5 +173,13 @@ namespace EC7.Calculation
 				return (L * (h1 + delta / 2d) + L1 * delta / 2d) / h;
 			}
 		}
+    }
+
+    /// <summary>
+    /// The messages Calc shows, kept with the program's texts (Properties/Resources.resx).
+    /// </summary>
+    public static class OwnMessages
+    {
+        public static string MSG_NoNamesSet => Properties.Resources.MSG_NoNamesSet;
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using EC7.Models;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Windows;
 
 namespace EC7.Calculation
 {
@@ -35,7 +34,7 @@ namespace EC7.Calculation
                     // The last entry in the returned list is taken as the pressure at the
                     // requested depth. An empty list ends up in the catch blocks below and gives
                     // zero pressure.
-                    IList<SoilPressure> Nmax_OvS_arr = GetEffectiveSoilPressureArr(model, eccDesVal.zLVL_TF, eccDesVal);
+                    IList<SoilPressure> Nmax_OvS_arr = PassivePressures(model, eccDesVal.zLVL_TF, eccDesVal);
                     try
                     {
                         eccDesVal.pLVL_TF = Nmax_OvS_arr[Nmax_OvS_arr.Count - 1].N;
@@ -46,7 +45,7 @@ namespace EC7.Calculation
                         eccDesVal.pLVL_TF = 0.0;
                     }
 
-                    IList<SoilPressure> Nmax_geom_arr = GetEffectiveSoilPressureArr(model, eccDesVal.zLVL_FL, eccDesVal);
+                    IList<SoilPressure> Nmax_geom_arr = PassivePressures(model, eccDesVal.zLVL_FL, eccDesVal);
                     try
                     {
                         eccDesVal.pLVL_FL = Nmax_geom_arr[Nmax_geom_arr.Count - 1].N;
@@ -155,13 +154,13 @@ namespace EC7.Calculation
                 else if (dftSoilTopLevel <= dftFoundationTopLevel)
                 {
                     // слой только в пределах объема фундамента
-                    return dftSoilDensity * Calculate_SurchargeFromSoilAboveFoundation(
+                    return dftSoilDensity * CalcMiddleOutput(
                        dftVoidVolume, dftVoidHeight, dftSoilTopLevel - dftSoilBaseLevel, fVoidSharpDrop);
                 }
                 else
                 {
                     // слой и в пределах фундамента и выше фундамента
-                    dftSurcharge = Calculate_SurchargeFromSoilAboveFoundation(
+                    dftSurcharge = CalcMiddleOutput(
                        dftVoidVolume, dftVoidHeight, dftFoundationTopLevel - dftSoilBaseLevel, fVoidSharpDrop);
                     // A layer that straddles the foundation top is split in two. The part above is
                     // a prism over the base area, and the part inside the void comes from the

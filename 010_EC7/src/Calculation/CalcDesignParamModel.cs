@@ -1,12 +1,9 @@
 using BraveRex;
-using BraveRex.Controls;
 using EC7.Models;
-using BraveRex.TechnicalDrawing.Drawing;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using MathNet.Numerics;
 
 namespace EC7.Calculation
 {
@@ -351,6 +348,15 @@ namespace EC7.Calculation
 
 				return result;
 
+			}
+
+			/// <summary>
+			/// Vertical stress added by one layer: unit weight times thickness, factored by the
+			/// partial factor on soil weight.
+			/// </summary>
+			private static double LayerVerticalStress(double Yy, double gamma, double thickness)
+			{
+				return Yy * gamma * thickness;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

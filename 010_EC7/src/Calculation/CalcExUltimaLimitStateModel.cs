@@ -1,8 +1,6 @@
 using System;
-using System.Windows;
 using EC7.Models;
 using EC7;
-using GeoCommonUtils;
 
 namespace EC7.Calculation
 {
@@ -33,7 +31,7 @@ namespace EC7.Calculation
                 FactoryStressesDistribution factory = new FactoryStressesDistribution();
                 StressesDistribution stressdist = factory.GetStressesDistribution(type);
 
-                double N = CalcDesignParamModel.N(0, SelectedLoadCombination, model);
+                double N = CalcLoadsModel.V(0, SelectedLoadCombination, model);
                 double Bu = CalcDesignParamModel.B(model, loadeccentricity.IsBaseReaction);
                 double S_lim = CalcDesignParamModel.R(model, loadeccentricity.IsBaseReaction);
                 double Lu = CalcDesignParamModel.L(model, loadeccentricity.IsBaseReaction);
@@ -43,34 +41,34 @@ namespace EC7.Calculation
                 switch (sd)
                 {
                     case EConnectionType.Rectangular:
-                        stressdist.q1 = LDAAEHEJMHCBDNILEKBEMIHDDABAJPAIKFIG(N, loadeccentricity.A, loadeccentricity.eTx, Lu, loadeccentricity.eTy, Bu);
-                        stressdist.q2 = GJILDNAIMCJIICKLNNCGDCBJCPIGFIOBPGND(N, loadeccentricity.A, loadeccentricity.eTx, Lu, loadeccentricity.eTy, Bu);
-                        stressdist.q3 = NGGAGDNODDMIJCCLODMHCJIBMJHKMOLMMHOA(N, loadeccentricity.A, loadeccentricity.eTx, Lu, loadeccentricity.eTy, Bu);
-                        stressdist.q4 = JDAPHKELHIOLFFMJFJPBOKCGFBBDMJODFAHJ(N, loadeccentricity.A, loadeccentricity.eTx, Lu, loadeccentricity.eTy, Bu);
-                        stressdist.qmin = JDPKPPEDCNPMPKDLBCHKDBACIBHDNOBFDKFF(stressdist.q1, stressdist.q2, stressdist.q3, stressdist.q4);
-                        stressdist.qmax = COHILJEFMLOKHDNBJOBKNELOKCNLMEJGCMHJ(stressdist.q1, stressdist.q2, stressdist.q3, stressdist.q4);
+                        stressdist.q1 = StressMinusMinus(N, loadeccentricity.A, loadeccentricity.eTx, Lu, loadeccentricity.eTy, Bu);
+                        stressdist.q2 = StressMinusPlus(N, loadeccentricity.A, loadeccentricity.eTx, Lu, loadeccentricity.eTy, Bu);
+                        stressdist.q3 = StressPlusMinus(N, loadeccentricity.A, loadeccentricity.eTx, Lu, loadeccentricity.eTy, Bu);
+                        stressdist.q4 = StressPlusPlus(N, loadeccentricity.A, loadeccentricity.eTx, Lu, loadeccentricity.eTy, Bu);
+                        stressdist.qmin = CombineFour(stressdist.q1, stressdist.q2, stressdist.q3, stressdist.q4);
+                        stressdist.qmax = CombineFourSecond(stressdist.q1, stressdist.q2, stressdist.q3, stressdist.q4);
                         break;
                     case EConnectionType.Strip:
-                        stressdist.q1 = HDLNOPCIFGFGFMJKCNNAPEOLBCKNHEJJCGNB(N, loadeccentricity.A, loadeccentricity.eTy, Bu);
+                        stressdist.q1 = StressPlus(N, loadeccentricity.A, loadeccentricity.eTy, Bu);
                         // A strip carries no variation along its length, so q2 mirrors q1 and q4
                         // mirrors q3.
                         stressdist.q2 = stressdist.q1;
-                        stressdist.q3 = GHNBOLIOJOOAPFFCCDFKOFFJIJMNIPBEBION(N, loadeccentricity.A, loadeccentricity.eTy, Bu);
+                        stressdist.q3 = StressMinus(N, loadeccentricity.A, loadeccentricity.eTy, Bu);
                         stressdist.q4 = stressdist.q3;
-                        stressdist.qmin = LIGLDJIMCMKJDEELAMFCGDKKOLGDMAICOLIH(stressdist.q1, stressdist.q3);
-                        stressdist.qmax = KKIODGEHNMGEIGKOCPBHJGBLOGDNCCJJPNKL(stressdist.q1, stressdist.q3);
+                        stressdist.qmin = Minimum(stressdist.q1, stressdist.q3);
+                        stressdist.qmax = Maximum(stressdist.q1, stressdist.q3);
                         break;
                     case EConnectionType.Circular:
                         {
                             // The Circular case requires loadeccentricity to be a
                             // CircularLoadEccentricity, otherwise the cast throws.
                             CircularLoadEccentricity circular = (CircularLoadEccentricity)loadeccentricity;
-                            stressdist.q1 = FNPKIFNCPFLCKEHONMIFONNOLDPKOADJFFNC(N, loadeccentricity.A, circular.e, S_lim);
+                            stressdist.q1 = CircularStressMax(N, loadeccentricity.A, N * circular.e, S_lim);
                             stressdist.q2 = stressdist.q1;
-                            stressdist.q3 = NFFCGJCFOOKGHDCMKDCMBNOAPBCHABGFGLOO(N, loadeccentricity.A, circular.e, S_lim);
+                            stressdist.q3 = CircularStressMin(N, loadeccentricity.A, N * circular.e, S_lim);
                             stressdist.q4 = stressdist.q3;
-                            stressdist.qmin = LIGLDJIMCMKJDEELAMFCGDKKOLGDMAICOLIH(stressdist.q1, stressdist.q3);
-                            stressdist.qmax = KKIODGEHNMGEIGKOCPBHJGBLOGDNCCJJPNKL(stressdist.q1, stressdist.q3);
+                            stressdist.qmin = Minimum(stressdist.q1, stressdist.q3);
+                            stressdist.qmax = Maximum(stressdist.q1, stressdist.q3);
                         }
                         break;
                     // Any shape other than the three handled here is rejected.
@@ -95,7 +93,7 @@ namespace EC7.Calculation
                     i++;
 
                 if (i >= 3)
-                    SetCalcError(3);
+                    Calc.warnings = 3;
 
                 // Resets the contact geometry and corner mode to the full-contact defaults. The
                 // lift-off branches below replace these values where they apply.
@@ -112,7 +110,7 @@ namespace EC7.Calculation
                     // effective-area branch changes only the pressures, not Area.
                     stressdist.Area = loadeccentricity.A;
 
-                    if (UseEffectiveAreaMethod(Bu, Lu, loadeccentricity.eTx, loadeccentricity.eTy))
+                    if (MMM(Bu, Lu, loadeccentricity.eTx, loadeccentricity.eTy))
                     {
                         _s_fUseEffectiveArea = true;
 
@@ -127,28 +125,28 @@ namespace EC7.Calculation
                         stressdist.qmax = k;
                         stressdist.qmin = k;
                     }
-                    else if (UseLinearDistribution(Bu, Lu, loadeccentricity.eTx, loadeccentricity.eTy))
+                    else if (VVV(Bu, Lu, loadeccentricity.eTx, loadeccentricity.eTy))
                     {
                         // Whole-edge cases, where two corners on one side are negative, are
                         // checked before the single-corner case. If the order changes, an edge
                         // with two negative corners would go to CalcCornerNegative.
                         if ((stressdist.q1 < 0 && stressdist.q2 < 0) || (stressdist.q3 < 0 && stressdist.q4 < 0))
-                            CalcOneSideNegative(ref stressdist, loadeccentricity, type, model, SelectedLoadCombination);
+                            CalcStressesAlongX(ref stressdist, loadeccentricity, type, model, SelectedLoadCombination);
                         else if ((stressdist.q1 < 0 && stressdist.q3 < 0) || (stressdist.q2 < 0 && stressdist.q4 < 0))
-                            CalcOtherSideNegative(ref stressdist, loadeccentricity, type, model, SelectedLoadCombination);
+                            CalcStressesAlongY(ref stressdist, loadeccentricity, type, model, SelectedLoadCombination);
                         else if ((i < 2 && stressdist.q1 < 0) || stressdist.q2 < 0 || stressdist.q3 < 0 || stressdist.q4 < 0)
-                            CalcCornerNegative(ref stressdist, loadeccentricity, type, model, SelectedLoadCombination);
+                            CalcStressesAtCorners(ref stressdist, loadeccentricity, type, model, SelectedLoadCombination);
                     }
                     else if (Math.Abs(loadeccentricity.eTx) > 0.5 * Lu || Math.Abs(loadeccentricity.eTy) > 0.5 * Bu)
                     {
-                        SetCalcError(3);
+                        Calc.warnings = 3;
                     }
                     else
                     {
                         // This is the only path that reports stress as false. Both this branch and
                         // the one above still set error 3.
                         stress = false;
-                        SetCalcError(3);
+                        Calc.warnings = 3;
                     }
                 }
                 else if (type == EConnectionType.Circular)

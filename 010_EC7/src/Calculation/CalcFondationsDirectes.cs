@@ -34,7 +34,7 @@ namespace EC7.Calculation
                 bending.Myneg = 0d;
                 bending.Lref = 0d;
 
-                double a = model.getGeometryModel.ex;
+                double a = model.GeometryModel.ex1;
                 double b = CalcDesignParamModel.B(model, false);
                 double c = b / 2.0;
 
@@ -65,11 +65,11 @@ namespace EC7.Calculation
                 double Mx_B = bending.qmin * Math.Pow(lB, 2) / 2 + d * Math.Pow(lB, 3) / 6;
                 bending.MxB = Mx_B;
 
-                bending.Mx = vr(Mx_A, Mx_B); // on prend le max de Mx en valeur absolue
+                bending.Mx = Math.Max(Mx_A, Mx_B); // on prend le max de Mx en valeur absolue
 
-                if (model.getGeometryModel.FoundationType == EFoundationType.Stepped)  //si semelles filantes en escalier.
+                if (model.GeometryModel.FoundationType == EFoundationType.Stepped)  //si semelles filantes en escalier.
                 {
-                    double du = model.getGeometryModel.du;
+                    double du = model.GeometryModel.B1;
                     double lAStep = c - a - du / 2;
                     double lBStep = c / 2 + a - du;
 
@@ -79,13 +79,13 @@ namespace EC7.Calculation
                     // The step section replaces the plain section only when it governs. All four
                     // values are then replaced together, so LA, LB, MxA and MxB always describe
                     // the same section.
-                    if (bending.Mx < vr(MxA, MxB))
+                    if (bending.Mx < Math.Max(MxA, MxB))
                     {
                         bending.LA = lAStep;
                         bending.LB = lBStep;
                         bending.MxA = MxA;
                         bending.MxB = MxB;
-                        bending.Mx = vr(MxA, MxB);
+                        bending.Mx = Math.Max(MxA, MxB);
                     }
                 }
 
@@ -98,7 +98,7 @@ namespace EC7.Calculation
                 bending.dxT = bending.dyT;
 
                 // dx is aligned with dy only for plain strips; stepped strips keep their own dx.
-                if (model.getGeometryModel.FoundationType != EFoundationType.Stepped)
+                if (model.GeometryModel.FoundationType != EFoundationType.Stepped)
                 {
                     bending.dx = bending.dy;
                 }
@@ -161,13 +161,13 @@ namespace EC7.Calculation
             [MethodImpl(MethodImplOptions.NoInlining)]
 			public static BendingMoments GetBendingMoments_UniqueforCircular(WorkModel model, UltimateLimitStateCriticalLC u, BendingMoments bending)
             {
-                double ey = model.getGeometryModel.ey;
-                double ex = model.getGeometryModel.ex;
+                double ey = model.GeometryModel.ey;
+                double ex = model.GeometryModel.ex1;
 
                 double R = CalcDesignParamModel.R(model, false);
 
-                double h = model.getGeometryModel.h;
-                double rc = model.getGeometryModel.Rc;
+                double h = model.GeometryModel.h;
+                double rc = model.GeometryModel.r1;
 
                 // excentricité résultante
                 double e;
@@ -188,7 +188,7 @@ namespace EC7.Calculation
 
                 List<PointD> chordPts = MathT.MathT.CalcIntersection(new MathT.MathT.CLine(0d, false, e), new MathT.MathT.CCircle(R, 0d, 0d), false);
                 // Width of the footing along the chord located at the eccentricity e.
-                bending.L = vr(chordPts[0].X, chordPts[1].X) - vq(chordPts[0].X, chordPts[1].X);
+                bending.L = Math.Max(chordPts[0].X, chordPts[1].X) - Math.Min(chordPts[0].X, chordPts[1].X);
                 bending.D = R * 2d;
 
                 // The same cover offset is used in both directions for a circular footing.
@@ -225,7 +225,7 @@ namespace EC7.Calculation
 
                 PointD? moment;
 
-                if (model.getGeometryModel.isCircCol) // cas des colonnes circulaires
+                if (model.GeometryModel.isCircCol) // cas des colonnes circulaires
                 {
                     // The side of the offset follows the sign of ey.
                     double offset = ey >= 0d ? e : -e;
@@ -274,8 +274,8 @@ namespace EC7.Calculation
                 }
                 else
                 {
-                    double bs = model.FoundationModel.bs;
-                    double b1 = model.getGeometryModel.b1;
+                    double bs = model.FoundationModel.l1;
+                    double b1 = model.GeometryModel.b1;
 
                     // Column faces of a rectangular column, shifted by the eccentricity -e.
                     double xRight = -e + bs / 2d;
@@ -305,7 +305,7 @@ namespace EC7.Calculation
 
                 // The governing moment in each direction is the larger of its two sides.
                 bending.My = Math.Max(bending.MyA, bending.MyB);
-                bending.Mx = vr(bending.MxA, bending.MxB);
+                bending.Mx = Math.Max(bending.MxA, bending.MxB);
 
                 // For circular footings MEd carries My, while Mx is stored separately in MEdx.
                 bending.MEdx = bending.Mx;
@@ -344,7 +344,7 @@ namespace EC7.Calculation
             [MethodImpl(MethodImplOptions.NoInlining)]
 			private static double GetCombinedCoefficient(double fb, double fbr, double d, double e1, double e2, double b1)
             {
-                double c1 = vs(fbr, fb);
+                double c1 = GetRatioCoefficient(fbr, fb);
                 // The ratio coefficient is taken with fb as a and fbr as b1.
                 double a1 = GetRatioCoefficient(fb, fbr);
                 // The same helper is called twice with fb and fbr swapped, giving one value for

@@ -19,7 +19,7 @@ namespace EC7.Calculation {
         public static ValidationResult IsL1Valid(object value, ValidationContext validationContext) {
           // Only the property being validated comes from value; every other dimension is read from
           // the view model, because the new value is not yet stored on it when the check runs.
-          Func<double, double, double, double, double, bool> isValid = IsLengthInside;
+          Func<double, double, double, double, double, bool> isValid = IsOffsetWithinBounds;
           var valid = false;
           var viewModel = validationContext.ObjectInstance as GeometryDataViewModel;
 
@@ -124,7 +124,7 @@ namespace EC7.Calculation {
         public static ValidationResult IsB1Valid(object value, ValidationContext validationContext) {
           // Only the property being validated comes from value; every other dimension is read from
           // the view model.
-          Func<double, double, bool> isValid = IsWidthInside;
+          Func<double, double, bool> isValid = IsNotLess;
           var valid = false;
           var viewModel = validationContext.ObjectInstance as GeometryDataViewModel;
 
@@ -190,7 +190,7 @@ namespace EC7.Calculation {
         public static ValidationResult IsBB1Valid(object value, ValidationContext validationContext) {
           // Only the property being validated comes from value; the other two dimensions are read
           // from the view model.
-          Func<double, double, double, bool> isValid = IsEccentricWidthInside;
+          Func<double, double, double, bool> isValid = (b, w, e) => IsLoadInside(w, b, e);
           var valid = false;
           var viewModel = validationContext.ObjectInstance as GeometryDataViewModel;
 
@@ -218,10 +218,10 @@ namespace EC7.Calculation {
                 switch (validationContext.MemberName) {
                   case nameof(GeometryDataViewModel.B):
                     width = (double)value;
-                    bb1 = viewModel.bb1;
+                    bb1 = viewModel.B1;
                     ey = viewModel.ey;
                     break;
-                  case nameof(GeometryDataViewModel.bb1):
+                  case nameof(GeometryDataViewModel.B1):
                     bb1 = (double)value;
                     width = viewModel.B;
                     ey = viewModel.ey;
@@ -229,7 +229,7 @@ namespace EC7.Calculation {
                   case nameof(GeometryDataViewModel.ey):
                     ey = (double)value;
                     width = viewModel.B;
-                    bb1 = viewModel.bb1;
+                    bb1 = viewModel.B1;
                     break;
                 }
 

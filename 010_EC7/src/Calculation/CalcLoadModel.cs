@@ -1,4 +1,5 @@
 using EC7.Models;
+using static OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG;
 
 namespace EC7.Calculation
 {
@@ -34,26 +35,26 @@ namespace EC7.Calculation
                     om.Value = permanent * (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)) + wind * actions.GetYqneg(belowWater) + snow * actions.GetYq(belowWater) * factors.PsiOS;
                     // The text takes the same maximum/minimum choice as the value above, so the
                     // shown permanent factor matches the one used in the sum.
-                    om.combination.Permanent = (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)).ToString();
+                    om.combination.Dead = (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)).ToString();
                     // An empty string marks an action that is not part of this combination, so
                     // nothing is shown for it.
-                    om.combination.Temperature = "";
-                    om.combination.Traffic = "";
+                    om.combination.Life4 = "";
+                    om.combination.Life3 = "";
                     om.combination.Life2 = "";
                     om.combination.Life1 = "";
                     om.combination.Wind = actions.GetYq(belowWater).ToString();
                     // The accompanying factor is shown as the partial factor and the PsiOS value,
-                    // joined by a separator from StringResources.
-                    om.combination.Snow = actions.GetYq(belowWater).ToString() + StringResources.Get(2444) + factors.PsiOS.ToString();
+                    // joined by a separator from the string table.
+                    om.combination.Snow = actions.GetYq(belowWater).ToString() + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2444) + factors.PsiOS.ToString();
                 }
                 else if (according.isActive610a)
                 {
                     // Under 610a only the permanent action enters the value. Live, wind and snow
                     // are ignored here even if they are non-zero, and their texts are emptied.
                     om.Value = permanent * (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater));
-                    om.combination.Permanent = (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)).ToString();
-                    om.combination.Temperature = "";
-                    om.combination.Traffic = "";
+                    om.combination.Dead = (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)).ToString();
+                    om.combination.Life4 = "";
+                    om.combination.Life3 = "";
                     om.combination.Life2 = "";
                     om.combination.Life1 = "";
                     om.combination.Wind = "";
@@ -67,13 +68,13 @@ namespace EC7.Calculation
                     // For the maximum, the text shows only GetYgpos. For the minimum, it shows
                     // 0.85, a separator and GetYgneg, so both parts of the reduced factor are
                     // visible.
-                    om.combination.Permanent = maximum ? actions.GetYgpos(belowWater).ToString() : newT.ToString() + StringResources.Get(2450) + actions.GetYgneg(belowWater).ToString();
-                    om.combination.Temperature = "";
-                    om.combination.Traffic = "";
+                    om.combination.Dead = maximum ? actions.GetYgpos(belowWater).ToString() : newT.ToString() + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2450) + actions.GetYgneg(belowWater).ToString();
+                    om.combination.Life4 = "";
+                    om.combination.Life3 = "";
                     om.combination.Life2 = "";
                     om.combination.Life1 = "";
                     om.combination.Wind = actions.GetYq(belowWater).ToString();
-                    om.combination.Snow = actions.GetYq(belowWater).ToString() + StringResources.Get(2456) + factors.PsiOS.ToString();
+                    om.combination.Snow = actions.GetYq(belowWater).ToString() + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2456) + factors.PsiOS.ToString();
                 }
                 return om;
             }
@@ -91,28 +92,28 @@ namespace EC7.Calculation
                 double newT = 0.85;
                 if (according.isActive610)
                 {
-                    // Snow leads and wind accompanies, so the PsiWind factor applies to the wind
+                    // Snow leads and wind accompanies, so the PsiOW factor applies to the wind
                     // term and snow takes the full Yq.
-                    om.Value = permanent * (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)) + wind * actions.GetYq(belowWater) * factors.PsiWind + snow * actions.GetYq(belowWater);
-                    om.combination.Permanent = (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)).ToString();
-                    om.combination.Temperature = "";
-                    om.combination.Traffic = "";
+                    om.Value = permanent * (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)) + wind * actions.GetYq(belowWater) * factors.PsiOW + snow * actions.GetYq(belowWater);
+                    om.combination.Dead = (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)).ToString();
+                    om.combination.Life4 = "";
+                    om.combination.Life3 = "";
                     om.combination.Life2 = "";
                     om.combination.Life1 = "";
-                    // The wind text pairs Yq with PsiWind so the display shows the accompanying
+                    // The wind text pairs Yq with PsiOW so the display shows the accompanying
                     // reduction.
-                    om.combination.Wind = actions.GetYq(belowWater).ToString() + StringResources.Get(2462) + factors.PsiWind.ToString();
+                    om.combination.Wind = actions.GetYq(belowWater).ToString() + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2462) + factors.PsiOW.ToString();
                     om.combination.Snow = actions.GetYq(belowWater).ToString();
                 }
                 else if (according.isActive610b)
                 {
-                    om.Value = permanent * (!maximum ? newT * actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)) + wind * actions.GetYqneg(belowWater) * factors.PsiWind + snow * actions.GetYq(belowWater);
-                    om.combination.Permanent = maximum ? actions.GetYgpos(belowWater).ToString() : newT.ToString() + StringResources.Get(2468) + actions.GetYgneg(belowWater).ToString();
-                    om.combination.Temperature = "";
-                    om.combination.Traffic = "";
+                    om.Value = permanent * (!maximum ? newT * actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)) + wind * actions.GetYqneg(belowWater) * factors.PsiOW + snow * actions.GetYq(belowWater);
+                    om.combination.Dead = maximum ? actions.GetYgpos(belowWater).ToString() : newT.ToString() + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2468) + actions.GetYgneg(belowWater).ToString();
+                    om.combination.Life4 = "";
+                    om.combination.Life3 = "";
                     om.combination.Life2 = "";
                     om.combination.Life1 = "";
-                    om.combination.Wind = actions.GetYq(belowWater).ToString() + StringResources.Get(2474) + factors.PsiWind.ToString();
+                    om.combination.Wind = actions.GetYq(belowWater).ToString() + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2474) + factors.PsiOW.ToString();
                     om.combination.Snow = actions.GetYq(belowWater).ToString();
                 }
                 return om;
@@ -134,11 +135,11 @@ namespace EC7.Calculation
                     // The wind and snow arguments are not added here, so their texts are left
                     // empty.
                     om.Value = permanent * (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)) + live * actions.GetYqneg(belowWater);
-                    om.combination.Permanent = (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)).ToString();
-                    // Temperature, traffic and both life categories all receive the same GetYq
+                    om.combination.Dead = (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)).ToString();
+                    // All four life categories receive the same GetYq
                     // text, because one factor covers the whole live load.
-                    om.combination.Temperature = actions.GetYq(belowWater).ToString();
-                    om.combination.Traffic = actions.GetYq(belowWater).ToString();
+                    om.combination.Life4 = actions.GetYq(belowWater).ToString();
+                    om.combination.Life3 = actions.GetYq(belowWater).ToString();
                     om.combination.Life2 = actions.GetYq(belowWater).ToString();
                     om.combination.Life1 = actions.GetYq(belowWater).ToString();
                     om.combination.Wind = "";
@@ -150,9 +151,9 @@ namespace EC7.Calculation
                     // by 0.85. For example, permanent 100 with GetYgneg 1.0 gives 85 before the
                     // live term is added.
                     om.Value = permanent * (!maximum ? newT * actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)) + live * actions.GetYq(belowWater);
-                    om.combination.Permanent = maximum ? actions.GetYgpos(belowWater).ToString() : newT.ToString() + StringResources.Get(2480) + actions.GetYgneg(belowWater).ToString();
-                    om.combination.Temperature = actions.GetYq(belowWater).ToString();
-                    om.combination.Traffic = actions.GetYq(belowWater).ToString();
+                    om.combination.Dead = maximum ? actions.GetYgpos(belowWater).ToString() : newT.ToString() + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2480) + actions.GetYgneg(belowWater).ToString();
+                    om.combination.Life4 = actions.GetYq(belowWater).ToString();
+                    om.combination.Life3 = actions.GetYq(belowWater).ToString();
                     om.combination.Life2 = actions.GetYq(belowWater).ToString();
                     om.combination.Life1 = actions.GetYq(belowWater).ToString();
                     om.combination.Wind = "";
@@ -175,9 +176,9 @@ namespace EC7.Calculation
                 if (according.isActive610)
                 {
                     om.Value = permanent * (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)) + wind * actions.GetYq(belowWater);
-                    om.combination.Permanent = (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)).ToString();
-                    om.combination.Temperature = "";
-                    om.combination.Traffic = "";
+                    om.combination.Dead = (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)).ToString();
+                    om.combination.Life4 = "";
+                    om.combination.Life3 = "";
                     om.combination.Life2 = "";
                     om.combination.Life1 = "";
                     om.combination.Wind = actions.GetYqneg(belowWater).ToString();
@@ -186,9 +187,9 @@ namespace EC7.Calculation
                 else if (according.isActive610b)
                 {
                     om.Value = permanent * (!maximum ? newT * actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)) + wind * actions.GetYq(belowWater);
-                    om.combination.Permanent = maximum ? actions.GetYgpos(belowWater).ToString() : newT.ToString() + StringResources.Get(2486) + actions.GetYgneg(belowWater).ToString();
-                    om.combination.Temperature = "";
-                    om.combination.Traffic = "";
+                    om.combination.Dead = maximum ? actions.GetYgpos(belowWater).ToString() : newT.ToString() + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2486) + actions.GetYgneg(belowWater).ToString();
+                    om.combination.Life4 = "";
+                    om.combination.Life3 = "";
                     om.combination.Life2 = "";
                     om.combination.Life1 = "";
                     om.combination.Wind = actions.GetYqneg(belowWater).ToString();
@@ -211,9 +212,9 @@ namespace EC7.Calculation
                 if (according.isActive610)
                 {
                     om.Value = permanent * (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)) + snow * actions.GetYq(belowWater);
-                    om.combination.Permanent = (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)).ToString();
-                    om.combination.Temperature = "";
-                    om.combination.Traffic = "";
+                    om.combination.Dead = (!maximum ? actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)).ToString();
+                    om.combination.Life4 = "";
+                    om.combination.Life3 = "";
                     om.combination.Life2 = "";
                     om.combination.Life1 = "";
                     om.combination.Wind = "";
@@ -224,9 +225,9 @@ namespace EC7.Calculation
                     // With maximum true, the value is permanent × GetYgpos + snow × GetYq, and no
                     // 0.85 reduction is applied.
                     om.Value = permanent * (!maximum ? newT * actions.GetYgneg(belowWater) : actions.GetYgpos(belowWater)) + snow * actions.GetYq(belowWater);
-                    om.combination.Permanent = maximum ? actions.GetYgpos(belowWater).ToString() : newT.ToString() + StringResources.Get(2492) + actions.GetYgneg(belowWater).ToString();
-                    om.combination.Temperature = "";
-                    om.combination.Traffic = "";
+                    om.combination.Dead = maximum ? actions.GetYgpos(belowWater).ToString() : newT.ToString() + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2492) + actions.GetYgneg(belowWater).ToString();
+                    om.combination.Life4 = "";
+                    om.combination.Life3 = "";
                     om.combination.Life2 = "";
                     om.combination.Life1 = "";
                     om.combination.Wind = "";

@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Linq;
 using EC7.Models;
-using EC7.Properties;
+using static OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG;
 
 
 namespace EC7.Calculation
@@ -106,7 +106,7 @@ namespace EC7.Calculation
                                 // keep counting up across the groups instead of restarting in each
                                 // one. The resource prefix and the translated text identify the
                                 // group.
-                                correlationCombination.Name = Resources.ULS + Languages.Translator.Tr("1838") + ++nmrCombinationULS;
+                                correlationCombination.Name = Resources.ULS + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1838) + ++nmrCombinationULS;
                                 correlationCombination.LimiteState = ELimiteStateNature.ULS;
                                 correlationCombination.NameLoad = correlationCombination.Name;
                                 // The psi factors are copied onto each combination so it holds the
@@ -160,7 +160,7 @@ namespace EC7.Calculation
                                                                  minVList[i3], maxVList[i3],
                                                                  FvQXV[i3][i], FvQYV[i3][q],
                                                                  dicMetodCalcULS_U, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("1844"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1844));
 
                                     CalcForceCombination(set.Key, dic.actionsGEO, calcULS.isDesign,
                                                                  EForces.Hx,
@@ -169,7 +169,7 @@ namespace EC7.Calculation
                                                                  minHxList[i3], maxHxList[i3],
                                                                  HxQXV[i3][i], HxQYV[i3][q],
                                                                  dicMetodCalcULS_U, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("1862"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1862));
 
                                     CalcForceCombination(set.Key, dic.actionsGEO, calcULS.isDesign,
                                                                  EForces.Hy,
@@ -178,7 +178,7 @@ namespace EC7.Calculation
                                                                  minHyList[i3], maxHyList[i3],
                                                                  HyQXV[i3][i], HyQYV[i3][q],
                                                                  dicMetodCalcULS_U, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("1880"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1880));
 
                                     CalcForceCombination(set.Key, dic.actionsGEO, calcULS.isDesign,
                                                                  EForces.My,
@@ -187,7 +187,7 @@ namespace EC7.Calculation
                                                                  minMyList[i3], maxMyList[i3],
                                                                  FmyQXV[i3][i], FmyQYV[i3][q],
                                                                  dicMetodCalcULS_U, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("1898"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1898));
 
                                     CalcForceCombination(set.Key, dic.actionsGEO, calcULS.isDesign,
                                                                  EForces.Mx,
@@ -196,7 +196,7 @@ namespace EC7.Calculation
                                                                  minMxList[i3], maxMxList[i3],
                                                                  FmxQXV[i3][i], FmxQYV[i3][q],
                                                                  dicMetodCalcULS_U, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("1916"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1916));
 
                                     // Column results are added in column order, so
                                     // CollectionColumnLoads[k] always matches user column k.
@@ -229,7 +229,7 @@ namespace EC7.Calculation
                                 correlationCombination.Nmr = pt.CombinationCorrelation.Count + 1;
                                 // The naming continues the shared ULS counter, and a different
                                 // translated infix marks this group.
-                                correlationCombination.Name = Resources.ULS + Languages.Translator.Tr("1934") + ++nmrCombinationULS;
+                                correlationCombination.Name = Resources.ULS + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1934) + ++nmrCombinationULS;
                                 correlationCombination.LimiteState = ELimiteStateNature.ULS;
                                 correlationCombination.NameLoad = correlationCombination.Name;
                                 correlationCombination.PsiOE = pt.SafetyCorrelationCombination.PsiOE;
@@ -260,7 +260,7 @@ namespace EC7.Calculation
                                                                  minVList[i3], maxVList[i3],
                                                                  FvQXV[i3][i], FvQYV[i3][q],
                                                                  dicMetodCalcULS_GF, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("1940"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1940));
 
                                     CalcForceCombination(set.Key, dic.actionsGEO, calcULS.isDesign,
                                                                  EForces.Hx,
@@ -269,7 +269,7 @@ namespace EC7.Calculation
                                                                  minHxList[i3], maxHxList[i3],
                                                                  HxQXV[i3][i], HxQYV[i3][q],
                                                                  dicMetodCalcULS_GF, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("1960"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1960));
 
                                     CalcForceCombination(set.Key, dic.actionsGEO, calcULS.isDesign,
                                                                  EForces.Hy,
@@ -278,7 +278,7 @@ namespace EC7.Calculation
                                                                  minHyList[i3], maxHyList[i3],
                                                                  HyQXV[i3][i], HyQYV[i3][q],
                                                                  dicMetodCalcULS_GF, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("1980"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1980));
 
                                     CalcForceCombination(set.Key, dic.actionsGEO, calcULS.isDesign,
                                                                  EForces.My,
@@ -287,7 +287,7 @@ namespace EC7.Calculation
                                                                  minMyList[i3], maxMyList[i3],
                                                                  FmyQXV[i3][i], FmyQYV[i3][q],
                                                                  dicMetodCalcULS_GF, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("2000"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2000));
 
                                     CalcForceCombination(set.Key, dic.actionsGEO, calcULS.isDesign,
                                                                  EForces.Mx,
@@ -296,7 +296,7 @@ namespace EC7.Calculation
                                                                  minMxList[i3], maxMxList[i3],
                                                                  FmxQXV[i3][i], FmxQYV[i3][q],
                                                                  dicMetodCalcULS_GF, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("2020"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2020));
 
                                     argLoad.CollectionColumnLoads.Add(columnLoads);
                                 }
@@ -319,7 +319,7 @@ namespace EC7.Calculation
                                 var dic = model.DesignSettingModel.SetCombinationSetsDesignApproach[0];
                                 var correlationCombination = new Combination();
                                 correlationCombination.Nmr = pt.CombinationCorrelation.Count + 1;
-                                correlationCombination.Name = Resources.ULS + Languages.Translator.Tr("2040") + ++nmrCombinationULS;
+                                correlationCombination.Name = Resources.ULS + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2040) + ++nmrCombinationULS;
                                 correlationCombination.LimiteState = ELimiteStateNature.ULS;
                                 correlationCombination.NameLoad = correlationCombination.Name;
                                 correlationCombination.PsiOE = pt.SafetyCorrelationCombination.PsiOE;
@@ -355,7 +355,7 @@ namespace EC7.Calculation
                                                                  minVList[i3], maxVList[i3],
                                                                  FvQXV[i3][i], FvQYV[i3][q],
                                                                  dicMetodCalcULS_Fc, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("2046"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2046));
 
                                     CalcForceCombination(set.Key, dic.actionsGEO, calcULS.isDesign,
                                                                  EForces.Hx,
@@ -364,7 +364,7 @@ namespace EC7.Calculation
                                                                  minHxList[i3], maxHxList[i3],
                                                                  HxQXV[i3][i], HxQYV[i3][q],
                                                                  dicMetodCalcULS_Fc, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("2066"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2066));
 
                                     CalcForceCombination(set.Key, dic.actionsGEO, calcULS.isDesign,
                                                                  EForces.Hy,
@@ -373,7 +373,7 @@ namespace EC7.Calculation
                                                                  minHyList[i3], maxHyList[i3],
                                                                  HyQXV[i3][i], HyQYV[i3][q],
                                                                  dicMetodCalcULS_Fc, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("2086"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2086));
 
                                     CalcForceCombination(set.Key, dic.actionsGEO, calcULS.isDesign,
                                                                  EForces.My,
@@ -382,7 +382,7 @@ namespace EC7.Calculation
                                                                  minMyList[i3], maxMyList[i3],
                                                                  FmyQXV[i3][i], FmyQYV[i3][q],
                                                                  dicMetodCalcULS_Fc, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("2106"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2106));
 
                                     CalcForceCombination(set.Key, dic.actionsGEO, calcULS.isDesign,
                                                                  EForces.Mx,
@@ -391,7 +391,7 @@ namespace EC7.Calculation
                                                                  minMxList[i3], maxMxList[i3],
                                                                  FmxQXV[i3][i], FmxQYV[i3][q],
                                                                  dicMetodCalcULS_Fc, ref columnLoads,
-                                                                 ref correlationCombination, Languages.Translator.Tr("2126"));
+                                                                 ref correlationCombination, FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2126));
 
                                     argLoad.CollectionColumnLoads.Add(columnLoads);
                                 }
@@ -420,7 +420,7 @@ namespace EC7.Calculation
                                    // SLS has its own counter, so serviceability names start at 1
                                    // even after the ULS combinations are built. Nmr, however,
                                    // continues after the last ULS entry.
-                                   correlationCombination.Name = Resources.SLS + Languages.Translator.Tr("2146") + ++nmrCombinationSLS;
+                                   correlationCombination.Name = Resources.SLS + FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2146) + ++nmrCombinationSLS;
                                    correlationCombination.LimiteState = ELimiteStateNature.SLS;
                                    correlationCombination.NameLoad = correlationCombination.Name;
                                    correlationCombination.PsiOE = pt.SafetyCorrelationCombination.PsiOE;

@@ -15,7 +15,7 @@ namespace EC7.Calculation
             /// the four flags.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private static void AddCombinationsForLimitState(ref Dictionary<int, Func<double, double, double, double, CorrelationSafetyFactors, OnActionsGEO, bool, LoadCombinationsAccording, bool, SafetyCombination>> combinations, ELimiteStateNature nature)
+            private static void FillMethodsULS610(ref Dictionary<int, Func<double, double, double, double, CorrelationSafetyFactors, OnActionsGEO, bool, LoadCombinationsAccording, bool, SafetyCombination>> combinations, ELimiteStateNature nature)
             {
                 // A licensing feature check; when it returns true the method leaves the table
                 // untouched, so callers must cope with an empty dictionary.

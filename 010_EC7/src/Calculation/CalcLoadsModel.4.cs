@@ -17,7 +17,7 @@ namespace EC7.Calculation
             /// dle_full_calc. Keys are the numbers 51 to 63, and the builder stored under a key is
             /// the same in every branch.
             /// </summary>
-            private static void AddSafetyCombinations(
+            private static void FillMethodsSLS(
                 ref Dictionary<int, Func<double, double, double, double, CorrelationSafetyFactors, bool, SafetyCombination>> combinations,
                 ELimiteStateNature dle_full_calc)
             {
@@ -118,10 +118,10 @@ namespace EC7.Calculation
             /// columns of the first load combination. The lists grow in step, so their indices line
             /// up by column.
             /// </summary>
-            private static void FillCombinationValues(ObservableCollection<Load> loads_combination, EForces force, ELifeLoadsAct lifeLoadsAct, ref List<double> lastLoadValues, ref List<double> lastLoadCombinationValues, ref List<List<double>> lifeLoadValues, ref List<List<double>> previousLoadValues)
+            private static void GetForceValues(ObservableCollection<Load> loads_combination, EForces force, ELifeLoadsAct lifeLoadsAct, ref List<double> lastLoadValues, ref List<double> lastLoadCombinationValues, ref List<List<double>> lifeLoadValues, ref List<List<double>> previousLoadValues)
             {
 
-                // Unlike the check in AddSafetyCombinations, this one returns when the result is
+                // Unlike the check in FillMethodsSLS, this one returns when the result is
                 // true, with argument 204.
                 if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(204))
                 {

@@ -11,32 +11,32 @@ namespace EC7.Calculation
        public static partial class CalcLoadsModel
        { 
            [MethodImpl(MethodImplOptions.NoInlining)]
-           private static void InitializeCollections()
+           private static void ResetCalcData()
            {
-               MPMCIBKGFALGMHELIKJLNGNPDNHLHIGFFEKP = new List<double>();
-               HHNDFBCPDDJPCAONHNMCCFBPKHDOJNGGDMCP = new List<double>();
-               OOPCEGBAMDOBIMPACNMEJDANGNOMLJCCANBM = new List<double>();
-               FIFJOLPPKGGMFMNINLDJAKPNFLJOMCNMEIKA = new List<double>();
-               FBDFCNMANDGNBLLIJDDFJHEDDBNMIAPPHJJD = new List<double>();
-               PLKBPHKDBKOIJNNPIMEDDHENIJCKCBDNEPPB = new List<double>();
-               CDLJIGNAIJLNFJNKHBDBJGCEJELKNFKENGKB = new List<double>();
-               DGMOONFFNFMIANLOGOLKNKCIDJLELJIIOHJC = new List<double>();
-               BFEFBHJBFBEHEDDONIBEHPGJLLHFAEEBKCCO = new List<double>();
-               BEDOKCHHMJGNJBOHGJGCBNFIJHGDBELPJDBN = new List<double>();
-               COPKLGIGIOIHEMFDBFFFOHJMFNDHCBFLFNEK = new List<List<double>>();
-               EFJPKDHGGCLMFKGLEFNFJIGPILFLBNIAFCFB = new List<List<double>>();
-               OHEDDFJGJKCCDKABCAJNEDPIDOLHAEBBGDGC = new List<List<double>>();
-               CIHNCLFKINFMGBBBKIINBFKIPHOGIMDMCGNO = new List<List<double>>();
-               FMFLMKHLENBJHFOFHKFNGABCGKLFDNFEBHON = new List<List<double>>();
-               CDBNKKOBKGELBMNFNFLDMHBILMAFLAEELJFO = new List<List<double>>();
-               HNCPOPMHAPIAIGEHDJLKOPPCNPIJHEPBEPCD = new List<List<double>>();
-               CHNIKPJEOAKEOHBGJJOEPOIAPNHPFHDEHOBA = new List<List<double>>();
-               NOHCGNJHOHJHJOCBONGEJNBGLDEBBNFPDLKM = new List<List<double>>();
-               LANPDHBEGDEBONIGDFNFFPFKCOOHMDPOAKJP = new List<List<double>>();
-               IDHJLCJCDHONEBLJODPFFMNDDKMNKMFNOLHM = new Dictionary<int, Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination>>();
-               JHFHNEDPEPBFLMIEACFBPBODGOOAOELKGKDJ = new Dictionary<int, Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination>>();
-               AGBALDAKFOGOLCMOMJMFBMGFPEICFOOEDJGM = new Dictionary<int, Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination>>();
-               CDFFFEEKNKCLBKJBPLCAOCCDCGJIPBOIAOOD = new Dictionary<int, Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination>>();
+               minVList = new List<double>();
+               maxVList = new List<double>();
+               minHxList = new List<double>();
+               maxHxList = new List<double>();
+               minHyList = new List<double>();
+               maxHyList = new List<double>();
+               minMyList = new List<double>();
+               maxMyList = new List<double>();
+               minMxList = new List<double>();
+               maxMxList = new List<double>();
+               FvQXV = new List<List<double>>();
+               FvQYV = new List<List<double>>();
+               HxQXV = new List<List<double>>();
+               HxQYV = new List<List<double>>();
+               HyQXV = new List<List<double>>();
+               HyQYV = new List<List<double>>();
+               FmyQXV = new List<List<double>>();
+               FmyQYV = new List<List<double>>();
+               FmxQXV = new List<List<double>>();
+               FmxQYV = new List<List<double>>();
+               dicMetodCalcULS_U = new Dictionary<int, Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination>>();
+               dicMetodCalcULS_GF = new Dictionary<int, Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination>>();
+               dicMetodCalcULS_Fc = new Dictionary<int, Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination>>();
+               dicMetodCalcSLS_U = new Dictionary<int, Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination>>();
            }
 
            /// <summary>
@@ -173,8 +173,8 @@ namespace EC7.Calculation
                {
                    if(model.GeometryModel.eFoundationType == EFoundationType.Stepped )
                    {
-                       D2 = model.GeometryModel.H1;
-                       // Stepped strip: full width b up to H1, then width B1 over the remaining
+                       D2 = model.GeometryModel.h1;
+                       // Stepped strip: full width b up to h1, then width B1 over the remaining
                        // height. SoilVolume is the bounding rectangle b·Height minus the concrete,
                        // i.e. soil resting on the step.
                        SoilHeight = Height - D2;
@@ -183,7 +183,7 @@ namespace EC7.Calculation
                    }
                    else if(model.GeometryModel.eFoundationType == EFoundationType.Trapezoidal)
                    {
-                       D2 = model.GeometryModel.H1;
+                       D2 = model.GeometryModel.h1;
                        SoilHeight = Height - D2;
                        // Trapezoidal strip: upper part uses the mean of B1 and b, e.g. b=2, B1=1
                        // gives 1.5.
@@ -205,16 +205,16 @@ namespace EC7.Calculation
                }
                else if(model.GeometryModel.eFoundationType == EFoundationType.Stepped)
                {
-                   D2 = model.GeometryModel.H1;
+                   D2 = model.GeometryModel.h1;
                    SoilHeight = Height - D2;
-                   // Stepped pad: B·L base block of height H1 plus a B1·D1 upper block.
-                   h = b * L * D2 + model.GeometryModel.B1 * model.GeometryModel.D1 * SoilHeight;
+                   // Stepped pad: B·L base block of height h1 plus a B1·L1 upper block.
+                   h = b * L * D2 + model.GeometryModel.B1 * model.GeometryModel.L1 * SoilHeight;
                    SoilVolume = e * Height - h;
                }
                else if(model.FoundationModel.eFoundationType == EFoundationType.Trapezoidal)
                {
-                   D2 = model.GeometryModel.H1;
-                   t = model.GeometryModel.B1 * model.GeometryModel.D1;
+                   D2 = model.GeometryModel.h1;
+                   t = model.GeometryModel.B1 * model.GeometryModel.L1;
                    SoilHeight = Height - D2;
                    // Frustum volume between areas e and t over SoilHeight: h/3·(A1+A2+√(A1·A2)).
                    // With e=4, t=1, height 3 this gives 7.
@@ -246,7 +246,7 @@ namespace EC7.Calculation
                +(Calc.CalcDesignParamModel.Calculate_SoilsWeight
                (
                model.SoilModel.CollectionSoilLayer, model.SoilModel.FormationLevel_z + Height
-               , e, SoilHeight, SoilVolume, (model.GeometryModel.eFoundationType == EFoundationType.Stepped), model.SoilModel.GroundWaterLevel, model.SoilModel.ComputedWeight));
+               , e, SoilHeight, SoilVolume, (model.GeometryModel.eFoundationType == EFoundationType.Stepped), model.SoilModel.IsWaterLevel_z, model.SoilModel.WaterLevel_z));
 
                return Fh;
            }
@@ -293,7 +293,7 @@ namespace EC7.Calculation
 
   EC7.Models.DesignLoadsModel<EC7.Models.Load> Loads = (isDesignCasesLoads) ? model.LoadsModel.DesignLoads : model.LoadsModel.NatureLoads;
 
-  return JAFLLEMICFFHGLDHBBFCJGGFGHGLPIENMHKI(model, Loads);
+  return CollectionActionsModel(model, Loads);
  }
        }
  }

@@ -16,7 +16,7 @@ namespace EC7.Calculation
             /// such as live plus snow without dead loads or no flags at all, adds nothing.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private static void AddSafetyCombinations(ref Dictionary<int, Func<double, double, double, double, CorrelationSafetyFactors, OnActionsGEO, bool, LoadCombinationsAccording, bool, SafetyCombination>> combinations, ELimiteStateNature limitStateNature)
+            private static void FillMethodsULS610a(ref Dictionary<int, Func<double, double, double, double, CorrelationSafetyFactors, OnActionsGEO, bool, LoadCombinationsAccording, bool, SafetyCombination>> combinations, ELimiteStateNature limitStateNature)
             {
                 // Each flag is tested on its own bit, so other bits set in limitStateNature do not
                 // change the result.

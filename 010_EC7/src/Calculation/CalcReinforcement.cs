@@ -134,13 +134,13 @@ namespace EC7.Calculation {
                             ret.Add(tmp);
                         } catch (InvalidOperationException) { }
                     }
-                    // Punching shear ranks combinations by ShearForcesValid.Vz rather than by a
+                    // Punching shear ranks combinations by PunchingShearValid.VEd rather than by a
                     // bending moment.
                     if (criticalLoadCombinations == ECriticalLoadCombinationsReinforcment.RFCriticalLCforPunchingShear
                         || criticalLoadCombinations == ECriticalLoadCombinationsReinforcment.RFCriticalLoadCombinations) {
                         double min_s = _listRCLC
                             .Where(a => !a.IsCriticalLoadCombinations)
-                            .Max(a => a.ShearForcesValid.Vz);
+                            .Max(a => a.PunchingShearValid.VEd);
 
                         ReinforcementCriticalLC tmp =
                             _listRCLC
@@ -158,7 +158,7 @@ namespace EC7.Calculation {
                         try {
                             min_s = _listRCLC
                                 .Where(a => !a.IsCriticalLoadCombinations)
-                                .Min(a => a.ShearForcesValid.Vz);
+                                .Min(a => a.PunchingShearValid.VEd);
 
                             tmp = _listRCLC
                                 .Where(a => !a.IsCriticalLoadCombinations)

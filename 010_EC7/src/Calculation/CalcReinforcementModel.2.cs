@@ -30,7 +30,7 @@ namespace EC7.Calculation
                 PSC.U0_byAx = Math.Min(
                     GetU0_byAx(model.MaterialsModel.fc,
                     model.GeometryModel.lc, PSC.d), 
-                    GetPerimeter(Calc.CalcDesignParamModel.R(model, false), 0));
+                    IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO(Calc.CalcDesignParamModel.R(model, false), 0));
 
                 // This beta1 is computed before d is possibly replaced below. On the non-pile-cap
                 // path it is recomputed after the perimeters are settled; on the pile-cap path
@@ -58,7 +58,7 @@ namespace EC7.Calculation
                             // For twin columns the basic perimeter is capped by the R-based
                             // perimeter, in the same way as U0.
                             PSC.U1_byAX = Math.Min(GetU1_byAx(model.FoundationModel.fc,
-                            model.FoundationModel.lc_TwoColumn, PSC.fwd), GetPerimeter(Calc.CalcDesignParamModel.R(model, false), 0));
+                            model.FoundationModel.lc_TwoColumn, PSC.fwd), IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO(Calc.CalcDesignParamModel.R(model, false), 0));
                             PSC.R = GetPunchingShearR(model.MaterialsModel.fc,
                                     model.FoundationModel.lc_TwoColumn, PSC.fwd, PSC.d);
                         }
@@ -112,21 +112,20 @@ namespace EC7.Calculation
                 // Every result statement is read with load case Pl and key "0" from the first
                 // column load. The twin-column block also needs a second entry in
                 // CollectionColumnLoads.
-                PSC.TuA = u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuA;
+                PSC.TuA = u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").TuA;
                 if (model.GeometryModel.eConnectionType != EConnectionType.Circular)
                 {
-                    PSC.MuB = u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").MuB;
+                    PSC.MuB = u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").MuB;
 
-                    PSC.TuB = u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuB;
+                    PSC.TuB = u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").TuB;
                     // TxuA is computed from TuB and TxuB from TuA.
                     PSC.TxuA = CalcReinforcementModel.CalcPunchingShearTx(bending, model, PSC.TuB, PSC.Ws, PSC.U0_byAx, PSC.U1_byAX);
                     PSC.TxuB = CalcReinforcementModel.CalcPunchingShearTx(bending, model, PSC.TuA, PSC.Ws, PSC.U0_byAx, PSC.U1_byAX);
                 }
                 else PSC.TxuA = CalcReinforcementModel.CalcPunchingShearTx(bending, model, 0, PSC.Ws, PSC.U0_byAx, PSC.U1_byAX);
 
-                // Uses the first registered national annex that reports itself valid. First throws
-                // if none qualifies.
-                var NationalAnnex = ((EC7.NationalAnnex.NationalAnnex)Core.NationalAnnexes.First(f => f.IsValid(nameof(EC7.NationalAnnex.NationalAnnex))));
+                // Uses the national annex of the project.
+                var NationalAnnex = EC7.NationalAnnex.NationalAnnexContext.GetAnnex();
                 // Submerged caps take CRd,c from roY alone, while others also use fc, roZ, ro and
                 // d.
                 if (model.DvCapModel.Submerged)
@@ -166,35 +165,35 @@ namespace EC7.Calculation
                 PSC.VRdcStabilityCondition = PSC.VRdc / PSC.Vmin;
                 // The ternary ratios divide by TuA and TuB. A zero column force gives an infinite
                 // result or NaN rather than an exception.
-                PSC.RuABternary = u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").RуAtenary / PSC.TuA;
-                PSC.RuBternary = u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").RуBtenary / PSC.TuB;
+                PSC.RuABternary = u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").RуAtenary / PSC.TuA;
+                PSC.RuBternary = u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").RуBtenary / PSC.TuB;
 
                 // The share of the column forces carried by the first pile is taken as
                 // PileProeFx0/sumProverFx0.
-                PSC.VEdPrimA = PSC.beta1 * (u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuA *
-                        model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0 + u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuB *
+                PSC.VEdPrimA = PSC.beta1 * (u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").TuA *
+                        model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0 + u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").TuB *
                         model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0) / (PSC.U0_byAx * PSC.d);
 
                 if (model.IsTwoColumn)
                 {
 
-                    PSC.VEdBred = (u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuA * PSC.Ws +
-                        u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[1], "0").TuA * PSC.ws) /
+                    PSC.VEdBred = (u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").TuA * PSC.Ws +
+                        u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[1], "0").TuA * PSC.ws) /
                         PSC.U0B;
 
-                    PSC.VEdB = (u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuA * PSC.Ws +
-                        u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[1], "0").TuA * PSC.ws) *
+                    PSC.VEdB = (u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").TuA * PSC.Ws +
+                        u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[1], "0").TuA * PSC.ws) *
                         (PSC.Ws - 15000000) / PSC.d / Math.Max(PSC.U0B, PSC.U1B);
 
-                    PSC.VEdBtetrad = ((u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuA / 4 * PSC.Ws +
-                        u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[1], "0").TuA / 4 * PSC.Ws) *
+                    PSC.VEdBtetrad = ((u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").TuA / 4 * PSC.Ws +
+                        u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[1], "0").TuA / 4 * PSC.Ws) *
                         (!double.IsNaN(model.GeometryModel.lb) ? Math.Sqrt(model.GeometryModel.l1 * model.GeometryModel.lb / 2) : model.GeometryModel.l1) / PSC.d / PSC.U1B) + (
-                        (u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[0], "0").TuA / 4 * PSC.Ws +
-                        u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[1], "0").TuA / 4 * PSC.ws) *
+                        (u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").TuA / 4 * PSC.Ws +
+                        u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[1], "0").TuA / 4 * PSC.ws) *
                         (PSC.d - model.DvCapModel.dv) / PSC.d / Math.Max(PSC.U0B, PSC.U1B));
 
-                    PSC.VEdBtrad = (PSC.beta1 * u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[1], "0").TuA *
-                        model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0 + u.GetResultStatement(LCType.Pl, u.CollectionColumnLoads[1], "0").TuB *
+                    PSC.VEdBtrad = (PSC.beta1 * u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[1], "0").TuA *
+                        model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0 + u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[1], "0").TuB *
                         model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0) / (PSC.U0B * PSC.d);
 
                     // The governing primary stress for twin columns is the larger of the column A
@@ -204,7 +203,7 @@ namespace EC7.Calculation
                     // When both candidates are numbers the larger is used. If VEdBetter is NaN,
                     // VEdBtetrad is used. If only VEdBtetrad is NaN, the result is 0.
                     PSC.VEdPrimcond = !double.IsNaN(PSC.VEdBetter) && !double.IsNaN(PSC.VEdBtetrad) ?
-                        Calc.Max(PSC.VEdBetter, PSC.VEdBtetrad) : double.IsNaN(PSC.VEdBetter) ? PSC.VEdBtetrad : 0;
+                        Math.Max(PSC.VEdBetter, PSC.VEdBtetrad) : double.IsNaN(PSC.VEdBetter) ? PSC.VEdBtetrad : 0;
                 }
                 return PSC;
             }
@@ -221,6 +220,84 @@ namespace EC7.Calculation
                 var reinforcementCondition = new ReinforcementCondition();
                 reinforcementCondition.As_min = G(bending);
                 bending.reinforcementCondition = reinforcementCondition;
+            }
+
+            // Punching shear of EN 1992-1-1 6.4 (lengths in m, forces in kN, stresses in kPa).
+
+            /// <summary>
+            /// Basic control perimeter u1 at 2d from a c1 x c2 column (6.4.2(1)).
+            /// </summary>
+            static double GetU1_byAx(double c1, double c2, double d) => GAGKGNDJHNIMKIGAHICCLGOHLAGKHIAPHLMG(c1, c2, 2 * d);
+
+            /// <summary>
+            /// Basic control perimeter u1 at 2d from a round column or pile of diameter D.
+            /// </summary>
+            static double GetU1_byAx(double D, double d) => IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO(D / 2, 2 * d);
+
+            /// <summary>
+            /// Column periphery u0 of an interior c1 x c2 column (6.4.5(3)); d enters only for
+            /// edge columns, which a footing does not have.
+            /// </summary>
+            static double GetU0_byAx(double c1, double c2, double d) => GAGKGNDJHNIMKIGAHICCLGOHLAGKHIAPHLMG(c1, c2, 0);
+
+            /// <summary>
+            /// beta = 1 + k MEd/VEd u1/W1 for a c1 x c2 column (6.4.3(3), (6.39)), W1 of (6.41).
+            /// </summary>
+            static double GetBeta(double c1, double c2, double mEd, double d, double u1, double vEd) =>
+                1 + GetRatioCoefficient(c1, c2) * mEd / vEd * u1 / (2 * HGGPCDGPMDPECJJNGJDFLEBONCOCJJNDCHIK(c1, c2, d));
+
+            /// <summary>
+            /// beta of a square column of side c.
+            /// </summary>
+            static double GetBeta(double c, double mEd, double d, double u1, double vEd) => GetBeta(c, c, mEd, d, u1, vEd);
+
+            /// <summary>
+            /// Punching resistance of a footing at the distance a from the column face (6.4.4(2),
+            /// (6.50)): CRd,c k (100 rho fck)^(1/3) 2d/a, at least vmin 2d/a, in kPa.
+            /// </summary>
+            static double GetPunchingShearR(double fck, double a, double rho, double d)
+            {
+                double k = Math.Min(1 + Math.Sqrt(0.2 / d), 2.0);
+                double v = Math.Max(0.12 * k * Math.Pow(100 * rho * fck, 1.0 / 3.0), 0.035 * Math.Pow(k, 1.5) * Math.Sqrt(fck));
+                return v * 1000 * 2 * d / a;
+            }
+
+            /// <summary>
+            /// Column force carried into the footing by the load combination, VEd in kN.
+            /// </summary>
+            static double GetVEdLoad(UltimateLimitStateCriticalLC u, WorkModel model) =>
+                u.CurrentLC.CollectionColumnLoads.Sum(c => c.V);
+
+            /// <summary>
+            /// Area u1 d of the basic control section around a c1 x c2 column.
+            /// </summary>
+            static double GetPunchingShearVEd(double c1, double c2, double d) => GetU1_byAx(c1, c2, d) * d;
+
+            /// <summary>
+            /// Punching stress vEd = VEd / (u1 d) on the control perimeter of a pile (6.4.3(3)).
+            /// </summary>
+            static double GetPunchingShearVEd(double vEd, PileData pile, double d) => vEd / (pile.pileU1 * d);
+
+            /// <summary>
+            /// Stress share k MEd u1 / (W1 u d) that a moment Tu adds on the control perimeter
+            /// (6.4.3(3)); Ws is W1 and u the smaller of the perimeters u0 and u1.
+            /// </summary>
+            static double CalcPunchingShearTx(BendingMoments bending, WorkModel model, double tu, double ws, double u0, double u1) =>
+                GetRatioCoefficient(bending.b, bending.l1) * tu * u1 / (ws * Math.Min(u0, u1) * bending.d);
+
+            /// <summary>
+            /// Punching resistance without shear reinforcement vRd,c (6.4.4(1), (6.47)), in kPa:
+            /// CRd,c k (100 rhoL fck)^(1/3) + k1 sigmaCp, at least vmin + k1 sigmaCp, with
+            /// rhoL = sqrt(rhoX rhoY) up to 0.02, k = 1 + sqrt(200/d) up to 2 and k1 = 0.1. Its
+            /// factors are kept on the check.
+            /// </summary>
+            static double NAGFLFAAGJHBHGJPJGLABABMABACEDLIMKBC(BendingMoments bending, WorkModel model, PunchingShearCheck check, double sigmaCp)
+            {
+                check.k = Math.Min(1 + Math.Sqrt(0.2 / check.d), 2.0);
+                check.roL = Math.Min(Math.Sqrt(bending.roX * bending.roY), 0.02);
+                check.CRdc = 0.18 / bending.yc;
+                double vmin = 0.035 * Math.Pow(check.k, 1.5) * Math.Sqrt(bending.fck);
+                return (Math.Max(check.CRdc * check.k * Math.Pow(100 * check.roL * bending.fck, 1.0 / 3.0), vmin) + 0.1 * sigmaCp) * 1000;
             }
             #endregion
             #region FunctionsForHorizontalBaseSlabes

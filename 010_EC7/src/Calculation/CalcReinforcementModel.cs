@@ -51,10 +51,11 @@ namespace EC7.Calculation
                     else if (model.FoundationModel is CircularModel)
                     {
                         vn = ((CircularModel)model.FoundationModel).D;
-                        ((CircularModel)model.FoundationModel).D = Calc.CalcCircularModel.fb(model, vn, ((GeometryModel)model.FoundationModel).B1, ((TrapezoidalModel)model.FoundationModel).LL);
+                        ((CircularModel)model.FoundationModel).D = Calc.CalcCircularModel.fb(model, vn, ((GeometryModel)model.FoundationModel).B1, ((GeometryModel)model.FoundationModel).Ll);
                         bending = CalcUltimateNegativeMoment(model, u, isTwoColumn, bending);
                     }
 
+                    bending = GetFaceMoments(model, u, isTwoColumn, bending);
                     bending = CalcMinimumReinforcment(model, u, isTwoColumn, bending);
 
                     if (model.FoundationModel is TrapezoidalModel)
@@ -100,11 +101,12 @@ namespace EC7.Calculation
                     else if (model.FoundationModel is CircularModel)
                     {
                         vn = ((CircularModel)model.FoundationModel).D;
-                        ((CircularModel)model.FoundationModel).D = Calc.CalcCircularModel.fb(model, vn, ((GeometryModel)model.FoundationModel).B1, ((TrapezoidalModel)model.FoundationModel).LL);
+                        ((CircularModel)model.FoundationModel).D = Calc.CalcCircularModel.fb(model, vn, ((GeometryModel)model.FoundationModel).B1, ((GeometryModel)model.FoundationModel).Ll);
                     }
                     // Negative moments are computed while the adjusted geometry is in place, and
                     // the minimum reinforcement check follows while it is still in place, so both
                     // steps must run before the restore.
+                    bending = GetFaceMoments(model, u, isTwoColumn, bending);
                     bending = CalcUltimateNegativeMoment(model, u, isTwoColumn, bending);
 
                     bending = CalcMinimumReinforcment(model, u, isTwoColumn, bending);
@@ -131,6 +133,19 @@ namespace EC7.Calculation
             }
 
             /// <summary>
+            /// The moments at the column faces under the soil pressure of the combination, by the
+            /// shape of the footing: strip, circular, or rectangular (one or two columns).
+            /// </summary>
+            static BendingMoments GetFaceMoments(WorkModel model, UltimateLimitStateCriticalLC u, bool isTwoColumn, BendingMoments bending)
+            {
+                if (model.FoundationModel.eConnectionType == EConnectionType.Strip)
+                    return GetBendingMoments_UniqueforStripe(model, u, bending);
+                if (model.FoundationModel.eConnectionType == EConnectionType.Circular)
+                    return GetBendingMoments_UniqueforCircular(model, u, bending);
+                return GetBendingMoments_UniqueforRectangular(model, u, isTwoColumn, bending);
+            }
+
+            /// <summary>
             /// Calcul des moments ultimes négatifs
             /// </summary>
             public static BendingMoments CalcUltimateNegativeMoment(WorkModel model, UltimateLimitStateCriticalLC u, bool isTwoColumn, BendingMoments bending)
@@ -153,7 +168,7 @@ namespace EC7.Calculation
 
                 // Larger root of the quadratic. It is kept as E only when it falls inside the span
                 // from a to a + W, otherwise the smaller root is taken.
-                D = (-EMax + DeltaR.Sqrt()) / 2;
+                D = (-EMax + Math.Sqrt(DeltaR)) / 2;
 
                 if (D >= bending.a && D <= bending.a + bending.W)
                 {
@@ -161,7 +176,7 @@ namespace EC7.Calculation
                 }
                 else
                 {
-                    E = (-EMax - DeltaR.Sqrt()) / 2;
+                    E = (-EMax - Math.Sqrt(DeltaR)) / 2;
                 }
 
                 AAx = E;
@@ -207,15 +222,15 @@ namespace EC7.Calculation
                 // takes the square root of (-EMax + DeltaR).
                 if (DeltaR > 0 && D > bending.a && D < bending.a + bending.W && E >= bending.a && E <= bending.a + bending.W)
                 {
-                    AAx = ((-EMax - DeltaR.Sqrt()) / 2).Min((-EMax + DeltaR.Sqrt()) / 2);
+                    AAx = ((-EMax - Math.Sqrt(DeltaR)) / 2).AtMost((-EMax + Math.Sqrt(DeltaR)) / 2);
                 }
                 else if (DeltaR > 0 && E <= bending.a + bending.W && E >= bending.a)
                 {
-                    AAx = (-EMax - DeltaR.Sqrt()) / 2;
+                    AAx = (-EMax - Math.Sqrt(DeltaR)) / 2;
                 }
                 else if (E >= bending.a + bending.W + 0.1 && AAx > 0)
                 {
-                    AAx = (-EMax + DeltaR).Sqrt();
+                    AAx = Math.Sqrt(-EMax + DeltaR);
                 }
                 bending.MxMax = -bending.RxB * (AAx - bending.a) - (u.CurrentLC.CollectionColumnLoads[0] as ConnectionLoad).Mx - u.CurrentLC.CollectionColumnLoads[0].V * (AAx - bending.a) + bending.Cx * Math.Pow(AAx, 2) / 2 + bending.RyB * Math.Pow(AAx, 3) / 6;
                 // Max throws if MyM is empty. This happens when the loop above added nothing and
@@ -287,9 +302,9 @@ namespace EC7.Calculation
                     {
                         var ReinforcmentParameters = ((model as Models.AbWorkModel).FoundationModel as Models.StripModel).ReinforcementParamModel.ReinforcementParameters;
                         // An explicitly assigned provided area takes precedence over the value
-                        // computed from the selected reinforcement. The casts require a StripModel
-                        // with transverse parameters.
-                        bending.Asxprov = (ReinforcmentParameters.AsxStatusProvAssigned? ReinforcmentParameters.AsxProvided : ReinforcmentParameters.SelectorProv.SelectedClone.FcDProduct(((ReinforcementParamTransverse)ReinforcmentParameters).AsxStatusProv,((ReinforcementParamTransverse)ReinforcmentParameters).AxProv,LoadEffect.DesignSituation_DS)) ;
+                        // computed from the selected reinforcement (the bottom x bars). The cast
+                        // requires a StripModel.
+                        bending.Asxprov = (ReinforcmentParameters.AsxStatusProvAssigned? ReinforcmentParameters.AsxProvided : AsprovBotX(model) * 100) ;
                         bending.IsMxXreqfailed = bending.MxM.Max(variable => variable) / 5 < bending.Asx;
                     }
                     else
@@ -309,6 +324,42 @@ namespace EC7.Calculation
             }
 
             #endregion
+        }
+
+        /// <summary>
+        /// Dimensions of a trapezoidal pad used by the reinforcement calculation.
+        /// </summary>
+        public static class CalcTrapezoidalModel
+        {
+            /// <summary>
+            /// Breadth of the pad at the column face on the B2 side: the breadth varies linearly
+            /// from b1 (x = 0) to b2 (x = ll) along the length, and the face stands at
+            /// x = ll/2 + ex1 + l1/2. Example: b1 = 2, b2 = 1, ll = 3, ex1 = 0, l1 = 0.4 give 1.43.
+            /// </summary>
+            public static double fb(WorkModel model, double b2, double b1, double ll)
+            {
+                double x = ll / 2 + model.FoundationModel.ex1 + model.FoundationModel.l1 / 2;
+                return b1 + (b2 - b1) * x / ll;
+            }
+        }
+
+        /// <summary>
+        /// Dimensions of a circular pad used by the reinforcement calculation.
+        /// </summary>
+        public static class CalcCircularModel
+        {
+            /// <summary>
+            /// Breadth of a pad of diameter d at the column face: the chord 2 sqrt(R^2 - s^2) at
+            /// s = |ex1| + half the column (r1 for a round column, l1/2 otherwise), 0 beyond the
+            /// edge. b1 and ll, the trapezoid's breadth and length, do not enter for a circle.
+            /// </summary>
+            public static double fb(WorkModel model, double d, double b1, double ll)
+            {
+                var g = model.FoundationModel;
+                double s = Math.Abs(g.ex1) + (g.isCircCol ? g.r1 : g.l1 / 2);
+                double r = d / 2;
+                return s < r ? 2 * Math.Sqrt(r * r - s * s) : 0;
+            }
         }
     }
 }

@@ -181,10 +181,14 @@ namespace EC7.Calculation
                 resultSettlement.Ss = resultSettlement.StressesSettlement.Sum(x => x.Ss);
 
                 resultSettlement.S = resultSettlement.Sc + resultSettlement.Ss;
+                // Checked against the allowed settlement of the soil model [mm].
+                resultSettlement.SLimit = resultSettlement.Sallow = work.SoilModel.Sallow;
+                resultSettlement.SConditionCalc = ToMilli(resultSettlement.S);
 
                 // With a zero limit the ratio is set to 100 rather than dividing by zero.
                 resultSettlement.SCheckPercentage = resultSettlement.SLimit != 0 ? resultSettlement.SConditionCalc / resultSettlement.SLimit : 100;
                 resultSettlement.SCondition = resultSettlement.SConditionCalc < resultSettlement.SLimit;
+                resultSettlement.SProportion = resultSettlement.SCheckPercentage;
 
                 return resultSettlement;
             }

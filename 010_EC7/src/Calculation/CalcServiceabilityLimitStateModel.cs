@@ -38,8 +38,8 @@ namespace EC7.Calculation
                     foreach (UltimateLimitStateCriticalLC item in uls.Where(x => x.OverTurningValid == true).ToList())
                     {
                         ServiceabilityLimitStateCriticalLC serviceabilityLimitState = new ServiceabilityLimitStateCriticalLC();
-                        serviceabilityLimitState.SettlementValid = CalcULS(model, item);//判断变形是否满足要求
-                        serviceabilityLimitState.DifferentialSettlementValid = CalcDifferentialSettlement(model, item);//判断差异沉降是否满足要求
+                        serviceabilityLimitState.SettlementValid = CalculateSettlement(model, item);//判断变形是否满足要求
+                        serviceabilityLimitState.DifferentialSettlementValid = DifferentialSettlement(model, item);//判断差异沉降是否满足要求
                         serviceabilityLimitState.CurrentLC = item.CurrentLC;                   //当前验算荷载组合信息
                         UltimateResults.Add(serviceabilityLimitState);
                     }
@@ -52,7 +52,7 @@ namespace EC7.Calculation
                     // The settlement-check entry is the first combination that passes the
                     // differential settlement check, in ultimate-state order. First throws if none
                     // passes, so the catch returns whatever is already in result.
-                    CriticalLCOptimalS = UltimateResults.Where(x => x.DifferentialSettlementValid).Select(x => x).First();
+                    CriticalLCOptimalS = UltimateResults.Where(x => x.DifferentialSettlementValid.SCondition).Select(x => x).First();
                     CriticalLCOptimalS.CriticalLoadCombinations = ECriticalLoadCombinationsServiceability.SLSCriticalLCforSettlementcheck;
                     result.Add(CriticalLCOptimalS);
                     UltimateResults.Min(x => x.DifferentialSettlement);
@@ -61,7 +61,7 @@ namespace EC7.Calculation
                     var CriticalLCOptimalDifferentialS = new ServiceabilityLimitStateCriticalLC();
                     // The differential-settlement entry is the first combination that passes the
                     // settlement check. If none passes, only the settlement entry is returned.
-                    CriticalLCOptimalDifferentialS = UltimateResults.Where(x => x.SettlementValid).Select(x => x).First();
+                    CriticalLCOptimalDifferentialS = UltimateResults.Where(x => x.SettlementValid.SCondition).Select(x => x).First();
                     CriticalLCOptimalDifferentialS.CriticalLoadCombinations = ECriticalLoadCombinationsServiceability.SLSCriticalLCforDifferentialSettlementcheck;
                     result.Add(CriticalLCOptimalDifferentialS);
                     return result;

@@ -20,7 +20,7 @@ namespace EC7.Calculation
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private static double ComputeVolume(double H_Hc, double Dc)
 			{
-				return H_Hc / 12 * (H_Hc / AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(Dc) + alv(alq(H_Hc, 2) / alq(Dc, 2) - 12));
+				return H_Hc / 12 * (H_Hc / Math.Abs(Dc) + Math.Sqrt(Math.Pow(H_Hc, 2) / Math.Pow(Dc, 2) - 12));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -34,7 +34,7 @@ namespace EC7.Calculation
 			{
 				// Square root of the sum of squares of two moment sums: a*b + d + g*i along one
 				// axis and a*c + e + h*i along the other. E.g. sums 3 and 4 give 5.
-				return Math.Pow(alq(a * b + d + g * i, 2) + alq(a * c + e + h * i, 2), 0.5);
+				return Math.Pow(Math.Pow(a * b + d + g * i, 2) + Math.Pow(a * c + e + h * i, 2), 0.5);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -76,13 +76,13 @@ namespace EC7.Calculation
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private static double CombineFour(double d, double b, double h, double c)
 			{
-				return alr(d, alr(b, alr(h, c)));
+				return Math.Min(d, Math.Min(b, Math.Min(h, c)));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private static double CombineFourSecond(double lagT, double ht, double l1, double b1)
 			{
-				return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(lagT, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(ht, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(l1, b1)));
+				return Math.Max(lagT, Math.Max(ht, Math.Max(l1, b1)));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -90,7 +90,7 @@ namespace EC7.Calculation
 			{
 				// Dc, tw and (Dc^2 + 12*Hc^2) all divide; a zero in any of them yields infinity or
 				// NaN.
-				return 12 * Ncqdim / (Dc * tw) * (Dc + 2 * Hc) / (alq(Dc, 2) + 12 * alq(Hc, 2));
+				return 12 * Ncqdim / (Dc * tw) * (Dc + 2 * Hc) / (Math.Pow(Dc, 2) + 12 * Math.Pow(Hc, 2));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -121,7 +121,7 @@ namespace EC7.Calculation
 			private static double QuLim(double k, double q, double He, double Dc)
 			{
 				// Math.Abs makes the result non-negative whatever the sign of k - 2*f(q).
-				return Math.Abs(3 * (k - 2 * AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(q)) / (2 * (Dc + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(He))));
+				return Math.Abs(3 * (k - 2 * Math.Abs(q)) / (2 * (Dc + Math.Abs(He))));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -141,7 +141,7 @@ namespace EC7.Calculation
 			{
 				// c over pi*d^3/4 is c divided by the section modulus of a circle when d is its
 				// radius (pi*r^3/4). CircularStressMax adds the same term.
-				return a / b - c / (Math.PI * alq(d, 3) / 4);
+				return a / b - c / (Math.PI * Math.Pow(d, 3) / 4);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -155,7 +155,7 @@ namespace EC7.Calculation
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private static double CircularStressMax(double a, double b, double c, double d)
 			{
-				return a / b + c / (Math.PI * alq(d, 3) / 4);
+				return a / b + c / (Math.PI * Math.Pow(d, 3) / 4);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -43,11 +43,11 @@ namespace EC7.Calculation
                 if (lay.Isincohesion)
                 {
                     // When no Concrete is selected, the value falls back to 24.53. Otherwise it is
-                    // sigma_cm scaled by 1000 and then divided by 200; for example, sigma_cm 5
-                    // gives 25.
-                    double c = ((wm.GeometryModel.ConcreteMaterial as Selector<Material>).Selected as Concrete) == null ? 24.53 : (((wm.GeometryModel.ConcreteMaterial as Selector<Material>).Selected as Concrete).sigma_cm * 1000) / 200;
+                    // the concrete's unit weight, SelfWeight divided by 1000 (as Qswt reads it); for
+                    // example, 25000 gives 25.
+                    double c = ((wm.GeometryModel.ConcreteMaterial as Selector<Material>).Selected as Material) == null ? 24.53 : (double)((wm.GeometryModel.ConcreteMaterial as Selector<Material>).Selected as Material).SelfWeight / 1000;
                     
-                    double Fswt = CalcLoadsModel.CalcFswt(
+                    double Fswt = CalcLoadsModel.Fswt(
                         c,
                         wm.FoundationModel);
 
@@ -60,7 +60,7 @@ namespace EC7.Calculation
                             e.ey,
                             l.CollectionColumnLoads[0].QxD,
                             Calc.CalcDesignParamModel.B(wm, e.EccentricityType),
-                            (wm.FoundationModel as SoilModel).FormationLevel_z
+                            wm.SoilModel.FormationLevel_z
                               + Calc.CalcDesignParamModel.h(wm, e.EccentricityType),
                             Fswt)
                         );
@@ -87,7 +87,7 @@ namespace EC7.Calculation
                 check.Mysw = CalcLoadsModel.CalcMysw(CalcDesignParamModel.B(wm, e.EccentricityType),
                     CalcDesignParamModel.L(wm, e.EccentricityType),
                     lay.Gammakr,
-                    (wm.FoundationModel as SoilModel).FormationLevel_z
+                    wm.SoilModel.FormationLevel_z
                                   + wm.GeometryModel.h,
                     sets.actionsGEO,
                     CalcDesignParamModel.L(wm, e.EccentricityType));
@@ -103,13 +103,13 @@ namespace EC7.Calculation
                     CalcDesignParamModel.L(wm, e.EccentricityType),
                     IsMasonry ? 0 : wm.GeometryModel.ex1,
                     wm.GeometryModel.ex2,
-                    (wm.FoundationModel as SoilModel).FormationLevel_z
+                    wm.SoilModel.FormationLevel_z
                                  + wm.GeometryModel.h);
 
                 check.Rpqd = CalcLoadsModel.CalcRpqd(Calc.CalcDesignParamModel.B(wm, e.EccentricityType),
                     CalcDesignParamModel.L(wm, e.EccentricityType),
                     lay.Gammakr,
-                    (wm.FoundationModel as SoilModel).FormationLevel_z
+                    wm.SoilModel.FormationLevel_z
                                   + wm.GeometryModel.h,
                     sets.actionsGEO,
                     Calc.CalcDesignParamModel.B(wm, e.EccentricityType));
@@ -165,7 +165,7 @@ namespace EC7.Calculation
                     CalcDesignParamModel.B(wm, eccentricity.EccentricityType),
                     CalcDesignParamModel.L(wm, eccentricity.EccentricityType),
                     CalcLoadsModel.Fswt(25.53, wm.FoundationModel),
-                    (wm.FoundationModel as SoilModel).FormationLevel_z
+                    wm.SoilModel.FormationLevel_z
                                  + wm.GeometryModel.h,
                     set.actionsGEO,
                     CalcDesignParamModel.L(wm, eccentricity.EccentricityType));
@@ -174,9 +174,9 @@ namespace EC7.Calculation
                 result.Maxial = CalcLoadsModel.CalcMaxial(
                     wm.GeometryModel.S,
                     CalcLoadsModel.Qswt(wm),
-                    (wm.FoundationModel as SoilModel).FormationLevel_z
+                    wm.SoilModel.FormationLevel_z
                             + wm.GeometryModel.h,
-                    set.actionsGEO.factors.YnRmax,
+                    Math.Max(set.factors.YRv, set.factors.YRh),
                     CalcDesignParamModel.R(wm, eccentricity.EccentricityType));
 
                 // Overturning Moment Due to Horizontal Force At Pile Cap
@@ -189,17 +189,17 @@ namespace EC7.Calculation
 
                 // Overturning Moment Due to Axial Force
                 result.Mxay = CalcLoadsModel.CalcMxay(
-                    wm.FoundationModel as SoilModel,
+                    wm.SoilModel,
                     wm.GeometryModel.S,
-                    set.actionsGEO.factors.YnRmax,
+                    Math.Max(set.factors.YRv, set.factors.YRh),
                     CalcDesignParamModel.R(wm, eccentricity.EccentricityType));
 
                 // Moment Resistance Pile Cap
                 result.MxO = CalcLoadsModel.CalcMxO(
                     CalcDesignParamModel.B(wm, eccentricity.EccentricityType),
                     CalcDesignParamModel.L(wm, eccentricity.EccentricityType),
-                    CalcLoadsModel.CalcFswt(25.53, wm.FoundationModel),
-                    (wm.FoundationModel as SoilModel).FormationLevel_z + wm.GeometryModel.h,
+                    CalcLoadsModel.Fswt(25.53, wm.FoundationModel),
+                    wm.SoilModel.FormationLevel_z + wm.GeometryModel.h,
                     set.actionsGEO,
                     CalcDesignParamModel.B(wm, eccentricity.EccentricityType));
 
@@ -210,7 +210,7 @@ namespace EC7.Calculation
 
                     // The "as" cast yields null if CalcModel returns another type, and the next
                     // line would then throw.
-                    EC7.Models.DesignLargeLoadEccentricity loadEccentricity = CalcDesignParamModel.CalcModel(wm, load, eccentricity.IsBaseReaction) as EC7.Models.DesignLargeLoadEccentricity;
+                    EC7.Models.DesignLargeLoadEccentricity loadEccentricity = CalcDesignParamModel.GetDesignLargeLoadEccentricity(wm, load, eccentricity.IsBaseReaction) as EC7.Models.DesignLargeLoadEccentricity;
                     result.MxO = loadEccentricity.MyO - loadEccentricity.MyOsoil;
 
                     result.MxOsoil = loadEccentricity.MyOsoil;
@@ -256,9 +256,9 @@ namespace EC7.Calculation
             /// Despite its name, this method only writes layer.HyT. It mutates the SoilLayer passed
             /// in, using a fixed 1000 for the self-weight input.
             /// </summary>
-            private static void CalcMysw(WorkModel wm, EEccentricity caclType, SoilLayer layer)
+            private static void CalcMysw(WorkModel wm, bool caclType, SoilLayer layer)
             {
-                double Fswt = CalcLoadsModel.CalcFswt(1000, wm.FoundationModel);
+                double Fswt = CalcLoadsModel.Fswt(1000, wm.FoundationModel);
                 layer.HyT = CalcLoadsModel.CalcHyT(
                     CalcDesignParamModel.B(wm, caclType),
                     CalcDesignParamModel.L(wm, caclType),

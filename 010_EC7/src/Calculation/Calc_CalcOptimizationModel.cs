@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using EC7.Models;
 
 namespace EC7.Calculation
@@ -11,6 +12,83 @@ namespace EC7.Calculation
         /// </summary>
         public static partial class CalcOptimizationModel
         {
+            /// <summary>
+            /// Dimension optimisation run by ProjectData.Calculate. While the largest check ratio of
+            /// the critical load combinations is above 1, the foundation grows by the increment step
+            /// of the design parameters; each tried state is logged. Past 100 steps the first
+            /// dimensions are put back and warning 8 (optimisation stopped) is set.
+            /// </summary>
+            public static OptimizationModal CalcOptimization(WorkModel model, CalculationType calculationType)
+            {
+                List<OptimizationModal> optimization = new List<OptimizationModal>();
+                OptimizationModal optimizationModel = new OptimizationModal();
+                DesignOptimization settings = model.DesignParamModel?.Optimization;
+                CreateOptimizationData(model, optimizationModel);
+                double ratio = GetMaxProportion(model, calculationType);
+                if (settings == null || !settings.ConsiderOptimization || !(settings.IncresementStep > 0) || !(ratio > 1))
+                    return optimizationModel;
+
+                double GRAD = settings.IncresementStep;
+                while (ratio > 1)
+                {
+                    AddToOptimizationData(model, optimization, optimizationModel);
+                    if (GetVariantCount(optimization) > 100)
+                    {
+                        AddBackMainDimensions(model, optimization[0]);
+                        SetWarnings(8);
+                        return optimizationModel;
+                    }
+                    if (model.FoundationModel.eConnectionType == EConnectionType.Circular)
+                        ChangeDimensionCircular(model, GRAD, false);
+                    else if (settings.ConstantVolume)
+                        ChangeThickness(model, optimization[0], GRAD);
+                    else if (settings.RestrictionInOneWay)
+                        ChangeDimensionsWidthFirst(model, GRAD, false);
+                    else
+                    {
+                        ChangeDimensionW(model, GRAD, false);
+                        if (model.FoundationModel.eConnectionType != EConnectionType.Strip)
+                            ChangeDimensionL(model, GRAD, false);
+                        ChangeDimensionH(model, GRAD, false);
+                    }
+                    ratio = GetMaxProportion(model, calculationType);
+                }
+                AddToOptimizationData(model, optimization, optimizationModel);
+                optimizationModel.IsOptimization = ratio <= 1;
+                return optimizationModel;
+            }
+
+            /// <summary>
+            /// Largest ratio of the checks of the calculation type (SLS: settlement and differential
+            /// settlement; otherwise bearing, sliding, overturning and uplift); NaN when no critical
+            /// load combination is found.
+            /// </summary>
+            private static double GetMaxProportion(WorkModel model, CalculationType calculationType)
+            {
+                double max = double.NaN;
+                if (calculationType == CalculationType.SLS)
+                {
+                    foreach (ServiceabilityLimitStateCriticalLC lc in CalcServiceabilityLimitStateModel.CriticalLoadCombination(model) ?? new List<ServiceabilityLimitStateCriticalLC>())
+                    {
+                        object settlement = GetSettlementValid(lc), differential = GetDifferentialSettlementValid(lc);
+                        max = Math.Max(double.IsNaN(max) ? 0 : max, Math.Max(settlement == null ? 0 : GetSettlementProportion(settlement),
+                            differential == null ? 0 : GetDifferentialSettlementProportion(differential)));
+                    }
+                    return max;
+                }
+                foreach (UltimateLimitStateCriticalLC lc in CalcUltimaLimitStateModel.CriticalLoadCombination(model) ?? new List<UltimateLimitStateCriticalLC>())
+                {
+                    object substrata = GetLayeredSubstrata(lc), overturning = GetOverturningCheck(lc), uplift = GetFailureByUplift(lc);
+                    double value = Math.Max(GetMaxSlidingHd(lc), Math.Max(GetMaxSlidingHxd(lc), GetMaxSlidingHyd(lc)));
+                    if (substrata != null) value = Math.Max(value, GetQultProportion(substrata));
+                    if (overturning != null)
+                        value = Math.Max(value, Math.Max(GetMOverturningProportion(overturning), Math.Max(GetMxOverturningProportion(overturning), GetMyOverturningProportion(overturning))));
+                    if (uplift != null) value = Math.Max(value, GetVdstdProportion(uplift));
+                    max = Math.Max(double.IsNaN(max) ? 0 : max, value);
+                }
+                return max;
+            }
+
             /// <summary>
             /// 幅を優先した寸法の修正
             /// Modification of dimensions, width first

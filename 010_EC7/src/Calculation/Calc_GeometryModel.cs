@@ -1,11 +1,8 @@
 using System;
 using ViewModels = EC7.ViewModels;
 using Models = EC7.Models;
-using System.Windows.Media.Media3D;
-using System.Windows.Markup;
 using System.ComponentModel.DataAnnotations;
 using VM = EC7.ViewModels;
-using System.Drawing.Printing;
 
 namespace EC7.Calculation
 {
@@ -39,16 +36,16 @@ namespace EC7.Calculation
                 /// <returns>The validation result</returns>
                 public static ValidationResult IsRValid(Object value, ValidationContext validationContext)
                 {
-                    // Wrapping IsRConditionMet in a delegate fixes its signature at five doubles
+                    // Wrapping IsCornerInsideCircle in a delegate fixes its signature at five doubles
                     // in and a bool out.
-                    var func = new Func<double, double, double, double, double, bool>(IsRConditionMet);
+                    var func = new Func<double, double, double, double, double, bool>(IsCornerInsideCircle);
 
                     bool result = false;
                     VM.GeometryDataViewModel _gmd = validationContext.ObjectInstance as VM.GeometryDataViewModel;
 
                     // The check runs only while IsLoad is set and the view model's selected type
                     // is CircPadOne; every other case passes.
-                    if (!IsLoad || _gmd.SelectedType != VM.SelectionTypes.CircPadOne)
+                    if (!IsLoad || _gmd.Type != VM.SelectionTypes.CircPadOne)
                     {
                         result = true;
                     }
@@ -68,40 +65,40 @@ namespace EC7.Calculation
                         {
                             value1 = (double)value;
                             value2 = _gmd.ex1;
-                            value3 = _gmd.c1;
+                            value3 = _gmd.l1;
                             value4 = _gmd.ey;
                             value5 = _gmd.b1;
                         }
                         else if (name == "UNREADABLE_STRING_2660")
                         {
-                            value1 = _gmd.efyToF1;
+                            value1 = _gmd.R;
                             value2 = (double)value;
-                            value3 = _gmd.c1;
-                            value4 = _gmd.d1;
+                            value3 = _gmd.l1;
+                            value4 = _gmd.ey;
                             value5 = _gmd.b1;
                         }
                         else if (name == "UNREADABLE_STRING_2670")
                         {
-                            value1 = _gmd.efyToF1;
+                            value1 = _gmd.R;
                             value2 = _gmd.ex1;
                             value3 = (double)value;
-                            value4 = _gmd.d1;
+                            value4 = _gmd.ey;
                             value5 = _gmd.b1;
                         }
                         else if (name == "UNREADABLE_STRING_2678")
                         {
-                            value1 = _gmd.efyToF1;
+                            value1 = _gmd.R;
                             value2 = _gmd.ex1;
-                            value3 = _gmd.c1;
+                            value3 = _gmd.l1;
                             value4 = (double)value;
                             value5 = _gmd.b1;
                         }
                         else if (name == "UNREADABLE_STRING_2686")
                         {
-                            value1 = _gmd.efyToF1;
+                            value1 = _gmd.R;
                             value2 = _gmd.ex1;
-                            value3 = _gmd.c1;
-                            value4 = _gmd.d1;
+                            value3 = _gmd.l1;
+                            value4 = _gmd.ey;
                             value5 = (double)value;
                         }
 
@@ -116,7 +113,7 @@ namespace EC7.Calculation
 
                     // The error is attached to the edited member only, so the view marks just that
                     // field.
-                    return result ? ValidationResult.Success : new ValidationResult(GetErrorMessage(), new[] { validationContext.MemberName });
+                    return result ? ValidationResult.Success : new ValidationResult(Properties.Resources.Validation_AreaOutsideFoundation, new[] { validationContext.MemberName });
                 }
             }
 

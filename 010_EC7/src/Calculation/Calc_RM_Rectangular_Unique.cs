@@ -26,21 +26,21 @@ namespace EC7.Calculation
                 double polygonArea = 0;
                 Point? centroid;
 
-                var reinforcement = (DesignReinforcementParameters)model.ReinforcementModel.DesignParameters;
+                var reinforcement = (DesignReinforcementParameters)model.ReinforcementParamModel.ReinforcementParameters;
                 var phi = reinforcement.BotXDiam;
                 var phiTopX = reinforcement.TopXDiam;
                 var phi2 = reinforcement.BotYDiam;
                 var phiTopY = reinforcement.TopYDiam;
-                var cover = reinforcement.Cover;
+                var cover = reinforcement.Cnom;
 
                 var geometry = (GeometryModel)model.FoundationModel;
                 var Lg = geometry.L;
                 var xMid = geometry.L / 2.0;
                 var Bg = geometry.B;
                 var yMid = geometry.B / 2.0;
-                var halfA1 = geometry.a1 / 2.0;
+                var halfA1 = geometry.l1 / 2.0;
                 var halfB1 = geometry.b1 / 2.0;
-                var halfA2 = geometry.a2 / 2.0;
+                var halfA2 = geometry.l2 / 2.0;
                 var halfB2 = geometry.b2 / 2.0;
                 var ex1 = geometry.ex1;
                 var ex2 = geometry.ex2;
@@ -54,11 +54,11 @@ namespace EC7.Calculation
                 #endregion
 
                 #region Pressures
-                var q1 = u.SoilPressure.Q1;
-                var q2 = u.SoilPressure.Q2;
-                var q3 = u.SoilPressure.Q3;
-                var q4 = u.SoilPressure.Q4;
-                var qd = u.SoilPressure.QMax;
+                var q1 = u.Stresses_distribution.q1;
+                var q2 = u.Stresses_distribution.q2;
+                var q3 = u.Stresses_distribution.q3;
+                var q4 = u.Stresses_distribution.q4;
+                var qd = u.Stresses_distribution.qmax;
                 var L = Calc.CalcDesignParamModel.L(model, false);
                 var B = Calc.CalcDesignParamModel.B(model, false);
 
@@ -165,8 +165,8 @@ namespace EC7.Calculation
                 #region Moments at step faces
                 if (geometry.FoundationType == EFoundationType.Stepped)
                 {
-                    var stepL = geometry.aStep;
-                    var stepB = geometry.bStep;
+                    var stepL = geometry.L1;
+                    var stepB = geometry.B1;
                     // The step is centred on the span, measured from the left column face.
                     var stepLeft = topLeft.X + (span - stepL) / 2.0;
                     var stepRight = stepLeft + stepL;
@@ -271,7 +271,7 @@ namespace EC7.Calculation
                 if (geometry.FoundationType == EFoundationType.Stepped)
                 {
                     bending.MminX = 0;
-                    var dStep = geometry.hStep - bending.a1x;
+                    var dStep = geometry.h1 - bending.a1x;
                     bending.d2x = dStep;
                     bending.dx = dStep;
                 }
@@ -284,6 +284,39 @@ namespace EC7.Calculation
 
                 // The remaining bending results are filled in from the values set here.
                 return CompleteBendingMoments(model, u, isTwoColumn, bending);
+            }
+
+            /// <summary>
+            /// Completes a bending check from the face moments and depths set by the caller: the
+            /// steel required by simple bending of EN 1992-1-1 in both directions (SimpleBending),
+            /// the minimum steel of 9.2.1.1(1), max(0.26 fctm/fyk, 0.0013) b d with
+            /// fctm = 0.30 fck^(2/3), the steel the chosen bars provide (top bars as the negative
+            /// layer of a twin-column footing), and the ratio and condition of each direction.
+            /// Areas follow the provided-steel convention of CalcMinimumReinforcment (x 100).
+            /// </summary>
+            static BendingMoments CompleteBendingMoments(WorkModel model, UltimateLimitStateCriticalLC u, bool isTwoColumn, BendingMoments bending)
+            {
+                bending.StressesDistribution = u.Stresses_distribution;
+                SimpleBending.ULSDesignCalcSimpleBending(bending, model);
+
+                double fctm = 0.30 * Math.Pow(bending.fck, 2.0 / 3.0);
+                bending.Asmin = Math.Max(0.26 * fctm / bending.fyk, 0.0013) * Math.Max(bending.dx, bending.dy) * 100;
+
+                bending.Asxprov = AsprovBotX(model) * 100;
+                bending.Asyprov = AsprovBotY(model) * 100;
+                if (isTwoColumn)
+                {
+                    bending.Asxnegprov = AsprovToptX(model) * 100;
+                    bending.Asynegprov = AsprovTopY(model) * 100;
+                }
+
+                double asx = Math.Max(bending.Asxreq, bending.Asmin);
+                double asy = Math.Max(bending.Asyreq, bending.Asmin);
+                bending.AsxreqProportion = asx / bending.Asxprov * 100;
+                bending.AsyreqProportion = asy / bending.Asyprov * 100;
+                bending.AsxreqCondition = bending.Asxprov >= asx;
+                bending.AsyreqCondition = bending.Asyprov >= asy;
+                return bending;
             }
         }
     }

@@ -25,14 +25,14 @@ namespace EC7.Calculation
 
                 var B = CalcDesignParamModel.L(m, l.IsBaseReaction);
                 var L = CalcDesignParamModel.B(m, l.IsBaseReaction);
-                var dN1 = GetNormalForce(0, load, m);
+                var dN1 = CalcLoadsModel.V(0, load, m);
 
-                c.S = LMHEDEKCLHJEJIKJJCLGPNCFPBBDJBHNAFEA.Invoke(L, l.eTy);
-                c.tan_alpha = JDOGKDJJMBEAKNPIGAAMBDKMFPGKLAEEKEKD.Invoke(B, l.eTx, l.eTy, c.S);
-                c.P1 = MCJJLBMBKGOAHIPFJDECFLPOIALHMDCPOEAP.Invoke(dN1, L, c.tan_alpha, c.S);
-                c.P2 = OMLJMGCFCJHNBKJIKDJKCEJMCPJGOKDPHDJG.Invoke(c.P1, c.S, L);
-                c.DisX1 = GGIFGKGLMGNBLCCIMHNHCBKKIGBFEMGLPGOG.Invoke(c.S, L, c.tan_alpha);
-                c.DisX2 = OKNIABNLBAOIFGOFFFHOCFHEDCINMMNNKFLD.Invoke(c.S, L, c.tan_alpha);
+                c.S = ComputeVolume(L, l.eTy);
+                c.tan_alpha = QuLim(B, l.eTx, l.eTy, c.S);
+                c.P1 = DistributedPressure(dN1, L, c.tan_alpha, c.S);
+                c.P2 = ReducedReaction(c.P1, c.S, L);
+                c.DisX1 = MomentPlus(c.S, L, c.tan_alpha);
+                c.DisX2 = MomentMinus(c.S, L, c.tan_alpha);
 
                 // Contact length of a triangular pressure block, 3·(B/2 − |eTx|). Example: B = 2,
                 // eTx = 0.2 gives lc = 3 − 0.6 = 2.4. It reaches zero at |eTx| = B/2, and qm then
@@ -102,8 +102,8 @@ namespace EC7.Calculation
 
                 // qmin and qmax are taken after the reassignment, so they include the zeroed
                 // corners.
-                a.qmin = JDPKPPEDCNPMPKDLBCHKDBACIBHDNOBFDKFF.Invoke(a.q1, a.q2, a.q3, a.q4);
-                a.qmax = COHILJEFMLOKHDNBJOBKNELOKCNLMEJGCMHJ.Invoke(a.q1, a.q2, a.q3, a.q4);
+                a.qmin = CombineFour(a.q1, a.q2, a.q3, a.q4);
+                a.qmax = CombineFourSecond(a.q1, a.q2, a.q3, a.q4);
                 a.alpha = Math.Atan(c.tan_alpha);
                 a.beta = (0d);
                 // Marks the result as an x-direction case, with beta fixed at zero.
@@ -125,14 +125,14 @@ namespace EC7.Calculation
 
                 var B = CalcDesignParamModel.L(m, l.IsBaseReaction);
                 var L = CalcDesignParamModel.B(m, l.IsBaseReaction);
-                var dN1 = GetNormalForce(0, load, m);
+                var dN1 = CalcLoadsModel.V(0, load, m);
 
-                c.t = LMHEDEKCLHJEJIKJJCLGPNCFPBBDJBHNAFEA.Invoke(B, l.eTx);
-                c.tan_beta = JDOGKDJJMBEAKNPIGAAMBDKMFPGKLAEEKEKD.Invoke(L, l.eTy, l.eTx, c.t);
-                c.P1 = MCJJLBMBKGOAHIPFJDECFLPOIALHMDCPOEAP.Invoke(dN1, B, c.tan_beta, c.t);
-                c.P4 = OMLJMGCFCJHNBKJIKDJKCEJMCPJGOKDPHDJG.Invoke(c.P1, c.t, m.FoundationModel.L);
-                c.DisY1 = GGIFGKGLMGNBLCCIMHNHCBKKIGBFEMGLPGOG.Invoke(c.t, B, c.tan_beta);
-                c.DisY2 = OKNIABNLBAOIFGOFFFHOCFHEDCINMMNNKFLD.Invoke(c.t, B, c.tan_beta);
+                c.t = ComputeVolume(B, l.eTx);
+                c.tan_beta = QuLim(L, l.eTy, l.eTx, c.t);
+                c.P1 = DistributedPressure(dN1, B, c.tan_beta, c.t);
+                c.P4 = ReducedReaction(c.P1, c.t, m.FoundationModel.L);
+                c.DisY1 = MomentPlus(c.t, B, c.tan_beta);
+                c.DisY2 = MomentMinus(c.t, B, c.tan_beta);
 
                 // Same as the x case, with the roles of B and L swapped: 3·(L/2 − |eTy|), and qm
                 // divides by lc·B.
@@ -197,8 +197,8 @@ namespace EC7.Calculation
 
                 // qmin and qmax are taken after the reassignment, so they include the zeroed
                 // corners.
-                a.qmin = JDPKPPEDCNPMPKDLBCHKDBACIBHDNOBFDKFF.Invoke(a.q1, a.q2, a.q3, a.q4);
-                a.qmax = COHILJEFMLOKHDNBJOBKNELOKCNLMEJGCMHJ.Invoke(a.q1, a.q2, a.q3, a.q4);
+                a.qmin = CombineFour(a.q1, a.q2, a.q3, a.q4);
+                a.qmax = CombineFourSecond(a.q1, a.q2, a.q3, a.q4);
                 // Marks the result as a y-direction case, with alpha fixed at zero.
                 a.alpha = 0d;
                 a.beta = Math.Atan(c.tan_beta);
@@ -220,20 +220,20 @@ namespace EC7.Calculation
 
                 var B = CalcDesignParamModel.L(m, l.IsBaseReaction);
                 var L = CalcDesignParamModel.B(m, l.IsBaseReaction);
-                var dN1 = GetNormalForce(0, load, m);
+                var dN1 = CalcLoadsModel.V(0, load, m);
                 // Sum of relative eccentricities. Example: eTx = 0.2 on B = 2 and eTy = 0.1 on L =
                 // 2 give 0.1 + 0.05 = 0.15.
                 var dN2 = Math.Abs(l.eTx) / B + Math.Abs(l.eTy) / L;
 
-                c.S = LMHEDEKCLHJEJIKJJCLGPNCFPBBDJBHNAFEA.Invoke(L, l.eTy);
-                c.t = LMHEDEKCLHJEJIKJJCLGPNCFPBBDJBHNAFEA.Invoke(B, l.eTx);
-                c.tan_alpha = JDOGKDJJMBEAKNPIGAAMBDKMFPGKLAEEKEKD.Invoke(B, l.eTx, l.eTy, c.S);
-                c.tan_beta = JDOGKDJJMBEAKNPIGAAMBDKMFPGKLAEEKEKD.Invoke(L, l.eTy, l.eTx, c.t);
-                c.P1 = MEBMNLMCDIBJPPHHMDNBMDFMJJLHJNCIFGBF.Invoke(dN1, l.A, dN2);
-                c.P2 = OMLJMGCFCJHNBKJIKDJKCEJMCPJGOKDPHDJG.Invoke(c.P1, c.S, L);
-                c.P4 = OMLJMGCFCJHNBKJIKDJKCEJMCPJGOKDPHDJG.Invoke(c.P1, c.t, B);
-                c.DisX1 = OEFBANIIMPOEEIODCMEBEPNJDGBHGBOOOHBK.Invoke(c.S, L, c.t, B);
-                c.DisY1 = OEFBANIIMPOEEIODCMEBEPNJDGBHGBOOOHBK.Invoke(c.t, B, c.S, L);
+                c.S = ComputeVolume(L, l.eTy);
+                c.t = ComputeVolume(B, l.eTx);
+                c.tan_alpha = QuLim(B, l.eTx, l.eTy, c.S);
+                c.tan_beta = QuLim(L, l.eTy, l.eTx, c.t);
+                c.P1 = CorrectionFactor(dN1, l.A, dN2);
+                c.P2 = ReducedReaction(c.P1, c.S, L);
+                c.P4 = ReducedReaction(c.P1, c.t, B);
+                c.DisX1 = _SGN(c.S, L, c.t, B);
+                c.DisY1 = _SGN(c.t, B, c.S, L);
 
                 // In each branch the zeroed corner's neighbours and the opposite corner take P
                 // values in a fixed rotation. Only one x length and one y length are set; the
@@ -275,8 +275,8 @@ namespace EC7.Calculation
                     a.y2 = c.DisY1;
                 }
 
-                a.qmin = JDPKPPEDCNPMPKDLBCHKDBACIBHDNOBFDKFF.Invoke(a.q1, a.q2, a.q3, a.q4);
-                a.qmax = COHILJEFMLOKHDNBJOBKNELOKCNLMEJGCMHJ.Invoke(a.q1, a.q2, a.q3, a.q4);
+                a.qmin = CombineFour(a.q1, a.q2, a.q3, a.q4);
+                a.qmax = CombineFourSecond(a.q1, a.q2, a.q3, a.q4);
                 // Both angles are set here, because tilt exists in both directions.
                 a.alpha = Math.Atan(c.tan_alpha);
                 a.beta = Math.Atan(c.tan_beta);

@@ -217,6 +217,7 @@ namespace EC7.Data
                 Elements[Issue.ElementIndex] = element;
 
             int index = IsUpdatable ? IssueIndex : Issues.Count;
+            string oldFullName = index < Issues.Count ? Issues[index].FullName : null;
             Issue.Index = index;
             IssueData issue = DeepCloner.XMLClone(Issue);
             if (issue == null)
@@ -226,6 +227,11 @@ namespace EC7.Data
             else
                 Issues.Add(issue);
             IssueIndex = index;
+            // The issue's report goes into the calculation note: an updated issue replaces its
+            // block, found under its old name when it was renamed.
+            BraveRex.Reporting.StringReplacer replacer = Issue.CreateReplacer();
+            replacer.OldName = oldFullName;
+            ReportFactory.GenerateBlock(replacer);
             return true;
         }
 

@@ -558,13 +558,13 @@ namespace EC7.ImportFromARSA
                             }
 
                             var reactionVA =
-                                new LinearSplineInterpolation(DistanceFromTheFirstPoint,
+                                MathNet.Numerics.Interpolation.LinearSpline.Interpolate(DistanceFromTheFirstPoint,
                                     aux1);
                             var reactionHyA =
-                                new LinearSplineInterpolation(DistanceFromTheFirstPoint,
+                                MathNet.Numerics.Interpolation.LinearSpline.Interpolate(DistanceFromTheFirstPoint,
                                     aux2);
                             var reactionMxA =
-                                new LinearSplineInterpolation(DistanceFromTheFirstPoint,
+                                MathNet.Numerics.Interpolation.LinearSpline.Interpolate(DistanceFromTheFirstPoint,
                                     aux3);
 
                             // With a total length of 7.5 and a division of 2, there are 3 whole

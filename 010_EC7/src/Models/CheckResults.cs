@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace EC7.Models
 {
 	/// <summary>
@@ -114,5 +117,61 @@ namespace EC7.Models
 		public double ws { get; set; }
 		public bool VRdcCondition { get; set; }
 		public StressesDistribution StressesDistribution { get; set; }
+		public double VEdPrim { get { return VEdPrimA; } }
+	}
+
+	/// <summary>
+	/// Governing bearing check of one load combination: the largest utilisation of the drained and
+	/// undrained checks (Check) and the smallest design resistance qult,d among them (Value).
+	/// </summary>
+	public class BearingCapacityCheck
+	{
+		public double Check { get; set; }
+		public double Value { get; set; }
+	}
+
+	/// <summary>
+	/// Utilisation of the foundation pressure against its design resistance.
+	/// </summary>
+	public class FoundationPressureLimitState
+	{
+		public double Utilization { get; set; }
+	}
+
+	/// <summary>
+	/// Largest and smallest vertical column reaction of one load combination.
+	/// </summary>
+	public class ReactionInGround
+	{
+		public double NkmaxOfColumnReactions { get; set; }
+		public double NkminOfColumnReactions { get; set; }
+	}
+
+	/// <summary>
+	/// Forces of one load combination at a column (A) and at the second column (B), as the punching
+	/// check reads them (the names with a Cyrillic у stand as the check writes them).
+	/// </summary>
+	public class ResultStatement
+	{
+		public double TuA { get; set; }
+		public double TuB { get; set; }
+		public double MuB { get; set; }
+		public double RуAtenary { get; set; }
+		public double RуBtenary { get; set; }
+	}
+
+	public class AnalysisResults
+	{
+		public ReactionInGround ReactionInGround { get; set; }
+
+		public AnalysisResults(Load load)
+		{
+			var columns = load == null || load.CollectionColumnLoads == null ? new List<ColumnLoads>() : load.CollectionColumnLoads;
+			ReactionInGround = new ReactionInGround
+			{
+				NkmaxOfColumnReactions = columns.Count > 0 ? columns.Max(c => c.V) : 0,
+				NkminOfColumnReactions = columns.Count > 0 ? columns.Min(c => c.V) : 0
+			};
+		}
 	}
 }

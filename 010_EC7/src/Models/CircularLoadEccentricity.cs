@@ -171,5 +171,8 @@ namespace EC7.Models
         public CircularLoadEccentricity()
             : base()
         { }
+
+        /// <summary>The single eccentricity eT of the load on the circle.</summary>
+        public double e { get { return eTx; } }
     }
 }

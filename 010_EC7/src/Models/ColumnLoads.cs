@@ -83,5 +83,30 @@ namespace EC7.Models
         public ColumnLoads()
         {
         }
+
+        #region Names other layouts of the program read these values under
+
+        public double Fz { get { return V; } }
+        public double Vc { get { return V; } }
+        public double Mxc { get { return Mx; } }
+        public double Myc { get { return My; } }
+        public double HyA { get { return Hy; } }
+
+        public double Hs { get; set; }
+        public double Tzc { get; set; }
+        public double RwaD { get; set; }
+        public double CmaD { get; set; }
+        public double QxD { get; set; }
+        public double QyD { get; set; }
+        public double NaD { get; set; }
+        public double NvD { get; set; }
+
+        #endregion
+
+        /// <summary>The column's loads referred to the given foundation: its own pad takes them as they are.</summary>
+        public ColumnLoads GetLoad(ReferenceCaseColumn reference)
+        {
+            return this;
+        }
     }
 }

@@ -218,6 +218,11 @@ namespace EC7.Models
                 _Value = value;
             }
         }
+
+        public SafetyCombination()
+        {
+            _combination = new Combination();
+        }
     }
 
 }

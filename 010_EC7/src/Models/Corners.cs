@@ -58,6 +58,14 @@ namespace EC7.Models
         }
 
         /// <summary>
+        /// Vertical pressure under the cap at check point A.
+        /// </summary>
+        public double P1
+        {
+            get; set;
+        }
+
+        /// <summary>
         /// 检验点C点承台底面竖向压力计算 
         /// </summary>
         public double P2

@@ -27,6 +27,16 @@ namespace EC7.Models
 
 	}
 
+	public class DesignRounding
+	{
+		public bool IsRoundUp { get; set; }
+	}
+
+	public class DesignLoad
+	{
+		public bool IsDefined { get; set; }
+	}
+
 	public class DesignParamModel : ModelBase
 	{
 		public DesignSlidingResistance SlidingResistance { get; set; }
@@ -34,6 +44,12 @@ namespace EC7.Models
 		public DesignLargeEccentricity LargeEccentricity { get; set; }
 
 		public DesignOptimization Optimization { get; set; }
+
+		/// <summary>Whether the design dimensions are rounded up (else down) to their step.</summary>
+		public DesignRounding Rounding { get; set; } = new DesignRounding();
+
+		/// <summary>Whether a surface load is given for the design values.</summary>
+		public DesignLoad Load { get; set; } = new DesignLoad();
 
 
 	}

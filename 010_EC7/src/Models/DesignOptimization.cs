@@ -45,6 +45,8 @@ namespace EC7.Models
         /// Шаг увеличения заглубления, м
         /// </summary>
         public double IncresementStep { get => _IncresementStep; set => _IncresementStep = value; }
+        /// <summary>Whether the optimisation may grow the cantilevers (B, L) of the pad.</summary>
+        public bool ConsiderCantilever { get; set; }
         /// <summary>
         /// Видимость столбца объема грунта
         /// </summary>

@@ -493,6 +493,112 @@ namespace EC7.Models
         public EFoundationType EFoundationType { get { return eFoundationType; } }
         public EColumnType ColumnType { get { return eColumnType; } }
 
+        [System.Xml.Serialization.XmlIgnore] public double H { get { return h; } set { h = value; } }
+        public double Height { get { return h; } }
+        [System.Xml.Serialization.XmlIgnore] public double H1 { get { return h1; } set { h1 = value; } }
+        [System.Xml.Serialization.XmlIgnore] public double H2 { get { return h2; } set { h2 = value; } }
+        [System.Xml.Serialization.XmlIgnore] public double A { get { return L; } set { L = value; } }
+        public double WidthX { get { return L; } }
+        public double WidthY { get { return B; } }
+        public double Width { get { return B; } }
+        public double ColumnWidthX { get { return l1; } }
+        public EConnectionType eType { get { return eConnectionType; } }
+        public double LengthColumn { get { return l1; } }
+        public double WidthColumn { get { return b1; } }
+        public double DiameterColumn { get { return 2 * r1; } }
+        public double ColumnWidthY { get { return b1; } }
+        public double lc { get { return l1; } }
+        public double lb { get { return b1; } }
+        [System.Xml.Serialization.XmlIgnore] public double ex { get { return ex1; } set { ex1 = value; } }
+        [System.Xml.Serialization.XmlIgnore] public double ey1 { get { return ey; } set { ey = value; } }
+
+        /// <summary>Diameter of a circular pad.</summary>
+        [System.Xml.Serialization.XmlIgnore] public double D { get { return 2 * R; } set { R = value / 2; } }
+        public bool IsDFixed { get { return isFixR; } }
+        public bool IsLlFixed { get { return isFixLl; } }
+
+        public EC7.ViewModels.SelectionTypes SelectedModel { get { return SelectionType; } }
+        public EC7.ViewModels.SelectionTypes SelectionTypes { get { return SelectionType; } }
+        public bool IsStrip { get { return eConnectionType == EConnectionType.Strip; } }
+        public bool IsCircular { get { return eConnectionType == EConnectionType.Circular; } }
+        public bool HaveCircleFoutingType { get { return IsCircular; } }
+        public bool IsRectFoutingType { get { return eConnectionType == EConnectionType.Rectangular; } }
+
+        /// <summary>The foundation itself, as the sliding check reads its depth.</summary>
+        public GeometryModel Foundation { get { return this; } }
+
+        #endregion
+
+        #region Values of other foundation layouts the calculation, viewer and report read
+
+        public EC7.ViewerModels.ElementShape Shape { get; set; }
+        public bool ConstantVolume { get; set; }
+        public bool isHmin { get; set; }
+        public bool isAutoPermanentLoad { get; set; }
+        public bool IsLmFixed { get; set; }
+        public bool IsLuFixed { get; set; }
+        public bool IsBlFixed { get; set; }
+        public bool IsDcFixed { get; set; }
+        public bool HasR { get; set; }
+        public bool HasQ { get; set; }
+        public bool HasP { get; set; }
+        public bool HasT { get; set; }
+        public double Lm { get; set; }
+        public double LM { get; set; }
+        public double Lu { get; set; }
+        public double Bl { get; set; }
+        public double LH { get; set; }
+        public double L0 { get; set; }
+        public double l0 { get; set; }
+        public double dL { get; set; }
+        public double eM { get; set; }
+        public double e { get; set; }
+        public double e1 { get; set; }
+        public double a1 { get; set; }
+        public double a2 { get; set; }
+        public double D2 { get; set; }
+        public double kz { get; set; }
+        public double ĝD { get; set; }
+        public double gd { get; set; }
+        public double Gamma0d { get; set; }
+        public double fc { get; set; }
+        public double fur { get; set; }
+        public double h0 { get; set; }
+        public double lc_TwoColumn { get; set; }
+        public double MyxWithStability { get; set; }
+        public double S { get; set; }
+        public double HS { get; set; }
+        public double HC { get; set; }
+        public double HR { get; set; }
+        public double Q { get; set; }
+        public double P { get; set; }
+        public double T { get; set; }
+        public double H3 { get; set; }
+        public double H4 { get; set; }
+        public double L3 { get; set; }
+        public double L4 { get; set; }
+        public double LP { get; set; }
+        public double aDX { get; set; }
+        public double aDY { get; set; }
+        public double DiametreFoot { get; set; }
+        public double UnSurDiametreFoot { get; set; }
+        public double elongation { get; set; }
+        public double GCj1 { get; set; }
+        public double GCj2 { get; set; }
+        public double VerConstruc { get; set; }
+        public double HoriConstru { get; set; }
+        public double Vmax { get; set; }
+        public double Hmax { get; set; }
+        public double Kinclin { get; set; }
+        public double ConingFactor { get; set; }
+        public double ExcentricityNoted { get; set; }
+        public double Kc { get; set; }
+        public double RatioKc { get; set; }
+        public double Area { get; set; }
+        public double FoundationArea { get; set; }
+        public double Spacingmax { get; set; }
+        public double ThicknessCover { get; set; }
+
         #endregion
     }
 }

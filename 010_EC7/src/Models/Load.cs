@@ -489,5 +489,92 @@ namespace EC7.Models
         }
 
         #endregion
+
+        #region Names other layouts of the program read these values under
+
+        [System.Xml.Serialization.XmlIgnore] public double Hx { get { return HxA; } set { HxA = value; } }
+        [System.Xml.Serialization.XmlIgnore] public double Hy { get { return HyA; } set { HyA = value; } }
+        public double HX { get { return HxA; } }
+        public double HY { get { return HyA; } }
+        public double MX { get { return MxA; } }
+        public double MY { get { return MyA; } }
+        public double MomentX { get { return MxA; } }
+        public double MomentY { get { return MyA; } }
+        public double VerticalLoad { get { return VA; } }
+        public double ForceN { get { return VA; } }
+        public double Ffact { get { return VA; } }
+        /// <summary>Resultant of the horizontal forces at a.</summary>
+        public double ForceH { get { return Math.Sqrt(HxA * HxA + HyA * HyA); } }
+        public double q { get { return qsur; } }
+        public double Q { get { return qsur; } }
+        public ELimiteStateNature NatureOfLimitState { get { return LimiteState; } }
+        public ELimiteStateNature LoadType { get { return LimiteState; } }
+        public bool IsDesignLoad { get { return DesignCasesLoads; } }
+        public bool IsDesign { get { return DesignCasesLoads; } }
+
+        #endregion
+
+        #region Values of other load layouts
+
+        public string Type { get; set; }
+        public ENatureActions NatureActions { get; set; }
+        public EActionsType ActionsType { get; set; }
+        public bool GsurF_G { get; set; }
+        public bool GsurF_Q { get; set; }
+        public bool IsWaterLoad { get; set; }
+        public double Weight { get; set; }
+        public double Bouyancy { get; set; }
+        public double HxD { get; set; }
+        public double HyD { get; set; }
+        public double MxD { get; set; }
+        public double FyD { get; set; }
+        public double MZ { get; set; }
+        public double EX { get; set; }
+        public double EY { get; set; }
+        public double BEff { get; set; }
+        public double LEff { get; set; }
+        public double ChampSurface { get; set; }
+        public double PositionX { get; set; }
+        public double PositionY { get; set; }
+        public double EccentricityX { get; set; }
+        public double EccentricityY { get; set; }
+        public double Width { get; set; }
+        public double Length { get; set; }
+        public double Angle { get; set; }
+        /// <summary>Floor loads per unit area, as entered and as computed from the floor weights.</summary>
+        public double SelectedFloors { get; set; }
+        public double SelectedComputedWeightFloors { get; set; }
+
+        public double GetSelectedFloors() { return SelectedFloors; }
+        public double GetSelectedComputedWeightFloors() { return SelectedComputedWeightFloors; }
+
+        /// <summary>Copies the characteristic values (forces at a and b, surface loads) of another load.</summary>
+        public void CopyCaraFrom(Load other)
+        {
+            if (other == null)
+                return;
+            TypeCollectionColumnLoads = other.TypeCollectionColumnLoads;
+            CollectionColumnLoads = other.CollectionColumnLoads.ConvertAll(c => new ColumnLoads { V = c.V, Hx = c.Hx, Hy = c.Hy, My = c.My, Mx = c.Mx });
+            qsur = other.qsur;
+            qGsur = other.qGsur;
+            qQsur = other.qQsur;
+        }
+
+        #endregion
+
+        public Load()
+        {
+        }
+
+        /// <summary>A load with its column loads at a and b ready to be filled (the import of reactions).</summary>
+        public Load(string name, string limitStateReport, int num, double qsur, bool designCasesLoads)
+        {
+            _CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads(), new ColumnLoads() };
+            Name = name;
+            LimitStateReport = limitStateReport;
+            Num = num;
+            this.qsur = qsur;
+            DesignCasesLoads = designCasesLoads;
+        }
     }
 }

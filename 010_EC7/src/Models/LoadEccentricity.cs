@@ -85,5 +85,18 @@ namespace EC7.Models
         /// 是否显示底反力
         /// </summary>
         public abstract bool IsVeryBaseReaction { get; set; }
+
+        #region Names other layouts of the program read these values under
+
+        /// <summary>The flag that selects the design dimensions for a base reaction (large eccentricity).</summary>
+        public bool EccentricityType { get { return IsBaseReaction; } }
+        public bool Value { get { return IsBaseReaction; } }
+        public bool eLoadNormal { get { return IsBaseReaction; } }
+        public bool TangentialEccentricity { get { return IsBaseReaction; } }
+        public double ey { get { return eTy; } }
+
+        public double NormalEccentricity { get; set; }
+
+        #endregion
     }
 }

@@ -52,5 +52,8 @@ namespace EC7.Models
                 this.natureLoads = value;
             }
         }
+
+        /// <summary>Floor loads on the footprint are taken from the computed floor weights rather than the entered ones.</summary>
+        public bool UseComputedWeight { get; set; }
     }
 }

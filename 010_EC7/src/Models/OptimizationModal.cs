@@ -327,4 +327,46 @@ public class OptimizationModal : ModelBase
 	{
 		return source.MemberwiseClone();
 	}
+
+	#region Names other layouts of the program read these values under
+
+	[System.Xml.Serialization.XmlIgnore] public double A { get { return L0; } set { L0 = value; } }
+	[System.Xml.Serialization.XmlIgnore] public double B { get { return B0; } set { B0 = value; } }
+	[System.Xml.Serialization.XmlIgnore] public double H { get { return h0; } set { h0 = value; } }
+	public double R { get { return R0; } }
+	[System.Xml.Serialization.XmlIgnore] public double D0 { get { return De0; } set { De0 = value; } }
+	public double OriginalWidthX { get { return L0; } }
+	public double OriginalWidthY { get { return B0; } }
+	public double OriginalR { get { return R0; } }
+	public bool IsActive { get { return IsOptimization; } }
+
+	#endregion
+
+	#region Values of other optimisation layouts
+
+	/// <summary>Size of the dimension change of one optimisation step [m].</summary>
+	public double Step { get; set; }
+	public bool ConstantVolume { get; set; }
+	public bool ReTry { get; set; }
+	public bool IsCalculated { get; set; }
+	public double LH { get; set; }
+	public double Bi0 { get; set; }
+	public double Lu0 { get; set; }
+	public double Bl0 { get; set; }
+	public double Dc0 { get; set; }
+	public double Bs0 { get; set; }
+	public double Ls0 { get; set; }
+	public double dL { get; set; }
+	public double a0 { get; set; }
+	public double H0 { get; set; }
+	public double e0 { get; set; }
+	public double ĝD { get; set; }
+	public double M0 { get; set; }
+	public double Mm0 { get; set; }
+	public double l0 { get; set; }
+	public double Q { get; set; }
+	public double P { get; set; }
+	public double T { get; set; }
+
+	#endregion
 }

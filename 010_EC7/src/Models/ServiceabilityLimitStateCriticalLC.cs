@@ -49,5 +49,7 @@ namespace EC7.Models
 		public double RatioApply { get; set; }
 		public double sCenter { get; set; }
 		public double DifferentialSettlement { get; set; }
+
+        public AnalysisResults AnalysisResults { get { return new AnalysisResults(CurrentLC); } }
 	}
 }

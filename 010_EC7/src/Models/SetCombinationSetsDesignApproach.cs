@@ -71,5 +71,11 @@ namespace EC7.Models
         public setCombinationSetsDesignApproach()
         {
         }
+
+        /// <summary>Partial factors of the unfavourable permanent and variable surface loads (set GEO).</summary>
+        public double gammaG { get { return actionsGEO.Ygpos; } }
+        public double psizeG { get { return actionsGEO.Yqpos; } }
+        /// <summary>Partial factor of the stabilising permanent actions (set UPL), applied to the uplift reaction.</summary>
+        public double FactorSP { get { return actionsUPL.YGstb; } }
     }
 }

@@ -6,7 +6,7 @@ namespace EC7.Models
     /// <summary>
     /// StressesSettlement
     /// </summary>
-    public class StressesSettlement 
+    public partial class StressesSettlement 
     {
         /// <summary>
         /// One instance holds the stresses, thickness and settlement parts of a single layer below

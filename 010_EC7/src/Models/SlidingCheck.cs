@@ -465,6 +465,8 @@ namespace EC7.Models
 		public double Check { get; set; }
 		public double EmmdEffect { get; set; }
 		public double EmmdResistance { get; set; }
+		public double Emmd { get; set; }
+		public double EmmdInseconds { get; set; }
 		public double FFactorSlidingResistance { get; set; }
 		public double Hrdm { get; set; }
 		public double Hxdm { get; set; }

@@ -306,5 +306,41 @@ namespace EC7.Models
         {
             Y_w = 10;
         }
+
+        #region Names other layouts of the program read these values under
+
+        public double THeight { get { return H; } }
+        public double Epaisseur { get { return H; } }
+        public double Hr { get { return H; } }
+        /// <summary>Level of the layer's base.</summary>
+        public double CoteFin { get { return Z; } }
+        /// <summary>Depths (downwards positive) of the layer's top and base.</summary>
+        public double Top { get { return -ZUpLevel; } }
+        public double Bottom { get { return -Z; } }
+        public double Weight { get { return Ysoil_i; } }
+        /// <summary>The layer's soil as the report prints it: name, symbol and icon.</summary>
+        public SoilLayer Soil { get { return this; } }
+        public string AndroName { get { return Symbol; } }
+        public bool Isincohesion { get { return !IsCohesion; } }
+        public double fiRad_by_Div(double Yfi) { return fi_by_Div(Yfi); }
+        public double GammaEff_by_Div(double Yy) { return Y_ew_by_Div(Yy); }
+        public double Gamma_by_Div(double Yy) { return Y_d_by_Div(Yy); }
+        public double Y_sat_by_Div(double Yy) { return Y_s_by_Div(Yy); }
+
+        #endregion
+
+        #region Values of other soil layouts
+
+        public int Index { get; set; }
+        public byte[] imageIcon { get; set; }
+        public bool IsSand { get; set; }
+        public bool Cond { get; set; }
+        public double TCapillaryRise { get; set; }
+        public double Gammakr { get; set; }
+        public double Gammakaxd { get; set; }
+        public double Deltakan_min { get; set; }
+        public double HyT { get; set; }
+
+        #endregion
     }
 }

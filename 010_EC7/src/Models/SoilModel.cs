@@ -187,5 +187,29 @@ namespace EC7.Models
         }
 
 
+
+        #region Names other layouts of the program read these values under
+
+        public double Wb { get { return FormationLevel_z; } }
+        public double MasterOutBottomFloor { get { return FormationLevel_z; } }
+        public double FoundationLevel_z { get { return FormationLevel_z; } }
+        public bool IsWaterLevel { get { return IsWaterLevel_z; } }
+        public bool Water { get { return IsWaterLevel_z; } }
+        public double Water_z { get { return WaterLevel_z; } }
+        public ECastType CastType { get { return eCastType; } }
+        /// <summary>The column of layers; its last layer's thickness is HeightLastLayer.</summary>
+        public SoilModel SoilColumnDefinition { get { return this; } }
+        public double HeightLastLayer { get { return CollectionSoilLayer.Count > 0 ? CollectionSoilLayer[CollectionSoilLayer.Count - 1].H : 0; } }
+
+        #endregion
+
+        #region Values of other soil layouts
+
+        public double GroundLevel_z { get; set; }
+        public double HAmbientAir { get; set; }
+        public double Smixt { get; set; }
+        public double Sci { get; set; }
+
+        #endregion
     }
 }

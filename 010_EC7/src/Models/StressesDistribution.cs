@@ -329,5 +329,22 @@ namespace EC7.Models
         /// </summary>
         protected StressesDistribution()
         { }
+
+        #region Names other layouts of the program read these values under
+
+        [System.Xml.Serialization.XmlIgnore] public double Area { get { return A; } set { A = value; } }
+        [System.Xml.Serialization.XmlIgnore] public ECorners Corners { get { return Corner; } set { Corner = value; } }
+        [System.Xml.Serialization.XmlIgnore] public ECorners CornersType { get { return Corner; } set { Corner = value; } }
+        public double Alpha { get { return alpha; } }
+        public double Qmax { get { return qmax; } }
+        public double Qmin { get { return qmin; } }
+        /// <summary>The contact pressure the bearing check compares with the resistance.</summary>
+        public double Load { get { return qmax; } }
+
+        /// <summary>Shift of the loaded area's centre from the footing's centre [m].</summary>
+        public double dx { get; set; }
+        public double dy { get; set; }
+
+        #endregion
     }
 }

@@ -99,5 +99,48 @@ namespace EC7.Models
             // objects with this instance; adding to Slidingcheck on one shows up in the other.
             return (UltimateLimitStateCriticalLC)MemberwiseClone();
         }
+
+        /// <summary>The column loads of the current load case.</summary>
+        public IList<ColumnLoads> CollectionColumnLoads { get { return CurrentLC.CollectionColumnLoads; } }
+        public StressesDistribution BearingPressure { get { return Stresses_distribution; } }
+        public double RatioRoundApply { get; set; }
+        public double RatioRoundComb { get; set; }
+        public SlidingCheck SlidingCheck { get { return Slidingcheck == null ? null : Slidingcheck.FirstOrDefault(); } }
+        public AnalysisResults AnalysisResults { get { return new AnalysisResults(CurrentLC); } }
+
+        public BearingCapacityCheck Bearingcapacitycheck
+        {
+            get
+            {
+                var qults = Drainedcondition.Select(a => a.qultD).Concat(Undrainedconditions.Select(a => a.qultD)).ToList();
+                return new BearingCapacityCheck
+                {
+                    Check = System.Math.Max(GetMaxDrainedCondition, GetMaxUndrainedConditions),
+                    Value = qults.Count > 0 ? qults.Min() : 0
+                };
+            }
+        }
+
+        public FoundationPressureLimitState FoundationPressureLimitState
+        {
+            get { return new FoundationPressureLimitState { Utilization = System.Math.Max(GetMaxDrainedCondition, GetMaxUndrainedConditions) }; }
+        }
+
+        /// <summary>
+        /// The combination's results for one column: its vertical force (TuA) and y reaction
+        /// (RуAtenary), and the second column's vertical force, moment and y reaction of the
+        /// current load case.
+        /// </summary>
+        public ResultStatement GetResultStatement(LCType type, ColumnLoads column, string key)
+        {
+            return new ResultStatement
+            {
+                TuA = column.V,
+                TuB = CurrentLC.VB,
+                MuB = CurrentLC.MyB,
+                RуAtenary = column.Hy,
+                RуBtenary = CurrentLC.HyB
+            };
+        }
     }
 }

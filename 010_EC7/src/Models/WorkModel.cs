@@ -134,5 +134,36 @@ namespace EC7.Models
             return newClone;
         }
         #endregion methods
+
+        #region Names other layouts of the program read these values under
+
+        public GeometryModel Footing { get { return FoundationModel; } }
+        public GeometryModel Geometry { get { return FoundationModel; } }
+        public GeometryModel GetFoundation() { return FoundationModel; }
+        public LoadsModel Loads { get { return LoadsModel; } }
+        public SoilModel SoilModelData { get { return SoilModel; } }
+        public SoilModel SoilProfile { get { return SoilModel; } }
+        public ECastType ECastType { get { return SoilModel.eCastType; } }
+        public bool IsTwoColumn { get { return FoundationModel.eColumnType == EColumnType.Two; } }
+
+        /// <summary>Self-weight of the foundation per unit of base area.</summary>
+        public double SelfWeight { get { return EC7.Calculation.Calc.CalcLoadsModel.Qswt(this); } }
+
+        /// <summary>Weight of the soil above the foundation base per unit area, from the given level.</summary>
+        public double GetSoilWeight(double level) { return EC7.Calculation.Calc.CalcLoadsModel.Qsoil(this, level); }
+
+        #endregion
+
+        /// <summary>The column standing on the pad: this version keeps it on the foundation model.</summary>
+        public GeometryModel ConnectionModel { get { return FoundationModel; } }
+        public DesignSlidingResistance DesignSlidingResistance { get { return DesignParamModel.SlidingResistance; } }
+        public CreationSoftware Creator { get; set; }
+
+        /// <summary>The pile cap's depth values for the punching check.</summary>
+        public DvCapModel DvCapModel { get; set; } = new DvCapModel();
+        public double dv { get { return DvCapModel.dv; } }
+        /// <summary>The concrete values (fc) stand on the foundation model in this version.</summary>
+        public GeometryModel MaterialsModel { get { return FoundationModel; } }
+        public WorkModelMetaData WorkModelMetaData { get; } = new WorkModelMetaData();
     }
 }

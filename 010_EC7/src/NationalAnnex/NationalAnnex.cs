@@ -31,6 +31,26 @@ namespace EC7.NationalAnnex
             return k1;
 
         }
+
+        /// <summary>
+        /// CRd,c of a submerged pile cap: the annex's coefficient for gammaC = 1.5.
+        /// </summary>
+        public double ShearCoefficientCRdc_Q91(double roY)
+        {
+            return ShearCoefficientCRdc(1.5);
+        }
+
+        /// <summary>
+        /// vRd,c of EN 1992-1-1 6.2.2 (6.2.a): CRd,c k (100 rhoL fck)^(1/3) with rhoL = sqrt(roY roZ)
+        /// capped at 0.02, and at least vmin.
+        /// </summary>
+        public double ShearCoefficientCRdc_Q89(double fck, double roY, double roZ, double ro, double d)
+        {
+            double k = ShearCoefficientK(d);
+            double rhoL = Math.Min(Math.Sqrt(roY * roZ), 0.02);
+            double v = ShearCoefficientCRdc(1.5) * k * Math.Pow(100 * rhoL * fck, 1.0 / 3);
+            return Math.Max(v, ShearCoefficientNiMin(k, fck, 1.5, d));
+        }
         #endregion
     }
 

@@ -983,5 +983,71 @@ namespace EC7.Properties {
                 return ResourceManager.GetString("singleloadstringreplacer", resourceCulture);
             }
         }
+
+        public static string MSG_NoNamesSet {
+            get {
+                return ResourceManager.GetString("MSG_NoNamesSet", resourceCulture);
+            }
+        }
+
+        public static string InitValue_TIP_EN {
+            get {
+                return ResourceManager.GetString("InitValue_TIP_EN", resourceCulture);
+            }
+        }
+
+        public static string EPL_Width {
+            get {
+                return ResourceManager.GetString("EPL_Width", resourceCulture);
+            }
+        }
+
+        public static string EPL_Step {
+            get {
+                return ResourceManager.GetString("EPL_Step", resourceCulture);
+            }
+        }
+
+        public static string PilesCountIsZeroError {
+            get {
+                return ResourceManager.GetString("PilesCountIsZeroError", resourceCulture);
+            }
+        }
+
+        public static string FormationLevel {
+            get {
+                return ResourceManager.GetString("FormationLevel", resourceCulture);
+            }
+        }
+
+        public static string Ex1_1 {
+            get {
+                return ResourceManager.GetString("Ex1_1", resourceCulture);
+            }
+        }
+
+        public static string Ex1 {
+            get {
+                return ResourceManager.GetString("Ex1", resourceCulture);
+            }
+        }
+
+        public static string Validation_OptionalIfSingleDimensionsNotDefined {
+            get {
+                return ResourceManager.GetString("Validation_OptionalIfSingleDimensionsNotDefined", resourceCulture);
+            }
+        }
+
+        public static string EC7_GENERATED {
+            get {
+                return ResourceManager.GetString("EC7_GENERATED", resourceCulture);
+            }
+        }
+
+        public static string FFeezedLayerGeneratorCommandKey {
+            get {
+                return ResourceManager.GetString("FFeezedLayerGeneratorCommandKey", resourceCulture);
+            }
+        }
     }
 }

@@ -457,9 +457,9 @@ namespace EC7.Reports
 
     internal static void FillLoadRowProxy(object a, int b, object c, object d)
     {
-        // Both replacers and the load are cast before FillLoadRow runs, so a type mismatch fails
+        // Both replacers and the load are cast before AddLoadBlock runs, so a type mismatch fails
         // here and no row is written.
-        FillLoadRow((BraveRex.Reporting.StringReplacer)a, b, (EC7.Models.Load)c, (BraveRex.Reporting.StringReplacer)d);
+        AddLoadBlock((BraveRex.Reporting.StringReplacer)a, b, (EC7.Models.Load)c, (BraveRex.Reporting.StringReplacer)d);
     }
 
     /// <summary>

@@ -155,7 +155,7 @@ namespace EC7.Reports
       try {
         var data =
           from ch in load
-          group ch by ch.Load;
+          group ch by ch.CurrentLC;
         foreach (var result in data)
           returnResults.Add(result.Key);
       } catch (Exception) { }
@@ -171,7 +171,7 @@ namespace EC7.Reports
       try {
         var data =
           from ch in load
-          group ch by ch.Load;
+          group ch by ch.CurrentLC;
         foreach (var result in data)
           returnResults.Add(result.Key);
       } catch (Exception) { }

@@ -25,7 +25,7 @@ public static partial class ReportGenerator
 
             // GroupBy keeps first-appearance order and uses Load's equality, so each distinct
             // critical load appears once in the order it was first seen.
-            var group = lc.GroupBy(x => x.CriticalLoad);
+            var group = lc.GroupBy(x => x.CurrentLC);
 
             foreach (var item in group)
             {

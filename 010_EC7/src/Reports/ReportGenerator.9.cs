@@ -41,7 +41,7 @@ namespace EC7.Reports
                     {
                         // For a strip connection Lp is always reported as 1.0, whatever the stored
                         // value.
-                        if((input as GeometryModel) != null && ((GeometryModel)input).eConnectionType == EConnectionType.Strip && propertyInfo.Name.CompareTo(nameof(ConnectionCheck.Lp)) == 0)
+                        if((input as GeometryModel) != null && ((GeometryModel)input).eConnectionType == EConnectionType.Strip && propertyInfo.Name.CompareTo(nameof(GeometryModel.Lp)) == 0)
                             value_double = 1.0;
                         else
                         value_double = (double)value;

@@ -41,7 +41,7 @@ namespace EC7.Reports
                 // The first layer's top is printed without a length unit; every later top carries
                 // the postfix.
                 innerData.AddReplacementString("LAYER_TOP", string.Format("{0} {1}", layer.Top,
-                    (number == 0 ? "" : App.mainProject.Settings.UnitSettings.LengthUnits.Postfix)));
+                    (number == 0 ? "" : LengthPostfix)));
                 // Incremented before LAYER_BOTTOM so that number equals Count exactly on the last
                 // layer, which selects the last-layer branch below.
                 number++;
@@ -52,8 +52,8 @@ namespace EC7.Reports
                     number < model.SoilModel.CollectionSoilLayer.Count ? layer.Bottom :
                     layer.Top + model.SoilModel.SoilColumnDefinition.HeightLastLayer,
                     number < model.SoilModel.CollectionSoilLayer.Count ?
-                    App.mainProject.Settings.UnitSettings.LengthUnits.Postfix :
-                    App.mainProject.Settings.UnitSettings.LengthUnits.Postfix));
+                    LengthPostfix :
+                    LengthPostfix));
                 outerData.AddDynamicBlock("LAYERS_DATA_LIST", innerData);
             }
             // The layer rows are passed in as outerData. The same outerData is reused further down

@@ -1,5 +1,3 @@
-using BraveRex.TechnicalDrawing;
-using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -22,14 +20,14 @@ namespace EC7.TmpViewer
             // Circular pads get the outline only, with no dimension lines.
             if (a.Type == SelectionTypes.CircPadOne)
             {
-                DrawStressOutline(a, b);
+                DrawLoadEKNew(a, b);
                 return;
             }
             // All strip variants get the profile only, so the corner and offset checks below never
             // apply to them.
             if (a.Type == SelectionTypes.Strip || a.Type == SelectionTypes.StepStrip || a.Type == SelectionTypes.TrapezStrip)
             {
-                DrawStressProfile(a, b);
+                DrawFoundationDimensions(a, b);
                 return;
             }
 
@@ -37,7 +35,7 @@ namespace EC7.TmpViewer
             // to the bottom of the canvas (b.Height).
             if (a.Q1 == 0 && a.Q2 == 0 && a.X1 > a.X2)
             {
-                DrawStressOutline(a, b);
+                DrawLoadEKNew(a, b);
                 p = a.Point;
                 DashedLine edge = new DashedLine(new System.Windows.Point(p.X + a.W / 2, p.Y + a.H / 2), new System.Windows.Point(p.X + a.W / 2, b.Height));
                 edge.Stroke = Brushes.Black;
@@ -55,7 +53,7 @@ namespace EC7.TmpViewer
                 direction.Normalize();
                 // The line is carried past the end by half the canvas height, so it reaches the
                 // canvas edge at typical scales.
-                DashedLine line = new DashedLine(start, ProjectPoint(direction, end, b.Height / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Height / 2));
                 line.Stroke = Brushes.Black;
                 b.Children.Add(line);
                 return;
@@ -65,7 +63,7 @@ namespace EC7.TmpViewer
             // right corner to the top of the canvas (Y = 0).
             if (a.Q1 == 0 && a.Q2 == 0 && a.X1 < a.X2)
             {
-                DrawStressOutline(a, b);
+                DrawLoadEKNew(a, b);
                 p = a.Point;
                 DashedLine edge = new DashedLine(new System.Windows.Point(p.X + a.W / 2, p.Y - a.H / 2), new System.Windows.Point(p.X + a.W / 2, 0));
                 edge.Stroke = Brushes.Black;
@@ -75,7 +73,7 @@ namespace EC7.TmpViewer
                 System.Windows.Point end = new System.Windows.Point(p.X + a.W / 2 - a.X1, p.Y - a.H / 2);
                 Vector direction = end - start;
                 direction.Normalize();
-                DashedLine line = new DashedLine(start, ProjectPoint(direction, end, b.Height / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Height / 2));
                 line.Stroke = Brushes.Black;
                 b.Children.Add(line);
                 return;
@@ -85,7 +83,7 @@ namespace EC7.TmpViewer
             // to p.X - W/2.
             if (a.Q4 == 0 && a.Q3 == 0 && a.X1 > a.X2)
             {
-                DrawStressOutline(a, b);
+                DrawLoadEKNew(a, b);
                 p = a.Point;
                 // The end X uses p.X + W/2 while the start uses p.X - W/2, so this edge line is
                 // diagonal, unlike the vertical edge in the first cases.
@@ -97,8 +95,7 @@ namespace EC7.TmpViewer
                 System.Windows.Point end = new System.Windows.Point(p.X - a.W / 2 + a.X2, p.Y + a.H / 2);
                 Vector direction = end - start;
                 direction.Normalize();
-                // Only this X branch extends with ExtendPoint. The others use ProjectPoint.
-                DashedLine line = new DashedLine(start, ExtendPoint(direction, end, b.Height / 2));
+                                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Height / 2));
                 line.Stroke = Brushes.Black;
                 b.Children.Add(line);
                 return;
@@ -106,7 +103,7 @@ namespace EC7.TmpViewer
 
             if (a.Q4 == 0 && a.Q3 == 0 && a.X1 < a.X2)
             {
-                DrawStressOutline(a, b);
+                DrawLoadEKNew(a, b);
                 p = a.Point;
                 DashedLine edge = new DashedLine(new System.Windows.Point(p.X - a.W / 2, p.Y - a.H / 2), new System.Windows.Point(p.X + a.W / 2, 0));
                 edge.Stroke = Brushes.Black;
@@ -116,7 +113,7 @@ namespace EC7.TmpViewer
                 System.Windows.Point end = new System.Windows.Point(p.X - a.W / 2 + a.X1, p.Y - a.H / 2);
                 Vector direction = end - start;
                 direction.Normalize();
-                DashedLine line = new DashedLine(start, ProjectPoint(direction, end, b.Height / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Height / 2));
                 line.Stroke = Brushes.Black;
                 b.Children.Add(line);
                 return;
@@ -127,7 +124,7 @@ namespace EC7.TmpViewer
             // the outline.
             if (a.Q1 == 0 && a.Q3 == 0 && a.Y1 < a.Y2)
             {
-                DrawStressProfile(a, b);
+                DrawFoundationDimensions(a, b);
                 p = a.Point;
                 // The horizontal edge line runs from the top left corner to the left canvas border
                 // (X = 0).
@@ -141,7 +138,7 @@ namespace EC7.TmpViewer
                 direction.Normalize();
                 // The Y cases extend by half the canvas width, because the line runs mostly
                 // horizontally.
-                DashedLine line = new DashedLine(start, ExtendPoint(direction, end, b.Width / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Width / 2));
                 line.Stroke = Brushes.Black;
                 b.Children.Add(line);
                 return;
@@ -149,7 +146,7 @@ namespace EC7.TmpViewer
 
             if (a.Q1 == 0 && a.Q3 == 0 && a.Y1 > a.Y2)
             {
-                DrawStressProfile(a, b);
+                DrawFoundationDimensions(a, b);
                 p = a.Point;
                 DashedLine edge = new DashedLine(new System.Windows.Point(p.X + a.W / 2, p.Y - a.H / 2), new System.Windows.Point(b.Width, p.Y - a.H / 2));
                 edge.Stroke = Brushes.Black;
@@ -159,7 +156,7 @@ namespace EC7.TmpViewer
                 System.Windows.Point end = new System.Windows.Point(p.X + a.W / 2, p.Y - a.H / 2 + a.Y2);
                 Vector direction = end - start;
                 direction.Normalize();
-                DashedLine line = new DashedLine(start, ExtendPoint(direction, end, b.Width / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Width / 2));
                 line.Stroke = Brushes.Black;
                 b.Children.Add(line);
                 return;
@@ -169,7 +166,7 @@ namespace EC7.TmpViewer
             // subtracted from p.Y + H/2.
             if (a.Q2 == 0 && a.Q4 == 0 && a.Y1 < a.Y2)
             {
-                DrawStressProfile(a, b);
+                DrawFoundationDimensions(a, b);
                 p = a.Point;
                 DashedLine edge = new DashedLine(new System.Windows.Point(p.X - a.W / 2, p.Y + a.H / 2), new System.Windows.Point(0, p.Y + a.H / 2));
                 edge.Stroke = Brushes.Black;
@@ -179,7 +176,7 @@ namespace EC7.TmpViewer
                 System.Windows.Point end = new System.Windows.Point(p.X - a.W / 2, p.Y + a.H / 2 - a.Y1);
                 Vector direction = end - start;
                 direction.Normalize();
-                DashedLine line = new DashedLine(start, ProjectPoint(direction, end, b.Width / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Width / 2));
                 line.Stroke = Brushes.Black;
                 b.Children.Add(line);
                 return;
@@ -189,7 +186,7 @@ namespace EC7.TmpViewer
             // drawn and nothing is added to the canvas.
             if (a.Q2 == 0 && a.Q4 == 0 && a.Y1 > a.Y2)
             {
-                DrawStressProfile(a, b);
+                DrawFoundationDimensions(a, b);
                 p = a.Point;
                 DashedLine edge = new DashedLine(new System.Windows.Point(p.X + a.W / 2, p.Y + a.H / 2), new System.Windows.Point(b.Width, p.Y + a.H / 2));
                 edge.Stroke = Brushes.Black;
@@ -199,7 +196,7 @@ namespace EC7.TmpViewer
                 System.Windows.Point end = new System.Windows.Point(p.X + a.W / 2, p.Y + a.H / 2 - a.Y2);
                 Vector direction = end - start;
                 direction.Normalize();
-                DashedLine line = new DashedLine(start, ExtendPoint(direction, end, b.Width / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Width / 2));
                 line.Stroke = Brushes.Black;
                 b.Children.Add(line);
             }
@@ -207,30 +204,30 @@ namespace EC7.TmpViewer
 
         /// <summary>
         /// When the optimisation is active, each geometry value comes from the entity only if its
-        /// Has flag is set, and otherwise from the modal's default. When it is inactive, the entity
+        /// isFix flag is set, and otherwise from the modal's optimised value. When it is inactive, the entity
         /// values are drawn as they are.
         /// </summary>
         private static void DrawOptimized(OptimizationModal modal, GeometryModel entity, Canvas canvas, System.Windows.Point startPoint, double scale)
         {
-            if (modal.IsActive)
+            if (modal.IsOptimization)
             {
-                double valueR = entity.HasR ? entity.R : modal.R;
-                DrawOptimized(valueR, entity.HasQ ? entity.Q : modal.Q, entity.HasP ? entity.P : modal.P, entity.HasT ? entity.T : modal.T, entity, modal, canvas, startPoint, scale);
+                double valueR = entity.isFixR ? entity.R : modal.R0;
+                DrawFoundation(valueR, entity.isFixB ? entity.B : modal.B0, entity.isFixL ? entity.L : modal.L0, entity.isFixh ? entity.h : modal.h0, entity, modal, canvas, startPoint, scale);
             }
             else
             {
-                DrawGeometry(entity.R, entity.Q, entity.P, entity.T, entity, modal, canvas, startPoint, scale);
+                DrawFoundation(entity.R, entity.B, entity.L, entity.h, entity, modal, canvas, startPoint, scale);
             }
         }
 
         /// <summary>
-        /// Reads the modal from the global project, so App.mainProject and its Optimization.Modal
+        /// Reads the modal from the global project, so App.mainProject and its element's OptimizationModal
         /// must already be loaded. The cast throws if the modal is of another type.
         /// </summary>
         private static void DrawOptimized(GeometryModel entity, Canvas canvas, System.Windows.Point startPoint, double scale)
         {
-            OptimizationModal modal = (OptimizationModal)App.mainProject.Data.Element.Optimization.Modal;
-            DrawGeometry(entity.R, entity.Q, entity.P, entity.T, entity, modal, canvas, startPoint, scale);
+            OptimizationModal modal = (OptimizationModal)App.mainProject.Data.Element.ElementModel.OptimizationModal;
+            DrawFoundation(entity.R, entity.B, entity.L, entity.h, entity, modal, canvas, startPoint, scale);
         }
     }
 }

@@ -140,60 +140,60 @@ namespace EC7.TmpViewer
 				case SelectionTypes.PadOne:
 					// For a single pad, the column is shifted horizontally by ex1 and vertically
 					// by ey, and is sized b1 by l1.
-					canvas.Children.Add(CreateElement(new Point(origin.X + geometry.ex1 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + geometry.ex1 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
 					break;
 
 				case SelectionTypes.StepPadOne:
 					// The step is added before the column so the column sits on top. Both share
 					// the same centre.
-					canvas.Children.Add(CreateElement(new Point(origin.X + geometry.ex1 * scale, padY), geometry.B1 * scale, geometry.L1 * scale));
-					canvas.Children.Add(CreateElement(new Point(origin.X + geometry.ex1 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + geometry.ex1 * scale, padY), geometry.B1 * scale, geometry.L1 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + geometry.ex1 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
 					break;
 
 				case SelectionTypes.TrapezPadOne:
 					columnX = origin.X + geometry.ex1 * scale;
 					canvas.Children.Add(CreateLine(new Point(columnX - halfColumnL, padY + halfColumnB), new Point(origin.X - halfL, origin.Y + halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX - halfColumnL, padY - halfColumnB), new Point(origin.X - halfL, origin.Y - halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX + halfColumnL, padY + halfColumnB), new Point(origin.X + halfL, origin.Y + halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX + halfColumnL, padY - halfColumnB), new Point(origin.X + halfL, origin.Y - halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX, padY), geometry.B1 * scale, geometry.L1 * scale));
-					canvas.Children.Add(CreateElement(new Point(columnX, padY), geometry.b1 * scale, geometry.l1 * scale));
+					canvas.Children.Add(CreateLine(new Point(columnX - halfColumnL, padY - halfColumnB), new Point(origin.X - halfL, origin.Y - halfB)));
+					canvas.Children.Add(CreateLine(new Point(columnX + halfColumnL, padY + halfColumnB), new Point(origin.X + halfL, origin.Y + halfB)));
+					canvas.Children.Add(CreateLine(new Point(columnX + halfColumnL, padY - halfColumnB), new Point(origin.X + halfL, origin.Y - halfB)));
+					canvas.Children.Add(CreateRect(new Point(columnX, padY), geometry.B1 * scale, geometry.L1 * scale));
+					canvas.Children.Add(CreateRect(new Point(columnX, padY), geometry.b1 * scale, geometry.l1 * scale));
 					break;
 
 				case SelectionTypes.PadTwo:
-					canvas.Children.Add(CreateElement(new Point(origin.X + geometry.ex2 * scale, padY), geometry.b2 * scale, geometry.l2 * scale));
-					canvas.Children.Add(CreateElement(new Point(origin.X + geometry.ex1 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + geometry.ex2 * scale, padY), geometry.b2 * scale, geometry.l2 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + geometry.ex1 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
 					break;
 
 				case SelectionTypes.StepPadTwo:
 					// For two columns, the step is centred at the summed offset ex1 + ex2, while
 					// each column keeps its own offset.
-					canvas.Children.Add(CreateElement(new Point(origin.X + (geometry.ex1 + geometry.ex2) * scale, padY), geometry.B1 * scale, geometry.L1 * scale));
-					canvas.Children.Add(CreateElement(new Point(origin.X + geometry.ex2 * scale, padY), geometry.b2 * scale, geometry.l2 * scale));
-					canvas.Children.Add(CreateElement(new Point(origin.X + geometry.ex1 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + (geometry.ex1 + geometry.ex2) * scale, padY), geometry.B1 * scale, geometry.L1 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + geometry.ex2 * scale, padY), geometry.b2 * scale, geometry.l2 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + geometry.ex1 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
 					break;
 
 				case SelectionTypes.TrapezPadTwo:
 					columnX = origin.X + (geometry.ex1 + geometry.ex2) * scale;
 					canvas.Children.Add(CreateLine(new Point(columnX - halfColumnL, padY + halfColumnB), new Point(origin.X - halfL, origin.Y + halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX - halfColumnL, padY - halfColumnB), new Point(origin.X - halfL, origin.Y - halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX + halfColumnL, padY + halfColumnB), new Point(origin.X + halfL, origin.Y + halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX + halfColumnL, padY - halfColumnB), new Point(origin.X + halfL, origin.Y - halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX, padY), geometry.B1 * scale, geometry.L1 * scale));
-					canvas.Children.Add(CreateElement(new Point(origin.X + geometry.ex2 * scale, padY), geometry.b2 * scale, geometry.l2 * scale));
-					canvas.Children.Add(CreateElement(new Point(origin.X + geometry.ex1 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
+					canvas.Children.Add(CreateLine(new Point(columnX - halfColumnL, padY - halfColumnB), new Point(origin.X - halfL, origin.Y - halfB)));
+					canvas.Children.Add(CreateLine(new Point(columnX + halfColumnL, padY + halfColumnB), new Point(origin.X + halfL, origin.Y + halfB)));
+					canvas.Children.Add(CreateLine(new Point(columnX + halfColumnL, padY - halfColumnB), new Point(origin.X + halfL, origin.Y - halfB)));
+					canvas.Children.Add(CreateRect(new Point(columnX, padY), geometry.B1 * scale, geometry.L1 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + geometry.ex2 * scale, padY), geometry.b2 * scale, geometry.l2 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + geometry.ex1 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
 					break;
 
 				case SelectionTypes.CircPadOne:
-					if (geometry.IsCircular)
+					if (geometry.isCircCol)
 					{
 						// A circular pad is centred on origin without the ey shift, and its
 						// offsets are multiplied by 100 instead of by scale.
-						canvas.Children.Add(CreateElement(new Point(origin.X, origin.Y), geometry.D, geometry.ex1 * 100d, geometry.ey * 100d));
+						canvas.Children.Add(CreateCircle(new Point(origin.X, origin.Y), geometry.D, geometry.ex1 * 100d, geometry.ey * 100d));
 					}
 					else
 					{
-						canvas.Children.Add(CreateElement(new Point(origin.X + geometry.ex1 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
+						canvas.Children.Add(CreateRect(new Point(origin.X + geometry.ex1 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
 					}
 					break;
 			}
@@ -213,57 +213,57 @@ namespace EC7.TmpViewer
 			switch (geometry.SelectionType)
 			{
 				case SelectionTypes.PadOne:
-					canvas.Children.Add(CreateElement(new Point(origin.X + optimization.ex10 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + optimization.ex10 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
 					break;
 
 				case SelectionTypes.CircPadOne:
-					if (geometry.IsCircular)
+					if (geometry.isCircCol)
 					{
 						// Circular pads use the entered D and offsets even when optimising, so
 						// they draw the same as the non-optimised view.
-						canvas.Children.Add(CreateElement(new Point(origin.X, origin.Y), geometry.D, geometry.ex1 * 100d, geometry.ey * 100d));
+						canvas.Children.Add(CreateCircle(new Point(origin.X, origin.Y), geometry.D, geometry.ex1 * 100d, geometry.ey * 100d));
 					}
 					else
 					{
-						canvas.Children.Add(CreateElement(new Point(origin.X + optimization.ex10 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
+						canvas.Children.Add(CreateRect(new Point(origin.X + optimization.ex10 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
 					}
 					break;
 
 				case SelectionTypes.StepPadOne:
-					canvas.Children.Add(CreateElement(new Point(origin.X + optimization.ex10 * scale, padY), optimization.B10 * scale, optimization.L10 * scale));
-					canvas.Children.Add(CreateElement(new Point(origin.X + optimization.ex10 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + optimization.ex10 * scale, padY), optimization.B10 * scale, optimization.L10 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + optimization.ex10 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
 					break;
 
 				case SelectionTypes.TrapezPadOne:
 					columnX = origin.X + optimization.ex10 * scale;
-					canvas.Children.Add(CreateElement(new Point(columnX - halfColumnL, padY + halfColumnB), new Point(origin.X - halfL, origin.Y + halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX - halfColumnL, padY - halfColumnB), new Point(origin.X - halfL, origin.Y - halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX + halfColumnL, padY + halfColumnB), new Point(origin.X + halfL, origin.Y + halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX + halfColumnL, padY - halfColumnB), new Point(origin.X + halfL, origin.Y - halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX, padY), optimization.B10 * scale, optimization.L10 * scale));
-					canvas.Children.Add(CreateElement(new Point(columnX, padY), geometry.b1 * scale, geometry.l1 * scale));
+					canvas.Children.Add(CreateLine(new Point(columnX - halfColumnL, padY + halfColumnB), new Point(origin.X - halfL, origin.Y + halfB)));
+					canvas.Children.Add(CreateLine(new Point(columnX - halfColumnL, padY - halfColumnB), new Point(origin.X - halfL, origin.Y - halfB)));
+					canvas.Children.Add(CreateLine(new Point(columnX + halfColumnL, padY + halfColumnB), new Point(origin.X + halfL, origin.Y + halfB)));
+					canvas.Children.Add(CreateLine(new Point(columnX + halfColumnL, padY - halfColumnB), new Point(origin.X + halfL, origin.Y - halfB)));
+					canvas.Children.Add(CreateRect(new Point(columnX, padY), optimization.B10 * scale, optimization.L10 * scale));
+					canvas.Children.Add(CreateRect(new Point(columnX, padY), geometry.b1 * scale, geometry.l1 * scale));
 					break;
 
 				case SelectionTypes.PadTwo:
-					canvas.Children.Add(CreateRectangle(new Point(origin.X + optimization.ex20 * scale, padY), geometry.b2 * scale, geometry.l2 * scale));
-					canvas.Children.Add(CreateElement(new Point(origin.X + optimization.ex10 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + optimization.ex20 * scale, padY), geometry.b2 * scale, geometry.l2 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + optimization.ex10 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
 					break;
 
 				case SelectionTypes.StepPadTwo:
-					canvas.Children.Add(CreateElement(new Point(origin.X + (optimization.ex10 + optimization.ex20) * scale, padY), optimization.B10 * scale, optimization.L10 * scale));
-					canvas.Children.Add(CreateRectangle(new Point(origin.X + optimization.ex20 * scale, padY), geometry.b2 * scale, geometry.l2 * scale));
-					canvas.Children.Add(CreateElement(new Point(origin.X + optimization.ex10 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + (optimization.ex10 + optimization.ex20) * scale, padY), optimization.B10 * scale, optimization.L10 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + optimization.ex20 * scale, padY), geometry.b2 * scale, geometry.l2 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + optimization.ex10 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
 					break;
 
 				case SelectionTypes.TrapezPadTwo:
 					columnX = origin.X + (optimization.ex10 + optimization.ex20) * scale;
-					canvas.Children.Add(CreateElement(new Point(columnX - halfColumnL, padY + halfColumnB), new Point(origin.X - halfL, origin.Y + halfB)));
+					canvas.Children.Add(CreateLine(new Point(columnX - halfColumnL, padY + halfColumnB), new Point(origin.X - halfL, origin.Y + halfB)));
 					canvas.Children.Add(CreateLine(new Point(columnX - halfColumnL, padY - halfColumnB), new Point(origin.X - halfL, origin.Y - halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX + halfColumnL, padY + halfColumnB), new Point(origin.X + halfL, origin.Y + halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX + halfColumnL, padY - halfColumnB), new Point(origin.X + halfL, origin.Y - halfB)));
-					canvas.Children.Add(CreateElement(new Point(columnX, padY), optimization.B10 * scale, optimization.L10 * scale));
-					canvas.Children.Add(CreateRectangle(new Point(origin.X + optimization.ex20 * scale, padY), geometry.b2 * scale, geometry.l2 * scale));
-					canvas.Children.Add(CreateElement(new Point(origin.X + optimization.ex10 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
+					canvas.Children.Add(CreateLine(new Point(columnX + halfColumnL, padY + halfColumnB), new Point(origin.X + halfL, origin.Y + halfB)));
+					canvas.Children.Add(CreateLine(new Point(columnX + halfColumnL, padY - halfColumnB), new Point(origin.X + halfL, origin.Y - halfB)));
+					canvas.Children.Add(CreateRect(new Point(columnX, padY), optimization.B10 * scale, optimization.L10 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + optimization.ex20 * scale, padY), geometry.b2 * scale, geometry.l2 * scale));
+					canvas.Children.Add(CreateRect(new Point(origin.X + optimization.ex10 * scale, padY), geometry.b1 * scale, geometry.l1 * scale));
 					break;
 			}
 		}

@@ -1,4 +1,3 @@
-using System.Windows;
 using System.Windows.Media;
 using Point = System.Windows.Point;
 using Rect = EC7.TmpViewer.Rect;

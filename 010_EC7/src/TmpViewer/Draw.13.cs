@@ -93,13 +93,13 @@ namespace EC7.TmpViewer
 		{
 			// The rectangle and canvas are cast before the drawing routine is called. A wrong type
 			// therefore fails here and never reaches the routine.
-			IMDDLFFOJEMPPOOIACPCMOKHIFBJOIPLFGDF((RectStress)rect, (Canvas)canvas);
+			DrawRectStressLabels((RectStress)rect, (Canvas)canvas);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void DrawRectStressB(object rect, object canvas)
 		{
-			FPHEONCLIPIJHCHGLHDPDCENGDALOIBJHEOH((RectStress)rect, (Canvas)canvas);
+			DrawLoadEKNew((RectStress)rect, (Canvas)canvas);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -228,13 +228,13 @@ namespace EC7.TmpViewer
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void DrawRectStressC(object rect, object canvas)
 		{
-			LGEKBKEIMDJCPBEDEDCNLAPDCGAEEABIINIJ((RectStress)rect, (Canvas)canvas);
+			DrawFoundationDimensions((RectStress)rect, (Canvas)canvas);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void DrawRectStressD(object rect, object canvas)
 		{
-			HFMDCABKHBFOEDNCBLEMDJIBMKMJHGKDKIBF((RectStress)rect, (Canvas)canvas);
+			DrawRectStressDimensions((RectStress)rect, (Canvas)canvas);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -242,7 +242,7 @@ namespace EC7.TmpViewer
 		{
 			// The vector, point and distance are passed through unchanged, in this same order, to
 			// the routine that computes the point.
-			return JPCFPMCKDOEMKPMPIKGHIDONFBGOIDENFDKA(vector, point, distance);
+			return ReturnNextPoint(vector, point, distance);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -263,7 +263,7 @@ namespace EC7.TmpViewer
 			// All nine arguments keep their order when passed on. Only geometry, optimization and
 			// canvas are cast, so a wrong type in any of those three fails here before drawing
 			// starts.
-			EAGOLLFCPNLACOKPIBMCFHLGLCLOOLOPJLCI(x, y, width, height, (GeometryModel)geometry, (OptimizationModal)optimization, (Canvas)canvas, point, ht);
+			DrawFoundation(x, y, width, height, (GeometryModel)geometry, (OptimizationModal)optimization, (Canvas)canvas, point, ht);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -328,7 +328,7 @@ namespace EC7.TmpViewer
 		{
 			// As in the outline helper, geometry, optimization and canvas are cast before the call
 			// and the point and ht are passed through unchanged.
-			BCCKHMGJNCJJKANBMCNPNBEKBFMDJEMHAEAC((GeometryModel)geometry, (OptimizationModal)optimization, (Canvas)canvas, point, ht);
+			DrawPads((GeometryModel)geometry, (OptimizationModal)optimization, (Canvas)canvas, point, ht);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -342,7 +342,7 @@ namespace EC7.TmpViewer
 		{
 			// This overload takes two sizes. The four-argument overload below calls a different
 			// routine.
-			return LGAGLHGKJJOAJBDFMEOANFADFCHLMOIDBDMN(point, first, second);
+			return CreateRect(point, first, second);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -360,7 +360,7 @@ namespace EC7.TmpViewer
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object CreateShape(Point point, double first, double second, double third)
 		{
-			return BIDGNBCLLCPFNFIHOKDMANAMPBJNKNPEFCHO(point, first, second, third);
+			return CreateCircle(point, first, second, third);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

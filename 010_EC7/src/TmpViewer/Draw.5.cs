@@ -4,8 +4,6 @@ using System.Windows.Media;
 using static System.Math;
 
 using EC7.Models;
-using BraveRex.Controls.Viewers;
-using EC7.Viewers;
 using Point = System.Windows.Point;
 using Size = System.Windows.Size;
 

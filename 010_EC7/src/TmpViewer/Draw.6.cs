@@ -7,7 +7,6 @@ using System.Windows.Media;
 using EC7.Models;
 using EC7.ViewModels;
 using BraveRex.Converters;
-using GeoSoilDatabase.DB;
 
 namespace EC7.TmpViewer
 {
@@ -99,7 +98,7 @@ namespace EC7.TmpViewer
             kk.Width = s.Width;
             kk.Height = s.Height;
             kk.Measure(s);
-            kk.Arrange(new Rect(s));
+            kk.Arrange(new System.Windows.Rect(s));
             kk.UpdateLayout();
 
             return ImageGeneratorBase.SaveGROViewerToByteArray(kk);
@@ -141,55 +140,54 @@ namespace EC7.TmpViewer
             // Scales the largest corner stress to 80% of the margin width (32 units). For example,
             // a largest stress of 160 gives div = 0.2. If all four are zero, div is infinite and
             // the Q values become NaN or infinite.
-            double div = width * 0.8 / Math.Max(Math.Max(stress.RmaxZmin, stress.RmaxZ),
-                                                Math.Max(stress.RminZmin, stress.RminZ));
+            double div = width * 0.8 / Math.Max(Math.Max(stress.q1, stress.q2),
+                                                Math.Max(stress.q3, stress.q4));
 
             double sizeY = heigth;
             double sizeX = heigth;
 
-            double Q1 = stress.RmaxZmin * div,
-                Q2 = stress.RmaxZ * div,
-                Q3 = stress.RminZmin * div,
-                Q4 = stress.RminZ * div,
-                Q5 = stress.Rmax * div,
-                Q6 = stress.Rmin * div;
+            double Q1 = stress.q1 * div,
+                Q2 = stress.q2 * div,
+                Q3 = stress.q3 * div,
+                Q4 = stress.q4 * div,
+                Q5 = stress.qmax * div,
+                Q6 = stress.qmin * div;
 
-            // U2 and U3 are deliberately crossed into S3 and S2 to match the point order that
-            // RectStress expects.
-            double S1 = stress.U1 * heigth,
-                S2 = stress.U3 * heigth,
-                S3 = stress.U2 * heigth,
-                S4 = stress.U4 * heigth;
+            // S1 to S4 are in the order RectStress reads them: X1, X2, Y1, Y2.
+            double S1 = stress.x1 * heigth,
+                S2 = stress.x2 * heigth,
+                S3 = stress.y1 * heigth,
+                S4 = stress.y2 * heigth;
 
             //określa jaką szerokość geometryczną oznaczają puntky określające miejsce rysowania naprężeń
             //w zależności od tego czy używana jest tryb optymalizacji.
-            double daxis = omodel.IsOptimization && omodel.OriginalWidthX != model.WidthX
-                           ? omodel.OriginalWidthX
-                           : model.WidthX;
+            double daxis = omodel.IsOptimization && omodel.L0 != model.L
+                           ? omodel.L0
+                           : model.L;
 
-            if (model.SelectedModel == SelectionTypes.CircPadOne)
+            if (model.SelectionType == SelectionTypes.CircPadOne)
             {
                 // A circular pad is drawn as a square of side 50 times the diameter, and the
-                // stress positions then refer to the radius rather than WidthX.
-                sizeX = sizeY = sizeY * (omodel.IsOptimization && !model.HaveCircleFoutingType
-                                    ? omodel.OriginalR * 2
+                // stress positions then refer to the radius rather than L.
+                sizeX = sizeY = sizeY * (omodel.IsOptimization && !model.isFixR
+                                    ? omodel.R0 * 2
                                     : model.R * 2);
-                daxis = omodel.IsOptimization && omodel.OriginalR != model.R
-                        ? omodel.OriginalR
+                daxis = omodel.IsOptimization && omodel.R0 != model.R
+                        ? omodel.R0
                         : model.R;
             }
             else
             {
-                sizeX *= omodel.IsOptimization && !model.IsRectFoutingType
-                         ? omodel.OriginalWidthX
-                         : model.WidthX;
-                sizeY *= omodel.IsOptimization && !model.IsRectFoutingType
-                         ? omodel.OriginalWidthY
-                         : model.WidthY;
+                sizeX *= omodel.IsOptimization && !model.isFixL
+                         ? omodel.L0
+                         : model.L;
+                sizeY *= omodel.IsOptimization && !model.isFixB
+                         ? omodel.B0
+                         : model.B;
             }
 
-            // Converts stress positions into drawing units. For example, WidthX = 2 gives sizeX =
-            // 100 and koef = 100 / 200 = 0.5, so U is taken per centimetre of the reference width.
+            // Converts stress positions into drawing units. For example, L = 2 gives sizeX =
+            // 100 and koef = 100 / 200 = 0.5, so x1 to y2 are taken per centimetre of the reference width.
             double koef = sizeX / (daxis * 100);
 
             S1 *= koef;
@@ -211,41 +209,41 @@ namespace EC7.TmpViewer
             content.Height = 2 * (width + Aread) + sizeY;
             content.Width = 2 * (width + Aread) + sizeX;
 
-            DrawFoundation(omodel, model, content, new Point(content.Width / 2, content.Height / 2), heigth);
+            DrawOptimized(omodel, model, content, new Point(content.Width / 2, content.Height / 2), heigth);
 
             //rectangles type for draw stress distribution
             var R = new RectStress();
-            R.Center = new Point(content.Width / 2, content.Height / 2);
-            R.SelectionType = model.SelectedModel;
-            R.FoundationWidthX = sizeX;
-            R.FoundationWidthY = sizeY;
+            R.Point = new Point(content.Width / 2, content.Height / 2);
+            R.Type = model.SelectionType;
+            R.W = sizeX;
+            R.H = sizeY;
             R.Q1 = Q1;
             R.Q2 = Q2;
             R.Q3 = Q3;
             R.Q4 = Q4;
             R.X1 = S1;
             R.X2 = S2;
-            R.X3 = S3;
-            R.X4 = S4;
-            R.QMax = Q5;
-            R.QMin = Q6;
-            R.ColumnWidthX = model.ColumnWidthX;
-            R.ColumnWidthY = model.ColumnWidthY;
+            R.Y1 = S3;
+            R.Y2 = S4;
+            R.Qmax = Q5;
+            R.Qmin = Q6;
+            R.ColumnWidthX = model.l1;
+            R.ColumnWidthY = model.b1;
             R.Stroke = Brushes.Black;
             R.Fill = Brushes.LightGray;
 
             content.Children.Add(R);
-            R.DrawStress(content);
-            R.DrawDimensions(content);
+            DrawLoadEKNew(R, content);
+            DrawFoundationDimensions(R, content);
 
             // The viewbox is laid out at its own size before export, since it is also never
             // displayed.
-            var viewbox = (Viewbox)CreateViewbox(content);
+            var viewbox = ImageGeneratorBase.GetViewboxFromCanvasStress(content);
             var size = new Size(viewbox.Width, viewbox.Height);
             viewbox.Measure(size);
-            viewbox.Arrange(new Rect(size));
+            viewbox.Arrange(new System.Windows.Rect(size));
 
-            return (byte[])Document.ToByteArray(viewbox);
+            return ImageGeneratorBase.SaveCanvasToByteArray(viewbox);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using EC7.ViewModels;
 using System.Windows.Controls;
 using System.Windows;
@@ -11,16 +10,16 @@ namespace EC7.TmpViewer
         private static void DrawFoundationDimensions(RectStress data, Canvas canvas)
         {
             // A single circular pad gets no dimensions at all.
-            if (data.SelectionType == SelectionTypes.CircPadOne)
+            if (data.Type == SelectionTypes.CircPadOne)
             {
                 return;
             }
 
             // Strip types draw at most one right-hand dimension and never reach the Q checks
             // below.
-            if (data.SelectionType == SelectionTypes.Strip
-                || data.SelectionType == SelectionTypes.StepStrip
-                || data.SelectionType == SelectionTypes.TrapezStrip)
+            if (data.Type == SelectionTypes.Strip
+                || data.Type == SelectionTypes.StepStrip
+                || data.Type == SelectionTypes.TrapezStrip)
             {
                 // Written as a negation so that a NaN Y1 also returns without drawing anything.
                 if (!(data.Y1 > 0))
@@ -39,7 +38,7 @@ namespace EC7.TmpViewer
                         new Point(data.Point.X + data.W / 2 + data.Gap + data.X2,
                                   data.Point.Y - data.H / 2 + data.Y1),
                         data.Gap * 2, "", Dimension.DimmLocation.VerticalRight);
-                    c.SetLocation(Dimension.DimmLocation.VerticalRight);
+                    c.Location1 = Dimension.DimmLocation.VerticalRight;
                     c.Draw(canvas);
                     return;
                 }
@@ -50,7 +49,7 @@ namespace EC7.TmpViewer
                     new Point(data.Point.X + data.W / 2 + data.Gap + data.X2,
                               data.Point.Y + data.H / 2),
                     data.Gap * 2, "", Dimension.DimmLocation.VerticalRight);
-                d.SetLocation(Dimension.DimmLocation.VerticalRight);
+                d.Location1 = Dimension.DimmLocation.VerticalRight;
                 d.Draw(canvas);
                 return;
             }
@@ -68,7 +67,7 @@ namespace EC7.TmpViewer
                     new Point(data.Point.X - data.W / 2 - data.Gap - Math.Max(data.Q1, data.Q2),
                               data.Point.Y - data.H / 2),
                     data.Gap * 2, "", Dimension.DimmLocation.VerticalLeft);
-                e.SetLocation(Dimension.DimmLocation.VerticalLeft);
+                e.Location1 = Dimension.DimmLocation.VerticalLeft;
                 e.Draw(canvas);
             }
             else if (data.Q1 == 0 && data.Q2 > 0 && data.Y2 > 0)
@@ -79,7 +78,7 @@ namespace EC7.TmpViewer
                     new Point(data.Point.X - data.W / 2 - data.Gap - Math.Max(data.Q1, data.Q2),
                               data.Point.Y - data.H / 2),
                     data.Gap * 2, "", Dimension.DimmLocation.VerticalLeft);
-                g.SetLocation(Dimension.DimmLocation.VerticalLeft);
+                g.Location1 = Dimension.DimmLocation.VerticalLeft;
                 g.Draw(canvas);
             }
             else if (data.Q1 > 0 && data.Q2 == 0 && data.Y2 > 0)
@@ -90,7 +89,7 @@ namespace EC7.TmpViewer
                     new Point(data.Point.X - data.W / 2 - data.Gap - Math.Max(data.Q1, data.Q2),
                               data.Point.Y + data.H / 2 - data.Y2),
                     data.Gap * 2, "", Dimension.DimmLocation.VerticalLeft);
-                h.SetLocation(Dimension.DimmLocation.VerticalLeft);
+                h.Location1 = Dimension.DimmLocation.VerticalLeft;
                 h.Draw(canvas);
             }
 
@@ -103,7 +102,7 @@ namespace EC7.TmpViewer
                     new Point(data.Point.X + data.W / 2 + data.Gap + Math.Max(data.Q3, data.Q4),
                               data.Point.Y + data.H / 2),
                     data.Gap * 2, "", Dimension.DimmLocation.VerticalRight);
-                i.SetLocation(Dimension.DimmLocation.VerticalRight);
+                i.Location1 = Dimension.DimmLocation.VerticalRight;
                 i.Draw(canvas);
             }
             else if (data.Q3 == 0 && data.Q4 > 0 && data.Y1 > 0)
@@ -114,7 +113,7 @@ namespace EC7.TmpViewer
                     new Point(data.Point.X + data.W / 2 + data.Gap + Math.Max(data.Q3, data.Q4),
                               data.Point.Y - data.H / 2 + data.Y1),
                     data.Gap * 2, "", Dimension.DimmLocation.VerticalRight);
-                k.SetLocation(Dimension.DimmLocation.VerticalRight);
+                k.Location1 = Dimension.DimmLocation.VerticalRight;
                 k.Draw(canvas);
             }
             else if (data.Q3 > 0 && data.Q4 == 0 && data.Y2 > 0)
@@ -125,7 +124,7 @@ namespace EC7.TmpViewer
                     new Point(data.Point.X + data.W / 2 + data.Gap + Math.Max(data.Q3, data.Q4),
                               data.Point.Y + data.H / 2),
                     data.Gap * 2, "", Dimension.DimmLocation.VerticalRight);
-                l.SetLocation(Dimension.DimmLocation.VerticalRight);
+                l.Location1 = Dimension.DimmLocation.VerticalRight;
                 l.Draw(canvas);
             }
         }

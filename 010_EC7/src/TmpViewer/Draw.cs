@@ -5,6 +5,7 @@ using EC7.Models;
 using EC7.ViewerModels;
 using EC7.ViewModels;
 using EC7.Viewers;
+using StripModel = EC7.ViewerModels.StripModel;
 
 namespace EC7.TmpViewer
 {
@@ -29,7 +30,7 @@ namespace EC7.TmpViewer
             ScalableUserControl visualControl = null;
             BaseViewModel viewModel = null;
 
-            var selection = model.CselectionTypesSelected;
+            var selection = model.SelectionType;
 
             switch (selection)
             {
@@ -199,7 +200,7 @@ namespace EC7.TmpViewer
                 // The control is measured, arranged and laid out at the fixed frame size before
                 // drawing, since it is never placed in a visible window that would lay it out.
                 visualControl.Measure(maxSize);
-                visualControl.Arrange(new Rect(maxSize));
+                visualControl.Arrange(new System.Windows.Rect(maxSize));
                 visualControl.UpdateLayout();
             }
             catch (System.Exception)
@@ -334,8 +335,8 @@ namespace EC7.TmpViewer
             Size maxSize;
            maxSize = new Size(viewBox.Width, viewBox.Height);
            viewBox.Measure(maxSize);
-           viewBox.Arrange(new Rect(maxSize));
-            return (byte[])viewBox.Draw();
+           viewBox.Arrange(new System.Windows.Rect(maxSize));
+            return ImageGeneratorBase.SaveCanvasToByteArray(viewBox);
         }
     }
 }

@@ -1,12 +1,8 @@
 using System;
-using EC7;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
-using System.Windows.Shapes;
-using BraveRex.Controls.Viewers;
 using EC7.ViewModels;
-using EC7.Models;
 
 namespace EC7.TmpViewer
 {

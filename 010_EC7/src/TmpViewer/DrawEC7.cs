@@ -1,6 +1,4 @@
 #region ENG: Drawing properties / RUS: Графические свойств [...]
-using EC7.TmpViewer;
-using System.Windows;
 using System.Windows.Media;
 
 namespace EC7.TmpViewer

@@ -3,13 +3,9 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System;
-using System.Collections.Generic;
 
 using GeoSoilProfile.SoilViewer;
-using EC7.Models;
 using EC7.ViewModels;
-using EC7.Data;
-using BIMCommonUtils;
 
 namespace EC7.TmpViewer
 {

@@ -5,7 +5,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using BraveRex.Converters;
 using BraveRex.Controls;
-using BraveRex.TechnicalDrawing;
 using System.Windows.Shapes;
 
 namespace EC7.TmpViewer {

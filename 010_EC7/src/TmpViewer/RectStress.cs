@@ -1,8 +1,5 @@
-using System;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media;
-using EC7.ViewModels;
 
 namespace EC7.TmpViewer
 {
@@ -457,5 +454,14 @@ namespace EC7.TmpViewer
         private double ex;
 
         private double ey;
+
+        /// <summary>The column's sizes in plan, as the stress image hands them with the footing's.</summary>
+        public double ColumnWidthX { get; set; }
+
+        public double ColumnWidthY { get; set; }
+
+        // The protected build's per-instance hook the constructor calls; its body is not part of
+        // the source, so it is a partial method without one (the compiler drops the call).
+        partial void crz(object instance);
     }
 }

@@ -23,6 +23,22 @@ namespace EC7.ViewModels
 
     List<int> arrayOfDiameters;
 
+    /// <summary>
+    /// The technical-drawing page of the element: the foundation and reinforcement it draws, the
+    /// draw saved with the element, and the dowel inputs that apply to this foundation.
+    /// </summary>
+    public DrawingParametersViewModel(MainModel model)
+    {
+      gm = model.FoundationModel;
+      bm = model.ReinforcementModel;
+      technicalDrawModel = model.ElementModel.TechnicalDrawModel ?? (model.ElementModel.TechnicalDrawModel = new TechnicalDrawModel());
+      // Dowel diameters offered, in millimetres (the EN 10080 bar series); the main bottom bar
+      // of the reinforcement parameters is preselected.
+      arrayOfDiameters = new List<int> { 8, 10, 12, 14, 16, 20, 25, 28, 32, 40 };
+      selectedDiameter = (int)Math.Round(model.ReinforcementParamModel.ReinforcementParameters.BotXDiam * 1000);
+      SetGroupBoxVisibility(this, gm);
+    }
+
     public List<int> DiameterCollection
     {
       get

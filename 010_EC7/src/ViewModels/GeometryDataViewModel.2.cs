@@ -16,35 +16,36 @@ namespace EC7.ViewModels
         /// </summary>
         public GeometryDataViewModel(MainModel model, Action dlgMaterial)
         {
+            Main = model;
             Initialize();
             IgnoreBetaValidations = true;
 
-            _ShowAnimation = Visibility.Hidden;
-            _boolCalcul = Visibility.Hidden;
-            _AddPilesCaptionVis = Visibility.Hidden;
-            _RectangleBounding = Visibility.Hidden;
-            _LR0Visibility = Visibility.Hidden;
-            _FooVisibility = Visibility.Hidden;
-            _SRVisibility = Visibility.Hidden;
+            sectionVisibility1 = Visibility.Hidden;
+            sectionVisibility2 = Visibility.Hidden;
+            sectionVisibility3 = Visibility.Hidden;
+            sectionVisibility4 = Visibility.Hidden;
+            sectionVisibility5 = Visibility.Hidden;
+            sectionVisibility6 = Visibility.Hidden;
+            sectionVisibility7 = Visibility.Hidden;
 
             ClearValidationRules();
             // Loading stays on while the fields are copied and refreshed, and is turned off before
             // the input checks are created.
-            SetLoading(true);
+            SetGeometryLoading(true);
 
-            _geometryModel = (GeometryModel)model.GeometryModel;
-            _generalModel = (GeneralModel)model.GeneralModel;
-            _reinforcementModel = (ReinforcementParamModel)model.ReinforcementParamModel;
-            _dlgMaterial = dlgMaterial;
-            _designOptimization = (DesignOptimization)model.DesignParamModel.DesignOptimization;
+            geometryModel = (GeometryModel)model.FoundationModel;
+            generalModel = (GeneralModel)model.GeneralModel;
+            reinforcementParamModel = (ReinforcementParamModel)model.ReinforcementParamModel;
+            changedCallback = dlgMaterial;
+            designOptimization = (DesignOptimization)model.DesignParamModel.Optimization;
 
-            var gm = _geometryModel;
+            var gm = geometryModel;
             // A pile cap always starts on PadOne, whatever selection type the geometry model
             // holds.
             if (gm.eFoundationType == EFoundationType.PileCap)
-                _SelectType = SelectionTypes.PadOne;
+                selectionType = SelectionTypes.PadOne;
             else
-                _SelectType = gm.SelectType;
+                selectionType = gm.SelectionType;
 
             // Assigned through the property, unlike the fields below, which are written directly
             // so that no change notification fires for each one.
@@ -56,22 +57,22 @@ namespace EC7.ViewModels
             _aDX = gm.aDX;
             _aDY = gm.aDY;
             _DiametreFoot = gm.DiametreFoot;
-            _ex1 = gm.ex1;
+            geometryValue7 = gm.ex1;
             _UnSurDiametreFoot = gm.UnSurDiametreFoot;
             _elongation = gm.elongation;
-            _h = gm.h;
+            geometryValue15 = gm.h;
             _H1 = gm.H1;
             _H2 = gm.H2;
             _H3 = gm.H3;
             _H4 = gm.H4;
             _L4 = gm.L4;
             _LP = gm.LP;
-            _L2 = gm.L2;
+            geometryValue13 = gm.L2;
             _GCj1 = gm.GCj1;
             _GCj2 = gm.GCj2;
             _VerConstruc = gm.VerConstruc;
             _HoriConstru = gm.HoriConstru;
-            _Lp = gm.Lp;
+            geometryValue24 = gm.Lp;
             _Vmax = gm.Vmax;
             _Hmax = gm.Hmax;
             _Kinclin = gm.Kinclin;
@@ -79,7 +80,7 @@ namespace EC7.ViewModels
             _ExcentricityNoted = gm.ExcentricityNoted;
             _Kc = gm.Kc;
             _RatioKc = gm.RatioKc;
-            _OneAxis = gm.isFixBu;
+            optionFlag7 = gm.isFixBu;
             _Area = gm.Area;
             _FoundationArea = gm.FoundationArea;
             _Spacingmax = gm.Spacingmax;
@@ -89,18 +90,18 @@ namespace EC7.ViewModels
             // project's values.
             UpdateDimensions(true);
 
-            RaisePropertyChanged(Localizer.GetString(52516));
-            UpdateProperty(Localizer.GetString(52564));
-            UpdateProperty(Localizer.GetString(52602));
-            RaisePropertyChanged(Localizer.GetString(52636));
-            UpdateProperty(Localizer.GetString(52674));
-            UpdateProperty(Localizer.GetString(52708));
-            UpdateProperty(Localizer.GetString(52730));
-            UpdateProperty(Localizer.GetString(52766));
-            UpdateProperty(Localizer.GetString(52800));
+            RaisePropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(52516));
+            UpdateProperty(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(52564));
+            UpdateProperty(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(52602));
+            RaisePropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(52636));
+            UpdateProperty(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(52674));
+            UpdateProperty(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(52708));
+            UpdateProperty(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(52730));
+            UpdateProperty(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(52766));
+            UpdateProperty(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(52800));
 
             // Reached only after the bound properties have been refreshed.
-            SetLoading(false);
+            SetGeometryLoading(false);
 
             // property name / error message pairs of the input checks
             int[,] ruleTexts =
@@ -121,10 +122,90 @@ namespace EC7.ViewModels
                 // Every rule uses the same CheckRule callback; the rule it receives tells which
                 // field is being checked.
                 ActionRule.CreateRule(
-                    Localizer.GetString(ruleTexts[i, 0]),
-                    Localizer.GetString(ruleTexts[i, 1]),
+                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(ruleTexts[i, 0]),
+                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(ruleTexts[i, 1]),
                     new Func<ActionRule, double, string>(CheckRule));
             }
+        }
+
+        // Values of the other footing kinds the geometry model carries; this page only keeps them.
+        private EFoundationType _eFoundationType;
+        private EC7.ViewerModels.ElementShape _Shape;
+        private double _L3, _aDX, _aDY, _DiametreFoot, _UnSurDiametreFoot, _elongation, _H1, _H2, _H3, _H4, _L4, _LP, _GCj1, _GCj2,
+            _VerConstruc, _HoriConstru, _Vmax, _Hmax, _Kinclin, _ConingFactor, _ExcentricityNoted, _Kc, _RatioKc, _Area, _FoundationArea,
+            _Spacingmax, _ThicknessCover;
+
+        private MainModel Main { get; }
+
+        /// <summary>
+        /// Set while the page is built from the project, so the beta checks are not run then.
+        /// </summary>
+        public bool IgnoreBetaValidations { get; set; }
+
+        private DesignReinforcementParameters ReinforecementParameters
+        {
+            get { return (DesignReinforcementParameters)GetReinforcementParameters(reinforcementParamModel); }
+        }
+
+        private void Initialize()
+        {
+            OnRegisterValidationRules();
+        }
+
+        /// <summary>
+        /// Drops the errors every input of the page holds.
+        /// </summary>
+        private void ClearValidationRules()
+        {
+            foreach (var property in GetType().GetProperties())
+                ClearErrors(property.Name);
+        }
+
+        private void UpdateProperty(string propertyName)
+        {
+            RaisePropertyChanged(propertyName);
+        }
+
+        private void OnPropertyChanged(string propertyName)
+        {
+            RaisePropertyChanged(propertyName);
+        }
+
+        private string CheckRule(ActionRule rule, double value)
+        {
+            return (string)CheckGeometryRule(geometryModel, (string)GetControlKey(rule), value);
+        }
+
+        /// <summary>
+        /// Copies the dimensions and their fixed states from the geometry model into the page;
+        /// with notify, the bound fields are told to read them again.
+        /// </summary>
+        private void UpdateDimensions(bool notify)
+        {
+            var gm = geometryModel;
+            geometryValue1 = gm.B; geometryValue2 = gm.B1; geometryValue3 = gm.b1; geometryValue4 = gm.B2; geometryValue5 = gm.b2;
+            geometryValue6 = gm.e2; geometryValue7 = gm.ex1; geometryValue8 = gm.ex2; geometryValue9 = gm.ey; geometryValue10 = gm.L;
+            geometryValue11 = gm.L1; geometryValue12 = gm.l1; geometryValue13 = gm.L2; geometryValue14 = gm.l2; geometryValue15 = gm.h;
+            geometryValue16 = gm.h1; geometryValue17 = gm.h2; geometryValue18 = gm.R; geometryValue19 = gm.r1; geometryValue20 = gm.De;
+            geometryValue21 = gm.Bu; geometryValue22 = gm.Bb; geometryValue23 = gm.Ll; geometryValue24 = gm.Lp;
+            optionFlag3 = gm.isCircCol; optionFlag4 = gm.isFixDe; optionFlag5 = gm.isFixR; optionFlag6 = gm.isFixh;
+            optionFlag7 = gm.isFixBu; optionFlag8 = gm.isFixB; optionFlag9 = gm.isFixL;
+            _isFixBb = gm.isFixBb; _isFixLl = gm.isFixLl; _isFixLp = gm.isFixLp; _isEnable_h = gm.isEnable_h;
+            if (notify)
+                RaisePropertyChanged(string.Empty);
+        }
+
+        /// <summary>
+        /// Opens the concrete material database, as the main window's catalogue does, then reports
+        /// the change so the document and drawing are refreshed.
+        /// </summary>
+        private void OpenEditMaterialDataBase()
+        {
+            var w = new BraveRex.Database.MaterialsDialog(generalModel.ConcreteMaterials, new Material.MaterialType[] { Material.MaterialType.Concrete });
+            w.Owner = App.mainWindow;
+            w.ShowDialog();
+            RaisePropertyChanged("ConcreteMaterials");
+            changedCallback?.Invoke();
         }
     }
 }

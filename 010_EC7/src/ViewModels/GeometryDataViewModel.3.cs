@@ -18,7 +18,7 @@ namespace EC7.ViewModels
     {
         private string ValidateRule(ActionRule rule, double value)
         {
-            return _model.Validate(rule.Name, value);
+            return (string)CheckGeometryRule(geometryModel, rule.ControlKey, value);
         }
         public EC2.Data.CalculationData Data
         {
@@ -28,35 +28,35 @@ namespace EC7.ViewModels
         {
             get
             {
-                return Materials.Concrete;
+                return generalModel.ConcreteMaterials;
             }
         }
         /// <summary>
-        /// Swaps the selector registered in Materials.Concrete.Selectors for the new one, so only
+        /// Swaps the selector registered in generalModel.ConcreteMaterials.Selectors for the new one, so only
         /// the current selector stays in that list. A null value is ignored and leaves the current
         /// selector and its registration unchanged.
         /// </summary>
         public MaterialSelector ConcreteMaterial
         {
-            get { return _concreteMaterial; }
+            get { return materialSelector; }
             set
             {
                 if (value == null)
                 {
                     return;
                 }
-                Materials.Concrete.Selectors.Remove(_concreteMaterial);
-                _concreteMaterial = value;
+                generalModel.ConcreteMaterials.Selectors.Remove(materialSelector);
+                materialSelector = value;
                 // Each selection change copies the selected clone into the calculation data and
                 // re-raises fck and fcd, because both are computed from the material and have no
                 // stored value to notify on.
                 value.PropertyChanged += (s, a) => 
                 {
-                    ReinforecementParameters.Data.ConcreteMaterial = ConcreteMaterial.SelectedClone;
+                    ReinforecementParameters.Data.SetConcreteMaterial(ConcreteMaterial.SelectedClone);
                     RaisePropertyChanged("fck");
                     RaisePropertyChanged("fcd");
                 }; ;
-                Materials.Concrete.Selectors.Add(value);
+                generalModel.ConcreteMaterials.Selectors.Add(value);
                 RaisePropertyChanged("ConcreteMaterial");
             }
         }
@@ -64,7 +64,7 @@ namespace EC7.ViewModels
         {
             get
             {
-                return _type;
+                return selectionType;
             }
         }
       
@@ -72,11 +72,11 @@ namespace EC7.ViewModels
         {
             get
             {
-                if (_model.ConcreteMaterial.SelectedClone == null)
+                if (geometryModel.ConcreteMaterial.SelectedClone == null)
                 {
                     return 0;
                 }
-                return _model.ConcreteMaterial.SelectedClone.f_ck;
+                return geometryModel.ConcreteMaterial.SelectedClone.Resistance;
             }
             // Empty setter, so a binding to this computed value does not fail; values written to
             // it are dropped.
@@ -92,9 +92,9 @@ namespace EC7.ViewModels
             get
             {
                 var f = 0.0;
-                if (_model.ConcreteMaterial.SelectedClone != null)
+                if (geometryModel.ConcreteMaterial.SelectedClone != null)
                 {
-                    f = _model.ConcreteMaterial.SelectedClone.f_ck;
+                    f = geometryModel.ConcreteMaterial.SelectedClone.Resistance;
                 }
                 else
                 {
@@ -103,18 +103,18 @@ namespace EC7.ViewModels
                 // AlphaCC and Yc are stored as decimal in the calculation data and are cast to
                 // double here.
                 f *= (double)ReinforecementParameters.Data.AlphaCC;
-                f /= (double)ReinforecementParameters.Data.Yc;
+                f /= (double)ReinforecementParameters.Data.SafetyC;
                 return f;
             }
             set { }
         }
         public double Yc
         {
-            get { return (double)ReinforecementParameters.Data.Yc; }
+            get { return (double)ReinforecementParameters.Data.SafetyC; }
             // Changing Yc also changes fcd, so both are raised.
             set
             {
-                ReinforecementParameters.Data.Yc = (decimal)value;
+                ReinforecementParameters.Data.SafetyC = value;
                 RaisePropertyChanged("Yc");
                 RaisePropertyChanged("fcd");
             }
@@ -123,7 +123,7 @@ namespace EC7.ViewModels
         {
             get
             {
-                return _b;
+                return geometryValue1;
             }
             // A value that fails validation is dropped and neither the field nor the model is
             // updated. A valid B also re-raises B1, b1 and B2 so bound views re-read them.
@@ -133,21 +133,21 @@ namespace EC7.ViewModels
                 {
                     return;
                 }
-                _b = value;
+                geometryValue1 = value;
                 RaisePropertyChanged("B");
                 RaisePropertyChanged("B1");
                 RaisePropertyChanged("b1");
                 RaisePropertyChanged("B2");
                 // The model is updated only after the change notifications, so listeners of this
                 // view model run before the model sees the new width.
-                _model.B = B;
+                geometryModel.B = B;
             }
         }
         public double B1
         {
             get
             {
-                return _b1;
+                return geometryValue2;
             }
             set
             {
@@ -155,16 +155,16 @@ namespace EC7.ViewModels
                 {
                     return;
                 }
-                _b1 = value;
+                geometryValue2 = value;
                 RaisePropertyChanged("B1");
-                _model.B1 = B1;
+                geometryModel.B1 = B1;
             }
         }
         public double b1
         {
             get
             {
-                return _bb1;
+                return geometryValue3;
             }
             set
             {
@@ -172,30 +172,30 @@ namespace EC7.ViewModels
                 {
                     return;
                 }
-                _bb1 = value;
+                geometryValue3 = value;
                 RaisePropertyChanged("b1");
-                _model.b1 = b1;
+                geometryModel.b1 = b1;
             }
         }
         public double B2
         {
             get
             {
-                return _b2;
+                return geometryValue4;
             }
             // Unlike the other widths, B2 is stored and passed to the model without validation.
             set
             {
-                _b2 = value;
+                geometryValue4 = value;
                 RaisePropertyChanged("B2");
-                _model.B2 = B2;
+                geometryModel.B2 = B2;
             }
         }
         public double b2
         {
             get
             {
-                return _bb2;
+                return geometryValue5;
             }
             set
             {
@@ -203,23 +203,23 @@ namespace EC7.ViewModels
                 {
                     return;
                 }
-                _bb2 = value;
+                geometryValue5 = value;
                 RaisePropertyChanged("b2");
-                _model.b2 = b2;
+                geometryModel.b2 = b2;
             }
         }
         public double e2
         {
             get
             {
-                return _e2;
+                return geometryValue6;
             }
             // e2 is stored without validation, and the model is updated before the change is
             // raised.
             set
             {
-                _e2 = value;
-                _model.e2 = e2;
+                geometryValue6 = value;
+                geometryModel.e2 = e2;
                 RaisePropertyChanged("e2");
             }
         }

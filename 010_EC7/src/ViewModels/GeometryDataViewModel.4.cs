@@ -13,22 +13,22 @@ namespace EC7.ViewModels
         /// </summary>
         public double ex1
         {
-            get { return FEGBHBEJLPNCNEMGLABPLDGOPFJKLCBIJDMO; }
+            get { return geometryValue7; }
 
             set
             {
                 if (ValidateProperty("ex1", value))
                 {
-                    FEGBHBEJLPNCNEMGLABPLDGOPFJKLCBIJDMO = value;
+                    geometryValue7 = value;
 
-                    OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.semilength = value;
+                    geometryModel.ex1 = value;
 
                     // For a two-column rectangular connection, e2 is refreshed from the model's l
                     // after semilength is set, so e2 reflects the model's value once the new
                     // eccentricity is in place. Moving this above the model write would read the
                     // value from before the change.
-                    if ((OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.eConnectionType == EC7.Models.EConnectionType.Rectangular)&(OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.eColumnType == EC7.Models.EColumnType.Two))
-                        e2 = OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.l;
+                    if ((geometryModel.eConnectionType == EC7.Models.EConnectionType.Rectangular)&(geometryModel.eColumnType == EC7.Models.EColumnType.Two))
+                        e2 = EC7.Calculation.Calc.CalcGeometryModel.e2ex1ex2ReCalc(geometryModel);
 
                     // Notification is raised only after the model and e2 are updated, so bindings
                     // that read derived values see the new state.
@@ -39,20 +39,20 @@ namespace EC7.ViewModels
 
         public double ex2
         {
-            get { return NENHOAPCFDIOPKHGPKGNMDMMPNCFIELMMAJL; }
+            get { return geometryValue8; }
 
             set
             {
                 if (ValidateProperty("ex2", value))
                 {
-                    NENHOAPCFDIOPKHGPKGNMDMMPNCFIELMMAJL = value;
+                    geometryValue8 = value;
 
-                    OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.semilength1 = value;
+                    geometryModel.ex2 = value;
 
                     // Same refresh as in ex1, here after semilength1 is written. Both
                     // eccentricities feed e2, so a change to either must update it.
-                    if ((OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.eConnectionType == EC7.Models.EConnectionType.Rectangular)&(OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.eColumnType == EC7.Models.EColumnType.Two))
-                        e2 = OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.l;
+                    if ((geometryModel.eConnectionType == EC7.Models.EConnectionType.Rectangular)&(geometryModel.eColumnType == EC7.Models.EColumnType.Two))
+                        e2 = EC7.Calculation.Calc.CalcGeometryModel.e2ex1ex2ReCalc(geometryModel);
 
                     RaisePropertyChanged("ex2");
                 }
@@ -61,19 +61,19 @@ namespace EC7.ViewModels
 
         public double ey
         {
-            get { return AJJDKIBPJHEMGFFOCPOIBHMODJBCBDGPNBOM; }
+            get { return geometryValue9; }
 
             set
             {
                 if (ValidateProperty("ey", value))
                 {
-                    AJJDKIBPJHEMGFFOCPOIBHMODJBCBDGPNBOM = value;
+                    geometryValue9 = value;
 
                     // Here the view is notified before the model is written. A handler that reads
                     // the model during this event sees the old semiwidth.
                     RaisePropertyChanged("ey");
 
-                    OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.semiwidth = value;
+                    geometryModel.ey = value;
                 }
             }
         }
@@ -81,101 +81,101 @@ namespace EC7.ViewModels
 
         public double L
         {
-            get { return KKINBKHLCGONPFMLHPGCOICHFPKDIAGCLEGN; }
+            get { return geometryValue10; }
 
             set
             {
                 if (ValidateProperty("L", value))
                 {
-                    KKINBKHLCGONPFMLHPGCOICHFPKDIAGCLEGN = value;
+                    geometryValue10 = value;
 
                     RaisePropertyChanged("L");
 
-                    OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.L = value;
+                    geometryModel.L = value;
                 }
             }
         }
 
         public double L1
         {
-            get { return CLBOBDBBBCDCEPOHPDAKDMKCDLKGNLMJINKM; }
+            get { return geometryValue11; }
 
             set
             {
                 if (ValidateProperty("L1", value))
                 {
-                    CLBOBDBBBCDCEPOHPDAKDMKCDLKGNLMJINKM = value;
+                    geometryValue11 = value;
 
                     RaisePropertyChanged("L1");
 
-                    OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.L1= value;
+                    geometryModel.L1= value;
                 }
             }
         }
 
         public double l1
         {
-            get { return DEFDJGLBOGOHBIOMGMLDLKIOLHJFNJNNMDJL; }
+            get { return geometryValue12; }
 
             set
             {
                 if (ValidateProperty("l1", value))
                 {
-                    DEFDJGLBOGOHBIOMGMLDLKIOLHJFNJNNMDJL = value;
+                    geometryValue12 = value;
 
                     RaisePropertyChanged("l1");
 
-                    OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.l1 = value;
+                    geometryModel.l1 = value;
                 }
             }
         }
 
         public double L2
         {
-            get { return FMLMNOPDPMOBHOKPGMAIDICHBGMHGLDJNOPJ; }
+            get { return geometryValue13; }
 
             set
             {
                 // There is no ValidateProperty check here, so any value, including NaN or a
                 // negative number, goes straight to the model.
-                FMLMNOPDPMOBHOKPGMAIDICHBGMHGLDJNOPJ = value;
+                geometryValue13 = value;
 
                 RaisePropertyChanged("L2");
 
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.L2 = value;
+                geometryModel.L2 = value;
             }
         }
 
         public double l2
         {
-            get { return PIPELGCDCMJMFOPBLIBOCADEJGNLHMPDJAMO; }
+            get { return geometryValue14; }
 
             set
             {
                 if (ValidateProperty("l2", value))
                 {
-                    PIPELGCDCMJMFOPBLIBOCADEJGNLHMPDJAMO = value;
+                    geometryValue14 = value;
 
                     RaisePropertyChanged("l2");
 
-                    OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.l2 = value;
+                    geometryModel.l2 = value;
                 }
             }
         }
 
         public double h
         {
-            get { return COAJBHFHEJPDECHPOHOKLIPEEMDLGMIIJGKH; }
+            get { return geometryValue15; }
 
             set
             {
                 if (ValidateProperty("h", value))
                 {
-                    COAJBHFHEJPDECHPOHOKLIPEEMDLGMIIJGKH = value;
+                    geometryValue15 = value;
 
                     RaisePropertyChanged("h");
 
-                    OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.h = value;
+                    geometryModel.h = value;
                 }
             }
         }
@@ -183,16 +183,16 @@ namespace EC7.ViewModels
        
         public double h1
         {
-            get { return BODBMOGJEPNGKMGEKNLEPJOFPLOHKFEBDCFB; }
+            get { return geometryValue16; }
 
             set
             {
                 // As with L2, h1 is stored and forwarded without validation.
-                BODBMOGJEPNGKMGEKNLEPJOFPLOHKFEBDCFB = value;
+                geometryValue16 = value;
 
                 RaisePropertyChanged("h1");
 
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.h1 = value;
+                geometryModel.h1 = value;
             }
         }
 

@@ -15,41 +15,41 @@ namespace EC7.ViewModels
         /// </summary>
         public double h2
         {
-            get { return IONAJBNGPMCGDNAKGCJKKIFHCHPKMGAIGBAE; }
+            get { return geometryValue17; }
             set
             {
-                IONAJBNGPMCGDNAKGCJKKIFHCHPKMGAIGBAE = value;
+                geometryValue17 = value;
                 RaisePropertyChanged("De");
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.h2 = h2;
+                geometryModel.h2 = h2;
             }
         }
         public double R
         {
-            get { return DJEHEINMLLHKCPPOHOGFJHPNCNEDLIMMMIEN; }
+            get { return geometryValue18; }
             set
             {
                 // When validation fails, R keeps its old value and neither the form nor the model
                 // hears of the attempt.
                 if (!ValidateProperty("R", value))
                     return;
-                DJEHEINMLLHKCPPOHOGFJHPNCNEDLIMMMIEN = value;
+                geometryValue18 = value;
                 // Bu and Bb are derived values but do not read R, so these notifications only
                 // prompt the form to re-read them.
                 RaisePropertyChanged("Bu");
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.R = R;
+                geometryModel.R = R;
                 RaisePropertyChanged("Bb");
             }
         }
         public double r1
         {
-            get { return IPNHMFCIANKOJKCHIKKNINHLGKBLGMHIDOCC; }
+            get { return geometryValue19; }
             set
             {
                 if (!ValidateProperty("r1", value))
                     return;
-                IPNHMFCIANKOJKCHIKKNINHLGKBLGMHIDOCC = value;
+                geometryValue19 = value;
                 RaisePropertyChanged("De");
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.r1 = r1;
+                geometryModel.r1 = r1;
             }
         }
         public double De
@@ -59,9 +59,9 @@ namespace EC7.ViewModels
                 // De is recomputed on every read as R minus the length of the vector formed by two
                 // other fields, so a value stored by the setter is replaced on the next read.
                 // Example: R = 5 with components 3 and 4 gives 5 - 5 = 0.
-                BBKEGFAIJKPCKGFBOPLCNIBLNMPIADDEDFOL = R - Math.Sqrt(Math.Pow(FEGBHBEJLPNCNEMGLABPLDGOPFJKLCBIJDMO, 2d) + Math.Pow(AJJDKIBPJHEMGFFOCPOIBHMODJBCBDGPNBOM, 2d));
+                geometryValue20 = R - Math.Sqrt(Math.Pow(geometryValue7, 2d) + Math.Pow(geometryValue9, 2d));
 
-                return BBKEGFAIJKPCKGFBOPLCNIBLNMPIADDEDFOL;
+                return geometryValue20;
             }
             set
             {
@@ -69,9 +69,9 @@ namespace EC7.ViewModels
                 // model changes.
                 if (!ValidateProperty("De", value))
                     return;
-                BBKEGFAIJKPCKGFBOPLCNIBLNMPIADDEDFOL = value;
+                geometryValue20 = value;
                 RaisePropertyChanged("De");
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.De = De;
+                geometryModel.De = De;
             }
         }
         public double Bu
@@ -80,14 +80,14 @@ namespace EC7.ViewModels
             {
                 // Bu is half of one field minus another, and Bb below is that field minus Bu.
                 // Example: 10 and 1 give Bu = 4 and Bb = 6, so the two always add up to the whole.
-                JKGEJIFICGGAOBCOOFOEGEBJJLOAPIOMNPMP = OMILNMIFCJLFKJAFJKKOCOHKDPBDEMHJLLEO / 2 - AJJDKIBPJHEMGFFOCPOIBHMODJBCBDGPNBOM;
-                return JKGEJIFICGGAOBCOOFOEGEBJJLOAPIOMNPMP;
+                geometryValue21 = geometryValue1 / 2 - geometryValue9;
+                return geometryValue21;
             }
             set
             {
-                JKGEJIFICGGAOBCOOFOEGEBJJLOAPIOMNPMP = value;
+                geometryValue21 = value;
                 RaisePropertyChanged("Bu");
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.Bu = Bu;
+                geometryModel.Bu = Bu;
             }
         }
         public double Bb
@@ -96,14 +96,14 @@ namespace EC7.ViewModels
             {
                 // This uses the Bu field as last stored, so the form should read Bu before Bb for
                 // the two to agree.
-                EDAAIIBJCJAHEMAPMOHPOKFFAFFKMOADDLFF = OMILNMIFCJLFKJAFJKKOCOHKDPBDEMHJLLEO - JKGEJIFICGGAOBCOOFOEGEBJJLOAPIOMNPMP;
-                return EDAAIIBJCJAHEMAPMOHPOKFFAFFKMOADDLFF;
+                geometryValue22 = geometryValue1 - geometryValue21;
+                return geometryValue22;
             }
             set
             {
-                EDAAIIBJCJAHEMAPMOHPOKFFAFFKMOADDLFF = value;
+                geometryValue22 = value;
                 RaisePropertyChanged("Bb");
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.Bb = Bb;
+                geometryModel.Bb = Bb;
             }
         }
         public double Ll
@@ -112,15 +112,15 @@ namespace EC7.ViewModels
             {
                 // Ll is half of one field plus another, and Lp is the remainder of that field.
                 // Example: 8 and 1 give Ll = 5 and Lp = 3.
-                PEFMCCDJLKFGHHILGBDOKFGBJJBLAFCKGONE = KKINBKHLCGONPFMLHPGCOICHFPKDIAGCLEGN / 2 + FEGBHBEJLPNCNEMGLABPLDGOPFJKLCBIJDMO;
+                geometryValue23 = geometryValue10 / 2 + geometryValue7;
 
-                return PEFMCCDJLKFGHHILGBDOKFGBJJBLAFCKGONE;
+                return geometryValue23;
             }
             set
             {
-                PEFMCCDJLKFGHHILGBDOKFGBJJBLAFCKGONE = value;
+                geometryValue23 = value;
                 RaisePropertyChanged("Ll");
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.Ll = Ll;
+                geometryModel.Ll = Ll;
             }
         }
         public double Lp
@@ -128,32 +128,32 @@ namespace EC7.ViewModels
             get
             {
                 // This uses the Ll field as last stored, so it depends on Ll being read first.
-                DABIIAPMEADFLLGEBLACLFELMJMKADDJHAJC = KKINBKHLCGONPFMLHPGCOICHFPKDIAGCLEGN - PEFMCCDJLKFGHHILGBDOKFGBJJBLAFCKGONE;
-                return DABIIAPMEADFLLGEBLACLFELMJMKADDJHAJC;
+                geometryValue24 = geometryValue10 - geometryValue23;
+                return geometryValue24;
             }
             set
             {
-                DABIIAPMEADFLLGEBLACLFELMJMKADDJHAJC = value;
+                geometryValue24 = value;
                 RaisePropertyChanged("Lp");
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.Lp = Lp;
+                geometryModel.Lp = Lp;
             }
         }
 
         public bool isCircCol
         {
-            get { return PNMDAOPBJMKGOMNONDKEJELEIKDPGCEKCPDF; }
+            get { return optionFlag3; }
             set
             {
                 if (!ValidateProperty("isCircCol", value))
                     return;
-                PNMDAOPBJMKGOMNONDKEJELEIKDPGCEKCPDF = value;
+                optionFlag3 = value;
                 RaisePropertyChanged("isCircCol");
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.isCircCol = isCircCol;
+                geometryModel.isCircCol = isCircCol;
             }
         }
         public bool isFixR
         {
-            get { return LBCGLDHOEDFANDBLODDGMENICJGEKCLCLGNE; }
+            get { return optionFlag5; }
             set
             {
                 // The hint is built only while R is locked, and clearing it removes the hint from
@@ -166,33 +166,33 @@ namespace EC7.ViewModels
                 {
                     RToolTip = null;
                 }
-                LBCGLDHOEDFANDBLODDGMENICJGEKCLCLGNE = value;
+                optionFlag5 = value;
                 RaisePropertyChanged("isFixR");
                 // isNotFixR has no setter of its own, so it must be raised here for bindings to
                 // refresh.
                 RaisePropertyChanged("isNotFixR");
                 RaisePropertyChanged("RToolTip");
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.isFixR = isFixR;
+                geometryModel.isFixR = isFixR;
             }
         }
-        public bool isNotFixR { get { return !LBCGLDHOEDFANDBLODDGMENICJGEKCLCLGNE; } }
+        public bool isNotFixR { get { return !optionFlag5; } }
         public bool isFixDe
         {
-            get { return HFMDGLJKEFFDLEEHBIECHPILCAIOKEKBBPNG; }
+            get { return optionFlag4; }
             set
             {
-                HFMDGLJKEFFDLEEHBIECHPILCAIOKEKBBPNG = value;
+                optionFlag4 = value;
                 RaisePropertyChanged("isFixDe");
                 RaisePropertyChanged("isNotFixDe");
                 // Locking or unlocking De raises De so the form re-reads the recomputed value.
                 RaisePropertyChanged("De");
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.isFixDe = isFixDe;
+                geometryModel.isFixDe = isFixDe;
             }
         }
-        public bool isNotFixDe { get { return !HFMDGLJKEFFDLEEHBIECHPILCAIOKEKBBPNG; } }
+        public bool isNotFixDe { get { return !optionFlag4; } }
         public bool isFixh
         {
-            get { return GCFOINIHMMIEGJJBFEAJPCMGGKNCFPGJOIDO; }
+            get { return optionFlag6; }
             set
             {
                 // The hint is shown only while h is locked.
@@ -204,13 +204,13 @@ namespace EC7.ViewModels
                 {
                     hToolTip = null;
                 }
-                GCFOINIHMMIEGJJBFEAJPCMGGKNCFPGJOIDO = value;
+                optionFlag6 = value;
                 RaisePropertyChanged("isFixh");
                 RaisePropertyChanged("isNotFixh");
                 RaisePropertyChanged("hToolTip");
-                OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.isFixh = isFixh;
+                geometryModel.isFixh = isFixh;
             }
         }
-        public bool isNotFixh { get { return !GCFOINIHMMIEGJJBFEAJPCMGGKNCFPGJOIDO; } }
+        public bool isNotFixh { get { return !optionFlag6; } }
     }
 }

@@ -15,39 +15,39 @@ namespace EC7.ViewModels {
         {
           get
             {
-                return _isFixBu;
+                return optionFlag7;
             }
             set
             {
                 // The tooltip follows the requested value and is set before the AllowFixedBu check
                 // below, so the stored flag may end up false while the tooltip is still set.
                 BuToolTip = value ? new ToolTip() { Content = Resources.LABEL_BELOWWATERTABLEHINT } : null;
-                _isFixBu = value;
+                optionFlag7 = value;
                 // When the options do not allow a fixed Bu, the flag is always stored as false,
                 // whatever value was requested.
-                if (!_options.AllowFixedBu)
-                    _isFixBu = false;
+                if (!designOptimization.ConsiderOptimization)
+                    optionFlag7 = false;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54658));
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54676));
                 // The model is written after the check, so it receives the value actually kept,
                 // not the value requested.
-                _model.isFixBu = _isFixBu;
+                geometryModel.isFixBu = optionFlag7;
                 // B is fixed only when Bu is both fixed and linked. In every other case B is
                 // cleared, even if it was fixed on its own.
-                if (_isFixBu && _isBuLinked)
+                if (optionFlag7 && _isFixBb)
                 {
                     // Backing fields are used so that B's setter logic does not run here,
                     // including its tooltip and its own linking back to Bu.
-                    _isFixB = true;
-                    _model.isFixB = true;
+                    optionFlag8 = true;
+                    geometryModel.isFixB = true;
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54698));
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54714));
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54736));
                 }
                 else
                 {
-                    _isFixB = false;
-                    _model.isFixB = false;
+                    optionFlag8 = false;
+                    geometryModel.isFixB = false;
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54758));
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54774));
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54796));
@@ -62,36 +62,36 @@ namespace EC7.ViewModels {
         {
           get
             {
-                return _isFixL;
+                return optionFlag9;
             }
             set
             {
                 LToolTip = value ? new ToolTip() { Content = Resources.LABEL_CANTVARYINMIDDLEOFLAYERHINT } : null;
-                _isFixL = value;
+                optionFlag9 = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54526));
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54542));
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54564));
-                _model.isFixL = _isFixL;
+                geometryModel.isFixL = optionFlag9;
                 // With LinkFixedValues off, the lock and link flags are left as they are whether L
                 // is fixed or cleared.
-                if (_isFixL)
+                if (optionFlag9)
                 {
-                    if (_options.LinkFixedValues)
+                    if (designOptimization.RestrictionInOneWay)
                     {
-                        _isLLocked = true;
-                        _isLLinked = true;
-                        _model.isLLocked = true;
-                        _model.isLLinked = true;
+                        _isFixLl = true;
+                        _isFixLp = true;
+                        geometryModel.isFixLl = true;
+                        geometryModel.isFixLp = true;
                         OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54586));
                         OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54604));
                     }
                 }
-                else if (_options.LinkFixedValues)
+                else if (designOptimization.RestrictionInOneWay)
                 {
-                    _isLLocked = false;
-                    _isLLinked = false;
-                    _model.isLLocked = false;
-                    _model.isLLinked = false;
+                    _isFixLl = false;
+                    _isFixLp = false;
+                    geometryModel.isFixLl = false;
+                    geometryModel.isFixLp = false;
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54622));
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54640));
                 }
@@ -101,16 +101,16 @@ namespace EC7.ViewModels {
         /// This value is derived from the stored flag and has no setter. Its change notification
         /// has to come from the isFixL setter.
         /// </summary>
-        public bool isNotFixL { get { return !_isFixL; } }
+        public bool isNotFixL { get { return !optionFlag9; } }
         public System.Windows.Controls.ToolTip BToolTip
         {
             get
             {
-                return _bToolTip;
+                return helpToolTip1;
             }
             set
             {
-                _bToolTip = value;
+                helpToolTip1 = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54424));
             }
         }
@@ -118,11 +118,11 @@ namespace EC7.ViewModels {
         {
             get
             {
-                return _lToolTip;
+                return helpToolTip2;
             }
             set
             {
-                _lToolTip = value;
+                helpToolTip2 = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54444));
             }
         }
@@ -130,11 +130,11 @@ namespace EC7.ViewModels {
         {
             get
             {
-                return _hToolTip;
+                return helpToolTip3;
             }
             set
             {
-                _hToolTip = value;
+                helpToolTip3 = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54464));
             }
         }
@@ -142,11 +142,11 @@ namespace EC7.ViewModels {
         {
             get
             {
-                return _rToolTip;
+                return helpToolTip4;
             }
             set
             {
-                _rToolTip = value;
+                helpToolTip4 = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54484));
             }
         }
@@ -154,11 +154,11 @@ namespace EC7.ViewModels {
         {
             get
             {
-                return _deToolTip;
+                return helpToolTip5;
             }
             set
             {
-                _deToolTip = value;
+                helpToolTip5 = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54504));
             }
         }
@@ -168,35 +168,35 @@ namespace EC7.ViewModels {
         /// </summary>
         public bool isFixB
         {
-            get { return _isFixB; }
+            get { return optionFlag8; }
             set
             {
                 BToolTip = value ? new System.Windows.Controls.ToolTip() { Content = Resources.LABEL_BELOWWATERTABLEHINT } : null;
-                _isFixB = value;
+                optionFlag8 = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54292));
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54308));
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54330));
-                _model.isFixB = _isFixB;
+                geometryModel.isFixB = optionFlag8;
                 // Unlike the Bu setter, no AllowFixedBu check is made here, so linking can fix Bu
                 // even when that option is off.
-                if (_isFixB)
+                if (optionFlag8)
                 {
-                    if (_options.LinkFixedValues)
+                    if (designOptimization.RestrictionInOneWay)
                     {
-                        _isFixBu = true;
-                        _isBuLinked = true;
-                        _model.isFixBu = true;
-                        _model.isBuLinked = true;
+                        optionFlag7 = true;
+                        _isFixBb = true;
+                        geometryModel.isFixBu = true;
+                        geometryModel.isFixBb = true;
                         OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54352));
                         OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54370));
                     }
                 }
-                else if (_options.LinkFixedValues)
+                else if (designOptimization.RestrictionInOneWay)
                 {
-                    _isFixBu = false;
-                    _isBuLinked = false;
-                    _model.isBuLinked = false;
-                    _model.isFixBu = false;
+                    optionFlag7 = false;
+                    _isFixBb = false;
+                    geometryModel.isFixBb = false;
+                    geometryModel.isFixBu = false;
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54388));
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54406));
                 }
@@ -206,7 +206,7 @@ namespace EC7.ViewModels {
         /// This value is derived from the stored flag. Its change notification has to come from the
         /// isFixB setter.
         /// </summary>
-        public bool isNotFixB { get { return !_isFixB; } }
+        public bool isNotFixB { get { return !optionFlag8; } }
         /// <summary>
         /// Maximum and Average exclude each other. Setting one true clears the other, but setting
         /// one false leaves the other unchanged, so both can be false. No change notification is
@@ -214,16 +214,16 @@ namespace EC7.ViewModels {
         /// </summary>
         public bool ReactionClassValueMaximum
         {
-            get { return _reactionClassValueMaximum; }
+            get { return optionFlag1; }
             set
             {
-                if (_reactionClassValueMaximum != value)
+                if (optionFlag1 != value)
                 {
-                    _reactionClassValueMaximum = value;
+                    optionFlag1 = value;
                     // The other option is cleared through its backing field, so its setter does
                     // not run and no notification reaches the view for it.
                     if (value)
-                        _reactionClassValueAverage = false;
+                        optionFlag2 = false;
                 }
             }
         }
@@ -234,14 +234,14 @@ namespace EC7.ViewModels {
         /// </summary>
         public bool ReactionClassValueAverage
         {
-            get { return _reactionClassValueAverage; }
+            get { return optionFlag2; }
             set
             {
-                if (_reactionClassValueAverage != value)
+                if (optionFlag2 != value)
                 {
-                    _reactionClassValueAverage = value;
+                    optionFlag2 = value;
                     if (value)
-                        _reactionClassValueMaximum = false;
+                        optionFlag1 = false;
                 }
             }
         }

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 
 namespace EC7.ViewModels
 {
+    using Resources = EC7.Properties.Resources;
     /// <summary>
     /// Pushes the fixed state of base width and lengths on to the geometry model, and raises change
     /// notices for the dependent bindings.
@@ -20,7 +21,6 @@ namespace EC7.ViewModels
         private bool _isFixLp;
         private ToolTip _LpToolTip;
         private bool _isEnable_h;
-        public bool isFixL { get; set; }
         public ToolTip BuToolTip
         {
             get
@@ -41,12 +41,12 @@ namespace EC7.ViewModels
             }
             set
             {
-                BbToolTip = value ? new ToolTip() { Content = Utility.GetResourceString("InitValue_TIP_EN")} : null;
+                BbToolTip = value ? new ToolTip() { Content = Resources.InitValue_TIP_EN} : null;
                 _isFixBb = value;
                 // The fix is kept only while optimization is inferring; otherwise it is forced
                 // back to false, even though the tooltip above was already set from the requested
                 // value.
-                if (!designOptimization.IsInference)
+                if (!designOptimization.ConsiderOptimization)
                 {
                     _isFixBb = false;
                 }
@@ -86,9 +86,9 @@ namespace EC7.ViewModels
             }
             set
             {
-                LlToolTip = value ? new ToolTip() { Content = Utility.GetResourceString("InitValue_TIP_EN") } : null;
+                LlToolTip = value ? new ToolTip() { Content = Resources.InitValue_TIP_EN } : null;
                 _isFixLl = value;
-                if (!designOptimization.IsInference)
+                if (!designOptimization.ConsiderOptimization)
                 {
                     _isFixLl = false;
                 }
@@ -130,9 +130,9 @@ namespace EC7.ViewModels
             }
             set
             {
-                LpToolTip = value ? new ToolTip() { Content = Utility.GetResourceString("InitValue_TIP_EN") } : null;
+                LpToolTip = value ? new ToolTip() { Content = Resources.InitValue_TIP_EN } : null;
                 _isFixLp = value;
-                if (!designOptimization.IsInference)
+                if (!designOptimization.ConsiderOptimization)
                 {
                     _isFixLp = false;
                 }
@@ -168,7 +168,7 @@ namespace EC7.ViewModels
             {
                 // The getter recomputes the value on each read and ignores anything stored through
                 // the setter. Height is locked only when inferring at constant volume.
-                if (designOptimization.IsInference)
+                if (designOptimization.ConsiderOptimization)
                 {
                     if (designOptimization.ConstantVolume)
                     {

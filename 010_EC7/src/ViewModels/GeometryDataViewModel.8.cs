@@ -29,8 +29,8 @@ namespace EC7.ViewModels
             get
             {
                 // Only a rectangular plan with two columns shows the second column's dimensions.
-                if (Main.GeometryModel.eConnectionType == EConnectionType.Rectangular &&
-                    Main.GeometryModel.eColumnType == EColumnType.Two)
+                if (geometryModel.eConnectionType == EConnectionType.Rectangular &&
+                    geometryModel.eColumnType == EColumnType.Two)
                 {
                     return Visibility.Visible;
                 }
@@ -57,12 +57,12 @@ namespace EC7.ViewModels
             {
                 // Strip and rectangular plans use the same rule here: b1 and h1 show only for
                 // stepped or trapezoidal step forms. A circular plan always hides them.
-                return (Main.GeometryModel.eConnectionType == EConnectionType.Strip &&
-                    (Main.GeometryModel.eFoundationType == EFoundationType.Stepped ||
-                        Main.GeometryModel.eFoundationType == EFoundationType.Trapezoidal)) ||
-                    (Main.GeometryModel.eConnectionType == EConnectionType.Rectangular &&
-                        (Main.GeometryModel.eFoundationType == EFoundationType.Stepped ||
-                            Main.GeometryModel.eFoundationType == EFoundationType.Trapezoidal)) ? 
+                return (geometryModel.eConnectionType == EConnectionType.Strip &&
+                    (geometryModel.eFoundationType == EFoundationType.Stepped ||
+                        geometryModel.eFoundationType == EFoundationType.Trapezoidal)) ||
+                    (geometryModel.eConnectionType == EConnectionType.Rectangular &&
+                        (geometryModel.eFoundationType == EFoundationType.Stepped ||
+                            geometryModel.eFoundationType == EFoundationType.Trapezoidal)) ? 
                                 Visibility.Visible : Visibility.Hidden;
                     
             }
@@ -82,9 +82,9 @@ namespace EC7.ViewModels
             {
                 // Unlike b1/h1, l1 is a plan length, so only the rectangular plan shows it, and
                 // only for stepped or trapezoidal forms.
-                return Main.GeometryModel.eConnectionType == EConnectionType.Rectangular &&
-                    (Main.GeometryModel.eFoundationType == EFoundationType.Stepped ||
-                        Main.GeometryModel.eFoundationType == EFoundationType.Trapezoidal) ?
+                return geometryModel.eConnectionType == EConnectionType.Rectangular &&
+                    (geometryModel.eFoundationType == EFoundationType.Stepped ||
+                        geometryModel.eFoundationType == EFoundationType.Trapezoidal) ?
                             Visibility.Visible : Visibility.Hidden;
             }
             set
@@ -160,7 +160,7 @@ namespace EC7.ViewModels
                 // This adds the circular plan condition to the same data checks as chbOpt.
                 return Main.DataConversionService.IsNotEmpty && 
                     Main.DataConversionService.IsValid &&
-                    Main.GeometryModel.eConnectionType == EConnectionType.Circular ? 
+                    geometryModel.eConnectionType == EConnectionType.Circular ? 
                     Visibility.Visible : Visibility.Hidden;
             }
             set
@@ -192,21 +192,21 @@ namespace EC7.ViewModels
             // keeps the tooltip hidden.
             get
             {
-                if (Main.GeometryModel.eConnectionType == EConnectionType.Rectangular)
+                if (geometryModel.eConnectionType == EConnectionType.Rectangular)
                 {
                     if (isFixh || isFixB || isFixL)
                     {
                         return Visibility.Visible;
                     }
                 }
-                if (Main.GeometryModel.eConnectionType == EConnectionType.Strip)
+                if (geometryModel.eConnectionType == EConnectionType.Strip)
                 {
                     if (isFixh || isFixB)
                     {
                         return Visibility.Visible;
                     }
                 }
-                if (Main.GeometryModel.eConnectionType == EConnectionType.Circular)
+                if (geometryModel.eConnectionType == EConnectionType.Circular)
                 {
                     if (isFixh || isFixR)
                     {
@@ -227,7 +227,7 @@ namespace EC7.ViewModels
         /// <summary>
         /// No keyboard rules are registered, so this view model adds no input checks of its own.
         /// </summary>
-        protected override void OnRegisterValidationRules()
+        protected virtual void OnRegisterValidationRules()
         {
         }
         #endregion Keyboard validation

@@ -1,8 +1,6 @@
 using EC7.Commands;
 using EC7.ImportFromARSA;
 using EC7.Models;
-using EC7.Properties;
-using BaseViewModel = EC7.ViewModels.BaseViewModel;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -14,6 +12,7 @@ namespace EC7.ViewModels
     public class ImportDesignLoadsFromARSAVM : BaseViewModel
     {
         private bool _isDesignLoad;
+        private string _windowTitle;
         private bool _isLoadCases;
         private bool _isCombination;
         private CaseImportedFromInARSA _whichCasesImportFromARSA;
@@ -27,6 +26,18 @@ namespace EC7.ViewModels
             set
             {
                 _isDesignLoad = value;
+            }
+        }
+        /// <summary>
+        /// Title of the import window.
+        /// </summary>
+        public string WindowTitle
+        {
+            get { return _windowTitle; }
+            set
+            {
+                _windowTitle = value;
+                OnPropertyChanged("WindowTitle");
             }
         }
         public bool IsLoadCases

@@ -1,15 +1,6 @@
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations;
-using System.Timers;
 using System.Windows;
-using System.Xml.Serialization;
 using EC7.Models;
-using EC7.Properties;
-using EC7.Views;
-using GeoRobot;
-using Microsoft.Win32;
-using System.Linq.Expressions;
-using GeoCommonUtils;
 
 namespace EC7.ViewModels
 {

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using static EC7.Calculation.Calc;
 using EC7.Models;
-using EC7.Properties;
-using EC7.Views;
-using BraveRex.Common;
 
 namespace EC7.ViewModels
 {
@@ -17,8 +14,8 @@ namespace EC7.ViewModels
             set
             {
                 _isDesignLoads = value;
-                GlobalModel.IsDesignLoads = value;
-                LoadsModel.IsDesignLoads = value;
+                model.DesignCasesLoads = value;
+                model.DesignCasesLoads = value;
 
                 if (value == true)
                 {
@@ -35,7 +32,7 @@ namespace EC7.ViewModels
                 {
                     // The backing field is set directly, so no change notification is raised for
                     // the user combination text.
-                    _userLoadsCombination = GlobalModel.DesignLoads.UserLoadsCombination.ToString();
+                    _userLoadsCombination = model.DesignLoads.UserLoadsCombination.ToString();
 
                     comboList.Add(ELimiteStateNature.ULS, EC7.Properties.Resources.ULS);
                     comboList.Add(ELimiteStateNature.SLS, EC7.Properties.Resources.SLS);
@@ -52,7 +49,7 @@ namespace EC7.ViewModels
                 }
                 else
                 {
-                    _userLoadsCombination = GlobalModel.NatureLoads.UserLoadsCombination.ToString();
+                    _userLoadsCombination = model.NatureLoads.UserLoadsCombination.ToString();
 
                     comboList.Add(ELimiteStateNature.DeadLoads, EC7.Properties.Resources.DeadLoads);
                     comboList.Add(ELimiteStateNature.LifeLoads, EC7.Properties.Resources.LifeLoadBatiment);
@@ -68,9 +65,9 @@ namespace EC7.ViewModels
                 // selection briefly points into the new list before it is shown.
                 ComboListEnum = comboList;
 
-                // This reads GlobalModel.IsDesignLoads, which was set at the top of the setter.
+                // This reads model.DesignCasesLoads, which was set at the top of the setter.
                 // That assignment must stay before this line.
-                CurrentLoads = GlobalModel.IsDesignLoads ? GlobalModel.DesignLoads : GlobalModel.NatureLoads;
+                CurrentLoads = model.DesignCasesLoads ? model.DesignLoads : model.NatureLoads;
                 OnPropertyChanged("IsAutomaticCombination");
                 OnPropertyChanged("IsDesignLoads");
             }
@@ -131,7 +128,7 @@ namespace EC7.ViewModels
                 }
 
                 _isLoadCases = value;
-                GlobalModel.NatureLoads.IsLoadCases = value;
+                model.NatureLoads.LoadCases = value;
 
                 // Switching mode resets the backing field directly to NotNecessarilySameTime, so
                 // no change notification is raised for it here.
@@ -147,7 +144,7 @@ namespace EC7.ViewModels
 
                 // The combination is recalculated from the foundation and the design cases every
                 // time the mode is switched while characteristic loads are active.
-                GlobalModel.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(FoundationModel, GlobalModel.DesignCasesLoads);
+                model.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
 
                 OnPropertyChanged("IsLoadCases");
             }
@@ -184,14 +181,14 @@ namespace EC7.ViewModels
         {
             // Strip foundations sum only VA, HyA and MxA; every other shape also adds HxA and MyA.
             // A nonzero sum means some load was entered.
-            Double val = FoundationModel.FoundationModel.eConnectionType == EConnectionType.Strip
+            Double val = _workModel.FoundationModel.eConnectionType == EConnectionType.Strip
                             ? VA + HyA + MxA : VA + HxA + HyA + MyA + MxA;
             // Second-column loads count only for two-column foundations. A NullReferenceException
             // during this step is swallowed, so the total from the first column alone decides the
             // result.
             try
             {
-                val += (FoundationModel.FoundationModel.eColumnType == EColumnType.Two ? FoundationModel.FoundationModel.eConnectionType != EConnectionType.Strip ? VB + HxB + HyB + MyB + MxB : VB + HyB + MxB : 0);
+                val += (_workModel.FoundationModel.eColumnType == EColumnType.Two ? _workModel.FoundationModel.eConnectionType != EConnectionType.Strip ? VB + HxB + HyB + MyB + MxB : VB + HyB + MxB : 0);
             }
             catch (NullReferenceException e)
             {
@@ -279,7 +276,7 @@ namespace EC7.ViewModels
             {
                 // The visibility is recomputed from the foundation shape on every read, so
                 // whatever the setter stored is overwritten on the next get.
-                _isOffStrip = FoundationModel.FoundationModel.eConnectionType == EConnectionType.Strip 
+                _isOffStrip = _workModel.FoundationModel.eConnectionType == EConnectionType.Strip 
                                 ? Visibility.Collapsed : Visibility.Visible;
                 return (_isOffStrip);
             }
@@ -295,7 +292,7 @@ namespace EC7.ViewModels
         {
             get
             {
-                _isOnStrip = FoundationModel.FoundationModel.eConnectionType == EConnectionType.Strip
+                _isOnStrip = _workModel.FoundationModel.eConnectionType == EConnectionType.Strip
                                 ? Visibility.Visible : Visibility.Collapsed;
                 return (_isOnStrip);
             }
@@ -313,8 +310,8 @@ namespace EC7.ViewModels
             {
                 // The panel is visible only for rectangular foundations with two columns. A strip
                 // with two columns stays hidden.
-                _isOn2Column = (FoundationModel.FoundationModel.eConnectionType == EConnectionType.Rectangular) && 
-                               (FoundationModel.FoundationModel.eColumnType == EColumnType.Two) ? Visibility.Visible : Visibility.Collapsed;
+                _isOn2Column = (_workModel.FoundationModel.eConnectionType == EConnectionType.Rectangular) && 
+                               (_workModel.FoundationModel.eColumnType == EColumnType.Two) ? Visibility.Visible : Visibility.Collapsed;
                 return (_isOn2Column);
             }
             set
@@ -331,8 +328,8 @@ namespace EC7.ViewModels
             {
                 // This is the exact complement of IsOn2Column. Both conditions must change
                 // together.
-                _isOff2Column = (FoundationModel.FoundationModel.eConnectionType == EConnectionType.Rectangular
-                                && FoundationModel.FoundationModel.eColumnType == EColumnType.Two) ?  Visibility.Collapsed : Visibility.Visible;
+                _isOff2Column = (_workModel.FoundationModel.eConnectionType == EConnectionType.Rectangular
+                                && _workModel.FoundationModel.eColumnType == EColumnType.Two) ?  Visibility.Collapsed : Visibility.Visible;
                 return (_isOff2Column);
             }
             set

@@ -11,10 +11,10 @@ namespace EC7.ViewModels
             // Reads and writes go straight to the NameValue field of the backing object, so no
             // copy is held here; unlike the force and position setters, a name change does not
             // call UpdatePair.
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.NameValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Name; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.NameValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Name = value;
                 OnPropertyChanged("Name");
             }
         }
@@ -25,20 +25,20 @@ namespace EC7.ViewModels
         /// </summary>
         public double qsur
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.QsurValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.QsurValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = value;
                 OnPropertyChanged("qsur");
             }
         }
 
         public double VA
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.VAValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.VAValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1 = value;
                 // UpdatePair runs after the new value is stored and before the change notice, so
                 // bindings that refresh on "VA" read data already brought into line with the new
                 // force.
@@ -49,10 +49,10 @@ namespace EC7.ViewModels
 
         public double VB
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.VBValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value2; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.VBValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value2 = value;
                 // Same order as VA: store the value, bring the paired data into line, then notify.
                 // Reversing the last two steps would let the view read stale paired values.
                 UpdatePair();
@@ -62,10 +62,10 @@ namespace EC7.ViewModels
 
         public double HxA
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.HxAValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.HxAValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3 = value;
                 UpdatePair();
                 OnPropertyChanged("HxA");
             }
@@ -73,10 +73,10 @@ namespace EC7.ViewModels
 
         public double HxB
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.HxBValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value4; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.HxBValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value4 = value;
                 UpdatePair();
                 OnPropertyChanged("HxB");
             }
@@ -84,10 +84,10 @@ namespace EC7.ViewModels
 
         public double HyA
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.HyAValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.HyAValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5 = value;
                 UpdatePair();
                 OnPropertyChanged("HyA");
             }
@@ -95,10 +95,10 @@ namespace EC7.ViewModels
 
         public double HyB
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.HyBValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value6; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.HyBValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value6 = value;
                 UpdatePair();
                 OnPropertyChanged("HyB");
             }
@@ -106,12 +106,12 @@ namespace EC7.ViewModels
 
         public double MyA
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.MyAValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7; }
             set
             {
                 // Every moment setter stores first and calls UpdatePair before notifying, matching
                 // the force setters.
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.MyAValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7 = value;
                 UpdatePair();
                 OnPropertyChanged("MyA");
             }
@@ -119,10 +119,10 @@ namespace EC7.ViewModels
 
         public double MyB
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.MyBValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value8; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.MyBValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value8 = value;
                 UpdatePair();
                 OnPropertyChanged("MyB");
             }
@@ -130,10 +130,10 @@ namespace EC7.ViewModels
 
         public double MxA
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.MxAValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.MxAValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = value;
                 UpdatePair();
                 OnPropertyChanged("MxA");
             }
@@ -141,10 +141,10 @@ namespace EC7.ViewModels
 
         public double MxB
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.MxBValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value10; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.MxBValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value10 = value;
                 UpdatePair();
                 OnPropertyChanged("MxB");
             }
@@ -155,12 +155,12 @@ namespace EC7.ViewModels
         /// </summary>
         public double XPos
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.XPosValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value12; }
             set
             {
                 // A change to the point of application also calls UpdatePair, since the stored
                 // position feeds the paired data as the forces and moments do.
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.XPosValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value12 = value;
                 UpdatePair();
                 OnPropertyChanged("XPos");
             }
@@ -171,10 +171,10 @@ namespace EC7.ViewModels
         /// </summary>
         public double YPos
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.YPosValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value13; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.YPosValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value13 = value;
                 UpdatePair();
                 OnPropertyChanged("YPos");
             }
@@ -185,10 +185,10 @@ namespace EC7.ViewModels
         /// </summary>
         public double ZPos
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.ZPosValue; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value14; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.ZPosValue = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value14 = value;
                 UpdatePair();
                 OnPropertyChanged("ZPos");
             }
@@ -200,30 +200,30 @@ namespace EC7.ViewModels
         /// </summary>
         public double PsiOE
         {
-            get { return MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP._PsiOE; }
+            get { return MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP.PsiOE; }
             set
             {
-                MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP._PsiOE = value;
+                MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP.PsiOE = value;
                 OnPropertyChanged("PsiOE");
             }
         }
 
         public double PsiOW
         {
-            get { return MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP._PsiOW; }
+            get { return MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP.PsiOW; }
             set
             {
-                MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP._PsiOW = value;
+                MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP.PsiOW = value;
                 OnPropertyChanged("PsiOW");
             }
         }
 
         public double PsiOS
         {
-            get { return MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP._PsiOS; }
+            get { return MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP.PsiOS; }
             set
             {
-                MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP._PsiOS = value;
+                MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP.PsiOS = value;
                 OnPropertyChanged("PsiOS");
             }
         }

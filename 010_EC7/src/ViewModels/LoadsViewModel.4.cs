@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows;
-using System.Windows.Controls;
 using EC7.Models;
-using EC7.Controls;
-using EC7.Properties;
 using static EC7.Calculation.Calc;
-using GeoSoilDatabase;
-using GroupItem = BraveRex.Controls.CFlyoutControl.Item;
 
 namespace EC7.ViewModels
 {
@@ -118,27 +113,27 @@ namespace EC7.ViewModels
         /// </summary>
         public ELimiteStateNature LimiteStateNature
         {
-            get { return MainWP.LimiteStateNature; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature; }
             set
             {
-                MainWP.LimiteStateNature = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature = value;
                 string loadName = string.Empty;
                 if (IsDesignLoads)
                 {
-                    loadName = MemberGenericName(MainWP.LimiteStateNature, Data.DesignLoads.UserLoadsCombination);
+                    loadName = MemberGenericName(BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature, model.DesignLoads.UserLoadsCombination);
                     // MemberGenericName already returns a name absent from the list, so this loop
                     // only repeats when the list changes between calls.
-                    while (Data.DesignLoads.UserLoadsCombination.Where(bufLoad => bufLoad.Name == loadName).Count() > 0)
-                        loadName = MemberGenericName(MainWP.LimiteStateNature, Data.DesignLoads.UserLoadsCombination);
+                    while (model.DesignLoads.UserLoadsCombination.Where(bufLoad => bufLoad.Name == loadName).Count() > 0)
+                        loadName = MemberGenericName(BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature, model.DesignLoads.UserLoadsCombination);
                 }
                 else
                 {
-                    loadName = MemberGenericName(MainWP.LimiteStateNature, Data.NatureLoads.UserLoadsCombination);
-                    while (Data.NatureLoads.UserLoadsCombination.Where(bufLoad => bufLoad.Name == loadName).Count() > 0)
-                        loadName = MemberGenericName(MainWP.LimiteStateNature, Data.NatureLoads.UserLoadsCombination);
+                    loadName = MemberGenericName(BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature, model.NatureLoads.UserLoadsCombination);
+                    while (model.NatureLoads.UserLoadsCombination.Where(bufLoad => bufLoad.Name == loadName).Count() > 0)
+                        loadName = MemberGenericName(BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature, model.NatureLoads.UserLoadsCombination);
                 }
 
-                MainWP.LoadName = loadName;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Name = loadName;
                 OnPropertyChanged("Name");
 
                 // Snow and wind loads take no surface load, so IsQsur is false for them and true
@@ -249,24 +244,24 @@ namespace EC7.ViewModels
             get
             {
                 if (IsDesignLoads)
-                    return Data.DesignLoads.Nature;
+                    return model.DesignLoads.LifeLoadsAct;
                 else
-                    return Data.NatureLoads.LifeLoadsAct;
+                    return model.NatureLoads.LifeLoadsAct;
             }
             set
             {
                 if (!IsDesignLoads)
-                    Data.NatureLoads.LifeLoadsAct = value;
+                    model.NatureLoads.LifeLoadsAct = value;
                 else
-                    Data.DesignLoads.Nature = value;
+                    model.DesignLoads.LifeLoadsAct = value;
 
                 // Combinations depend on the live-load mode, so they are recalculated before
                 // CombinationList is raised. Design mode uses DesignCasesLoads, nature mode uses
                 // DesignCase.
                 if (IsDesignLoads)
-                    Data.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(Data.FoundationModel, Data.DesignCasesLoads);
+                    model.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
                 else
-                    Data.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(Data.FoundationModel, Data.DesignCase);
+                    model.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
 
                 OnPropertyChanged("CombinationList");
                 OnPropertyChanged("LifeLoadsAct");
@@ -278,10 +273,10 @@ namespace EC7.ViewModels
         /// </summary>
         public Dictionary<ELimiteStateNature, string> ComboListEnum
         {
-            get { return MainWP.LimiteStateNatureList; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNatureNames; }
             set
             {
-                MainWP.LimiteStateNatureList = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNatureNames = value;
                 OnPropertyChanged("ComboListEnum");
             }
         }
@@ -291,16 +286,16 @@ namespace EC7.ViewModels
         /// </summary>
         public Dictionary<ELifeLoadsAct, string> ComboListLifeLoadsActEnum
         {
-            get { return MainWP.ComboListLifeLoadsActList; }
+            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LifeLoadsActNames; }
             set
             {
-                MainWP.ComboListLifeLoadsActList = value;
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LifeLoadsActNames = value;
                 OnPropertyChanged("ComboListLifeLoadsActEnum");
             }
         }
 
         /// <summary>
-        /// The getter always returns the active model's collection and overwrites loadList, so a
+        /// The getter always returns the active model's collection and overwrites _LoadList, so a
         /// value given to the setter only lasts until the next read.
         /// </summary>
         public ObservableCollection<Load> LoadList
@@ -308,15 +303,15 @@ namespace EC7.ViewModels
             get
             {
                 if (IsDesignLoads)
-                    loadList = Data.DesignLoads.UserLoadsCombination;
+                    _LoadList = model.DesignLoads.UserLoadsCombination;
                 else
-                    loadList = Data.NatureLoads.UserLoadsCombination;
+                    _LoadList = model.NatureLoads.UserLoadsCombination;
 
-                return loadList;
+                return _LoadList;
             }
             set
             {
-                loadList = value;
+                _LoadList = value;
 
                 OnPropertyChanged("LoadList");
             }
@@ -332,25 +327,25 @@ namespace EC7.ViewModels
             {
                 if (IsDesignLoads)
                 {
-                    combinationList = Data.DesignLoads.CombinationCorrelation;
+                    _LoadCombinationList = model.DesignLoads.CombinationCorrelation;
                 }
                 else
                 {
-                    combinationList = Data.NatureLoads.CombinationCorrelation;
+                    _LoadCombinationList = model.NatureLoads.CombinationCorrelation;
                     // In nature mode the Psi factors come from the first combination. If the list
                     // is empty, fixed defaults apply: 0.71, 0.6, and for PsiOS a value chosen by
                     // foundation height.
-                    PsiOE = combinationList.Count > 0 ? combinationList[0].PsiOE : 0.71;
-                    PsiOW = combinationList.Count > 0 ? combinationList[0].PsiOW : 0.6;
+                    PsiOE = _LoadCombinationList.Count > 0 ? _LoadCombinationList[0].PsiOE : 0.71;
+                    PsiOW = _LoadCombinationList.Count > 0 ? _LoadCombinationList[0].PsiOW : 0.6;
                     // The PsiOS default is 0.5 when h <= 0.5 and 0.7 otherwise; for example h =
                     // 0.5 gives 0.5 and h = 0.6 gives 0.7.
-                    PsiOS = combinationList.Count > 0 ? combinationList[0].PsiOS : Data.FoundationModel.FoundationModel.h <= 0.5 ? 0.5 : 0.7;
+                    PsiOS = _LoadCombinationList.Count > 0 ? _LoadCombinationList[0].PsiOS : _workModel.FoundationModel.h <= 0.5 ? 0.5 : 0.7;
                 }
-                return combinationList;
+                return _LoadCombinationList;
             }
             set
             {
-                combinationList = value;
+                _LoadCombinationList = value;
                 OnPropertyChanged("CombinationList");
             }
         }

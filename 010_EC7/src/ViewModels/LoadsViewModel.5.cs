@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using EC7.Properties;
 using BraveRex.Converters;
 
 namespace EC7.ViewModels
@@ -21,7 +20,7 @@ namespace EC7.ViewModels
                 values.Add(ConvertToValue(entry));
             }
 
-            Func<double, bool> predicate = new Func<double, bool>(IsInvalidValue);
+            Func<double, bool> predicate = new Func<double, bool>(IsZero);
             // The row is rejected only when every value is invalid; a row with at least one usable
             // value passes, invalid ones included.
             if (values.All(predicate))
@@ -63,7 +62,7 @@ namespace EC7.ViewModels
                 BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = values[10];
             }
 
-            SetIsNodataEntry(true, false);
+            AddCurrentLoad(true, false);
         }
 
         private double ConvertToValue(string text)
@@ -134,7 +133,7 @@ namespace EC7.ViewModels
         {
             try
             {
-                SetIsNodataEntry(false, false);
+                AddCurrentLoad(false, false);
             }
             catch (Exception exception)
             {

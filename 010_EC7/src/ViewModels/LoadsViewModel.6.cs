@@ -8,6 +8,7 @@ using EC7.Views;
 
 namespace EC7.ViewModels
 {
+    using Resources = EC7.Properties.Resources;
     public partial class LoadsViewModel : BaseViewModel
     {
         #region EventHandler
@@ -22,82 +23,82 @@ namespace EC7.ViewModels
             IEnumerable<Load> existingLoads = null;
             // Without a requested add, only force lets the load through; otherwise the method
             // leaves everything untouched.
-            if (!LLEMKDAIGKLBMMHNGPAOBBJLJDMOEIONKJFJ() && !force)
+            if (!BusinessIsActiveButtonLoads() && !force)
                 return;
 
-            ODBADONEPFEFEFOJBLEFEEEENGKGEJBCCECB(BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML, force);
+            UpdatePair();
 
             if (IsDesignLoads)
             {
-                existingLoads = Enumerable.Where(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignLoads.UserLoadsCombination, PCAKCBOKJGKEMMADJKCNHLHFLGAJPEHNEDJH);
+                existingLoads = Enumerable.Where(model.DesignLoads.UserLoadsCombination, HasSelectedLoadName);
                 if (Enumerable.Count(existingLoads) > 0)
                 {
                     // Drops the last character of the current name and appends the count plus one,
                     // so with two matching design loads the name ends in 3.
-                    string prefix = (string)dll(djf(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP), djx(djf(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP)) - 1);
+                    string prefix = MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name.Substring(0, MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name.Length - 1);
                     int index = Enumerable.Count(existingLoads) + 1;
-                    dkk(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP, string.Concat(prefix, index.ToString()));
+                    MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name = string.Concat(prefix, index.ToString());
                 }
 
                 // Design loads take no per-kind cap, unlike natural loads.
-                JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignLoads.UserLoadsCombination.Add(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP); //Ajouter la charge utilisateur à la fin de la liste
-                JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI, dis(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP));
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.BFNIHPPHLBGJFDENLODPHIOFDCEJCMAPPGLH = EFMKLPOGIGCJDGPGHDHBDFPCJAICPMIKNENL(djb(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP), JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignLoads.UserLoadsCombination, false, null);
+                model.DesignLoads.UserLoadsCombination.Add(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP); //Ajouter la charge utilisateur à la fin de la liste
+                model.DesignLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Name = MemberGenericName(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState, model.DesignLoads.UserLoadsCombination, false, null);
             }
             else
             {
-                existingLoads = Enumerable.Where(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.UserLoadsCombination, LJKKJONBNODABNPKIHIDLDEOELAGDINBCBPB);
+                existingLoads = Enumerable.Where(model.NatureLoads.UserLoadsCombination, HasSameNameAsSelected);
                 // Renames the current load until no natural load matches it, so a clashing name
                 // never reaches the list; the loop only ends once the filter returns an empty set.
                 while (Enumerable.Count(existingLoads) > 0)
                 {
-                    dkk(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP, EFMKLPOGIGCJDGPGHDHBDFPCJAICPMIKNENL(djb(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP), JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.UserLoadsCombination, false, null));
+                    MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name = MemberGenericName(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState, model.NatureLoads.UserLoadsCombination, false, null);
                 }
 
-                existingLoads = Enumerable.Where(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.UserLoadsCombination, MNGFPBABDJLEOFDOCCIBKNEDMGELIMOMLGGI);
+                existingLoads = Enumerable.Where(model.NatureLoads.UserLoadsCombination, IsDeadLoad);
                 // At four or more loads of the matching kind, a new dead load is refused with a
                 // message and nothing is added; the same cap of four applies to live, snow and
                 // wind loads below.
-                if (Enumerable.Count(existingLoads) >= 4 && djb(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP) == ELimiteStateNature.DeadLoads)
+                if (Enumerable.Count(existingLoads) >= 4 && MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState == ELimiteStateNature.DeadLoads)
                 {
-                    AMNLJKIFPOLPBCEGGEEECEHBHABOLOMMKKNE((string)din());
+                    ShowWarning(Resources.NumberOfLoadsOfThisTypeMoreThan4);
                     return;
                 }
 
-                existingLoads = Enumerable.Where(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.UserLoadsCombination, AMLLCIDGDLIMKPPELDFCECNJCGKFMPHCIHFL);
+                existingLoads = Enumerable.Where(model.NatureLoads.UserLoadsCombination, IsLifeLoad);
                 if (Enumerable.Count(existingLoads) >= 4 && MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState == ELimiteStateNature.LifeLoads)
                 {
-                    AMNLJKIFPOLPBCEGGEEECEHBHABOLOMMKKNE((string)din());
+                    ShowWarning(Resources.NumberOfLoadsOfThisTypeMoreThan4);
                     return;
                 }
 
-                existingLoads = Enumerable.Where(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.UserLoadsCombination, DHBGMEIFELFKGJLKPLNPBBBFFCHDOLCKNEAO);
-                if (Enumerable.Count(existingLoads) >= 4 && djb(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP) == ELimiteStateNature.SnowLoads)
+                existingLoads = Enumerable.Where(model.NatureLoads.UserLoadsCombination, IsSnowLoad);
+                if (Enumerable.Count(existingLoads) >= 4 && MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState == ELimiteStateNature.SnowLoads)
                 {
-                    AMNLJKIFPOLPBCEGGEEECEHBHABOLOMMKKNE((string)din());
+                    ShowWarning(Resources.NumberOfLoadsOfThisTypeMoreThan4);
                     return;
                 }
 
-                existingLoads = Enumerable.Where(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.UserLoadsCombination, KPPIAJKNDLIDJIMDCFGDFAJKFFOJFAGHHFIJ);
-                if (Enumerable.Count(existingLoads) >= 4 && djb(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP) == ELimiteStateNature.WindLoads)
+                existingLoads = Enumerable.Where(model.NatureLoads.UserLoadsCombination, IsWindLoad);
+                if (Enumerable.Count(existingLoads) >= 4 && MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState == ELimiteStateNature.WindLoads)
                 {
-                    AMNLJKIFPOLPBCEGGEEECEHBHABOLOMMKKNE((string)din());
+                    ShowWarning(Resources.NumberOfLoadsOfThisTypeMoreThan4);
                     return;
                 }
 
-                existingLoads = Enumerable.Where(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.UserLoadsCombination, HHCECKGCFPDOCIKKMIIGLBPILLGFACHGEELK);
+                existingLoads = Enumerable.Where(model.NatureLoads.UserLoadsCombination, IsSelectedLoad);
                 // Any load still matching this filter after the renaming and caps aborts the add
                 // with an exception instead of a message, and the list stays unchanged.
                 if (Enumerable.Count(existingLoads) > 0)
-                    throw new Exception((string)dio());
+                    throw new Exception(Resources.LoadWithTheSameParametersIsAlreadyExist);
 
                 // The add happens only after every cap check has passed, so a refused load leaves
                 // the list and its combinations as they were.
-                JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.UserLoadsCombination.Add(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP); //Ajouter la charge utilisateur à la fin de la liste
+                model.NatureLoads.UserLoadsCombination.Add(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP); //Ajouter la charge utilisateur à la fin de la liste
                 // Combinations are recomputed right after the list changes so they never describe
                 // an older set of loads.
-                JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI, dis(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP));
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.BFNIHPPHLBGJFDENLODPHIOFDCEJCMAPPGLH = EFMKLPOGIGCJDGPGHDHBDFPCJAICPMIKNENL(djb(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP), JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.UserLoadsCombination, false, null);
+                model.NatureLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
+                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Name = MemberGenericName(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState, model.NatureLoads.UserLoadsCombination, false, null);
             }
 
             OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(57948));
@@ -106,7 +107,7 @@ namespace EC7.ViewModels
             // Cleared after a successful add; the early returns on a refused load leave it as it
             // was.
             LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA = false;
-            dje(OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK);
+            OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK.RaiseCanExecuteChanged();
         }
 
         /// <summary>
@@ -129,7 +130,7 @@ namespace EC7.ViewModels
             RemoveSelectedLoad(true);
             AddCurrentLoad(false, false);
             LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA = false;
-            dje(OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK);
+            OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK.RaiseCanExecuteChanged();
         }
 
         /// <summary>
@@ -151,16 +152,16 @@ namespace EC7.ViewModels
             MessageBoxResult confirmation = MessageBoxResult.OK;
             // With no selected load there is nothing to remove, and no property change is raised
             // either.
-            if (GPLLBLCJPGIKFFJGEMGJIOGBFDPIBBGGIDDM == null)
+            if (_selectedLoad == null)
                 return;
 
             if (IsDesignLoads)
             {
-                JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignLoads.UserLoadsCombination.Remove(GPLLBLCJPGIKFFJGEMGJIOGBFDPIBBGGIDDM);
-                NPKCFOALHFBJCHFGCONBKFEHNMMDKHGKNGON(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignLoads);
+                model.DesignLoads.UserLoadsCombination.Remove(_selectedLoad);
+                NumOrdering4RepeatedIDs(model.DesignLoads);
                 // Design combinations are rebuilt from the design cases, while natural ones use
                 // the same source as the add path.
-                JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI, JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignCasesLoads);
+                model.DesignLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
             }
             else
             {
@@ -168,14 +169,14 @@ namespace EC7.ViewModels
                 if (!skipConfirmation)
                 {
                     //On demande avant la suppression une confirmation
-                    confirmation = AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(dip(), EC7.Properties.Resources.Attention, MessageBoxButton.OKCancel, MessageBoxImage.Exclamation);
+                    confirmation = MessageBox.Show(Resources.RemoveLoad, EC7.Properties.Resources.Attention, MessageBoxButton.OKCancel, MessageBoxImage.Exclamation);
                 }
                 // On Cancel the list is kept, but the property changes below are still raised.
                 if (confirmation == MessageBoxResult.OK)
                 {
-                    JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.UserLoadsCombination.Remove(GPLLBLCJPGIKFFJGEMGJIOGBFDPIBBGGIDDM);
-                    NPKCFOALHFBJCHFGCONBKFEHNMMDKHGKNGON(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads);
-                    JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI, dis(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP));
+                    model.NatureLoads.UserLoadsCombination.Remove(_selectedLoad);
+                    NumOrdering4RepeatedIDs(model.NatureLoads);
+                    model.NatureLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
                 }
             }
 
@@ -207,11 +208,11 @@ namespace EC7.ViewModels
 
             if (IsDesignLoads)
             {
-                factors = (CorrelationSafetyFactors)djy(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignLoads);
+                factors = (CorrelationSafetyFactors)model.DesignLoads.SafetyCorrelationCombination;
             }
             else
             {
-                factors = (CorrelationSafetyFactors)djy(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads);
+                factors = (CorrelationSafetyFactors)model.NatureLoads.SafetyCorrelationCombination;
             }
 
             factorsView.CorrelationSafety = factors;
@@ -225,20 +226,20 @@ namespace EC7.ViewModels
             {
                 // Factors are stored before the combinations are recomputed, so the new
                 // combinations use the edited values.
-                dkn(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignLoads, factors);
-                JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI, dis(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP));
+                model.DesignLoads.SafetyCorrelationCombination = factors;
+                model.DesignLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
             }
             else
             {
-                dkn(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads, factors);
-                JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI, dis(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP));
+                model.NatureLoads.SafetyCorrelationCombination = factors;
+                model.NatureLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
             }
 
             // Copies the edited factors back into the screen properties so they show the values
             // just applied.
             PsiOE = factors.PsiOE;
-            PsiOW = djz(factors);
-            PsiOS = dka(factors);
+            PsiOW = factors.PsiOW;
+            PsiOS = factors.PsiOS;
 
             OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(58080));
         }

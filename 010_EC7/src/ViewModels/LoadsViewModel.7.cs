@@ -3,14 +3,13 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 
-using BIMCommonUtils;
 
 using GeoRobot;
 
 using static EC7.Calculation.Calc;
 using EC7.Models;
-using EC7.Properties;
 using EC7.Views;
+using EC7.ImportFromARSA;
 
 namespace EC7.ViewModels
 {
@@ -21,8 +20,8 @@ namespace EC7.ViewModels
 
         public bool IsARSAimportWindowActive
         {
-            get { return HPNMIAOEPBPAAGACJBIOMEBNLMOMEGKJAFFM; }
-            set { HPNMIAOEPBPAAGACJBIOMEBNLMOMEGKJAFFM = value; }
+            get { return _isARSAimportWindowActive; }
+            set { _isARSAimportWindowActive = value; }
         }
 
         #endregion Public properties
@@ -39,18 +38,18 @@ namespace EC7.ViewModels
             // first.
             if (IsDesignLoads)
             {
-                JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignLoads.UserLoadsCombination.Clear();
+                model.DesignLoads.UserLoadsCombination.Clear();
                 // After the user combinations are cleared, the default combinations are recomputed
                 // so the list is not left empty.
-                JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI, NGDCILGIOONALCCNEMGONNKLLOOHDDLHJH(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP));
+                model.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
                 OnPropertyChanged("IsWindowDirty");
             }
             else
             {
-                if (MessageBoxResult.OK == MessageBox.Show(Resources.DeleteLoads, Vocabulary.Warning, MessageBoxButton.OKCancel, MessageBoxImage.Exclamation))
+                if (MessageBoxResult.OK == MessageBox.Show(Resources.DeleteLoads, Resources.Warning, MessageBoxButton.OKCancel, MessageBoxImage.Exclamation))
                 {
-                    JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.UserLoadsCombination.Clear();
-                    JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI, NGDCILGIOONALCCNEMGONNKLLOOHDDLHJH(JEIEKEAIOAIHENBOIAGCGKENPHEGHJIMJCLP));
+                    model.NatureLoads.UserLoadsCombination.Clear();
+                    model.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
                     OnPropertyChanged("IsWindowDirty");
                 }
             }
@@ -64,20 +63,20 @@ namespace EC7.ViewModels
         {
             // Zeroes every value shown for the current load and then refreshes the explanation
             // text bound to them.
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.AFPAJEDKBDCCLNNFIAFKKBHCNOODMHCNNDKL = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.CGDJKDOKCNBGGBACIPHMOLCKKFANGCHDIAPO = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.PAPNOGIILFGLDELDHFMLMCDHPJPCPJAFNCOI = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.CAFMJJMMGBDDPFCFPAPCEMCOCLAOGNCIDFML = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.MJPGJCCIALANGLGGHNEFJCDEKPEGOJOCIBLN = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.JGODJCPLKCCMHBJJKHPCNBMFFBGANCAOMEMG = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.GEODBOAKDHOFBGHEKFOEIJMPBNLIHDNLILIC = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.HGLAIADPMEAENAKKNKNDLHFAMEGFLOINNINH = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.JOBECBCPJLNBMGKPBOCHGHMBEMOJEGNODEII = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.OMMKJNHDAJIDCNGFCBPGCCMOLBFCGPAKBICE = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.FBHJMLGEAEJKGFMLEBFCIKKCEBNHENNPGGJO = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.EKHBIAKOKEIGEOFIEFLLPHHILIEDEADEGHNN = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.OGININNLPMPMAHGDDFNAOMLBDCHLBJLKMLGD = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.CHCGKFEFDEBFBOLPBFDNJFLMBIDGHEIMLOKL = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value2 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value4 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value6 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value8 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value10 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value12 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value13 = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value14 = 0.0;
             OnPropertyChanged("VAexplanation");
         }
         #endregion
@@ -104,7 +103,7 @@ namespace EC7.ViewModels
                 // here routes to the warning box below instead of opening the import window.
                 if (processes.Count() == 0)
                 {
-                    throw new Exception(ExceptionMessages.ElementIsNotRunning);
+                    throw new Exception(Resources.NoCommunicationWithARSA);
                 }
 
                 //Establish connection with ARSA model
@@ -118,20 +117,21 @@ namespace EC7.ViewModels
                         {
                             ImportDesignLoadsFromARSA importDesignLoadsFromARSA = new ImportDesignLoadsFromARSA();
 
-                            HGDEOKBNFBMAMPAMGANGMBJDPCHFFLGOEHAD.IsDesignLoad = IsDesignLoads;
-                            HGDEOKBNFBMAMPAMGANGMBJDPCHFFLGOEHAD.WindowTitle = OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.Title.RemoveForbiddenCharactorsInName();
-                            importDesignLoadsFromARSA.DataContext = HGDEOKBNFBMAMPAMGANGMBJDPCHFFLGOEHAD;
+                            _importDesignLoadsFromARSAVM.IsDesignLoad = IsDesignLoads;
+                            _importDesignLoadsFromARSAVM.connectionType = _workModel.FoundationModel.eConnectionType;
+                            _importDesignLoadsFromARSAVM.WindowTitle = Resources.ImportDesignLoadsFromARSA;
+                            importDesignLoadsFromARSA.DataContext = _importDesignLoadsFromARSAVM;
                             // Lets the window's view model close its own window without holding a
                             // reference to the view.
-                            HGDEOKBNFBMAMPAMGANGMBJDPCHFFLGOEHAD.CloseActiveWindow =
+                            _importDesignLoadsFromARSAVM.RequestClose +=
                                 (s, h) =>
                                 {
                                     importDesignLoadsFromARSA.Close();
                                 };
                             // Subscribed on every opening, so each new window adds another handler
                             // to the same view model.
-                            HGDEOKBNFBMAMPAMGANGMBJDPCHFFLGOEHAD.PropertyChanged += HKCDAJMMAHMICEOCGMNGEAKNBCOHOFFLJBPJ;
-                            HGDEOKBNFBMAMPAMGANGMBJDPCHFFLGOEHAD.WindowClosed += GGFNJHKPHICKLAKOHOLLEJLIHHMLKCKFKAMK;
+                            _importDesignLoadsFromARSAVM.PutImportedLoadToTabel += OnLoadsImported;
+                            _importDesignLoadsFromARSAVM.ImportWindowClosed += (s, h) => OnImportLoadsFromARSAWindowClosed();
 
                             importDesignLoadsFromARSA.Show();
                         }
@@ -146,7 +146,7 @@ namespace EC7.ViewModels
             {
                 // Covers both the not-running case and any failure to connect or build the window;
                 // the user sees only the message text.
-                MessageBox.Show(exception.Message, Vocabulary.Warning, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                MessageBox.Show(exception.Message, Resources.Warning, MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
         }
 
@@ -159,18 +159,18 @@ namespace EC7.ViewModels
         {
             try
             {
-                for (int i = 0; i < HGDEOKBNFBMAMPAMGANGMBJDPCHFFLGOEHAD.ImportedDesignLoadCollectionFromARSA.Count; i++)
+                for (int i = 0; i < _importDesignLoadsFromARSAVM.ImportedDesignLoadCollectionFromARSA.Count; i++)
                 {
-                    Load currentLoad = HGDEOKBNFBMAMPAMGANGMBJDPCHFFLGOEHAD.ImportedDesignLoadCollectionFromARSA[i];
-                    currentLoad.IsSelected = (HGDEOKBNFBMAMPAMGANGMBJDPCHFFLGOEHAD.ImportedDesignLoadCollectionFromARSA[i]).IsSelected;
-                    currentLoad.LimiteState = (HGDEOKBNFBMAMPAMGANGMBJDPCHFFLGOEHAD.ImportedDesignLoadCollectionFromARSA[i]).LimiteState;
+                    Load currentLoad = _importDesignLoadsFromARSAVM.ImportedDesignLoadCollectionFromARSA[i];
+                    currentLoad.IsUse = (_importDesignLoadsFromARSAVM.ImportedDesignLoadCollectionFromARSA[i]).IsUse;
+                    currentLoad.LimiteState = (_importDesignLoadsFromARSAVM.ImportedDesignLoadCollectionFromARSA[i]).LimiteState;
                     // Passes the whole imported collection, so the comment for one load can depend
                     // on the other imported loads with the same limit state.
-                    currentLoad.Comment = EFMKLPOGIGCJDGPGHDHBDFPCJAICPMIKNENL(currentLoad.LimiteState, HGDEOKBNFBMAMPAMGANGMBJDPCHFFLGOEHAD.ImportedDesignLoadCollectionFromARSA, true, currentLoad.Comment);
+                    currentLoad.Name = MemberGenericName(currentLoad.LimiteState, _importDesignLoadsFromARSAVM.ImportedDesignLoadCollectionFromARSA, true, currentLoad.Name);
 
                     // Only loads that pass this check against the current list and load kind are
                     // added.
-                    if (IHNJLKDIHEDAACLPAIBPBHFHDKOCFNFBKNFJ(currentLoad, this.LoadList, HGDEOKBNFBMAMPAMGANGMBJDPCHFFLGOEHAD.IsDesignLoad))
+                    if (CompareModels(currentLoad, this.LoadList, _workModel.FoundationModel.eConnectionType))
                     {
                         this.AddImportedLoad(currentLoad);
                     }
@@ -188,17 +188,17 @@ namespace EC7.ViewModels
         /// </summary>
         private void AddImportedLoad(Load loadToAdd)
         {
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.OIILDGCINNIKBODAOJHNLMDFCPLINOMOCKMJ = loadToAdd.Title;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.CGDJKDOKCNBGGBACIPHMOLCKKFANGCHDIAPO = loadToAdd.VerticalPlanedLoad;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.CAFMJJMMGBDDPFCFPAPCEMCOCLAOGNCIDFML = loadToAdd.HorizontalPlanedLoad;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.MJPGJCCIALANGLGGHNEFJCDEKPEGOJOCIBLN = loadToAdd.MomentPlanedLoad;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.HGLAIADPMEAENAKKNKNDLHFAMEGFLOINNINH = loadToAdd.VA;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.BFNIHPPHLBGJFDENLODPHIOFDCEJCMAPPGLH = loadToAdd.Comment;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.JOBECBCPJLNBMGKPBOCHGHMBEMOJEGNODEII = loadToAdd.HorizontalNormalLoad;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Name = loadToAdd.Name;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1 = loadToAdd.VA;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5 = loadToAdd.HyA;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = loadToAdd.MxA;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3 = loadToAdd.HxA;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7 = loadToAdd.MyA;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature = loadToAdd.LimiteState;
             // This field is reset to zero rather than taken from the imported load.
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.JGODJCPLKCCMHBJJKHPCNBMFFBGANCAOMEMG = 0.0;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = 0.0;
 
-            PIMJEDEOKFOGAINLLLEPBBKAPGLNMPKGFNKG(false, true);
+            AddCurrentLoad(false, true);
         }
         #endregion Import Loads from ARSA
         #endregion Commands

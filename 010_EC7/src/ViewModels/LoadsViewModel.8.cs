@@ -1,6 +1,7 @@
 using static EC7.Calculation.Calc;
 using EC7.Commands;
 using EC7.Models;
+using EC7.Views;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -13,6 +14,7 @@ namespace EC7.ViewModels
     /// <summary>
     /// LoadsView VM.
     /// </summary>
+    using Resources = EC7.Properties.Resources;
     public partial class LoadsViewModel : BaseViewModel
     {
         #region Public Properties
@@ -120,7 +122,7 @@ namespace EC7.ViewModels
 
             if (IsDesignLoads)
             {
-                IEnumerable<Load> lstLoad = BackLoadsList.DesignLoads.UserLoadsCombination.Where(load => load.Name == NatureLoads.UserLoadsCombinationWatch.ToString());
+                IEnumerable<Load> lstLoad = model.DesignLoads.UserLoadsCombination.Where(load => load.Name == MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name);
 
                 lstLoadCount = lstLoad.Count();
 
@@ -128,38 +130,38 @@ namespace EC7.ViewModels
                 // the limit, the user is told and nothing is added or recomputed.
                 if (lstLoadCount >= 4)
                 {
-                    MessageBox.Show(StrMessage.NomUnique);
+                    MessageBox.Show(Resources.NumberOfLoadsOfThisTypeMoreThan4);
                     return;
                 }
 
-                LoadsNew.Name = AffecterNom(NatureLoads.UserLoadsCombination.ToString(), BackLoadsList.DesignLoads.UserLoadsCombination, false, null);
-                BackLoadsList.DesignLoads.UserLoadsCombination.Add(LoadsNew);
+                MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name = MemberGenericName(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState, model.DesignLoads.UserLoadsCombination, false, null);
+                model.DesignLoads.UserLoadsCombination.Add(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP);
                 // Combinations are recomputed after the list changes, so the new load is included.
-                BackLoadsList.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(SelectedProfile, (BackLoadsList.DesignLoads));
+                model.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, true);
             }
             else
             {
-                // Here the name is assigned before the limit check, so LoadsNew is renamed even
+                // Here the name is assigned before the limit check, so MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP is renamed even
                 // when the add is refused.
-                LoadsNew.Name = AffecterNom(NatureLoads.UserLoadsCombination.ToString(), BackLoadsList.NatureLoads.UserLoadsCombination, false, null);
-                ObservableCollection<Load> lstLoad = BackLoadsList.NatureLoads.UserLoadsCombination.Where(load => load.Name == NatureLoads.UserLoadsCombinationWatch.ToString()).ToObservableCollection();
+                MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name = MemberGenericName(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState, model.NatureLoads.UserLoadsCombination, false, null);
+                ObservableCollection<Load> lstLoad = new ObservableCollection<Load>(model.NatureLoads.UserLoadsCombination.Where(load => load.Name == MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name));
                 lstLoadCount = lstLoad.Count();
                 if (lstLoadCount < 4)
                 {
-                    ObservableCollection<Load> dLoads = BackLoadsList.DesignLoads.UserLoadsCombination.Where(load => load.Name == NatureLoads.UserLoadsCombination.ToString()).ToObservableCollection();
+                    ObservableCollection<Load> dLoads = new ObservableCollection<Load>(model.DesignLoads.UserLoadsCombination.Where(load => load.Name == MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name));
                     if (dLoads.Count > 0)
                     {
                         // Characteristics are copied from the first design user load only once per
                         // ULshouldReUpdate cycle. The flag is cleared whenever a design user load
                         // exists, even if no copy was made.
-                        if (ULshouldReUpdate) LoadsNew.CopyCaraFrom(dLoads.FirstOrDefault());
+                        if (ULshouldReUpdate) MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.CopyCaraFrom(dLoads.FirstOrDefault());
                         ULshouldReUpdate = false;
                     }
 
-                    BackLoadsList.NatureLoads.UserLoadsCombination.Add(LoadsNew);
-                    // The characteristic combination is computed from the whole BackLoadsList,
+                    model.NatureLoads.UserLoadsCombination.Add(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP);
+                    // The characteristic combination is computed from the whole model,
                     // while the design one uses only DesignLoads.
-                    BackLoadsList.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(SelectedProfile, (BackLoadsList));
+                    model.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, false);
                     // Returning here skips the LayerEdit notification, which is raised only for
                     // design loads.
                     return;
@@ -168,7 +170,7 @@ namespace EC7.ViewModels
 
             if (IsDesignLoads)
             {
-                OnPropertyChanged(StrMessage.LayerEdit);
+                OnPropertyChanged("LoadList");
             }
         }
 
@@ -188,36 +190,36 @@ namespace EC7.ViewModels
             {
                 if (IsDesignLoads)
                 {
-                    if (SelectedItem != null)
+                    if (IsSelectedItem != null)
                     {
-                        BackLoadsList.DesignLoads.UserLoadsCombination.Remove(SelectedItem);
-                        RemNodeFromTables(BackLoadsList.DesignLoads);
+                        model.DesignLoads.UserLoadsCombination.Remove(IsSelectedItem);
+                        NumOrdering4RepeatedIDs(model.DesignLoads);
                         // With ExpToFD set, nodes are also removed from the other table so that
                         // both tables stay in step.
                         if (StrRegulations.ExpToFD)
                         {
-                            RemNodeFromTables(BackLoadsList.NatureLoads);
+                            NumOrdering4RepeatedIDs(model.NatureLoads);
                         }
 
                         // Both combinations are recomputed because the removal may have touched
                         // both tables.
-                        BackLoadsList.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(SelectedProfile, (BackLoadsList.DesignLoads));
-                        BackLoadsList.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(SelectedProfile, (BackLoadsList));
+                        model.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, true);
+                        model.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, false);
                     }
                 }
                 else
                 {
-                    if (SelectedItem != null)
+                    if (IsSelectedItem != null)
                     {
-                        BackLoadsList.NatureLoads.UserLoadsCombination.Remove(SelectedItem);
-                        RemNodeFromTables(BackLoadsList.NatureLoads);
+                        model.NatureLoads.UserLoadsCombination.Remove(IsSelectedItem);
+                        NumOrdering4RepeatedIDs(model.NatureLoads);
                         if (StrRegulations.ExpToFD)
                         {
-                            RemNodeFromTables(BackLoadsList.DesignLoads);
+                            NumOrdering4RepeatedIDs(model.DesignLoads);
                         }
 
-                        BackLoadsList.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(SelectedProfile, (BackLoadsList.DesignLoads));
-                        BackLoadsList.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(SelectedProfile, (BackLoadsList));
+                        model.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, true);
+                        model.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, false);
                     }
                 }
             }
@@ -225,31 +227,31 @@ namespace EC7.ViewModels
             {
                 if (IsDesignLoads)
                 {
-                    // Unlike the other branches, SelectedItemC is not checked for null before
+                    // Unlike the other branches, _selectedCase is not checked for null before
                     // removal here.
-                    BackLoadsList.DesignLoads.BasicCasesLoads.Remove(SelectedItemC);
-                    RemNodeFromTables(BackLoadsList.DesignLoads);
+                    model.DesignLoads.LoadsCombination.Remove(_selectedCase);
+                    NumOrdering4RepeatedIDs(model.DesignLoads);
                     if (StrRegulations.ExpToFD)
                     {
-                        RemNodeFromTables(BackLoadsList.NatureLoads);
+                        NumOrdering4RepeatedIDs(model.NatureLoads);
                     }
 
-                    BackLoadsList.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(SelectedProfile, (BackLoadsList.DesignLoads));
+                    model.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, true);
                 }
                 else
                 {
-                    if (SelectedItemC != null)
+                    if (_selectedCase != null)
                     {
                         // Removing a characteristic basic case needs the user's confirmation. The
                         // actual removal happens in the OK case below.
-                        msError = MessageBox.Show((!MainViewModel.OldVersion ? "Souhaitez-vous supprimer ce chargement?" : "Souhaitez-vous supprimer ce chargement?"),
-                     StrMessage.SuppCharge, MessageBoxButton.OKCancel, MessageBoxImage.Warning);
+                        msError = MessageBox.Show("Souhaitez-vous supprimer ce chargement?",
+                     Resources.RemoveLoad, MessageBoxButton.OKCancel, MessageBoxImage.Warning);
                     }
                     else
                     {
-                        if (SelectedItem != null)
+                        if (IsSelectedItem != null)
                         {
-                            BackLoadsList.NatureLoads.UserLoadsCombination.Remove(SelectedItem);
+                            model.NatureLoads.UserLoadsCombination.Remove(IsSelectedItem);
                         }
                     }
                 }
@@ -263,18 +265,18 @@ namespace EC7.ViewModels
                     {
                         // This case is reached only after the user confirms in the characteristic
                         // basic-case branch.
-                        BackLoadsList.NatureLoads.BasicCasesLoads.Remove(SelectedItemC);
-                        RemNodeFromTables(BackLoadsList.NatureLoads);
+                        model.NatureLoads.LoadsCombination.Remove(_selectedCase);
+                        NumOrdering4RepeatedIDs(model.NatureLoads);
                         if (StrRegulations.ExpToFD)
                         {
-                            RemNodeFromTables(BackLoadsList.DesignLoads);
+                            NumOrdering4RepeatedIDs(model.DesignLoads);
                         }
 
-                        BackLoadsList.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(SelectedProfile, (BackLoadsList));
+                        model.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, false);
                         break;
                     }
             }
-            OnPropertyChanged(StrMessage.LayerEdit);
+            OnPropertyChanged("LoadList");
         }
         /// <summary>
         /// Edit Load
@@ -286,10 +288,10 @@ namespace EC7.ViewModels
 
         private void EditLoad()
         {
-            // IsCellActivate is set before the modal dialog opens, so CanExecute already reflects
+            // LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA is set before the modal dialog opens, so CanExecute already reflects
             // it while the dialog is shown.
-            IsCellActivate = InitLoadEdit(IsSelectedItem, LoadEdit);
-            EditLoadsView.ShowDialog();
+            LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA = IsValidInput(IsSelectedItem, LoadEdit);
+            new EditLoadsView { DataContext = LoadEdit }.ShowDialog();
         }
 
         /// <summary>
@@ -302,10 +304,10 @@ namespace EC7.ViewModels
         }
 
         /// <summary>
-        /// Commands that use this are enabled only while IsCellActivate is true.
+        /// Commands that use this are enabled only while LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA is true.
         /// </summary>
         private bool CanExecute()
-        { return IsCellActivate; }
+        { return LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA; }
 
         #endregion
         #region Queries
@@ -320,7 +322,7 @@ namespace EC7.ViewModels
         private bool IsEqualLoadName(Load a)
         {
             // Ordinal comparison is case-sensitive and independent of culture.
-            return String.Compare(a.Name, LoadsNew.Name, StringComparison.Ordinal) == 0;
+            return String.Compare(a.Name, MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name, StringComparison.Ordinal) == 0;
         }
 
         /// <summary>
@@ -332,7 +334,7 @@ namespace EC7.ViewModels
         /// </returns>
         private bool IsEqualLoadNameNew(Load a)
         {
-            return String.Compare(a.Name, LoadsNew.Name, StringComparison.Ordinal) == 0;
+            return String.Compare(a.Name, MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name, StringComparison.Ordinal) == 0;
         }
 
         /// <summary>
@@ -344,7 +346,7 @@ namespace EC7.ViewModels
         /// </returns>
         private bool IsEqualToNameList(Load a)
         {
-            return String.Compare(a.Name, LoadsNew.Name, StringComparison.Ordinal) == 0;
+            return String.Compare(a.Name, MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name, StringComparison.Ordinal) == 0;
         }
 
         /// <summary>

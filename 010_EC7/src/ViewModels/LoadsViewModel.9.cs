@@ -1,11 +1,5 @@
 using System;
-using System.Windows;
-using System.Windows.Threading;
-using EC7.Commands;
-using BraveRex.Converters;
-using ec = EC7.Common;
 using EC7.Models;
-using gi = WelvidexInfo.DataSource;
 
 namespace EC7.ViewModels
 {
@@ -45,7 +39,7 @@ namespace EC7.ViewModels
 
         private void OnLoadUpdated(object a, EventArgs b)
         {
-            UpdateLoad();
+            UpdatePair();
         }
 
         private Boolean HasSelectedLoadName(Load a)

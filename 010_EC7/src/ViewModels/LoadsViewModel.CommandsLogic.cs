@@ -1,17 +1,9 @@
 using System;
 using System.Windows;
 using System.Windows.Input;
-using System.ServiceModel.Channels;
 using BraveRex.Converters;
 using EC7.Models;
 using EC7.Commands;
-using ColumnGroup = BraveRex.Controls.Dialogs.ColumnGroup;
-using BatchDialog = GeoSoilProfile.Controls.BatchDialog;
-using GeoCommonUtils;
-using BraveRex.TechnicalDrawing;
-using System.Windows.Controls;
-using EC7.Common;
-using BIMCommonUtils;
 
 namespace EC7.ViewModels
 {
@@ -22,14 +14,14 @@ namespace EC7.ViewModels
         {
             get
             {
-                return GPLLBLCJPGIKFFJGEMGJIOGBFDPIBBGGIDDM;
+                return _selectedLoad;
             }
             // Setting the selection clears the flag below before asking the edit command to
             // re-query GestionnaireCanExecute. This order means the edit button state is
             // re-evaluated for the new item with the flag already reset.
             set
             {
-                GPLLBLCJPGIKFFJGEMGJIOGBFDPIBBGGIDDM = value;
+                _selectedLoad = value;
                 LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA = false;
 
                 OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK.RaiseCanExecuteChanged();
@@ -56,10 +48,10 @@ namespace EC7.ViewModels
         {
             get
             {
-                if (JPBANKFNBGNBOJDJNPFNLNKDBEEJMMDMMBHI == null)
-                    JPBANKFNBGNBOJDJNPFNLNKDBEEJMMDMMBHI = new DelegateCommand(() => AddCurrentLoad(false, false));
+                if (_NewLoadCommand == null)
+                    _NewLoadCommand = new DelegateCommand(() => AddCurrentLoad(false, false));
 
-                return JPBANKFNBGNBOJDJNPFNLNKDBEEJMMDMMBHI;
+                return _NewLoadCommand;
             }
         }
         public ICommand EditLoadClick
@@ -76,7 +68,7 @@ namespace EC7.ViewModels
         {
             // The reset command works on whatever group ResetLoadFlagIndex selects, cast to
             // LoadNames. It does nothing when CALoads is null.
-            get { return BBAHNFNHNLGNCJAEOMJPJOIBILMIFIJOBMNI ?? (BBAHNFNHNLGNCJAEOMJPJOIBILMIFIJOBMNI = new DelegateCommand(delegate
+            get { return _ResetLoadCommand ?? (_ResetLoadCommand = new DelegateCommand(delegate
             {
                 LoadNames loadName = (LoadNames)ResetLoadFlagIndex;
                 if (CALoads != null)
@@ -242,10 +234,10 @@ namespace EC7.ViewModels
         {
             get
             {
-                if (HNKOBJKLKHLAHMAMBLGHKAKIPCNCADBCEFIE == null)
-                    HNKOBJKLKHLAHMAMBLGHKAKIPCNCADBCEFIE = new DelegateCommand(OnRemoveCommand);
+                if (_DeleteLoadCommand == null)
+                    _DeleteLoadCommand = new DelegateCommand(OnRemoveCommand);
 
-                return HNKOBJKLKHLAHMAMBLGHKAKIPCNCADBCEFIE;
+                return _DeleteLoadCommand;
             }
         }
         public ICommand AddCorrelationSafetyFactorsClick
@@ -258,7 +250,7 @@ namespace EC7.ViewModels
         {
             get
             {
-                return JNGNDLMFMBGLFOCHPMGHEFODPFOLOBHFGODH ?? (JNGNDLMFMBGLFOCHPMGHEFODPFOLOBHFGODH = new DelegateCommand(ExecuteImportLoadsFromARSA));
+                return _ImportDesignLoadsCommand ?? (_ImportDesignLoadsCommand = new DelegateCommand(ExecuteImportLoadsFromARSA));
             }
         }
 
@@ -363,7 +355,7 @@ namespace EC7.ViewModels
                 // The required column count depends on the foundation type: 6 for single pads, 11
                 // for two-column pads and 4 for strips. For example, a 6-cell row is rejected
                 // while a strip foundation is selected.
-                SelectionTypes selection = (SelectionTypes)OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.FoundationModel;
+                SelectionTypes selection = _workModel.FoundationModel.SelectionType;
 
                 if ((cells.Length == 6) &&
                     (selection == SelectionTypes.CircPadOne ||
@@ -371,21 +363,21 @@ namespace EC7.ViewModels
                      selection == SelectionTypes.StepPadOne ||
                      selection == SelectionTypes.TrapezPadOne))
                 {
-                    AddLoadFromRow(cells);
+                    ParseLoadValues(cells);
                 }
                 else if ((cells.Length == 11) &&
                     (selection == SelectionTypes.StepPadTwo ||
                      selection == SelectionTypes.PadTwo ||
                      selection == SelectionTypes.TrapezPadTwo))
                 {
-                    AddLoadFromRow(cells);
+                    ParseLoadValues(cells);
                 }
                 else if ((cells.Length == 4) &&
                     (selection == SelectionTypes.Strip ||
                      selection == SelectionTypes.TrapezStrip ||
                      selection == SelectionTypes.StepStrip))
                 {
-                    AddLoadFromRow(cells);
+                    ParseLoadValues(cells);
                 }
                 else
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using BraveRex.Common;
 using EC7.ViewerModels;
@@ -26,9 +27,9 @@ namespace EC7.ViewModels
         private void _SaveToDXF()
         {
             BaseViewModel bvm = null;
-            GeometryModel geometryModel = OFHBICKEPMAHDBPKKFGAFCCGFDLCBKIEDFBI.WkGeometry;
+            GeometryModel geometryModel = ReinforcementWorkModel.GeometryModel;
             ScalableUserControl userControl = null;
-            switch (geometryModel.Selection)
+            switch (geometryModel.SelectionType)
             {
                 case SelectionTypes.PadOne:
                     bvm = new PadOneModel();
@@ -47,7 +48,7 @@ namespace EC7.ViewModels
                     userControl = new StepPadTwoViewer() { DataContext = bvm };
                     break;
                 case SelectionTypes.Strip:
-                    bvm = new StripModel();
+                    bvm = new EC7.ViewerModels.StripModel();
                     userControl = new StripViewer() { DataContext = bvm };
                     break;
                 case SelectionTypes.StepStrip:
@@ -145,11 +146,11 @@ namespace EC7.ViewModels
                     {
                         // For the two-section variants the first section shape is left out of the
                         // drawing.
-                        if (geometryModel.Selection == SelectionTypes.StepPadTwo && shape is SteppedPadSection1Shape)
+                        if (geometryModel.SelectionType == SelectionTypes.StepPadTwo && shape is SteppedPadSection1Shape)
                             continue;
-                        if (geometryModel.Selection == SelectionTypes.TrapezPadTwo && shape is TrapezoidalPadSection1Shape)
+                        if (geometryModel.SelectionType == SelectionTypes.TrapezPadTwo && shape is TrapezoidalPadSection1Shape)
                             continue;
-                        if (geometryModel.Selection == SelectionTypes.PadTwo && shape is SquarePadSection1Shape)
+                        if (geometryModel.SelectionType == SelectionTypes.PadTwo && shape is SquarePadSection1Shape)
                             continue;
                         shape.Print(dxfDocument, offset);
                         // Each printed shape is placed 100 units to the right of the previous one.
@@ -239,6 +240,38 @@ namespace EC7.ViewModels
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Dresses the exported drawing: outlines and circles take the drawing colour, the first
+        /// outline (the plan) gets its bar strips and labels, the last one (the section) its bar
+        /// rows and labels, and each view is titled under its centre. Drawing units are
+        /// millimetres, so model values in metres are scaled by 1000 as in
+        /// ResizeForReinforcePreview.
+        /// </summary>
+        private void HJFJFHMILIJKLNNPMGHOMAPKBMEPFMBDNNNA(DxfDocument dxfDocument)
+        {
+            const double scale = 1000;
+            List<Polyline> outlines = dxfDocument.GetPolylines().Where(p => p.Vertexes.Count >= 4).ToList();
+            dxfDocument.GetPolylines().ForEach(ColorPolyline);
+            foreach (Circle circle in dxfDocument.GetCircles())
+                ColorCircle(circle);
+            // Both views copy their text style from a text already in the drawing.
+            if (outlines.Count == 0 || dxfDocument.Texts.Count == 0)
+                return;
+            Text template = dxfDocument.Texts.First();
+            Polyline plan = outlines[0];
+            Polyline section = outlines[outlines.Count - 1];
+            double planBottom = plan.Vertexes.Min(v => v.Location.Y);
+            double sectionBottom = section.Vertexes.Min(v => v.Location.Y);
+            // The plan is done first: it reads the first circle of the drawing as a round
+            // outline, and the section adds its bars as circles.
+            DXFReinfromentReportView(dxfDocument, plan, scale, out double planCentre);
+            SetBotXSymbols(dxfDocument, section, scale, out double sectionCentre);
+            DrawMarkerText(dxfDocument, template, (string)GetDxfPlanText(), netDxf.TextAlignment.TopCenter,
+                new Vector3f(planCentre, planBottom - 4 * template.Height, 0));
+            DrawMarkerText(dxfDocument, template, (string)GetDxfSectionText(), netDxf.TextAlignment.TopCenter,
+                new Vector3f(sectionCentre, sectionBottom - 4 * template.Height, 0));
         }
     }
 }

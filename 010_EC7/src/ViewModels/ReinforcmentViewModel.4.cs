@@ -52,11 +52,11 @@ namespace EC7.ViewModels
             // throws.
             netDxf.Entities.Text bartxt1 = dxf.Texts.First();
 
-            DesignReinforcementParameters topParams = (DesignReinforcementParameters)MainModel.ReinforcementParamModel.ReinforcementParameters;
+            DesignReinforcementParameters topParams = (DesignReinforcementParameters)ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters;
 
             // Cover is rounded after scaling, so bar offsets from the outline are whole drawing
             // units.
-            cover = topParams.Cover * scale;
+            cover = topParams.Cnom * scale;
             cover = Math.Round(cover);
 
             // нижняя арматура
@@ -64,13 +64,13 @@ namespace EC7.ViewModels
             crossDiam = topParams.BotYDiam * scale;
             // The cross bar line lies one cover in from each end and from the bottom face; its
             // width is crossDiam, so its centre is crossDiam/2 above cover.
-            dxf.AddEntity(AddLine(new Vector3f(pt3.Location.X - cover, pt3.Location.Y + cover + crossDiam / 2, 0),
+            dxf.AddEntity(CreateHorizontalSolid(new Vector3f(pt3.Location.X - cover, pt3.Location.Y + cover + crossDiam / 2, 0),
                 new Vector3f(pt4.Location.X + cover, pt4.Location.Y + cover + crossDiam / 2, 0), crossDiam, bartxt1.Color, bartxt1.Layer));
 
             spacing = topParams.BotXSpacing * scale;
             // Every bar count from the model is used one lower, both here and in the labels and
             // leaders, so the drawn bars and the printed count agree.
-            count = CalcReinforcementModel.bottomBarsX.Invoke(MainModel) - 1;
+            count = CalcReinforcementModel.bottomBarsX.Invoke(ReinforcementWorkModel) - 1;
             // Main bars rest on top of the cross bars: cover, plus the full cross diameter, plus
             // half their own diameter.
             yBar = pt4.Location.Y + cover + crossDiam + barDiam / 2;
@@ -88,7 +88,7 @@ namespace EC7.ViewModels
             string topXLabel = "";
             string topYLabel = "";
 
-            if (ConnectionType == EConnectionType.Circular)
+            if (ReinforcementWorkModel.GeometryModel.ConnectionType == EConnectionType.Circular)
             {
                 // Circular connections print diameter and spacing but no bar count. The * 1000
                 // converts the model value to the unit shown in the label.
@@ -97,37 +97,37 @@ namespace EC7.ViewModels
             }
             else
             {
-                botXLabel = string.Concat(new object[] { CalcReinforcementModel.bottomBarsX.Invoke(MainModel) - 1, ProtectedStrings.Get(59664), diamText,
+                botXLabel = string.Concat(new object[] { CalcReinforcementModel.bottomBarsX.Invoke(ReinforcementWorkModel) - 1, ProtectedStrings.Get(59664), diamText,
                     Math.Round(topParams.BotXDiam * 1000).ToString(), spacingText, Math.Round(topParams.BotXSpacing * 1000).ToString(), ProtectedStrings.Get(59670) });
             }
 
             // IsVisibillity hides the top reinforcement. The top labels stay empty, and the method
             // returns before the top rows are drawn.
-            if (!IsVisibillity)
+            if (IsVisibillity != System.Windows.Visibility.Visible)
             {
-                topXLabel = string.Concat(new object[] { CalcReinforcementModel.topBarsX.Invoke(MainModel) - 1, diamText,
+                topXLabel = string.Concat(new object[] { CalcReinforcementModel.topBarsX.Invoke(ReinforcementWorkModel) - 1, diamText,
                     Math.Round(topParams.TopXDiam * 1000).ToString(), spacingText, Math.Round(topParams.TopXSpacing * 1000).ToString(), ProtectedStrings.Get(59678) });
             }
 
-            if (ConnectionType == EConnectionType.Circular)
+            if (ReinforcementWorkModel.GeometryModel.ConnectionType == EConnectionType.Circular)
             {
                 botYLabel = string.Concat(Math.Round(topParams.BotYDiam * 1000).ToString(), spacingText,
                     Math.Round(topParams.BotYSpacing * 1000).ToString(), ProtectedStrings.Get(59686));
             }
-            else if (ConnectionType == EConnectionType.Strip)
+            else if (ReinforcementWorkModel.GeometryModel.ConnectionType == EConnectionType.Strip)
             {
                 botYLabel = string.Concat(Math.Round(topParams.BotYDiam * 1000).ToString(), spacingText,
                     Math.Round(topParams.BotYSpacing * 1000).ToString(), ProtectedStrings.Get(59694));
             }
             else
             {
-                botYLabel = string.Concat(new object[] { CalcReinforcementModel.bottomBarsY.Invoke(MainModel) - 1, diamText,
+                botYLabel = string.Concat(new object[] { CalcReinforcementModel.bottomBarsY.Invoke(ReinforcementWorkModel) - 1, diamText,
                     Math.Round(topParams.BotYDiam * 1000).ToString(), spacingText, Math.Round(topParams.BotYSpacing * 1000).ToString(), ProtectedStrings.Get(59702) });
             }
 
-            if (!IsVisibillity)
+            if (IsVisibillity != System.Windows.Visibility.Visible)
             {
-                topYLabel = string.Concat(new object[] { CalcReinforcementModel.topBarsY.Invoke(MainModel) - 1, diamText,
+                topYLabel = string.Concat(new object[] { CalcReinforcementModel.topBarsY.Invoke(ReinforcementWorkModel) - 1, diamText,
                     Math.Round(topParams.TopYDiam * 1000).ToString(), spacingText, Math.Round(topParams.TopYSpacing * 1000).ToString(), ProtectedStrings.Get(59710) });
             }
 
@@ -144,7 +144,7 @@ namespace EC7.ViewModels
                 new Vector3f(pt4.Location.X + botLength / 3 + text_offset, pt3.Location.Y + cover - botLength / 2 + text_offset, 0));
 
             // выноска нижней арматуры по X
-            markerCount = CalcReinforcementModel.bottomBarsX.Invoke(MainModel);
+            markerCount = CalcReinforcementModel.bottomBarsX.Invoke(ReinforcementWorkModel);
             markerCount--;
             yMarker = pt4.Location.Y + cover + crossDiam / 2 + barDiam / 2;
             xMarker = pt4.Location.X + (pt3.Location.X - pt4.Location.X) / 2;
@@ -165,7 +165,7 @@ namespace EC7.ViewModels
                 new Vector3f(xMarker - botXLabel.Length * bartxt1.Height * 0.9, yMarker + botLength / 20, 0));
             DrawMarkerText(dxf, bartxt1, botXLabel, TextAlignment.BaselineRight, new Vector3f(xMarker, yMarker + botLength / 20 + text_offset, 0));
 
-            if (IsVisibillity)
+            if (IsVisibillity == System.Windows.Visibility.Visible)
                 return;
 
             // верхняя арматура
@@ -175,17 +175,17 @@ namespace EC7.ViewModels
             crossDiam *= scale;
             spacing = topParams.TopXSpacing;
             spacing *= scale;
-            count = CalcReinforcementModel.topBarsX.Invoke(MainModel);
+            count = CalcReinforcementModel.topBarsX.Invoke(ReinforcementWorkModel);
             count--;
 
             // Top bars hang from the top face: the cross line sits below cover, and line 159 moves
             // the main bars up by half of each diameter so they touch it.
             yBar = pt1.Location.Y - cover - crossDiam - barDiam / 2;
-            dxf.AddEntity(AddLine(new Vector3f(pt2.Location.X - cover, yBar, 0), new Vector3f(pt1.Location.X + cover, yBar, 0), crossDiam, bartxt1.Color, bartxt1.Layer));
+            dxf.AddEntity(CreateHorizontalSolid(new Vector3f(pt2.Location.X - cover, yBar, 0), new Vector3f(pt1.Location.X + cover, yBar, 0), crossDiam, bartxt1.Color, bartxt1.Layer));
             yBar = yBar + crossDiam / 2 + barDiam / 2;
             DrawBarRow(dxf, bartxt1, pt1.Location.X + (pt2.Location.X - pt1.Location.X) / 2, yBar, count, spacing, barDiam);
 
-            markerCount = CalcReinforcementModel.topBarsX.Invoke(MainModel);
+            markerCount = CalcReinforcementModel.topBarsX.Invoke(ReinforcementWorkModel);
             markerCount--;
             // This yMarker is shared by the top Y leader and the X marker computation; line 184
             // resets it for the X leader, which points at the bar centres instead.

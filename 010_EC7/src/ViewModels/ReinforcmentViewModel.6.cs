@@ -81,34 +81,34 @@ namespace EC7.ViewModels
             maxWidthRText = bottomLeftPoint.Location.X + contourWidth / 2;
             // Cover is scaled to drawing units and rounded to a whole number, so a cover of 0.05
             // at scale 1000 becomes 50. Every mark is inset from the outline by this amount.
-            double cover = this.ReinforcementParamModel.ReinforcementParameters.Cover;
+            double cover = ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.Cnom;
             cover *= scale;
             cover = Math.Round(cover);
             double textHeight = firstText.Height;
 
-            double xDiameter = this.ReinforcementParamModel.ReinforcementParameters.BotXDiameter;
-            double yDiameter = this.ReinforcementParamModel.ReinforcementParameters.BotYDiameter;
+            double xDiameter = ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotXDiam;
+            double yDiameter = ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotYDiam;
             // When the top layer is also drawn, each dimension mark uses the larger of the bottom
             // and top diameters in its direction.
-            if (!IsVisibillity)
+            if (IsVisibillity != System.Windows.Visibility.Visible)
             {
-                if (this.ReinforcementParamModel.ReinforcementParameters.BotXDiameter < this.ReinforcementParamModel.ReinforcementParameters.TopXDiameter)
+                if (ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotXDiam < ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.TopXDiam)
                 {
-                    xDiameter = this.ReinforcementParamModel.ReinforcementParameters.TopXDiameter;
+                    xDiameter = ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.TopXDiam;
                 }
-                if (this.ReinforcementParamModel.ReinforcementParameters.BotYDiameter < this.ReinforcementParamModel.ReinforcementParameters.TopYDiameter)
+                if (ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotYDiam < ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.TopYDiam)
                 {
-                    yDiameter = this.ReinforcementParamModel.ReinforcementParameters.TopYDiameter;
+                    yDiameter = ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.TopYDiam;
                 }
             }
             xDiameter *= scale;
             yDiameter *= scale;
 
-            string width = EC7_Language.Find("EPL_Width") + " ";
+            string width = EC7.Properties.Resources.EPL_Width + " ";
             string barsTop = EC7.Properties.Resources.BarsTop + " ";
             string diameter = EC7.Properties.Resources.Diameter;
             string unit = EC7.Properties.Resources.Unit;
-            string step = EC7_Language.Find("EPL_Step");
+            string step = EC7.Properties.Resources.EPL_Step;
             // The empty parts add nothing, so this is just the diameter symbol. spacingText is the
             // unit followed by the step label.
             string diameterText = string.Concat("", diameter, "");
@@ -130,16 +130,16 @@ namespace EC7.ViewModels
             // Circular sections show no bar count. The spacing comes from
             // DesignReinforcementParameters.BotXSpacing, and the cast throws if the parameters are
             // of another type.
-            if (this.ConnectionModel.ConnectionType == EConnectionType.Circular)
+            if (ReinforcementWorkModel.GeometryModel.ConnectionType == EConnectionType.Circular)
             {
                 // Each value is multiplied by 1000 and rounded to a whole number, so a diameter of
                 // 0.016 prints as 16.
                 string[] bList = new string[5]
                      {
                      width,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.BotXDiameter * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotXDiam * 1000).ToString(),
                      spacingText,
-                     Math.Round(((DesignReinforcementParameters)this.ReinforcementParamModel.ReinforcementParameters).BotXSpacing * 1000).ToString(),
+                     Math.Round(((DesignReinforcementParameters)ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters).BotXSpacing * 1000).ToString(),
                      ""
                      };
                 xBarsText = string.Concat(bList);
@@ -152,12 +152,12 @@ namespace EC7.ViewModels
                      {
                      width,
                      "",
-                     EC7.Calculation.Calc.CalcReinforcementModel.bottomBarsX(this) - 1,
+                     EC7.Calculation.Calc.CalcReinforcementModel.bottomBarsX(ReinforcementWorkModel) - 1,
                      "",
                      diameterText,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.BotXDiameter * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotXDiam * 1000).ToString(),
                      spacingText,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.BotXDistance * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotXSpacing * 1000).ToString(),
                      ""
                      };
                 xBarsText = string.Concat(bList);
@@ -165,18 +165,18 @@ namespace EC7.ViewModels
 
             // The top X text is appended straight onto the bottom X text, so both print as one
             // line in the single X text entity.
-            if (!IsVisibillity)
+            if (IsVisibillity != System.Windows.Visibility.Visible)
             {
                 object[] tList = new object[9]
                      {
                      xBarsText,
                      "",
                      barsTop,
-                     EC7.Calculation.Calc.CalcReinforcementModel.topBarsX(this) - 1,
+                     EC7.Calculation.Calc.CalcReinforcementModel.topBarsX(ReinforcementWorkModel) - 1,
                      diameterText,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.TopXDiameter * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.TopXDiam * 1000).ToString(),
                      spacingText,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.TopXDistance * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.TopXSpacing * 1000).ToString(),
                      ""
                      };
                 xBarsText = string.Concat(tList);
@@ -184,26 +184,26 @@ namespace EC7.ViewModels
 
             // Circular and strip sections print the Y text without a bar count. Other types
             // include bottomBarsY minus one.
-            if (this.ConnectionModel.ConnectionType == EConnectionType.Circular)
+            if (ReinforcementWorkModel.GeometryModel.ConnectionType == EConnectionType.Circular)
             {
                 string[] hList = new string[5]
                      {
                      width,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.BotYDiameter * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotYDiam * 1000).ToString(),
                      spacingText,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.BotYDistance * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotYSpacing * 1000).ToString(),
                      ""
                      };
                 bottomBarsText = string.Concat(hList);
             }
-            else if (this.ConnectionModel.ConnectionType == EConnectionType.Strip)
+            else if (ReinforcementWorkModel.GeometryModel.ConnectionType == EConnectionType.Strip)
             {
                 string[] hList = new string[5]
                      {
                      width,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.BotYDiameter * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotYDiam * 1000).ToString(),
                      spacingText,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.BotYDistance * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotYSpacing * 1000).ToString(),
                      ""
                      };
                 bottomBarsText = string.Concat(hList);
@@ -213,11 +213,11 @@ namespace EC7.ViewModels
                 object[] hList = new object[7]
                      {
                      width,
-                     EC7.Calculation.Calc.CalcReinforcementModel.bottomBarsY(this) - 1,
+                     EC7.Calculation.Calc.CalcReinforcementModel.bottomBarsY(ReinforcementWorkModel) - 1,
                      diameterText,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.BotYDiameter * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotYDiam * 1000).ToString(),
                      spacingText,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.BotYDistance * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotYSpacing * 1000).ToString(),
                      ""
                      };
                 bottomBarsText = string.Concat(hList);
@@ -225,16 +225,16 @@ namespace EC7.ViewModels
 
             // topBarsText stays empty when the top layer is hidden. Its text entity is still
             // added, with an empty value.
-            if (!IsVisibillity)
+            if (IsVisibillity != System.Windows.Visibility.Visible)
             {
                 object[] tList = new object[7]
                      {
                      barsTop,
-                     EC7.Calculation.Calc.CalcReinforcementModel.topBarsY(this) - 1,
+                     EC7.Calculation.Calc.CalcReinforcementModel.topBarsY(ReinforcementWorkModel) - 1,
                      diameterText,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.TopYDiameter * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.TopYDiam * 1000).ToString(),
                      spacingText,
-                     Math.Round(this.ReinforcementParamModel.ReinforcementParameters.TopYDistance * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.TopYSpacing * 1000).ToString(),
                      ""
                      };
                 topBarsText = string.Concat(tList);
@@ -248,14 +248,14 @@ namespace EC7.ViewModels
 
             // The horizontal dimension sits a quarter of the height above the bottom edge and
             // spans the width between the covers.
-            dxf.AddEntity(AddHorizontalDimension(
+            dxf.AddEntity(CreateHorizontalSolid(
                 new netDxf.Vector3f(bottomLeftPoint.Location.X + cover, bottomLeftPoint.Location.Y + contourHeight / 4, 0),
                 new netDxf.Vector3f(bottomRightPoint.Location.X - cover, bottomLeftPoint.Location.Y + contourHeight / 4, 0),
                 xDiameter, firstText.Color, firstText.Layer));
 
             // The vertical dimension sits a quarter of the width in from the left edge and spans
             // the height between the covers.
-            dxf.AddEntity(AddVerticalDimension(
+            dxf.AddEntity(CreateVerticalSolid(
                 new netDxf.Vector3f(startPoint.Location.X + contourWidth / 4, startPoint.Location.Y - cover, 0),
                 new netDxf.Vector3f(bottomLeftPoint.Location.X + contourWidth / 4, bottomLeftPoint.Location.Y + cover, 0),
                 yDiameter, firstText.Color, firstText.Layer));

@@ -29,13 +29,19 @@ namespace EC7.ViewModels
       AddEntity(aDocument, lLine);
     }
 
+    // Colour and layer of any entity, read from a pattern entity and set on a new one.
+    private static object dsb(IEntityObject aEntity) => aEntity.Color;
+    private static void dtb(IEntityObject aEntity, object aColor) => aEntity.Color = (AciColor)aColor;
+    private static object dsc(IEntityObject aEntity) => aEntity.Layer;
+    private static void dtc(IEntityObject aEntity, object aLayer) => aEntity.Layer = (netDxf.Tables.Layer)aLayer;
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ColorPolyline(IPolyline aPolyline)
     {
       // The cast throws InvalidCastException when the IPolyline is not a netDxf Polyline. It uses
       // the same color index as ColorCircle, so circles and polylines styled here come out in one
       // color.
-      dtd(((Polyline) aPolyline), new AciColor(255));
+      dtb(((Polyline) aPolyline), new AciColor(255));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,4 +1,3 @@
-using System.Windows;
 using EC7.ViewModels;
 
 

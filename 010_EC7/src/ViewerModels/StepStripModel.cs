@@ -1,11 +1,4 @@
-using System.Runtime.CompilerServices;
-using EC7.Common;
-using BraveRex.Common;
 using EC7.ViewModels;
-using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Forms;
-using System.Xml.XPath;
 using MessageBox = System.Windows.MessageBox;
 
 namespace EC7.ViewerModels

@@ -1,10 +1,4 @@
-using EC7.Common;
 using EC7.ViewModels;
-using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Forms;
-using BraveRex.Common;
-using System.Xml.XPath;
 using MessageBox = System.Windows.MessageBox;
 
 namespace EC7.ViewerModels

@@ -1,6 +1,4 @@
-using EC7.Common;
 using EC7.ViewModels;
-using System.ComponentModel.DataAnnotations;
 
 
 namespace EC7.ViewerModels

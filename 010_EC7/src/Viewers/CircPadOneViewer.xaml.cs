@@ -1,7 +1,3 @@
-using EC7.ViewerModels;
-using System.Windows;
-using System.Windows.Controls;
-
 namespace EC7.Viewers
 {
     /// <summary>

@@ -1,11 +1,3 @@
-using BraveRex.Common;
-using BraveRex.Controls;
-using System.Windows;
-using System.Windows.Controls;
-using BraveRex.TechnicalDrawing;
-using System.Windows.Media.Effects;
-
-
 namespace EC7.Viewers
 {
     /// <summary>

@@ -1,14 +1,4 @@
-using System.Windows.Media.Media3D;
-using System.Linq.Expressions;
-using System.Windows;
-using System.CodeDom.Compiler;
-using System.Windows.Ink;
-using System.Windows.Automation;
-using System.Windows.Automation.Peers;
-using System.Windows.Media.Animation;
-using System.Windows.Controls;
 using BraveRex.Controls;
-using BraveRex.Controls.Dialogs;
 namespace EC7.Viewers
 {
     /// <summary>

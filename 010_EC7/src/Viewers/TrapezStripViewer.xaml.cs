@@ -1,15 +1,4 @@
-using System.Windows.Automation;
-using System.Windows;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
-using System.CodeDom.Compiler;
-using Microsoft.Win32;
-using System.Windows.Automation.Peers;
 using BraveRex.Controls;
-using BraveRex.Controls.Dialogs;
-using System.Linq.Expressions;
-using System.Windows.Controls;
-using System.Windows.Media.Media3D;
 namespace EC7.Viewers
 {
     /// <summary>

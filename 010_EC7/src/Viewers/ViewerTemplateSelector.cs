@@ -1,15 +1,6 @@
-using System.Windows.Ink;
-using System.Windows.Media.Media3D;
-using System.Linq.Expressions;
 using System.Windows;
-using System.Windows.Automation.Peers;
-using System.Windows.Media.Animation;
-using System.Windows.Automation;
 using System.Windows.Controls;
-using BraveRex.Controls.Dialogs;
-using System.CodeDom.Compiler;
 using EC7.ViewerModels;
-using Microsoft.Win32;
 namespace EC7.Viewers
 {
     /// <summary>

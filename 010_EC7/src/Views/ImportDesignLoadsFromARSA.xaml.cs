@@ -1,8 +1,6 @@
 namespace EC7.Views
 {
     using System.Windows;
-    using System.Windows.Controls;
-    using System.Windows.Markup;
     
     
     /// <summary>

@@ -2,11 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using BIMCommonUtils.Converters.Units;
-
-using BIMCommonUtils.Controls;
-using System.Windows.Controls.Primitives;
-
 namespace EC7.Views
 {
     /// <summary>

@@ -180,7 +180,7 @@ namespace EC7.Views
         /// </summary>
         private void typeTextBox_TargetUpdated(object sender, DataTransferEventArgs e)
         {
-            if (positionOfPiles.DataContext is ConnectionData connection)
+            if (positionOfPiles.DataContext is PileCapsData connection)
             {
                 if (connection.ConnectionType is ConnectorType connectorType)
                 {

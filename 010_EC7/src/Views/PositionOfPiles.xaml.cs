@@ -73,7 +73,7 @@ namespace EC7.Views
 
 		public void Initialize()
 		{
-			ConnectionData data = DataContext as ConnectionData;
+			PileCapsData data = DataContext as PileCapsData;
 			if (data == null) return;
 			ConnectorLocationsInputData properties = data.GetConnectorLocationsData();
 			n1 = properties.ColumnCount;
@@ -341,14 +341,14 @@ namespace EC7.Views
 			if (tag == null) return;
 			if (tag.StateCheck)
 			{
-				ConnectionData Data = DataContext as ConnectionData;
+				PileCapsData Data = DataContext as PileCapsData;
 				if (Data == null) return;
 				// The count is taken before this pile is switched off.
 				int activeCount = Data.ConnectionType.Locations.Count(n => n.IsActive);
 				// The last active pile can never be switched off.
 				if (activeCount == 1)
 				{
-					MessageBox.Show(ErrorMessages.PilesCountIsZeroError, Properties.Resources.AppCaption, MessageBoxButton.OK, MessageBoxImage.Hand);
+					MessageBox.Show(Properties.Resources.PilesCountIsZeroError, Properties.Resources.AppCaption, MessageBoxButton.OK, MessageBoxImage.Hand);
 					return;
 				}
 				input.Stroke = new SolidColorBrush(Colors.Gray);
@@ -379,7 +379,7 @@ namespace EC7.Views
 
 		public void ActivateAllConnectors()
 		{
-			ConnectionData Data = DataContext as ConnectionData;
+			PileCapsData Data = DataContext as PileCapsData;
 			if (Data == null) return;
 			if (Data.ConnectionType.Locations.Count > 0)
 			{
@@ -405,7 +405,7 @@ namespace EC7.Views
 
 		private void ChangeMomentValues()
 		{
-			ConnectionData Data = DataContext as ConnectionData;
+			PileCapsData Data = DataContext as PileCapsData;
 			if (Data == null) return;
 			double value;
 			value = Data.ConnectionType.Locations.Count(n => n.IsActive);

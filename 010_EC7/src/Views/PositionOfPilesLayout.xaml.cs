@@ -62,7 +62,7 @@ namespace EC7.Views
         {
             // The mirrors fire on every text change; with other data or connection types nothing
             // happens.
-            if (this.positionOfPiles.DataContext is EC7.Models.ConnectionData connectionData)
+            if (this.positionOfPiles.DataContext is EC7.Models.PileCapsData connectionData)
             {
 
                 if (connectionData.ConnectionType is EC7.Common.Connectors.ConnectorType connector)

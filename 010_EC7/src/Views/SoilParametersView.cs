@@ -1,20 +1,13 @@
 using BIMCommonUtils.Controls;
 using EC7.Validations;
-using System;
-using System.CodeDom.Compiler;
-using System.ComponentModel;
-using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Markup;
-using BraveRex;
 using GeoSoilDatabase;
-using EC7.TmpViewer;
 using GeoSoilDatabase.DB;
-using GeoSoilProfile;
 
 namespace EC7.Views
 {
@@ -27,16 +20,6 @@ namespace EC7.Views
     #region Properties
 
     private CommandReference _frozzingLayerCommand;
-
-    internal Grid mainGrid;
-
-    internal GeoSoilMethodChooser geoSoilMethodChooser;
-
-    internal GeoSoilDataGrid dataGridGeoSoil;
-
-    internal GROViewer snapCanvas;
-
-    private bool _contentLoaded;
 
     #endregion
 
@@ -139,71 +122,5 @@ namespace EC7.Views
 
       GeoCommonUtils.ProjectProperties.GetThis.WorkingLanguage = BraveRex.Culture.CurrentCulture.Name;
     }
-
-    [DebuggerNonUserCode]
-    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-    public void InitializeComponent()
-    {
-      if (_contentLoaded)
-      {
-        return;
-      }
-      _contentLoaded = true;
-      Uri resourceLocater = new Uri("/CommonComponentsEC7;component/commoncomponents/views/soilparametersview.xaml", UriKind.Relative);
-      Application.LoadComponent(this, resourceLocater);
-      return;
-
-    }
-
-    #region Component Connector
-
-    [DebuggerNonUserCode]
-    [EditorBrowsable(EditorBrowsableState.Never)]
-    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-    void IComponentConnector.Connect(int connectionId, object target)
-    {
-      switch (connectionId)
-      {
-        case 1:
-          {
-            ((SoilParametersView)target).Loaded += new RoutedEventHandler(this.GeoSoilMethodChooser_Loaded);
-            ((SoilParametersView)target).DataContextChanged += new DependencyPropertyChangedEventHandler(this.GeoSoilMethodChooser_DataContextChanged);
-          }
-          return;
-        case 2:
-          this.mainGrid = (Grid)target;
-          return;
-        case 3:
-          this.geoSoilMethodChooser = (GeoSoilMethodChooser)target;
-          return;
-        case 4:
-          this.dataGridGeoSoil = (GeoSoilDataGrid)target;
-          return;
-        case 5:
-          ((BIMTextBox)target).LostFocus += new RoutedEventHandler(this.BIMTextBox_LostFocus);
-          return;
-        case 6:
-          ((BIMTextBox)target).LostFocus += new RoutedEventHandler(this.BIMTextBox_LostFocus);
-          return;
-        case 7:
-          ((BIMTextBox)target).LostFocus += new RoutedEventHandler(this.BIMTextBox_LostFocus);
-          return;
-        case 8:
-          ((BIMTextBox)target).LostFocus += new RoutedEventHandler(this.BIMTextBox_LostFocus);
-          return;
-        case 9:
-          ((BIMTextBox)target).LostFocus += new RoutedEventHandler(this.BIMTextBox_LostFocus);
-          return;
-        case 10:
-          this.snapCanvas = (GROViewer)target;
-          return;
-
-        default:
-          break;
-
-      }
-      this._contentLoaded = true;
-    }
-    #endregion
   }
 }

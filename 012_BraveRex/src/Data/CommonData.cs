@@ -113,6 +113,11 @@ namespace BraveRex.Data
         static readonly protected string PersonalizationName = "Personalization";
         PersonalizationData _Personalization;
 
+        protected CommonData()
+        {
+            _Personalization = new PersonalizationData { Project = this };
+        }
+
         public PersonalizationData Personalization
         {
             get

@@ -192,6 +192,10 @@ namespace BraveRex.Data
             Issues.CollectionChanged += _Issues_CollectionChanged;
             // -1 means no issue is selected at first.
             _issueIndex = -1;
+            // The working copies the setters detach must exist before a reader assigns them.
+            _general = new TGeneral { Project = this };
+            _element = new TElement { Project = this };
+            _issue = new TIssue { Project = this };
         }
 
         public bool EditIssue(int index)

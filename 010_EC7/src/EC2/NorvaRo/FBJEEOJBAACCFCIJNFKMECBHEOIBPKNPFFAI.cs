@@ -70,6 +70,32 @@ namespace EC7.ImportFromARSA
 
 namespace EC7.Models
 {
+	/// <summary>Nature and duration of a surface action, as the surface-load sums select them.</summary>
+	public enum ENatureActions
+	{
+		ДЕЙСТВИЕ = 1
+	}
+	/// <summary>The foundation a column's loads are referred to.</summary>
+	public enum ReferenceCaseColumn
+	{
+		RightFoundation
+	}
+	/// <summary>The kind of result statement read for a load combination.</summary>
+	public enum LCType
+	{
+		Pl
+	}
+	/// <summary>The program that made a model.</summary>
+	public enum CreationSoftware
+	{
+		EC7,
+		EC7FD
+	}
+	public enum EActionsType
+	{
+		ПОСТОЯННАЯ = 1,
+		ВРЕМЕННАЯ_ДЛИТЕЛЬНАЯ
+	}
 	public enum CalculationType
 	{
 		ULS = 1,
@@ -90,7 +116,8 @@ namespace EC7.Models
 	{
 		Circular = 1,
 		Rectangular,
-		Strip
+		Strip,
+		Masonry
 	}
 	public enum ECorners
 	{
@@ -290,7 +317,9 @@ namespace EC7.ViewModels
 	{
 		PadFoundation,
 		StripFoundation,
-		PileCap
+		PileCap,
+		MonoBlock,
+		RaftFoundation
 	}
 }
 
@@ -312,6 +341,7 @@ namespace EC7.Views
 		AngleCircled2Bar,
 		Angle3Bar,
 		Angle4Bar,
-		NotSet
+		NotSet,
+		HorizontalColumn
 	}
 }

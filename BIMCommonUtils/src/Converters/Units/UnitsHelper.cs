@@ -177,7 +177,7 @@ namespace BIMCommonUtils.Converters.Units
             return symbol.Length == 0 ? string.Empty : "[" + symbol + "]";
         }
 
-        private static string GetSymbol(XElement unit)
+        public static string GetSymbol(XElement unit)
         {
             var symbol = unit == null ? null : unit.Attribute(UnitAttributes.APPSYMBOL.ToString()) ?? unit.Attribute(UnitAttributes.SYMBOL.ToString());
             return symbol == null ? string.Empty : symbol.Value;

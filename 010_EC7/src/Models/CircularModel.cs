@@ -1,0 +1,7 @@
+namespace EC7.Models
+{
+    /// <summary>A circular pad (diameter D).</summary>
+    public class CircularModel : GeometryModel
+    {
+    }
+}
