@@ -227,14 +227,15 @@ namespace EC7.Calculation
                 {
                     double hs1 = SelectedLoadCombination.CollectionColumnLoads[0].Hs;
                     // A second column load is optional. When it is absent, its values become 0.
-                    // Note that hs2 and one later argument take the second load's Vc, not its Hs.
+                    // hs2 holds the second load's Vc and hs3 its Hs, in the factory's order.
                     double hs2 = SelectedLoadCombination.CollectionColumnLoads.Count > 1 ? SelectedLoadCombination.CollectionColumnLoads[1].Vc : 0;
                     double hs3 = SelectedLoadCombination.CollectionColumnLoads.Count > 1 ? SelectedLoadCombination.CollectionColumnLoads[1].Hs : 0;
                     double Hx2 = SelectedLoadCombination.CollectionColumnLoads.Count > 1 ? SelectedLoadCombination.CollectionColumnLoads[1].Hx : 0;
                     LoadEccentricity = loadFactory.CreateRectangularLoadEccentricity(SelectedLoadCombination.CollectionColumnLoads[0].Vc, hs1, hs2, hs3,
-                        SelectedLoadCombination.CollectionColumnLoads[0].Mxc, SelectedLoadCombination.CollectionColumnLoads.Count > 1 ? SelectedLoadCombination.CollectionColumnLoads[1].Vc : 0, SelectedLoadCombination.CollectionColumnLoads[0].Tzc,
+                        SelectedLoadCombination.CollectionColumnLoads[0].Mxc, SelectedLoadCombination.CollectionColumnLoads.Count > 1 ? SelectedLoadCombination.CollectionColumnLoads[1].Mxc : 0, SelectedLoadCombination.CollectionColumnLoads[0].Tzc,
                 SelectedLoadCombination.CollectionColumnLoads.Count > 1 ? SelectedLoadCombination.CollectionColumnLoads[1].Tzc : 0, SelectedLoadCombination.CollectionColumnLoads[0].Hx,
                 Hx2, hC, hS);
+                    LoadEccentricity.A = Calc.CalcDesignParamModel.B(model, false) * Calc.CalcDesignParamModel.L(model, false);
                 }
 
                 // These ratios against L apply to every shape. The circular and rectangular blocks

@@ -12,8 +12,7 @@ namespace EC7.Calculation
         public static partial class CalcDesignParamModel
 		{
 			/// <summary>
-			/// Delegates are unassigned here, so every method that calls them relies on their being
-			/// set before use; a call through a null one throws NullReferenceException.
+			/// The formulas the design parameters use, set by the static constructor below.
 			/// </summary>
 			private static Func<double, double, bool, double> RoundToStep;
 			private static Func<double, double> PassiveCoefficient;
@@ -27,6 +26,20 @@ namespace EC7.Calculation
 			private static Func<double, double, double> RectangularWidthFactorSecondary;
 			private static Func<double, double> CircularWidthFactorSecondary;
 			private static Func<double, double, double, double> CohesionResistanceSecondary;
+
+			static CalcDesignParamModel()
+			{
+				// A dimension snapped to the step grid, up or down.
+				RoundToStep = RoundToStepSecondary = (value, step, up) => (up ? Math.Ceiling(value / step - 1e-9) : Math.Floor(value / step + 1e-9)) * step;
+				// Rankine's earth pressure coefficients for the design angle (radians).
+				PassiveCoefficient = PassiveCoefficientSecondary = fi => Math.Pow(Math.Tan(Math.PI / 4 + fi / 2), 2);
+				ActiveCoefficient = ActiveCoefficientSecondary = fi => Math.Pow(Math.Tan(Math.PI / 4 - fi / 2), 2);
+				// The width the passive resistance acts on: the smaller side, or the diameter.
+				RectangularWidthFactor = RectangularWidthFactorSecondary = (b, l) => Math.Min(b, l);
+				CircularWidthFactor = CircularWidthFactorSecondary = r => 2 * r;
+				// The cohesion term of the passive pressure, 2 c sqrt(Kp), over that width.
+				CohesionResistance = CohesionResistanceSecondary = (fi, width, c) => 2 * c * Math.Sqrt(PassiveCoefficient(fi)) * width;
+			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public static double B(WorkModel model, bool LargeEccentricity = false)

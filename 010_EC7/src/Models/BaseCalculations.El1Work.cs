@@ -1,8 +1,3 @@
-using BIMCommonUtils;
-using EC7.Common.Connectors;
-using EC7.Common.Elements;
-using EC7.Common.Results;
-
 namespace EC7.Models
 {
     public partial class BaseCalculations

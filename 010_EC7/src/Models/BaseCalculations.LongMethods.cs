@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Windows;
 using BIMCommonUtils;
 using EC7.Common.Connectors;
-using EC7.Common.Elements;
-using EC7.Common.Resources;
 
 namespace EC7.Models
 {
@@ -150,6 +147,15 @@ namespace EC7.Models
         public virtual void SetDefaultValueN(PileCapsData data)
         {
 
+        }
+
+        /// <summary>
+        /// Refreshes the pile-cap general limits after a count change: the A maximums follow the
+        /// current counts and foundation geometry, as an A value change does in PileCapsGeneral.
+        /// </summary>
+        public virtual void CalculateCapsGeneral(PileCapsData data)
+        {
+            data.ConnectionGeneral.SetDefaultValueA(data.ConnectionGeneral.GeometryModel);
         }
 
         public virtual void CalculateN(PileCapsData data)

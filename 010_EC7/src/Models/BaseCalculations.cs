@@ -6,14 +6,14 @@ using BIMCommonUtils;
 using BIMCommonUtils.Logger;
 using EC7.Common.Connectors;
 using EC7.Common.Elements;
-using EC7.Common.Forces;
 using EC7.Common.Results;
-using EC7.Common.Resources;
 using EC7.Common.ViewerElements;
 using EC7.Enums;
 
 namespace EC7.Models
 {
+    using ErrorMessages = EC7.Properties.Resources;
+
     public partial class BaseCalculations
     {
         protected Logger Log;
@@ -289,12 +289,12 @@ namespace EC7.Models
 
             switch (el1.MaterialCategory)
             {
-                case TimberMaterialEnum.Plywood:
+                case TimberMaterialEnum.plywood:
                     // Plywood value depends only on rhoE1, whichever member is being evaluated.
                     result.fhik = 0.11 * (1d - 0.01 * type.D) * rhoE1 * Math.Pow(10, 6);
                     break;
-                case TimberMaterialEnum.SolidTimber:
-                case TimberMaterialEnum.GluedLaminatedTimber:
+                case TimberMaterialEnum.Wood:
+                case TimberMaterialEnum.LVL:
                     if (el1 is PlateTimberElement)
                     {
                         result.ki90 = 1.3 + 0.015 * type.D;
@@ -303,11 +303,11 @@ namespace EC7.Models
                     {
                         el2 = el1 as TimberElement;
 
-                        // A wood type that is neither Hardwood nor Softwood falls to the 1.3
+                        // A wood type that is neither D (hardwood) nor C (softwood) falls to the 1.3
                         // factor, not the softwood 1.35.
-                        if (el2.WoodType == WoodMaterialThermEnum.Hardwood)
+                        if (el2.WoodType == WoodMaterialThermEnum.D)
                             result.ki90 = 0.9 + 0.015 * type.D;
-                        else if (el2.WoodType != WoodMaterialThermEnum.Softwood)
+                        else if (el2.WoodType != WoodMaterialThermEnum.C)
                             result.ki90 = 1.3 + 0.015 * type.D;
                         else
                             result.ki90 = 1.35 + 0.015 * type.D;
@@ -325,10 +325,10 @@ namespace EC7.Models
                     result.fhik = result.fh_alpha_ik;
                     break;
                 case TimberMaterialEnum.OSB:
-                case TimberMaterialEnum.ParticleBoard:
-                case TimberMaterialEnum.HardFibreboard:
-                case TimberMaterialEnum.MediumFibreboard:
-                case TimberMaterialEnum.SoftFibreboard:
+                case TimberMaterialEnum.particleboard:
+                case TimberMaterialEnum.HB:
+                case TimberMaterialEnum.MBH:
+                case TimberMaterialEnum.MDF:
                     // Board materials use width b1 and diameter only; density does not affect the
                     // value.
                     result.fhik = 50 * Math.Pow(type.D, -0.6) * Math.Pow(b1, 0.2) * Math.Pow(10, 6);
@@ -679,7 +679,7 @@ namespace EC7.Models
             a2 = data.ConnectionGeometry[0].A2.Value;
             a1 = data.ConnectionGeometry[0].A1.Value;
             n1 = data.ConnectionGeneral.N1.Value;
-            isStaggered = data.ConnectionGeneral.SetType == PileSetTypeEnum.BelowAxisN1;
+            isStaggered = data.ConnectionGeneral.SetType == PileSetTypeEnum.PRZESTAWIONY;
             n2 = data.ConnectionGeneral.N2.Value;
             a3 = data.ConnectionGeometry[0].A3.Value;
             a32 = 0;
@@ -724,7 +724,7 @@ namespace EC7.Models
             return data.ConnectionType.Locations;
         }
 
-        public virtual ConnectorLocationsCollection CalculateConnectorsLocations(ConnectionData data)
+        public virtual ConnectorLocationsCollection CalculateConnectorsLocationsFromInputData(PileCapsData data)
         {
             ConnectorLocationsInputData inputData;
             List<Point> points, outres;
@@ -768,7 +768,7 @@ namespace EC7.Models
             return result;
         }
 
-        protected virtual ConnectorLocationsCollection CalculateConnectorsMoveLocations(ConnectionData data, ConnectorLocationsCollection connectorLocations)
+        protected virtual ConnectorLocationsCollection CalculateConnectorsMoveLocations(PileCapsData data, ConnectorLocationsCollection connectorLocations)
         {
             ConnectorLocationsInputData inputData;
             CommonPlateConnectorGeometry plateGeometry;
@@ -837,7 +837,7 @@ namespace EC7.Models
 
                 isMiniPlate = false;
 
-                if (inputData.PileCapsGeneral != null && inputData.PileCapsGeneral.SetType == PileSetTypeEnum.BelowAxisN1)
+                if (inputData.PileCapsGeneral != null && inputData.PileCapsGeneral.SetType == PileSetTypeEnum.PRZESTAWIONY)
                 {
                     isMiniPlate = true;
                     // Halving the row step keeps the staggered rows at the full spacing after

@@ -16,6 +16,19 @@ namespace EC7.Models
         }
 
         /// <summary>
+        /// The state of the data converted into the open project: whether there is any and whether it is
+        /// valid. The geometry page shows its optional inputs (optimisation, circular diameter) only when
+        /// both hold; nothing in this version converts data in, so both stay true.
+        /// </summary>
+        public DataConversionState DataConversionService { get; } = new DataConversionState();
+
+        public class DataConversionState
+        {
+            public bool IsNotEmpty { get; set; } = true;
+            public bool IsValid { get; set; } = true;
+        }
+
+        /// <summary>
         /// 设计类模型对象
         /// </summary>
         public ElementModel ElementModel

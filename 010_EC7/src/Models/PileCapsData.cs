@@ -14,6 +14,8 @@ namespace EC7.Models
     using EC7.Common.Results;
     using EC7.Enums;
 
+    using CommonProperties = EC7.CommonProperties;
+
     #endregion
 
     /// <summary>
@@ -341,13 +343,13 @@ namespace EC7.Models
         {
             this.PreEventAction(e.PropertyName, EventMethodName.GeneralElementInformation_PropertyChanged);
 
-            if (e.PropertyName == Literals.AD)
+            if (e.PropertyName == CommonProperties.ld1)
             {
                 // This assumes Elements holds at least one entry, and at least two for the branch
                 // below. Otherwise the indexer throws. A non-timber element is passed as null.
                 this.CalculateKl(this.Elements[0] as BaseTimberElement);
             }
-            else if (e.PropertyName == Literals.erDuplicate)
+            else if (e.PropertyName == CommonProperties.ld2)
             {
                 this.CalculateKl(this.Elements[1] as BaseTimberElement);
             }
@@ -367,12 +369,12 @@ namespace EC7.Models
             // A geometry-collection change recalculates geometry before connector length. A
             // caps-general or N2 change recalculates the general data before N, because each step
             // reads the one before it.
-            if (e.PropertyName == Literals.ConnectorsGeometryCollectionPass)
+            if (e.PropertyName == CommonProperties.ConnectionGeometry)
             {
                 this.calculations.CalculateGeometry(this);
                 this.calculations.CalculateConnectorsLength(this);
             }
-            else if (e.PropertyName == Literals.CapsGeneralPass || e.PropertyName == Literals.N2ExtraPass)
+            else if (e.PropertyName == CommonProperties.PileCapsGeneral || e.PropertyName == CommonProperties.N2)
             {
                 this.calculations.CalculateCapsGeneral(this);
                 this.calculations.CalculateN(this);
@@ -398,9 +400,9 @@ namespace EC7.Models
                 {
                     switch (propertyName)
                     {
-                        case Literals.Capacity:
-                            // Capacity changes recalculate only when the area is user-defined. The
-                            // ANef branch below handles the opposite case. Index "0" selects
+                        case CommonProperties.UserDefinedAn:
+                            // UserDefinedAn changes recalculate only when the area is user-defined.
+                            // The An branch below handles the opposite case. Index "0" selects
                             // element 1, and any other index selects element 2.
                             if (eresult.UserDefinedAn)
                             {
@@ -416,7 +418,7 @@ namespace EC7.Models
 
                             break;
 
-                        case Literals.ANef:
+                        case CommonProperties.An:
                             if (!eresult.UserDefinedAn)
                             {
                                 if (eresult.Index == "0")
@@ -453,7 +455,7 @@ namespace EC7.Models
         {
             this.PreEventAction(e.PropertyName, EventMethodName.ConnectionGeneral_PropertyChanged);
 
-            if (e.PropertyName == Literals.NValue)
+            if (e.PropertyName == CommonProperties.N)
             {
                 this.calculations.CalculateGeometry(this);
             }
@@ -1055,14 +1057,14 @@ namespace EC7.Models
         /// </summary>
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            BIMCommonUtils.Utils.Serialize(info, context, Literals.ConnectionGeneral, this.ConnectionGeneral);
-            BIMCommonUtils.Utils.Serialize(info, context, Literals.GeneralElementInformation, this.GeneralElementInformation);
-            BIMCommonUtils.Utils.Serialize(info, context, Literals.ConnectionType, this.ConnectionType);
-            BIMCommonUtils.Utils.Serialize(info, context, Literals.ConnectionGeometry, this.ConnectionGeometry);
-            BIMCommonUtils.Utils.Serialize(info, context, Literals.Results, this.Results);
-            info.AddValue(Literals.ConnectionIdentifier, this.ConnectionIdentifier);
-            BIMCommonUtils.Utils.Serialize(info, context, Literals.Elements, this.Elements);
-            BIMCommonUtils.Utils.Serialize(info, context, Literals.Forces, this.Forces);
+            BIMCommonUtils.Utils.Serialize(info, context, CommonProperties.PileCapsGeneral, this.ConnectionGeneral);
+            BIMCommonUtils.Utils.Serialize(info, context, CommonProperties.GeneralElementInformation, this.GeneralElementInformation);
+            BIMCommonUtils.Utils.Serialize(info, context, CommonProperties.ConnectionType, this.ConnectionType);
+            BIMCommonUtils.Utils.Serialize(info, context, CommonProperties.ConnectionGeometry, this.ConnectionGeometry);
+            BIMCommonUtils.Utils.Serialize(info, context, CommonProperties.Results, this.Results);
+            info.AddValue(CommonProperties.ConnectionIdentifier, this.ConnectionIdentifier);
+            BIMCommonUtils.Utils.Serialize(info, context, CommonProperties.Elements, this.Elements);
+            BIMCommonUtils.Utils.Serialize(info, context, CommonProperties.Forces, this.Forces);
         }
 
         #endregion
@@ -1081,14 +1083,14 @@ namespace EC7.Models
             // N1, N2 and SetType values.
             ret.PileCapsGeneral = this.ConnectionGeneral;
 
-            // A SetType other than Single or Double leaves RowCount at its default value.
+            // A SetType other than rectangular or staggered leaves RowCount at its default value.
             switch (ret.PileCapsGeneral.SetType)
             {
-                case PileSetTypeEnum.Single:
+                case PileSetTypeEnum.PROSTOKATNY:
                     ret.RowCount = this.ConnectionGeneral.N2.Value;
                     break;
 
-                case PileSetTypeEnum.Double:
+                case PileSetTypeEnum.PRZESTAWIONY:
                     // Double set: rows come from N2 doubled less one, so rows interleave between
                     // the N2 main rows. Example: N2 = 3 gives 3 * 2 - 1 = 5 rows. Single set uses
                     // N2 directly.

@@ -1049,5 +1049,29 @@ namespace EC7.Properties {
                 return ResourceManager.GetString("FFeezedLayerGeneratorCommandKey", resourceCulture);
             }
         }
+
+        public static string BaseElementError {
+            get {
+                return ResourceManager.GetString("BaseElementError", resourceCulture);
+            }
+        }
+
+        public static string BaseWytezenieError {
+            get {
+                return ResourceManager.GetString("BaseWytezenieError", resourceCulture);
+            }
+        }
+
+        public static string BaseValidationError {
+            get {
+                return ResourceManager.GetString("BaseValidationError", resourceCulture);
+            }
+        }
+
+        public static string AValueError {
+            get {
+                return ResourceManager.GetString("AValueError", resourceCulture);
+            }
+        }
     }
 }

@@ -85,7 +85,7 @@ namespace EC7.Views
 			rotAngleInRad = Logic.ViewerType == ViewerTypeEnum.HorizontalColumn ? 0 : properties.RotationInRad;
 			padding = properties.PaddingAsPartOfFullRange;
 			ConnectorType = properties.ConnectionType;
-			isPlatePileCap = data.ConnectionGeneral.SetType == Enums.PileSetTypeEnum.Plate ? true : false;
+			isPlatePileCap = data.ConnectionGeneral.SetType == Enums.PileSetTypeEnum.INNY ? true : false;
 			if (data.ConnectionGeometry != null && data.ConnectionGeometry.Count() > 0)
 			{
 				CommonPlateConnectorGeometry geometry = data.ConnectionGeometry[0] as CommonPlateConnectorGeometry;

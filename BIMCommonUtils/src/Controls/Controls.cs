@@ -25,7 +25,7 @@ namespace BIMCommonUtils.Controls
     {
         public static readonly DependencyProperty TextToParseProperty = DependencyProperty.Register(
             "TextToParse", typeof(string), typeof(LightweightParameterTextBlock),
-            new PropertyMetadata(string.Empty, (d, e) => ((LightweightParameterTextBlock)d).Fill((string)e.NewValue)));
+            new PropertyMetadata(string.Empty, (d, e) => ((LightweightParameterTextBlock)d).Refresh()));
 
         public string TextToParse
         {
@@ -33,7 +33,12 @@ namespace BIMCommonUtils.Controls
             set { SetValue(TextToParseProperty, value); }
         }
 
-        private void Fill(string text)
+        protected virtual void Refresh()
+        {
+            Fill(TextToParse);
+        }
+
+        protected void Fill(string text)
         {
             Inlines.Clear();
             if (string.IsNullOrEmpty(text))
@@ -60,6 +65,27 @@ namespace BIMCommonUtils.Controls
                 Inlines.Add(new Run(text.Substring(i, next - i)));
                 i = next;
             }
+        }
+    }
+
+    /// <summary>
+    /// A parameter label whose BottomText is shown as the subscript of its name (TextToParse).
+    /// </summary>
+    public class BIMParameterTextBlock : LightweightParameterTextBlock
+    {
+        public static readonly DependencyProperty BottomTextProperty = DependencyProperty.Register(
+            "BottomText", typeof(string), typeof(BIMParameterTextBlock),
+            new PropertyMetadata(string.Empty, (d, e) => ((BIMParameterTextBlock)d).Refresh()));
+
+        public string BottomText
+        {
+            get { return (string)GetValue(BottomTextProperty); }
+            set { SetValue(BottomTextProperty, value); }
+        }
+
+        protected override void Refresh()
+        {
+            Fill(string.IsNullOrEmpty(BottomText) ? TextToParse : TextToParse + "_{" + BottomText + "}");
         }
     }
 }
