@@ -1,12 +1,9 @@
 namespace EC7.Models
 {
-    /// <summary>A work model whose foundation is chosen by its superior selection (pad, strip, pile cap).</summary>
-    public class AbWorkModel : WorkModel
+    /// <summary>The work model as the calculations see it: its foundation and the type chosen for it (pad, strip, pile cap).</summary>
+    public abstract class AbWorkModel : ModelBase
     {
-        public AbWorkModel(ElementModel elementModel, IssueModel issueModel, GeneralModel generalModel)
-            : base(elementModel, issueModel, generalModel)
-        {
-        }
+        public abstract GeometryModel FoundationModel { get; set; }
 
         public EC7.ViewModels.SuperiorSelection SelectedFoundationType { get { return FoundationModel.SuperiorSelection; } }
     }

@@ -16,7 +16,7 @@ namespace EC7.Models
     /// with any type of calculations (ULS), serviceabilty (SLS) (or reinforcment designing) 
     /// and optimizing a pile fundation. 
     /// </summary>
-    public class WorkModel : ModelBase
+    public class WorkModel : AbWorkModel
     {
         #region variables
 
@@ -40,7 +40,7 @@ namespace EC7.Models
 
         #region properties
 
-        public GeometryModel FoundationModel
+        public override GeometryModel FoundationModel
         {
             // Geometry, design parameters, reinforcement parameters, soil and optimisation live on
             // the element model, while loads, limit-state results, reinforcement and safety
