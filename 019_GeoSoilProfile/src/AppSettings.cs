@@ -1,4 +1,4 @@
-using System.Windows.Media;
+using System.Drawing;
 
 namespace GeoSoilProfile
 {
@@ -9,6 +9,6 @@ namespace GeoSoilProfile
     {
         public static AppSettings Instance { get; } = new AppSettings();
 
-        public Color BarColor { get; set; } = Colors.SaddleBrown;
+        public Color BarColor { get; set; } = Color.SaddleBrown;
     }
 }
