@@ -253,12 +253,14 @@ namespace EC7.Calculation
 
             /// <summary>
             /// Punching resistance of a footing at the distance a from the column face (6.4.4(2),
-            /// (6.50)): CRd,c k (100 rho fck)^(1/3) 2d/a, at least vmin 2d/a, in kPa.
+            /// (6.50)): CRd,c k (100 rho fck)^(1/3) 2d/a, at least vmin 2d/a, in kPa, with the
+            /// national annex's CRd,c (gammaC 1.5), k and vmin.
             /// </summary>
             static double GetPunchingShearR(double fck, double a, double rho, double d)
             {
-                double k = Math.Min(1 + Math.Sqrt(0.2 / d), 2.0);
-                double v = Math.Max(0.12 * k * Math.Pow(100 * rho * fck, 1.0 / 3.0), 0.035 * Math.Pow(k, 1.5) * Math.Sqrt(fck));
+                var annex = EC7.NationalAnnex.NationalAnnexContext.GetAnnex();
+                double k = annex.ShearCoefficientK(d);
+                double v = Math.Max(annex.ShearCoefficientCRdc(1.5) * k * Math.Pow(100 * rho * fck, 1.0 / 3.0), annex.ShearCoefficientNiMin(k, fck, 1.5, d));
                 return v * 1000 * 2 * d / a;
             }
 
@@ -288,15 +290,16 @@ namespace EC7.Calculation
             /// <summary>
             /// Punching resistance without shear reinforcement vRd,c (6.4.4(1), (6.47)), in kPa:
             /// CRd,c k (100 rhoL fck)^(1/3) + k1 sigmaCp, at least vmin + k1 sigmaCp, with
-            /// rhoL = sqrt(rhoX rhoY) up to 0.02, k = 1 + sqrt(200/d) up to 2 and k1 = 0.1. Its
-            /// factors are kept on the check.
+            /// rhoL = sqrt(rhoX rhoY) up to 0.02, k = 1 + sqrt(200/d) up to 2 and k1 = 0.1; CRd,c, k
+            /// and vmin are the national annex's. Its factors are kept on the check.
             /// </summary>
             static double NAGFLFAAGJHBHGJPJGLABABMABACEDLIMKBC(BendingMoments bending, WorkModel model, PunchingShearCheck check, double sigmaCp)
             {
-                check.k = Math.Min(1 + Math.Sqrt(0.2 / check.d), 2.0);
+                var annex = EC7.NationalAnnex.NationalAnnexContext.GetAnnex();
+                check.k = annex.ShearCoefficientK(check.d);
                 check.roL = Math.Min(Math.Sqrt(bending.roX * bending.roY), 0.02);
-                check.CRdc = 0.18 / bending.yc;
-                double vmin = 0.035 * Math.Pow(check.k, 1.5) * Math.Sqrt(bending.fck);
+                check.CRdc = annex.ShearCoefficientCRdc(bending.yc);
+                double vmin = annex.ShearCoefficientNiMin(check.k, bending.fck, bending.yc, check.d);
                 return (Math.Max(check.CRdc * check.k * Math.Pow(100 * check.roL * bending.fck, 1.0 / 3.0), vmin) + 0.1 * sigmaCp) * 1000;
             }
             #endregion

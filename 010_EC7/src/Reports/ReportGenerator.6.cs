@@ -102,17 +102,7 @@ namespace EC7.Reports
             if ((cc.NameLoad.CompareTo(l.Name) == 0))
             {
               index += 1;
-              StringReplacer dynamic = new StringReplacer();
-              dynamic.AddReplacementString(Resources.crComIndex, FormatToString(index));
-              dynamic.AddReplacementString(Resources.crComName, cc.Name);
-              dynamic.AddReplacementString(Resources.crComDead, cc.Dead);
-              dynamic.AddReplacementString(Resources.crComLife1, cc.Life1);
-              dynamic.AddReplacementString(Resources.crComLife2, cc.Life2);
-              dynamic.AddReplacementString(Resources.crComLife3, cc.Life3);
-              dynamic.AddReplacementString(Resources.crComLife4, cc.Life4);
-              dynamic.AddReplacementString(Resources.crComWind, cc.Wind);
-              dynamic.AddReplacementString(Resources.crComSnow, cc.Snow);
-              block.AddDynamicBlock(Resources.loadscombinationstringreplacer, dynamic);
+              FillCombinationRow(block, index, cc, new StringReplacer());
             }
           }
         }
