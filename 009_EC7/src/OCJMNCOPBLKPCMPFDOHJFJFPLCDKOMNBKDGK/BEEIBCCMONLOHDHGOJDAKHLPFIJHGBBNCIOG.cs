@@ -88,13 +88,12 @@ namespace OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK
       if (s_stringTable.Length == 0)
         s_stringTable = DecryptResource(StringTableResource, StringTableKey, StringTableIV);
       // Each entry is a 4-byte length prefix followed by that many bytes of UTF-16 text. An entry
-      // at b with length 10 holds 5 characters, and the next entry starts at b + 14. This read is
-      // outside the try, so a b with fewer than 4 bytes after it throws to the caller.
-      int length = BitConverter.ToInt32(s_stringTable, b);
+      // at b with length 10 holds 5 characters, and the next entry starts at b + 14.
       try
       {
-        // A negative length, or one that runs past the end of the table, throws here and is turned
-        // into an empty string.
+        // A b outside the table (an absent table is empty), a negative length, or one that runs
+        // past the end of the table, throws here and is turned into an empty string.
+        int length = BitConverter.ToInt32(s_stringTable, b);
         byte[] bytes = new byte[length];
         Array.Copy((Array) s_stringTable, b + 4, (Array) bytes, 0, length);
         return Encoding.Unicode.GetString(bytes, 0, bytes.Length);
@@ -109,9 +108,12 @@ namespace OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK
     private static byte[] DecryptResource(string resourceName, byte[] key, byte[] baseIV)
     {
       Assembly assembly = typeof (BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG).Assembly;
-      // GetManifestResourceStream returns null when no resource has this name. The BinaryReader
-      // constructor then throws.
-      BinaryReader reader = new BinaryReader(assembly.GetManifestResourceStream(resourceName));
+      // GetManifestResourceStream returns null when no resource has this name: the table is then
+      // empty.
+      Stream stream = assembly.GetManifestResourceStream(resourceName);
+      if (stream == null)
+        return new byte[0];
+      BinaryReader reader = new BinaryReader(stream);
       reader.BaseStream.Position = 0L;
       byte[] encrypted = reader.ReadBytes((int) reader.BaseStream.Length);
       // Clones the IV so that the token bytes written below never change the shared static IV used

@@ -68,10 +68,10 @@ namespace GeoRobot
                 Strings = DecryptResource("3cabd338-3fad-4e85-b698-345565616059", StringsKey, StringsIv);
             }
             // Each entry is a 4-byte length followed by that many UTF-16 bytes, so a length of 10
-            // gives 5 characters. A bad offset throws here, but a bad length returns "".
-            int length = BitConverter.ToInt32(Strings, offset);
+            // gives 5 characters. A bad offset (an absent table is empty) or a bad length returns "".
             try
             {
+                int length = BitConverter.ToInt32(Strings, offset);
                 byte[] data = new byte[length];
                 Array.Copy(Strings, offset + 4, data, 0, length);
                 return Encoding.Unicode.GetString(data, 0, data.Length);
@@ -139,7 +139,13 @@ namespace GeoRobot
         static byte[] DecryptResource(string resourceName, byte[] key, byte[] ivTemplate)
         {
             Assembly assembly = typeof(ProtectedResources).Assembly;
-            BinaryReader reader = new BinaryReader(assembly.GetManifestResourceStream(resourceName));
+            // An absent resource is an empty table.
+            Stream stream = assembly.GetManifestResourceStream(resourceName);
+            if (stream == null)
+            {
+                return new byte[0];
+            }
+            BinaryReader reader = new BinaryReader(stream);
             reader.BaseStream.Position = 0L;
             byte[] encrypted = reader.ReadBytes((int)reader.BaseStream.Length);
 
