@@ -259,6 +259,13 @@ namespace BaseConnectionModule.ReportEngine
                 get { return runWithMarker; }
             }
 
+            public MarkerTag(string tag, string value, Run runWithMarker)
+            {
+                this.tag = tag;
+                replacement = value;
+                this.runWithMarker = runWithMarker;
+            }
+
             /// <summary>
             /// Several MarkerTags can share one Run; each replaces only its own tag text, so the
             /// order of replacement among them does not matter unless one value contains another

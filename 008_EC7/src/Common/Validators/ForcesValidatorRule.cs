@@ -14,6 +14,11 @@ namespace EC7.Common.Validators
     /// </summary>
     public partial class ForcesValidatorRule : ValidationRule
     {
+        // The names under which the forces raise their changes (ForcesPair, InternalForces).
+        private const string NForcePropertyName = nameof(ForcesPair.NForce);
+        private const string VzForcePropertyName = nameof(ForcesPair.VzForce);
+        private const string MxForcePropertyName = nameof(InternalForces.MxForce);
+
         public delegate bool VerifyCollectionDelegate(string key);
 
         public VerifyCollectionDelegate VerificationFuntion;
