@@ -260,8 +260,9 @@ namespace EC7.TmpViewer
             }
             else if (vmodel is ReinforcementParametersViewModel)
             {
-                // The reinforcement sketch ignores act and draws in its interactive form (false).
-                DrawReinforcement(canvas, false);
+                // The reinforcement sketch ignores act and draws the page's model in its
+                // interactive form (false).
+                DrawReinforcement(((ReinforcementParametersViewModel)vmodel).Model, canvas, false);
             }
             else
             {
@@ -315,7 +316,7 @@ namespace EC7.TmpViewer
             }
             else if (vmodel is ReinforcementParametersViewModel)
             {
-                DrawReinforcement(canvas, false);
+                DrawReinforcement(((ReinforcementParametersViewModel)vmodel).Model, canvas, false);
             }
             else
             {
@@ -325,12 +326,12 @@ namespace EC7.TmpViewer
         /// <summary>
         /// Draws the reinforcement sketch in its report form (true) onto a new canvas and returns
         /// the image bytes. The method expects the first child to be a Viewbox with Width and
-        /// Height set, and that size becomes the layout size. The model argument is not read.
+        /// Height set, and that size becomes the layout size.
         /// </summary>
         public static byte[] DrawReinfircementView(WorkModel model)
         {
             Canvas canvas = new Canvas();
-            DrawReinforcement(canvas, true);
+            DrawReinforcement(model, canvas, true);
             var viewBox = (Viewbox)canvas.Children[0];
             Size maxSize;
            maxSize = new Size(viewBox.Width, viewBox.Height);

@@ -78,6 +78,9 @@ namespace EC7.ViewModels
             IsDirectionVisibillity = geometry.eConnectionType == EConnectionType.Strip ? Visibility.Collapsed : Visibility.Visible;
         }
 
+        /// <summary>The work model of the page, which its reinforcement sketch draws.</summary>
+        public WorkModel Model => model;
+
         public int SelectedIndex
         {
             get

@@ -113,8 +113,8 @@ namespace EC7.ViewModels
                 catch (Exception) { }
 
                 // The transparent, hidden, non-activated window gives the control a visual tree so
-                // it can load and render without the user seeing it. ShowDialog blocks until the
-                // window closes.
+                // it can load and render without the user seeing it. Show returns at once, so the
+                // window is closed again right after.
                 Window windows = new Window
                 {
                     WindowStyle = System.Windows.WindowStyle.None,
@@ -128,7 +128,7 @@ namespace EC7.ViewModels
                     IsHitTestVisible = false,
                     Content = userControl
                 };
-                windows.ShowDialog();
+                windows.Show();
                 windows.Close();
 
                 System.Windows.Controls.Grid foundationCalculationGrid = userControl.Content as System.Windows.Controls.Grid;
@@ -155,7 +155,7 @@ namespace EC7.ViewModels
                         shape.Print(dxfDocument, offset);
                         // Each printed shape is placed 100 units to the right of the previous one.
                         // For example, widths of 400 and 300 give offsets 0, 500 and 900.
-                        offset += shape.Width + 100;
+                        offset += GetActualWidth(shape) + 100;
                     }
                 }
                 // Resets polyline and circle line weights to the default after printing, so the

@@ -103,7 +103,7 @@ namespace EC7.ViewModels
 
             // IsVisibillity hides the top reinforcement. The top labels stay empty, and the method
             // returns before the top rows are drawn.
-            if (IsVisibillity != System.Windows.Visibility.Visible)
+            if (IsVisibillity == System.Windows.Visibility.Visible)
             {
                 topXLabel = string.Concat(new object[] { CalcReinforcementModel.topBarsX.Invoke(ReinforcementWorkModel) - 1, diamText,
                     Math.Round(topParams.TopXDiam * 1000).ToString(), spacingText, Math.Round(topParams.TopXSpacing * 1000).ToString(), ProtectedStrings.Get(59678) });
@@ -125,7 +125,7 @@ namespace EC7.ViewModels
                     Math.Round(topParams.BotYDiam * 1000).ToString(), spacingText, Math.Round(topParams.BotYSpacing * 1000).ToString(), ProtectedStrings.Get(59702) });
             }
 
-            if (IsVisibillity != System.Windows.Visibility.Visible)
+            if (IsVisibillity == System.Windows.Visibility.Visible)
             {
                 topYLabel = string.Concat(new object[] { CalcReinforcementModel.topBarsY.Invoke(ReinforcementWorkModel) - 1, diamText,
                     Math.Round(topParams.TopYDiam * 1000).ToString(), spacingText, Math.Round(topParams.TopYSpacing * 1000).ToString(), ProtectedStrings.Get(59710) });
@@ -165,7 +165,7 @@ namespace EC7.ViewModels
                 new Vector3f(xMarker - botXLabel.Length * bartxt1.Height * 0.9, yMarker + botLength / 20, 0));
             DrawMarkerText(dxf, bartxt1, botXLabel, TextAlignment.BaselineRight, new Vector3f(xMarker, yMarker + botLength / 20 + text_offset, 0));
 
-            if (IsVisibillity == System.Windows.Visibility.Visible)
+            if (IsVisibillity != System.Windows.Visibility.Visible)
                 return;
 
             // верхняя арматура

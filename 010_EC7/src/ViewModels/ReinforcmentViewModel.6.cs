@@ -90,7 +90,7 @@ namespace EC7.ViewModels
             double yDiameter = ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotYDiam;
             // When the top layer is also drawn, each dimension mark uses the larger of the bottom
             // and top diameters in its direction.
-            if (IsVisibillity != System.Windows.Visibility.Visible)
+            if (IsVisibillity == System.Windows.Visibility.Visible)
             {
                 if (ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotXDiam < ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.TopXDiam)
                 {
@@ -165,7 +165,7 @@ namespace EC7.ViewModels
 
             // The top X text is appended straight onto the bottom X text, so both print as one
             // line in the single X text entity.
-            if (IsVisibillity != System.Windows.Visibility.Visible)
+            if (IsVisibillity == System.Windows.Visibility.Visible)
             {
                 object[] tList = new object[9]
                      {
@@ -225,7 +225,7 @@ namespace EC7.ViewModels
 
             // topBarsText stays empty when the top layer is hidden. Its text entity is still
             // added, with an empty value.
-            if (IsVisibillity != System.Windows.Visibility.Visible)
+            if (IsVisibillity == System.Windows.Visibility.Visible)
             {
                 object[] tList = new object[7]
                      {

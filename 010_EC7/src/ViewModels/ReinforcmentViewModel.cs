@@ -51,6 +51,9 @@ namespace EC7.ViewModels
                 _showList[combination] = EC7.Properties.Resources.ResourceManager.GetString(combination.ToString());
             _selectedCombination = reinforcement.CriticalLoadCombinations;
             _isFullNote = reinforcement.IsFullNote;
+            // The top reinforcement is drawn and exported for two columns only, as on the
+            // reinforcement parameters page.
+            IsVisibillity = ReinforcementWorkModel.GeometryModel.eColumnType == EColumnType.Two ? Visibility.Visible : Visibility.Collapsed;
             if (App.mainProject.Data.Issue.IsIssueCalculated)
                 _replacer = model.IssueModel.PreviewReinReplacer;
         }
@@ -152,9 +155,9 @@ namespace EC7.ViewModels
 
         private void _calc(bool fromCommand)
         {
-            // A fresh IssueModel is set before every run so issues from an earlier calculation do
-            // not carry over.
-            ReinforcementMainModel.IssueModel = new IssueModel(CalculationType.Reinforcement);
+            // The project's own issue model is calculated as a reinforcement run, as ULSViewModel
+            // sets its type; its loads and reinforcement model stay.
+            ReinforcementMainModel.IssueModel.CalculationType = CalculationType.Reinforcement;
             int empty;
             ((BraveRex.Data.CommonData)App.mainProject.Data).Calculate(out empty);
             // A nonzero count from Calculate means the run found empty input; the report is
