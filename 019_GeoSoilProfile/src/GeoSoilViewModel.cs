@@ -15,6 +15,7 @@ namespace GeoSoilProfile
   using GeoCommonUtils.ControlUpdate;
   using GeoSoilDatabase;
   using GeoSoilDatabase.DB;
+  using GeoSoilDatabase.DB.SpecialFolders;
   using GeoSoilDatabase.Resource;
   using Microsoft.Win32;
 
@@ -173,6 +174,23 @@ namespace GeoSoilProfile
     private readonly string UserSoilDatabasePath;
 
     #endregion Private Fields
+
+    #region Constructor
+
+    /// <summary>
+    /// Creates the providers of the names, consolidation states and moisture types the grid's
+    /// columns list, and points the user's soil database at its file in the working folder.
+    /// </summary>
+    public GeoSoilViewModel()
+    {
+      this.namesProvider = new CollectionViewSource();
+      this.symbolProvider = new CollectionViewSource();
+      this.moistureProvider = new CollectionViewSource();
+      Directory.CreateDirectory(DataHelper.WorkingFolderPath);
+      this.UserSoilDatabasePath = DataHelper.GetPathInRelationToWorkingFolder("UserSoilDatabase.bin");
+    }
+
+    #endregion Constructor
 
     #region Public Properties
 
@@ -366,7 +384,7 @@ namespace GeoSoilProfile
     {
       get 
       {
-        return ProjectProperties.GetThis.WorkingLanguage.Equals("Polish");
+        return ProjectProperties.GetThis.WorkingLanguage.Equals("pl-PL");
       }
     }
 
@@ -810,7 +828,7 @@ namespace GeoSoilProfile
     protected virtual void SetCollections()
     {
       GeoDBStore store;
-      if (ProjectProperties.GetThis.WorkingLanguage.Equals("Polish"))
+      if (ProjectProperties.GetThis.WorkingLanguage.Equals("pl-PL"))
       {
         this._currentMethodB = true;
         this.OnPropertyChanged(nameof(this.DataBaseView));
@@ -822,12 +840,22 @@ namespace GeoSoilProfile
       }
 
       this.OnPropertyChanged(nameof(this.RowUpCommand));
-      store = new GeoDBStore(LocationGeoDB.GetConnectionString(), GeoSettings.GetThis.DatabaseLanguage);
-      this.dataTable = (GeoSoilCollection)GeoDBGlobalSoilID.GetDefaultSoilCollection(
-        store.EntityConnectionString,
-        GeoSettings.GetThis.DatabaseLanguage);
+      try
+      {
+        store = new GeoDBStore(LocationGeoDB.GetConnectionString(), GeoSettings.GetThis.DatabaseLanguage);
+        this.dataTable = (GeoSoilCollection)GeoDBGlobalSoilID.GetDefaultSoilCollection(
+          store.EntityConnectionString,
+          GeoSettings.GetThis.DatabaseLanguage);
+      }
+      catch (Exception)
+      {
+        // A norm-soil database that can't be opened leaves its list empty; the user's soils stay.
+        this.dataTable = new GeoSoilCollection();
+      }
+
       this.UserDataBaseView = (GeoSoilCollection)UserSoilDB.LoadUserSoilCollection(this.UserSoilDatabasePath);
       this.DataTest = this.Data.GetCollection();
+      this.Data.PropertyChanged += this.ChangeSoils;
 
       this.InitializeObjectProviders();
       this.InitializeSoils();

@@ -35,12 +35,13 @@ namespace EC7.ViewModels
         #region Constructor
 
         /// <summary>
-        /// The soil profile over the given soil data; any change of the view model is reported as
-        /// DataChanged.
+        /// The soil profile over the given soil data, its rows (DataTest) the service's layers; any
+        /// change of the view model is reported as DataChanged.
         /// </summary>
         public SoilViewModel(GeoDataService dataService)
         {
             DataModel = dataService;
+            SetCollections();
             PropertyChanged += SoilViewModelPropertyChanged;
         }
 
@@ -132,7 +133,7 @@ namespace EC7.ViewModels
             {
                 _isWL = value;
                 base.IsWaterPresent = value;
-                OnPropertyChanged("FormationScale");
+                OnPropertyChanged("IsWl");
             }
         }
 
