@@ -9,8 +9,7 @@ namespace GeoSoilDatabase
     internal static class EnumFactory
     {
         /// <summary>
-        /// The label at offset n, or an empty string when the table can't be read, so a caller
-        /// comparing labels takes none of its branches instead of failing.
+        /// The label at offset n, or an empty string when the table can't be read.
         /// </summary>
         internal static string GetMessageSafely(int n)
         {
@@ -22,6 +21,16 @@ namespace GeoSoilDatabase
             {
                 return string.Empty;
             }
+        }
+
+        /// <summary>
+        /// Whether name is the label at offset n. A label the table can't give is no name and
+        /// matches nothing, not even an empty name.
+        /// </summary>
+        internal static bool IsMessage(string name, int n)
+        {
+            string label = GetMessageSafely(n);
+            return label.Length > 0 && name == label;
         }
     }
 }

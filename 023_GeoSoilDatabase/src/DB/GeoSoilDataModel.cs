@@ -184,24 +184,28 @@ public class GeoSoilDataModel : GeoSoilEntity, IDisposable
     /// <summary>
     ///   Sets the shared information of the layer like Name, Consolid and Moisture_Type
     ///   given a Property name a value to be set on the object
-    ///   <param name="propertyName">can be Name, Color, Consolid, Moisture_Type</param>
+    ///   <param name="propertyName">can be Name, Color, Consolid, Moisture_Type, or their binding paths G_Name, G_Color, G_Consolid, G_MoistureType</param>
     /// </summary>
     public void SetPropertyValue(string propertyName, object value)
     {
         switch (propertyName)
         {
             case "Name":
+            case "G_Name":
                 // Setting a name gives the model a new GUID taken from the current clock ticks.
                 GUID = DateTime.Now.Ticks;
                 G_Name = (string)value;
                 break;
             case "Consolid":
+            case "G_Consolid":
                 G_Consolid = (string)value;
                 break;
             case "Moisture_Type":
+            case "G_MoistureType":
                 G_MoistureType = (string)value;
                 break;
             case "Color":
+            case "G_Color":
                 NotifyPropertyChanged(propertyName);
                 break;
         }
@@ -244,10 +248,13 @@ public class GeoSoilDataModel : GeoSoilEntity, IDisposable
         switch (propertyName)
         {
             case "Name":
+            case "G_Name":
                 return G_Name;
             case "Consolid":
+            case "G_Consolid":
                 return G_Consolid;
             case "Moisture_Type":
+            case "G_MoistureType":
                 return G_MoistureType;
             default:
                 return null;

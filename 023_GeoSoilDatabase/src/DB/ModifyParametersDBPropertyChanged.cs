@@ -2,7 +2,6 @@ using GeoSoilDatabase.DB.Norm;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using System.Text;
 
 namespace GeoSoilDatabase.DB
 {
@@ -34,7 +33,7 @@ namespace GeoSoilDatabase.DB
         // Overwrites the edited record's parameters with those of the reference record.
         geoSoilEntityForCompare.CopyParameters(ref geoSoilEntityEdited);
       }
-      else if (e.PropertyName == ((string)Encoding.Unicode.GetString(Convert.FromBase64String("QwBvAG4AcwAuAEkARABJAEwA"))))
+      else if (e.PropertyName == nameof(GeoSoilEntity.G_IDIL))
       {
         GeoSoilEntity geoSoilEntity = sender as GeoSoilEntity;
         if (geoSoilEntity == null)
@@ -43,7 +42,7 @@ namespace GeoSoilDatabase.DB
         }
         NormParameter.ModifiedIDIL(ref geoSoilEntity, geoSoilEntity.G_IDIL);
       }
-      else if (e.PropertyName == ((string)Encoding.Unicode.GetString(Convert.FromBase64String("QwBvAG4AcwAuAEMAbwBuAHMAbwBsAGkAZAA="))))
+      else if (e.PropertyName == nameof(GeoSoilEntity.G_Consolid))
       {
         GeoSoilEntity geoSoilEntity = sender as GeoSoilEntity;
         if (geoSoilEntity == null)

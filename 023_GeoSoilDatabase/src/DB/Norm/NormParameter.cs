@@ -35,10 +35,10 @@ namespace GeoSoilDatabase.DB.Norm
             {
                 return result;
             }
-            if (g_Consolid == EnumFactory.GetMessageSafely(21810)
-                || g_Consolid == EnumFactory.GetMessageSafely(21816)
-                || g_Consolid == EnumFactory.GetMessageSafely(21822)
-                || g_Consolid == EnumFactory.GetMessageSafely(21828))
+            if (EnumFactory.IsMessage(g_Consolid, 21810)
+                || EnumFactory.IsMessage(g_Consolid, 21816)
+                || EnumFactory.IsMessage(g_Consolid, 21822)
+                || EnumFactory.IsMessage(g_Consolid, 21828))
             {
                 using (GeoDBEntities geoDBEntities = new GeoDBEntities(EntityConnectionString))
                 {
@@ -91,9 +91,9 @@ namespace GeoSoilDatabase.DB.Norm
             {
                 return result;
             }
-            if (g_MoistureType == EnumFactory.GetMessageSafely(21834)
-                || g_MoistureType == EnumFactory.GetMessageSafely(21864)
-                || g_MoistureType == EnumFactory.GetMessageSafely(21884))
+            if (EnumFactory.IsMessage(g_MoistureType, 21834)
+                || EnumFactory.IsMessage(g_MoistureType, 21864)
+                || EnumFactory.IsMessage(g_MoistureType, 21884))
             {
                 using (GeoDBEntities geoDBEntities = new GeoDBEntities(EntityConnectionString))
                 {
@@ -317,19 +317,19 @@ namespace GeoSoilDatabase.DB.Norm
             string g_MoistureType;
 
             imageConsolid = geoSoilEntity.G_Consolid;
-            if (imageConsolid == EnumFactory.GetMessageSafely(21898)
-                || imageConsolid == EnumFactory.GetMessageSafely(21904)
-                || imageConsolid == EnumFactory.GetMessageSafely(21910)
-                || imageConsolid == EnumFactory.GetMessageSafely(21916))
+            if (EnumFactory.IsMessage(imageConsolid, 21898)
+                || EnumFactory.IsMessage(imageConsolid, 21904)
+                || EnumFactory.IsMessage(imageConsolid, 21910)
+                || EnumFactory.IsMessage(imageConsolid, 21916))
             {
                 // This path does not store IDIL in G_IDIL itself.
                 return ModifiedIL(ref geoSoilEntity, IDIL);
             }
 
             g_MoistureType = (string)geoSoilEntity.G_MoistureType;
-            if (g_MoistureType == EnumFactory.GetMessageSafely(21922)
-                || g_MoistureType == EnumFactory.GetMessageSafely(21952)
-                || g_MoistureType == EnumFactory.GetMessageSafely(21972))
+            if (EnumFactory.IsMessage(g_MoistureType, 21922)
+                || EnumFactory.IsMessage(g_MoistureType, 21952)
+                || EnumFactory.IsMessage(g_MoistureType, 21972))
             {
                 return ModifiedID(ref geoSoilEntity, IDIL);
             }
