@@ -262,7 +262,7 @@ namespace EC7.Models
 
         protected delegate void CalculationsChanged();
 
-        private PileCapsData()
+        public PileCapsData()
         {
             this.Initialize();
         }

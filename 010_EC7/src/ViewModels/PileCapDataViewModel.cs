@@ -33,6 +33,10 @@ namespace EC7.ViewModels
             selectionType = geometryModel.SelectionType;
             pileRad = geometryModel.r1;
             pcg = geometryModel.PCG;
+            // The layout page (PositionOfPiles) draws this pile cap: it shares the model's PCG, so
+            // the layout chosen on the page is the one kept in the project.
+            PileCaps = new Models.PileCapsData { ConnectionGeneral = pcg };
+            PileCaps.ConnectionType.Locations = PileCaps.Calculations.CalculateConnectorsLocationsFromInputData(PileCaps);
             EC7.Calculation.Calc.CalcGeometryModel.IsLoad = true;
             RaisePropertyChanged(nameof(Geometry));
             RaisePropertyChanged(nameof(PCG));
@@ -81,6 +85,8 @@ namespace EC7.ViewModels
         }
 
         public EC7.Models.GeometryModel Geometry => geometryModel;
+
+        public EC7.Models.PileCapsData PileCaps { get; }
 
         public EC7.Models.PileCapsGeneral PCG
         {

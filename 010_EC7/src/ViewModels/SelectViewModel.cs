@@ -191,8 +191,8 @@ namespace EC7.ViewModels
 
         private void DblClick_OnExecute()
         {
-            // Reports the last shape assigned through Type or loaded at construction. The
-            // single-shape commands below do not change _type.
+            // Reports the last shape assigned through Type (each shape command below assigns it) or
+            // loaded at construction.
             _select(_type, arg2: true);
         }
 
@@ -204,8 +204,8 @@ namespace EC7.ViewModels
             {
                 if (_padOneCommand == null)
                 {
-                    // Like the other shape commands, this calls the callback directly with a fixed
-                    // shape. It bypasses Type, so neither _type nor the model is changed here.
+                    // Like the other shape commands, this assigns its shape through Type, which
+                    // reports it to the host.
                     _padOneCommand = new DelegateCommand(This_PadOne);
                 }
                 return _padOneCommand;
@@ -214,7 +214,7 @@ namespace EC7.ViewModels
 
         private void This_PadOne()
         {
-            _select(SelectionTypes.PadOne, arg2: false);
+            Type = SelectionTypes.PadOne;
         }
 
         private DelegateCommand _stepPadOneCommand;
@@ -233,7 +233,7 @@ namespace EC7.ViewModels
 
         private void This_StepPadOne()
         {
-            _select(SelectionTypes.StepPadOne, arg2: false);
+            Type = SelectionTypes.StepPadOne;
         }
 
         private DelegateCommand _trapezPadOneCommand;
@@ -252,7 +252,7 @@ namespace EC7.ViewModels
 
         private void TrapezPadOne_OnExecute()
         {
-            _select(SelectionTypes.TrapezPadOne, arg2: false);
+            Type = SelectionTypes.TrapezPadOne;
         }
 
         private DelegateCommand _padTwoCommand;
@@ -271,7 +271,7 @@ namespace EC7.ViewModels
 
         private void This_PadTwo()
         {
-            _select(SelectionTypes.PadTwo, arg2: false);
+            Type = SelectionTypes.PadTwo;
         }
 
         private DelegateCommand _stepPadTwoCommand;
@@ -290,7 +290,7 @@ namespace EC7.ViewModels
 
         private void This_StepPadTwo()
         {
-            _select(SelectionTypes.StepPadTwo, arg2: false);
+            Type = SelectionTypes.StepPadTwo;
         }
 
         private DelegateCommand _trapezPadTwoCommand;
@@ -309,7 +309,7 @@ namespace EC7.ViewModels
 
         private void This_TrapezPadTwo()
         {
-            _select(SelectionTypes.TrapezPadTwo, arg2: false);
+            Type = SelectionTypes.TrapezPadTwo;
         }
 
         private DelegateCommand _circPadOneCommand;
@@ -328,7 +328,7 @@ namespace EC7.ViewModels
 
         private void This_CircPadOne()
         {
-            _select(SelectionTypes.CircPadOne, arg2: false);
+            Type = SelectionTypes.CircPadOne;
         }
 
         private DelegateCommand _stripCommand;
@@ -347,7 +347,7 @@ namespace EC7.ViewModels
 
         private void This_Strip()
         {
-            _select(SelectionTypes.Strip, arg2: false);
+            Type = SelectionTypes.Strip;
         }
 
         private DelegateCommand _stepStripCommand;
@@ -366,7 +366,7 @@ namespace EC7.ViewModels
 
         private void This_StepStrip()
         {
-            _select(SelectionTypes.StepStrip, arg2: false);
+            Type = SelectionTypes.StepStrip;
         }
 
         private DelegateCommand _trapezStripCommand;
@@ -385,7 +385,7 @@ namespace EC7.ViewModels
 
         private void This_TrapezStrip()
         {
-            _select(SelectionTypes.TrapezStrip, arg2: false);
+            Type = SelectionTypes.TrapezStrip;
         }
 
         private DelegateCommand _pileCap1Command;
@@ -406,7 +406,7 @@ namespace EC7.ViewModels
         {
             // PileCap1 maps to PileCapSimple and PileCap2 to PileCapPermuted; the command names
             // differ from the enum names.
-            _select(SelectionTypes.PileCapSimple, arg2: false);
+            Type = SelectionTypes.PileCapSimple;
         }
 
         private DelegateCommand _pileCap2Command;
@@ -425,7 +425,7 @@ namespace EC7.ViewModels
 
         private void This_PileCap2()
         {
-            _select(SelectionTypes.PileCapPermuted, arg2: false);
+            Type = SelectionTypes.PileCapPermuted;
         }
     }
 }
