@@ -46,14 +46,13 @@ namespace EC7.Controls
                     new FrameworkPropertyMetadata(15.0,
                         new PropertyChangedCallback(Onex1Changed), new CoerceValueCallback(OnCoerceex1)));
 
-            // Unlike the other dimensions, r1 is coerced by OncoerceRectangle rather than a
-            // per-property callback, and its default comes from the defaultr1 field, which must be
+            // r1 is coerced like the other column dimensions (OnCoercer1), and its default comes from the defaultr1 field, which must be
             // initialised before this static constructor runs.
             r1Property =
                 DependencyProperty.Register("r1", typeof(double), typeof(CircularPadDiagonalSectionShape),
                     new FrameworkPropertyMetadata(defaultr1,
                         new PropertyChangedCallback(Onr1Changed),
-                        new CoerceValueCallback(OncoerceRectangle)
+                        new CoerceValueCallback(OnCoercer1)
                     ));
 
             // isCircCol picks which column rectangle is used: the r1 overload of
@@ -62,17 +61,17 @@ namespace EC7.Controls
             isCircColProperty =
                 DependencyProperty.Register("isCircCol", typeof(bool), typeof(CircularPadDiagonalSectionShape),
                     new FrameworkPropertyMetadata(false,
-                        new PropertyChangedCallback(OnisCircColChanged), new CoerceValueCallback(OnCoerceisCircCol)));
+                        new PropertyChangedCallback(OnFlagChanged), new CoerceValueCallback(CoerceUnchanged)));
         }
         #endregion
         #region Update
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void UpdateSize()
         {
-            // The measured box is a full diameter wide but only one radius tall, so R = 50 gives a
-            // 100 × 50 area; keep the two lines in step when R's meaning changes.
-            PCOCLPFMEJPOIIPJIBOINOBINPBJIGOOIBGG.Width = data.R * 2;
-            PCOCLPFMEJPOIIPJIBOINOBINPBJIGOOIBGG.Height = data.R;
+            // The measured box is a full diameter wide and the pad's height tall, so R = 50 and
+            // h = 30 give a 100 × 30 area.
+            geometryRect.Width = data.R * 2;
+            geometryRect.Height = data.h;
         }
 
         #endregion
@@ -95,7 +94,7 @@ namespace EC7.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
             internal static double ScaleShapeValue(object b, double e)
         {
-            return ((ScalableShape)b).ScaleValue(e);
+            return ((CircularPadDiagonalSectionShape)b).ScaleValue(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
             internal static Type TypeFromHandle(RuntimeTypeHandle b)
@@ -148,13 +147,13 @@ namespace EC7.Controls
             ((CircularPadDiagonalSectionShape)b).Onb1Changed(newValue);
         }
         /// <summary>
-        /// The ey offset is declared on FoundationShape, so the cast goes to that base type rather
-        /// than to this class.
+        /// The ey offset is declared on FoundationShape; its handler is protected, so the call goes
+        /// through this class.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void RaiseEyChanged(object b, double oldValue, double newValue)
         {
-            ((FoundationShape)b).OneyChanged(oldValue, newValue);  
+            ((CircularPadDiagonalSectionShape)b).OneyChanged(oldValue, newValue);  
         }
         /// <summary>
         /// Same as CoerceDimensionValue, but zero is allowed to pass, which suits offsets such as a
@@ -197,7 +196,7 @@ namespace EC7.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetDimensionPen(object b)
         {
-            return ((DimensionableShape)b).DimensionPen;
+            return ((CircularPadDiagonalSectionShape)b).DimensionPen;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetForeground(object b)
@@ -241,7 +240,7 @@ namespace EC7.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object GetPen(object b)
         {
-            return ((InputShape)b).Pen;
+            return ((CircularPadDiagonalSectionShape)b).Pen;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object GetFill(object b)
@@ -313,12 +312,12 @@ namespace EC7.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
             internal static Size ArrangeShape(object b, Size e)
         {
-            return ((InputShape)b).ArrangeOverride(e);
+            return ((CircularPadDiagonalSectionShape)b).ArrangeOverride(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
             internal static Vector GetZeroOffset(object b)
         {
-            return ((InputShape)b).ZeroOffset;
+            return ((CircularPadDiagonalSectionShape)b).ZeroOffset;
         }
         #endregion
     }

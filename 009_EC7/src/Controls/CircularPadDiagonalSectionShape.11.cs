@@ -1,4 +1,3 @@
-using ASCEX.SectionShape;
 using System;
 using System.Windows.Shapes;
 using System.Windows.Controls;

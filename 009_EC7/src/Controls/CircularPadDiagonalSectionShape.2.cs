@@ -6,22 +6,21 @@ namespace EC7.Controls
 	public partial class CircularPadDiagonalSectionShape : FoundationSectionShape
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SetL1Value(double value)
+		private void Onl1Changed(double value)
 		{
-			double newValue = NormalizeValue(value);
+			double newValue = ScaleValue(value);
 			// Read before the store so listeners receive the previous value; data is dynamic, so
 			// the cast is needed to fix the type at runtime.
-			double oldValue = (double)data.df;
-			data.df = newValue;
-			RaiseL1Changed(oldValue, newValue);
+			double oldValue = (double)data.l1;
+			data.l1 = newValue;
+			RaiseL1Changed(this, oldValue, newValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void Onl1Changed(double oldValue, double newValue)
 		{
-			// Uses newValue rather than data.df, so the rectangle reflects the incoming value even
-			// if data.df differs.
-			ColumnRect = CalculateColumnRect(data.e, data.p, data.y, newValue, data.a);
+			// Uses newValue rather than data.l1, so the rectangle reflects the incoming value.
+			ColumnRect = CalculateColumnRect(data.R, data.ex1, data.ey, newValue, data.b1);
 		}
 
 		public double l1
@@ -54,10 +53,10 @@ namespace EC7.Controls
 		protected virtual void Onb1Changed(double newValue)
 		{
 			// Normalised again after coercion before storing into the shared data.
-			double value = NormalizeValue(newValue);
+			double value = ScaleValue(newValue);
 			double oldValue = (double)data.b1;
 			data.b1 = value;
-			RaiseB1Changed(oldValue, value);
+			Onb1Changed(oldValue, value);
 		}
 	}
 }

@@ -1,6 +1,5 @@
 namespace EC7.Controls
 {
-    using EC7.Model;
     using System.Windows;
 
     public partial class CircularPadDiagonalSectionShape : FoundationSectionShape
@@ -9,10 +8,8 @@ namespace EC7.Controls
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected virtual void Onb1Changed(double oldValue, double newValue)
         {
-            // The rectangle runs from Offset to Offset plus the new width across and Data.sx down,
-            // so a width of 0.4 at offset (10, 5) with sx 0.6 gives corners (10, 5) and (10.4,
-            // 5.6).
-            ColumnRect = new Rect(new Point(Offset.X, Offset.Y), new Point(Offset.X + newValue, Offset.Y + (double)Data.sx));
+            // The column's section width across the diagonal is sqrt(l1² + b1²).
+            ColumnRect = CalculateColumnRect(data.R, data.ex1, data.ey, data.l1, newValue);
         }
         #endregion
 
@@ -37,7 +34,7 @@ namespace EC7.Controls
         {
             // The boxed value is unboxed as double, so the property must only ever hold doubles or
             // this cast throws.
-            return Coercions.CoerceDouble((double)value);
+            return CoerceZeroableDimension((double)value);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -45,7 +42,7 @@ namespace EC7.Controls
         {
             // The callback is static and shared, so instances of other types are ignored here.
             if (o is CircularPadDiagonalSectionShape)
-                ((CircularPadDiagonalSectionShape)o).AddDimensions((double)e.NewValue);
+                ((CircularPadDiagonalSectionShape)o).Onex1Changed((double)e.NewValue);
         }
         #endregion
 

@@ -5,28 +5,28 @@ namespace EC7.Controls
     public partial class CircularPadDiagonalSectionShape : FoundationSectionShape
     {
         /// <summary>
-        /// Clamps the incoming radius and writes it to data.a before the base shape is notified, so
-        /// handlers reached from OnChangedCore already see the stored value.
+        /// Scales the incoming radius and writes it to data.r1 before the handler below is called, so
+        /// it already sees the stored value.
         /// </summary>
         protected virtual void Onr1Changed(double newValue)
         {
-            newValue = CommonLimitedValidValue(newValue);
-            double oldValue = data.a;
-            data.a = newValue;
-            OnChangedCore(oldValue, newValue);
+            newValue = ScaleValue(newValue);
+            double oldValue = data.r1;
+            data.r1 = newValue;
+            Onr1Changed(oldValue, newValue);
         }
 
 
         /// <summary>
-        /// Rebuilds ColumnRect from the section dimensions using the new radius; oldValue is not
-        /// used.
+        /// Rebuilds ColumnRect from the pad radius and eccentricities using the new column radius;
+        /// oldValue is not used.
         /// </summary>
         protected virtual void Onr1Changed(double oldValue, double newValue)
         {
             ColumnRect 
-                = GetColumnRect(data.b, 
-                                data.d, 
-                                data.Er, 
+                = CalculateColumnRect(data.R, 
+                                data.ex1, 
+                                data.ey, 
                                 newValue);
 
         }

@@ -12,6 +12,6 @@ namespace EC7.Controls {
 		/// <summary>
 		/// Override hook for reacting to a change of isCircCol; the base does nothing.
 		/// </summary>
-		protected virtual void OnisCircColChanged(bool oldValue, bool newValue) { }
+		protected virtual void OnisCircColChanged(bool oldValue, bool newValue) { ColumnRect = CalculateColumn(); }
 	}
 }

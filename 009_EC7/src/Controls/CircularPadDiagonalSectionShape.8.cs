@@ -8,27 +8,27 @@ namespace EC7.Controls
 {
     public partial class CircularPadDiagonalSectionShape : FoundationSectionShape
     {
-        protected void OnGeometryRectChanged(Rect oldValue, Rect newValue)
+        protected override void OnGeometryRectChanged(Rect oldValue, Rect newValue)
         {
-            LBOECOOBFFBNFHFMAFECKFJCLCIMFCIMNFAA.Rect = newValue;
+            section.Rect = newValue;
 
             // The column rectangle is derived from the pad geometry, so every pad change
             // recomputes it. Changing the column rectangle then moves the pins and the dimension
             // line.
-            ColumnRect = CalculateColumnRect(data.R, data.ex1, data.ey, data.l1, data.b1);
+            ColumnRect = CalculateColumn();
         }
 
-        protected void OnColumnRectChanged(Rect oldValue, Rect newValue)
+        protected override void OnColumnRectChanged(Rect oldValue, Rect newValue)
         {
-            BOGCLDAMNJJPOPELDAOOJFOCLBMCILLGMBGJ.Rect = newValue;
+            columnGeometry.Rect = newValue;
 
             SetPinsLocation();
 
-            dimensionDrawer.IsMoved = false;
+            dimensionDrawer.UpdateLayout(false);
             // The dimension line runs from the column's top-centre pin to the middle of the new
             // column top edge.
-            EAMEKNBEFBDPLECJKIHCDNADBELCPBJBCFIG.StartPoint = PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM.Point;
-            EAMEKNBEFBDPLECJKIHCDNADBELCPBJBCFIG.EndPoint = new Point(newValue.Left + newValue.Width / 2.0, newValue.Top);
+            diagonalGeometry.StartPoint = bottomPin.Point;
+            diagonalGeometry.EndPoint = new Point(newValue.Left + newValue.Width / 2.0, newValue.Top);
         }
 
 
@@ -39,11 +39,11 @@ namespace EC7.Controls
 
             // The pad outline sits 30 below the column band, so its pins are placed from y = 30.
             r.Location = new Point(0, 30);
-            APODKFLIMOINMBAPBNBIPOEPMGMGKNGPDDFJ.Point = new Point(data.R, data.h + 30);
-            JNMHGPDHGNAGNEFACDHMJKEHFOLAPCDLPKAH.Point = r.BottomRight;
-            LDHGJAOCHKNHELPAFDPABAEJPAFKJLELBLJE.Point = r.BottomLeft;
-            DLJOKNFNMLAJICPIKBLKKNNBHICCBABOCHLO.Point = r.TopRight;
-            PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM.Point = new Point(ColumnRect.X + ColumnRect.Width / 2, 60);
+            centerPin.Point = new Point(data.R, data.h + 30);
+            rightPin.Point = r.BottomRight;
+            leftPin.Point = r.BottomLeft;
+            topPin.Point = r.TopRight;
+            bottomPin.Point = new Point(ColumnRect.X + ColumnRect.Width / 2, 60);
         }
 
         public static Rect CalculateGeometryRect(Point bottomCenter, double R, double h)

@@ -1,42 +1,39 @@
 using System.Windows;
 using System.Windows.Media;
 using BraveRex.Common;
-using BraveRex.CSharpScript;
-using BraveRex.CSharpScript.Controls;
 using BraveRex.Controls;
-using EC7.Common.Controls.SectionShapes;
 
 namespace EC7.Controls
 {
     public partial class CircularPadDiagonalSectionShape : FoundationSectionShape
     {
         /// <summary>
-        /// Places the figure after the base layout: the axes sit at (A, L + 30) and the geometry
-        /// rectangle of size A by L is shifted from them by the flip-state offset.
+        /// Places the figure after the base layout: the axes sit at the section's bottom centre
+        /// (R, h + 30) and the pad's section spans 2R by h above them.
         /// </summary>
         protected override Size ArrangeOverride(Size finalSize)
         {
             var result = base.ArrangeOverride(finalSize);
-            double gwt = data.A;
-            double glt = data.L;
+            double gwt = data.R;
+            double glt = data.h;
 
-            // The 30 added to L matches the 30 reserved in MeasureOverride, so the space asked for
+            // The 30 added to h matches the 30 reserved in MeasureOverride, so the space asked for
             // covers the shifted axes.
             AxesCenter = new Point(gwt, glt + 30);
-            GeometryRect = new Rect(AxesCenter + GetOffsetByFlipState(), new Size(gwt, glt));
+            GeometryRect = CalculateGeometryRect(AxesCenter, gwt, glt);
             return result;
         }
 
         protected override Geometry DefiningGeometry
         {
-            get { return LBOECOOBFFBNFHFMAFECKFJCLCIMFCIMNFAA; }
+            get { return section; }
         }
 
         protected override Size MeasureOverride(Size availableSize)
         {
-            var measureRect = PCOCLPFMEJPOIIPJIBOINOBINPBJIGOOIBGG;
+            var measureRect = geometryRect;
             var size = measureRect.Size;
-            var ext = GetElementExtent();
+            var ext = StrokeThickness;
             // Extra height reserved for the axes offset used in ArrangeOverride.
             size.Height += 30;
             size.Width += ext;
@@ -48,9 +45,9 @@ namespace EC7.Controls
         {
                 // Centres the figure horizontally and pushes it to the bottom edge; the element
                 // extent is added on both axes.
-                double borderWidth = GetElementExtent();
-                return new Vector((finalSize.Width - GeometryValue.Width + borderWidth) / 2,
-                    finalSize.Height - GeometryValue.Height + borderWidth);
+                double borderWidth = StrokeThickness;
+                return new Vector((finalSize.Width - GeometryRect.Width + borderWidth) / 2,
+                    finalSize.Height - GeometryRect.Height + borderWidth);
         }
 
         protected override void UpdateScaledData(double scale)

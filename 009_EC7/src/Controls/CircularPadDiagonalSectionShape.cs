@@ -12,21 +12,18 @@ namespace EC7.Controls
     {
         private const string ModeExy = "exy";
         
-        readonly RectangleGeometry section;
-        readonly ColumnSectionGeometry columnGeometry;
-        readonly LineGeometry diagonalGeometry;
+        readonly RectangleGeometry section = new RectangleGeometry();
+        readonly ColumnSectionGeometry columnGeometry = new ColumnSectionGeometry();
+        readonly LineGeometry diagonalGeometry = new LineGeometry();
         readonly DirectDimension RDimension; // по кругу
         readonly Dimension l1Dimension; // ось X
         readonly Dimension b1Dimension; //ось Y
         readonly Dimension e1Dimension; // при l=b<R
-        readonly PinPoint rightPin;
-        readonly PinPoint leftPin;
-        readonly PinPoint topPin;
-        readonly PinPoint bottomPin;
-        readonly PinPoint centerPin;
-
-        private Rect geometryRect;
-        protected Rect columnRect;
+        readonly PinPoint rightPin = new PinPoint();
+        readonly PinPoint leftPin = new PinPoint();
+        readonly PinPoint topPin = new PinPoint();
+        readonly PinPoint bottomPin = new PinPoint();
+        readonly PinPoint centerPin = new PinPoint();
 
         public static readonly DependencyProperty RProperty;
         public static readonly DependencyProperty l1Property;
@@ -34,34 +31,6 @@ namespace EC7.Controls
         public static readonly DependencyProperty ex1Property;
         public static readonly DependencyProperty r1Property;
         public static readonly DependencyProperty isCircColProperty;
-
-        protected Rect GeometryRect
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return geometryRect; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-                // The old rectangle is captured before assignment so OnGeometryRectChanged sees
-                // both states. It runs on every set, even when the value is equal.
-                var oldValue = geometryRect;
-                geometryRect = value;
-                OnGeometryRectChanged(oldValue, value);
-            }
-        }
-
-        protected Rect ColumnRect
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return this.columnRect; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-                var oldValue = this.columnRect;
-                this.columnRect = value;
-                OnColumnRectChanged(oldValue, value);
-            }
-        }
 
         protected static object OnCoerceR(DependencyObject o, Object value)
         {
@@ -78,8 +47,8 @@ namespace EC7.Controls
 
         private void OnRChanged(double newValue)
         {
-            // data.R keeps the converted value, not the raw property value.
-            double value = ConvertValue(newValue);
+            // data.R keeps the scaled value, not the raw property value.
+            double value = ScaleValue(newValue);
             // The previous data.R is read before it is overwritten so that the virtual overload
             // receives both the old and the new value.
             double oldValue = data.R;
@@ -93,9 +62,9 @@ namespace EC7.Controls
         protected virtual void OnRChanged(double oldValue, double newValue)
         {
             double h = data.h;
-            // Both the origin x and the width are the radius, and the origin y sits 30 above the
-            // height. For example, R = 500 and h = 300 give origin (500, 330) and size 500 × 300.
-            GeometryRect = new Rect(new Point(newValue, h + 30), new Size(newValue, h));
+            // The section's bottom centre is (R, h + 30): the pad spans 0 to 2R under the 30 high
+            // column. For example, R = 500 and h = 300 give origin (0, 30) and size 1000 × 300.
+            GeometryRect = CalculateGeometryRect(new Point(newValue, h + 30), newValue, h);
         }
 
         public double R
@@ -109,7 +78,7 @@ namespace EC7.Controls
             double r = data.R;
             // This rebuilds the same rectangle as OnRChanged from the stored R, so a change to
             // either R or h gives an identical outline.
-            GeometryRect = new Rect(new Point(r, newValue + 30), new Size(r, newValue));
+            GeometryRect = CalculateGeometryRect(new Point(r, newValue + 30), r, newValue);
         }
 
         protected static object OnCoercel1(DependencyObject o, Object value)

@@ -14,7 +14,7 @@ namespace EC7.Controls
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return LBOECOOBFFBNFHFMAFECKFJCLCIMFCIMNFAA;
+                return outerCircleGeometry;
             }
         }
 
@@ -23,9 +23,8 @@ namespace EC7.Controls
         {
             var baseSize = base.ArrangeOverride(finalSize);
 
-            // Both axis coordinates use Column_X, so the axes sit on the diagonal at the column's
-            // X offset; Column_Y does not move the axes.
-            var axisMargin = (Double)data.Column_X;
+            // The axes sit on the pad's centre, (R, R) in the shape's own coordinates.
+            var axisMargin = (Double)data.R;
 
             AxesCenter = new Point(axisMargin, axisMargin);
 
@@ -33,11 +32,11 @@ namespace EC7.Controls
             // any other shape updates ColumnRect, and the other field keeps its last value.
             if (isCircCol)
             {
-                ColumnCirc = (EllipseGeometry)GetColumnCircle(data.Column_X, data.Column_Y, data.ColumnWidth, data.ColumnDepth);
+                ColumnCirc = CalculateCircColumn(data.R, data.ex1, data.ey, data.r1);
             }
             else
             {
-                ColumnRect = (Rect)GetColumnRect(data.Column_X, data.Column_Y, data.ColumnWidth, data.ColumnDepth, data.ColumnAngle);
+                ColumnRect = CalculateRectColumn(data.R, data.ex1, data.ey, data.l1, data.b1);
             }
 
             // The size from the base arrange is returned unchanged.

@@ -13,19 +13,12 @@ namespace EC7.Controls
   public partial class CircularPadTopShape : PadTopShape
   {
     /// <summary>
-    /// One geometry instance is reused; UpdateSize only changes its radii, so anything drawing with
-    /// it follows the new size without rebuilding.
-    /// </summary>
-    readonly EllipseGeometry ellipseGeometry = new EllipseGeometry();
-    readonly SectionMarkerVisual sectionMarkerVisual = new SectionMarkerVisual();
-
-    /// <summary>
     /// Identifies the R dependency property
     /// </summary>
     public static readonly DependencyProperty RProperty = DependencyProperty.Register("R", typeof(double), typeof(CircularPadTopShape), new FrameworkPropertyMetadata(50d, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange, new PropertyChangedCallback(OnRChanged), new CoerceValueCallback(OnCoerceR)));
 
     /// <summary>
-    /// The R value, in millimeters
+    /// The R value, in millimeters (等效半径)
     /// </summary>
     public double R
     {
@@ -40,9 +33,8 @@ namespace EC7.Controls
     {
       // Base scaling runs first so the values set here are written last.
       base.UpdateScaledData(scale);
-      // The scaled pad radius is stored in data.unit, which UpdateSize reads for the circle radii
-      // and marker padding.
-      data.unit = ScaleValue(R);
+      // The scaled pad radius, which UpdateSize reads for the circle radii and marker padding.
+      data.R = ScaleValue(R);
       data.r1 = ScaleValue(r1);
     }
 
@@ -51,12 +43,12 @@ namespace EC7.Controls
     /// </summary>
     protected override void UpdateSize()
     {
-      ellipseGeometry.RadiusX = data.unit;
-      ellipseGeometry.RadiusY = data.unit;
+      outerCircleGeometry.RadiusX = data.R;
+      outerCircleGeometry.RadiusY = data.R;
 
       // The marker sits 20 units outside the scaled circle, e.g. a scaled radius of 50 gives a
       // padding of 70 on both sides.
-      double r = data.unit + 20;
+      double r = data.R + 20;
       sectionMarkerVisual.Padding2 = r;
       sectionMarkerVisual.Padding1 = r;
     }

@@ -29,6 +29,14 @@ namespace EC7.Controls
             /// When true, the column is drawn round using r1.
             /// </summary>
             public bool isCircCol { get; set; }
+
+            /// <summary>
+            /// Shift of the ninth pin point along the line from the column centre to the pad centre
+            /// (Rebuild); no fragment sets them, so that pin stays on the pad centre.
+            /// </summary>
+            public double OffsetX { get; set; }
+
+            public double OffsetY { get; set; }
         }
     }
 }

@@ -13,9 +13,7 @@ public partial class CircularPadTopShape : PadTopShape {
   /// <param name="newValue">New value of l1.</param>
   protected override void Onl1Changed(double oldValue, double newValue) {
     base.Onl1Changed(oldValue, newValue);
-    // The new l1 goes in the fourth argument, ahead of data.Wall, while Onb1Changed passes
-    // data.Wall fourth and the new b1 fifth, so keep this order in step with Body's parameters.
-    ColumnRect = Body(data.any, data.dpc, data.BodyR, newValue, data.Wall);
+    ColumnRect = CalculateRectColumn(data.R, data.ex1, data.ey, newValue, data.b1);
   }
 
   /// <summary>
@@ -26,6 +24,6 @@ public partial class CircularPadTopShape : PadTopShape {
   protected override void Onb1Changed(double oldValue, double newValue) {
     // The base handler runs before ColumnRect is recalculated from the new b1.
     base.Onb1Changed(oldValue, newValue);
-    ColumnRect = Body(data.any, data.dpc, data.BodyR, data.Wall, newValue);
+    ColumnRect = CalculateRectColumn(data.R, data.ex1, data.ey, data.l1, newValue);
   }
 }

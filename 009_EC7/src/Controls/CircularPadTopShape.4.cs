@@ -10,9 +10,7 @@ namespace EC7.Controls
 
         protected override void Onr1Changed(double oldValue, double newValue)
         {
-            // The ellipse's x radius is data.ColumnR but its y radius is the new r1 value, so the
-            // column outline is round only while both are equal.
-            ColumnCirc = new EllipseGeometry(new Point(data.X, data.Y), data.ColumnR, newValue);
+            ColumnCirc = CalculateCircColumn(data.R, data.ex1, data.ey, newValue);
 
             base.Onr1Changed(oldValue, newValue);
         }
@@ -23,7 +21,7 @@ namespace EC7.Controls
 
             // This runs after the base handler, so SetCircularColumn acts on whatever state the
             // base update has left.
-            SetCircularColumn(newValue);
+            SetupShapeParts(newValue);
         }
 
         #endregion

@@ -25,9 +25,10 @@ namespace EC7.Controls
                 // Old parts are removed before new ones are added; without this, each call would
                 // leave the previous section marker, axial line, dimensions and labels in place
                 // next to the new ones.
-                InputShape.RemoveShapePart(@"SectionMarker", geometries);
-                decorations.Remove(@"SectionMarker");
-                decorations.Remove(@"AxialLine");
+                RemoveShapePartIfAny(@"Circ", geometries);
+                RemoveShapePartIfAny(@"Rect", geometries);
+                RemoveShapePartIfAny(@"Cross", decorations);
+                RemoveShapePartIfAny(@"AxialLine", decorations);
                 dimensionDrawer.Dimensions.Clear();
                 dimensionLabels.Clear();
             }
@@ -35,50 +36,50 @@ namespace EC7.Controls
             {
                 // Only one column outline is added per call: "Circ" for a round column, "Rect" for
                 // a rectangular one.
-                InputShape.AddShapePart(new KeyValuePair<string, Geometry>(@"Circ", HJNMBCEIPKADBBODEGOOLJDHOGFABCLOMDMA), AxialLinePen, Fill, geometries);
+                InputShape.AddShapePart(new KeyValuePair<string, Geometry>(@"Circ", innerCircleGeometry), AxialLinePen, Fill, geometries);
             }
             else
             {
-                InputShape.AddShapePart(new KeyValuePair<string, Geometry>(@"Rect", OFEOMEIKBCPPDPCGKGPGIOPHBKAFKJIALLBC), AxialLinePen, Fill, geometries);
+                InputShape.AddShapePart(new KeyValuePair<string, Geometry>(@"Rect", rectangleGeometry), AxialLinePen, Fill, geometries);
             }
             {
                 var g = AxialLinePen;
                 // The centre cross reuses the axial line pen so both are drawn with the same
                 // stroke.
-                decorations.Add(new GeometryShapePart(@"Cross", LFFHHCAFIBNOOBPAKGEJBAFJMIIOOGPAJJFG) { Pen = g });
-                decorations.Add(new VisualShapePart(@"AxialLine", OMGHKECFLPGHHCLLGACGJBCCPOEGBNLKNCCP));
+                decorations.Add(new GeometryShapePart(@"Cross", crossGeometry) { Pen = g });
+                decorations.Add(new VisualShapePart(@"AxialLine", sectionMarkerVisual));
             }
             if (circular)
             {
                 // The column geometry must be built before the helper call and the dimensions
                 // below, which take their end points from it.
-                columnCirc = ED6Geometry.CreateEllipseGeometry(R, ex1, ey, r1);
-                GCPDCNEJANHHEDOOFNIOCBOPMLEDDJIBEJKF();
+                columnCirc = CalculateCircColumn(data.R, data.ex1, data.ey, data.r1);
+                UpdateCircPinPoints();
                 // Both branches fill the same dimension fields, so code that reads those fields
                 // works for either shape; the rectangular branch adds two more.
                 dimensions = dimensionDrawer.Dimensions;
-                BHDPAFKAGMJHHGCFCEIFMNAJJAOADLALFIOH = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"立ｰﾎﾟ-v", PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM, OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD, new Vector(1, 0));
-                MAOECLECNKGBOPKIFEGKJLIPBGDFNAEJAKME = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"立ｰ下ﾛ-v", OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD, PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM, new Vector(0, -1));
+                dimension1 = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"立ｰﾎﾟ-v", pinPoint2, pinPoint1, new Vector(1, 0));
+                dimension2 = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"立ｰ下ﾛ-v", pinPoint1, pinPoint2, new Vector(0, -1));
                 // This one dimension can be rotated; the others keep a fixed direction or the
                 // given offset vector.
-                MIOLGIDIMKPPGFBHMGHNAJKDFFAKLHDIIMOH = CreateRotateableDimension(CreateDimension, null, dimensions, dimensionLabels, @"立ｰ下ﾛ-h", OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD, PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM);
-                BPKJCDHIIMGFHHPJHODCCHCCPGKDKNOALBGI = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"立ｰ径-h", DILEPMCOIHKPOIEHODNAMNGEAGHFOFKMHCFB, CGMIBJCFAOJPDEBPDFBJFPMKJCOJBLMINEBD);
-                MGDCOJNBNKOIPHENNENPLKLMJCMBMNPDFJMD = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"立ｰﾎﾟ-h", PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM, DAAONBKKEOLEIJAKKBGPLECPJDGBECEAMLNA);
+                dimension3 = CreateRotateableDimension(CreateDimension, null, dimensions, dimensionLabels, @"立ｰ下ﾛ-h", pinPoint1, pinPoint2);
+                dimension4 = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"立ｰ径-h", pinPoint7, pinPoint8);
+                dimension5 = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"立ｰﾎﾟ-h", pinPoint2, pinPoint9);
             }
             else
             {
-                columnRect = ED6Geometry.CreateRect(R, ex1, ey, l1, b1);
-                JJKFEGBJINJAFCAHJFMICEEFAFIGFHAKILJB();
+                columnRect = CalculateRectColumn(data.R, data.ex1, data.ey, data.l1, data.b1);
+                UpdateRectPinPoints();
                 dimensions = dimensionDrawer.Dimensions;
-                BHDPAFKAGMJHHGCFCEIFMNAJJAOADLALFIOH = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"幅-v", PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM, OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD, new Vector(1, 0));
-                MAOECLECNKGBOPKIFEGKJLIPBGDFNAEJAKME = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"左上ﾛ-v", OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD, PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM, new Vector(0, -1));
-                MIOLGIDIMKPPGFBHMGHNAJKDFFAKLHDIIMOH = CreateRotateableDimension(CreateDimension, null, dimensions, dimensionLabels, @"左上ﾛ-h", OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD, PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM);
-                NEOJHDHIDJAINKBOFGLNKMBDFADONMODKFPH = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"幅-h", OOEKBKBGHKGDHMONMNGJEMMINNIEEIGMHGAN, BNFJHALHGLNCBCAMFOJBFHJHPCDKPNBLICBI);
-                APCCEFMBDJNOHHAPGAECBGDJFNFMKGLPPHNF = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"左右ﾎﾟ-h", BNFJHALHGLNCBCAMFOJBFHJHPCDKPNBLICBI, APJHDNPNAMCBCAMMOFKKNJIINBPDHMKPAAGC);
-                MGDCOJNBNKOIPHENNENPLKLMJCMBMNPDFJMD = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"左右ﾎﾟ-v", PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM, DAAONBKKEOLEIJAKKBGPLECPJDGBECEAMLNA);
+                dimension1 = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"幅-v", pinPoint2, pinPoint1, new Vector(1, 0));
+                dimension2 = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"左上ﾛ-v", pinPoint1, pinPoint2, new Vector(0, -1));
+                dimension3 = CreateRotateableDimension(CreateDimension, null, dimensions, dimensionLabels, @"左上ﾛ-h", pinPoint1, pinPoint2);
+                dimension6 = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"幅-h", pinPoint3, pinPoint4);
+                dimension7 = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"左右ﾎﾟ-h", pinPoint4, pinPoint6);
+                dimension5 = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"左右ﾎﾟ-v", pinPoint2, pinPoint9);
             }
             // Forces a redraw so the dimensions just added are shown immediately.
-            dimensionDrawer.InvalidateVisual();
+            dimensionDrawer.Initialize();
         }
     }
 }

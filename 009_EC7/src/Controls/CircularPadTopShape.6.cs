@@ -1,10 +1,8 @@
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Media;
-using BraveRex.Common.Collections;
 using BraveRex.Controls.Primitives;
 using netDxf;
-using netDxf.Blocks;
 using netDxf.Entities;
 using static EC7.Controls.PadTopShape;
 using Dimension = BraveRex.Controls.Primitives.Dimension;

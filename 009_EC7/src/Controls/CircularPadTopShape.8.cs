@@ -14,10 +14,8 @@ namespace EC7.Controls
             // The base handler runs first so that state kept by the base class already holds the
             // new centre when the marker is moved.
             base.OnAxesCenterChanged(oldValue, newValue);
-            // The dimension layer draws in its own container, so the axes centre is shifted by
-            // that container's origin relative to this shape before it is applied.
-            LBOECOOBFFBNFHFMAFECKFJCLCIMFCIMNFAA.Center = newValue - (Vector)dimensionDrawer.ContainerElement.TranslatePoint(new Point(0, 0), this);
-            UpdateLayoutAndPlacement(OMGHKECFLPGHHCLLGACGJBCCPOEGBNLKNCCP, newValue);
+            outerCircleGeometry.Center = newValue;
+            UpdateLayoutAndPlacement(sectionMarkerVisual, newValue);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -26,7 +24,7 @@ namespace EC7.Controls
             // Shapes are updated before the redraw request so the dimension layer measures the new
             // column.
             UpdateRectColumn(newValue);
-            dimensionDrawer.InvalidateRender(false);
+            dimensionDrawer.UpdateLayout(false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -35,7 +33,7 @@ namespace EC7.Controls
             Point axesCenter;
             Vector offset;
 
-            OFEOMEIKBCPPDPCGKGPGIOPHBKAFKJIALLBC.Rect = newValue;
+            rectangleGeometry.Rect = newValue;
             // Grip points read ColumnRect rather than newValue, so they follow the new outline
             // only if that property already returns it.
             UpdateRectPinPoints();
@@ -43,20 +41,20 @@ namespace EC7.Controls
             // Rect midpoint as top-left plus half the diagonal, e.g. (10, 20) to (50, 60) gives
             // (30, 40).
             axesCenter = newValue.TopLeft + (0.5 * (newValue.BottomRight - newValue.TopLeft));
-            LFFHHCAFIBNOOBPAKGEJBAFJMIIOOGPAJJFG.Center = axesCenter;
+            crossGeometry.Center = axesCenter;
 
             // Passes the shift of the column centre from the current axes centre, e.g. column
             // centre (120, 80) with axes centre (100, 80) gives (20, 0).
             offset = axesCenter - AxesCenter;
 
-            UpdateLayoutAndPlacement(OMGHKECFLPGHHCLLGACGJBCCPOEGBNLKNCCP, offset);
+            UpdateLayoutAndPlacement(sectionMarkerVisual, offset);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected void OnColumnCircChanged(EllipseGeometry oldValue, EllipseGeometry newValue)
         {
             UpdateCircColumn(newValue);
-            dimensionDrawer.InvalidateRender(false);
+            dimensionDrawer.UpdateLayout(false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -67,46 +65,46 @@ namespace EC7.Controls
 
             // Values are copied onto the existing geometry rather than replacing it, so anything
             // bound to that geometry keeps its reference.
-            HJNMBCEIPKADBBODEGOOLJDHOGFABCLOMDMA.RadiusX = newValue.RadiusX;
-            HJNMBCEIPKADBBODEGOOLJDHOGFABCLOMDMA.RadiusY = newValue.RadiusY;
-            HJNMBCEIPKADBBODEGOOLJDHOGFABCLOMDMA.Center = newValue.Center;
+            innerCircleGeometry.RadiusX = newValue.RadiusX;
+            innerCircleGeometry.RadiusY = newValue.RadiusY;
+            innerCircleGeometry.Center = newValue.Center;
 
             UpdateCircPinPoints();
 
             axesCenter = newValue.Center;
-            LFFHHCAFIBNOOBPAKGEJBAFJMIIOOGPAJJFG.Center = axesCenter;
+            crossGeometry.Center = axesCenter;
 
             offset = axesCenter - AxesCenter;
 
-            UpdateLayoutAndPlacement(OMGHKECFLPGHHCLLGACGJBCCPOEGBNLKNCCP, offset);
+            UpdateLayoutAndPlacement(sectionMarkerVisual, offset);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UpdateRectPinPoints()
         {
-            OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD.Location = new Point(data.X, data.Y);
-            PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM.Location = ColumnRect.TopLeft + (0.5 * (ColumnRect.BottomRight - ColumnRect.TopLeft));
+            pinPoint1.Point = AxesCenter;
+            pinPoint2.Point = ColumnRect.TopLeft + (0.5 * (ColumnRect.BottomRight - ColumnRect.TopLeft));
 
-            OOEKBKBGHKGDHMONMNGJEMMINNIEEIGMHGAN.Location = ColumnRect.TopLeft;
-            BNFJHALHGLNCBCAMFOJBFHJHPCDKPNBLICBI.Location = ColumnRect.TopRight;
-            MDBIKJJLJOCCOGGLGFHKEELEEBOGIPONJIAP.Location = ColumnRect.BottomLeft;
-            APJHDNPNAMCBCAMMOFKKNJIINBPDHMKPAAGC.Location = ColumnRect.BottomRight;
+            pinPoint3.Point = ColumnRect.TopLeft;
+            pinPoint4.Point = ColumnRect.TopRight;
+            pinPoint5.Point = ColumnRect.BottomLeft;
+            pinPoint6.Point = ColumnRect.BottomRight;
 
-            EFCHAFLGEAPEPFJIJNGFNACGOOEKJMOFCDIF();
+            Rebuild();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UpdateCircPinPoints()
         {
-            OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD.Location = new Point(data.X, data.Y);
-            PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM.Location = ColumnCirc.Center;
+            pinPoint1.Point = AxesCenter;
+            pinPoint2.Point = ColumnCirc.Center;
 
             // The two side grips sit on the horizontal diameter and use RadiusX only, so RadiusY
             // does not move them.
-            DILEPMCOIHKPOIEHODNAMNGEAGHFOFKMHCFB.Location = new Point(ColumnCirc.Center.X - ColumnCirc.RadiusX, ColumnCirc.Center.Y);
-            CGMIBJCFAOJPDEBPDFBJFPMKJCOJBLMINEBD.Location = new Point(ColumnCirc.Center.X + ColumnCirc.RadiusX, ColumnCirc.Center.Y);
+            pinPoint7.Point = new Point(ColumnCirc.Center.X - ColumnCirc.RadiusX, ColumnCirc.Center.Y);
+            pinPoint8.Point = new Point(ColumnCirc.Center.X + ColumnCirc.RadiusX, ColumnCirc.Center.Y);
 
-            EFCHAFLGEAPEPFJIJNGFNACGOOEKJMOFCDIF();
+            Rebuild();
         }
     }
 }

@@ -11,9 +11,9 @@ namespace EC7.Controls
         {
             double dy=0,dx=0,l=0,ox=0,oy=0;
 
-            Point a = OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD.Point;
-            dx = a.X - PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM.Point.X;
-            dy = OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD.Point.Y - PNMGFKNPNLIJDPCPNCOKCCANJJHKAPOBGEGM.Point.Y;
+            Point a = pinPoint1.Point;
+            dx = a.X - pinPoint2.Point.X;
+            dy = pinPoint1.Point.Y - pinPoint2.Point.Y;
             l = Math.Sqrt(Math.Pow(dx, 2) + Math.Pow(dy, 2));
 
             // Coincident reference points give zero length; the offset is zeroed to avoid dividing
@@ -31,9 +31,9 @@ namespace EC7.Controls
                 oy = ((dynamic)data).OffsetY * dy / l;
             }
 
-            DAAONBKKEOLEIJAKKBGPLECPJDGBECEAMLNA.Point = new Point(
-                OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD.Point.X - ox,
-                OPHFPILIMIGEDCONHLAJMLBJLCIADNHGCDMD.Point.Y - oy);
+            pinPoint9.Point = new Point(
+                pinPoint1.Point.X - ox,
+                pinPoint1.Point.Y - oy);
         }
 
         public static Rect CalculateRectColumn(double r, double ex1, double ey, double l1, double b1)

@@ -1,4 +1,3 @@
-using BraveRex.Media.Imaging;
 using System.Windows;
 
 namespace EC7.Controls
@@ -36,15 +35,15 @@ namespace EC7.Controls
 		private BraveRex.Controls.Primitives.Dimension dimension5;
 		private BraveRex.Controls.Primitives.Dimension dimension6;
 		private BraveRex.Controls.Primitives.Dimension dimension7;
-		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint1;
-		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint2;
-		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint3;
-		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint4;
-		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint5;
-		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint6;
-		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint7;
-		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint8;
-		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint9;
+		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint1 = new BraveRex.Controls.Primitives.PinPoint();
+		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint2 = new BraveRex.Controls.Primitives.PinPoint();
+		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint3 = new BraveRex.Controls.Primitives.PinPoint();
+		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint4 = new BraveRex.Controls.Primitives.PinPoint();
+		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint5 = new BraveRex.Controls.Primitives.PinPoint();
+		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint6 = new BraveRex.Controls.Primitives.PinPoint();
+		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint7 = new BraveRex.Controls.Primitives.PinPoint();
+		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint8 = new BraveRex.Controls.Primitives.PinPoint();
+		private readonly BraveRex.Controls.Primitives.PinPoint pinPoint9 = new BraveRex.Controls.Primitives.PinPoint();
 		#endregion
 		#region Protected
 
@@ -77,14 +76,6 @@ namespace EC7.Controls
 				this.OnColumnCircChanged(oldValue, value);
 			}
 		}
-		#endregion
-		#region Public
-
-		/// <summary>
-		/// Identifies the <see cref="R"/> dependency property.
-		/// </summary>
-		public static readonly System.Windows.DependencyProperty RProperty = FoundationShape.RProperty.AddOwner(typeof(CircularPadTopShape), new System.Windows.FrameworkPropertyMetadata(FoundationShape.CoerceDimension(0),
-			new System.Windows.PropertyChangedCallback(CircularPadTopShape.OnRChanged)));
 		#endregion
 		#endregion
 		#region Methods
@@ -126,10 +117,12 @@ namespace EC7.Controls
 		/// <param name="newValue">The new value of the <see cref="CircularPadTopShape.R"/> property.</param>
 		public void OnRChanged(double newValue)
 		{
-			// With no EditorCircuitLayoutProjection attached the new radius stays only on this
-			// shape; it is copied to the design data once a change occurs while the projection is
-			// set.
-			if (this.EditorCircuitLayoutProjection != null) this.EditorCircuitLayoutProjection.R = newValue;
+			// Like PadTopShape's dimensions: the data keeps the scaled radius and the handler gets
+			// the old and new scaled values.
+			double value = ScaleValue(newValue);
+			double oldValue = data.R;
+			data.R = value;
+			this.OnRChanged(oldValue, value);
 		}
 		#endregion
 		#endregion
