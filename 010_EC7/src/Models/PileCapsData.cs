@@ -1099,6 +1099,10 @@ namespace EC7.Models
             }
 
             ret.ColumnCount = this.ConnectionGeneral.N1.Value;
+            // The spacings the page edits place the piles: A1 between the N1 columns, A2 between
+            // the rows.
+            ret.DistanceBetweenColumnConnectors = this.ConnectionGeneral.A1.Value;
+            ret.DistanceBetweenRowConnectors = this.ConnectionGeneral.A2.Value;
 
             ret.ConnectionType = this.ConnectionType;
 
