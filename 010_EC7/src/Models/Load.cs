@@ -517,10 +517,15 @@ namespace EC7.Models
         #region Values of other load layouts
 
         public string Type { get; set; }
-        public ENatureActions NatureActions { get; set; }
-        public EActionsType ActionsType { get; set; }
-        public bool GsurF_G { get; set; }
-        public bool GsurF_Q { get; set; }
+        /// <summary>
+        /// A characteristic load acts on the surface as an action: dead loads are permanent and
+        /// count in the permanent surcharge, live, snow and wind loads are long-term variable and
+        /// count in the variable one. Design loads (ULS, SLS) are neither.
+        /// </summary>
+        public ENatureActions NatureActions { get { return ENatureActions.ДЕЙСТВИЕ; } }
+        public EActionsType ActionsType { get { return LimiteState == ELimiteStateNature.DeadLoads ? EActionsType.ПОСТОЯННАЯ : EActionsType.ВРЕМЕННАЯ_ДЛИТЕЛЬНАЯ; } }
+        public bool GsurF_G { get { return LimiteState == ELimiteStateNature.DeadLoads; } }
+        public bool GsurF_Q { get { return LimiteState == ELimiteStateNature.LifeLoads || LimiteState == ELimiteStateNature.SnowLoads || LimiteState == ELimiteStateNature.WindLoads; } }
         public bool IsWaterLoad { get; set; }
         public double Weight { get; set; }
         public double Bouyancy { get; set; }

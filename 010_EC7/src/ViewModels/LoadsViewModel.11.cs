@@ -75,6 +75,10 @@ namespace EC7.ViewModels
             model = mainModel.LoadsModel;
             _workModel = new WorkModel(mainModel.ElementModel, mainModel.IssueModel, mainModel.GeneralModel);
             _importDesignLoadsFromARSAVM = new ImportDesignLoadsFromARSAVM();
+            // The page keeps one import view model, so it listens to it once, whatever the number
+            // of imports.
+            _importDesignLoadsFromARSAVM.PutImportedLoadToTabel += OnLoadsImported;
+            _importDesignLoadsFromARSAVM.ImportWindowClosed += (s, h) => OnImportLoadsFromARSAWindowClosed();
 
             // A new project holds its two load sets without lists yet.
             foreach (DesignLoadsModel<Load> loads in new DesignLoadsModel<Load>[] { model.DesignLoads, model.NatureLoads })

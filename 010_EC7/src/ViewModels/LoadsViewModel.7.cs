@@ -1,12 +1,13 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
 using System.Windows;
+using System.Windows.Input;
 
 
 using GeoRobot;
 
 using static EC7.Calculation.Calc;
+using EC7.Commands;
 using EC7.Models;
 using EC7.Views;
 using EC7.ImportFromARSA;
@@ -59,6 +60,14 @@ namespace EC7.ViewModels
 
         #region Information about changing VA values
 
+        /// <summary>
+        /// The reset button of the page: zeroes the values being entered and shows them again.
+        /// </summary>
+        public ICommand ResetLoadClick
+        {
+            get { return _InitialiseLoadCommand ?? (_InitialiseLoadCommand = new DelegateCommand(delegate { ResetVAValues(); OnPropertyChanged(string.Empty); })); }
+        }
+
         private void ResetVAValues()
         {
             // Zeroes every value shown for the current load and then refreshes the explanation
@@ -97,18 +106,17 @@ namespace EC7.ViewModels
         {
             try
             {
-                //Check whether ARSA is running
-                Process[] processes = Process.GetProcessesByName(ParameterForARSAcommunication.MEKIDBPNHICPAJHOAFEFGBKDCHBEBONKIBDG);
-                // An empty process list means the analysis application is not running; throwing
-                // here routes to the warning box below instead of opening the import window.
-                if (processes.Count() == 0)
-                {
-                    throw new Exception(Resources.NoCommunicationWithARSA);
-                }
-
                 //Establish connection with ARSA model
                 using (var robotGeoManager = new RobotGeoManager())
                 {
+                    //Check whether ARSA is running: the link answers, as for the rest of GeoRobot.
+                    // Without Robot, throwing here routes to the warning box below instead of
+                    // opening the import window.
+                    if (!robotGeoManager.IsRobotConnected)
+                    {
+                        throw new Exception(Resources.NoCommunicationWithARSA);
+                    }
+
                     if (robotGeoManager != null)
                     {
                         // Only one import window at a time: a second request while one is open
@@ -123,21 +131,26 @@ namespace EC7.ViewModels
                             importDesignLoadsFromARSA.DataContext = _importDesignLoadsFromARSAVM;
                             // Lets the window's view model close its own window without holding a
                             // reference to the view.
-                            _importDesignLoadsFromARSAVM.RequestClose +=
+                            EventHandler requestClose =
                                 (s, h) =>
                                 {
                                     importDesignLoadsFromARSA.Close();
                                 };
-                            // Subscribed on every opening, so each new window adds another handler
-                            // to the same view model.
-                            _importDesignLoadsFromARSAVM.PutImportedLoadToTabel += OnLoadsImported;
-                            _importDesignLoadsFromARSAVM.ImportWindowClosed += (s, h) => OnImportLoadsFromARSAWindowClosed();
+                            _importDesignLoadsFromARSAVM.RequestClose += requestClose;
+                            // However the window closes (OK, Cancel or its title-bar button), its
+                            // close request goes and another window may be opened.
+                            importDesignLoadsFromARSA.Closed +=
+                                (s, h) =>
+                                {
+                                    _importDesignLoadsFromARSAVM.RequestClose -= requestClose;
+                                    OnImportLoadsFromARSAWindowClosed();
+                                };
 
                             importDesignLoadsFromARSA.Show();
                         }
 
-                        // Cleared again only by OnImportLoadsFromARSAWindowClosed; if that never
-                        // runs, no further import window can be opened.
+                        // Cleared again by OnImportLoadsFromARSAWindowClosed when the window
+                        // closes.
                         IsARSAimportWindowActive = true;
                     }
                 }
@@ -194,6 +207,12 @@ namespace EC7.ViewModels
             BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = loadToAdd.MxA;
             BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3 = loadToAdd.HxA;
             BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7 = loadToAdd.MyA;
+            // The second column's values too, so a two-column pad keeps none of the form's.
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value2 = loadToAdd.VB;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value6 = loadToAdd.HyB;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value10 = loadToAdd.MxB;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value4 = loadToAdd.HxB;
+            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value8 = loadToAdd.MyB;
             BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature = loadToAdd.LimiteState;
             // This field is reset to zero rather than taken from the imported load.
             BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = 0.0;

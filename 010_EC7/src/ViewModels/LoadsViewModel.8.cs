@@ -1,4 +1,5 @@
 using static EC7.Calculation.Calc;
+using BraveRex.Converters;
 using EC7.Commands;
 using EC7.Models;
 using EC7.Views;
@@ -291,7 +292,28 @@ namespace EC7.ViewModels
             // LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA is set before the modal dialog opens, so CanExecute already reflects
             // it while the dialog is shown.
             LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA = IsValidInput(IsSelectedItem, LoadEdit);
-            new EditLoadsView { DataContext = LoadEdit }.ShowDialog();
+            if (new EditLoadsView { DataContext = LoadEdit }.ShowDialog() != true)
+                return;
+
+            // OK puts the selected load, with the edited name, force and moments back in the
+            // units the page stores, into the values being entered; the selected load is then
+            // replaced by the load built from them.
+            Load selected = IsSelectedItem;
+            LoadData entry = BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML;
+            entry.Name = LoadEdit.Name;
+            entry.LimitStateNature = selected.LimiteState;
+            entry.Value1 = Units.ValueToKilo(LoadEdit.ForceN);
+            entry.Value2 = selected.VB;
+            entry.Value3 = selected.HxA;
+            entry.Value4 = selected.HxB;
+            entry.Value5 = selected.HyA;
+            entry.Value6 = selected.HyB;
+            entry.Value7 = Units.ValueToKilo(LoadEdit.MomentY);
+            entry.Value8 = selected.MyB;
+            entry.Value9 = Units.ValueToKilo(LoadEdit.MomentX);
+            entry.Value10 = selected.MxB;
+            entry.Value11 = selected.qsur;
+            OnReplaceCommand();
         }
 
         /// <summary>

@@ -17,8 +17,7 @@ namespace EC7.ViewModels
                 return _selectedLoad;
             }
             // Setting the selection clears the flag below before asking the edit command to
-            // re-query GestionnaireCanExecute. This order means the edit button state is
-            // re-evaluated for the new item with the flag already reset.
+            // re-query AbleToEditCurrentPoint, so the edit button follows the new item.
             set
             {
                 _selectedLoad = value;
@@ -59,7 +58,7 @@ namespace EC7.ViewModels
             get
             {
                 if (OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK == null)
-                    OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK = new DelegateCommand(EditLoad, GestionnaireCanExecute);
+                    OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK = new DelegateCommand(EditLoad, AbleToEditCurrentPoint);
 
                 return OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK;
             }
@@ -297,6 +296,13 @@ namespace EC7.ViewModels
             OnPropertyChanged("Angle");
 
             return true;
+        }
+        /// <summary>
+        /// The edit button runs for any selected load.
+        /// </summary>
+        private bool AbleToEditCurrentPoint()
+        {
+            return _selectedLoad != null;
         }
         private void ShowWarning(string message)
         {
