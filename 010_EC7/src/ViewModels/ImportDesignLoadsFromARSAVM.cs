@@ -15,7 +15,7 @@ namespace EC7.ViewModels
         private string _windowTitle;
         private bool _isLoadCases;
         private bool _isCombination;
-        private CaseImportedFromInARSA _whichCasesImportFromARSA;
+        private CaseImportedFromInARSA _whichCasesImportFromARSA = CaseImportedFromInARSA.Selected;
         private EConnectionType _connectionType;
         private ObservableCollection<Load> _importedLoadCollectionFromARSA;
         private ObservableCollection<Combination> _importedCombinationsFromARSA;

@@ -289,10 +289,9 @@ namespace EC7.ViewModels
 
         private void EditLoad()
         {
-            // LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA is set before the modal dialog opens, so CanExecute already reflects
-            // it while the dialog is shown.
+            // LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA tells whether the edited item holds a selected load.
             LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA = IsValidInput(IsSelectedItem, LoadEdit);
-            if (new EditLoadsView { DataContext = LoadEdit }.ShowDialog() != true)
+            if (new EditLoadsView { DataContext = LoadEdit }.ShowDialog() != true || !LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA)
                 return;
 
             // OK puts the selected load, with the edited name, force and moments back in the
