@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Diagnostics;
 using System.Windows.Controls;
 
@@ -9,10 +10,10 @@ namespace BIMCommonUtils
     public static class HelpOnlineHelper
     {
         /// <summary>
-        /// Address of the online help; the product id is appended. Points at this machine until
-        /// the help server's address is set.
+        /// Address of the online help; the product id is appended. Read from the program's
+        /// appSettings entry "BIMCommonUtils.HelpAddress"; without it, it points at this machine.
         /// </summary>
-        public static string HelpAddress = "http://127.0.0.1/help/";
+        public static string HelpAddress = ConfigurationManager.AppSettings["BIMCommonUtils.HelpAddress"] ?? "http://127.0.0.1/help/";
 
         public static void InitializeHelpOnlineMenu(ItemsControl menu, string productId)
         {

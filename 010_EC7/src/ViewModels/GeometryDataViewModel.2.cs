@@ -196,16 +196,13 @@ namespace EC7.ViewModels
         }
 
         /// <summary>
-        /// Opens the concrete material database, as the main window's catalogue does, then reports
-        /// the change so the document and drawing are refreshed.
+        /// Hands on to the main window's concrete catalogue (the callback opens the materials
+        /// dialog), then announces the list so the page reads the materials again.
         /// </summary>
         private void OpenEditMaterialDataBase()
         {
-            var w = new BraveRex.Database.MaterialsDialog(generalModel.ConcreteMaterials, new Material.MaterialType[] { Material.MaterialType.Concrete });
-            w.Owner = App.mainWindow;
-            w.ShowDialog();
-            RaisePropertyChanged("ConcreteMaterials");
             changedCallback?.Invoke();
+            RaisePropertyChanged("ConcreteMaterials");
         }
     }
 }

@@ -76,7 +76,7 @@ namespace EC7.ViewModels
                 {
                     return 0;
                 }
-                return geometryModel.ConcreteMaterial.SelectedClone.Resistance;
+                return BraveRex.Converters.Units.ValueToMega((double)geometryModel.ConcreteMaterial.SelectedClone.Resistance);
             }
             // Empty setter, so a binding to this computed value does not fail; values written to
             // it are dropped.
@@ -94,7 +94,7 @@ namespace EC7.ViewModels
                 var f = 0.0;
                 if (geometryModel.ConcreteMaterial.SelectedClone != null)
                 {
-                    f = geometryModel.ConcreteMaterial.SelectedClone.Resistance;
+                    f = BraveRex.Converters.Units.ValueToMega((double)geometryModel.ConcreteMaterial.SelectedClone.Resistance);
                 }
                 else
                 {
