@@ -23,7 +23,7 @@ namespace BraveRex.Data.Personalization
             elementNameType = new PersonalizationElements.ElementTypeMap();
         }
 
-        private SerializableSortedList<string, PersonalizationItem> items;
+        private SerializableSortedList<string, PersonalizationItem> items = new SerializableSortedList<string, PersonalizationItem>();
         /// <summary>
         /// Словарь свойств элементов
         /// </summary>
