@@ -10,6 +10,7 @@ namespace LicenseUtility.GUI
         private void OnStartup(object sender, StartupEventArgs e)
         {
             var cryptlexManager = new CryptlexLicenseUtilityManagerCs();
+            NamedUserSettings.Apply(System.Configuration.ConfigurationManager.AppSettings, cryptlexManager);
             var services = new List<object> { new FlexLicenseUtilityManagerCs(), cryptlexManager };
             new NavigatorWindow(services, new PromptTranslator(cryptlexManager), new HomePageGenerator()).Show();
         }

@@ -16,10 +16,15 @@ namespace resourcesGui.WelvidexLicenseWizard
         protected LicenseWizardBaseWindow(LicenseWizardData data)
         {
             this.data = data;
+            // The page becomes the current one, with its commands, before its bindings read them.
+            if (data != null)
+            {
+                data.CurrentWindow = this;
+                data.InitCommands();
+            }
             DataContext = data;
             Title = GetTitle();
             WindowStartupLocation = WindowStartupLocation.CenterScreen;
-            Loaded += (s, e) => data?.InitCommands();
         }
 
         public abstract LicenseWizardBaseWindow Clone();

@@ -633,7 +633,7 @@ namespace resourcesGui.WelvidexLicenseWizard
             contactUsNowCommand = CurrentWindow is CloseToExpirationWindow ? new MVVMCommand(_ => LaunchContactUsNow()) : null;
             resendCodeCommand = CurrentWindow is TrialVerificationWindow ? new MVVMCommand(_ => ResendCode()) : null;
 
-            FirePropertiesChanged(nameof(CancelCommand), nameof(NextCommand), nameof(BackCommand), nameof(FinishCommand), nameof(HasCancelCommand), nameof(HasNextCommand), nameof(HasBackCommand), nameof(HasFinishCommand), nameof(GenerateRequestCommand), nameof(LoadResponseCommand), nameof(TrialCommand), nameof(NamedUserCommand), nameof(ActivateLicenseCommand), nameof(RegisterServerCommand), nameof(HasTrialCommand), nameof(HasNamedUserCommand), nameof(RequestEvaluationLicenseCommand), nameof(ResendCodeCommand));
+            FirePropertiesChanged(nameof(CancelCommand), nameof(NextCommand), nameof(BackCommand), nameof(FinishCommand), nameof(HasCancelCommand), nameof(HasNextCommand), nameof(HasBackCommand), nameof(HasFinishCommand), nameof(GenerateRequestCommand), nameof(LoadResponseCommand), nameof(TrialCommand), nameof(NamedUserCommand), nameof(ActivateLicenseCommand), nameof(RegisterServerCommand), nameof(HasTrialCommand), nameof(HasNamedUserCommand), nameof(RequestEvaluationLicenseCommand), nameof(ContactUsNowCommand), nameof(ResendCodeCommand));
         }
 
         public string Translate(TranslatableStringIds stringId, string fallbackString = "")

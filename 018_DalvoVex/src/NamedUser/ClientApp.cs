@@ -94,7 +94,7 @@ namespace DalvoVex.NamedUser
 
         private static readonly string redirectUri = "https://smartweb.welvidex.com/smartweb.asmx";
 
-        private static readonly string welvidexUserDataFolder
+        internal static readonly string welvidexUserDataFolder
             = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Welvidex", "userdata");
         private static readonly string logFile = System.IO.Path.Combine(welvidexUserDataFolder, "msal.txt");
     }

@@ -139,6 +139,7 @@ namespace DalvoVex.NamedUser
                 (string token, string name, DateTimeOffset expiry) sessionsRes = await this.sessionsAuthenticator?.SilentlyAuthenticateAsync();
                 sessionsToken = sessionsRes.token;
                 tokenExpiry = DateTimeOffset.Compare(tokenExpiry, sessionsRes.expiry) < 0 ? tokenExpiry : sessionsRes.expiry;
+                WriteWatcherTokens(advRes.name, sessionsToken);
             }
             return (advRes.token, sessionsToken, advRes.name, advRes.result, tokenExpiry);
         }
@@ -153,8 +154,23 @@ namespace DalvoVex.NamedUser
                 (string token, string name, DateTimeOffset expiry) sessionsRes = await this.sessionsAuthenticator?.SilentlyAuthenticateAsync();
                 sessionsToken = sessionsRes.token;
                 tokenExpiry = DateTimeOffset.Compare(tokenExpiry, sessionsRes.expiry) < 0 ? tokenExpiry : sessionsRes.expiry;
+                WriteWatcherTokens(advRes.name, sessionsToken);
             }
             return (advRes.token, sessionsToken, advRes.name, tokenExpiry);
+        }
+
+        /// <summary>
+        /// Leaves the user and the sessions token where the session watcher reads them: the user's
+        /// data folder, as {"umn": ..., "accessToken": ...}.
+        /// </summary>
+        private static void WriteWatcherTokens(string umn, string sessionsToken)
+        {
+            if (string.IsNullOrEmpty(sessionsToken))
+            {
+                return;
+            }
+            Directory.CreateDirectory(ClientApp.welvidexUserDataFolder);
+            File.WriteAllText(Path.Combine(ClientApp.welvidexUserDataFolder, "namedusertokens.json"), JsonConvert.SerializeObject(new { umn, accessToken = sessionsToken }));
         }
         private async Task<bool> ClearAuthenticationAsync()
         {

@@ -160,8 +160,8 @@ namespace DalvoVex.QLM
 
             qlm.SetPublicKey(qlmProduct.QlmPublicKey);
             qlm.StoreKeysTo = QlmLicenseLib.EStoreKeysTo.stHKLM;
-            qlm.ProductId = Settings.ProductId;
-            qlm.AppVersion = Settings.AppVersion;
+            qlm.ProductId = qlmProduct.ProductId;
+            qlm.AppVersion = $"{qlmProduct.Major}.{qlmProduct.Minor}";
 
             product = qlmProduct;
             if (ShouldCheckForReactivation())

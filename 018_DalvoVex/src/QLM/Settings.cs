@@ -23,9 +23,7 @@ namespace DalvoVex.QLM
             
         public static Settings Default { get; } = new Settings();
 
-        /// <summary>The product and application identifiers sent to the licence library.</summary>
-        public int ProductId { get; set; }
-        public string AppVersion { get; set; } = string.Empty;
+        /// <summary>The application identifier sent to the licence library.</summary>
         public string ApplicationID { get; set; } = string.Empty;
         public string RegistryKeyPath { get; set; } = @"Software\Welvidex\License Manager";
         public string RegistryValueName { get; set; } = "QlmLicense";

@@ -110,8 +110,9 @@ namespace Welvidex.Protection.Managed
             return true;
         }
 
+        /// <summary>An empty server and port clear the list, before the kept servers are registered again.</summary>
         public override bool UnregisterFloatingServer(string serverName, string port) =>
-            floatingServers.RemoveAll(s => s.Server == serverName && GetPort(s) == (port ?? string.Empty)) > 0;
+            floatingServers.RemoveAll(s => string.IsNullOrEmpty(serverName) && string.IsNullOrEmpty(port) || s.Server == serverName && GetPort(s) == (port ?? string.Empty)) > 0;
 
         public override IEnumerable<IFloatingServerData> GetFloatingServers() => new List<IFloatingServerData>(floatingServers);
 
@@ -135,10 +136,11 @@ namespace Welvidex.Protection.Managed
     /// <summary>
     /// Cryptlex licences, and the named-user account signed in through 018's NamedAccountSorcerer.
     /// </summary>
-    public class CryptlexLicenseUtilityManagerCs : VendorLicenseUtilityManagerCs
+    public class CryptlexLicenseUtilityManagerCs : VendorLicenseUtilityManagerCs, ITokenHandler
     {
         private const string NotConfigured = "Named-user sign-in is not configured.";
         private string authenticatedUser = string.Empty;
+        private string accessToken = string.Empty, sessionsAccessToken = string.Empty;
 
         public override LicenseSystem Type => LicenseSystem.Cryptlex;
 
@@ -173,7 +175,8 @@ namespace Welvidex.Protection.Managed
                 errorMessage = result.result?.ToString() ?? string.Empty;
                 return false;
             }
-            authenticatedUser = string.IsNullOrEmpty(result.name) ? result.email : result.name;
+            // The sorcerer returns the sessions token in the name slot and the address in email.
+            (accessToken, sessionsAccessToken, authenticatedUser) = (result.token, result.name, result.email);
             return true;
         }
 
@@ -198,8 +201,18 @@ namespace Welvidex.Protection.Managed
             var result = Sorcerer.SilentlyAuthenticate();
             if (string.IsNullOrEmpty(result.token))
                 return false;
-            existingUser = string.IsNullOrEmpty(result.name) ? result.email : result.name;
+            (accessToken, sessionsAccessToken, existingUser) = (result.token, result.name, result.email);
             return true;
+        }
+
+        public string GetAccessToken() => accessToken;
+
+        public string GetSessionsAccessToken() => sessionsAccessToken;
+
+        public bool RefreshToken()
+        {
+            string existingUser = string.Empty;
+            return GetExistingUser(ref existingUser);
         }
 
         public void ForceWatcherSync() => NamedAccountSorcerer.ForceWatcherSync();

@@ -12,11 +12,13 @@ namespace Welvidex.Protection.Managed
         private string specificInfo = string.Empty;
         private int languageId;
         private string demoAsrPath = string.Empty;
+        internal LicenseWrapperManagerCs licenseWrapperManager;
 
         public WelvidexInfo(string application, string productName)
         {
             this.application = application;
             this.productName = productName;
+            licenseWrapperManager = new LicenseWrapperManagerCs(productName);
         }
 
         public void SetSpecificInfo(string info, int languageId)
@@ -29,9 +31,15 @@ namespace Welvidex.Protection.Managed
 
         /// <summary>
         /// True only when the licence system grants the feature; checkOutOption keeps it checked out
-        /// for the session.
+        /// for the session. A refused checkout opens the licence wizard for the product, and the
+        /// checkout is asked once more after it closes.
         /// </summary>
-        public bool CheckOut(string featureName, int code, bool checkOutOption) =>
-            LicensingClient.CheckOut(application, featureName, code, productName) == LicensingClient.Ok;
+        public bool CheckOut(string featureName, int code, bool checkOutOption)
+        {
+            if (LicensingClient.CheckOut(application, featureName, code, productName) == LicensingClient.Ok)
+                return true;
+            licenseWrapperManager.StartWizard(featureName);
+            return LicensingClient.CheckOut(application, featureName, code, productName) == LicensingClient.Ok;
+        }
     }
 }
