@@ -37,7 +37,18 @@ public class ManagersTests
         var info = new WelvidexInfo("EC7", "Welvidex EC7");
         info.SetSpecificInfo("EC7", (int)LanguageCode.fr);
         info.SetDemoASRPath(Path.GetTempPath());
+        var wizard = new RecordingWizard();
+        info.licenseWrapperManager = wizard;
         Assert.False(info.CheckOut("EC7", 7000, false));
+        Assert.Equal(new[] { "EC7" }, wizard.Started);
+    }
+
+    // The wizard's window does not open under Mono (no WPF): its start is recorded instead.
+    private class RecordingWizard : LicenseWrapperManagerCs
+    {
+        public readonly System.Collections.Generic.List<string> Started = new System.Collections.Generic.List<string>();
+        public RecordingWizard() : base("Welvidex EC7") { }
+        public override void StartWizard(string applicationVersion) => Started.Add(applicationVersion);
     }
 
     [Fact]

@@ -58,6 +58,8 @@ namespace DalvoVex.NamedUser
         {
             this.clientId = clientId;
             this.policy = policy;
+            // The log and the token cache are written there from the first call on.
+            System.IO.Directory.CreateDirectory(welvidexUserDataFolder);
 
             PublicClientApp = PublicClientApplicationBuilder.Create(clientId)
                 .WithB2CAuthority(Authority(policy))
@@ -92,7 +94,7 @@ namespace DalvoVex.NamedUser
         /// <summary>The B2C sign-in host: a setting, so that a run or a test can point it at this machine.</summary>
         public static string AzureAdB2CHostname { get; set; } = $"{tenantName}.b2clogin.com";
 
-        private static readonly string redirectUri = "https://smartweb.welvidex.com/smartweb.asmx";
+        private static readonly string redirectUri = "http://localhost:3333/welvidex_b2c_login";
 
         internal static readonly string welvidexUserDataFolder
             = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Welvidex", "userdata");

@@ -169,7 +169,6 @@ namespace DalvoVex.NamedUser
             {
                 return;
             }
-            Directory.CreateDirectory(ClientApp.welvidexUserDataFolder);
             File.WriteAllText(Path.Combine(ClientApp.welvidexUserDataFolder, "namedusertokens.json"), JsonConvert.SerializeObject(new { umn, accessToken = sessionsToken }));
         }
         private async Task<bool> ClearAuthenticationAsync()

@@ -1,0 +1,21 @@
+using System.Linq;
+using System.Reflection;
+using DalvoVex.QLM;
+using QlmLicenseLib;
+using Xunit;
+
+namespace DalvoVex.Tests
+{
+    public class Issue32QlmTests
+    {
+        [Fact]
+        public void ProductIsQueriedWithItsMappedIdAndVersion()
+        {
+            // the mapping LicenceTests writes: PRO is product 7
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LicenceTests).TypeHandle);
+            QLMWrapper wrapper = QLMWrapper.GetQlm("MWF", "2024.1").Single(w => w.ProductName == "PRO");
+            var qlm = (QlmLicense)typeof(QLMWrapper).GetField("qlm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wrapper);
+            Assert.Equal((7, "2.42"), (qlm.ProductId, qlm.AppVersion));
+        }
+    }
+}
