@@ -145,7 +145,8 @@ namespace Welvidex.Protection.Managed
 
         public string GetCryptlexOnPremiseServer() => string.Empty;
 
-        public CryptlexServerStateCs GetCryptlexServerState(bool update) => cryptlexManager.IsOffline() ? CryptlexServerStateCs.Unreachable : CryptlexServerStateCs.Healthy;
+        /// <summary>The SDK reports no server state.</summary>
+        public CryptlexServerStateCs GetCryptlexServerState(bool update) => CryptlexServerStateCs.Unknown;
 
         public bool GetCountries(ref List<CountryDataCs> countries) => false;
 
