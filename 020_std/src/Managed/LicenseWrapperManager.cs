@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DalvoVex.NamedUser;
 using LicensingSdk;
-using resourcesGui;
 using resourcesGui.Network;
 using resourcesGui.WelvidexLicenseWizard;
 
