@@ -492,6 +492,11 @@ namespace EC7
     {
       Type providerType = Type.GetType("DATA_PROVIDER_FACTORY_TYPE");
       DataSet dataSet = (DataSet)ConfigurationManager.GetSection("DATA_PROVIDER_SECTION");
+      // A configuration without the section has no provider list to register into.
+      if (dataSet == null)
+      {
+        return;
+      }
       DataTable providerTable = dataSet.Tables["DATA_PROVIDER_TABLE"];
 
       foreach (DataRow row in providerTable.Rows)

@@ -30,16 +30,17 @@ namespace EC7.Tests
         [Fact]
         public void DesignValueFollowsEquation610Or610b()
         {
-            var gamma = new OnActionsGEO { Ygpos = 1.35, Ygneg = 1.0, Yqpos = 1.5, Yqneg = 1.5 };
+            // As the design settings fill them: unfavourable (neg) and favourable (pos) factors.
+            var gamma = new OnActionsGEO { Ygneg = 1.35, Ygpos = 1.0, Yqneg = 1.5, Yqpos = 0 };
             var psi = new CorrelationSafetyFactors { PsiOE = 0.7, PsiOW = 0.6, PsiOS = 0.5 };
             var eq610 = new LoadCombinationsAccording { isActive610 = true };
             // Permanent + imposed leading: 100 * 1.35 + 50 * 1.5.
-            Assert.Equal(210, L.ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN(100, 50, 0, 0, psi, gamma, false, eq610, true).Value, 6);
-            // 6.10b, wind leading: 0.85 * 100 * 1.0 + 50 * 1.5 * 0.7 + 10 * 1.5 + 5 * 1.5 * 0.5.
+            Assert.Equal(210, L.ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN(100, 50, 0, 0, psi, gamma, false, eq610, false).Value, 6);
+            // 6.10b, wind leading: 0.85 * 100 * 1.35 + 50 * 1.5 * 0.7 + 10 * 1.5 + 5 * 1.5 * 0.5.
             var eq610b = new LoadCombinationsAccording { isActive610b = true };
-            Assert.Equal(156.25, L.GGOAECEMBCCKBLOPKCADOIHPDKEBPNPKFEPJ(100, 50, 10, 5, psi, gamma, false, eq610b, false).Value, 6);
-            // Imposed leading, wind accompanying with psi0: 100 * 1.0 + 50 * 1.5 + 10 * 1.5 * 0.6.
-            var c = L.LNLOIJPFBENGEJLLPBEKLPGCEKBJIDOKPCFD(100, 50, 10, 0, psi, gamma, false, eq610, false);
+            Assert.Equal(186, L.GGOAECEMBCCKBLOPKCADOIHPDKEBPNPKFEPJ(100, 50, 10, 5, psi, gamma, false, eq610b, false).Value, 6);
+            // Favourable permanent, imposed leading, wind accompanying with psi0: 100 * 1.0 + 50 * 1.5 + 10 * 1.5 * 0.6.
+            var c = L.LNLOIJPFBENGEJLLPBEKLPGCEKBJIDOKPCFD(100, 50, 10, 0, psi, gamma, false, eq610, true);
             Assert.Equal(184, c.Value, 6);
             Assert.Equal("1", c.combination.Dead);
             // Design loads (isDesign) take every partial factor as 1.0.

@@ -20,6 +20,8 @@ namespace EC7.Data
     public ElementData()
       : base()
     {
+      // The footing's concrete is the first of the project's concrete materials, until chosen.
+      _element.FoundationModel.ConcreteMaterial = new MaterialSelector { Index = 0 };
       // DefaultName reads the ElementModel, so the field initialiser has to create it before this
       // call.
       SetDefaultName();

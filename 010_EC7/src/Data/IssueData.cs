@@ -47,10 +47,22 @@ namespace EC7.Data {
     /// </summary>
     private void Initialize() {
       issueModel.LoadsModel = new LoadsModel { DesignLoads = new DesignLoadsModel<Load>(), NatureLoads = new NatureLoadsModel<Load>() };
+      // Each load set starts whole, with its lists, its correlation factors and the first way the
+      // imposed loads act, as the loads page completes a set.
+      foreach (DesignLoadsModel<Load> loads in new DesignLoadsModel<Load>[] { issueModel.LoadsModel.DesignLoads, issueModel.LoadsModel.NatureLoads }) {
+        loads.LoadsCombination = new System.Collections.ObjectModel.ObservableCollection<Load>();
+        loads.UserLoadsCombination = new System.Collections.ObjectModel.ObservableCollection<Load>();
+        loads.CombinationCorrelation = new System.Collections.ObjectModel.ObservableCollection<Combination>();
+        loads.SafetyCorrelationCombination = new CorrelationSafetyFactors();
+        loads.PreLifeLoadsAct = loads.LifeLoadsAct = ELifeLoadsAct.NotNecessarilySameTime;
+      }
       issueModel.CorrelationSafwtyFactorsModel = new CorrelationSafetyFactorsModel();
       issueModel.UltimaLimitStateModel = new UltimaLimitStateModel();
+      issueModel.UltimaLimitStateModel.Init();
       issueModel.ServiceabilityLimitStateModel = new ServiceabilityLimitStateModel();
+      issueModel.ServiceabilityLimitStateModel.Init();
       issueModel.ReinforcementModel = new ReinforcementModel();
+      issueModel.ReinforcementModel.Init();
     }
   }
 }

@@ -208,13 +208,10 @@ namespace EC7.Data
             ElementData element = DeepCloner.XMLClone(Element);
             if (element == null)
                 return false;
-            if (IsNewElement)
-            {
-                Elements.Add(element);
-                Issue.ElementIndex = Elements.Count - 1;
-            }
-            else
-                Elements[Issue.ElementIndex] = element;
+            // Both clones are made before either list changes, so a failed clone changes nothing.
+            bool isNewElement = IsNewElement;
+            if (isNewElement)
+                Issue.ElementIndex = Elements.Count;
 
             int index = IsUpdatable ? IssueIndex : Issues.Count;
             string oldFullName = index < Issues.Count ? Issues[index].FullName : null;
@@ -222,15 +219,20 @@ namespace EC7.Data
             IssueData issue = DeepCloner.XMLClone(Issue);
             if (issue == null)
                 return false;
+            if (isNewElement)
+                Elements.Add(element);
+            else
+                Elements[Issue.ElementIndex] = element;
+            // The issue's report goes into the calculation note: an updated issue replaces its
+            // block, found under its old name when it was renamed. It is made from the working
+            // issue, before its XML clone (without replacer and calculation type) is swapped in.
+            BraveRex.Reporting.StringReplacer replacer = Issue.CreateReplacer();
+            replacer.OldName = oldFullName;
             if (index < Issues.Count)
                 Issues[index] = issue;
             else
                 Issues.Add(issue);
             IssueIndex = index;
-            // The issue's report goes into the calculation note: an updated issue replaces its
-            // block, found under its old name when it was renamed.
-            BraveRex.Reporting.StringReplacer replacer = Issue.CreateReplacer();
-            replacer.OldName = oldFullName;
             ReportFactory.GenerateBlock(replacer);
             return true;
         }

@@ -155,15 +155,16 @@ namespace EC7.Models
 			return 1.0;
 		}
 
-		// The combinations read the same factors under the names of the actions they scale:
-		// unfavourable permanent (Ygpos), favourable permanent (Ygneg) and variable (Yqpos).
-		public double DeadGEO(bool isDesign) => GetYgpos(isDesign);
+		// The combinations read the same factors under the names of the actions they scale, as the
+		// design settings fill them: unfavourable permanent (Ygneg), favourable permanent (Ygpos)
+		// and unfavourable variable (Yqneg).
+		public double DeadGEO(bool isDesign) => GetYgneg(isDesign);
 
-		public double DeadFavourableGEO(bool isDesign) => GetYgneg(isDesign);
+		public double DeadFavourableGEO(bool isDesign) => GetYgpos(isDesign);
 
-		public double VariableGEO(bool isDesign) => GetYqpos(isDesign);
+		public double VariableGEO(bool isDesign) => GetYqneg(isDesign);
 
-		public double GetYq(bool isDesign) => GetYqpos(isDesign);
+		public double GetYq(bool isDesign) => GetYqneg(isDesign);
 	}
 
 	public class SoilParameters

@@ -7,6 +7,17 @@ namespace EC7.Models
     public class ElementModel : ModelBase
     {
         /// <summary>
+        /// A new element has its foundation, soil, design and reinforcement parameters.
+        /// </summary>
+        public ElementModel()
+        {
+            foundationModel = new GeometryModel();
+            soilModel = new SoilModel();
+            designParamModel = new DesignParamModel();
+            reinforcementParamModel = new ReinforcementParamModel();
+        }
+
+        /// <summary>
         /// Each field holds only a reference. The setters do no checks and raise no change notice,
         /// so a dialog bound to the old object does not see a replaced one.
         /// </summary>
@@ -61,10 +72,6 @@ namespace EC7.Models
   
 
 
-        /// <summary>
-        /// Until assigned, each field is null, because the class has no constructor that fills them
-        /// in.
-        /// </summary>
         private ReinforcementParamModel reinforcementParamModel;
         /// <summary>
         /// 配筋参数模型

@@ -73,8 +73,8 @@ namespace EC7.Models
         }
 
         /// <summary>Partial factors of the unfavourable permanent and variable surface loads (set GEO).</summary>
-        public double gammaG { get { return actionsGEO.Ygpos; } }
-        public double psizeG { get { return actionsGEO.Yqpos; } }
+        public double gammaG { get { return actionsGEO.Ygneg; } }
+        public double psizeG { get { return actionsGEO.Yqneg; } }
         /// <summary>Partial factor of the stabilising permanent actions (set UPL), applied to the uplift reaction.</summary>
         public double FactorSP { get { return actionsUPL.YGstb; } }
     }

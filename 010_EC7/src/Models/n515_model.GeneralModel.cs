@@ -24,6 +24,14 @@ namespace EC7.Models
 
         #endregion variables
 
+        /// <summary>
+        /// A new model starts with the design settings dialog's own approaches.
+        /// </summary>
+        public GeneralModel()
+        {
+            designSettingsDialogModel = new DesignSettingsDialogModel();
+        }
+
         #region properties
 
         public DesignSettingModel DesignSettingModel

@@ -23,9 +23,10 @@ namespace BraveRex.Data
 
 		/// <summary>
 		/// Subscribes to both collections, so _items and _selectors must already exist when this
-		/// runs.
+		/// runs. A list made without arguments (the XML reader's, a material list) gives its
+		/// selectors an editable clone of the selected item.
 		/// </summary>
-		public MultiSelectableCollection() : this(false) { }
+		public MultiSelectableCollection() : this(true) { }
 
 		/// <summary>No insertion cap (-1).</summary>
 		public MultiSelectableCollection(bool useClone)

@@ -725,6 +725,13 @@ namespace BraveRex.Database
             // Update box.
             englishDatabasePath = Path.Combine(CerDatabaseFolderPath, englishDatabasePath);
 
+            // An annex without a folder of its own reads the en-US tables (once).
+            if (!Directory.Exists(englishDatabasePath))
+            {
+                englishDatabasePath = Path.Combine(CerDatabaseFolderPath, Culture.en_US);
+                if (string.Equals(langugageDatabasePath, englishDatabasePath)) langugageDatabasePath = null;
+            }
+
             // Add list of the collection base on folder with different database.
             databasePaths = new List<DBPair>();
 

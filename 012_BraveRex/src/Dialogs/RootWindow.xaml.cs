@@ -128,7 +128,7 @@ namespace BraveRex.Dialogs
         }
 
         /// <summary>
-        /// Each command is whatever the host assigned to the menu item, and is null until then.
+        /// Each command is the one RootWindow.xaml gives the menu item; the host binds its handler.
         /// </summary>
         public ICommand NewMenuCommand { get { return NewMenu.Command; } }
         public ICommand OpenMenuCommand { get { return OpenMenu.Command; } }

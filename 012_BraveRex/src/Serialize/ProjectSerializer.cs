@@ -83,6 +83,7 @@ namespace BraveRex.Serialize
             _extension = extension;
             _extensionDescription = extensionDescription;
             _reactor = reactor;
+            _data = new TProject();
         }
 
         #endregion

@@ -17,6 +17,24 @@ namespace BraveRex.Reporting.rMigraDoc
             PathToPDF = path;
 
             HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB = CallbackParser.eGenerate.egPDF;
+            GenerateDocument();
+            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.RenderPDF(path);
+        }
+
+        /// <summary>
+        /// The same report as GeneratePDF builds, written to path as RTF.
+        /// </summary>
+        public override void GenerateRTF(string path)
+        {
+            PathToRTF = path;
+
+            HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB = CallbackParser.eGenerate.egRTF;
+            GenerateDocument();
+            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.RenderRTF(path);
+        }
+
+        private void GenerateDocument()
+        {
             SetAllReplacersMode(!CalcNotePage.IsVisible);
 
             if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD != null)
@@ -128,8 +146,6 @@ namespace BraveRex.Reporting.rMigraDoc
                     }
                 }
             }
-
-            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.RenderPDF(path);
         }
     }
 }
