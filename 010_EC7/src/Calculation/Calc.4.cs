@@ -151,7 +151,7 @@ namespace EC7.Calculation
                             lc, Calc.CalcSoilModel.FLSoilLayer(model)));
 
                         tempxxLC.Overturningcheck = CalCulateOverturningCheck(model, tempxxLC.Load_eccentricity, lc);
-                        tempxxLC.OverTurningValid = tempxxLC.Overturningcheck != null && tempxxLC.Overturningcheck.MOTCondition;
+                        tempxxLC.OverTurningValid = tempxxLC.Overturningcheck != null && (model.FoundationModel.ColumnType == Models.EColumnType.One ? tempxxLC.Overturningcheck.MxOCondition : tempxxLC.Overturningcheck.MOTCondition);
 
                         tempxxLC.Failurebyuplift = CalculatetFailureByUplift(model, tempxxLC.Load_eccentricity, lc,
                             Calc.CalcSoilModel.FLSoilLayer(model), DesignLoadSum);

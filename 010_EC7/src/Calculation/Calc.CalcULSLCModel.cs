@@ -167,15 +167,10 @@ namespace EC7.Calculation
                     {
                         //求地梁抗拔承载力
 
-                        var max_qult = listULSLC.Max(f => (f.CRxpk + f.CRypk + f.G1xd + f.G1yd + f.G2xd + f.G2yd) / f.Area_A / Calc.CalcDesignParamModel.h(model));
-
                         UltimateLimitStateCriticalLC prop = new UltimateLimitStateCriticalLC();
 
-                        // Exact floating-point equality is tested against the raw absolute sum,
-                        // while max_qult was divided by area and thickness. A match needs both
-                        // divisors to leave the value unchanged, for example area 1 and thickness
-                        // 1.
-                        prop = listULSLC.Where(y => Math.Abs(y.CRxpk + y.CRypk + y.G1xd + y.G1yd + y.G2xd + y.G2yd) == max_qult).Select(t => t).FirstOrDefault();
+                        // The combination whose uplift action is largest against its reaction.
+                        prop = listULSLC.OrderByDescending(UpliftStability).FirstOrDefault();
 
                         prop.CriticalLoadCombinations = ECriticalLoadCombinations.ULSCriticalLCforUpliftcheck;
                         prop.IsCriticalLoadCombinations = eCriticalLoadCombinations == ECriticalLoadCombinations.ULSCriticalLoadCombinations ? true : false;
@@ -236,6 +231,10 @@ namespace EC7.Calculation
                 SelectedLoadCombination.CollectionColumnLoads.Count > 1 ? SelectedLoadCombination.CollectionColumnLoads[1].Tzc : 0, SelectedLoadCombination.CollectionColumnLoads[0].Hx,
                 Hx2, hC, hS);
                     LoadEccentricity.A = Calc.CalcDesignParamModel.B(model, false) * Calc.CalcDesignParamModel.L(model, false);
+                    // The columns' offsets, My and Hy, as the layered substrata take them (Calc.5), at the lever hC + hS.
+                    ColumnLoads first = SelectedLoadCombination.CollectionColumnLoads[0], second = SelectedLoadCombination.CollectionColumnLoads.Count > 1 ? SelectedLoadCombination.CollectionColumnLoads[1] : new ColumnLoads();
+                    LoadEccentricity.eTx = LoadEccentricity.V != 0 ? ComputeEccentricity(first.Fz, Math.Abs(geometryModel.ex), second.Fz, geometryModel.ex2, first.Mx, second.Mx, first.Hx, second.Hx, hC + hS, LoadEccentricity.V) : 0;
+                    LoadEccentricity.eTy = LoadEccentricity.V != 0 ? ComputeSharedEccentricity(first.Fz, geometryModel.ey, second.Fz, first.My, second.My, first.Hy, second.Hy, hC + hS, LoadEccentricity.V) : 0;
                 }
 
                 // These ratios against L apply to every shape. The circular and rectangular blocks

@@ -164,14 +164,14 @@ namespace EC7.Calculation
             /// <summary>
             /// One slice below the equivalent base at depth level, thickness z, under the contact
             /// pressure q0 spread by the factor ss: Sz is the stress the footing adds there, S the
-            /// soil's own stress and Dsettlement the slice thickness the caller sums for the next depth.
+            /// soil's own stress and Dsettlement the slice's settlement the caller sums.
             /// </summary>
             private static Models.StressesSettlement GetStressesSettlementObject(Models.WorkModel model, Models.SoilLayer layer, double level, double q0, double ss, double z)
             {
                 Models.StressesSettlement stresses = new Models.StressesSettlement(model, layer, level, q0, ss, z);
                 stresses.Sz = stresses.Ep;
                 stresses.S = stresses.P;
-                stresses.Dsettlement = z;
+                stresses.Dsettlement = stresses.Sc;
                 return stresses;
             }
         }

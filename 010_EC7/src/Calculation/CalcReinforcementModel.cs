@@ -233,6 +233,7 @@ namespace EC7.Calculation
                     AAx = Math.Sqrt(-EMax + DeltaR);
                 }
                 bending.MxMax = -bending.RxB * (AAx - bending.a) - (u.CurrentLC.CollectionColumnLoads[0] as ConnectionLoad).Mx - u.CurrentLC.CollectionColumnLoads[0].V * (AAx - bending.a) + bending.Cx * Math.Pow(AAx, 2) / 2 + bending.RyB * Math.Pow(AAx, 3) / 6;
+                bending.MxM.Add(bending.MxMax);
                 // Max throws if MyM is empty. This happens when the loop above added nothing and
                 // MyM held no values beforehand.
                 bending.Myneg = bending.MyM.Max(variable => variable);

@@ -140,7 +140,7 @@ namespace EC7.Calculation
             
             /// <summary>
             /// Builds the overturning check for one load case. Single-column foundations return
-            /// early, after the MxO check and without computing Myres.
+            /// early, after the MxO check against Myres.
             /// </summary>
             private static OverturningCheck CalCulateOverturningCheck(WorkModel wm, LoadEccentricity eccentricity, Load load)
             {
@@ -222,25 +222,25 @@ namespace EC7.Calculation
                     result.MxOsoil = -666.666;
                 }
 
-                // The single-column path compares MxO with MxOT. MxOT is not set in this method,
-                // so if it is zero the ratio becomes infinite or NaN.
-                if (wm.FoundationModel.ColumnType == EColumnType.One)
-                {
-                    // Unlike the sliding ratios, there is no guard against a zero denominator
-                    // here.
-                    result.MxOTProportion = result.MxO / result.MxOT;
-                    result.MxOCondition = !(result.MxOTProportion > 1);
-                    return result;
-                }
-
                 // Overturning Moment Resistance
                 result.Myres = CalcLoadsModel.CalcMyres(
                     load.MxD,
                     load.HxD,
                     CalcDesignParamModel.R(wm, eccentricity.EccentricityType),
-                    load.FyD * wm.GeometryModel.gd,
+                    load.FyD * set.actionsGEO.Ygneg,
                     CalcDesignParamModel.L(wm, eccentricity.EccentricityType),
                     eccentricity.IsBaseReaction);
+
+                // The single-column path compares MxO with MxOT, the resistance above.
+                if (wm.FoundationModel.ColumnType == EColumnType.One)
+                {
+                    // Unlike the sliding ratios, there is no guard against a zero denominator
+                    // here.
+                    result.MxOT = result.Myres;
+                    result.MxOTProportion = result.MxO / result.MxOT;
+                    result.MxOCondition = !(result.MxOTProportion > 1);
+                    return result;
+                }
 
                 // A zero Myres gives an infinite or NaN ratio. NaN then passes the condition
                 // below, because NaN > 1 is false.

@@ -66,24 +66,26 @@ namespace EC7.Calculation
             private static double GetMaxProportion(WorkModel model, CalculationType calculationType)
             {
                 double max = double.NaN;
+                // A ratio that is not finite (a zero resistance) is skipped.
+                Func<double, double> Finite = ratio => double.IsNaN(ratio) || double.IsInfinity(ratio) ? 0 : ratio;
                 if (calculationType == CalculationType.SLS)
                 {
                     foreach (ServiceabilityLimitStateCriticalLC lc in CalcServiceabilityLimitStateModel.CriticalLoadCombination(model) ?? new List<ServiceabilityLimitStateCriticalLC>())
                     {
                         object settlement = GetSettlementValid(lc), differential = GetDifferentialSettlementValid(lc);
-                        max = Math.Max(double.IsNaN(max) ? 0 : max, Math.Max(settlement == null ? 0 : GetSettlementProportion(settlement),
-                            differential == null ? 0 : GetDifferentialSettlementProportion(differential)));
+                        max = Math.Max(double.IsNaN(max) ? 0 : max, Math.Max(settlement == null ? 0 : Finite(GetSettlementProportion(settlement)),
+                            differential == null ? 0 : Finite(GetDifferentialSettlementProportion(differential))));
                     }
                     return max;
                 }
                 foreach (UltimateLimitStateCriticalLC lc in CalcUltimaLimitStateModel.CriticalLoadCombination(model) ?? new List<UltimateLimitStateCriticalLC>())
                 {
                     object substrata = GetLayeredSubstrata(lc), overturning = GetOverturningCheck(lc), uplift = GetFailureByUplift(lc);
-                    double value = Math.Max(GetMaxSlidingHd(lc), Math.Max(GetMaxSlidingHxd(lc), GetMaxSlidingHyd(lc)));
-                    if (substrata != null) value = Math.Max(value, GetQultProportion(substrata));
+                    double value = Math.Max(Finite(GetMaxSlidingHd(lc)), Math.Max(Finite(GetMaxSlidingHxd(lc)), Finite(GetMaxSlidingHyd(lc))));
+                    if (substrata != null) value = Math.Max(value, Finite(GetQultProportion(substrata)));
                     if (overturning != null)
-                        value = Math.Max(value, Math.Max(GetMOverturningProportion(overturning), Math.Max(GetMxOverturningProportion(overturning), GetMyOverturningProportion(overturning))));
-                    if (uplift != null) value = Math.Max(value, GetVdstdProportion(uplift));
+                        value = Math.Max(value, Math.Max(Finite(GetMOverturningProportion(overturning)), Math.Max(Finite(GetMxOverturningProportion(overturning)), Finite(GetMyOverturningProportion(overturning)))));
+                    if (uplift != null) value = Math.Max(value, Finite(GetVdstdProportion(uplift)));
                     max = Math.Max(double.IsNaN(max) ? 0 : max, value);
                 }
                 return max;

@@ -95,7 +95,7 @@ namespace EC7.Models
         public double Hs { get; set; }
         public double Tzc { get; set; }
         public double RwaD { get; set; }
-        public double CmaD { get; set; }
+        public double CmaD { get { return V; } }
         public double QxD { get; set; }
         public double QyD { get; set; }
         public double NaD { get; set; }

@@ -32,13 +32,13 @@ namespace EC7.Models
         public bool qultCondition { get; set; }
 
         // Values the calculation stores here for the checks and the report.
-        public double Alpha { get; set; }
-        public double CoeffSafety { get; set; }
+        public double Alpha { get { return alpha; } set { alpha = value; } }
+        public double CoeffSafety { get { return qultProportion; } set { qultProportion = value; } }
         public double Delta { get; set; }
-        public double Theta { get; set; }
-        public double bGamma { get; set; }
-        public double iGamma { get; set; }
-        public double q { get; set; }
-        public double sGamma { get; set; }
+        public double Theta { get { return teta; } set { teta = value; } }
+        public double bGamma { get { return by; } set { by = value; } }
+        public double iGamma { get { return iy; } set { iy = value; } }
+        public double q { get { return qi; } set { qi = value; } }
+        public double sGamma { get { return Sy; } set { Sy = value; } }
     }
 }

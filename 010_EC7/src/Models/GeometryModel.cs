@@ -568,7 +568,7 @@ namespace EC7.Models
         public double MyxWithStability { get; set; }
         public double S { get; set; }
         public double HS { get; set; }
-        public double HC { get; set; }
+        [System.Xml.Serialization.XmlIgnore] public double HC { get { return h; } set { h = value; } }
         public double HR { get; set; }
         public double Q { get; set; }
         public double P { get; set; }

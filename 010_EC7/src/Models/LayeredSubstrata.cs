@@ -55,8 +55,8 @@ public class LayeredSubstrata
     public string SoilName { get; set; }
 
     // Values the calculation stores here for the checks and the report.
-    public double Area { get; set; }
-    public double D { get; set; }
+    public double Area { get { return WTxy; } }
+    public double D { get { return 2 * R0; } }
     public double H { get; set; }
     public double Hz { get; set; }
     public double HzR { get; set; }
@@ -64,7 +64,7 @@ public class LayeredSubstrata
     public double LTy { get; set; }
     public double PsPlus { get; set; }
     public double R0 { get; set; }
-    public double V { get; set; }
+    public double V { get { return PsPlus; } }
     public double WTxy { get; set; }
     public double b_1 { get; set; }
 }

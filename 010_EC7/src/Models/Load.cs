@@ -524,10 +524,10 @@ namespace EC7.Models
         public bool IsWaterLoad { get; set; }
         public double Weight { get; set; }
         public double Bouyancy { get; set; }
-        public double HxD { get; set; }
-        public double HyD { get; set; }
-        public double MxD { get; set; }
-        public double FyD { get; set; }
+        public double HxD { get { return HxA + HxB; } }
+        public double HyD { get { return HyA + HyB; } }
+        public double MxD { get { return MxA + MxB; } }
+        public double FyD { get { return VA + VB; } }
         public double MZ { get; set; }
         public double EX { get; set; }
         public double EY { get; set; }

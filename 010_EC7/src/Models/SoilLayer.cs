@@ -334,11 +334,11 @@ namespace EC7.Models
         public int Index { get; set; }
         public byte[] imageIcon { get; set; }
         public bool IsSand { get; set; }
-        public bool Cond { get; set; }
+        public bool Cond { get { return IsCohesion; } }
         public double TCapillaryRise { get; set; }
         public double Gammakr { get; set; }
         public double Gammakaxd { get; set; }
-        public double Deltakan_min { get; set; }
+        public double Deltakan_min { get { return ficvk; } }
         public double HyT { get; set; }
 
         #endregion

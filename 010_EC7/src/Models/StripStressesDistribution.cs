@@ -6,11 +6,7 @@ namespace EC7.Models
     /// </summary>
     public class StripStressesDistribution : StressesDistribution
     {
-        /// <summary>
-        /// Never assigned in the shown code, so every accessor that reads through it fails until
-        /// something sets it.
-        /// </summary>
-        private StripStressesDistribution2 STStressesDistribution;
+        private StripStressesDistribution2 STStressesDistribution = new StripStressesDistribution2();
         /// <summary>
         /// q1 and q2 both map to fUB; setting q1 to 120 and then q2 to 80 leaves both reading 80.
         /// </summary>

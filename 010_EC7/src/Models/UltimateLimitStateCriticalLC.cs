@@ -57,11 +57,11 @@ namespace EC7.Models
         public double Ed { get; set; }
         public double Rd { get; set; }
         public double Ratio { get; set; }
-        public double Rpyd { get; set; }
-        public double Rya { get; set; }
-        public double Ryres { get; set; }
-        public double eTx { get; set; }
-        public double eTy { get; set; }
+        public double Rpyd { get { return SlidingCheck == null ? 0 : SlidingCheck.Rpyd; } }
+        public double Rya { get { return SlidingCheck == null ? 0 : SlidingCheck.Rya; } }
+        public double Ryres { get { return SlidingCheck == null ? 0 : SlidingCheck.Ryres; } }
+        public double eTx { get { return Load_eccentricity == null ? 0 : Load_eccentricity.eTx; } }
+        public double eTy { get { return Load_eccentricity == null ? 0 : Load_eccentricity.eTy; } }
         public double Overturningba { get; set; }
         public bool IsGType { get; set; }
         public bool IsOverTurn { get; set; }

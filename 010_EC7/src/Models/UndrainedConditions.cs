@@ -33,8 +33,8 @@ namespace EC7.Models
         public bool qultCondition { get; set; }
 
         // Values the calculation stores here for the checks and the report.
-        public double Alpha { get; set; }
-        public double CoeffSafety { get; set; }
-        public double qultD { get; set; }
+        public double Alpha { get { return alpha; } set { alpha = value; } }
+        public double CoeffSafety { get { return qultProportion; } set { qultProportion = value; } }
+        public double qultD { get { return qultUD; } set { qultUD = value; } }
     }
 }

@@ -43,10 +43,10 @@ namespace EC7.Reports
             var rf = Search(() => Calc.CalcReinforcementModel.CriticalLoadCombination(model));
             Calc.warnings = warnings;
 
-            bearingCapacity = Verdict(uls, lc => (lc.Drainedcondition ?? new List<DrainedCondition>()).All(c => c.qultCondition)
-                && (lc.Undrainedconditions ?? new List<UndrainedConditions>()).All(c => c.qultCondition));
-            sliding = Verdict(uls, lc => (lc.Slidingcheck ?? new List<SlidingCheck>()).All(c => c.HdCondition));
-            overturning = Verdict(uls, lc => lc.Overturningcheck == null || lc.Overturningcheck.MOTCondition);
+            bearingCapacity = Verdict(uls, lc => lc.Layeredsubstrata == null || lc.Layeredsubstrata.qultCondition);
+            sliding = Verdict(uls, lc => (lc.Slidingcheck ?? new List<SlidingCheck>()).All(c => c.HyCondition));
+            overturning = Verdict(uls, lc => lc.Overturningcheck == null
+                || (model.FoundationModel.ColumnType == EColumnType.One ? lc.Overturningcheck.MxOCondition : lc.Overturningcheck.MOTCondition));
             uplift = Verdict(uls, lc => lc.Failurebyuplift == null || lc.Failurebyuplift.VdstdCondition);
             settlement = Verdict(sls, lc => (lc.SettlementValid == null || lc.SettlementValid.SCondition)
                 && (lc.DifferentialSettlementValid == null || lc.DifferentialSettlementValid.SCondition));
