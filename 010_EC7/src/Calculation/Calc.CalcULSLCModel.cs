@@ -169,8 +169,9 @@ namespace EC7.Calculation
 
                         UltimateLimitStateCriticalLC prop = new UltimateLimitStateCriticalLC();
 
-                        // The combination whose uplift action is largest against its reaction.
-                        prop = listULSLC.OrderByDescending(UpliftStability).FirstOrDefault();
+                        // The combination whose uplift action is largest against its reaction; a
+                        // clone, so that the overturning entry of the same combination keeps its kind.
+                        prop = listULSLC.OrderByDescending(UpliftStability).First().Clone();
 
                         prop.CriticalLoadCombinations = ECriticalLoadCombinations.ULSCriticalLCforUpliftcheck;
                         prop.IsCriticalLoadCombinations = eCriticalLoadCombinations == ECriticalLoadCombinations.ULSCriticalLoadCombinations ? true : false;
