@@ -50,8 +50,8 @@ namespace EC7.Models
         public double Asyov { get; set; }
         public double B { get; set; }
         public double D { get; set; }
-        public double GradientX { get; set; }
-        public double GradientY { get; set; }
+        public double GradientX { get { return Cx; } set { Cx = value; } }
+        public double GradientY { get { return Cy; } set { Cy = value; } }
         public double L { get; set; }
         public double LA { get; set; }
         public double Lref { get; set; }
@@ -64,10 +64,10 @@ namespace EC7.Models
         public double MyB { get; set; }
         public double MyT { get; set; }
         public double Mypos { get; set; }
-        public double QBottom { get; set; }
-        public double QLeft { get; set; }
-        public double QRight { get; set; }
-        public double QTop { get; set; }
+        public double QBottom { get { return fUB; } set { fUB = value; } }
+        public double QLeft { get { return fUL; } set { fUL = value; } }
+        public double QRight { get { return fUR; } set { fUR = value; } }
+        public double QTop { get { return fUT; } set { fUT = value; } }
         public double RxB { get; set; }
         public double RyB { get; set; }
         public double W { get; set; }

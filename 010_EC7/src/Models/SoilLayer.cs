@@ -333,7 +333,7 @@ namespace EC7.Models
 
         public int Index { get; set; }
         public byte[] imageIcon { get; set; }
-        public bool IsSand { get; set; }
+        public bool IsSand { get { return !IsCohesion; } }
         public bool Cond { get { return IsCohesion; } }
         public double TCapillaryRise { get; set; }
         public double Gammakr { get; set; }
