@@ -43,7 +43,8 @@ namespace EC7.Tests
         }
 
         // A new project's design approach (the template's settings) reaches the combinations of a
-        // new issue's characteristic loads: the surcharges give 1.35 G + 1.5 Q psi0 = 10 * 1.35 +
+        // new issue's characteristic loads, each surcharge taken as permanent or variable by its
+        // load's nature: the surcharges give 1.35 G + 1.5 Q psi0 = 10 * 1.35 +
         // 5 * 1.5 * 0.7 = 18.75. (The column forces pick their combination rule by the name of the
         // set, a hidden string, so they stay 0 in this build.)
         [Fact]
@@ -52,10 +53,8 @@ namespace EC7.Tests
             var issue = new IssueData().IssueModel;
             NatureLoadsModel<Load> loads = issue.LoadsModel.NatureLoads;
             loads.SafetyCorrelationCombination.PsiOE = 0.7;
-            loads.UserLoadsCombination.Add(new Load { LimiteState = ELimiteStateNature.DeadLoads, NatureActions = ENatureActions.ДЕЙСТВИЕ,
-                ActionsType = EActionsType.ПОСТОЯННАЯ, GsurF_G = true, qsur = 10, CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads() } });
-            loads.UserLoadsCombination.Add(new Load { LimiteState = ELimiteStateNature.LifeLoads, NatureActions = ENatureActions.ДЕЙСТВИЕ,
-                ActionsType = EActionsType.ВРЕМЕННАЯ_ДЛИТЕЛЬНАЯ, GsurF_Q = true, qsur = 5, CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads() } });
+            loads.UserLoadsCombination.Add(new Load { LimiteState = ELimiteStateNature.DeadLoads, qsur = 10, CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads() } });
+            loads.UserLoadsCombination.Add(new Load { LimiteState = ELimiteStateNature.LifeLoads, qsur = 5, CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads() } });
             var general = new GeneralModel { DesignSettingModel = TemplateDesignSettings() };
 
             var combinations = Calc.CalcLoadsModel.CalcCombination(new WorkModel(new ElementModel(), issue, general), false);
