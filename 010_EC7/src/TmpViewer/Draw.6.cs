@@ -47,9 +47,10 @@ namespace EC7.TmpViewer
         {
             Size s = new Size(300, 400);
 
-            // Works on a clone so that changing Z below never alters the caller's soil model.
+            // Works on a clone, over soil data of its own, so that changing Z below never alters
+            // the caller's soil model or the soil page's layers.
             SoilModel posmodel = smodel.Clone();
-            SoilParametersViewModel spvm = new SoilParametersViewModel(posmodel, new SoilViewModel(App.GeoDataService));
+            SoilParametersViewModel spvm = new SoilParametersViewModel(posmodel, new SoilViewModel(new GeoSoilProfile.GeoDataService()));
             spvm.UpdateModel();
 
             var ss = spvm.SoilViewModel.DataTest;
