@@ -42,7 +42,7 @@ namespace EC7.Calculation
             /// </summary>
             public static double CalcMxaxial(double n1, OnActionsGEO actions, double B, double e, double n2, double n3)
             {
-                return actions.Ygpos * (n1 + n2 + n3) * (B / 2 + e);
+                return actions.Ygneg * (n1 + n2 + n3) * (B / 2 + e);
             }
 
             /// <summary>
@@ -60,7 +60,7 @@ namespace EC7.Calculation
             /// </summary>
             public static double CalcMysw(double B, double L, double gamma, double z, OnActionsGEO actions, double a)
             {
-                return actions.Ygneg * gamma * B * L * z * a / 2;
+                return actions.Ygpos * gamma * B * L * z * a / 2;
             }
 
             /// <summary>
@@ -77,7 +77,7 @@ namespace EC7.Calculation
             /// </summary>
             public static double CalcMxOd(double B, double L, double gamma, double n, OnActionsGEO actions, double a, double ex1, double ex2, double z)
             {
-                return n * actions.Ygneg * gamma * B * L * z * (a / 2 - ex1 - ex2);
+                return n * actions.Ygpos * gamma * B * L * z * (a / 2 - ex1 - ex2);
             }
 
             /// <summary>
@@ -86,7 +86,7 @@ namespace EC7.Calculation
             /// </summary>
             public static double CalcRpqd(double B, double L, double gamma, double z, OnActionsGEO actions, double a)
             {
-                return actions.Ygneg * gamma * z * z * a / 2;
+                return actions.Ygpos * gamma * z * z * a / 2;
             }
 
             /// <summary>

@@ -227,7 +227,7 @@ namespace EC7.Calculation
                     load.MxD,
                     load.HxD,
                     CalcDesignParamModel.R(wm, eccentricity.EccentricityType),
-                    load.FyD * set.actionsGEO.Ygneg,
+                    load.FyD * set.actionsGEO.Ygpos,
                     CalcDesignParamModel.L(wm, eccentricity.EccentricityType),
                     eccentricity.IsBaseReaction);
 
