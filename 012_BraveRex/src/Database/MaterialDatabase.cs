@@ -747,8 +747,8 @@ namespace BraveRex.Database
                                              DBPair.GetShortName(paths[i], DatabaseShortName)));
             }
 
-            // Update collection.
-            if (langugageDatabasePath != null)
+            // Update collection; a language without tables of its own adds none.
+            if (langugageDatabasePath != null && Directory.Exists(langugageDatabasePath))
             {
                 // Update path for later language.
                 paths = Directory.GetFiles(langugageDatabasePath, DatabasePattern);
