@@ -40,7 +40,7 @@ namespace EC7.Tests
         }
 
         static Load Lc(string name, double v, double mx, double hx) =>
-            new Load { Name = name, IsUse = true, CollectionColumnLoads = new List<ColumnLoads> { new ConnectionLoad { V = v, Mx = mx, Hx = hx } } };
+            new Load { Name = name, IsUse = true, CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads { V = v, Mx = mx, Hx = hx } } };
 
         static object Step(string name, params object[] args) =>
             typeof(Calc.CalcUltimaLimitStateModel).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
@@ -106,7 +106,7 @@ namespace EC7.Tests
         public void MinimumReinforcementReadsTheXMoments()
         {
             var lc = Lc("1", 1000, 50, 20);
-            lc.CollectionColumnLoads.Add(new ConnectionLoad());
+            lc.CollectionColumnLoads.Add(new ColumnLoads());
             var pad = Pad(lc);
             var uls = new UltimateLimitStateCriticalLC { CurrentLC = lc };
             var bending = Calc.CalcReinforcementModel.CalcUltimateNegativeMoment(pad, uls, false, new BendingMoments { W = 0.6, a = 0.5, RxA = -50, RxB = 200, fUL = 100 });

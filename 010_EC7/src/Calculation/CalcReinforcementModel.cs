@@ -2,6 +2,7 @@ using EC7.Models;
 using BraveRex.Data;
 using System;
 using System.Linq;
+using ConnectionLoad = EC7.Models.ColumnLoads;
 
 namespace EC7.Calculation
 {

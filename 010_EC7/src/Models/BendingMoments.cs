@@ -68,10 +68,12 @@ namespace EC7.Models
         public double QLeft { get { return fUL; } set { fUL = value; } }
         public double QRight { get { return fUR; } set { fUR = value; } }
         public double QTop { get { return fUT; } set { fUT = value; } }
-        public double RxB { get; set; }
-        public double RyB { get; set; }
+        /// <summary>The pressure gradients along x and y (GradientX, GradientY) under the names the negative-moment step reads.</summary>
+        public double RxB { get { return Cx; } set { Cx = value; } }
+        public double RyB { get { return Cy; } set { Cy = value; } }
         public double W { get; set; }
-        public double a { get; set; }
+        /// <summary>Distance from the left edge to the first column (the cantilever LL) under the name the negative-moment step reads.</summary>
+        public double a { get { return LL; } set { LL = value; } }
         public double a1x { get; set; }
         public double a1y { get; set; }
         public double a2x { get; set; }
