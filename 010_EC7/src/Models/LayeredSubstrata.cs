@@ -66,5 +66,6 @@ public class LayeredSubstrata
     public double R0 { get; set; }
     public double V { get { return PsPlus; } }
     public double WTxy { get; set; }
-    public double b_1 { get; set; }
+    /// <summary>The strip's unit length (L, 1 m for a strip) its fictitious area takes.</summary>
+    public double b_1 { get { return L; } }
 }

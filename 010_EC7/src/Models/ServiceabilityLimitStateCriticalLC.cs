@@ -47,8 +47,8 @@ namespace EC7.Models
 		// Values the calculation stores here for the checks and the report.
 		public double Ratio { get; set; }
 		public double RatioApply { get; set; }
-		public double sCenter { get; set; }
-		public double DifferentialSettlement { get; set; }
+		public double sCenter { get { return SettlementValid == null ? 0 : SettlementValid.S; } }
+		public double DifferentialSettlement { get { return DifferentialSettlementValid == null ? 0 : DifferentialSettlementValid.Sdiff; } }
 
         public AnalysisResults AnalysisResults { get { return new AnalysisResults(CurrentLC); } }
 	}

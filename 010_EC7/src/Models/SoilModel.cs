@@ -205,7 +205,8 @@ namespace EC7.Models
 
         #region Values of other soil layouts
 
-        public double GroundLevel_z { get; set; }
+        /// <summary>The ground surface: levels are measured from it (Calculate_qLevel takes it as 0).</summary>
+        public double GroundLevel_z { get { return 0d; } }
         public double HAmbientAir { get; set; }
         public double Smixt { get; set; }
         public double Sci { get; set; }

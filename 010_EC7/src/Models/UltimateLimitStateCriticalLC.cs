@@ -47,7 +47,7 @@ namespace EC7.Models
         public FailureByUplift FailureByUplift { get { return Failurebyuplift; } }
 
         // Values the ULS calculation stores per load combination.
-        public double Area_A { get; set; }
+        public double Area_A { get { return Load_eccentricity == null ? 0 : Load_eccentricity.A; } }
         public double CRxpk { get; set; }
         public double CRypk { get; set; }
         public double G1xd { get; set; }
