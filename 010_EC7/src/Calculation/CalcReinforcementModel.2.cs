@@ -84,9 +84,9 @@ namespace EC7.Calculation
                     PSC.U1_byAX = GetU1_byAx(model.GeometryModel.l1, 0);
                     PSC.R = GetPunchingShearR(model.MaterialsModel.fc, model.GeometryModel.l1, 0, PSC.d);
                 }
-                // Piles[0] decides the VEd formula for the whole check, so Piles must contain at
-                // least one entry.
-                if (model.FoundationModel.Piles[0].IsLocatedBelowWP)
+                // Piles[0] decides the VEd formula for the whole check; a foundation without piles
+                // takes the column's, as a pile below the column does.
+                if (model.FoundationModel.Piles.Count == 0 || model.FoundationModel.Piles[0].IsLocatedBelowWP)
                     PSC.VEd = PSC.beta1 * GetVEdLoad(u, model) /
                         GetPunchingShearVEd(model.GeometryModel.l1, model.FoundationModel.h0, PSC.d);
                 else PSC.VEd = GetPunchingShearVEd(PSC.beta1 * GetVEdLoad(u, model), model.FoundationModel.Piles[0], PSC.d);

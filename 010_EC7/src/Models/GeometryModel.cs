@@ -226,11 +226,15 @@ namespace EC7.Models
             set;
         }
 
+        /// <summary>
+        /// The piles of a pile cap, laid out when the foundation type is chosen; empty for the
+        /// other foundations.
+        /// </summary>
         public List<PileData> Piles
         {
             get;
             set;
-        }
+        } = new List<PileData>();
 
         private PileCapsGeneral pcg = null;
 
