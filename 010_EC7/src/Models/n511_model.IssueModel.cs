@@ -24,15 +24,6 @@ namespace EC7.Models
 
         #endregion variables
 
-        public IssueModel()
-        {
-        }
-
-        public IssueModel(CalculationType calculationType)
-        {
-            CalculationType = calculationType;
-        }
-
         #region properties
 
         /// <summary>
