@@ -20,8 +20,15 @@ namespace EC7.Data
     public ElementData()
       : base()
     {
-      // The footing's concrete is the first of the project's concrete materials, until chosen.
+      // The footing's concrete and its main bars are the first of the project's concrete and
+      // reinforcement materials, until chosen; the bars' diameters, spacings and cover data start
+      // at their defaults, and so do the sliding, eccentricity and optimisation settings.
       _element.FoundationModel.ConcreteMaterial = new MaterialSelector { Index = 0 };
+      _element.ReinforcementParamModel.ReinforcementParameters = new DesignReinforcementParameters();
+      _element.ReinforcementParamModel.ReinforcementParameters.MainBarsMaterial.Index = 0;
+      _element.DesignParamModel.SlidingResistance = new DesignSlidingResistance();
+      _element.DesignParamModel.LargeEccentricity = new DesignLargeEccentricity();
+      _element.DesignParamModel.Optimization = new DesignOptimization();
       // DefaultName reads the ElementModel, so the field initialiser has to create it before this
       // call.
       SetDefaultName();

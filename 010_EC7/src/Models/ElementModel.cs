@@ -7,11 +7,13 @@ namespace EC7.Models
     public class ElementModel : ModelBase
     {
         /// <summary>
-        /// A new element has its foundation, soil, design and reinforcement parameters.
+        /// A new element has its foundation (with an empty pile list), soil, design and
+        /// reinforcement parameters; their WPF-bound settings (material selectors, optimisation)
+        /// are made by ElementData.
         /// </summary>
         public ElementModel()
         {
-            foundationModel = new GeometryModel();
+            foundationModel = new GeometryModel { Piles = new System.Collections.Generic.List<PileData>() };
             soilModel = new SoilModel();
             designParamModel = new DesignParamModel();
             reinforcementParamModel = new ReinforcementParamModel();
