@@ -725,8 +725,9 @@ namespace BraveRex.Database
             // Update box.
             englishDatabasePath = Path.Combine(CerDatabaseFolderPath, englishDatabasePath);
 
-            // An annex without a folder of its own reads the en-US tables (once).
-            if (!Directory.Exists(englishDatabasePath))
+            // An annex without a folder of its own, the invariant one (empty name) included, reads
+            // the en-US tables (once).
+            if (Culture.CurrentNationalAnnexName.Length == 0 || !Directory.Exists(englishDatabasePath))
             {
                 englishDatabasePath = Path.Combine(CerDatabaseFolderPath, Culture.en_US);
                 if (string.Equals(langugageDatabasePath, englishDatabasePath)) langugageDatabasePath = null;
