@@ -23,6 +23,9 @@ namespace EC2.Data
                 { 0.015, 0.020, 0.030, 0.035, 0.040, 0.045, 0.050 },
                 { 0.020, 0.025, 0.035, 0.040, 0.045, 0.050, 0.055 },
             };
+            // Cover by exposure class alone (the annex ComputeCmin reads it for): the row of the
+            // base structural class S4, and none tabulated for the User class.
+            s_EnviromentCover = new double[] { 0.010, 0.015, 0.025, 0.030, 0.035, 0.040, 0.045, 0d };
         }
 
         /// <summary>
