@@ -43,7 +43,8 @@ namespace EC7.Data {
     }
 
     /// <summary>
-    /// Gives a new issue its loads, correlation factors, result and reinforcement models.
+    /// Gives a new issue its loads, correlation factors and reinforcement model (the limit-state
+    /// models are made by IssueModel).
     /// </summary>
     private void Initialize() {
       issueModel.LoadsModel = new LoadsModel { DesignLoads = new DesignLoadsModel<Load>(), NatureLoads = new NatureLoadsModel<Load>() };
@@ -57,10 +58,6 @@ namespace EC7.Data {
         loads.PreLifeLoadsAct = loads.LifeLoadsAct = ELifeLoadsAct.NotNecessarilySameTime;
       }
       issueModel.CorrelationSafwtyFactorsModel = new CorrelationSafetyFactorsModel();
-      issueModel.UltimaLimitStateModel = new UltimaLimitStateModel();
-      issueModel.UltimaLimitStateModel.Init();
-      issueModel.ServiceabilityLimitStateModel = new ServiceabilityLimitStateModel();
-      issueModel.ServiceabilityLimitStateModel.Init();
       issueModel.ReinforcementModel = new ReinforcementModel();
       issueModel.ReinforcementModel.Init();
     }

@@ -26,9 +26,16 @@ namespace EC7.Models
 
         public IssueModel()
         {
+            // The limit-state models are not saved (XmlIgnore), so every issue, a stored clone or
+            // a read one included, has them made here with their check type selected.
+            ultimaLimitStateModel = new UltimaLimitStateModel();
+            ultimaLimitStateModel.Init();
+            serviceabilityLimitStateModel = new ServiceabilityLimitStateModel();
+            serviceabilityLimitStateModel.Init();
         }
 
         public IssueModel(CalculationType calculationType)
+            : this()
         {
             CalculationType = calculationType;
         }
