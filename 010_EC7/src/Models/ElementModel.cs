@@ -7,7 +7,8 @@ namespace EC7.Models
     public class ElementModel : ModelBase
     {
         /// <summary>
-        /// A new element has its foundation, soil, design and reinforcement parameters.
+        /// A new element has its foundation, soil, design and reinforcement parameters; their
+        /// WPF-bound settings (material selectors, optimisation) are made by ElementData.
         /// </summary>
         public ElementModel()
         {

@@ -24,6 +24,16 @@ namespace EC7.Models
 
         #endregion variables
 
+        public IssueModel()
+        {
+            // The limit-state models are not saved (XmlIgnore), so every issue, a stored clone or
+            // a read one included, has them made here with their check type selected.
+            ultimaLimitStateModel = new UltimaLimitStateModel();
+            ultimaLimitStateModel.Init();
+            serviceabilityLimitStateModel = new ServiceabilityLimitStateModel();
+            serviceabilityLimitStateModel.Init();
+        }
+
         #region properties
 
         /// <summary>
