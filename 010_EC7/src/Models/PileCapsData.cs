@@ -1103,6 +1103,8 @@ namespace EC7.Models
             // the rows.
             ret.DistanceBetweenColumnConnectors = this.ConnectionGeneral.A1.Value;
             ret.DistanceBetweenRowConnectors = this.ConnectionGeneral.A2.Value;
+            // The layout measures its angle from pi/2: at pi/2 the piles stand on a plain grid.
+            ret.RotationInRad = Math.PI / 2;
 
             ret.ConnectionType = this.ConnectionType;
 

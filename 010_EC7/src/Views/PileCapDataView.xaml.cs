@@ -22,6 +22,9 @@ namespace EC7.Views
         public PileCapDataView()
         {
             InitializeComponent();
+            // The layout measures from pi/2; the plan is drawn unrotated, x along the cap's L as on
+            // the geometry page, as the horizontal-column viewer draws it.
+            positionOfPiles.Logic = new PositionOfPilesLayoutLogic(ViewerTypeEnum.HorizontalColumn);
 
             a1Min.TextChanged += RefreshPreview;
             a2Min.TextChanged += RefreshPreview;
