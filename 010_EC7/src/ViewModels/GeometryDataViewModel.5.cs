@@ -33,6 +33,7 @@ namespace EC7.ViewModels
                 if (!ValidateProperty("R", value))
                     return;
                 geometryValue18 = value;
+                RaisePropertyChanged("R");
                 // Bu and Bb are derived values but do not read R, so these notifications only
                 // prompt the form to re-read them.
                 RaisePropertyChanged("Bu");
@@ -48,6 +49,7 @@ namespace EC7.ViewModels
                 if (!ValidateProperty("r1", value))
                     return;
                 geometryValue19 = value;
+                RaisePropertyChanged("r1");
                 RaisePropertyChanged("De");
                 geometryModel.r1 = r1;
             }
