@@ -26,4 +26,22 @@ public partial class CircularPadTopShape : PadTopShape {
     base.Onb1Changed(oldValue, newValue);
     ColumnRect = CalculateRectColumn(data.R, data.ex1, data.ey, data.l1, newValue);
   }
+
+  /// <summary>
+  ///  Moves the column, round or rectangular, when ex1 changes.
+  /// </summary>
+  protected override void Onex1Changed(double oldValue, double newValue) {
+    base.Onex1Changed(oldValue, newValue);
+    if (isCircCol) ColumnCirc = CalculateCircColumn(data.R, newValue, data.ey, data.r1);
+    else ColumnRect = CalculateRectColumn(data.R, newValue, data.ey, data.l1, data.b1);
+  }
+
+  /// <summary>
+  ///  Moves the column, round or rectangular, when ey changes.
+  /// </summary>
+  protected override void OneyChanged(double oldValue, double newValue) {
+    base.OneyChanged(oldValue, newValue);
+    if (isCircCol) ColumnCirc = CalculateCircColumn(data.R, data.ex1, newValue, data.r1);
+    else ColumnRect = CalculateRectColumn(data.R, data.ex1, newValue, data.l1, data.b1);
+  }
 }

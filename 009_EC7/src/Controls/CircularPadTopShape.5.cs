@@ -53,7 +53,7 @@ namespace EC7.Controls
             {
                 // The column geometry must be built before the helper call and the dimensions
                 // below, which take their end points from it.
-                columnCirc = CalculateCircColumn(data.R, data.ex1, data.ey, data.r1);
+                ColumnCirc = CalculateCircColumn(data.R, data.ex1, data.ey, data.r1);
                 UpdateCircPinPoints();
                 // Both branches fill the same dimension fields, so code that reads those fields
                 // works for either shape; the rectangular branch adds two more.
@@ -68,7 +68,7 @@ namespace EC7.Controls
             }
             else
             {
-                columnRect = CalculateRectColumn(data.R, data.ex1, data.ey, data.l1, data.b1);
+                ColumnRect = CalculateRectColumn(data.R, data.ex1, data.ey, data.l1, data.b1);
                 UpdateRectPinPoints();
                 dimensions = dimensionDrawer.Dimensions;
                 dimension1 = CreateDimension(CreateDimension, null, dimensions, dimensionLabels, @"幅-v", pinPoint2, pinPoint1, new Vector(1, 0));
