@@ -23,14 +23,14 @@ namespace EC7.Controls
             // while ey is also zero; with ey nonzero they stay as they are.
             if (ey == 0 && hx == 0 && dx != 0)
             {
-                dimensions.FindByName(ModeExy).Pen = null;
+                dimensions.FindByName(ModeExy)?.Pen = null;
                 dimensionLabels.FindByName(ModeExy).Foreground = null;
             }
             // They are restored only on the zero-to-nonzero change, so repeated nonzero edits
             // don't reassign them.
             if (ey == 0 && hx != 0 && dx == 0)
             {
-                dimensions.FindByName(ModeExy).Pen = DimensionPen;
+                dimensions.FindByName(ModeExy)?.Pen = DimensionPen;
                 dimensionLabels.FindByName(ModeExy).Foreground = Foreground;
             }
 

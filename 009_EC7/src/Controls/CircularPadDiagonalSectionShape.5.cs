@@ -25,13 +25,13 @@ namespace EC7.Controls
             // crossing to or from zero.
             if (ex1 == 0 && newdecimalPoints == 0 && olddecimalPoints != 0)
             {
-                dimensions.FindByName(ModeExy).Pen = null;
+                dimensions.FindByName(ModeExy)?.Pen = null;
                 dimensionLabels.FindByName(ModeExy).Foreground = null;
             }
 
             if (ex1 == 0 && newdecimalPoints != 0 && olddecimalPoints == 0)
             {
-                dimensions.FindByName(ModeExy).Pen = DimensionPen;
+                dimensions.FindByName(ModeExy)?.Pen = DimensionPen;
                 dimensionLabels.FindByName(ModeExy).Foreground = Foreground;
             }
 

@@ -125,15 +125,15 @@ namespace EC7.Controls
             if (s1 == 0 && s0 != 0)
             {
                 // 偏心距为零时隐藏尺寸。
-                dimensions.FindByName(DimensionLabelTextDimensionAName).Pen = null;
-                dimensionLabels.FindByName(DimensionLabelTextDimensionYName).Foreground = null;
+                dimensions.FindByName(DimensionLabelTextDimensionAName)?.Pen = null;
+                dimensionLabels.FindByName(DimensionLabelTextDimensionYName)?.Foreground = null;
             }
 
             if (s1 != 0 && s0 == 0)
             {
                 // 重新显示尺寸。
-                dimensions.FindByName(DimensionLabelTextDimensionAName).Pen = DimensionPen;
-                dimensionLabels.FindByName(DimensionLabelTextDimensionYName).Foreground = Foreground;
+                dimensions.FindByName(DimensionLabelTextDimensionAName)?.Pen = DimensionPen;
+                dimensionLabels.FindByName(DimensionLabelTextDimensionYName)?.Foreground = Foreground;
             }
 
             // Runs only when ey becomes nonzero with a new sign, including a change from zero; a
@@ -147,12 +147,12 @@ namespace EC7.Controls
                 // dimension.
                 if (s1 >= 0 ^ SectionSide == SectionSide.Right)
                 {
-                    ey.ShiftDirection = ShiftDirection.TopLeft;
+                    ey?.ShiftDirection = ShiftDirection.TopLeft;
                     eyDimension.IsMirrored = false;
                 }
                 else
                 {
-                    ey.ShiftDirection = ShiftDirection.TopRight;
+                    ey?.ShiftDirection = ShiftDirection.TopRight;
                     eyDimension.IsMirrored = true;
                 }
             }

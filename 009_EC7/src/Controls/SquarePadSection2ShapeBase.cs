@@ -85,13 +85,13 @@ namespace EC7.Controls
             // when ey leaves zero, so a sign change between nonzero values keeps it visible.
             if (sign == 0 && signOld != 0)
             {
-                dimensions.FindByName("eyDimension").Pen = null;
-                dimensionLabels.FindByName("eyDimension").Foreground = null;
+                dimensions.FindByName("eyDimension")?.Pen = null;
+                dimensionLabels.FindByName("eyDimension")?.Foreground = null;
             }
             else if (sign != 0 && signOld == 0)
             {
-                dimensions.FindByName("eyDimension").Pen = DimensionPen;
-                dimensionLabels.FindByName("eyDimension").Foreground = Foreground;
+                dimensions.FindByName("eyDimension")?.Pen = DimensionPen;
+                dimensionLabels.FindByName("eyDimension")?.Foreground = Foreground;
             }
 
             // Orientation is updated only for a nonzero ey whose sign differs from before; at zero
@@ -105,12 +105,12 @@ namespace EC7.Controls
                 // unmirrored.
                 if (sign > 0 ^ (SectionSide == Media.SectionSide.Left))
                 {
-                    ((ILabel)labelPart).ShiftDirection = ShiftDirection.Inward;
+                    ((ILabel)labelPart)?.ShiftDirection = ShiftDirection.Inward;
                     ((DimensionBase)eyDimension).IsMirrored = false;
                 }
                 else
                 {
-                    ((ILabel)labelPart).ShiftDirection = ShiftDirection.Outward;
+                    ((ILabel)labelPart)?.ShiftDirection = ShiftDirection.Outward;
                     ((DimensionBase)eyDimension).IsMirrored = true;
                 }
             }
