@@ -312,9 +312,7 @@ namespace EC7.Controls {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void OnL1Changed(double oldValue, double newValue) {
-            // The rectangle is recomputed only when this check answers true. Otherwise L1 changes
-            // leave BaseRect as it was.
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(652)) {
+            {
                 if (L1RectSites.ToRect == null) {
                     L1RectSites.ToRect = CallSite<Func<CallSite, object, Rect>>.Create(Binder.Convert(CSharpBinderFlags.None, typeof(Rect), typeof(SteppedPadTopShapeBase)));
                 }
@@ -396,14 +394,10 @@ namespace EC7.Controls {
         }
 
         /// <summary>
-        /// Same flow as ApplyL1 for B1, except that this early exit happens when the check answers
-        /// false.
+        /// Same flow as ApplyL1 for B1.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ApplyB1(double value) {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(656)) {
-                return;
-            }
             double newValue = ScaleValue(value);
             if (B1ValueSites.ToDouble == null) {
                 B1ValueSites.ToDouble = CallSite<Func<CallSite, object, double>>.Create(Binder.Convert(CSharpBinderFlags.None, typeof(double), typeof(SteppedPadTopShapeBase)));
@@ -499,9 +493,6 @@ namespace EC7.Controls {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void ReinitializeDimensionsOnex1Changed(int newValueSign) {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(664)) {
-                return;
-            }
             // The old dimensions are dropped before new ones are created, so none of the earlier
             // ones survive a rebuild.
             dimensions.Clear();
@@ -546,9 +537,6 @@ namespace EC7.Controls {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Onex1Changed(double oldValue, double newValue) {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(668)) {
-                return;
-            }
             if (Ex1RectSites.ToRect == null) {
                 Ex1RectSites.ToRect = CallSite<Func<CallSite, object, Rect>>.Create(Binder.Convert(CSharpBinderFlags.None, typeof(Rect), typeof(SteppedPadTopShapeBase)));
             }

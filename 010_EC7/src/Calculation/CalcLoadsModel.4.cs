@@ -21,13 +21,6 @@ namespace EC7.Calculation
                 ref Dictionary<int, Func<double, double, double, double, CorrelationSafetyFactors, bool, SafetyCombination>> combinations,
                 ELimiteStateNature dle_full_calc)
             {
-                // When the check with argument 200 returns false, nothing is added and the
-                // dictionary is left as passed in.
-                if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(200))
-                {
-                    return;
-                }
-
                 // Each flag counts only when its bit is set in dle_full_calc, and other bits are
                 // ignored.
                 bool dead = (dle_full_calc & ELimiteStateNature.DeadLoads) == ELimiteStateNature.DeadLoads;

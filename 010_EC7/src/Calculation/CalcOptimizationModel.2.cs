@@ -16,7 +16,6 @@ namespace EC7.Calculation
                 double angle = 0;
                 double a = 0, c = 0;
 
-                if (Obfuscation.Runtime.IsBlocked(80))
                 {
                     // Reverse steps R down by GRAD without checking isFixR, unlike the forward
                     // branch, and does not move the column or recompute De.
@@ -95,7 +94,6 @@ namespace EC7.Calculation
              WorkModel model,
              OptimizationModal optimizationModel)
             {
-                if (Obfuscation.Runtime.IsBlocked(84))
                 {
                     // Snapshot of the current dimensions, taken so a step can be undone or logged.
                     // Only the fields that apply to the connection and foundation type are
@@ -143,7 +141,6 @@ namespace EC7.Calculation
              WorkModel model,
              OptimizationModal optimizationModel)
             {
-                if (Obfuscation.Runtime.IsBlocked(88))
                 {
                     if (optimizationModel == null)
                         return;
@@ -224,7 +221,6 @@ namespace EC7.Calculation
             [MethodImpl(MethodImplOptions.NoInlining)]
             private static void UpdateParametrForGeneratedCalculation(List<OptimizationModal> optimization, WorkModel model)
             {
-                if (Obfuscation.Runtime.IsBlocked(92))
                 {
                     // Posledni analyza je z minuleho cyklu - odpovida kalkulace typu 1 = ct.1
                     // Posledni analyza - v pripade vypoctu typu 2 musim dat pryc

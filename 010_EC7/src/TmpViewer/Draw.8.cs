@@ -6,15 +6,10 @@ namespace EC7.TmpViewer
     public static partial class Draw
     {
         /// <summary>
-        /// Draws the top and bottom dimension lines for a loaded area; nothing is drawn unless
-        /// option 900 is enabled.
+        /// Draws the top and bottom dimension lines for a loaded area.
         /// </summary>
         private static void DrawLoadEKNew(RectStress item, Canvas canvas)
         {
-            if (!App.LangClientTest.IsOptionEnabled(900))
-            {
-                return;
-            }
             // A single circular pad gets one top dimension only, so every path in this branch
             // returns before the top/bottom logic for other shapes.
             if (item.Type == SelectionTypes.CircPadOne)

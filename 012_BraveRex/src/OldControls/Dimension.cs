@@ -65,8 +65,6 @@ namespace BraveRex.OldControls
         /// </summary>
         public Dimension(Point startP, Point endP, Point dimmensionP, string text)
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(248))
-                return;
             PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
             isSensitive = true;
             extBeyondDimLine = 10;
@@ -532,8 +530,6 @@ namespace BraveRex.OldControls
         /// </summary>
         private void AdjustTextLocation()
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(268))
-                return;
             double width = 0;
             double height = 0;
             DrawCanvasUtils.GetTextBlockSize(textBlock, ref width, ref height);
@@ -822,8 +818,6 @@ namespace BraveRex.OldControls
         /// </summary>
         private void DrawVerticalRight(Canvas canvas)
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(284))
-                return;
             var endDim = new Point(dimensionPoint.X, endPoint.Y);
             var startExtFrom = new Point(startPoint.X + offsetFromOrigin, startPoint.Y);
             var startExtTo = new Point(dimensionPoint.X + extBeyondDimLine, startPoint.Y);

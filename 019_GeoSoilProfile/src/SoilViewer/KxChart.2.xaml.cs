@@ -18,9 +18,6 @@ namespace GeoSoilProfile.SoilViewer
         // Places the two vertical axis lines between the first and last depth
         private void PositionAxisLines()
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(52))
-                return;
-
             HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
             HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
             // The Y mapping used throughout is y = -depth * scale + offset, so depth -2 with scale
@@ -48,9 +45,6 @@ namespace GeoSoilProfile.SoilViewer
         // Creates two points for every table depth, one for each axis line
         private void CreateGridPoints()
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(56))
-                return;
-
             // Two ellipses are added per depth in a fixed order: the first-axis point, then the
             // second-axis point. Positioning relies on this alternating order.
             for (int i = 0; i < FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA.Count; i++)
@@ -73,9 +67,6 @@ namespace GeoSoilProfile.SoilViewer
 
         private void PositionGridPoints()
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(60))
-                return;
-
             int ptIndex = 0;
             for (int i = 0; i < FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA.Count; i++)
             {
@@ -101,9 +92,6 @@ namespace GeoSoilProfile.SoilViewer
         // Creates the k, z profile segments
         private void DrawCrvLines()
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(64))
-                return;
-
             int lineIndex = 0;
             // Entries are used in pairs, with i and i + 1 forming one segment. With 5 entries,
             // this draws 2 segments and leaves the last entry unused.
@@ -149,9 +137,6 @@ namespace GeoSoilProfile.SoilViewer
         // Horizontal scale lines from the axis to the k value of each depth
         private void DrawScaleLines()
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(72))
-                return;
-
             for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i++)
             {
                 // Each scale line sits at the lower depth of its interval, shifted down by 0.25.
@@ -173,9 +158,6 @@ namespace GeoSoilProfile.SoilViewer
 
         private void ChangeScaleLines()
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(76))
-                return;
-
             for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i++)
             {
                 // This must use the same formula as DrawScaleLines, so that redrawn lines keep

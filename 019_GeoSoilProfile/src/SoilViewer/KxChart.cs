@@ -110,13 +110,6 @@ namespace GeoSoilProfile.SoilViewer
             LightweightParameterTextBlock secondLabel;
             LightweightParameterTextBlock thirdLabel;
 
-            // When this check fails, no legend shapes or labels are built, and dashArray stays
-            // unset for the axis lines.
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(44))
-            {
-                return;
-            }
-
             // Dash pattern of 3 on, 2 off, 1 on, 2 off gives a dash-dot stroke. SetupAxisLines
             // reuses this one collection for both axis lines.
             dashArray = new DoubleCollection();

@@ -944,7 +944,6 @@ namespace EC2.Data
         /// </summary>
         public void OnMaterialChanged(object sender, BraveRex.Data.SelectionChangedEventArgs<BraveRex.Data.Material> e)
         {
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(424))
             {
                 if ((object)e == null && (double)this.m_Cnom > 0d)
                 {
