@@ -908,8 +908,9 @@ namespace EC7.ImportFromARSA
                     RobotReactionData load = RobotAPP.Project.Structure.Results.Nodes.Reactions.ValueEx(node.Number, currentCase, k);
 
                     // Serviceability is recognised only by the case name containing one of these
-                    // resource strings. Every other case is treated as ULS.
-                    bool isServiceability = Case.Name.Contains(Properties.Resources.ST1) || Case.Name.Contains(Properties.Resources.QST2) || Case.Name.Contains(Properties.Resources.QST1);
+                    // resource strings; an empty one matches nothing. Every other case is treated
+                    // as ULS.
+                    bool isServiceability = new[] { Properties.Resources.ST1, Properties.Resources.QST2, Properties.Resources.QST1 }.Any(pattern => !string.IsNullOrEmpty(pattern) && Case.Name.Contains(pattern));
 
                     var load1 = isServiceability ? new Models.Load(currentCase.ToString() + "-" + Case.Name, Properties.Resources.SLS, countCaseLoad, 0, false) : new Models.Load(currentCase.ToString() + "-" + Case.Name, Properties.Resources.ULS, countCaseLoad, 0, false);
 

@@ -111,12 +111,14 @@ namespace EC7.ViewModels
 
         /// <summary>
         /// Builds a new load from the entered values, so a load already in a list never changes
-        /// with later entries, and refreshes the add button.
+        /// with later entries, and refreshes the add button. A load the page adds is in use, as an
+        /// imported one is.
         /// </summary>
         private void UpdatePair()
         {
             LoadData entry = BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML;
             Load load = new Load();
+            load.IsUse = true;
             load.CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads(), new ColumnLoads() };
             load.TypeCollectionColumnLoads = _workModel.FoundationModel.eColumnType == EColumnType.Two;
             load.Name = entry.Name;
