@@ -348,6 +348,7 @@ namespace EC7
       mainWindow.CommandBindings.Add(new System.Windows.Input.CommandBinding(mainWindow.ExitMenuCommand, ExitMenuExecute));
       mainWindow.CommandBindings.Add(new System.Windows.Input.CommandBinding(mainWindow.LicenseMenuCommand, LicenseMenuExecute));
       mainWindow.CommandBindings.Add(new System.Windows.Input.CommandBinding(mainWindow.UpdatesMenuCommand, UpdatesMenuExecute));
+      mainWindow.CommandBindings.Add(new System.Windows.Input.CommandBinding(mainWindow.HelpMenuCommand, HelpMenuExecute));
     }
 
 
@@ -720,6 +721,8 @@ namespace EC7
         mainProject.Data.Element.SetDefaultName();
         mainProject.IsModified = false;
       }
+      MainViewModel.PrepareDatabase(mainProject.Data.General.GeneralModel.DesignSettingsDialogModel);
+      m_mainViewModel.ViewSelected(SelectionView.Selection);
 
       mainWindow.DataContext = m_mainViewModel;
       templatePage.DataContext = m_mainViewModel;

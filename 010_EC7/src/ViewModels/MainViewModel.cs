@@ -47,8 +47,7 @@ namespace EC7.ViewModels
         #region Constructor
 
         /// <summary>
-        /// The constructor opens on the selection page and then restricts the design approaches to
-        /// two.
+        /// The constructor opens on the selection page; the project it is given is read afterwards.
         /// </summary>
         public MainViewModel(BraveRex.Serialize.ProjectSerializer<ProjectData, GeneralData, ElementData, IssueData> project)
         {
@@ -63,16 +62,14 @@ namespace EC7.ViewModels
             SideControlViewModel = new SideControlViewModel(ViewSelected);
 
             CurrentView = new SelectViewModel(SelectViewModel_DesignApproachChanged, model.ElementModel.FoundationModel);
-
-            PrepareDatabase();
         }
         /// <summary>
         /// Trims the approach list to its last two entries by removing from the front. The current
-        /// index is then kept within 0..1 so it stays valid for the shortened list.
+        /// index is then kept within 0..1 so it stays valid for the shortened list. A read project
+        /// has the dialog model's own two before the file's two, so this runs on every project read.
         /// </summary>
-        private void PrepareDatabase()
+        internal static void PrepareDatabase(DesignSettingsDialogModel designSettingsDialogModel)
         {
-            DesignSettingsDialogModel designSettingsDialogModel = model.GeneralModel.DesignSettingsDialogModel;
             designSettingsDialogModel.Annex = BraveRex.Culture.CurrentNationalAnnex;
 
             if (designSettingsDialogModel.ApproachList.Count > 2)
@@ -633,6 +630,7 @@ namespace EC7.ViewModels
         public void New(string projectType)
         {
             project.CreateNew(projectType);
+            PrepareDatabase(model.GeneralModel.DesignSettingsDialogModel);
 
             project.Data.Element.SetDefaultName();
 
@@ -657,6 +655,7 @@ namespace EC7.ViewModels
         {
 
             project.Open();
+            PrepareDatabase(model.GeneralModel.DesignSettingsDialogModel);
 
             ViewSelected(selectionType);
         }
@@ -742,6 +741,7 @@ namespace EC7.ViewModels
             }
 
             // The current page is always rebuilt, even when nothing was loaded.
+            PrepareDatabase(model.GeneralModel.DesignSettingsDialogModel);
             ViewSelected(selectionType);
         }
 

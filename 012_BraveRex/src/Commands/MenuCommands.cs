@@ -9,5 +9,6 @@ namespace BraveRex.Commands
         public static readonly RoutedUICommand About = new RoutedUICommand("About", "About", typeof(MenuCommands));
         public static readonly RoutedUICommand License = new RoutedUICommand("License", "License", typeof(MenuCommands));
         public static readonly RoutedUICommand Updates = new RoutedUICommand("Updates", "Updates", typeof(MenuCommands));
+        public static readonly RoutedUICommand Help = new RoutedUICommand("Help", "Help", typeof(MenuCommands));
     }
 }

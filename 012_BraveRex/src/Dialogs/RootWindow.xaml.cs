@@ -138,6 +138,7 @@ namespace BraveRex.Dialogs
         public ICommand AboutMenuCommand { get { return AboutMenu.Command; } }
         public ICommand LicenseMenuCommand { get { return LicenseMenu.Command; } }
         public ICommand UpdatesMenuCommand { get { return UpdatesMenu.Command; } }
+        public ICommand HelpMenuCommand { get { return HelpMenu.Command; } }
 
         public ICommand CoefficientsSettingsMenuCommand { get { return CoefficientsSettingsMenu.Command; } }
         public ICommand UnitsSettingsMenuCommand { get { return UnitsSettingsMenu.Command; } }
