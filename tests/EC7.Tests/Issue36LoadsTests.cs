@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Packaging;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+using System.Xml.Serialization;
+using BraveRex.Controls.Dialogs.Model;
+using EC7.Calculation;
+using EC7.Data;
+using EC7.Models;
+using EC7.ViewModels;
+using Xunit;
+
+namespace EC7.Tests
+{
+    // Loads reaching the checks (issue 36). The loads page (LoadsViewModel), the Robot importer
+    // (a WPF ValidationRule) and the project serializer hold WPF types and do not load under Mono:
+    // the tests start from what they hand on (a load as the page's UpdatePair builds it, the
+    // template's project part) and run the program's steps from there.
+    public class Issue36LoadsTests
+    {
+        // As the page's UpdatePair builds a load from the entry: two columns, in use.
+        static Load PageLoad(string name, ELimiteStateNature nature, double v)
+        {
+            var load = new Load { IsUse = true, CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads(), new ColumnLoads() } };
+            load.Name = name;
+            load.LimiteState = nature;
+            load.VA = v;
+            return load;
+        }
+
+        static WorkModel NewIssue(out LoadsModel loads)
+        {
+            var issue = new IssueData().IssueModel;
+            loads = issue.LoadsModel;
+            return new WorkModel(new ElementModel(), issue, new GeneralModel { DesignSettingModel = Issue23StartTests.TemplateDesignSettings() });
+        }
+
+        // Design mode: "+" adds the page's load to the user list and asks for the combinations;
+        // the checks (CriticalLoadCombination) work on the combinations in use.
+        [Fact]
+        public void DesignLoadReachesTheCombinationsTheChecksRead()
+        {
+            WorkModel work = NewIssue(out LoadsModel loads);
+            loads.DesignCasesLoads = true;
+            Load load = PageLoad("ULS1", ELimiteStateNature.ULS, 500);
+            loads.DesignLoads.UserLoadsCombination.Add(load);
+            loads.DesignLoads.LoadsCombination = Calc.CalcLoadsModel.CalcCombination(work, loads.DesignCasesLoads);
+            Assert.Equal(new[] { load }, loads.DesignLoads.LoadsCombination.Where(lc => lc.IsUse));
+        }
+
+        // Characteristic loads: a dead and a live load give serviceability combinations besides
+        // the ultimate ones (there were none: every SLS check stopped).
+        [Fact]
+        public void NewIssueWithDeadAndLiveLoadGetsSlsCombinations()
+        {
+            WorkModel work = NewIssue(out LoadsModel loads);
+            loads.NatureLoads.UserLoadsCombination.Add(PageLoad("G1", ELimiteStateNature.DeadLoads, 500));
+            loads.NatureLoads.UserLoadsCombination.Add(PageLoad("Q1", ELimiteStateNature.LifeLoads, 200));
+            var combinations = Calc.CalcLoadsModel.CalcCombination(work, false);
+            Assert.Equal(8, combinations.Count(lc => lc.LimiteState == ELimiteStateNature.ULS));
+            Assert.Equal(2, combinations.Count(lc => lc.LimiteState == ELimiteStateNature.SLS));
+        }
+
+        // A project read from the template (its design-settings part, as the project's serializer
+        // reads it; the rest holds material selectors, WPF): the dialog model's own two approaches
+        // come before the file's two; the main view's step on the read model keeps the file's.
+        [Fact]
+        public void TemplateReadKeepsItsTwoApproaches()
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Projects", "Empty.ECp");
+            DesignSettingsDialogModel dialog;
+            using (Package package = Package.Open(path, FileMode.Open, FileAccess.Read))
+            using (Stream s = package.GetPart(PackUriHelper.CreatePartUri(new Uri("/project.xml", UriKind.Relative))).GetStream())
+            {
+                var document = new XmlDocument();
+                document.Load(s);
+                XmlNode node = document.SelectSingleNode("/ProjectData/General/GeneralModel/DesignSettingsDialogModel");
+                dialog = (DesignSettingsDialogModel)new XmlSerializer(typeof(DesignSettingsDialogModel)).Deserialize(new XmlNodeReader(node));
+            }
+            Assert.Equal(4, dialog.ApproachList.Count);
+            var fromFile = dialog.ApproachList.Skip(2).ToList();
+            typeof(MainViewModel).GetMethod("PrepareDatabase", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { dialog });
+            Assert.Equal(fromFile, dialog.ApproachList);
+        }
+    }
+}
