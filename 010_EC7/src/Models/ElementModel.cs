@@ -16,6 +16,15 @@ namespace EC7.Models
             soilModel = new SoilModel();
             designParamModel = new DesignParamModel();
             reinforcementParamModel = new ReinforcementParamModel();
+            // Its soil holds soil data as a project the program saved does (no layers yet; the soil
+            // page's profile with its one blank row, in no database language yet, so the page reads
+            // it in its own), so the soil page fills from it and saves what is typed.
+            soilModel.CollectionSoilLayer = new System.Collections.ObjectModel.ObservableCollection<SoilLayer>();
+            var profile = new GeoSoilProfile.GeoDataService { DatabaseLanguage = GeoSoilDatabase.LocalizationNameEnum.None };
+            profile.GetCollection().Add(new GeoSoilDatabase.DB.GeoSoilDataModel(null));
+            var stream = new System.IO.MemoryStream();
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, profile);
+            soilModel.GeoData = stream.ToArray();
         }
 
         /// <summary>

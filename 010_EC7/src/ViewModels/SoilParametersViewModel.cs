@@ -90,8 +90,8 @@ namespace EC7.ViewModels
             SoilViewModel.SettlementType = soilModel.eSettlementType;
             SoilViewModel.WaterLevel = soilModel.WaterLevel_z;
 
-            // Returning here leaves isSaveNeeded false, so edits are not saved until a later fill
-            // with GeoData.
+            // A soil model without soil data is not filled, and edits are not saved into it; a new
+            // element's soil model has its soil data (ElementModel).
             if (soilModel.GeoData == null)
             {
                 return;
