@@ -36,13 +36,15 @@ namespace EC7.ViewModels
 
         /// <summary>
         /// The soil profile over the given soil data, its rows (DataTest) the service's layers; any
-        /// change of the view model is reported as DataChanged.
+        /// change of the view model or of a layer (after the soil picks that ChangeSoils makes) is
+        /// reported as DataChanged.
         /// </summary>
         public SoilViewModel(GeoDataService dataService)
         {
             DataModel = dataService;
             SetCollections();
             PropertyChanged += SoilViewModelPropertyChanged;
+            dataService.PropertyChanged += SoilViewModelPropertyChanged;
         }
 
         #endregion
