@@ -1360,7 +1360,7 @@ namespace GeoSoilProfile
       this.ExitPopup(null);
       this.DataTest[this._workingSelectedIndex].G_CalcMet = this.IsCurrentMethodB ? "B" : "A";
 
-      if (this.PopupSelectedIndex == 0)
+      if (this.PopupSelectedIndex == 0 && this.PopupSelectedIndexSoilBase >= 0 && this.PopupSelectedIndexSoilBase < this.DataBaseView.Count)
       {
         this.DataTest[this._workingSelectedIndex].SetPropertyValue(
           "G_Name",
@@ -1651,7 +1651,10 @@ namespace GeoSoilProfile
     /// <param name="obj">param</param>
     private void UserSoilDeleteRow(object obj)
     {
-      this.UserDataBaseView.RemoveAt(this.UserDatabaseSelectedIndex);
+      if (this.UserDatabaseSelectedIndex >= 0 && this.UserDatabaseSelectedIndex < this.UserDataBaseView.Count)
+      {
+        this.UserDataBaseView.RemoveAt(this.UserDatabaseSelectedIndex);
+      }
     }
 
     /// <summary>
@@ -1661,7 +1664,7 @@ namespace GeoSoilProfile
     private void UserSoilCopyRow(object obj)
     {
       GeoSoilEntity currentEntity;
-      if (PopupSelectedIndex == 0)
+      if (PopupSelectedIndex == 0 && this.PopupSelectedIndexSoilBase >= 0 && this.PopupSelectedIndexSoilBase < this.DataBaseView.Count)
       {
         currentEntity = (GeoSoilEntity)this.DataBaseView[this.PopupSelectedIndexSoilBase].Clone();
         currentEntity.G_Type = "Nie dotyczy";
