@@ -50,8 +50,11 @@ namespace EC7.TmpViewer
             // Works on a clone, over soil data of its own, so that changing Z below never alters
             // the caller's soil model or the soil page's layers.
             SoilModel posmodel = smodel.Clone();
+            // The fill sets the soil page's shared save flag; it is left as it was found.
+            bool isSaveNeeded = SoilParametersViewModel.isSaveNeeded;
             SoilParametersViewModel spvm = new SoilParametersViewModel(posmodel, new SoilViewModel(new GeoSoilProfile.GeoDataService()));
             spvm.UpdateModel();
+            SoilParametersViewModel.isSaveNeeded = isSaveNeeded;
 
             var ss = spvm.SoilViewModel.DataTest;
 
