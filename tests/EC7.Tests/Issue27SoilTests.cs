@@ -1,4 +1,7 @@
+using System;
+using System.Globalization;
 using System.Linq;
+using BIMCommonUtils.Converters.Units;
 using EC7.Models;
 using EC7.ViewModels;
 using GeoSoilDatabase.DB;
@@ -16,36 +19,38 @@ namespace EC7.Tests
             public NeedsWpfFact() { if (System.Type.GetType("Mono.Runtime") != null) Skip = "SoilViewModel's base holds PresentationFramework fields, absent under Mono"; }
         }
 
-        // Two user soils picked into the page's rows and given their thickness reach the soil model
-        // as two layers; the blank row the page keeps for the next layer is dropped.
+        // A new project's soil page, as the program makes it (the new element's soil model, the page
+        // filled from it): two user soils picked into its rows, sand 2 m, phi 32 deg, gamma_d 18 kN/m3
+        // and clay 3 m, cu 50 kPa typed in the units its columns show, reach the soil model as two
+        // layers in SI, each layer edit on its own; the blank row kept for the next layer is dropped.
         [NeedsWpfFact]
         public void TypedLayersReachTheSoilModel()
         {
             var soil = new SoilViewModel(new GeoDataService());
-            var model = new SoilModel();
+            var model = new ElementModel().SoilModel;
             new SoilParametersViewModel(model, soil);
-            soil.UserDataBaseView.Add(new GeoSoilEntity { G_Name = "Clay", G_C = 20, G_GammaD = 19, G_FiU = 0.3, G_IsCohesive = true });
-            soil.UserDataBaseView.Add(new GeoSoilEntity { G_Name = "Sand", G_C = 0, G_GammaD = 18, G_FiU = 0.5 });
+            soil.UserDataBaseView.Add(new GeoSoilEntity { G_Name = "Sand" });
+            soil.UserDataBaseView.Add(new GeoSoilEntity { G_Name = "Clay", G_IsCohesive = true });
+            // The value columns' converter and their ConverterParameters (SoilParametersView.xaml).
+            Func<string, string, double> typed = (text, unit) => (double)new UnitsConverter().ConvertBack(text, typeof(double), unit, CultureInfo.InvariantCulture);
 
-            soil.DataTest[0].G_Name = "Clay";
+            soil.DataTest[0].G_Name = "Sand";
             soil.SelectedIndex = 1;
-            soil.DataTest[1].G_Name = "Sand";
+            soil.DataTest[1].G_Name = "Clay";
             soil.DataTest[0].H = 2;
             soil.DataTest[1].H = 3;
-            Assert.Equal(3, soil.DataTest.Count);
-
-            SoilParametersViewModel.isSaveNeeded = true;
-            soil.Sallow = 0.02;
-            SoilParametersViewModel.isSaveNeeded = false;
+            soil.DataTest[0].G_FiU = typed("32", "Angle");
+            soil.DataTest[0].G_GammaD = typed("18", "UNITWEIGHTUNIT");
+            soil.DataTest[1].G_Cu = typed("50", "Stress");
 
             var layers = model.CollectionSoilLayer;
-            Assert.Equal(new[] { "Clay", "Sand" }, layers.Select(l => l.Name));
+            Assert.Equal(new[] { "Sand", "Clay" }, layers.Select(l => l.Name));
             Assert.Equal(new[] { 2.0, 3.0 }, layers.Select(l => l.H));
             Assert.Equal(new[] { -2.0, -5.0 }, layers.Select(l => l.Z));
-            Assert.Equal(20, layers[0].c);
-            Assert.Equal(18, layers[1].Y_d);
-            Assert.Equal(0.5, layers[1].fi);
-            Assert.True(layers[0].IsCohesion);
+            Assert.Equal(32 * Math.PI / 180, layers[0].fi, 9);
+            Assert.Equal(18000, layers[0].Y_d, 9);
+            Assert.Equal(50000, layers[1].cu, 9);
+            Assert.True(layers[1].IsCohesion);
         }
     }
 }

@@ -1,5 +1,7 @@
+using System.IO;
 using System.Linq;
 using EC7.ViewModels;
+using GeoSoilDatabase.DB;
 using GeoSoilProfile;
 using Xunit;
 
@@ -7,27 +9,28 @@ namespace EC7.Tests
 {
     public class Issue28UserSoilTests
     {
-        // A soil added to the user's database and saved is read back from the user's soil file by
-        // the next soil page; picked for a layer as the name column does, it gives the layer its
-        // parameters. The soil is removed again at the end.
+        // A soil added to the user's database and saved to a file (as the user window's Export does,
+        // here in a temporary folder) is read back by the next soil page (as Import does); picked
+        // for a layer as the name column does, it gives the layer its parameters.
         [Issue27SoilTests.NeedsWpfFact]
         public void UserSoilIsSavedReadBackAndPicked()
         {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string path = Path.Combine(Directory.CreateDirectory(folder).FullName, "UserSoilDatabase.bin");
             var first = new SoilViewModel(new GeoDataService());
             first.AddRowToUserDatabase(null);
             var added = first.UserDataBaseView.Last();
             added.G_C = 12;
-            first.SaveUserDatabase(null);
+            UserSoilDB.SaveUserSoilCollection(path, first.UserDataBaseView);
 
             var soil = new SoilViewModel(new GeoDataService());
+            soil.UserDataBaseView = UserSoilDB.LoadUserSoilCollection(path);
             var read = soil.UserDataBaseView.Last();
             Assert.Equal(added.G_Name, read.G_Name);
             soil.DataTest[0].SetPropertyValue("G_Name", read.G_Name);
             Assert.Equal(read.G_Name, soil.DataTest[0].G_Name);
             Assert.Equal(12, soil.DataTest[0].G_C);
-
-            soil.UserDataBaseView.Remove(read);
-            soil.SaveUserDatabase(null);
+            Directory.Delete(folder, true);
         }
     }
 }
