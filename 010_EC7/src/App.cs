@@ -655,6 +655,9 @@ namespace EC7
       var window = new RootWindow();
       window.NewDataContexLogic = true;
       mainWindow = window;
+      // The licence check and its wizard ran with explicit shutdown (App.xaml), so that closing a
+      // wizard page did not end the program; from here it ends when its last window closes.
+      ShutdownMode = ShutdownMode.OnLastWindowClose;
 
       mainWindow.SetStyleForMainWindow(Resources["BraveRexMainWindowStyle"] as Style);
       mainWindow.SideMenu.PageChanged += new EventHandler<BraveRex.SideMenu.AttachedPageEventArgs>(OnSideMenu_PageChanged);
