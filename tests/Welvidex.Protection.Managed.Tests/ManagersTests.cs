@@ -63,13 +63,12 @@ public class ManagersTests
     }
 
     [Fact]
-    public void FloatingServerIsSavedOnlyWithoutTestCheckout()
+    public void FloatingServerIsSavedAndARefusedTestCheckoutReported()
     {
         var manager = new FlexLicenseUtilityManagerCs();
         Assert.False(manager.RegisterFloatingServer("127.0.0.1", "27000", false, true, out string error));
         Assert.Equal("No licence could be checked out.", error);
-        Assert.Empty(manager.GetFloatingServers());
-        Assert.True(manager.RegisterFloatingServer("127.0.0.1", "27000", false, false, out _));
+        Assert.Single(manager.GetFloatingServers());
         Assert.True(manager.RegisterFloatingServer("127.0.0.1", "27000", false, false, out _));
         Assert.Equal("27000", ((FlexeraFloatingServerDataCs)manager.GetFloatingServers().Single()).Port);
         Assert.True(manager.UnregisterFloatingServer("127.0.0.1", "27000"));

@@ -94,6 +94,11 @@ namespace Welvidex.Protection.Managed
         public override bool RegisterFloatingServer(string serverName, string port, bool overwrite, bool testCheckout, out string error)
         {
             error = string.Empty;
+            if (overwrite)
+                floatingServers.Clear();
+            if (!floatingServers.Any(s => s.Server == serverName && GetPort(s) == (port ?? string.Empty)))
+                floatingServers.Add(CreateServerData(serverName, port));
+            // The server is saved either way; a refused test checkout is reported after.
             if (testCheckout)
             {
                 int code = LicensingClient.CheckOut(Vendor, string.Empty, 0, serverName + (string.IsNullOrEmpty(port) ? string.Empty : ":" + port));
@@ -103,10 +108,6 @@ namespace Welvidex.Protection.Managed
                     return false;
                 }
             }
-            if (overwrite)
-                floatingServers.Clear();
-            if (!floatingServers.Any(s => s.Server == serverName && GetPort(s) == (port ?? string.Empty)))
-                floatingServers.Add(CreateServerData(serverName, port));
             return true;
         }
 
