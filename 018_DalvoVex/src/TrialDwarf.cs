@@ -25,6 +25,9 @@ namespace DalvoVex
         private static HttpClient _httpClient;
         private static string _baseUrl;
 
+        /// <summary>Requests can be made once Initialize has given the trial service's address.</summary>
+        public static bool IsInitialized => _baseUrl != null;
+
         public static void Initialize(string baseUrl, string token)
         {
             _httpClient = new HttpClient() ?? throw new ArgumentNullException(nameof(_httpClient));

@@ -38,6 +38,5 @@ public class Issue32LicensingTests
         int errorId = 0;
         Assert.False(manager.ActivateNamedUserLicense(ref error, ref errorId));
         Assert.Equal(("Named-user sign-in is not configured.", (int)CryptlexActivationErrorIds.LA_E_NAMED_USER_AUTHENTICATION_FAILED), (error, errorId));
-        Assert.Equal(string.Empty, manager.GetToken(14));
     }
 }

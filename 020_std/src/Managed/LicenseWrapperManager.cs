@@ -1,6 +1,12 @@
+using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.Globalization;
 using System.Linq;
+using DalvoVex;
 using DalvoVex.NamedUser;
+using DalvoVex.Trial.Models;
 using LicensingSdk;
 using resourcesGui.Network;
 using resourcesGui.WelvidexLicenseWizard;
@@ -21,7 +27,21 @@ namespace Welvidex.Protection.Managed
         private readonly FlexLicenseUtilityManagerCs flexManager = new FlexLicenseUtilityManagerCs();
         private readonly CryptlexLicenseUtilityManagerCs cryptlexManager = new CryptlexLicenseUtilityManagerCs();
 
-        public LicenseWrapperManagerCs(string productName) => this.productName = productName;
+        public LicenseWrapperManagerCs(string productName) : this(productName, ConfigurationManager.AppSettings) { }
+
+        /// <summary>
+        /// Starts the named-user sign-in as the licence utility does, with this wrapper's Cryptlex
+        /// manager holding the tokens, and the trial client, from the program's settings where it
+        /// has them.
+        /// </summary>
+        internal LicenseWrapperManagerCs(string productName, NameValueCollection settings)
+        {
+            this.productName = productName;
+            if (settings["NamedUser.ClientId"] != null)
+                NamedUserSettings.Apply(settings, cryptlexManager);
+            if (settings["Trial.BaseUrl"] != null)
+                TrialDwarf.Initialize(settings["Trial.BaseUrl"], string.Empty);
+        }
 
         /// <summary>
         /// Shows the wizard for the product until it closes. What the wizard reports grants
@@ -84,6 +104,7 @@ namespace Welvidex.Protection.Managed
             DalvoVex.NamedUser.LicenseData license = NamedAccountSorcerer.TheOneAndOnly.GetLicenses()?.FirstOrDefault();
             if (license == null)
             {
+                errorMessage = "The signed-in account has no named-user licence.";
                 errorId = (int)CryptlexActivationErrorIds.NO_NAMED_USER_LICENSES;
                 return false;
             }
@@ -118,8 +139,11 @@ namespace Welvidex.Protection.Managed
 
         public string Translate(int stringId, string fallback) => cryptlexManager.GetPrompt(stringId, fallback);
 
-        /// <summary>Token 14 is the days left of the product's licence; no licence gives no token.</summary>
-        public string GetToken(int tokenId) => tokenId == RemainingDaysToken ? GetLicense()?.GetDaysLeft().ToString() ?? string.Empty : string.Empty;
+        /// <summary>
+        /// Token 14 is the days left of the product's licence; without a licence no days count down,
+        /// so it gives what a lifetime licence gives.
+        /// </summary>
+        public string GetToken(int tokenId) => tokenId == RemainingDaysToken ? (GetLicense()?.GetDaysLeft() ?? CryptlexLicenseUtilityManagerCs.GetLifetimeDaysLeft()).ToString() : string.Empty;
 
         public void LaunchServerAssignments()
         {
@@ -127,7 +151,8 @@ namespace Welvidex.Protection.Managed
 
         public bool IsLMLicenseConfigured() => false;
 
-        public bool IsTrialAllowed() => false;
+        /// <summary>A trial is requested through 018's trial client, once it has its service's address.</summary>
+        public bool IsTrialAllowed() => TrialDwarf.IsInitialized;
 
         public bool IsASRTrialAllowed() => false;
 
@@ -147,9 +172,41 @@ namespace Welvidex.Protection.Managed
         /// <summary>The SDK reports no server state.</summary>
         public CryptlexServerStateCs GetCryptlexServerState(bool update) => CryptlexServerStateCs.Unknown;
 
-        public bool GetCountries(ref List<CountryDataCs> countries) => false;
+        /// <summary>The system's list of countries (its regions with an ISO code), by English name.</summary>
+        public bool GetCountries(ref List<CountryDataCs> countries)
+        {
+            countries = CultureInfo.GetCultures(CultureTypes.SpecificCultures).Select(culture => new RegionInfo(culture.Name))
+                .Where(region => region.TwoLetterISORegionName.Length == 2).GroupBy(region => region.TwoLetterISORegionName)
+                .Select(regions => regions.First()).OrderBy(region => region.EnglishName)
+                .Select(region => new CountryDataCs { Name = region.EnglishName, Abbreviation = region.TwoLetterISORegionName }).ToList();
+            return countries.Count > 0;
+        }
 
-        public bool SendTrialCode(UserInfoCs userInfo, bool isResend = false) => false;
+        /// <summary>Asks the trial service, through 018's trial client, to e-mail a code to the user of the form.</summary>
+        public bool SendTrialCode(UserInfoCs userInfo, bool isResend = false)
+        {
+            var request = new TrialRequestModel
+            {
+                UserInfo = new UserInfo
+                {
+                    Country = userInfo.Country, Company = userInfo.Company, Name = userInfo.Name, Surname = userInfo.Surname, Address = userInfo.Address,
+                    City = userInfo.City, Region = userInfo.Region, Zip = userInfo.Zip, Email = userInfo.EMail, Phone = userInfo.Phone, Fax = userInfo.Fax,
+                    Seller = userInfo.Seller, Activity = userInfo.Activity, License = userInfo.License, InfoEmail = userInfo.InfoEmail,
+                    CountryAbbreviation = userInfo.CountryAbbreviation, AdditionalInfo = userInfo.AdditionalInfo, IsStudent = userInfo.IsStudent.ToString(), IsTrial = userInfo.IsTrial,
+                },
+                Application = new ApplicationModel { ApplicationName = productName },
+                ExtraParameters = new RequestExtraParameters { IsResend = isResend },
+            };
+            try
+            {
+                return TrialDwarf.TheOneAndOnly.SendCode(request).Result;
+            }
+            catch (AggregateException)
+            {
+                // No trial service answered: nothing was sent.
+                return false;
+            }
+        }
 
         public bool IsUnreachableEmail(string email) => false;
 

@@ -1,12 +1,11 @@
 using System.Collections.Specialized;
 using DalvoVex.NamedUser;
-using Welvidex.Protection.Managed;
 
-namespace LicenseUtility.GUI
+namespace Welvidex.Protection.Managed
 {
     /// <summary>
-    /// Points the named-user sign-in at the hosts of the utility's settings and starts it, with the
-    /// Cryptlex manager holding the tokens.
+    /// Points the named-user sign-in at the hosts of a program's settings (the licence utility's,
+    /// EC7's) and starts it, with the Cryptlex manager holding the tokens.
     /// </summary>
     public static class NamedUserSettings
     {
