@@ -57,7 +57,7 @@ namespace EC7.Calculation
                         zi = Math.Abs(couche.Epaisseur);
                     else
                         zi = Math.Abs(couche.CoteFin) - Math.Abs(Data.SoilModel.Wb)
-                            - (dsettlement.StressesSettlementMax.Count != 0 ? dsettlement.StressesSettlementMax.Sum(m => m.Dsettlement) : 0);
+                            - (dsettlement.StressesSettlementMax.Count != 0 ? dsettlement.StressesSettlementMax.Sum(m => m.Hi) : 0);
 
                     while (continuer)
                     {
@@ -68,12 +68,12 @@ namespace EC7.Calculation
                         else if (zi <= 0.5 * Bref) z = zi;
                         else z = 0.5 * Bref;
 
-                        // The slice midpoint depth is Wb plus the summed Dsettlement of the slices
+                        // The slice midpoint depth is Wb plus the summed thickness Hi of the slices
                         // so far, plus half the current slice. The relative depth Sz below is this
                         // midpoint measured from Wb and divided by B, or by R for circular
                         // footings.
                         double CoteFonratailEquivalente = Math.Abs(Data.SoilModel.Wb) +
-                            dsettlement.StressesSettlementMax.Sum(m => m.Dsettlement) + z / 2.0;
+                            dsettlement.StressesSettlementMax.Sum(m => m.Hi) + z / 2.0;
 
                         double s;
                         if (Data.GeometryModel.eConnectionType != Models.EConnectionType.Circular)
@@ -114,8 +114,8 @@ namespace EC7.Calculation
                         // The depth cap is three times the footing width. For a circular pad this
                         // is three times the diameter 2R, so R = 1 gives 6.
                         double limite = 3 * ((Data.GeometryModel.SelectionType == EC7.ViewModels.SelectionTypes.CircPadOne ? (2 * Calc.CalcDesignParamModel.R(Data, LCs.Load_eccentricity.eLoadNormal)) : Calc.CalcDesignParamModel.B(Data, LCs.Load_eccentricity.eLoadNormal)));
-                        if (dsettlement.StressesSettlementMax.Sum(m => m.Dsettlement) > limite) break;
-                        if (dsettlement.StressesSettlementMin.Sum(m => m.Dsettlement) > limite) break;
+                        if (dsettlement.StressesSettlementMax.Sum(m => m.Hi) > limite) break;
+                        if (dsettlement.StressesSettlementMin.Sum(m => m.Hi) > limite) break;
 
                         zi -= z;
                         if (zi <= 0) continuer = false;
