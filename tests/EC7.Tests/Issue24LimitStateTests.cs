@@ -83,18 +83,19 @@ namespace EC7.Tests
         }
 
         // The governing combination of each check: the second has the larger eccentricity,
-        // passive resistance and uplift ratio, so sliding, overturning and uplift all name it.
+        // use of the sliding resistance (Hd / Rres) and uplift ratio, so sliding, overturning and
+        // uplift all name it.
         [Fact]
         public void GoverningCombinationIsChosenOverTheFirst()
         {
-            UltimateLimitStateCriticalLC Result(string name, double e, double rpyd, double stability) => new UltimateLimitStateCriticalLC
+            UltimateLimitStateCriticalLC Result(string name, double e, double sliding, double stability) => new UltimateLimitStateCriticalLC
             {
                 CurrentLC = Lc(name, 1000, 0, 0), Load_eccentricity = new RectangularLoadEccentricity { eTx = e },
-                Slidingcheck = new List<SlidingCheck> { new SlidingCheck { Rpyd = rpyd } }, Failurebyuplift = new FailureByUplift { Stability = stability }
+                Slidingcheck = new List<SlidingCheck> { new SlidingCheck { HdProportion = sliding } }, Failurebyuplift = new FailureByUplift { Stability = stability }
             };
             var pad = Pad(Lc("1", 1000, 0, 0));
             var critical = (IList<UltimateLimitStateCriticalLC>)Step("GetCriticalLCForEachULSCheckType", pad,
-                new List<UltimateLimitStateCriticalLC> { Result("1", 0.05, 10, 0.1), Result("2", 0.3, 50, 0.5) },
+                new List<UltimateLimitStateCriticalLC> { Result("1", 0.05, 0.1, 0.1), Result("2", 0.3, 0.5, 0.5) },
                 ECriticalLoadCombinations.ULSCriticalLoadCombinations, EConnectionType.Rectangular, new List<SoilQult>());
             foreach (var check in new[] { ECriticalLoadCombinations.ULSCriticalLCforSlidingcheck, ECriticalLoadCombinations.ULSCriticalLCforOverturningcheck, ECriticalLoadCombinations.ULSCriticalLCforUpliftcheck })
                 Assert.Equal("2", critical.Single(c => c.CriticalLoadCombinations == check).LCNameX);

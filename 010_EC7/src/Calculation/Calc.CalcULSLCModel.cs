@@ -37,16 +37,15 @@ namespace EC7.Calculation
                 UltimateLimitStateCriticalLC max_ULSC = null;
                 if (!isPile)
                 {
-                    // The X name comes from the largest Rpyd + |Ryres|. The Y source is ranked
-                    // separately below, so X and Y may name different combinations. The clone
-                    // keeps the X combination's other values.
-                    max_ULSC = coULSLC.OrderByDescending(x => x.Rpyd + Math.Abs(x.Ryres)).FirstOrDefault();
+                    // The X name comes from the largest use of the sliding resistance, Hd / Rres,
+                    // that the sliding check computes per combination. The clone keeps the X
+                    // combination's other values.
+                    max_ULSC = coULSLC.OrderByDescending(x => x.GetMaxSlidingCheckHd).FirstOrDefault();
                     prop = max_ULSC.Clone();
                     prop.LCNameX = max_ULSC.CurrentLC.Name;
-                    // This key is Rpyd + |Rpyd|. It equals 2·Rpyd for positive values and 0 for
-                    // negative ones, so any combination with non-positive Rpyd ranks equally. Ties
-                    // keep input order because OrderByDescending is stable.
-                    max_ULSC = coULSLC.OrderByDescending(x => x.Rpyd + Math.Abs(x.Rpyd)).FirstOrDefault();
+                    // The Y name is ranked by the same use, so both name the governing combination.
+                    // Ties keep input order because OrderByDescending is stable.
+                    max_ULSC = coULSLC.OrderByDescending(x => x.GetMaxSlidingCheckHd).FirstOrDefault();
                     prop.LCNameY = max_ULSC.CurrentLC.Name;
 
                     // The Hyd values are copied from the Y combination onto the clone taken from
@@ -58,9 +57,9 @@ namespace EC7.Calculation
                 }
                 else
                 {
-                    // For pile foundations a single combination with the largest Rya supplies both
-                    // names.
-                    max_ULSC = coULSLC.OrderByDescending(x => x.Rya).FirstOrDefault();
+                    // For pile foundations a single combination with the largest use Hd / Rres
+                    // supplies both names.
+                    max_ULSC = coULSLC.OrderByDescending(x => x.GetMaxSlidingCheckHd).FirstOrDefault();
                     prop = max_ULSC.Clone();
                     prop.LCNameX = max_ULSC.CurrentLC.Name;
                     prop.LCNameY = max_ULSC.CurrentLC.Name;
@@ -234,7 +233,7 @@ namespace EC7.Calculation
                     LoadEccentricity.A = Calc.CalcDesignParamModel.B(model, false) * Calc.CalcDesignParamModel.L(model, false);
                     // The columns' offsets, My and Hy, as the layered substrata take them (Calc.5), at the lever hC + hS.
                     ColumnLoads first = SelectedLoadCombination.CollectionColumnLoads[0], second = SelectedLoadCombination.CollectionColumnLoads.Count > 1 ? SelectedLoadCombination.CollectionColumnLoads[1] : new ColumnLoads();
-                    LoadEccentricity.eTx = LoadEccentricity.V != 0 ? ComputeEccentricity(first.Fz, Math.Abs(geometryModel.ex), second.Fz, geometryModel.ex2, first.Mx, second.Mx, first.Hx, second.Hx, hC + hS, LoadEccentricity.V) : 0;
+                    LoadEccentricity.eTx = LoadEccentricity.V != 0 ? ComputeEccentricity(first.Fz, geometryModel.ex, second.Fz, geometryModel.ex2, first.Mx, second.Mx, first.Hx, second.Hx, hC + hS, LoadEccentricity.V) : 0;
                     LoadEccentricity.eTy = LoadEccentricity.V != 0 ? ComputeSharedEccentricity(first.Fz, geometryModel.ey, second.Fz, first.My, second.My, first.Hy, second.Hy, hC + hS, LoadEccentricity.V) : 0;
                 }
 

@@ -92,9 +92,13 @@ namespace EC7.Calculation
                     sets.actionsGEO,
                     CalcDesignParamModel.L(wm, e.EccentricityType));
 
-                // check.Rya is read here but is not assigned anywhere in this method. A zero Rya
-                // falls back to 1 so the division is defined.
-                check.HdProportion = check.Hyd / (check.Rya!=0 ? check.Rya : 1d);
+                // The sliding condition, EN 1997-1 6.5.3 (6.2) Hd <= Rd: the resultant Hd of the
+                // design horizontal loads (the columns' Hx and HD above) against the design sliding
+                // resistance RD above, kept as Rres. A zero Rres falls back to 1.
+                check.Hd = Math.Sqrt(Math.Pow(l.HxD, 2) + Math.Pow(check.Hyd, 2));
+                check.Rres = check.Rds;
+                check.HdProportion = check.Hd / (check.Rres != 0 ? check.Rres : 1d);
+                check.HdCondition = !(check.HdProportion > 1);
 
                 check.MxOd = CalcLoadsModel.CalcMxOd(CalcDesignParamModel.B(wm, e.EccentricityType),
                     CalcDesignParamModel.L(wm, e.EccentricityType),
@@ -179,13 +183,14 @@ namespace EC7.Calculation
                     Math.Max(set.factors.YRv, set.factors.YRh),
                     CalcDesignParamModel.R(wm, eccentricity.EccentricityType));
 
-                // Overturning Moment Due to Horizontal Force At Pile Cap
+                // Overturning Moment Due to Horizontal Force At Pile Cap: the lever is the radius
+                // of a circular pad, else the height hC + hS the eccentricity takes
                 result.MyO = CalcLoadsModel.CalcMyOd(
                     load.HxD,
                     eccentricity.IsBaseReaction ? 0 : load.HyD,
                     load.MxA,
                     eccentricity.IsBaseReaction ? 0 : load.HyA,
-                    CalcDesignParamModel.R(wm, eccentricity.EccentricityType));
+                    wm.FoundationModel.ConnectionType == EConnectionType.Circular ? CalcDesignParamModel.R(wm, eccentricity.EccentricityType) : wm.FoundationModel.HC + wm.FoundationModel.HS);
 
                 // Overturning Moment Due to Axial Force
                 result.Mxay = CalcLoadsModel.CalcMxay(

@@ -44,7 +44,7 @@ namespace EC7.Reports
             Calc.warnings = warnings;
 
             bearingCapacity = Verdict(uls, lc => lc.Layeredsubstrata == null || lc.Layeredsubstrata.qultCondition);
-            sliding = Verdict(uls, lc => (lc.Slidingcheck ?? new List<SlidingCheck>()).All(c => c.HyCondition));
+            sliding = Verdict(uls, lc => (lc.Slidingcheck ?? new List<SlidingCheck>()).All(c => c.HdCondition));
             overturning = Verdict(uls, lc => lc.Overturningcheck == null
                 || (model.FoundationModel.ColumnType == EColumnType.One ? lc.Overturningcheck.MxOCondition : lc.Overturningcheck.MOTCondition));
             uplift = Verdict(uls, lc => lc.Failurebyuplift == null || lc.Failurebyuplift.VdstdCondition);
