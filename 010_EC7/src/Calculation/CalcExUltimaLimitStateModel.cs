@@ -49,11 +49,11 @@ namespace EC7.Calculation
                         stressdist.qmax = CombineFourSecond(stressdist.q1, stressdist.q2, stressdist.q3, stressdist.q4);
                         break;
                     case EConnectionType.Strip:
-                        stressdist.q1 = StressPlus(N, loadeccentricity.A, loadeccentricity.eTy, Bu);
+                        stressdist.q1 = StressPlus(N, loadeccentricity.A, loadeccentricity.eTx, Bu);
                         // A strip carries no variation along its length, so q2 mirrors q1 and q4
                         // mirrors q3.
                         stressdist.q2 = stressdist.q1;
-                        stressdist.q3 = StressMinus(N, loadeccentricity.A, loadeccentricity.eTy, Bu);
+                        stressdist.q3 = StressMinus(N, loadeccentricity.A, loadeccentricity.eTx, Bu);
                         stressdist.q4 = stressdist.q3;
                         stressdist.qmin = Minimum(stressdist.q1, stressdist.q3);
                         stressdist.qmax = Maximum(stressdist.q1, stressdist.q3);
@@ -190,10 +190,10 @@ namespace EC7.Calculation
                         {
                             stressdist.q1 = 0;
                             // Triangular pressure when the base lifts off along one edge. The peak
-                            // is 2N / (3(B/2 - eTy)). For example, N = 300, B = 2 and eTy = 0.5
-                            // give 1.5 x 2 - 1.5 = 1.5, so q3 = 400. eTy is used with its sign,
-                            // not its absolute value.
-                            stressdist.q3 = 2 * N / (1.5 * (model.FoundationModel.IsStrip ? model.FoundationModel.Width : model.GetFoundation().B) - 3 * loadeccentricity.eTy);
+                            // is 2N / (3(B/2 - |eTx|)), eTx being the eccentricity across the width
+                            // (the strip's Mx). For example, N = 300, B = 2 and eTx = 0.5 give
+                            // 1.5 x 2 - 1.5 = 1.5, so q3 = 400.
+                            stressdist.q3 = 2 * N / (1.5 * (model.FoundationModel.IsStrip ? model.FoundationModel.Width : model.GetFoundation().B) - 3 * Math.Abs(loadeccentricity.eTx));
                             stressdist.qmin = stressdist.q1;
                             stressdist.qmax = stressdist.q3;
                         }
@@ -202,7 +202,7 @@ namespace EC7.Calculation
                             stressdist.q3 = 0;
                             // Same triangular peak as the q1 < 0 case, but on the q1 edge, with q3
                             // set to zero.
-                            stressdist.q1 = 2 * N / (1.5 * (model.FoundationModel.IsStrip ? model.FoundationModel.Width : model.GetFoundation().B) - 3 * loadeccentricity.eTy);
+                            stressdist.q1 = 2 * N / (1.5 * (model.FoundationModel.IsStrip ? model.FoundationModel.Width : model.GetFoundation().B) - 3 * Math.Abs(loadeccentricity.eTx));
                             stressdist.qmin = stressdist.q3;
                             stressdist.qmax = stressdist.q1;
                         }
