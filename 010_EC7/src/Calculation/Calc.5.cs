@@ -59,10 +59,10 @@ namespace EC7.Calculation
                 // directly under the base.
                 if (work_model.SoilModel.CollectionSoilLayer.Count > 1)
                 {
-                    // The layer top includes its capillary rise, and Hpodpod is the distance from
-                    // that top down to HAmbientAir. A layer whose top is at or below that level
-                    // keeps Hpodpod = 0.
-                    double top = so.THeight + so.TCapillaryRise;
+                    // The layer top (its level ZUpLevel) includes its capillary rise, and Hpodpod is
+                    // the distance from HAmbientAir, the formation level, down to that top. A layer
+                    // whose top is at or above that level keeps Hpodpod = 0.
+                    double top = so.ZUpLevel + so.TCapillaryRise;
                     if (top < work_model.SoilModel.HAmbientAir)
                     {
                         Hpodpod = Math.Max(work_model.SoilModel.HAmbientAir - top, 0d);
@@ -145,7 +145,7 @@ namespace EC7.Calculation
                         L.CollectionColumnLoads[0].Hx,
                         0d,
                         Calc.CalcDesignParamModel.h(work_model, E.Value) + Hpodpod,
-                        layeredSubstrataModel.R);
+                        layeredSubstrataModel.V);
                     layeredSubstrataModel.e2Ty = ComputeSharedEccentricity(L.CollectionColumnLoads[0].Fz,
                         ((GeometryModel)work_model.FoundationModel).ey,
                         0d,
@@ -154,7 +154,7 @@ namespace EC7.Calculation
                         L.CollectionColumnLoads[0].Hy,
                         0d,
                         Calc.CalcDesignParamModel.h(work_model, E.Value) + Hpodpod,
-                        layeredSubstrataModel.R);
+                        layeredSubstrataModel.V);
                     // эксцентриситет нагрузки
                     layeredSubstrataModel.e2T = Math.Sqrt(Math.Pow(layeredSubstrataModel.e2Ty, 2d) + Math.Pow(layeredSubstrataModel.e2Tx, 2d));
                     // The combined eccentricity is the vector sum of both components, e.g. e2Tx =
@@ -186,7 +186,7 @@ namespace EC7.Calculation
                 // определяем параметры нагрузки
                 layeredSubstrataModel.e2Tx = work_model.FoundationModel.eConnectionType == EConnectionType.Rectangular ?
                     ComputeEccentricity(L.CollectionColumnLoads[0].Fz,
-                    Math.Abs(((GeometryModel)work_model.FoundationModel).ex),
+                    ((GeometryModel)work_model.FoundationModel).ex,
                     L.CollectionColumnLoads.Count > 1 ? L.CollectionColumnLoads[1].Fz : 0d,
                     L.CollectionColumnLoads.Count > 1 ? ((GeometryModel)work_model.FoundationModel).ex2 : 0d,
                     L.CollectionColumnLoads[0].Mx,
@@ -194,7 +194,7 @@ namespace EC7.Calculation
                     L.CollectionColumnLoads[0].Hx,
                     L.CollectionColumnLoads.Count > 1 ? L.CollectionColumnLoads[1].Hx : 0d,
                     Calc.CalcDesignParamModel.h(work_model, E.Value) + Hpodpod,
-                    layeredSubstrataModel.R) : 0d;
+                    layeredSubstrataModel.V) : 0d;
                 // The lever arm passed in is the base depth plus Hpodpod, so the moments are taken
                 // at the level of the deeper layer rather than at the base.
                 layeredSubstrataModel.e2Ty = work_model.FoundationModel.eConnectionType == EConnectionType.Rectangular ?
@@ -206,7 +206,7 @@ namespace EC7.Calculation
                     L.CollectionColumnLoads[0].Hy,
                     L.CollectionColumnLoads.Count > 1 ? L.CollectionColumnLoads[1].Hy : 0d,
                     Calc.CalcDesignParamModel.h(work_model, E.Value) + Hpodpod,
-                    layeredSubstrataModel.R) : 0d;
+                    layeredSubstrataModel.V) : 0d;
                 // эффективные размеры
                 layeredSubstrataModel.LTx = Ng(layeredSubstrataModel.B2, 2d * Math.Abs(layeredSubstrataModel.e2Tx));
                 layeredSubstrataModel.LTy = Ng(layeredSubstrataModel.L2, 2d * Math.Abs(layeredSubstrataModel.e2Ty));
