@@ -18,7 +18,7 @@ namespace EC7.Tests
     public class Issue23StartTests
     {
         // The shipped new-project template's design settings, read from its project part.
-        static DesignSettingModel TemplateDesignSettings()
+        internal static DesignSettingModel TemplateDesignSettings()
         {
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Projects", "Empty.ECp");
             using (Package package = Package.Open(path, FileMode.Open, FileAccess.Read))
