@@ -51,8 +51,8 @@ namespace EC7.Controls
             {
                 // A null pen and foreground hide the b1 dimension and label without removing them,
                 // so they can be shown again by name.
-                dimensions.FindByName(b1DimensionName).Pen = null;
-                dimensionLabels.FindByName(b1DimensionName).Foreground = null;
+                dimensions.FindByName(b1DimensionName)?.Pen = null;
+                dimensionLabels.FindByName(b1DimensionName)?.Foreground = null;
             }
 
             /* ey가 0이 아니게 되면 b1 치수선 및 라벨 표시 */
@@ -61,8 +61,8 @@ namespace EC7.Controls
             {
                 // Runs only on a change from zero to non-zero, so an unchanged pen is not reset on
                 // every edit.
-                dimensions.FindByName(b1DimensionName).Pen = DimensionPen;
-                dimensionLabels.FindByName(b1DimensionName).Foreground = Foreground;
+                dimensions.FindByName(b1DimensionName)?.Pen = DimensionPen;
+                dimensionLabels.FindByName(b1DimensionName)?.Foreground = Foreground;
             }
 
             /* ey의 부호가 바뀌면 ey 치수선을 반전시키고 라벨의 이동방향을 조정 */
@@ -76,7 +76,7 @@ namespace EC7.Controls
                 eyDimension.IsMirrored = !eyDimension.IsMirrored;
 
                 // A negative ey shifts the label up and a positive one shifts it down.
-                label.ShiftDirection = b < 0 ? ShiftDirection.Up : ShiftDirection.Down;
+                label?.ShiftDirection = b < 0 ? ShiftDirection.Up : ShiftDirection.Down;
             }
 
             // The base handler runs after the visibility and mirror changes.

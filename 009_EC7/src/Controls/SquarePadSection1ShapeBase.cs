@@ -42,10 +42,10 @@ namespace EC7.Controls
             switch (newValue)
             {
                 case SectionSide.Left:
-                    ey.ShiftDirection = ShiftDirection.TopLeft;
+                    ey?.ShiftDirection = ShiftDirection.TopLeft;
                     break;
                 case SectionSide.Right:
-                    ey.ShiftDirection = ShiftDirection.TopRight;
+                    ey?.ShiftDirection = ShiftDirection.TopRight;
                     break;
             }
             // 重新计算顶图形矩形。

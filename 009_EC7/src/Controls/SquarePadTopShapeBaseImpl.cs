@@ -79,13 +79,13 @@ namespace EC7.Controls {
       // can be shown again later without rebuilding.
       if (newValueSign == 0 && oldValueSign != 0) {
         // Hide ex1 dimension if ex1 is zero
-        dimensions.FindByName(ex1DimensionName).Pen = null;
-        dimensionLabels.FindByName(ex1DimensionName).Foreground = null;
+        dimensions.FindByName(ex1DimensionName)?.Pen = null;
+        dimensionLabels.FindByName(ex1DimensionName)?.Foreground = null;
       }
 
       if (newValueSign != 0 && oldValueSign == 0) {
-        dimensions.FindByName(ex1DimensionName).Pen = DimensionPen;
-        dimensionLabels.FindByName(ex1DimensionName).Foreground = Foreground;
+        dimensions.FindByName(ex1DimensionName)?.Pen = DimensionPen;
+        dimensionLabels.FindByName(ex1DimensionName)?.Foreground = Foreground;
       }
 
       // A sign flip (not a move to or from zero) moves the column to the other side of the pad
@@ -94,7 +94,8 @@ namespace EC7.Controls {
       if (newValueSign != 0 && newValueSign != oldValueSign) {
         column1Rect = SquarePadTopShapeBase.CalculateColumn1Rect(data.L, data.B, data.ex1, data.ey, data.l1, data.b1);
         UpdateColumn1Section(column1Rect);
-        ReinitializeDimensionsOnex1Changed(newValueSign);
+        // The ey and b1 dimensions are rebuilt only if they were made; the column follows either way.
+        if (eyDimension != null) ReinitializeDimensionsOnex1Changed(newValueSign);
         // Must follow the reinitialisation so the drawer lays out the newly created dimensions.
         dimensionDrawer.Initialize();
       } else {
@@ -109,18 +110,18 @@ namespace EC7.Controls {
 
       if (newValueSign == 0 && oldValueSign != 0) {
         // Hide ey dimension if ey is zero
-        dimensions.FindByName(eyDimensionName).Pen = null;
-        dimensionLabels.FindByName(eyDimensionName).Foreground = null;
+        dimensions.FindByName(eyDimensionName)?.Pen = null;
+        dimensionLabels.FindByName(eyDimensionName)?.Foreground = null;
       }
 
       if (newValueSign != 0 && oldValueSign == 0) {
-        dimensions.FindByName(eyDimensionName).Pen = DimensionPen;
-        dimensionLabels.FindByName(eyDimensionName).Foreground = Foreground;
+        dimensions.FindByName(eyDimensionName)?.Pen = DimensionPen;
+        dimensionLabels.FindByName(eyDimensionName)?.Foreground = Foreground;
       }
 
       // For ey only the mirror state and label shift directions change; no dimensions are
       // recreated, and the base handler still runs afterwards.
-      if(newValueSign != 0 && oldValueSign != newValueSign) {
+      if(newValueSign != 0 && oldValueSign != newValueSign && eyDimension != null) {
         LabelShapePart eyDimensionLabel = dimensionLabels.FindByName(eyDimensionName);
         LabelShapePart b1DimensionLabel = dimensionLabels.FindByName(b1DimensionName);
         // Toggled, so this depends on firing exactly once per sign change.

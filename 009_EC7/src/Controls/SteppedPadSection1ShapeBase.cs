@@ -95,6 +95,12 @@ namespace EC7.Controls
             // The step is recalculated first, because the mirrored eccentricity depends on the new
             // side.
             StepRect = CalculateStepRect(AxesCenter + ZeroOffset, data.B, data.B1, data.ey, data.h, data.h1, SectionSide);
+            // The h1 dimension is rebuilt only if its label was made; the base still follows the side.
+            if (dimensionLabels.FindByName(h1DimensionName) == null)
+            {
+                base.OnSectionSideChanged(oldValue, newValue);
+                return;
+            }
             var dimensions = dimensionDrawer.Dimensions;
             // The previous h1 dimension is removed before a new one is built, so only one stays in
             // the collection after a side change.

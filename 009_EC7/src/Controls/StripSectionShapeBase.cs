@@ -67,14 +67,14 @@ namespace EC7.Controls
             // the pen and the foreground, not by removal, so they can be shown again later.
             if (newSign == 0 && oldSign != 0)
             {
-                dimensions.FindByName("eyDimension").Pen = null;
-                dimensionLabels.FindByName("eyDimensionLabel").Foreground = null;
+                dimensions.FindByName("eyDimension")?.Pen = null;
+                dimensionLabels.FindByName("eyDimensionLabel")?.Foreground = null;
             }
 
             if (newSign != 0 && oldSign == 0)
             {
-                dimensions.FindByName("eyDimension").Pen = DimensionPen;
-                dimensionLabels.FindByName("eyDimensionLabel").Foreground = Foreground;
+                dimensions.FindByName("eyDimension")?.Pen = DimensionPen;
+                dimensionLabels.FindByName("eyDimensionLabel")?.Foreground = Foreground;
             }
 
             // Flipping runs only when the sign really changes to a non-zero value; a move to zero
@@ -86,12 +86,12 @@ namespace EC7.Controls
                 // left section, or a negative one on the right, shifts right and is not mirrored.
                 if (newSign >= 0 ^ SectionSide == SectionSide.Right)
                 {
-                    dimensionLabel.ShiftDirection = ShiftDirection.Right;
+                    dimensionLabel?.ShiftDirection = ShiftDirection.Right;
                     eyDimension.IsMirrored = false;
                 }
                 else
                 {
-                    dimensionLabel.ShiftDirection = ShiftDirection.Left;
+                    dimensionLabel?.ShiftDirection = ShiftDirection.Left;
                     eyDimension.IsMirrored = true;
                 }
             }

@@ -217,23 +217,23 @@ namespace EC7.Controls {
 			// A zero ey hides its dimension and label by clearing the pen and foreground. They are
 			// restored only when ey leaves zero, so repeated nonzero values do not reassign them.
 			if ( newSign != 0 && oldSign == 0 ) {
-				dimensions.FindByName( GetString( 6700 ) ).Pen = DimensionPen;
-				dimensionLabels.FindByName( GetString( 6708 ) ).Foreground = Foreground;
+				dimensions.FindByName( GetString( 6700 ) )?.Pen = DimensionPen;
+				dimensionLabels.FindByName( GetString( 6708 ) )?.Foreground = Foreground;
 			}
 			else if ( newSign == 0 && oldSign != 0 ) {
-				dimensions.FindByName( GetString( 6684 ) ).Pen = null;
-				dimensionLabels.FindByName( GetString( 6692 ) ).Foreground = null;
+				dimensions.FindByName( GetString( 6684 ) )?.Pen = null;
+				dimensionLabels.FindByName( GetString( 6692 ) )?.Foreground = null;
 			}
 			// Side and mirroring change only when the sign flips to a nonzero value. A move to
 			// zero keeps the previous side.
 			if ( newSign != 0 && oldSign != newSign ) {
 				LabelShapePart label = dimensionLabels.FindByName( GetString( 6716 ) );
 				if ( newSign < 0 ) {
-					label.ShiftDirection = ShiftDirection.Left;
+					label?.ShiftDirection = ShiftDirection.Left;
 					eyDimension.IsMirrored = true;
 				}
 				else {
-					label.ShiftDirection = ShiftDirection.Right;
+					label?.ShiftDirection = ShiftDirection.Right;
 					eyDimension.IsMirrored = false;
 				}
 			}
