@@ -1367,7 +1367,7 @@ namespace GeoSoilProfile
           this.DataBaseView[this.PopupSelectedIndexSoilBase].G_Name);
       }
 
-      if (this.PopupSelectedIndex == 1 && this.PopupSelectedIndexSoilUser != -1)
+      if (this.PopupSelectedIndex == 1 && this.PopupSelectedIndexSoilUser >= 0 && this.PopupSelectedIndexSoilUser < this.UserDataBaseView.Count)
       {
         this.DataTest[this._workingSelectedIndex].SetPropertyValue(
           "G_Name",
