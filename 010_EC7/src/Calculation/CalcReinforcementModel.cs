@@ -198,11 +198,14 @@ namespace EC7.Calculation
                 {
                     AAx = bending.a + bending.W;
                 }
+                // No real root (a uniform pressure, RxB = 0, or a negative discriminant): the
+                // sampling starts at the edge.
+                if (double.IsNaN(AAx))
+                    AAx = 0;
 
                 // Samples the moment every 0.1 from AAx up to a, adding one value to MyM per step.
-                // The second condition is implied by the first whenever W is non-negative. If AAx
-                // is NaN, the loop never runs. Example: AAx = 0 and a = 0.35 give samples at 0,
-                // 0.1, 0.2 and 0.3.
+                // The second condition is implied by the first whenever W is non-negative.
+                // Example: AAx = 0 and a = 0.35 give samples at 0, 0.1, 0.2 and 0.3.
                 while (AAx < bending.a && AAx < bending.a + bending.W)
                 {
                     var V = u.CurrentLC.CollectionColumnLoads[0].V;
