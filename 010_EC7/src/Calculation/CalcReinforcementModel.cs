@@ -53,10 +53,11 @@ namespace EC7.Calculation
                     {
                         vn = ((CircularModel)model.FoundationModel).D;
                         ((CircularModel)model.FoundationModel).D = Calc.CalcCircularModel.fb(model, vn, ((GeometryModel)model.FoundationModel).B1, ((GeometryModel)model.FoundationModel).Ll);
-                        bending = CalcUltimateNegativeMoment(model, u, isTwoColumn, bending);
                     }
 
+                    // The negative moments follow the face moments, as in the one-column branch.
                     bending = GetFaceMoments(model, u, isTwoColumn, bending);
+                    bending = CalcUltimateNegativeMoment(model, u, isTwoColumn, bending);
                     bending = CalcMinimumReinforcment(model, u, isTwoColumn, bending);
 
                     if (model.FoundationModel is TrapezoidalModel)
