@@ -40,5 +40,17 @@ namespace EC7.Tests
             Assert.Equal(15, bending.MyM.Count);
             Assert.InRange(bending.Myneg, -1e6, 1e6);
         }
+
+        // Punching of the pad, which has no piles, on the bending step's section: d = 0.6 - 0.044 m
+        // (20 mm cover, two layers of 16 mm bars), C25/30 with gamma_c 1.4, My 259.8 kNm.
+        // vEd = 1000 / (u1 d) with u1 = 4 pi d + 2 (0.4 + 0.6) = 8.99 m: 200.1 kPa, within
+        // vRd,c's 354.1 kPa.
+        [Fact]
+        public void PunchingOfAPadWithoutPilesGivesItsVerdict()
+        {
+            var check = Calc.CalcReinforcementModel.GetPunchingShearCheck(Pad(), Combination(200), new BendingMoments { d = 0.556, fck = 25, yc = 1.4, h = 0.6, My = 259.83 }, false);
+            Assert.Equal(200.13, check.VEd, 2);
+            Assert.InRange(check.VEd, 0, check.VRdc);
+        }
     }
 }

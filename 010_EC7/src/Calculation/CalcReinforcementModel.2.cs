@@ -19,8 +19,11 @@ namespace EC7.Calculation
             [MethodImpl(MethodImplOptions.NoInlining)]
             public static PunchingShearCheck GetPunchingShearCheck(WorkModel model, UltimateLimitStateCriticalLC u, BendingMoments bending, bool isTwoColumn)
             {
-                var PSC = new PunchingShearCheck();
-                PSC.U1_byAX = GetU1_byAx(model.MaterialsModel.fc,
+                // The section is the bending step's: its effective depth d (also the cap's dv), the
+                // concrete's fck and the pad's thickness h.
+                var PSC = new PunchingShearCheck { d = bending.d };
+                model.DvCapModel.dv = bending.d;
+                PSC.U1_byAX = GetU1_byAx(bending.fck,
                     model.GeometryModel.l1, 0);
 
                 PSC.VRdcMax = (0.4 * model.DvCapModel.dv * bending.My).ValueToKilo();
@@ -28,14 +31,14 @@ namespace EC7.Calculation
                 // U0 takes the smaller of the column-face perimeter and the perimeter derived from
                 // R, so the governing length is the shorter one.
                 PSC.U0_byAx = Math.Min(
-                    GetU0_byAx(model.MaterialsModel.fc,
+                    GetU0_byAx(bending.fck,
                     model.GeometryModel.lc, PSC.d), 
                     IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO(Calc.CalcDesignParamModel.R(model, false), 0));
 
                 // This beta1 is computed before d is possibly replaced below. On the non-pile-cap
                 // path it is recomputed after the perimeters are settled; on the pile-cap path
                 // this first value is the one used for VEd.
-                PSC.beta1 = GetBeta(model.MaterialsModel.fc, model.FoundationModel.lc, PSC.fwd, PSC.d, PSC.U1_byAX, PSC.Vc);
+                PSC.beta1 = GetBeta(bending.fck, model.FoundationModel.lc, PSC.fwd, PSC.d, PSC.U1_byAX, GetVEdLoad(u, model));
                 // A NaN or infinite roY means the bending result gives no usable ratio, so the
                 // effective depth falls back to the model's dv.
                 if (double.IsNaN(bending.roY) || double.IsInfinity(bending.roY))
@@ -57,43 +60,43 @@ namespace EC7.Calculation
                         {
                             // For twin columns the basic perimeter is capped by the R-based
                             // perimeter, in the same way as U0.
-                            PSC.U1_byAX = Math.Min(GetU1_byAx(model.FoundationModel.fc,
+                            PSC.U1_byAX = Math.Min(GetU1_byAx(bending.fck,
                             model.FoundationModel.lc_TwoColumn, PSC.fwd), IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO(Calc.CalcDesignParamModel.R(model, false), 0));
-                            PSC.R = GetPunchingShearR(model.MaterialsModel.fc,
+                            PSC.R = GetPunchingShearR(bending.fck,
                                     model.FoundationModel.lc_TwoColumn, PSC.fwd, PSC.d);
                         }
                         else
                         {
-                            PSC.U1_byAX = GetU1_byAx(model.FoundationModel.fc,
+                            PSC.U1_byAX = GetU1_byAx(bending.fck,
                             model.FoundationModel.lc, 0);
-                            PSC.R = GetPunchingShearR(model.MaterialsModel.fc,
+                            PSC.R = GetPunchingShearR(bending.fck,
                                     model.FoundationModel.lc, PSC.fwd, PSC.d);
                         }
                     }
                     else
                     {
                         PSC.U1_byAX = GetU1_byAx(model.GeometryModel.D, PSC.fwd);
-                        PSC.R = GetPunchingShearR(model.FoundationModel.fc,
+                        PSC.R = GetPunchingShearR(bending.fck,
                             model.FoundationModel.lc, 0, PSC.d);
                     }
-                    PSC.beta1 = GetBeta(model.FoundationModel.fc,
-                            PSC.fwd, PSC.d, PSC.U1_byAX, PSC.Vc);
+                    PSC.beta1 = GetBeta(bending.fck,
+                            PSC.fwd, PSC.d, PSC.U1_byAX, GetVEdLoad(u, model));
                 }
                 else
                 {
                     PSC.U1_byAX = GetU1_byAx(model.GeometryModel.l1, 0);
-                    PSC.R = GetPunchingShearR(model.MaterialsModel.fc, model.GeometryModel.l1, 0, PSC.d);
+                    PSC.R = GetPunchingShearR(bending.fck, model.GeometryModel.l1, 0, PSC.d);
                 }
                 // Piles[0] decides the VEd formula for the whole check; a foundation without piles
                 // takes the column's, as a pile below the column does.
                 if (model.FoundationModel.Piles.Count == 0 || model.FoundationModel.Piles[0].IsLocatedBelowWP)
                     PSC.VEd = PSC.beta1 * GetVEdLoad(u, model) /
-                        GetPunchingShearVEd(model.GeometryModel.l1, model.FoundationModel.h0, PSC.d);
+                        GetPunchingShearVEd(model.GeometryModel.l1, bending.h, PSC.d);
                 else PSC.VEd = GetPunchingShearVEd(PSC.beta1 * GetVEdLoad(u, model), model.FoundationModel.Piles[0], PSC.d);
                 double sum_V;
                 // Vcdm is written back onto the shared model here, so callers see it changed even
                 // when the method returns early at the VEd/VRdc check.
-                model.DvCapModel.Vcdm = model.FoundationModel.h0 / model.DvCapModel.dv;
+                model.DvCapModel.Vcdm = bending.h / model.DvCapModel.dv;
 
                 PSC.VRdc = Calc.CalcReinforcementModel.NAGFLFAAGJHBHGJPJGLABABMABACEDLIMKBC(bending, model, PSC, 0);
 
@@ -134,7 +137,7 @@ namespace EC7.Calculation
                         bending.roY);
                 }
                 else PSC.Vc = NationalAnnex.ShearCoefficientCRdc_Q89(
-                    model.FoundationModel.fc,
+                    bending.fck,
                         bending.roY,
                         bending.roZ,
                         PSC.ro, PSC.d);
@@ -156,7 +159,7 @@ namespace EC7.Calculation
 
                 // The 0.33333 power is a cube root. For example, if R·fc = 27 then the factor is
                 // about 3 and vmin_for_Vmin ≈ 0.035·3·2·d = 0.21·d.
-                PSC.vmin_for_Vmin = 0.035 * Math.Pow((CalcDesignParamModel.R(model, false) * model.FoundationModel.fc), 0.33333) * 2 * PSC.d;
+                PSC.vmin_for_Vmin = 0.035 * Math.Pow((CalcDesignParamModel.R(model, false) * bending.fck), 0.33333) * 2 * PSC.d;
 
                 PSC.Vmin = Math.Sqrt(Math.Pow(PSC.Vc, 2) + PSC.vmin_for_Vmin * CalcReinforcementModel.CalcPunchingShearTx(bending, model, PSC.TuA, PSC.Ws, PSC.U0_byAx, PSC.U1_byAX)) *
                     sum_V /
@@ -169,10 +172,12 @@ namespace EC7.Calculation
                 PSC.RuBternary = u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").RуBtenary / PSC.TuB;
 
                 // The share of the column forces carried by the first pile is taken as
-                // PileProeFx0/sumProverFx0.
+                // PileProeFx0/sumProverFx0; a foundation without piles takes the column's whole
+                // force, as VEd above does.
+                double share = model.FoundationModel.Piles.Count == 0 ? 1 : model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0;
                 PSC.VEdPrimA = PSC.beta1 * (u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").TuA *
-                        model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0 + u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").TuB *
-                        model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0) / (PSC.U0_byAx * PSC.d);
+                        share + u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[0], "0").TuB *
+                        share) / (PSC.U0_byAx * PSC.d);
 
                 if (model.IsTwoColumn)
                 {
@@ -193,8 +198,8 @@ namespace EC7.Calculation
                         (PSC.d - model.DvCapModel.dv) / PSC.d / Math.Max(PSC.U0B, PSC.U1B));
 
                     PSC.VEdBtrad = (PSC.beta1 * u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[1], "0").TuA *
-                        model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0 + u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[1], "0").TuB *
-                        model.FoundationModel.Piles[0].PileProeFx0 / model.FoundationModel.Piles[0].sumProverFx0) / (PSC.U0B * PSC.d);
+                        share + u.GetResultStatement(LCType.Pl, u.CurrentLC.CollectionColumnLoads[1], "0").TuB *
+                        share) / (PSC.U0B * PSC.d);
 
                     // The governing primary stress for twin columns is the larger of the column A
                     // and column B values.

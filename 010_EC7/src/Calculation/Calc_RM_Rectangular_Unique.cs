@@ -255,6 +255,9 @@ namespace EC7.Calculation
                 #endregion
 
                 #region Cover and effective depths
+                // The section is the pad's thickness; d is the depth of the Y bars, a1y above its
+                // bottom face.
+                bending.h = Calc.CalcDesignParamModel.h(model, false);
                 // The Y bars lie over the X bars, so their centre sits at cover + full X diameter
                 // + half Y diameter. For example, cover 50, φX 16 and φY 12 give 50 + 16 + 6 = 72.
                 bending.a1y = phi2 / 2.0 + phi + cover;
@@ -262,7 +265,7 @@ namespace EC7.Calculation
                 bending.bx = B;
                 bending.by = L;
                 bending.d2y = bending.h - bending.a1y;
-                bending.d = bending.h - bending.d1y;
+                bending.d = bending.h - bending.a1y;
                 bending.MmaxX = bending.Mx;
                 bending.MmaxY = bending.My;
                 bending.MminY = 0;
