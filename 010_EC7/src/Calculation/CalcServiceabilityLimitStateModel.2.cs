@@ -24,9 +24,13 @@ namespace EC7.Calculation
                 // Works on a clone so the slice loop cannot alter the caller's load case.
                 var critical = (UltimateLimitStateCriticalLC)lc.Clone();
 
-                Func<double, double> fun = x => x * x * x;
+                // The influence factors under the centre of the base, as DifferentialSettlement takes
+                // them: a circle's at x = z/R, a rectangle's at L/B = x and z/B = y; both fall from 1
+                // at the base with depth.
+                Func<double, double> fun = x => 1 - Math.Pow(x, 3) / Math.Pow(1 + x * x, 1.5);
 
-                Func<double, double, double> fun2 = (x, y) => x * y * y;
+                Func<double, double, double> fun2 = (x, y) => 2 / Math.PI * (Math.Atan(x / (2 * y * Math.Sqrt(1 + x * x + 4 * y * y)))
+                    + 2 * x * y / Math.Sqrt(1 + x * x + 4 * y * y) * (1 / (1 + 4 * y * y) + 1 / (x * x + 4 * y * y)));
 
                 double z;
 
