@@ -125,10 +125,11 @@ namespace EC7.Calculation
                     layeredSubstrataModel.A2 = Math.PI * Math.Pow(layeredSubstrataModel.R2, 2d);
                     try
                     {
-                        // If summing layer heights throws ArgumentNullException, PsPlus keeps the
-                        // starting V(...) value and the layer collection is replaced with an empty
-                        // one.
-                        layeredSubstrataModel.PsPlus = P + layeredSubstrataModel.A2 * work_model.SoilModel.CollectionSoilLayer.Sum(s => s.THeight);
+                        // The soil's weight from the base down to the layer, its stress there less
+                        // that at the base, over the area. If reading the layers throws
+                        // ArgumentNullException, PsPlus keeps the starting V(...) value and the layer
+                        // collection is replaced with an empty one.
+                        layeredSubstrataModel.PsPlus = P + layeredSubstrataModel.A2 * (work_model.GetSoilWeight(work_model.SoilModel.HAmbientAir - Hpodpod) - work_model.GetSoilWeight(work_model.SoilModel.HAmbientAir));
                     }
                     catch (ArgumentNullException ex)
                     {
@@ -173,10 +174,11 @@ namespace EC7.Calculation
                 double P2 = (layeredSubstrataModel.A2 + layeredSubstrataModel.B * layeredSubstrataModel.L) / 2d;
                 try
                 {
-                    // If summing layer heights throws ArgumentNullException, PsPlus keeps the
+                    // The soil's weight from the base down to the layer over the mean area P2, as
+                    // above. If reading the layers throws ArgumentNullException, PsPlus keeps the
                     // value V(...) assigned at the start, so that earlier assignment also acts as
                     // the fallback.
-                    layeredSubstrataModel.PsPlus = P + P2 * work_model.SoilModel.CollectionSoilLayer.Sum(s => s.THeight);
+                    layeredSubstrataModel.PsPlus = P + P2 * (work_model.GetSoilWeight(work_model.SoilModel.HAmbientAir - Hpodpod) - work_model.GetSoilWeight(work_model.SoilModel.HAmbientAir));
                 }
                 catch (ArgumentNullException ex)
                 {
