@@ -121,10 +121,9 @@ namespace EC7.Calculation
                 // Refreshes lay.HyT from B, L and the self-weight term. It must run before
                 // HyTProportion is computed, because that ratio reads lay.HyT.
                 CalcMysw(wm, e.EccentricityType, lay);
-                // The governing design resistance is the smallest of Rds, Rpyd and MxOd. When the
-                // layer is not cohesive, Rpyd holds -666.666, so the minimum is always that
-                // negative value.
-                check.Ryd = Math.Min(Math.Min(check.Rds,check.Rpyd),check.MxOd);
+                // The design resistance against Hyd is the sliding resistance Rres above (Rpyd and
+                // MxOd take side reactions and the layer's Gammakr, which nothing gives a value).
+                check.Ryd = check.Rres;
 
                 // A zero denominator is replaced by 1, so the ratio becomes Hyd itself rather than
                 // infinity or NaN.
@@ -183,11 +182,12 @@ namespace EC7.Calculation
                     Math.Max(set.factors.YRv, set.factors.YRh),
                     CalcDesignParamModel.R(wm, eccentricity.EccentricityType));
 
-                // Overturning Moment Due to Horizontal Force At Pile Cap: the lever is the radius
-                // of a circular pad, else the height hC + hS the eccentricity takes
+                // Overturning Moment Due to Horizontal Force At Pile Cap: the columns' Hx, Hy of B
+                // and Hy of A; the lever is the radius of a circular pad, else the height hC + hS
+                // the eccentricity takes
                 result.MyO = CalcLoadsModel.CalcMyOd(
                     load.HxD,
-                    eccentricity.IsBaseReaction ? 0 : load.HyD,
+                    eccentricity.IsBaseReaction ? 0 : load.HyB,
                     load.MxA,
                     eccentricity.IsBaseReaction ? 0 : load.HyA,
                     wm.FoundationModel.ConnectionType == EConnectionType.Circular ? CalcDesignParamModel.R(wm, eccentricity.EccentricityType) : wm.FoundationModel.HC + wm.FoundationModel.HS);
