@@ -96,6 +96,22 @@ namespace EC7.Tests
             Assert.Equal(0.0063, settlement.Smax, 4);
         }
 
+        // Issue 41b: the settlement S the verdict compares with the allowed settlement typed on the
+        // soil page is the same 6.3 mm: 25 mm passes, 5 mm fails.
+        [NeedsWpfFact]
+        public void SettlementVerdictFollowsTheSlicesSettlement()
+        {
+            string Settlement(double sallow)
+            {
+                var work = Run(SelectionTypes.PadOne, Sand, Lc(800, 20, 0, 200));
+                work.SoilModel.Sallow = sallow;
+                SummaryTableGenerator.CriticalSummaryTable(work, out _, out _, out _, out _, out _, out _, out _, out string settlement, out _, out _, out _, out _, out _);
+                return settlement;
+            }
+            Assert.Equal(RptMsg.CalcSucceededRptMsg, Settlement(25));
+            Assert.Equal(RptMsg.CalcFailedRptMsg, Settlement(5));
+        }
+
         // Rd = 800 tan 32 deg / 1.0 = 499.9 kN: Hy 20 kN passes, Hx 600 kN fails.
         [NeedsWpfFact]
         public void SlidingVerdictComparesTheHorizontalLoadWithTheResistance()
@@ -109,6 +125,17 @@ namespace EC7.Tests
             Assert.Equal(RptMsg.CalcFailedRptMsg, Sliding(Lc(800, 600, 0, 200)));
         }
 
+        // Issue 41b: Hy 20 kN uses 20 / 499.9 of the sliding resistance, so the optimiser, whose
+        // largest ratio is the bearing's 0.15, leaves the pad as it is (no step). DesignOptimization
+        // holds a WPF Visibility as well.
+        [NeedsWpfFact]
+        public void OptimiserTakesTheSlidingRatioInY()
+        {
+            var work = Run(SelectionTypes.PadOne, Sand, Lc(800, 0, 20, 200));
+            work.DesignParamModel.Optimization = new DesignOptimization { ConsiderOptimization = true, IncresementStep = 0.1 };
+            Assert.Equal(0, Calc.CalcOptimizationModel.CalcOptimization(work, CalculationType.ULS).step);
+        }
+
         // Mx 200 on V 800 puts the load e = 0.25 m off the middle of B = 2.5 m: q = N / B (1 +/- 6 e / B).
         [NeedsWpfFact]
         public void StripMomentGivesUnequalEdgePressures()
@@ -117,12 +144,12 @@ namespace EC7.Tests
             Assert.Equal(6 * 0.25 / 2.5, (q.q1 - q.q3) / (q.q1 + q.q3), 9);
         }
 
-        // Columns at -/+0.6 m (400 kN, Mx 100 each), Hx 20: MyO = 100 + 20 x (hC + hS) = 112 against
-        // Myres = 800 x L/2 - 200 = 1000.
+        // Columns at -/+0.6 m (400 kN, Mx 100 each), Hy 20 on A (counted once): MyO = 100 + 20 x
+        // (hC + hS) = 112 against Myres = 800 x L/2 - 200 = 1000.
         [NeedsWpfFact]
         public void TwoColumnOverturningTakesTheHorizontalLoadAtTheHeight()
         {
-            var pad = Run(SelectionTypes.PadTwo, Sand, Lc(400, 20, 0, 100, 400, 100));
+            var pad = Run(SelectionTypes.PadTwo, Sand, Lc(400, 0, 20, 100, 400, 100));
             pad.GeometryModel.ex1 = -0.6;
             pad.GeometryModel.ex2 = 0.6;
             var overturning = Uls(pad, ECriticalLoadCombinations.ULSCriticalLCforOverturningcheck).Overturningcheck;
@@ -141,6 +168,8 @@ namespace EC7.Tests
             Assert.True(layered.qultProportion > sand.qultProportion);
             Assert.Equal(1.5 / 4, layered.Hz, 9);
             Assert.Equal((2.875 - 2 * (200 + 20 * 2.1) / layered.V) * 3.375, layered.WTxy, 9);
+            // The load on the layer adds the soil's weight above it, 18 x 1.5 kN/m2 over the mean area.
+            Assert.Equal((2.875 * 3.375 + 2.5 * 3) / 2 * 18 * 1.5, layered.V - sand.V, 6);
         }
     }
 }
