@@ -9,7 +9,7 @@ using Xunit;
 
 public class Issue32LicensingTests
 {
-    private class Fallback : ITranslator
+    internal class Fallback : ITranslator
     {
         public string Translate(TranslatableStringIds stringId, string fallbackString = "") => fallbackString;
     }

@@ -14,17 +14,12 @@ using Xunit;
 // the wizard's steps are taken here as it takes them, over the manager EC7's start gives it.
 public class Issue40WizardTests
 {
-    private class Fallback : ITranslator
-    {
-        public string Translate(TranslatableStringIds stringId, string fallbackString = "") => fallbackString;
-    }
-
     [Fact]
     public void DeclinedForceSaveKeepsTheSavedServers()
     {
         var cryptlex = new CryptlexLicenseUtilityManagerCs();
         cryptlex.RegisterFloatingServer("saved1", "", false, false, out _);
-        var workflow = new FloatingServerWorkflow(new Fallback(), new IFloatingServerRepository[] { new FlexLicenseUtilityManagerCs(), cryptlex });
+        var workflow = new FloatingServerWorkflow(new Issue32LicensingTests.Fallback(), new IFloatingServerRepository[] { new FlexLicenseUtilityManagerCs(), cryptlex });
         FloatingServerManager manager = workflow.SelectedFloatingServerManager;
         manager.AddServerCommand.Execute(null);
         manager.Servers.Last().Server = "new2";
