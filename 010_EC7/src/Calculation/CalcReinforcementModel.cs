@@ -254,12 +254,12 @@ namespace EC7.Calculation
                 {
                     case EC7.ViewModels.SuperiorSelection.MonoBlock:
                     case EC7.ViewModels.SuperiorSelection.RaftFoundation:
-                        // Provided areas are scaled by 100 to match the units of the other
-                        // reinforcement values.
-                        bending.Asxprov = AsprovBotX(model) * 100;
+                        // Provided areas (m² per m of the bars, in metres) are scaled by 1e4 to the
+                        // cm² per m of the other reinforcement values.
+                        bending.Asxprov = AsprovBotX(model) * 1e4;
                         bending.Asxov = BraveRex.VL.Toolkit.SafeGetValue(() => ((SquareModel)((AbWorkModel)model).FoundationModel).Asxov.My);
 
-                        bending.Asyprov = AsprovBotY(model) * 100;
+                        bending.Asyprov = AsprovBotY(model) * 1e4;
                         bending.Asyov = BraveRex.VL.Toolkit.SafeGetValue(() => ((SquareModel)((AbWorkModel)model).FoundationModel).Asyov.My);
                         break;
                     case EC7.ViewModels.SuperiorSelection.StripFoundation:
@@ -270,13 +270,13 @@ namespace EC7.Calculation
                             bool x = IfLBurrond.GetBurrond44Type(ConfigurationProvider.ConfigurationState.CurrentConfiguration.DesignRuleVersion) == IfLBurrond.EBurrondType.T2004;
                             if (x)
                             {
-                                bending.Asxprov = AsprovBotX(model) * 100;
-                                bending.Asyprov = AsprovBotY(model) * 100;
+                                bending.Asxprov = AsprovBotX(model) * 1e4;
+                                bending.Asyprov = AsprovBotY(model) * 1e4;
                             }
                             else 
                             {
-                                bending.Asxprov = AsprovToptX(model) * 100;
-                                bending.Asyprov = AsprovTopY(model) * 100;
+                                bending.Asxprov = AsprovToptX(model) * 1e4;
+                                bending.Asyprov = AsprovTopY(model) * 1e4;
                             }
                         }
                         break;
@@ -290,7 +290,7 @@ namespace EC7.Calculation
                 bending.IsAsyfailed = bending.Asy < bending.Asyreq;
 
                 // Overwrites the Asyprov set in the switch above. For a single column it is zero.
-                bending.Asyprov = isTwoColumn ? AsprovTopY(model) * 100 : 0;
+                bending.Asyprov = isTwoColumn ? AsprovTopY(model) * 1e4 : 0;
                 // Asy accumulates, so calling this again on the same object adds the values again.
                 bending.Asy += bending.Asyext + bending.Asyprov;
 
@@ -301,8 +301,8 @@ namespace EC7.Calculation
                 if (model as Models.AbWorkModel != null && (model as Models.AbWorkModel).SelectedFoundationType == EC7.ViewModels.SuperiorSelection.StripFoundation && IsMinimumReinforcment)
                 {
 
-                    bending.Asyprov = (model as Models.AbWorkModel).FoundationModel is SquareModel ? (AsprovTopY(model) + AsprovBotY(model)) * 100 : AsprovBotY(model) * 100;
-                    bending.Asxprov = (model as Models.AbWorkModel).FoundationModel is SquareModel ? (AsprovToptX(model) + AsprovBotX(model)) * 100 : AsprovBotX(model) * 100;
+                    bending.Asyprov = (model as Models.AbWorkModel).FoundationModel is SquareModel ? (AsprovTopY(model) + AsprovBotY(model)) * 1e4 : AsprovBotY(model) * 1e4;
+                    bending.Asxprov = (model as Models.AbWorkModel).FoundationModel is SquareModel ? (AsprovToptX(model) + AsprovBotX(model)) * 1e4 : AsprovBotX(model) * 1e4;
                    
                     if ((bending.Myneg / 5 > bending.Asxprov))
                     {
@@ -310,12 +310,12 @@ namespace EC7.Calculation
                         // An explicitly assigned provided area takes precedence over the value
                         // computed from the selected reinforcement (the bottom x bars). The cast
                         // requires a StripModel.
-                        bending.Asxprov = (ReinforcmentParameters.AsxStatusProvAssigned? ReinforcmentParameters.AsxProvided : AsprovBotX(model) * 100) ;
+                        bending.Asxprov = (ReinforcmentParameters.AsxStatusProvAssigned? ReinforcmentParameters.AsxProvided : AsprovBotX(model) * 1e4) ;
                         bending.IsMxXreqfailed = bending.MxM.Max(variable => variable) / 5 < bending.Asx;
                     }
                     else
                     {
-                        // Unlike the other assignments, this one is not scaled by 100.
+                        // Unlike the other assignments, this one is not scaled by 1e4.
                         bending.Asxprov = (model as Models.AbWorkModel).FoundationModel is SquareModel ? AsprovToptX(model) +AsprovBotX(model) : AsprovBotX(model);
                     }
                 }

@@ -262,9 +262,15 @@ namespace EC7.Calculation
                 // + half Y diameter. For example, cover 50, φX 16 and φY 12 give 50 + 16 + 6 = 72.
                 bending.a1y = phi2 / 2.0 + phi + cover;
                 bending.a2y = phiTopY / 2.0 + phiTopX + cover;
+                // The X bars are the outer layers, half their diameter inside the cover.
+                bending.a1x = phi / 2.0 + cover;
+                bending.a2x = phiTopX / 2.0 + cover;
                 bending.bx = B;
                 bending.by = L;
-                bending.d2y = bending.h - bending.a1y;
+                // SimpleBending takes d1 and d2 as the distances of the tension and compression
+                // bars from their faces (its depth is h - d1).
+                bending.d1y = bending.a1y;
+                bending.d2y = bending.a2y;
                 bending.d = bending.h - bending.a1y;
                 bending.MmaxX = bending.Mx;
                 bending.MmaxY = bending.My;
@@ -280,8 +286,8 @@ namespace EC7.Calculation
                 }
                 else
                 {
-                    bending.d1x = bending.h - bending.a1x;
-                    bending.d2x = bending.h - bending.a2x;
+                    bending.d1x = bending.a1x;
+                    bending.d2x = bending.a2x;
                 }
                 #endregion
 
@@ -295,7 +301,7 @@ namespace EC7.Calculation
             /// the minimum steel of 9.2.1.1(1), max(0.26 fctm/fyk, 0.0013) b d with
             /// fctm = 0.30 fck^(2/3), the steel the chosen bars provide (top bars as the negative
             /// layer of a twin-column footing), and the ratio and condition of each direction.
-            /// Areas follow the provided-steel convention of CalcMinimumReinforcment (x 100).
+            /// Areas are in cm² per m, as CalcMinimumReinforcment's provided steel (x 1e4).
             /// </summary>
             static BendingMoments CompleteBendingMoments(WorkModel model, UltimateLimitStateCriticalLC u, bool isTwoColumn, BendingMoments bending)
             {
@@ -303,14 +309,14 @@ namespace EC7.Calculation
                 SimpleBending.ULSDesignCalcSimpleBending(bending, model);
 
                 double fctm = 0.30 * Math.Pow(bending.fck, 2.0 / 3.0);
-                bending.Asmin = Math.Max(0.26 * fctm / bending.fyk, 0.0013) * Math.Max(bending.dx, bending.dy) * 100;
+                bending.Asmin = Math.Max(0.26 * fctm / bending.fyk, 0.0013) * Math.Max(bending.dx, bending.d) * 1e4;
 
-                bending.Asxprov = AsprovBotX(model) * 100;
-                bending.Asyprov = AsprovBotY(model) * 100;
+                bending.Asxprov = AsprovBotX(model) * 1e4;
+                bending.Asyprov = AsprovBotY(model) * 1e4;
                 if (isTwoColumn)
                 {
-                    bending.Asxnegprov = AsprovToptX(model) * 100;
-                    bending.Asynegprov = AsprovTopY(model) * 100;
+                    bending.Asxnegprov = AsprovToptX(model) * 1e4;
+                    bending.Asynegprov = AsprovTopY(model) * 1e4;
                 }
 
                 double asx = Math.Max(bending.Asxreq, bending.Asmin);

@@ -171,9 +171,10 @@ namespace EC7.Calculation
             ξ_lim = 1.0 / (1.0 + epsYd / Math.Abs(epsCu));
 
             // Zero depth or zero b·d·fcd is replaced by 1 to avoid division by zero, which leaves
-            // μ_cs unscaled.
+            // μ_cs unscaled. fcd (MPa) is taken in kPa, as the moments are in kNm; A_s1 = M / (z
+            // fyd) stays in kN / MPa, ten cm², which ValueToDeci turns into cm².
             d_eff = (sectionHeight - d1 == 0) ? 1 : sectionHeight - d1;
-            bdaf = (sectionWidth * d_eff * fcd == 0) ? 1 : sectionWidth * d_eff * fcd;
+            bdaf = (sectionWidth * d_eff * fcd == 0) ? 1 : sectionWidth * d_eff * fcd * 1e3;
             // Dimensionless moment μ = M / (b d² fcd); the tables are entered with this value.
             μ_cs = Math.Abs(M_sd) / (d_eff * bdaf);
 
