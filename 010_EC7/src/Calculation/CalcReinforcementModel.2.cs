@@ -23,17 +23,19 @@ namespace EC7.Calculation
                 // concrete's fck and the pad's thickness h.
                 var PSC = new PunchingShearCheck { d = bending.d };
                 model.DvCapModel.dv = bending.d;
-                PSC.U1_byAX = GetU1_byAx(bending.fck,
-                    model.GeometryModel.l1, 0);
+                PSC.U1_byAX = GetU1_byAx(model.GeometryModel.l1,
+                    model.GeometryModel.b1, PSC.d);
 
-                PSC.VRdcMax = (0.4 * model.DvCapModel.dv * bending.My).ValueToKilo();
+                // vRd,max = 0.4 nu fcd (EN 1992-1-1 6.4.5(3)), nu = 0.6 (1 - fck/250) (6.2.2(6)),
+                // in kPa as VRdc.
+                PSC.VRdcMax = 0.4 * 0.6 * (1 - bending.fck / 250) * bending.fcd * 1000;
 
                 // U0 takes the smaller of the column-face perimeter and the perimeter derived from
                 // R, so the governing length is the shorter one.
                 PSC.U0_byAx = Math.Min(
-                    GetU0_byAx(bending.fck,
-                    model.GeometryModel.lc, PSC.d), 
-                    IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO(Calc.CalcDesignParamModel.R(model, false), 0));
+                    GetU0_byAx(model.GeometryModel.lc,
+                    model.GeometryModel.lb, PSC.d), 
+                    GetPerimeter(Calc.CalcDesignParamModel.R(model, false), 0));
 
                 // This beta1 is computed before d is possibly replaced below. On the non-pile-cap
                 // path it is recomputed after the perimeters are settled; on the pile-cap path
@@ -60,15 +62,15 @@ namespace EC7.Calculation
                         {
                             // For twin columns the basic perimeter is capped by the R-based
                             // perimeter, in the same way as U0.
-                            PSC.U1_byAX = Math.Min(GetU1_byAx(bending.fck,
-                            model.FoundationModel.lc_TwoColumn, PSC.fwd), IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO(Calc.CalcDesignParamModel.R(model, false), 0));
+                            PSC.U1_byAX = Math.Min(GetU1_byAx(model.FoundationModel.lc_TwoColumn,
+                            model.FoundationModel.lb, PSC.d), GetPerimeter(Calc.CalcDesignParamModel.R(model, false), 0));
                             PSC.R = GetPunchingShearR(bending.fck,
                                     model.FoundationModel.lc_TwoColumn, PSC.fwd, PSC.d);
                         }
                         else
                         {
-                            PSC.U1_byAX = GetU1_byAx(bending.fck,
-                            model.FoundationModel.lc, 0);
+                            PSC.U1_byAX = GetU1_byAx(model.FoundationModel.lc,
+                            model.FoundationModel.lb, PSC.d);
                             PSC.R = GetPunchingShearR(bending.fck,
                                     model.FoundationModel.lc, PSC.fwd, PSC.d);
                         }
@@ -238,6 +240,12 @@ namespace EC7.Calculation
             /// Basic control perimeter u1 at 2d from a round column or pile of diameter D.
             /// </summary>
             static double GetU1_byAx(double D, double d) => IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO(D / 2, 2 * d);
+
+            /// <summary>
+            /// Perimeter of a circular pad of radius r at d outside it, the bound of the control
+            /// perimeters; a pad without a radius (R's -666.666 for a rectangle) bounds none.
+            /// </summary>
+            static double GetPerimeter(double r, double d) => r > 0 ? IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO(r, d) : double.PositiveInfinity;
 
             /// <summary>
             /// Column periphery u0 of an interior c1 x c2 column (6.4.5(3)); d enters only for

@@ -568,7 +568,8 @@ namespace EC7.Models
         public double fc { get; set; }
         public double fur { get; set; }
         public double h0 { get; set; }
-        public double lc_TwoColumn { get; set; }
+        /// <summary>Length of the one rectangle the two columns' faces make (as the bending step takes them), from the first column's outer face to the second's.</summary>
+        public double lc_TwoColumn { get { return Math.Abs(ex2 - ex1) + (l1 + l2) / 2; } }
         public double MyxWithStability { get; set; }
         public double S { get; set; }
         public double HS { get; set; }
