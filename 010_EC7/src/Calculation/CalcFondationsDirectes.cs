@@ -53,6 +53,9 @@ namespace EC7.Calculation
 
                 double lB = c + a;
                 bending.LB = lB;
+                // B/2 + ex1 is the column's distance from the edge, the LL of a rectangular pad
+                // (L/2 + ex1) up to which the negative-moment step samples.
+                bending.LL = lB;
 
                 // The moment of a linearly varying pressure over lA is the qmax rectangle minus
                 // the triangular drop. With lA = 0.8, qmax = 200 and d = 50, this gives 64 - 4.27
