@@ -1,6 +1,9 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using BraveRex.Data;
 using EC7.Calculation;
 using EC7.Models;
+using EC7.Reports;
 using EC7.ViewModels;
 using Xunit;
 
@@ -41,16 +44,75 @@ namespace EC7.Tests
             Assert.InRange(bending.Myneg, -1e6, 1e6);
         }
 
+        // A strip 2.5 m wide under V 1000, Mx 200, at the edge pressures its pressure step gives
+        // (624.9 and 219.5 kPa): its wall stands B/2 + ex1 = 1.25 m from the edge, the distance
+        // up to which the negative moments are sampled every 0.1 m.
+        [Fact]
+        public void StripNegativeMomentsAreSampledUpToTheWall()
+        {
+            var strip = new WorkModel(new ElementModel { FoundationModel = new GeometryModel { SelectionType = SelectionTypes.Strip, B = 2.5, L = 1, h = 0.6 } },
+                new EC7.Data.IssueData().IssueModel, new GeneralModel());
+            var uls = Combination(200);
+            uls.Stresses_distribution = new StripStressesDistribution { qmax = 624.856, qmin = 219.544 };
+            Assert.Equal(13, Calc.CalcReinforcementModel.GetBendingMomentsCheck(strip, uls, false).MyM.Count);
+        }
+
         // Punching of the pad, which has no piles, on the bending step's section: d = 0.6 - 0.044 m
-        // (20 mm cover, two layers of 16 mm bars), C25/30 with gamma_c 1.4, My 259.8 kNm.
-        // vEd = 1000 / (u1 d) with u1 = 4 pi d + 2 (0.4 + 0.6) = 8.99 m: 200.1 kPa, within
-        // vRd,c's 354.1 kPa.
+        // (20 mm cover, two layers of 16 mm bars), C25/30 with gamma_c 1.4 (fcd 17.86 MPa), My
+        // 259.8 kNm. vEd = 1000 / (u1 d) with u1 = 4 pi d + 2 (0.4 + 0.6) = 8.99 m: 200.1 kPa,
+        // within vRd,c's 354.1 kPa, itself within vRd,max = 0.4 x 0.6 (1 - 25/250) fcd = 3857 kPa.
+        // The column's perimeters: u0 = 2 (0.4 + 0.4) = 1.6 m, u1 = 1.6 + 4 pi d = 8.59 m.
         [Fact]
         public void PunchingOfAPadWithoutPilesGivesItsVerdict()
         {
-            var check = Calc.CalcReinforcementModel.GetPunchingShearCheck(Pad(), Combination(200), new BendingMoments { d = 0.556, fck = 25, yc = 1.4, h = 0.6, My = 259.83 }, false);
+            var check = Calc.CalcReinforcementModel.GetPunchingShearCheck(Pad(), Combination(200), new BendingMoments { d = 0.556, fck = 25, yc = 1.4, fcd = 25 / 1.4, h = 0.6, My = 259.83 }, false);
             Assert.Equal(200.13, check.VEd, 2);
             Assert.InRange(check.VEd, 0, check.VRdc);
+            Assert.Equal(3857.1, check.VRdcMax, 1);
+            Assert.True(check.VRdcCondition);
+            Assert.Equal(1.6, check.U0_byAx, 9);
+            Assert.Equal(1.6 + 4 * System.Math.PI * 0.556, check.U1_byAX, 9);
+        }
+
+        // The whole path from a 2.5 x 3.0 x 0.6 m pad (column 0.4 x 0.4 m, base 1 m down on sand)
+        // as the pages give it: its concrete and its bars (16 mm at 100 mm both ways) picked from
+        // the project's C25/30 and B500B (the materials table's values), a design load V 1000 kN,
+        // Mx 200 kNm. The self weight and the bending read the materials' Selector, whose WPF field
+        // Mono cannot load; run under Mono with that field stubbed in a scratch copy: Asxreq 4.43
+        // cm2/m (Asmin 7.42) against 20.1 provided, vEd 200.1 kPa within vRd,c 354.1 kPa.
+        [Issue41LimitStateTests.NeedsWpfFact]
+        public void PadWithAMomentPassesReinforcementAndPunching()
+        {
+            var element = new ElementModel();
+            var pad = element.FoundationModel;
+            pad.SelectionType = SelectionTypes.PadOne;
+            pad.B = 2.5; pad.L = 3; pad.h = 0.6; pad.l1 = 0.4; pad.b1 = 0.4;
+            element.SoilModel.FormationLevel_z = -1;
+            element.SoilModel.CollectionSoilLayer = new ObservableCollection<SoilLayer> { new SoilLayer { Z = -20, H = 20, ZUpLevel = 0, fi_deg = 32, fi = 32 * System.Math.PI / 180,
+                ficvk = 32 * System.Math.PI / 180, Y_d = 18e3, Y_s = 18e3, Moi = 50e6 } };
+            element.DesignParamModel.SlidingResistance = new DesignSlidingResistance();
+            element.DesignParamModel.LargeEccentricity = new DesignLargeEccentricity();
+            element.ReinforcementParamModel.ReinforcementParameters = new DesignReinforcementParameters();
+            var general = new GeneralModel { DesignSettingModel = Issue23StartTests.TemplateDesignSettings(), ConcreteMaterials = new MaterialList(), SteelMaterials = new MaterialList() };
+            general.ConcreteMaterials.Items.Add(new Material { Name = "C25/30", Type = Material.MaterialType.Concrete, Resistance = 25e6, SelfWeight = 25000, Young = 31e9 });
+            general.SteelMaterials.Items.Add(new Material { Name = "B500B", Type = Material.MaterialType.Reinforcement, Resistance = 500e6, SelfWeight = 78500, Young = 200e9 });
+            pad.ConcreteMaterial = new MaterialSelector { Index = 0 };
+            general.ConcreteMaterials.Selectors.Add(pad.ConcreteMaterial);
+            element.ReinforcementParamModel.ReinforcementParameters.MainBarsMaterial.Index = 0;
+            general.SteelMaterials.Selectors.Add(element.ReinforcementParamModel.ReinforcementParameters.MainBarsMaterial);
+            var issue = new EC7.Data.IssueData().IssueModel;
+            issue.LoadsModel.DesignCasesLoads = true;
+            issue.LoadsModel.DesignLoads.UserLoadsCombination = new ObservableCollection<Load> { new Load { Name = "1", LimiteState = ELimiteStateNature.ULS, IsUse = true,
+                CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads(), new ColumnLoads() }, VA = 1000, MxA = 200 } };
+            var work = new WorkModel(element, issue, general);
+            issue.LoadsModel.DesignLoads.LoadsCombination = Calc.CalcLoadsModel.CalcCombination(work, true);
+
+            var list = Calc.CalcReinforcementModel.CriticalLoadCombination(work);
+            Assert.NotEmpty(list);
+            Assert.All(list, lc => Assert.InRange(lc.BendingMomentsValid.Asxreq, 1, 20));
+            SummaryTableGenerator.CriticalSummaryTable(work, out _, out _, out _, out _, out string reinforcement, out _, out string punching, out _, out _, out _, out _, out _, out _);
+            Assert.Equal(BraveRex.Common.Properties.Resources.CalcSucceededRptMsg, reinforcement);
+            Assert.Equal(BraveRex.Common.Properties.Resources.CalcSucceededRptMsg, punching);
         }
     }
 }
