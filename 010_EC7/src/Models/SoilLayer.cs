@@ -309,7 +309,6 @@ namespace EC7.Models
 
         #region Names other layouts of the program read these values under
 
-        public double THeight { get { return H; } }
         public double Epaisseur { get { return H; } }
         public double Hr { get { return H; } }
         /// <summary>Level of the layer's base.</summary>
