@@ -169,11 +169,9 @@ namespace EC7.ViewModels
                 soilModel.CollectionSoilLayer.Add(soilLayer);
             }
 
-            // Only the first layer with a NaN weight or no name is removed. When no layer matches,
-            // Remove gets null and the list stays as it is.
-            EC7.Models.SoilLayer soilLayerToRemove = soilModel.CollectionSoilLayer.Where(layer => double.IsNaN(layer.Y_ewIndex(0)) || layer.Name == null).FirstOrDefault();
-
-            if (soilModel.CollectionSoilLayer != null)
+            // Every layer with a NaN weight (a cell that did not parse) or no name (the blank row kept
+            // for the next layer) is removed.
+            foreach (EC7.Models.SoilLayer soilLayerToRemove in soilModel.CollectionSoilLayer.Where(layer => double.IsNaN(layer.Y_ewIndex(0)) || layer.Name == null).ToList())
             {
                 soilModel.CollectionSoilLayer.Remove(soilLayerToRemove);
             }

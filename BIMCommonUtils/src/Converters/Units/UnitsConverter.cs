@@ -27,7 +27,11 @@ namespace BIMCommonUtils.Converters.Units
 
         public virtual object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return UnitsHelper.GetValue(System.Convert.ToDouble(value, culture), UnitOf(parameter));
+            // Text left empty or that does not parse gives NaN, as the program's other converters answer.
+            double number;
+            try { number = System.Convert.ToDouble(value, culture); }
+            catch (FormatException) { number = double.NaN; }
+            return UnitsHelper.GetValue(number, UnitOf(parameter));
         }
     }
 }
