@@ -125,12 +125,13 @@ namespace EC7.Calculation
             }
 
             /// <summary>
-            /// Overturning resisting moment: the vertical load N about the base edge (L/2 from the
-            /// centre, R for a base reaction) less the applied moment M; H is carried by the sliding check.
+            /// Overturning resisting moment: the vertical load N about the base edge (R from the
+            /// centre of a circular pad, the one shape given a radius, else L/2) less the applied moment
+            /// M; H is carried by the sliding check, and a base reaction does not move the edge.
             /// </summary>
             public static double CalcMyres(double M, double H, double R, double N, double L, bool isBaseReaction)
             {
-                return N * (isBaseReaction ? R : L / 2) - M;
+                return N * (R > 0 ? R : L / 2) - M;
             }
 
             #endregion

@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using EC7.Calculation;
+using EC7.Data;
+using EC7.Models;
+using EC7.ViewModels;
+using Xunit;
+
+namespace EC7.Tests
+{
+    // Issue 44 (5): the overturning resistance takes the vertical load about the base edge, R from
+    // the centre of a circular pad and L/2 (the side the load's Mx and eccentricity run along) of a
+    // rectangle, whether the load is in the kern or not. Under Mono the overturning step stops at the
+    // self weight, so its resistance is taken as the step takes it, from the eccentricity step.
+    // Circle R 1.5, V 600, Mx 150, Hx 15 (e = 0.265 m): 600 x 1.5 - 150 = 750 kN m (it was
+    // 600 x -666.666 / 2 - 150). Pad 2.5 x 3, V 600, Mx 700 (e = 1.167 m > L/3, a base reaction):
+    // 600 x 1.5 - 700 = 200 kN m (it was 600 x -666.666 - 700).
+    public class Issue44OverturningTests
+    {
+        static double Myres(SelectionTypes type, double v, double hx, double mx)
+        {
+            var element = new ElementModel();
+            element.FoundationModel.SelectionType = type;
+            element.FoundationModel.B = 2.5;
+            element.FoundationModel.L = 3;
+            element.FoundationModel.R = 1.5;
+            element.FoundationModel.h = 0.6;
+            element.SoilModel.FormationLevel_z = -1;
+            var issue = new IssueData().IssueModel;
+            issue.LoadsModel.DesignCasesLoads = true;
+            issue.LoadsModel.DesignLoads.UserLoadsCombination = new ObservableCollection<Load> { new Load
+            {
+                Name = "1", LimiteState = ELimiteStateNature.ULS, IsUse = true, CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads(), new ColumnLoads() },
+                VA = v, HxA = hx, MxA = mx
+            } };
+            var work = new WorkModel(element, issue, new GeneralModel { DesignSettingModel = Issue23StartTests.TemplateDesignSettings() });
+            Load lc = (issue.LoadsModel.DesignLoads.LoadsCombination = Calc.CalcLoadsModel.CalcCombination(work, true))[0];
+            var e = Calc.CalcUltimaLimitStateModel.GetLoadEccentricity(work.FoundationModel, work, lc);
+            return Calc.CalcLoadsModel.CalcMyres(lc.MxD, lc.HxD, Calc.CalcDesignParamModel.R(work, e.EccentricityType),
+                lc.FyD * work.DesignSettingModel.SetCombinationSetsDesignApproach[0].actionsGEO.Ygpos, Calc.CalcDesignParamModel.L(work, e.EccentricityType), e.IsBaseReaction);
+        }
+
+        [Fact]
+        public void OverturningResistanceTakesTheLeverToTheEdge()
+        {
+            Assert.Equal(750, Myres(SelectionTypes.CircPadOne, 600, 15, 150), 9);
+            Assert.Equal(200, Myres(SelectionTypes.PadOne, 600, 0, 700), 9);
+        }
+    }
+}
