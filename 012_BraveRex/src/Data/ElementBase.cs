@@ -12,7 +12,7 @@ namespace BraveRex.Data
     {
         private string mName;
         private static readonly string mNameFormat;
-        private readonly SortedList<Enum, string> mUserNames;
+        private readonly SortedList<Enum, string> mUserNames = new SortedList<Enum, string>();
 
         public abstract System.Windows.Style IconSmall { get; }
         public abstract System.Windows.Style IconBig { get; }
