@@ -13,6 +13,8 @@ namespace EC7.Models
         public ElementModel()
         {
             foundationModel = new GeometryModel();
+            // Its foundation is a pad for one column, as SelectionType reads it, until one is picked.
+            foundationModel.SelectionType = EC7.ViewModels.SelectionTypes.PadOne;
             soilModel = new SoilModel();
             designParamModel = new DesignParamModel();
             reinforcementParamModel = new ReinforcementParamModel();
@@ -25,6 +27,9 @@ namespace EC7.Models
             var stream = new System.IO.MemoryStream();
             new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, profile);
             soilModel.GeoData = stream.ToArray();
+            // Its settlement and cast types are the soil page's first choices until picked.
+            soilModel.eSettlementType = ESettlementType.LessYear;
+            soilModel.eCastType = ECastType.CastInSitu;
         }
 
         /// <summary>

@@ -1,0 +1,41 @@
+using System.IO;
+using System.Xml.Serialization;
+using BraveRex.Data;
+using EC7.Data;
+using EC7.Models;
+using EC7.ViewModels;
+using Xunit;
+
+namespace EC7.Tests
+{
+    // Issue 44, points 1 and 2: a project is made and saved. The template holds <Element />, so a new
+    // project's element is a new ElementData over a new ElementModel; the project's serializer writes
+    // its types by name, and 0 is none of theirs. The element's icons are WPF styles: under Mono only
+    // its soil model is written here, as the serializer writes it.
+    public class Issue44ProjectTests
+    {
+        // A new element is made and renamed by the user (its name is remembered for its type), and
+        // stored as the project stores it (UpdateIssue's XML clone, the serializer's element part).
+        [Issue41LimitStateTests.NeedsWpfFact]
+        public void NewElementIsNamedAndStored()
+        {
+            var element = new ElementData();
+            element.Name = "F1";
+            ElementData stored = DeepCloner.XMLClone(element);
+            Assert.Equal("F1", stored?.Name);
+            Assert.Equal(SelectionTypes.PadOne, stored.ElementModel.FoundationModel.SelectionType);
+        }
+
+        // A new element's soil is written and read back with the soil page's first choices.
+        [Fact]
+        public void NewElementSoilIsWrittenAndReadBack()
+        {
+            var serializer = new XmlSerializer(typeof(SoilModel));
+            var written = new StringWriter();
+            serializer.Serialize(written, new ElementModel().SoilModel);
+            var read = (SoilModel)serializer.Deserialize(new StringReader(written.ToString()));
+            Assert.Equal(ESettlementType.LessYear, read.eSettlementType);
+            Assert.Equal(ECastType.CastInSitu, read.eCastType);
+        }
+    }
+}
