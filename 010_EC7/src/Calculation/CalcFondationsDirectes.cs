@@ -168,6 +168,9 @@ namespace EC7.Calculation
                 double ex = model.GeometryModel.ex1;
 
                 double R = CalcDesignParamModel.R(model, false);
+                // R + ex1 is the column's distance from the edge, the LL of a rectangular pad
+                // (L/2 + ex1) up to which the negative-moment step samples.
+                bending.LL = R + ex;
 
                 double h = model.GeometryModel.h;
                 double rc = model.GeometryModel.r1;
