@@ -46,7 +46,8 @@ namespace EC7.Tests
 
         // A strip 2.5 m wide under V 1000, Mx 200, at the edge pressures its pressure step gives
         // (624.9 and 219.5 kPa): its wall stands B/2 + ex1 = 1.25 m from the edge, the distance
-        // up to which the negative moments are sampled every 0.1 m.
+        // up to which the negative moments are sampled every 0.1 m (the face step, then the
+        // negative-moment step; the steel step between them reads the bars, which Mono cannot make).
         [Fact]
         public void StripNegativeMomentsAreSampledUpToTheWall()
         {
@@ -54,7 +55,8 @@ namespace EC7.Tests
                 new EC7.Data.IssueData().IssueModel, new GeneralModel());
             var uls = Combination(200);
             uls.Stresses_distribution = new StripStressesDistribution { qmax = 624.856, qmin = 219.544 };
-            Assert.Equal(13, Calc.CalcReinforcementModel.GetBendingMomentsCheck(strip, uls, false).MyM.Count);
+            var bending = Calc.CalcReinforcementModel.GetBendingMoments_UniqueforStripe(strip, uls, new BendingMoments());
+            Assert.Equal(13, Calc.CalcReinforcementModel.CalcUltimateNegativeMoment(strip, uls, false, bending).MyM.Count);
         }
 
         // Punching of the pad, which has no piles, on the bending step's section: d = 0.6 - 0.044 m

@@ -106,8 +106,12 @@ namespace EC7.Calculation
                     bending.dx = bending.dy;
                 }
 
-                // The design moment of a strip is always the transverse moment Mx.
-                bending.MEd = bending.Mx;
+                // The design moment of a strip is always the transverse moment Mx, which the steel
+                // step reads as MmaxY on a section L = 1 m long (per metre of the strip); the
+                // section across the width B has no moment (MmaxX 0).
+                bending.MmaxY = bending.Mx;
+                bending.bx = bending.L;
+                bending.by = b;
                 bending.Mypos = 0d;
                 return bending;
             }
@@ -313,9 +317,10 @@ namespace EC7.Calculation
                 bending.My = Math.Max(bending.MyA, bending.MyB);
                 bending.Mx = Math.Max(bending.MxA, bending.MxB);
 
-                // For circular footings MEd carries My, while Mx is stored separately in MEdx.
-                bending.MEdx = bending.Mx;
-                bending.MEd = bending.My;
+                // The steel step reads them as the rectangle's, on sections the pad's diameter wide.
+                bending.MmaxX = bending.Mx;
+                bending.MmaxY = bending.My;
+                bending.bx = bending.by = bending.D;
 
                 return bending;
             }

@@ -67,15 +67,9 @@ namespace EC7.Calculation
                 }
             }
 
-            // Areas are converted and divided by B to give steel per unit width; when B is zero
-            // and R is not, R is used instead.
-            bm.Asxreq = BraveRex.Converters.Units.ValueToDeci(A_s1) / wm.FoundationModel.B;
-            bm.Asxnegreq = BraveRex.Converters.Units.ValueToDeci(A_s2) / wm.FoundationModel.B;
-            if (wm.FoundationModel.B == 0 && wm.FoundationModel.R != 0)
-            {
-                bm.Asxreq = BraveRex.Converters.Units.ValueToDeci(A_s1) / wm.FoundationModel.R;
-                bm.Asxnegreq = BraveRex.Converters.Units.ValueToDeci(A_s2) / wm.FoundationModel.R;
-            }
+            // Areas are converted and divided by the section's width to give steel per metre.
+            bm.Asxreq = BraveRex.Converters.Units.ValueToDeci(A_s1) / bm.bx;
+            bm.Asxnegreq = BraveRex.Converters.Units.ValueToDeci(A_s2) / bm.bx;
 
             bm.pmax = BraveRex.Converters.Units.ValueToCenti((double)wm.ReinforcementParamModel.ReinforcementParameters.Data.RoMax);
             bm.pmin = BraveRex.Converters.Units.ValueToCenti((double)wm.ReinforcementParamModel.ReinforcementParameters.Data.RoMin);
@@ -105,9 +99,9 @@ namespace EC7.Calculation
                 }
             }
 
-            // Areas are divided by L to give steel per unit width; L is not checked for zero.
-            bm.Asyreq = BraveRex.Converters.Units.ValueToDeci(A_s1) / wm.FoundationModel.L;
-            bm.Asynegreq = BraveRex.Converters.Units.ValueToDeci(A_s2) / wm.FoundationModel.L;
+            // Areas are divided by the section's width to give steel per metre.
+            bm.Asyreq = BraveRex.Converters.Units.ValueToDeci(A_s1) / bm.by;
+            bm.Asynegreq = BraveRex.Converters.Units.ValueToDeci(A_s2) / bm.by;
         }
 
         private static void SetMaterialParameters(Models.BendingMoments bm, Models.WorkModel wm)
