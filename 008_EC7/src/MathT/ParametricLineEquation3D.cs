@@ -6,7 +6,7 @@ namespace EC7.MathT
     public class ParametricLineEquation3D
     {
 
-        private List<double> _equationParameters;
+        private List<double> _equationParameters = new List<double>();
 
         public List<double> EquationParameters {
             get {
@@ -20,8 +20,7 @@ namespace EC7.MathT
         public void SetParametricEquation(double x1, double y1, double z1, double x2, double y2, double z2)
         {
             // Stored as [dx, x1, dy, y1, dz, z1]; CheckPointIsOnLine reads by these indices.
-            // Throws if EquationParameters is null, and repeated calls append after earlier
-            // values.
+            // Repeated calls append after earlier values.
             EquationParameters.Add(x2 - x1);
             EquationParameters.Add(x1);
             EquationParameters.Add(y2 - y1);
@@ -61,7 +60,7 @@ namespace EC7.MathT
             }
             else
             {
-                // Null means no equation has been set.
+                // Null only when a caller has set EquationParameters to null.
                 return null;
             }
         }
