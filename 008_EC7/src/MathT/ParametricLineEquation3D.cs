@@ -41,17 +41,20 @@ namespace EC7.MathT
                     }
                 }
 
-                // Two matching constant axes mean the point lies on an axis-parallel line, so the
-                // division below is skipped.
-                if (staticCount == 2) {
+                // Two or three matching constant axes mean the point lies on an axis-parallel line
+                // (or is the line's only point), so the division below is skipped.
+                if (staticCount >= 2) {
                     return result;
                 }
 
-                // A zero direction component gives NaN or infinity here, and NaN never equals, so
-                // such cases return false.
+                // A constant axis gives NaN where the point matches it (no test: it takes another
+                // axis's parameter) and infinity where it does not (never equal to a finite one).
                 double M1 = (pointCoordinates[0] - EquationParameters[1]) / EquationParameters[0];
                 double M2 = (pointCoordinates[1] - EquationParameters[3]) / EquationParameters[2];
                 double M3 = (pointCoordinates[2] - EquationParameters[5]) / EquationParameters[4];
+                if (double.IsNaN(M1)) M1 = M2;
+                if (double.IsNaN(M2)) M2 = M3;
+                if (double.IsNaN(M3)) M3 = M1;
 
                 // Exact equality; floating-point rounding can reject points on the line.
                 result = (result && (M1 == M2) && (M1 == M3));

@@ -827,54 +827,50 @@ namespace EC7.ImportFromARSA
             RobotSelection selection = RobotAPP.Project.Structure.Selections.Get(IRobotObjectType.I_OT_CASE);
             IRobotCaseCollection cases = RobotAPP.Project.Structure.Cases.GetMany(selection) as IRobotCaseCollection;
 
-            // The inner pass over the selection runs once for each case in the collection.
+            // Each selected case is imported once.
             for (int i = 1; i <= cases.Count; i++)
             {
-                for (int j = 1; j <= selection.Count; j++)
+                var Case = cases.Get(i) as IRobotCase;
+                int currentCase = Case.Number;
+
+                int count = RobotAPP.Project.Structure.Cases.GetCmpntCount(currentCase);
+                // GetCmpntCount is used as returned here. Unlike ImportCase, it is not raised
+                // to at least 1.
+                for (int k = 1; k <= count; k++)
                 {
-                    int currentCase = selection.Get(j);
-                    var Case = RobotAPP.Project.Structure.Cases.Get(currentCase) as IRobotCase;
+                    RobotReactionData load = RobotAPP.Project.Structure.Results.Nodes.Reactions.ValueEx(node.Number, currentCase, k);
 
-                    int count = RobotAPP.Project.Structure.Cases.GetCmpntCount(currentCase);
-                    // GetCmpntCount is used as returned here. Unlike ImportCase, it is not raised
-                    // to at least 1.
-                    for (int k = 1; k <= count; k++)
+                    // check1 is always false here, so these loads are labelled ULS. When
+                    // design is false, they are also given the ULS limit state.
+                    bool check1 = false;
+                    var load1 = check1 ? new Models.Load(currentCase.ToString() + "-" + Case.Name, Properties.Resources.SLS, countCaseLoad, 0, false) : new Models.Load(currentCase.ToString() + "-" + Case.Name, Properties.Resources.ULS, countCaseLoad, 0, false);
+                    load1.DesignCasesLoads = true;
+                    load1.IsUse = true;
+
+                    SetReactions(load, load1);
+
+                    if (Math.Abs(load1.HxA) <= _tolerance &&
+                    Math.Abs(load1.HyA) <= _tolerance &&
+                    Math.Abs(load1.MyA) <= _tolerance &&
+                    Math.Abs(load1.MxA) <= _tolerance &&
+                    Math.Abs(load1.VA) <= _tolerance)
                     {
-                        RobotReactionData load = RobotAPP.Project.Structure.Results.Nodes.Reactions.ValueEx(node.Number, currentCase, k);
-
-                        // check1 is always false here, so these loads are labelled ULS. When
-                        // design is false, they are also given the ULS limit state.
-                        bool check1 = false;
-                        var load1 = check1 ? new Models.Load(currentCase.ToString() + "-" + Case.Name, Properties.Resources.SLS, countCaseLoad, 0, false) : new Models.Load(currentCase.ToString() + "-" + Case.Name, Properties.Resources.ULS, countCaseLoad, 0, false);
-                        load1.DesignCasesLoads = true;
-                        load1.IsUse = true;
-
-                        SetReactions(load, load1);
-
-                        if (Math.Abs(load1.HxA) <= _tolerance &&
-                        Math.Abs(load1.HyA) <= _tolerance &&
-                        Math.Abs(load1.MyA) <= _tolerance &&
-                        Math.Abs(load1.MxA) <= _tolerance &&
-                        Math.Abs(load1.VA) <= _tolerance)
-                        {
-                            throw new Exception(global::EC7.Properties.Resources.NoSelection);
-                        }
-
-                        if (design)
-                        {
-                            SetLimitStateFromNature(Case, load1);
-                        }
-                        else
-                        {
-                            SetDesignLimitState(check1, load1);
-                        }
-
-                        loadList.Add(load1);
-
-                        countCaseLoad++;
+                        throw new Exception(global::EC7.Properties.Resources.NoSelection);
                     }
-                }
 
+                    if (design)
+                    {
+                        SetLimitStateFromNature(Case, load1);
+                    }
+                    else
+                    {
+                        SetDesignLimitState(check1, load1);
+                    }
+
+                    loadList.Add(load1);
+
+                    countCaseLoad++;
+                }
             }
             return countCaseLoad;
         }
