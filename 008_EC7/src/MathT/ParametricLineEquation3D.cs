@@ -6,7 +6,7 @@ namespace EC7.MathT
     public class ParametricLineEquation3D
     {
 
-        private List<double> _equationParameters;
+        private List<double> _equationParameters = new List<double>();
 
         public List<double> EquationParameters {
             get {
@@ -20,8 +20,7 @@ namespace EC7.MathT
         public void SetParametricEquation(double x1, double y1, double z1, double x2, double y2, double z2)
         {
             // Stored as [dx, x1, dy, y1, dz, z1]; CheckPointIsOnLine reads by these indices.
-            // Throws if EquationParameters is null, and repeated calls append after earlier
-            // values.
+            // Repeated calls append after earlier values.
             EquationParameters.Add(x2 - x1);
             EquationParameters.Add(x1);
             EquationParameters.Add(y2 - y1);
@@ -42,17 +41,20 @@ namespace EC7.MathT
                     }
                 }
 
-                // Two matching constant axes mean the point lies on an axis-parallel line, so the
-                // division below is skipped.
-                if (staticCount == 2) {
+                // Two or three matching constant axes mean the point lies on an axis-parallel line
+                // (or is the line's only point), so the division below is skipped.
+                if (staticCount >= 2) {
                     return result;
                 }
 
-                // A zero direction component gives NaN or infinity here, and NaN never equals, so
-                // such cases return false.
+                // A constant axis gives NaN where the point matches it (no test: it takes another
+                // axis's parameter) and infinity where it does not (never equal to a finite one).
                 double M1 = (pointCoordinates[0] - EquationParameters[1]) / EquationParameters[0];
                 double M2 = (pointCoordinates[1] - EquationParameters[3]) / EquationParameters[2];
                 double M3 = (pointCoordinates[2] - EquationParameters[5]) / EquationParameters[4];
+                if (double.IsNaN(M1)) M1 = M2;
+                if (double.IsNaN(M2)) M2 = M3;
+                if (double.IsNaN(M3)) M3 = M1;
 
                 // Exact equality; floating-point rounding can reject points on the line.
                 result = (result && (M1 == M2) && (M1 == M3));
@@ -61,7 +63,7 @@ namespace EC7.MathT
             }
             else
             {
-                // Null means no equation has been set.
+                // Null only when a caller has set EquationParameters to null.
                 return null;
             }
         }
