@@ -138,8 +138,7 @@ namespace EC7.Calculation
             /// The moments at the column faces under the soil pressure of the combination, by the
             /// shape of the footing: strip, circular, or rectangular (one or two columns), and the
             /// steel they need. A strip's or circle's moments go to the rectangular step's steel
-            /// step on the section that step writes: the thickness h, the bars' distances from
-            /// their faces (the X bars outside the Y bars) and d to the Y bars.
+            /// step on the section that step writes (SetSection), the X bars at their faces.
             /// </summary>
             static BendingMoments GetFaceMoments(WorkModel model, UltimateLimitStateCriticalLC u, bool isTwoColumn, BendingMoments bending)
             {
@@ -149,13 +148,9 @@ namespace EC7.Calculation
                     bending = GetBendingMoments_UniqueforCircular(model, u, bending);
                 else
                     return GetBendingMoments_UniqueforRectangular(model, u, isTwoColumn, bending);
-                var bars = model.ReinforcementParamModel.ReinforcementParameters;
-                bending.h = CalcDesignParamModel.h(model, false);
-                bending.d1x = bars.BotXDiam / 2.0 + bars.Cnom;
-                bending.d2x = bars.TopXDiam / 2.0 + bars.Cnom;
-                bending.d1y = bars.BotYDiam / 2.0 + bars.BotXDiam + bars.Cnom;
-                bending.d2y = bars.TopYDiam / 2.0 + bars.TopXDiam + bars.Cnom;
-                bending.d = bending.h - bending.d1y;
+                SetSection(model, bending);
+                bending.d1x = bending.a1x;
+                bending.d2x = bending.a2x;
                 return CompleteBendingMoments(model, u, isTwoColumn, bending);
             }
 

@@ -26,13 +26,6 @@ namespace EC7.Calculation
                 double polygonArea = 0;
                 Point? centroid;
 
-                var reinforcement = (DesignReinforcementParameters)model.ReinforcementParamModel.ReinforcementParameters;
-                var phi = reinforcement.BotXDiam;
-                var phiTopX = reinforcement.TopXDiam;
-                var phi2 = reinforcement.BotYDiam;
-                var phiTopY = reinforcement.TopYDiam;
-                var cover = reinforcement.Cnom;
-
                 var geometry = (GeometryModel)model.FoundationModel;
                 var Lg = geometry.L;
                 var xMid = geometry.L / 2.0;
@@ -255,23 +248,9 @@ namespace EC7.Calculation
                 #endregion
 
                 #region Cover and effective depths
-                // The section is the pad's thickness; d is the depth of the Y bars, a1y above its
-                // bottom face.
-                bending.h = Calc.CalcDesignParamModel.h(model, false);
-                // The Y bars lie over the X bars, so their centre sits at cover + full X diameter
-                // + half Y diameter. For example, cover 50, φX 16 and φY 12 give 50 + 16 + 6 = 72.
-                bending.a1y = phi2 / 2.0 + phi + cover;
-                bending.a2y = phiTopY / 2.0 + phiTopX + cover;
-                // The X bars are the outer layers, half their diameter inside the cover.
-                bending.a1x = phi / 2.0 + cover;
-                bending.a2x = phiTopX / 2.0 + cover;
+                SetSection(model, bending);
                 bending.bx = B;
                 bending.by = L;
-                // SimpleBending takes d1 and d2 as the distances of the tension and compression
-                // bars from their faces (its depth is h - d1).
-                bending.d1y = bending.a1y;
-                bending.d2y = bending.a2y;
-                bending.d = bending.h - bending.a1y;
                 bending.MmaxX = bending.Mx;
                 bending.MmaxY = bending.My;
                 bending.MminY = 0;
@@ -293,6 +272,34 @@ namespace EC7.Calculation
 
                 // The remaining bending results are filled in from the values set here.
                 return CompleteBendingMoments(model, u, isTwoColumn, bending);
+            }
+
+            /// <summary>
+            /// The section of the steel step: the pad's thickness h, d the depth of the Y bars, a1y
+            /// above its bottom face, and the bars' distances from their faces.
+            /// </summary>
+            internal static void SetSection(WorkModel model, BendingMoments bending)
+            {
+                var reinforcement = (DesignReinforcementParameters)model.ReinforcementParamModel.ReinforcementParameters;
+                var phi = reinforcement.BotXDiam;
+                var phiTopX = reinforcement.TopXDiam;
+                var phi2 = reinforcement.BotYDiam;
+                var phiTopY = reinforcement.TopYDiam;
+                var cover = reinforcement.Cnom;
+
+                bending.h = Calc.CalcDesignParamModel.h(model, false);
+                // The Y bars lie over the X bars, so their centre sits at cover + full X diameter
+                // + half Y diameter. For example, cover 50, φX 16 and φY 12 give 50 + 16 + 6 = 72.
+                bending.a1y = phi2 / 2.0 + phi + cover;
+                bending.a2y = phiTopY / 2.0 + phiTopX + cover;
+                // The X bars are the outer layers, half their diameter inside the cover.
+                bending.a1x = phi / 2.0 + cover;
+                bending.a2x = phiTopX / 2.0 + cover;
+                // SimpleBending takes d1 and d2 as the distances of the tension and compression
+                // bars from their faces (its depth is h - d1).
+                bending.d1y = bending.a1y;
+                bending.d2y = bending.a2y;
+                bending.d = bending.h - bending.a1y;
             }
 
             /// <summary>
