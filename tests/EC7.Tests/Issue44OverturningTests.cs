@@ -38,7 +38,7 @@ namespace EC7.Tests
             Load lc = (issue.LoadsModel.DesignLoads.LoadsCombination = Calc.CalcLoadsModel.CalcCombination(work, true))[0];
             var e = Calc.CalcUltimaLimitStateModel.GetLoadEccentricity(work.FoundationModel, work, lc);
             return Calc.CalcLoadsModel.CalcMyres(lc.MxD, lc.HxD, Calc.CalcDesignParamModel.R(work, e.EccentricityType),
-                lc.FyD * work.DesignSettingModel.SetCombinationSetsDesignApproach[0].actionsGEO.Ygpos, Calc.CalcDesignParamModel.L(work, e.EccentricityType), e.IsBaseReaction);
+                lc.FyD * work.DesignSettingModel.SetCombinationSetsDesignApproach[0].actionsGEO.Ygpos, Calc.CalcDesignParamModel.L(work, e.EccentricityType));
         }
 
         [Fact]

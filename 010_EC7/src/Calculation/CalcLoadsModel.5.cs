@@ -129,7 +129,7 @@ namespace EC7.Calculation
             /// centre of a circular pad, the one shape given a radius, else L/2) less the applied moment
             /// M; H is carried by the sliding check, and a base reaction does not move the edge.
             /// </summary>
-            public static double CalcMyres(double M, double H, double R, double N, double L, bool isBaseReaction)
+            public static double CalcMyres(double M, double H, double R, double N, double L)
             {
                 return N * (R > 0 ? R : L / 2) - M;
             }

@@ -233,8 +233,7 @@ namespace EC7.Calculation
                     load.HxD,
                     CalcDesignParamModel.R(wm, eccentricity.EccentricityType),
                     load.FyD * set.actionsGEO.Ygpos,
-                    CalcDesignParamModel.L(wm, eccentricity.EccentricityType),
-                    eccentricity.IsBaseReaction);
+                    CalcDesignParamModel.L(wm, eccentricity.EccentricityType));
 
                 // The single-column path compares MxO with MxOT, the resistance above.
                 if (wm.FoundationModel.ColumnType == EColumnType.One)
