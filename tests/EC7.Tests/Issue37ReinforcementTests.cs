@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using BraveRex.Data;
 using EC7.Calculation;
 using EC7.Models;
 using EC7.Reports;
@@ -85,29 +83,7 @@ namespace EC7.Tests
         [Issue41LimitStateTests.NeedsWpfFact]
         public void PadWithAMomentPassesReinforcementAndPunching()
         {
-            var element = new ElementModel();
-            var pad = element.FoundationModel;
-            pad.SelectionType = SelectionTypes.PadOne;
-            pad.B = 2.5; pad.L = 3; pad.h = 0.6; pad.l1 = 0.4; pad.b1 = 0.4;
-            element.SoilModel.FormationLevel_z = -1;
-            element.SoilModel.CollectionSoilLayer = new ObservableCollection<SoilLayer> { new SoilLayer { Z = -20, H = 20, ZUpLevel = 0, fi_deg = 32, fi = 32 * System.Math.PI / 180,
-                ficvk = 32 * System.Math.PI / 180, Y_d = 18e3, Y_s = 18e3, Moi = 50e6 } };
-            element.DesignParamModel.SlidingResistance = new DesignSlidingResistance();
-            element.DesignParamModel.LargeEccentricity = new DesignLargeEccentricity();
-            element.ReinforcementParamModel.ReinforcementParameters = new DesignReinforcementParameters();
-            var general = new GeneralModel { DesignSettingModel = Issue23StartTests.TemplateDesignSettings(), ConcreteMaterials = new MaterialList(), SteelMaterials = new MaterialList() };
-            general.ConcreteMaterials.Items.Add(new Material { Name = "C25/30", Type = Material.MaterialType.Concrete, Resistance = 25e6, SelfWeight = 25000, Young = 31e9 });
-            general.SteelMaterials.Items.Add(new Material { Name = "B500B", Type = Material.MaterialType.Reinforcement, Resistance = 500e6, SelfWeight = 78500, Young = 200e9 });
-            pad.ConcreteMaterial = new MaterialSelector { Index = 0 };
-            general.ConcreteMaterials.Selectors.Add(pad.ConcreteMaterial);
-            element.ReinforcementParamModel.ReinforcementParameters.MainBarsMaterial.Index = 0;
-            general.SteelMaterials.Selectors.Add(element.ReinforcementParamModel.ReinforcementParameters.MainBarsMaterial);
-            var issue = new EC7.Data.IssueData().IssueModel;
-            issue.LoadsModel.DesignCasesLoads = true;
-            issue.LoadsModel.DesignLoads.UserLoadsCombination = new ObservableCollection<Load> { new Load { Name = "1", LimiteState = ELimiteStateNature.ULS, IsUse = true,
-                CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads(), new ColumnLoads() }, VA = 1000, MxA = 200 } };
-            var work = new WorkModel(element, issue, general);
-            issue.LoadsModel.DesignLoads.LoadsCombination = Calc.CalcLoadsModel.CalcCombination(work, true);
+            var work = Issue44ReinforcementTests.Work(SelectionTypes.PadOne, 1000, 200);
 
             var list = Calc.CalcReinforcementModel.CriticalLoadCombination(work);
             Assert.NotEmpty(list);

@@ -53,12 +53,15 @@ namespace EC7.Tests
                 }
         }
 
-        static WorkModel Work(SelectionTypes type, double v)
+        // The whole path's input as the pages give it (also Issue 37's pad 2.5 x 3.0 m).
+        internal static WorkModel Work(SelectionTypes type, double v, double mx = 0)
         {
             var element = new ElementModel();
             var g = element.FoundationModel;
             g.SelectionType = type;
-            if (type == SelectionTypes.Strip) { g.B = 2.5; g.b1 = 0.3; } else { g.R = 1.5; g.l1 = 0.4; g.b1 = 0.4; }
+            if (type == SelectionTypes.Strip) { g.B = 2.5; g.b1 = 0.3; }
+            else if (type == SelectionTypes.CircPadOne) { g.R = 1.5; g.l1 = 0.4; g.b1 = 0.4; }
+            else { g.B = 2.5; g.L = 3; g.l1 = 0.4; g.b1 = 0.4; }
             g.h = 0.6;
             element.SoilModel.FormationLevel_z = -1;
             element.SoilModel.CollectionSoilLayer = new ObservableCollection<SoilLayer> { new SoilLayer { Z = -20, H = 20, ZUpLevel = 0, fi_deg = 32, fi = 32 * System.Math.PI / 180,
@@ -76,7 +79,7 @@ namespace EC7.Tests
             var issue = new EC7.Data.IssueData().IssueModel;
             issue.LoadsModel.DesignCasesLoads = true;
             issue.LoadsModel.DesignLoads.UserLoadsCombination = new ObservableCollection<Load> { new Load { Name = "1", LimiteState = ELimiteStateNature.ULS, IsUse = true,
-                CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads(), new ColumnLoads() }, VA = v } };
+                CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads(), new ColumnLoads() }, VA = v, MxA = mx } };
             var work = new WorkModel(element, issue, general);
             issue.LoadsModel.DesignLoads.LoadsCombination = Calc.CalcLoadsModel.CalcCombination(work, true);
             return work;
