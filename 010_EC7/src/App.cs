@@ -717,14 +717,15 @@ namespace EC7
       }
 
       // Any result other than true, including null, creates a project from the template.
-      // IsModified is then cleared so a fresh project does not count as unsaved.
+      // IsModified is cleared after the read project's approaches are trimmed, so a project
+      // nobody has changed does not count as unsaved.
       if (success != true)
       {
         success = mainProject.CreateNew(ProjectTemplateName);
         mainProject.Data.Element.SetDefaultName();
-        mainProject.IsModified = false;
       }
       MainViewModel.PrepareDatabase(mainProject.Data.General.GeneralModel.DesignSettingsDialogModel);
+      mainProject.IsModified = false;
       m_mainViewModel.ViewSelected(SelectionView.Selection);
 
       mainWindow.DataContext = m_mainViewModel;

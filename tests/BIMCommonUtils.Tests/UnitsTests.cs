@@ -1,3 +1,4 @@
+using System.Linq;
 using BIMCommonUtils;
 using BIMCommonUtils.Converters.Units;
 using Xunit;
@@ -25,6 +26,30 @@ public class UnitsTests
 
         Assert.Equal("12.35 cm", 0.123456.GetDisplayWithUnit(unit).Replace(',', '.'));
         Assert.Equal(1000, new RobotUnitSettings().GetUnitFactor(GroupsEnum.Force.ToString(), "kN"));
+    }
+
+    // Issue 47 (1): EC7's start sets the host's units under its own names, none of them a group;
+    // each call leaves the groups as they were, and a factor asked of such a name still throws.
+    [Fact]
+    public void AppsRobotUnitsUnderNamesThatAreNoGroupLeaveTheGroupsUnchanged()
+    {
+        var settings = new RobotUnitSettings();
+        string before = string.Join("|", settings.ListOfProperties.Select(p => p.Key + p.Value));
+        settings.SetRobotUnit("x", "m", 0.001, 2);
+        settings.SetRobotUnit("y", "m", 1e-05, 2);
+        settings.SetRobotUnit("z2", "m", 0.001, 2);
+        settings.SetRobotUnit("fz", "kN", 0.001, 2);
+        settings.SetRobotUnit("mx", "kNm", 0.001, 2);
+        settings.SetRobotUnit("fx", "kN", 0.001, 2);
+        settings.SetRobotUnit("Msx", "kNm", 1000, 0);
+        settings.SetRobotUnit("Msy", "kNm", 1, 4);
+        settings.SetRobotUnit("Nsd", "kN", 1000, 1);
+        settings.SetRobotUnit("Vsd", "kN", 1e-05, 2);
+        settings.SetRobotUnit("Td", "kN", 1, 1);
+        settings.SetRobotUnit("Sd", "kN", 0.01, 2);
+        settings.SetRobotUnit("c_x-y-fi-z", "%", 0.01);
+        Assert.Equal(before, string.Join("|", settings.ListOfProperties.Select(p => p.Key + p.Value)));
+        Assert.Throws<UnitsHelperException>(() => settings.GetUnitFactor("x", "m"));
     }
 
     [Fact]

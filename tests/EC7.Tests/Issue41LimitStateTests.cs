@@ -31,10 +31,10 @@ namespace EC7.Tests
             Y_d = gamma * 1e3, Y_s = gamma * 1e3, Moi = 50e6
         };
 
-        static SoilLayer[] Sand => new[] { Layer(0, -20, 32, 18) };
+        internal static SoilLayer[] Sand => new[] { Layer(0, -20, 32, 18) };
 
         // A design load as the loads page makes it (columns a and b), ticked for use.
-        static Load Lc(double va, double hx, double hy, double mx, double vb = 0, double mxb = 0) => new Load
+        internal static Load Lc(double va, double hx, double hy, double mx, double vb = 0, double mxb = 0) => new Load
         {
             Name = "1", LimiteState = ELimiteStateNature.ULS, IsUse = true, CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads(), new ColumnLoads() },
             TypeCollectionColumnLoads = vb != 0, VA = va, HxA = hx, HyA = hy, MxA = mx, VB = vb, MxB = mxb
@@ -60,14 +60,14 @@ namespace EC7.Tests
         }
 
         // As a new element has it: the first of the project's concretes.
-        static WorkModel Run(SelectionTypes type, SoilLayer[] layers, Load load)
+        internal static WorkModel Run(SelectionTypes type, SoilLayer[] layers, Load load)
         {
             var work = Pad(type, layers, load);
             work.FoundationModel.ConcreteMaterial = new BraveRex.Data.MaterialSelector { Index = 0 };
             return work;
         }
 
-        static UltimateLimitStateCriticalLC Uls(WorkModel work, ECriticalLoadCombinations check) =>
+        internal static UltimateLimitStateCriticalLC Uls(WorkModel work, ECriticalLoadCombinations check) =>
             Calc.CalcUltimaLimitStateModel.CriticalLoadCombination(work).Single(c => c.CriticalLoadCombinations == check);
 
         // Columns at -0.6 and +0.6 m, 400 kN and Mx 100 each, Hx 20 at the lever h = 0.6 m, give the

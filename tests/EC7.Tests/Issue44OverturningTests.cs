@@ -47,5 +47,21 @@ namespace EC7.Tests
             Assert.Equal(750, Myres(SelectionTypes.CircPadOne, 600, 15, 150), 9);
             Assert.Equal(200, Myres(SelectionTypes.PadOne, 600, 0, 700), 9);
         }
+
+        // Issue 47 (3): a circular pad's overturning ratio sets the load's moment Mx + Hx R (no soil
+        // moment in the kern) against that resistance: 172.5 / 750 = 0.23, and with Mx and Hx doubled
+        // 345 / 600 = 0.575 (it was 0 whatever the load).
+        [Issue41LimitStateTests.NeedsWpfFact]
+        public void CircularPadOverturningRatioRisesWithTheLoad()
+        {
+            double Ratio(double hx, double mx)
+            {
+                var work = Issue41LimitStateTests.Run(SelectionTypes.CircPadOne, Issue41LimitStateTests.Sand, Issue41LimitStateTests.Lc(600, hx, 0, mx));
+                work.FoundationModel.R = 1.5;
+                return Issue41LimitStateTests.Uls(work, ECriticalLoadCombinations.ULSCriticalLCforOverturningcheck).Overturningcheck.MxOTProportion;
+            }
+            Assert.Equal(172.5 / 750, Ratio(15, 150), 9);
+            Assert.Equal(345.0 / 600, Ratio(30, 300), 9);
+        }
     }
 }

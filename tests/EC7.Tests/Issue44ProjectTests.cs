@@ -26,6 +26,22 @@ namespace EC7.Tests
             Assert.Equal(SelectionTypes.PadOne, stored.ElementModel.FoundationModel.SelectionType);
         }
 
+        // Issue 47 (2): New reads the template (put where the program reads it, as the setup step
+        // does) and trims its approaches to two; the project then reads as unmodified, so closing,
+        // New or Open asks to save nothing.
+        [Issue41LimitStateTests.NeedsWpfFact]
+        public void NewProjectReadsAsUnmodifiedAfterItsApproachesAreTrimmed()
+        {
+            string folder = BraveRex.Workspace.GetDataFolder(BraveRex.Workspace.SubFolderType.Projects);
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Projects", "Empty.ECp"), Path.Combine(folder, "Empty.ECp"), true);
+            var project = new BraveRex.Serialize.ProjectSerializer<ProjectData, GeneralData, ElementData, IssueData>(App.ProgExt, App.ProgDesc, new EC7.Serialize.EC7DeserializationReactor());
+            new MainViewModel(project).New(App.ProjectTemplateName);
+            Assert.True(project.IsNewlyCreated);
+            Assert.Equal(2, project.Data.General.GeneralModel.DesignSettingsDialogModel.ApproachList.Count);
+            Assert.False(project.IsModified);
+        }
+
         // A new element's soil is written and read back with the soil page's first choices.
         [Fact]
         public void NewElementSoilIsWrittenAndReadBack()

@@ -208,15 +208,15 @@ namespace EC7.Calculation
                     set.actionsGEO,
                     CalcDesignParamModel.B(wm, eccentricity.EccentricityType));
 
-                // For circular connections, the MxO computed above is replaced by the net moment
-                // MyO minus MyOsoil taken from the large-eccentricity model.
+                // For circular connections, the MxO computed above is replaced by the net moment:
+                // the load's MyO above minus MyOsoil taken from the large-eccentricity model.
                 if (wm.FoundationModel.ConnectionType == EConnectionType.Circular)
                 {
 
                     // The "as" cast yields null if CalcModel returns another type, and the next
                     // line would then throw.
                     EC7.Models.DesignLargeLoadEccentricity loadEccentricity = CalcDesignParamModel.GetDesignLargeLoadEccentricity(wm, load, eccentricity.IsBaseReaction) as EC7.Models.DesignLargeLoadEccentricity;
-                    result.MxO = loadEccentricity.MyO - loadEccentricity.MyOsoil;
+                    result.MxO = result.MyO - loadEccentricity.MyOsoil;
 
                     result.MxOsoil = loadEccentricity.MyOsoil;
                     result.Msoil = loadEccentricity.MoSoil;

@@ -140,7 +140,6 @@ namespace EC7.Models
         // Values the calculation stores here for the checks and the report.
         public double BaseCentrX { get; set; }
         public double MoSoil { get; set; }
-        public double MyO { get; set; }
         public double zLVL_FL { get; set; }
         public double zLVL_GL { get; set; }
         public double zLVL_TF { get; set; }

@@ -629,10 +629,13 @@ namespace EC7.ViewModels
         #region new
         public void New(string projectType)
         {
-            project.CreateNew(projectType);
+            bool? created = project.CreateNew(projectType);
             PrepareDatabase(model.GeneralModel.DesignSettingsDialogModel);
 
             project.Data.Element.SetDefaultName();
+            // The unmodified baseline of a project read from the template is taken after the trim.
+            if (created == true)
+                project.IsModified = false;
 
             ViewSelected(selectionType);
         }
@@ -654,8 +657,10 @@ namespace EC7.ViewModels
         public void Open()
         {
 
-            project.Open();
+            bool? opened = project.Open();
             PrepareDatabase(model.GeneralModel.DesignSettingsDialogModel);
+            if (opened == true)
+                project.IsModified = false;
 
             ViewSelected(selectionType);
         }

@@ -106,10 +106,13 @@ namespace BIMCommonUtils.Converters.Units
 
         /// <summary>
         /// A new element for the unit of the group named unitName (by key, long name such as CENTIMETER, or symbol), or
-        /// null when the group has no such unit.
+        /// null when the group has no such unit (a group name that is no GroupsEnum name has none).
         /// </summary>
         public static XElement GetUnitByName(string groupName, string unitName)
         {
+            GroupsEnum group;
+            if (!Enum.TryParse(groupName, out group))
+                return null;
             var units = Units[KindOf(groupName)];
             var unit = units.FirstOrDefault(u => u[0] == unitName)
                 ?? units.FirstOrDefault(u => string.Equals(u[3], unitName, StringComparison.OrdinalIgnoreCase)
