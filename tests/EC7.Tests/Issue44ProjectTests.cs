@@ -26,20 +26,41 @@ namespace EC7.Tests
             Assert.Equal(SelectionTypes.PadOne, stored.ElementModel.FoundationModel.SelectionType);
         }
 
-        // Issue 47 (2): New reads the template (put where the program reads it, as the setup step
-        // does) and trims its approaches to two; the project then reads as unmodified, so closing,
-        // New or Open asks to save nothing.
+        // Issue 47 (2): New reads the template and trims its approaches to two (the template and the
+        // materials put where the program reads them, as the setup step does; the project made as
+        // the start makes it, on an STA thread as WPF pages need); the project then reads as
+        // unmodified, so closing, New or Open asks to save nothing.
         [Issue41LimitStateTests.NeedsWpfFact]
         public void NewProjectReadsAsUnmodifiedAfterItsApproachesAreTrimmed()
         {
-            string folder = BraveRex.Workspace.GetDataFolder(BraveRex.Workspace.SubFolderType.Projects);
-            Directory.CreateDirectory(folder);
-            File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Projects", "Empty.ECp"), Path.Combine(folder, "Empty.ECp"), true);
-            var project = new BraveRex.Serialize.ProjectSerializer<ProjectData, GeneralData, ElementData, IssueData>(App.ProgExt, App.ProgDesc, new EC7.Serialize.EC7DeserializationReactor());
-            new MainViewModel(project).New(App.ProjectTemplateName);
-            Assert.True(project.IsNewlyCreated);
-            Assert.Equal(2, project.Data.General.GeneralModel.DesignSettingsDialogModel.ApproachList.Count);
-            Assert.False(project.IsModified);
+            foreach (var (type, file) in new[] { (BraveRex.Workspace.SubFolderType.Projects, "Empty.ECp"), (BraveRex.Workspace.SubFolderType.Materials, "en-US/Materials_Eurocode.db3") })
+            {
+                string target = Path.Combine(BraveRex.Workspace.GetDataFolder(type), file);
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, type.ToString(), file), target, true);
+            }
+            System.Exception error = null;
+            var thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    var project = App.mainProject = new BraveRex.Serialize.ProjectSerializer<ProjectData, GeneralData, ElementData, IssueData>(App.ProgExt, App.ProgDesc, new EC7.Serialize.EC7DeserializationReactor());
+                    App.ReportFactory.CalcNotePage = new BraveRex.Reporting.CalculationNotePage();
+                    // Outside EC7's own process the note page takes the project from the main window.
+                    (System.Windows.Application.Current ?? new System.Windows.Application()).MainWindow = new System.Windows.Window { DataContext = project.Data };
+                    ((CommonData)project.Data).ReportFactory = App.ReportFactory;
+                    project.IsModified = false;
+                    new MainViewModel(project).New(App.ProjectTemplateName);
+                    Assert.True(project.IsNewlyCreated);
+                    Assert.Equal(2, project.Data.General.GeneralModel.DesignSettingsDialogModel.ApproachList.Count);
+                    Assert.False(project.IsModified);
+                }
+                catch (System.Exception e) { error = e; }
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null) throw error;
         }
 
         // A new element's soil is written and read back with the soil page's first choices.
