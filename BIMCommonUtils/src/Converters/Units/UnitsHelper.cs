@@ -48,11 +48,8 @@ namespace BIMCommonUtils.Converters.Units
             return new[] { name, factor, format, longName ?? name };
         }
 
-        private static Kind KindOf(string group)
+        private static Kind KindOf(GroupsEnum g)
         {
-            GroupsEnum g;
-            if (!Enum.TryParse(group, out g))
-                throw new UnitsHelperException("GroupsEnum : " + group + " does not exist");
             switch (g)
             {
                 case GroupsEnum.Integer: case GroupsEnum.NONE_INT: return Kind.Integer;
@@ -97,7 +94,7 @@ namespace BIMCommonUtils.Converters.Units
         /// </summary>
         public static XElement GetDefaultUnit(GroupsEnum group, bool imperial)
         {
-            Kind kind = KindOf(group.ToString());
+            Kind kind = KindOf(group);
             string name;
             if (imperial && ImperialDefaults.TryGetValue(kind, out name))
                 return GetUnitByName(group.ToString(), name);
@@ -113,7 +110,7 @@ namespace BIMCommonUtils.Converters.Units
             GroupsEnum group;
             if (!Enum.TryParse(groupName, out group))
                 return null;
-            var units = Units[KindOf(groupName)];
+            var units = Units[KindOf(group)];
             var unit = units.FirstOrDefault(u => u[0] == unitName)
                 ?? units.FirstOrDefault(u => string.Equals(u[3], unitName, StringComparison.OrdinalIgnoreCase)
                     || Create(u).Attribute(UnitAttributes.SYMBOL.ToString()).Value == unitName);
