@@ -134,14 +134,14 @@ namespace BraveRex.TechnicalDrawing {
       public List<CPart> PropertyForSerialization_coParts { get { return coParts; } set { coParts = value; } }
       public String PropertyForSerialization_sName { get { return sName; } set { sName = value; } }
       /// <summary>
-      /// Only the parameterless constructor creates coParts; the named constructor chains to
-      /// base(), which is object, not this(), so coParts stays null and adding a part throws.
+      /// The parameterless constructor creates coParts; the named constructor chains to it
+      /// through this(), so coParts exists there too.
       /// </summary>
       public CGeometry3D() { coParts = new List<CPart>();}
       /// <summary>
-      /// base() here reaches object, not CGeometry3D(), so coParts is not created.
+      /// this() here reaches CGeometry3D(), so coParts is created.
       /// </summary>
-      public CGeometry3D( String sName ) : base(){this.sName = sName; }
+      public CGeometry3D( String sName ) : this(){this.sName = sName; }
     }
     // ..........................
     [XmlInclude( typeof( CPoint ) )]
