@@ -52,6 +52,7 @@ public partial class CFormApp
 
         // The bitmap is copied at the top-left corner at its own size.
         graphics.DrawImage(buffer, 0, 0);
+        graphics.Dispose();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -69,6 +70,8 @@ public partial class CFormApp
             ((CProject)Project).Draw(graphics);
 
             this.ShowBuffer(buffer);
+            graphics.Dispose();
+            buffer.Dispose();
         }
     }
 
