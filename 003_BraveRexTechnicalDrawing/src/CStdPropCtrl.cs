@@ -140,6 +140,7 @@ namespace BraveRex.TechnicalDrawing
                 return;
 
             int nProp = oTracked.GetPropertiesCount();
+            int iBox = 0;
 
             for (int i = 0; i < nProp; i++)
             {
@@ -150,20 +151,20 @@ namespace BraveRex.TechnicalDrawing
 
                 CProp o_ = (CProp)oTracked.GetProperty(i);
 
-                // Each box is found by the property's own index in RightPanel.Controls, so this
+                // Each box is found by counting the boxes in RightPanel.Controls, so this
                 // relies on the box order that Set produced.
                 switch (eT)
                 {
                     case EPropT.EPropT_String:
-                        ((Control)RightPanel.Controls[i]).Text = ((CProp_String)o_).s;
+                        ((Control)RightPanel.Controls[iBox++]).Text = ((CProp_String)o_).s;
                         break;
 
                     case EPropT.EPropT_Int:
-                        ((Control)RightPanel.Controls[i]).Text = ((CProp_Int)o_).i.ToString();
+                        ((Control)RightPanel.Controls[iBox++]).Text = ((CProp_Int)o_).i.ToString();
                         break;
 
                     case EPropT.EPropT_Float:
-                        ((Control)RightPanel.Controls[i]).Text = ((CProp_Float)o_).ft.ToString();
+                        ((Control)RightPanel.Controls[iBox++]).Text = ((CProp_Float)o_).ft.ToString();
                         break;
 
                     default:
