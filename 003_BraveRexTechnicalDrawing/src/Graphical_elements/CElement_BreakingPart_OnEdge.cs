@@ -17,7 +17,7 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 		}
 		
 		// PNG描画
-		public virtual void Draw( Graphics g, float ftScale )
+		public override void Draw( Graphics g, float ftScale )
 		{
 			float ftScreenScale = oPnt.GetActualScreenScale();
 			float ftConversionFactor = oPnt.GetRealConversionFactor();
