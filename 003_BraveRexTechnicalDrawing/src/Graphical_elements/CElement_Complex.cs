@@ -156,7 +156,7 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
             return (coRes);
         }
 
-		public virtual void ActualizeSubReferences(IPhysicalScalable oPnt)
+		public override void ActualizeSubReferences(IPhysicalScalable oPnt)
 		{
 			int ii;
 
