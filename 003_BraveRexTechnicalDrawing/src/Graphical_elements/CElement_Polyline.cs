@@ -368,7 +368,7 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
          }
 
          Pen oPen = p.Get(CPen.EState.ES_Normal, 1.0f);
-         Pen oOnEdgePen = _s_OnEdgeBPsPen.Get(CPen.EState.ES_Normal, 1.0f);
+         Pen oOnEdgePen = _s_OnEdgeBPsPen != null ? _s_OnEdgeBPsPen.Get(CPen.EState.ES_Normal, 1.0f) : null;
          float fActualScale = fScaleBecauseOfLayer * ftScale;
 
          if (this.fClosed)
@@ -440,9 +440,9 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
                break;
             }
 
-            // The edge from the last vertex wraps to vertex 0, whether the polyline is open or
+            // The edge from the last vertex wraps to vertex 0 only when the polyline is
             // closed.
-            if (oMNLH.CheckThatPointIsNearLine(coPts[iV], coPts[iV < coPts.Count - 1 ? iV + 1 : 0], new PointF(x, y), ftSearchTolerance))
+            if ((fClosed || iV < coPts.Count - 1) && oMNLH.CheckThatPointIsNearLine(coPts[iV], coPts[iV < coPts.Count - 1 ? iV + 1 : 0], new PointF(x, y), ftSearchTolerance))
             {
                coSelections.Add(new CToolableSelection(CToolableSelection.ET.ET_Edge, iV));
                break;
