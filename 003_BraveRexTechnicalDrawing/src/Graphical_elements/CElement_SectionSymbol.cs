@@ -90,17 +90,19 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 			float ftSize = 5.0f * ftFactor * ftScreenScale;
 			float ftSideMargin = 5.0f * ftFactor * ftScreenScale;
 			// Only the coordinate along the cut line is scaled here; Draw replaces the other with
-			// an edge of the frame plus the side margin. The scaled value is stored back into the
-			// field.
+			// an edge of the frame plus the side margin. The scaled value is kept in a local
+			// copy.
+			float ftX = x;
+			float ftY = y;
 			if (ftTgAlpha == 0.0f)
 			{
-				x *= ftPhysScale * ftFactor * ftScreenScale;
+				ftX *= ftPhysScale * ftFactor * ftScreenScale;
 			}
 			else if (ftTgAlpha == float.PositiveInfinity || ftTgAlpha == float.NegativeInfinity)
 			{
-				y *= ftPhysScale * ftFactor * ftScreenScale;
+				ftY *= ftPhysScale * ftFactor * ftScreenScale;
 			}
-			Draw(g, pointAbsolutePhysical.X, pointAbsolutePhysical.Y, x, y, rUBB, ftSideMargin, ftSize);
+			Draw(g, pointAbsolutePhysical.X, pointAbsolutePhysical.Y, ftX, ftY, rUBB, ftSideMargin, ftSize);
 		}
 
 		public override void Print(Graphics g, float ftScale)
@@ -118,15 +120,17 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 			r = new RectangleF(r.Left * ftFactor, r.Top * ftFactor, (r.Right - r.Left) * ftFactor, (r.Bottom - r.Top) * ftFactor);
 			float ftSize = 5.0f;
 			float ftMargin = 5.0f;
+			float ftX = x;
+			float ftY = y;
 			if (ftTgAlpha == 0.0f)
 			{
-				x *= ftPhysScale;
+				ftX *= ftPhysScale;
 			}
 			else if (ftTgAlpha == float.PositiveInfinity || ftTgAlpha == float.NegativeInfinity)
 			{
-				y *= ftPhysScale;
+				ftY *= ftPhysScale;
 			}
-			Draw(g, p.X * ftResolutionMultiplier, p.Y * ftResolutionMultiplier, x * ftResolutionMultiplier, y * ftResolutionMultiplier, r, ftMargin * ftResolutionMultiplier, ftSize * ftResolutionMultiplier);
+			Draw(g, p.X * ftResolutionMultiplier, p.Y * ftResolutionMultiplier, ftX * ftResolutionMultiplier, ftY * ftResolutionMultiplier, r, ftMargin * ftResolutionMultiplier, ftSize * ftResolutionMultiplier);
 		}
 
 		/// <summary>
