@@ -62,8 +62,8 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 
 		public override bool IsIntersectingBounds(float x, float y, float ftSearchTolerance)
 		{
-			// Hit-testing checks only the edge from point 0 to point 1; the other edges never
-			// report a hit.
+			// Hit-testing checks every edge, including the closing edge from the last point back
+			// to point 0.
 			switch(coPts.Count)
 			{
 				case 0:
@@ -71,16 +71,16 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 					return (false);
 				default:
 				{
-					CLine oL = new CLine(coPts[0], coPts[1]);
-					
-					if (oL.IsIntersectingBounds(x, y, ftSearchTolerance))
+					for (int ii = 0; ii < coPts.Count; ii++)
 					{
-						return true;
+						CLine oL = new CLine(coPts[ii], coPts[(ii + 1) % coPts.Count]);
+						
+						if (oL.IsIntersectingBounds(x, y, ftSearchTolerance))
+						{
+							return true;
+						}
 					}
-					else
-					{
-						return false;
-					}
+					return false;
 				}
 			}
 		}
