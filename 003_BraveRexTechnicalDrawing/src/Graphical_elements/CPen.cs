@@ -119,10 +119,9 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 				sStateName = stt.sStateName;
 				ftThickness = stt.ftThickness;
 				c = stt.c;
-				// cARGB is recomputed from c rather than copied. A source that has come straight
-				// from XML still has c empty, so the copy gets the ARGB of Color.Empty instead of
-				// the stored colour.
-				cARGB = c.ToArgb();
+				// cARGB is copied rather than recomputed from c. A source that has come straight
+				// from XML still has c empty, and its colour is held only in cARGB.
+				cARGB = stt.cARGB;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
