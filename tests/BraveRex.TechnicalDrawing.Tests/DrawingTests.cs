@@ -258,6 +258,15 @@ public class DrawingTests
     }
 
     [Fact]
+    public void TriangleIsHitNearEachOfItsEdges()
+    {
+        CElement_Triangle t = new CElement_Triangle(null, null, new List<PointF> { new PointF(0, 0), new PointF(40, 0), new PointF(0, 30) }, null, false, null);
+        Assert.True(t.IsIntersectingBounds(20, 15, 1));    // on the slanted edge
+        Assert.True(t.IsIntersectingBounds(20, 0.5f, 1));  // half a unit off the first edge
+        Assert.False(t.IsIntersectingBounds(20, 5, 1));
+    }
+
+    [Fact]
     public void ZoomKeepsThePointUnderTheCursor()
     {
         CProject prj = new CProject("z", 800, 600, new CPaper("A4", 1169, 827));

@@ -41,7 +41,8 @@ namespace BraveRex.TechnicalDrawing.Math
             // The cross product equals the perpendicular distance times the segment length, so the
             // tolerance grows with the line's length. The test is against the infinite line
             // through both points, not only the segment between them.
-            return System.Math.Abs((Pt1.X - Pt0.X) * (y - Pt0.Y) - (Pt1.Y - Pt0.Y) * (x - Pt0.X)) <= System.Math.Abs(iTolerance);
+            double length = System.Math.Sqrt((Pt1.X - Pt0.X) * (Pt1.X - Pt0.X) + (Pt1.Y - Pt0.Y) * (Pt1.Y - Pt0.Y));
+            return System.Math.Abs((Pt1.X - Pt0.X) * (y - Pt0.Y) - (Pt1.Y - Pt0.Y) * (x - Pt0.X)) <= System.Math.Abs(iTolerance) * length;
         }
     }
 }
