@@ -103,6 +103,13 @@ namespace BraveRex.TechnicalDrawing.Math
             RoundRise = (float)System.Math.Sqrt(RoundHypotenuse * (FracRise * FracRise) / (1.0f + FracRise * FracRise));
             RoundRun = (float)System.Math.Sqrt(RoundHypotenuse - RoundRise * RoundRise);
 
+            // When the first point lies right of the second, the extension runs the other way.
+            if (Run < 0)
+            {
+                RoundRun = -RoundRun;
+                RoundRise = -RoundRise;
+            }
+
             // The slope's sign decides whether Y moves with X or against it.
             if (FracRise > 0)
             {
