@@ -258,6 +258,15 @@ public class DrawingTests
     }
 
     [Fact]
+    public void PolylineEdgeIsHitOnlyNearTheSegment()
+    {
+        CElement_Polyline pl = new CElement_Polyline(null, null, new List<PointF> { new PointF(0, 0), new PointF(40, 40) }, null, false, null);
+        Assert.False(pl.IsIntersectingBounds(30, 5, 1));   // within the edge's box, far from it
+        Assert.False(pl.IsIntersectingBounds(60, 60, 1));  // on the line, past its end
+        Assert.True(pl.IsIntersectingBounds(20, 20.5f, 1));
+    }
+
+    [Fact]
     public void TriangleIsHitNearEachOfItsEdges()
     {
         CElement_Triangle t = new CElement_Triangle(null, null, new List<PointF> { new PointF(0, 0), new PointF(40, 0), new PointF(0, 30) }, null, false, null);

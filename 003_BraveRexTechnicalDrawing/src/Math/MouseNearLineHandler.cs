@@ -78,11 +78,11 @@ namespace BraveRex.TechnicalDrawing.Math
             double distBeyondLeft = 0;
             if (mousePoint.X > linePointB.X)
             {
-                distBeyondRight = Distance(linePointB, mousePoint);
+                distBeyondRight = mousePoint.X - linePointB.X;
             }
             if (mousePoint.X < linePointA.X)
             {
-                distBeyondLeft = Distance(linePointA, mousePoint);
+                distBeyondLeft = linePointA.X - mousePoint.X;
             }
 
             // Reorders the endpoints by Y, so A and B may swap roles between the X tests and the Y
@@ -93,21 +93,21 @@ namespace BraveRex.TechnicalDrawing.Math
             double distBeyondTop = 0;
             if (mousePoint.Y > linePointB.Y)
             {
-                distBeyondBottom = Distance(linePointB, mousePoint);
+                distBeyondBottom = mousePoint.Y - linePointB.Y;
             }
             if (mousePoint.Y < linePointA.Y)
             {
-                distBeyondTop = Distance(linePointA, mousePoint);
+                distBeyondTop = linePointA.Y - mousePoint.Y;
             }
 
             // Each "beyond" value stays 0 unless the pointer lies outside the endpoints' range on
-            // that axis. Only then is it the distance to the nearer endpoint.
-            if (distBeyondBottom < ftRadius && distBeyondTop < ftRadius &&
+            // that axis. Only then is it how far the pointer lies past that end on that axis.
+            if ((f || double.IsNaN(distanceToLine)) && distBeyondBottom < ftRadius && distBeyondTop < ftRadius &&
                 distBeyondRight < ftRadius && distBeyondLeft < ftRadius)
             {
                 return true;
             }
-            return f;
+            return false;
         }
 
         public MouseNearLineHandler()
