@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using BraveRex.TechnicalDrawing;
+using BraveRex.TechnicalDrawing.Drawing;
 using BraveRex.TechnicalDrawing.Graphical_elements;
 using BraveRex.TechnicalDrawing.Object_properties;
 using BraveRex.TechnicalDrawing.Tools;
@@ -292,5 +293,18 @@ public class DrawingTests
         float cx = prj.Page.cxLogOpt;
         prj.SetPaper(new CPaper("A4", 1169, 827));
         Assert.Equal(cx, prj.Page.cxLogOpt, 2);
+    }
+
+    [Fact]
+    public void LineThroughTwoCornersOfTheAreaIsDrawn()
+    {
+        using (Bitmap bmp = new Bitmap(200, 200))
+        using (Graphics g = Graphics.FromImage(bmp))
+        using (Pen inside = new Pen(Color.Red, 3), outside = new Pen(Color.Blue, 3))
+        {
+            GraphicsExtensions.DrawLine(g, 0, 0, 200, 200, new RectangleF(50, 50, 100, 100), false, false, 0, inside, outside);
+            Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(100, 100).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(20, 20).ToArgb());
+        }
     }
 }

@@ -53,7 +53,8 @@ namespace BraveRex.TechnicalDrawing.Math
       var hLeftCrossPoint = CalculateCrossPoint(lineFormula, leftLineOfRectangle);
 
       if (IsPointOnLine(lineFormula, hLeftCrossPoint) && IsPointOnLine(leftLineOfRectangle, hLeftCrossPoint)
-        && hLeftCrossPoint.HasValue && PointIsOnLineSlightlyVariated(hLeftCrossPoint, linePointA, linePointB))
+        && hLeftCrossPoint.HasValue && PointIsOnLineSlightlyVariated(hLeftCrossPoint, linePointA, linePointB)
+        && IsPointWithinRectangle(hLeftCrossPoint, rectanglePointA, rectanglePointB))
       {
         intersectionPoints.Add(hLeftCrossPoint.Value);
       }
@@ -62,7 +63,8 @@ namespace BraveRex.TechnicalDrawing.Math
       var hTopCrossPoint = CalculateCrossPoint(lineFormula, topLineOfRectangle);
 
       if (IsPointOnLine(lineFormula, hTopCrossPoint) && IsPointOnLine(topLineOfRectangle, hTopCrossPoint)
-        && hTopCrossPoint.HasValue && PointIsOnLineSlightlyVariated(hTopCrossPoint, linePointA, linePointB))
+        && hTopCrossPoint.HasValue && PointIsOnLineSlightlyVariated(hTopCrossPoint, linePointA, linePointB)
+        && IsPointWithinRectangle(hTopCrossPoint, rectanglePointA, rectanglePointB))
       {
         intersectionPoints.Add(hTopCrossPoint.Value);
       }
@@ -71,7 +73,8 @@ namespace BraveRex.TechnicalDrawing.Math
       var hRightCrossPoint = CalculateCrossPoint(lineFormula, rightLineOfRectangle);
 
       if (IsPointOnLine(lineFormula, hRightCrossPoint) && IsPointOnLine(rightLineOfRectangle, hRightCrossPoint)
-        && hRightCrossPoint.HasValue && PointIsOnLineSlightlyVariated(hRightCrossPoint, linePointA, linePointB))
+        && hRightCrossPoint.HasValue && PointIsOnLineSlightlyVariated(hRightCrossPoint, linePointA, linePointB)
+        && IsPointWithinRectangle(hRightCrossPoint, rectanglePointA, rectanglePointB))
       {
         intersectionPoints.Add(hRightCrossPoint.Value);
       }
@@ -80,10 +83,13 @@ namespace BraveRex.TechnicalDrawing.Math
       var hBottomCrossPoint = CalculateCrossPoint(lineFormula, bottomLineOfRectangle);
 
       if (IsPointOnLine(lineFormula, hBottomCrossPoint) && IsPointOnLine(bottomLineOfRectangle, hBottomCrossPoint)
-        && hBottomCrossPoint.HasValue && PointIsOnLineSlightlyVariated(hBottomCrossPoint, linePointA, linePointB))
+        && hBottomCrossPoint.HasValue && PointIsOnLineSlightlyVariated(hBottomCrossPoint, linePointA, linePointB)
+        && IsPointWithinRectangle(hBottomCrossPoint, rectanglePointA, rectanglePointB))
       {
         intersectionPoints.Add(hBottomCrossPoint.Value);
       }
+
+      intersectionPoints = intersectionPoints.Where((p, i) => !intersectionPoints.Take(i).Any(q => IsPointAtEnd(q, p))).ToList();
 
       // More than two accepted hits ends in a plain Exception rather than a partial result.
       if (intersectionPoints.Count > 2)
@@ -304,6 +310,17 @@ namespace BraveRex.TechnicalDrawing.Math
       acceptedDouble = a.GetYFromX(pointOnRight.Value.X);
 
       return acceptedDouble < pointOnRight.Value.Y + variation && acceptedDouble > pointOnRight.Value.Y - variation;
+    }
+
+    private bool IsPointWithinRectangle(PointF? point, PointF topLeft, PointF bottomRight)
+    {
+      float variation = 0.002f;
+
+      if (!point.HasValue)
+        return false;
+
+      return point.Value.X >= topLeft.X - variation && point.Value.X <= bottomRight.X + variation
+        && point.Value.Y <= topLeft.Y + variation && point.Value.Y >= bottomRight.Y - variation;
     }
 
     private bool IsPointAtEnd(PointF? nullablePoint, PointF a)
