@@ -307,4 +307,21 @@ public class DrawingTests
             Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(20, 20).ToArgb());
         }
     }
+
+    [Fact]
+    public void LineLeavingTheAreaIsDrawnInsideThenOutside()
+    {
+        RectangleF area = new RectangleF(50, 50, 100, 100);
+        using (Bitmap bmp = new Bitmap(200, 200))
+        using (Graphics g = Graphics.FromImage(bmp))
+        using (Pen inside = new Pen(Color.Red, 3), outside = new Pen(Color.Blue, 3))
+        {
+            GraphicsExtensions.DrawLine(g, 100, 80, 190, 80, area, false, false, 0, inside, outside);
+            GraphicsExtensions.DrawLine(g, 100, 120, 10, 120, area, false, false, 0, inside, outside);
+            Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(120, 80).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(170, 80).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(80, 120).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(30, 120).ToArgb());
+        }
+    }
 }

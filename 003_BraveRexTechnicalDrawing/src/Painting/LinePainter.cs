@@ -124,10 +124,13 @@ namespace BraveRex.TechnicalDrawing.Painting
                 // into an outside part and an inside part. An end lying on the edge gives no
                 // intersection point: such a line is drawn whole with the outside pen below.
                 PointF p0 = r.IntersectionPointA.Value;
+                // The relation names the left end point 1, so (x0, y0) is its point 2 when it lies
+                // right of (x1, y1).
+                bool fStartInside = x0 > x1 ? r.fLinePoint2Inside : r.fLinePoint1Inside;
 
-                DrawSegment(graphics, lineColorToDrawOutside, x0, y0, p0.X, p0.Y);
+                DrawSegment(graphics, fStartInside ? lineColorToDrawInside : lineColorToDrawOutside, x0, y0, p0.X, p0.Y);
 
-                DrawSegment(graphics, lineColorToDrawInside, p0.X, p0.Y, x1, y1);
+                DrawSegment(graphics, fStartInside ? lineColorToDrawOutside : lineColorToDrawInside, p0.X, p0.Y, x1, y1);
             }
             else if (r.IntersectionPointB.HasValue)
             {
