@@ -120,7 +120,7 @@ namespace CommonControls
                     return;
                 // The hit column's bound property name is recorded for use by the menu item
                 // handlers.
-                this.HitColumnPropertyName = (string)(grid.Columns[info.ColumnIndex] as DataGridViewColumn).DataPropertyName;
+                this.HitColumnPropertyName = info.ColumnIndex < 0 ? null : (string)(grid.Columns[info.ColumnIndex] as DataGridViewColumn).DataPropertyName;
                 // The mouse position is relative to the grid and is converted through this
                 // control's screen origin to place the menu.
                 System.Windows.Point screenCoordinate = this.PointToScreen(new System.Windows.Point((int)e.X, (int)e.Y));
