@@ -71,6 +71,9 @@ namespace CommonControls
         public DataGridForms()
         {
             this.InitializeComponent();
+            this.innerDataGrid = new DataGridView();
+            this.contextMenuStrip = new ContextMenuStrip();
+            this.formHost.Child = this.innerDataGrid;
             // Default section width, used until a caller sets SectionWidthVaule.
             this.sectionWidthVaule = 140;
         }

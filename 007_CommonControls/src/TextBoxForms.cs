@@ -7,7 +7,7 @@ namespace CommonControls
 {
 	public partial class TextBoxForms : UserControl
 	{
-		private System.Windows.Forms.TextBox textBox;
+		private System.Windows.Forms.TextBox textBox = new System.Windows.Forms.TextBox();
 
 		/// <summary>
 		/// Passes straight through to the hosted Windows Forms text box's Text, with no WPF
@@ -18,6 +18,7 @@ namespace CommonControls
 		public TextBoxForms()
 		{
 			InitializeComponent();
+			formsHost.Child = textBox;
 		}
 	}
 }
