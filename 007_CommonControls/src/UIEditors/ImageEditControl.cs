@@ -40,9 +40,8 @@ namespace CommonControls.UIEditors
         public System.Drawing.Image ToImage(BitmapImage bitmapImage)
         {
             if (bitmapImage == null) return null;
-            // Pictures with no StreamSource yield null, so a picture built from UriSource alone is
-            // not converted.
-            if (bitmapImage.StreamSource == null) return null;
+            // Pictures with neither a StreamSource nor a UriSource yield null.
+            if (bitmapImage.StreamSource == null && bitmapImage.UriSource == null) return null;
 
             BitmapEncoder encoder = new JpegBitmapEncoder();
             encoder.Frames.Add(BitmapFrame.Create(bitmapImage));
@@ -56,7 +55,8 @@ namespace CommonControls.UIEditors
                 // The encoder leaves the position at the end, so rewind before FromStream reads
                 // it.
                 stream.Seek(0, SeekOrigin.Begin);
-                result = System.Drawing.Image.FromStream(stream);
+                using (System.Drawing.Image decoded = System.Drawing.Image.FromStream(stream))
+                    result = new System.Drawing.Bitmap(decoded);
             }
             finally
             {
