@@ -637,9 +637,8 @@ namespace BaseConnectionModule.ReportEngine
                     List<TableRow> removedRows = new List<TableRow>();
                     foreach (TableRow row in rowGroup.Rows)
                     {
-                        // ret is reset per row and overwritten per cell block, so a cell is
-                        // removed only when its last block matched a filter; earlier matching
-                        // blocks in the same cell are ignored.
+                        // ret is reset per cell, so a cell is removed when any of its blocks
+                        // matched a filter.
                         ret = false;
                         List<TableCell> removedCells = new List<TableCell>();
                         foreach (TableCell cell in row.Cells)
@@ -653,9 +652,10 @@ namespace BaseConnectionModule.ReportEngine
                                 cell.BorderThickness = new Thickness(0);
                                 cell.Background = Brushes.LightGray;
                             }
+                            ret = false;
                             foreach (Block cBlock in cell.Blocks)
                             {
-                                ret = Analize(cBlock, filters);
+                                ret |= Analize(cBlock, filters);
                             }
                             if (ret)
                             {
@@ -748,9 +748,12 @@ namespace BaseConnectionModule.ReportEngine
             MatchCollection matchMarkers = imageTagRegex.Matches(runWithImage.Text);
             foreach (Match match in matchMarkers)
             {
-                // Dictionary.Add throws on a second Run with the same image tag; nothing catches
-                // it here, so the exception reaches the caller of the analysis.
-                hashImageTags.Add(match.Value, new ImageTag(runWithImage));
+                // Only the first Run with a given image tag is kept; a later one with the same
+                // tag is not collected.
+                if (!hashImageTags.ContainsKey(match.Value))
+                {
+                    hashImageTags.Add(match.Value, new ImageTag(runWithImage));
+                }
             }
         }
 
