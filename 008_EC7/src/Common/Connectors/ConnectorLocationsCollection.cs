@@ -22,8 +22,7 @@ namespace EC7.Common.Connectors
         private ConnectorLocationsCollection.FarthestResult GetFarthestConnector(double xOffset, double zOffset)
         {
             // This starts at double.MinValue so the first active connector always replaces it. If
-            // no connector is active, Location stays null and Math.Sqrt of a negative value
-            // returns NaN.
+            // no connector is active, Location stays null and Distance is 0.
             double maxDistance = double.MinValue;
             double distance = 0.0;
             ConnectorLocation farthestConnector = (ConnectorLocation)null;
@@ -41,7 +40,7 @@ namespace EC7.Common.Connectors
             }
             return new ConnectorLocationsCollection.FarthestResult()
             {
-                Distance = Math.Sqrt(maxDistance),
+                Distance = farthestConnector == null ? 0.0 : Math.Sqrt(maxDistance),
                 Location = farthestConnector
             };
         }
@@ -49,8 +48,8 @@ namespace EC7.Common.Connectors
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public double CalculateR(double xOffset, double zOffset)
         {
-            // An empty collection returns 0, but a collection with no active items still reaches
-            // GetFarthestConnector and returns NaN.
+            // An empty collection returns 0, and a collection with no active items reaches
+            // GetFarthestConnector, which also returns 0.
             if (this.Count == 0)
                 return 0.0;
             return this.GetFarthestConnector(xOffset, zOffset).Distance;
