@@ -120,7 +120,7 @@ namespace EC7.Common.Results
 
         protected override void VerifyResult()
         {
-            this.Result = BIMCommonUtils.ValueConversionUtils.ComplexLt(this.Mx, this.McRd) ? Enums.ConnectionResultEnum.Ok : Enums.ConnectionResultEnum.Fail;
+            this.Result = BIMCommonUtils.ValueConversionUtils.ComplexLt(Math.Abs(this.Mx), this.McRd) ? Enums.ConnectionResultEnum.Ok : Enums.ConnectionResultEnum.Fail;
         }
     }
 }
