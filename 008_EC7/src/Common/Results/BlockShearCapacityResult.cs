@@ -166,9 +166,9 @@ namespace EC7.Common.Results
 
         protected override void VerifyResult()
         {
-            // The connection is Ok only while ComplexLt(N, FbsRd) holds; the signed N is compared
-            // here, unlike the absolute value used in the ratio.
-            Result = BIMCommonUtils.ValueConversionUtils.ComplexLt(N, FbsRd) ? EC7.Enums.ConnectionResultEnum.Ok : EC7.Enums.ConnectionResultEnum.NOT_SAFE;
+            // The connection is Ok only while ComplexLt(|N|, FbsRd) holds; the absolute N is compared
+            // here, matching the absolute value used in the ratio.
+            Result = BIMCommonUtils.ValueConversionUtils.ComplexLt(Math.Abs(N), FbsRd) ? EC7.Enums.ConnectionResultEnum.Ok : EC7.Enums.ConnectionResultEnum.NOT_SAFE;
         }
     }
 }
