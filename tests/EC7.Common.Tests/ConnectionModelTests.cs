@@ -92,6 +92,24 @@ namespace EC7.Common.Tests
         }
 
         [Fact]
+        public void Checks_fail_when_a_negative_action_exceeds_the_resistance()
+        {
+            // An action can come in with a minus sign; 90 against 60 is a ratio of 1.5 either way.
+            var bending = new BendingCapacityResult("1") { McRd = 60, Mx = -90 };
+            Assert.Equal(1.5, bending.GetWspolczynnikWytezenia(), 9);
+            Assert.Equal(ConnectionResultEnum.NOT_VERIFIED, bending.Result);
+            var compression = new CompressiveCapacityResult("1") { NcRd = 60, Nc = -90 };
+            Assert.Equal(ConnectionResultEnum.NOT_VERIFIED, compression.Result);
+            var blockShear = new BlockShearCapacityResult("1") { FbsRd = 60, N = -90 };
+            Assert.Equal(EC7.Enums.ConnectionResultEnum.NOT_SAFE, blockShear.Result);
+            var crack = new CrackCapacityResult("1") { F90Rd = 60, FvEd = -90 };
+            Assert.Equal(ConnectionResultEnum.NOT_VERIFIED, crack.Result);
+            // Below the resistance the negative action still passes.
+            bending.Mx = -45;
+            Assert.Equal(ConnectionResultEnum.VERIFIED, bending.Result);
+        }
+
+        [Fact]
         public void Capacity_ratio_with_zero_resistance_is_zero()
         {
             var r = new CrackCapacityResult("1") { FvEd = 5 };

@@ -41,7 +41,7 @@ namespace EC7.Common.Results
         {
             // Setting either Nc or NcRd re-runs this, so Result always reflects the latest pair;
             // while only one is set, the other is still zero.
-            Result = BIMCommonUtils.ValueConversionUtils.ComplexLt(Nc, NcRd) ? ConnectionResultEnum.Pass : ConnectionResultEnum.NotPass;
+            Result = BIMCommonUtils.ValueConversionUtils.ComplexLt(Math.Abs(Nc), Math.Abs(NcRd)) ? ConnectionResultEnum.Pass : ConnectionResultEnum.NotPass;
         }
 
         #region Properties

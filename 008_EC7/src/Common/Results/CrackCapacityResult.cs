@@ -100,7 +100,7 @@ namespace EC7.Common.Results
         protected override void VerifyResult()
         {
             // Only FvEd and F90Rd decide the outcome; F90Rk is not compared here.
-            Result = BIMCommonUtils.ValueConversionUtils.ComplexLt(FvEd, F90Rd) ? ConnectionResultEnum.Pass : ConnectionResultEnum.NotPass;
+            Result = BIMCommonUtils.ValueConversionUtils.ComplexLt(Math.Abs(FvEd), F90Rd) ? ConnectionResultEnum.Pass : ConnectionResultEnum.NotPass;
         }
     }
 }

@@ -191,7 +191,7 @@ namespace EC7.Common.Results
     {
       // Result depends only on Td and Fvd, and is recomputed whenever either of them is set, so it
       // always reflects the latest pair of values.
-      this.Result = ValueConversionUtils.ComplexLt(this.Td, this.Fvd) ? ConnectionResultEnum.Correct : ConnectionResultEnum.Incorrect;
+      this.Result = ValueConversionUtils.ComplexLt(Math.Abs(this.Td), this.Fvd) ? ConnectionResultEnum.Correct : ConnectionResultEnum.Incorrect;
     }
 
     public double wShear

@@ -209,7 +209,7 @@ namespace EC7.Common.Results
     {
       // The check passes only when both shear comparisons pass. If either force is not below its
       // resistance, the whole result is NOT_VERIFIED, even when the other check holds.
-      this.Result = BIMCommonUtils.ValueConversionUtils.ComplexLt(this.Vz, this.VcRd2) && BIMCommonUtils.ValueConversionUtils.ComplexLt(this.FvVdMax, this.VcRd1)
+      this.Result = BIMCommonUtils.ValueConversionUtils.ComplexLt(Math.Abs(this.Vz), this.VcRd2) && BIMCommonUtils.ValueConversionUtils.ComplexLt(Math.Abs(this.FvVdMax), this.VcRd1)
         ? ConnectionResultEnum.VERIFIED
         : ConnectionResultEnum.NOT_VERIFIED;
     }

@@ -84,7 +84,7 @@ namespace EC7.Common.Results
         {
             // The result is safe only when ComplexLt reports stress below strength. Any other
             // outcome, including null, marks a local overload.
-            Result = (ValueConversionUtils.ComplexLt(Sigmat0d, ft0d) == true) ? ConnectionResultEnum.connectionStateSafe : ConnectionResultEnum.connectionStateLocalOverload;          
+            Result = (ValueConversionUtils.ComplexLt(Math.Abs(Sigmat0d), ft0d) == true) ? ConnectionResultEnum.connectionStateSafe : ConnectionResultEnum.connectionStateLocalOverload;          
         }
         #endregion
 

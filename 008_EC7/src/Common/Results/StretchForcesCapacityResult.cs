@@ -162,7 +162,7 @@ namespace EC7.Common.Results
         {
             // ComplexLt decides the comparison, so Nt equal to NtRd passes or fails according to
             // its tolerance rules.
-            this.Result = ValueConversionUtils.ComplexLt(Nt, NtRd) ? ConnectionResultEnum.PASS : ConnectionResultEnum.NOTPASS;
+            this.Result = ValueConversionUtils.ComplexLt(Math.Abs(Nt), NtRd) ? ConnectionResultEnum.PASS : ConnectionResultEnum.NOTPASS;
         }
     }
 }
