@@ -103,9 +103,9 @@ public static System.Windows.Point RotationBackToOrtogonalPointX(this System.Win
             switch (rotationDirectionMode)
             {
                 case RotationDirectionMode.ClockwiseFromY:
-                    // This is the same X formula the BothXY rotation uses. Y is returned
+                    // This undoes the X formula the OnlyX rotation uses. Y is returned
                     // untouched.
-                    x = point.X * System.Math.Cos(angle) - point.Y * System.Math.Sin(angle);
+                    x = point.X * System.Math.Cos(angle) + point.Y * System.Math.Sin(angle);
                     break;
                 case RotationDirectionMode.ConterClockwiseFromX:
                     x = point.X * System.Math.Sin(angle) - point.Y * System.Math.Cos(angle);
