@@ -140,6 +140,25 @@ namespace EC7.Common.Tests
         }
 
         [Fact]
+        public void Lines_through_x_intercepts_meet_and_a_centroid_keeps_its_side()
+        {
+            // y = x - 1 and y = -x + 3, each given by where it crosses the X axis, meet at (2, 1).
+            var p = MathT.MathT.CalcIntersection(new MathT.MathT.CLine(1, 1, false), new MathT.MathT.CLine(-1, 3, false));
+            Assert.Equal(2.0, p.Value.X, 9);
+            Assert.Equal(1.0, p.Value.Y, 9);
+            // A zone left of and below the pad centre, listed either way round, has its centroid
+            // there too.
+            var square = new List<Point> { new Point(-3, -2), new Point(-1, -2), new Point(-1, 0), new Point(-3, 0) };
+            var c = MathT.MathT.CalcPolygonCentroid(square, 0);
+            Assert.Equal(-2.0, c.Value.X, 9);
+            Assert.Equal(-1.0, c.Value.Y, 9);
+            square.Reverse();
+            c = MathT.MathT.CalcPolygonCentroid(square, 0);
+            Assert.Equal(-2.0, c.Value.X, 9);
+            Assert.Equal(-1.0, c.Value.Y, 9);
+        }
+
+        [Fact]
         public void Line_meets_circle_in_the_upper_half_only()
         {
             // The chord y = e of a circular pad, as the eccentric bearing area takes it.

@@ -43,6 +43,11 @@ namespace EC7.MathT {
       int ic = 0;
       int qc = 0;
       fReverse = IsReverseOrder(pt0, pt1, pt2);
+      if (fReverse) {
+        Point tmp = pt1;
+        pt1 = pt2;
+        pt2 = tmp;
+      }
       ic = 0;
       qc = CirclePts.Count;
       while (ic < qc && !IsInTheRange(pt0, pt1, pt2, CirclePts[ic])) ic++;
@@ -63,11 +68,6 @@ namespace EC7.MathT {
           OutputPts.Insert(0, CirclePts[ic]);
         }
         ic++;
-      }
-      if (fReverse) {
-        Point tmp = pt1;
-        pt1 = pt2;
-        pt2 = tmp;
       }
       return OutputPts;
     }
@@ -103,11 +103,12 @@ namespace EC7.MathT {
         return false;
       }
       Beta %= 360;
+      if (Beta == 0) Beta = 360;
       Alpha %= 360;
       // A negative sweep becomes a positive one starting where it ended. Alpha 30 with Beta -60
-      // becomes Alpha 90 with Beta 60.
+      // becomes Alpha 330 with Beta 60.
       if (Beta < 0) {
-        Alpha -= Beta;
+        Alpha = (Alpha + Beta) % 360;
         Beta = -Beta;
       }
       double distBeta = Beta / qParts;
@@ -159,11 +160,11 @@ namespace EC7.MathT {
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static Point? CalcIntersection(CLine Line1, CLine Line2) {
-      // Each line is read as y = Direction * x + x0. The field named x0 holds the intercept here.
+      // Each line is read as y = Direction * x + y0. The field named y0 holds the intercept here.
       double A1 = Line1.Direction;
-      double B1 = Line1.x0;
+      double B1 = Line1.y0;
       double A2 = Line2.Direction;
-      double B2 = Line2.x0;
+      double B2 = Line2.y0;
       // Parallel lines with different intercepts have no intersection.
       if (A1 == A2 && B1 != B2) {
         return null;
@@ -186,7 +187,7 @@ namespace EC7.MathT {
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       public CLine(double Direction, bool fNothing, double y0) {
-        double x0 = -(Direction / y0);
+        double x0 = -(y0 / Direction);
 
         this.Direction = Direction;
         this.x0 = x0;
@@ -200,7 +201,7 @@ namespace EC7.MathT {
         double B = A * -x0 + y0;
         this.Direction = A;
         this.x0 = B;
-        this.y0 = B * A;
+        this.y0 = B;
       }
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -281,6 +282,7 @@ namespace EC7.MathT {
     public static Point? CalcPolygonCentroid(List<Point> Pts, double Area) {
       Point result = new Point(0, 0);
       double term;
+      double signedSum;
       int qPts;
       qPts = Pts.Count;
       if (qPts < 3) return null;
@@ -291,6 +293,7 @@ namespace EC7.MathT {
       term = Pts[qPts].X * Pts[0].Y - Pts[0].X * Pts[qPts].Y;
       result.X = (Pts[0].X + Pts[qPts].X) * term;
       result.Y = (Pts[0].Y + Pts[qPts].Y) * term;
+      signedSum = term;
       int ic = 0;
       while (ic < qPts) {
         r1 = Pts[ic];
@@ -298,13 +301,16 @@ namespace EC7.MathT {
         term = r1.X * r2.Y - r2.X * r1.Y;
         result.X += (r1.X + r2.X) * term;
         result.Y += (r1.Y + r2.Y) * term;
+        signedSum += term;
       }
       result.X /= Area * 6;
       result.Y /= Area * 6;
-      // CalcPolygonArea returns an unsigned area while this sum is signed by vertex order. Taking
-      // absolute values makes up for that.
-      if (result.X < 0) result.X = -result.X;
-      if (result.Y < 0) result.Y = -result.Y;
+      // CalcPolygonArea returns an unsigned area while this sum is signed by vertex order. Flipping
+      // the signs when the vertex order disagrees with the sign of Area makes up for that.
+      if (signedSum * Area < 0) {
+        result.X = -result.X;
+        result.Y = -result.Y;
+      }
       return result;
     }
     public class CCircle {
