@@ -461,7 +461,7 @@ namespace EC7.Media
          // short backward stub.
          Vector bp = n * bigProtuberance;
          Vector ph = n * perpendicularProtuberance;
-         Vector masterDirectionOffset = direction * directionalProtuberance;
+         Vector masterDirectionOffset = direction * (a < 90 && a >= -90 ? directionalProtuberance : -directionalProtuberance);
          // Outline at the start end. With the defaults and padding 0, at center c: c+(16,0),
          // c-(8,0), then c+(0,4), moving 4 units against the direction.
          var qt = new Point[]
@@ -498,7 +498,7 @@ namespace EC7.Media
                // In split mode each end gets a stub bigProtuberance long along the direction. The
                // gap between the stubs is 2·(padding − bigProtuberance). When padding is below
                // bigProtuberance, the stubs overlap past each other.
-               Vector bigOffset = direction * bigProtuberance;
+               Vector bigOffset = direction * (a < 90 && a >= -90 ? bigProtuberance : -bigProtuberance);
                geometryContext.LineTo(st + bigOffset, true, true);
                // A new figure is started here, so no segment joins the two ends.
                geometryContext.BeginFigure(ft - bigOffset, false, false);
