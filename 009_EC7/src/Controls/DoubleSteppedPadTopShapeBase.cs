@@ -99,9 +99,9 @@ namespace EC7.Controls
         /// <param name="newValue">L1 new value.</param>
         protected virtual void OnL1Changed(double oldValue, double newValue)
         {
-            // Uses the unscaled B1 property while newValue is the scaled L1, unlike the column
+            // Uses the scaled B1 from data with the scaled L1 in newValue, like the column
             // handlers which pass both scaled values from data.
-            BaseRect = CalculateBaseRect(Column1Rect, Column2Rect, newValue, B1);
+            BaseRect = CalculateBaseRect(Column1Rect, Column2Rect, newValue, data.B1);
         }
 
         /// <value>Gets or sets the step section length.</value>
@@ -143,8 +143,8 @@ namespace EC7.Controls
         /// <param name="newValue">B1 new value.</param>
         protected virtual void OnB1Changed(double oldValue, double newValue)
         {
-            // Pairs the unscaled L1 property with the scaled newValue.
-            BaseRect = CalculateBaseRect(Column1Rect, Column2Rect, L1, newValue);
+            // Pairs the scaled L1 from data with the scaled newValue.
+            BaseRect = CalculateBaseRect(Column1Rect, Column2Rect, data.L1, newValue);
         }
 
         /// <summary>
