@@ -27,6 +27,8 @@ namespace EC7.Controls
         protected readonly Dimension b2Dimension = new Dimension(), l2Dimension = new Dimension();
         protected readonly Dimension ex1Dimension = new Dimension(), ex2Dimension = new Dimension();
         protected readonly Dimension e2Dimension = new Dimension(), eyDimension = new Dimension();
+        // The side (-1 or 1) ey last lay on; 0 until it first leaves zero.
+        private int eySide;
 
         /// <summary>The axial line joining the two columns is shown among the decorations.</summary>
         protected DoubleSquarePadTopShapeBaseImpl()
@@ -67,10 +69,9 @@ namespace EC7.Controls
 
             /* ey의 부호가 바뀌면 ey 치수선을 반전시키고 라벨의 이동방향을 조정 */
 
-            if (b != 0 && e != b)
+            if (b != 0 && eySide != b)
             {
-                // This branch also runs when ey leaves zero (old 0, new 3 gives signs 0 and 1), so
-                // the mirror state toggles then as well.
+                eySide = b;
                 var label = dimensionLabels.FindByName(eyDimensionName);
 
                 eyDimension.IsMirrored = !eyDimension.IsMirrored;

@@ -23,6 +23,8 @@ namespace EC7.Controls {
     protected Dimension ex1Dimension;
     protected Dimension eyDimension;
     #endregion Dimensions
+    // The sides (-1 or 1) ex1 and ey last lay on; 0 until they first leave zero.
+    private int ex1Side, eySide;
     /// <summary>The cross marking column 1's centre is the decoration the DXF export writes.</summary>
     protected SquarePadTopShapeBaseImpl() {
       decorations.Add(new GeometryShapePart(NameHolder.decorationName, column1CenterCross) { Pen = AxialLinePen });
@@ -88,10 +90,11 @@ namespace EC7.Controls {
         dimensionLabels.FindByName(ex1DimensionName)?.Foreground = Foreground;
       }
 
-      // A sign flip (not a move to or from zero) moves the column to the other side of the pad
-      // centre, so the rectangle and the ey and b1 dimensions are rebuilt; otherwise the base
-      // handler alone applies the change.
-      if (newValueSign != 0 && newValueSign != oldValueSign) {
+      // A move to the other side of the pad centre than the column last lay on (through zero
+      // or not) rebuilds the rectangle and the ey and b1 dimensions; otherwise the base handler
+      // alone applies the change.
+      if (newValueSign != 0 && newValueSign != ex1Side) {
+        ex1Side = newValueSign;
         column1Rect = SquarePadTopShapeBase.CalculateColumn1Rect(data.L, data.B, data.ex1, data.ey, data.l1, data.b1);
         UpdateColumn1Section(column1Rect);
         // The ey and b1 dimensions are rebuilt only if they were made; the column follows either way.
@@ -121,7 +124,8 @@ namespace EC7.Controls {
 
       // For ey only the mirror state and label shift directions change; no dimensions are
       // recreated, and the base handler still runs afterwards.
-      if(newValueSign != 0 && oldValueSign != newValueSign && eyDimension != null) {
+      if(newValueSign != 0 && eySide != newValueSign && eyDimension != null) {
+        eySide = newValueSign;
         LabelShapePart eyDimensionLabel = dimensionLabels.FindByName(eyDimensionName);
         LabelShapePart b1DimensionLabel = dimensionLabels.FindByName(b1DimensionName);
         // Toggled, so this depends on firing exactly once per sign change.
