@@ -116,7 +116,6 @@ namespace EC7.Controls
                     h1Dimension = CreateDimension<Dimension>(CreateDimension, dimensions, h1DimensionName, (ILabel)dimensionLabels.FindByName(h1DimensionName), bottomLeftPinPoint, geometryTopLeftPinPoint, null);
                     break;
             }
-            dimensions.Add(h1Dimension);
             // The base runs last, after the h1 dimension is back in the collection.
             base.OnSectionSideChanged(oldValue, newValue);
         }
