@@ -502,6 +502,7 @@ namespace EC7.Controls {
             bool eyMirrored = eyDimension.IsMirrored;
             dynamicDimensionCollection.Remove(eyDimension);
             dynamicDimensionCollection.Remove(b1Dimension);
+            dynamicDimensionCollection.Remove(B1Dimension);
             // The labels are looked up by name and reused, so the new dimension lines keep the
             // existing label objects.
             LabelShapePart shiftedLabel = dimensionLabels.FindByName(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9166));
