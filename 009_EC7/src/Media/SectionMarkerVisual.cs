@@ -494,7 +494,10 @@ namespace EC7.Media
 
         protected virtual void OnLinePenChanged(Pen oldValue, Pen newValue)
         {
-            this.UpdateLineVisual(this.geometricVisual, newValue, this.geometry);
+            if (!this.IsContinuous)
+            {
+                this.UpdateLineVisual(this.lineVisual, newValue, this.leftGeometry);
+            }
         }
 
         public Pen LinePen
