@@ -52,7 +52,7 @@ namespace EC7.Calculation
 					// Only here is the permanent action cut to 85 percent, and only when fixed
 					// values are off; the fixed action is never reduced. Example: a permanent
 					// action of 20 with yEsup1 of 1.35 gives 1.35 * 0.85 * 20 = 22.95.
-					safetyCombination.Value = yEsup1 * (!PriorityFixedValue ? reduction * GetPermanentAction(qEx, NotVSurface) : GetFixedAction(qEx, NotVSurface)) + yEsup2 * qEx.GetYqneg(NotVSurface) * GetPsiFactorA(pai_yq) + yEsup3 * GetVariableAction(qEx, NotVSurface) + yEsup4 * GetVariableAction(qEx, NotVSurface) * GetPsiFactorC(pai_yq);
+					safetyCombination.Value = yEsup1 * (!PriorityFixedValue ? reduction * GetPermanentAction(qEx, NotVSurface) : GetFixedAction(qEx, NotVSurface)) + yEsup2 * GetVariableAction(qEx, NotVSurface) * GetPsiFactorA(pai_yq) + yEsup3 * GetVariableAction(qEx, NotVSurface) + yEsup4 * GetVariableAction(qEx, NotVSurface) * GetPsiFactorC(pai_yq);
 					string deadText;
 					if (PriorityFixedValue)
 					{
