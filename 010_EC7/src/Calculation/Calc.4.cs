@@ -112,7 +112,7 @@ namespace EC7.Calculation
                             // 3. Определение соответствия расчетного сопротивления грунта нагрузкам на странице Фундамент путем деления расчетного сопротивления грунта
                             //    на максимальную краевую нормальную составляющую давления по подошве фундамента
                             layered.qultProportion = layered.qult != 0 ? Math.Abs(tempxxLC.Stresses_distribution.qmax / layered.qult) : -666d;
-                            layered.qultCondition = layered.qultProportion <= 1.0 ? true : false;
+                            layered.qultCondition = layered.qultProportion >= 0d && layered.qultProportion <= 1.0 ? true : false;
 
                             if (s.Z < model.SoilModel.FormationLevel_z)
                             {
@@ -289,7 +289,7 @@ namespace EC7.Calculation
             {
                 double minA;
                 double minB = a.Slidingcheck.Max(s => s.FFactorSlidingResistance);
-                double minC = a.Slidingcheck.Max(s => s.FFactorSlidingResistance);
+                double minC = b.Slidingcheck.Max(s => s.FFactorSlidingResistance);
 
                 minA = minB - minC;
 
