@@ -51,7 +51,7 @@ namespace EC7.Calculation
                 }
                 else
                 {
-                    H = Math.Min(Calc.CalcDesignParamModel.B(work_model, E.Value), Calc.CalcDesignParamModel.L(work_model, E.IsBaseReaction));
+                    H = Math.Min(Calc.CalcDesignParamModel.B(work_model, E.Value), Calc.CalcDesignParamModel.L(work_model, E.Value));
                 }
                 // положение О
                 double Hpodpod = 0d;
