@@ -71,8 +71,8 @@ namespace EC7.Calculation
                     // The utilisation is the load divided by the resistance. For example, a load
                     // of 150 and a resistance of 300 give 0.5, which passes.
                     conditions.CoeffSafety = Math.Abs(distribution.Load / conditions.qultD);
-                    // A ratio of exactly 1 still passes; only values above 1 fail.
-                    conditions.qultCondition = (conditions.CoeffSafety > 1 ? false : true);
+                    // A ratio of exactly 1 still passes; only values above 1, or an uncomputed resistance, fail.
+                    conditions.qultCondition = (conditions.CoeffSafety > 1 || conditions.qultD == -666.666 ? false : true);
                 }
 
                 return conditions;
@@ -174,7 +174,7 @@ namespace EC7.Calculation
                 condition.qultD = BearingResistance(soilLayer.c_by_Div(Calc.Yc_Max(model)), condition.Nc, condition.bc, condition.Sc, condition.ic, condition.q, condition.Nq, condition.bq, condition.Sq, condition.iq, gamma, model.FoundationModel.ConnectionType == EConnectionType.Circular ? stratas.D : stratas.B, condition.Ny, condition.bGamma, condition.sGamma, condition.iGamma);
                 if (double.IsNaN(condition.qultD)) condition.qultD = -666.666;
                 condition.CoeffSafety = Math.Abs(distribution.Load / condition.qultD);
-                condition.qultCondition = (condition.CoeffSafety > 1 ? false : true);
+                condition.qultCondition = (condition.CoeffSafety > 1 || condition.qultD == -666.666 ? false : true);
 
                 return condition;
             }
