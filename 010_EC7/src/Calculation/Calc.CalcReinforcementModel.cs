@@ -80,9 +80,9 @@ namespace EC7.Calculation
                     else
                         return AsprovBotY(w);
                 };
-                // Written as W1 = c1² + c1·c2 + 4·c2·d + 8·d² + π·d·c1, this is half of it.
-                // Example: c1 = c2 = 0.4, d = 0.5 gives 0.16 + 0.16 + 0.4 + 1.0 + 0.628 ≈ 2.35.
-                HGGPCDGPMDPECJJNGJDFLEBONCOCJJNDCHIK = (c1, c2, d) => System.Math.Pow(c1, 2) + c1 * c2 + 2 * c2 * d + 4 * System.Math.Pow(d, 2) + System.Math.PI * d * c1;
+                // Written as W1 = c1²/2 + c1·c2 + 2·c2·d + 4·d² + π·d·c1, for the perimeter at d.
+                // Example: c1 = c2 = 0.4, d = 0.5 gives 0.08 + 0.16 + 0.4 + 1.0 + 0.628 ≈ 2.27.
+                HGGPCDGPMDPECJJNGJDFLEBONCOCJJNDCHIK = (c1, c2, d) => System.Math.Pow(c1, 2) / 2 + c1 * c2 + 2 * c2 * d + 4 * System.Math.Pow(d, 2) + System.Math.PI * d * c1;
                 // Returns 1 when e is zero and grows linearly with e. Example: e = 0.1, c = 0.4, d
                 // = 0.5 gives 1 + 0.6·π·0.1/1.4 ≈ 1.13.
                 OLGBBJGAALBJKJOIOPDNAHFCEPJJPICKOGKF = (e, c, d) => 1 + 0.6 * System.Math.PI * e / (c + 2 * d);
