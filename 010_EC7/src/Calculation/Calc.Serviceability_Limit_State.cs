@@ -39,9 +39,11 @@ namespace EC7.Calculation
                     ? Calc.CalcDesignParamModel.R(Data, LCs.Load_eccentricity.eLoadNormal)
                     : Calc.CalcDesignParamModel.B(Data, LCs.Load_eccentricity.eLoadNormal);
                 bool EntreFondEquivalente = true;
+                bool arretCalcul = false;
 
                 foreach (Models.SoilLayer couche in Data.SoilModel.CollectionSoilLayer)
                 {
+                    if (arretCalcul) break;
                     // With several layers, layers whose base lies above the level Wb are skipped.
                     // A single layer is always used.
                     if (Data.SoilModel.CollectionSoilLayer.Count > 1 && Math.Abs(couche.CoteFin) < Math.Abs(Data.SoilModel.Wb)) continue;
@@ -107,6 +109,7 @@ namespace EC7.Calculation
                         // reference stress S, which is the usual cut-off depth for settlement. The
                         // 100-slice and depth limits below bound the loop when that ratio is never
                         // reached.
+                        arretCalcul = true;
                         if (stressMax.Sz <= 0.2 * stressMax.S) break;
                         if (stressMin.Sz < 0.2 * stressMin.S || dsettlement.StressesSettlementMax.Count > 100) break;
                         if (dsettlement.StressesSettlementMin.Count > 100) break;
@@ -117,6 +120,7 @@ namespace EC7.Calculation
                         if (dsettlement.StressesSettlementMax.Sum(m => m.Hi) > limite) break;
                         if (dsettlement.StressesSettlementMin.Sum(m => m.Hi) > limite) break;
 
+                        arretCalcul = false;
                         zi -= z;
                         if (zi <= 0) continuer = false;
                         EntreFondEquivalente = false;
