@@ -335,7 +335,7 @@ namespace EC7.Calculation
 					// The top pressure of each layer after the first is the value carried down
 					// from the previous layer, using the next layer's coefficient.
 					soilPressure.pT = iLayer == 0 ? 0 : qk;
-					soilPressure.Zp = (cumulativeThicknessLayer >= H ? (iLayer == 0 ? H - slidingCheck.Htop : H - zTop + slidingCheck.Htop) : (cumulativeThicknessLayer - slidingCheck.Htop));
+					soilPressure.Zp = (cumulativeThicknessLayer >= H ? (iLayer == 0 ? H - slidingCheck.Htop : H - zTop) : (iLayer == 0 ? cumulativeThicknessLayer - slidingCheck.Htop : cumulativeThicknessLayer - zTop));
 					// zBot accumulates vertical stress layer by layer, so pB reflects all
 					// overlying soil plus the factored surcharge q.
 					zBot += LayerVerticalStress(model.DesignSettingModel.SetCombinationSetsDesignApproach[0].soil.Yy, model.SoilModel.CollectionSoilLayer.Count > iLayer ?
