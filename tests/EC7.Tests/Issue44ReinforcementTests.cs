@@ -30,18 +30,33 @@ namespace EC7.Tests
             Assert.Equal(15, Calc.CalcReinforcementModel.CalcUltimateNegativeMoment(pad, uls, false, bending).MyM.Count);
         }
 
+        // The same pad with its column in the middle: the four zones between the diagonals from
+        // the column's corners are alike, and so are their moments at the column faces (203.0 kNm).
+        [Fact]
+        public void CircularPadMomentsAreAlikeOnEverySideOfAMiddleColumn()
+        {
+            var pad = new WorkModel(new ElementModel { FoundationModel = new GeometryModel { SelectionType = SelectionTypes.CircPadOne, R = 1.5, h = 0.6, l1 = 0.4, b1 = 0.4 } },
+                new EC7.Data.IssueData().IssueModel, new GeneralModel());
+            var uls = new UltimateLimitStateCriticalLC { Stresses_distribution = new CircularStressesDistribution { qmax = 163.671, qmin = 163.671 } };
+            var bending = Calc.CalcReinforcementModel.GetBendingMoments_UniqueforCircular(pad, uls, new BendingMoments());
+            Assert.Equal(203.04, bending.MxA, 2);
+            Assert.Equal(bending.MxA, bending.MxB, 6);
+            Assert.Equal(bending.MxA, bending.MyA, 6);
+            Assert.Equal(bending.MxA, bending.MyB, 6);
+        }
+
         // From the pages (base 1 m down on sand, h 0.6 m, C25/30, B500B bars 16 mm at 100 mm: 20.1
         // cm2/m, 20 mm cover, d = 0.6 - 0.028 = 0.572 m to the outer X bars, fcd 17.86 MPa, fyd
         // 434.8 MPa). A strip 2.5 m wide under V 250 kN/m: 122.2 kPa, Mx = 122.2 x 1.25^2 / 2 =
         // 95.5 kNm per metre, mu = 95.5 / (1 x 0.572^2 x 17857) = 0.0163, z = 0.992 d, As = 95.5 /
         // (0.992 x 0.572 x 434783) = 3.87 cm2/m. A circular pad R 1.5 m (column 0.4 x 0.4 m) under V
-        // 1000 kN: My 261.2 kNm on D = 3 m, mu 0.0149, As 3.53 cm2/m. Both, and their minimum
-        // steel, within the bars: verified; twenty times the load (76.2, 72.5 cm2/m) is not.
+        // 1000 kN: My 203.0 kNm on D = 3 m, mu 0.0116, As 2.74 cm2/m. Both, and their minimum
+        // steel, within the bars: verified; twenty times the load (76.2, 53.7 cm2/m) is not.
         // The bars' and concrete's Selector holds a WPF field Mono cannot load.
         [Issue41LimitStateTests.NeedsWpfFact]
         public void StripAndCircularPadSteelFollowsTheLoad()
         {
-            foreach (var (type, v, asx) in new[] { (SelectionTypes.Strip, 250.0, 3.87), (SelectionTypes.CircPadOne, 1000.0, 3.53) })
+            foreach (var (type, v, asx) in new[] { (SelectionTypes.Strip, 250.0, 3.87), (SelectionTypes.CircPadOne, 1000.0, 2.74) })
                 for (int f = 1; f <= 20; f += 19)
                 {
                     var work = Work(type, v * f);

@@ -74,7 +74,7 @@ namespace EC7.Calculation
                 {
                     double du = model.GeometryModel.B1;
                     double lAStep = c - a - du / 2;
-                    double lBStep = c / 2 + a - du;
+                    double lBStep = c + a - du / 2;
 
                     double MxA = bending.fUT * Math.Pow(lAStep, 2) / 2 - bending.Cy * Math.Pow(lAStep, 3) / 6;
                     double MxB = bending.qmin * Math.Pow(lBStep, 2) / 2 + bending.Cy * Math.Pow(lBStep, 3) / 6;
@@ -295,21 +295,21 @@ namespace EC7.Calculation
                     // points d'intersection des diagonales issues des coins de la colonne avec le cercle
                     PointD pt1 = MathT.MathT.CalcIntersection(new MathT.MathT.CLine(1d, xRight - yHalf, false), c, false)[0];
                     PointD pt2 = MathT.MathT.CalcIntersection(new MathT.MathT.CLine(-1d, xLeft + yHalf, false), c, false)[0];
-                    PointD pt3 = MathT.MathT.CalcIntersection(new MathT.MathT.CLine(1d, xLeft - yHalf, false), c, true)[0];
-                    PointD pt4 = MathT.MathT.CalcIntersection(new MathT.MathT.CLine(-1d, xRight + yHalf, false), c, true)[0];
+                    PointD pt3 = MathT.MathT.CalcIntersection(new MathT.MathT.CLine(1d, xLeft + yHalf, false), c, true)[0];
+                    PointD pt4 = MathT.MathT.CalcIntersection(new MathT.MathT.CLine(-1d, xRight - yHalf, false), c, true)[0];
 
                     // With fInsideFixed set, the column face points are appended after the arc so
                     // the zone closes on the column face.
-                    moment = Get2DBendingMoment_byGeometry(OuterCirclePts, null, pt4.X, pt4.Y, pt1.X, pt1.Y, xRight, yHalf, xRight, yHalf, xRight, 0d, qMax, true);
+                    moment = Get2DBendingMoment_byGeometry(OuterCirclePts, null, pt4.X, pt4.Y, pt1.X, pt1.Y, xRight, yHalf, xRight, -yHalf, xRight, 0d, qMax, true);
                     bending.MyA = moment.HasValue ? Math.Abs(moment.Value.X) : 0d;
 
                     moment = Get2DBendingMoment_byGeometry(OuterCirclePts, null, pt1.X, pt1.Y, pt2.X, pt2.Y, xLeft, yHalf, xRight, yHalf, 0d, yHalf, qMax, true);
                     bending.MxA = moment.HasValue ? Math.Abs(moment.Value.Y) : 0d;
 
-                    moment = Get2DBendingMoment_byGeometry(OuterCirclePts, null, pt2.X, pt2.Y, pt3.X, pt3.Y, xLeft, yHalf, xLeft, yHalf, xLeft, 0d, qMax, true);
+                    moment = Get2DBendingMoment_byGeometry(OuterCirclePts, null, pt2.X, pt2.Y, pt3.X, pt3.Y, xLeft, -yHalf, xLeft, yHalf, xLeft, 0d, qMax, true);
                     bending.MyB = moment.HasValue ? Math.Abs(moment.Value.X) : 0d;
 
-                    moment = Get2DBendingMoment_byGeometry(OuterCirclePts, null, pt3.X, pt3.Y, pt4.X, pt4.Y, xRight, yHalf, xLeft, yHalf, 0d, yHalf, qMax, true);
+                    moment = Get2DBendingMoment_byGeometry(OuterCirclePts, null, pt3.X, pt3.Y, pt4.X, pt4.Y, xRight, -yHalf, xLeft, -yHalf, 0d, -yHalf, qMax, true);
                     bending.MxB = moment.HasValue ? Math.Abs(moment.Value.Y) : 0d;
                 }
 
