@@ -530,7 +530,7 @@ namespace EC7.Calculation
                 // deformation check.
                 return
                 (Forces.SpreadLoadType == ESpreadLoadType.Momentary) &&
-                (Forces.ExistingStatusLoad == EStatusLoad.DB1_3 || Forces.ExistingStatusLoad == EStatusLoad.DB2_2) &&
+                (Forces.ExistingStatusLoad == EStatusLoad.DB1_3 || Forces.ExistingStatusLoad == EStatusLoad.DB2_3) &&
                 (Forces.Force == EForces.Fx || Forces.Force == EForces.Fy);
             };
             /// <summary>
