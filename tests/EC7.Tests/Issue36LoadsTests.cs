@@ -64,6 +64,19 @@ namespace EC7.Tests
             Assert.Equal(2, combinations.Count(lc => lc.LimiteState == ELimiteStateNature.SLS));
         }
 
+        // With a snow load besides them, equation 6.10 gives formula 13 and every formula's upper
+        // key too, as for the other mixes: 10 ultimate combinations, and 8 of equation 6.10a.
+        [Fact]
+        public void NewIssueWithDeadLiveAndSnowLoadGetsEveryUlsCombination()
+        {
+            WorkModel work = NewIssue(out LoadsModel loads);
+            loads.NatureLoads.UserLoadsCombination.Add(PageLoad("G1", ELimiteStateNature.DeadLoads, 500));
+            loads.NatureLoads.UserLoadsCombination.Add(PageLoad("Q1", ELimiteStateNature.LifeLoads, 200));
+            loads.NatureLoads.UserLoadsCombination.Add(PageLoad("S1", ELimiteStateNature.SnowLoads, 100));
+            var combinations = Calc.CalcLoadsModel.CalcCombination(work, false);
+            Assert.Equal(18, combinations.Count(lc => lc.LimiteState == ELimiteStateNature.ULS));
+        }
+
         // A project read from the template (its design-settings part, as the project's serializer
         // reads it; the rest holds material selectors, WPF): the dialog model's own two approaches
         // come before the file's two; the main view's step on the read model keeps the file's.

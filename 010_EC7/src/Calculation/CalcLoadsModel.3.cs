@@ -79,14 +79,19 @@ namespace EC7.Calculation
                     combinations.Add(26, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
                 }
 
-                // This mix adds only keys 6, 7, 10 and 12, with no partner keys above 13, unlike
-                // the other mixes that contain permanent loads.
+                // Without wind only the formulas free of wind remain, still paired as n and n+13.
                 if (dead && life && snow && !wind)
                 {
                     combinations.Add(6, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
                     combinations.Add(7, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
                     combinations.Add(10, ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN);
                     combinations.Add(12, HJABGINCKLACLPDOAIDCAEDOJPPEONOGADEL);
+                    combinations.Add(13, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
+                    combinations.Add(19, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
+                    combinations.Add(20, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
+                    combinations.Add(23, ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN);
+                    combinations.Add(25, HJABGINCKLACLPDOAIDCAEDOJPPEONOGADEL);
+                    combinations.Add(26, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
                 }
 
                 if (dead && !life && snow && wind)
