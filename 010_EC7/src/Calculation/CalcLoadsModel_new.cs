@@ -68,11 +68,11 @@ namespace EC7.Calculation
                 {
                     combinations.Add(3, NKCEBIHHJGMIKMPNMHCKDBIDFAFJDMEGGFMK);
                     combinations.Add(5, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(6, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
+                    combinations.Add(7, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
                     combinations.Add(8, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
                     combinations.Add(11, NKCEBIHHJGMIKMPNMHCKDBIDFAFJDMEGGFMK);
                     combinations.Add(13, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(14, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
+                    combinations.Add(15, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
                     combinations.Add(16, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
                 }
 
