@@ -17,13 +17,14 @@ namespace EC7.Calculation
                 double a = 0, c = 0;
 
                 {
-                    // Reverse steps R down by GRAD without checking isFixR, unlike the forward
+                    // Reverse steps R down by GRAD unless isFixR is set, like the forward
                     // branch, and does not move the column or recompute De.
                     if (reverse)
                     {
                         // V pripade ct.1 R = R - stepR
                         model.FoundationModel.R -=
-                            model.DesignParamModel.Optimization.ConsiderOptimization ? GRAD : 0;
+                            model.DesignParamModel.Optimization.ConsiderOptimization &&
+                            !model.FoundationModel.isFixR ? GRAD : 0;
                         // The depth steps only while R/h < 4, checked against the radius already
                         // changed above. Example: R 1.2, h 0.35 gives 3.43, so h steps; R 1.6, h
                         // 0.35 gives 4.57, so h stays.
@@ -54,11 +55,12 @@ namespace EC7.Calculation
                             a = model.FoundationModel.ey / model.FoundationModel.ex1;
                             // Atan only returns angles in (-pi/2, pi/2), so the sign of ex1 is
                             // applied separately below to keep the column on its original side. If
-                            // ex1 is 0, ey/ex1 is infinite or NaN under IEEE division.
-                            angle = Math.Atan(a);
+                            // ex1 is 0, ey/ex1 is infinite, or NaN when ey is 0 too; then the
+                            // column has no direction and stays at the centre.
+                            angle = double.IsNaN(a) ? 0 : Math.Atan(a);
                             // c is the new distance of the column from the centre. Example: R 2.0
                             // and De 0.5 give c 1.5.
-                            c = model.FoundationModel.R - model.FoundationModel.De;
+                            c = double.IsNaN(a) ? 0 : model.FoundationModel.R - model.FoundationModel.De;
 
                             // A negative ex1 means the column lay on the negative x side, which
                             // Atan alone cannot express; both coordinates are negated to restore
