@@ -280,8 +280,8 @@ namespace EC7.Calculation
                                             // Count test above guarantees at least one entry.
                                             var maxUlsCombLC = overTurnLC.OrderByDescending(c => c.RatioRoundApply).FirstOrDefault();
                                             var maxUltsCombLC = overTurnLC.OrderByDescending(c => c.RatioRoundComb).FirstOrDefault();
-                                            var maxTurnComb = maxUlsCombLC.Slidingcheck.Max(s => s.RatioComb);
-                                            var maxTurnApply = maxUltsCombLC.Slidingcheck.Max(s => s.RatioComb);
+                                            var maxTurnComb = maxUltsCombLC.Slidingcheck.Max(s => s.RatioComb);
+                                            var maxTurnApply = maxUlsCombLC.Slidingcheck.Max(s => s.RatioApply);
                                             if (maxTurnComb > 1 || maxTurnApply > 1 || effective)
                                             {
                                                 if (maxTurnComb > 1 || maxTurnApply > 1)
@@ -307,7 +307,7 @@ namespace EC7.Calculation
                                         else
                                         {
                                             var maxUlsCombLC = overTurnLC.OrderByDescending(c => c.RatioRoundApply).FirstOrDefault();
-                                            var maxTurnApply = maxUlsCombLC.Slidingcheck.Max(s => s.RatioComb);
+                                            var maxTurnApply = maxUlsCombLC.Slidingcheck.Max(s => s.RatioApply);
                                             if (maxTurnApply > 1 || effective)
                                             {
                                                 if (maxTurnApply > 1)
