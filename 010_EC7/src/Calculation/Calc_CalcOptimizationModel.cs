@@ -237,6 +237,7 @@ namespace EC7.Calculation
                         var increase = (-optimization.B10 - optimization.L10 + root) / 2;
 
                         foundation.h -= GRAD;
+                        foundation.h2 -= GRAD;
                         foundation.B1 = optimization.B10 + increase;
                         foundation.L1 = optimization.L10 + increase;
                     }
@@ -253,7 +254,7 @@ namespace EC7.Calculation
                     var l1 = foundation.L1;
 
                     /// 基礎の体積 volume of foundation
-                    Func<double> volume = () => h1 * b * l + h2 / 3d * (l * b + l1 * b1 * Math.Sqrt(l * b * l1 * b1));
+                    Func<double> volume = () => h1 * b * l + h2 / 3d * (l * b + l1 * b1 + Math.Sqrt(l * b * l1 * b1));
                     var initialVolume = volume();
 
                     if (foundation.h1 > foundation.h / 2 && foundation.h > 0.6 + GRAD)
@@ -303,9 +304,9 @@ namespace EC7.Calculation
                     return;
                 }
 
-                ratio = optimization.h0 / (foundation.h - GRAD) - 1;
+                ratio = foundation.h / (foundation.h - GRAD) - 1;
                 foundation.h -= GRAD;
-                // D is scaled by h0 / new h, i.e. linearly with thickness, not as an area.
+                // D is scaled by old h / new h, so over all passes by h0 / new h, i.e. linearly with thickness, not as an area.
                 foundation.D = foundation.D + foundation.D * ratio;
             }
 
