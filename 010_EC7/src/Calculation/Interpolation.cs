@@ -54,10 +54,9 @@ namespace EC7.Calculation
         {
             // Fits y - a0.Y = m·(x - a0.X)^n, using a1 and a2 to find n. The Y ratio and the X
             // offsets must be positive for the logarithms to be defined.
-            double n = Ln(a1.Y / a2.Y) / Ln((a1.X - a0.X) / (a2.X - a0.X));
-            // m is computed from a1.Y alone, not from a1.Y - a0.Y, so the curve passes through a1
-            // only when a0.Y is zero.
-            double m = a1.Y / Math.Pow((a1.X - a0.X), n);
+            double n = Ln((a1.Y - a0.Y) / (a2.Y - a0.Y)) / Ln((a1.X - a0.X) / (a2.X - a0.X));
+            // m is computed from a1.Y - a0.Y, so the curve passes through a1.
+            double m = (a1.Y - a0.Y) / Math.Pow((a1.X - a0.X), n);
             return m * Math.Pow((x - a0.X), n) + a0.Y;
         }
 
