@@ -211,12 +211,12 @@ namespace EC7.Calculation
                 return false;
             if (!l.IsValid(tol))
                 return false;
-            if (Math.Abs(B) < tol)
+            if (Math.Abs(B) <= tol)
             {
-                if (Math.Abs(l.B) < tol)
+                if (Math.Abs(l.B) <= tol)
                     return true;
             }
-            return (Math.Abs(Slope - l.Slope) < tol);
+            return (Math.Abs(Slope - l.Slope) <= tol);
         }
         // Returns null when lines are not valid or parallel
         public Point2d LineIntersect(Line2d l)
