@@ -115,8 +115,7 @@ namespace EC7.Calculation
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Point2d EndPoint()
         {
-            // The end point is rebuilt from the start point and direction, so after Scale it moves
-            // while _pt2 keeps its old value.
+            // The end point is rebuilt from the start point and direction.
             return PointAtParam(1);
         }
 
@@ -171,11 +170,11 @@ namespace EC7.Calculation
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Scale(double scale)
         {
-            // Only the direction changes: the start point stays fixed and Length, EndPoint and
-            // PointAtParam follow the new direction, while _pt2, used by IsPointOn and the Line2d
-            // tests, is left as it was.
+            // The start point stays fixed and Length, EndPoint and PointAtParam follow the new
+            // direction; _pt2, used by IsPointOn and the Line2d tests, moves with it.
             _dx *= scale;
             _dy *= scale;
+            _pt2 = PointAtParam(1);
         }
 
         //--------------------------------------------------------------------------
