@@ -164,6 +164,14 @@ namespace EC7.Calculation
         /// </summary>
         public static bool operator ==(Point2d arg1, Point2d arg2)
         {
+            if (ReferenceEquals(arg1, arg2))
+            {
+                return true;
+            }
+            if (ReferenceEquals(arg1, null) || ReferenceEquals(arg2, null))
+            {
+                return false;
+            }
             return (arg1.DistanceTo(arg2) <= 1e-6);
         }
 
@@ -172,6 +180,14 @@ namespace EC7.Calculation
         /// </summary>
         public static bool operator !=(Point2d arg1, Point2d arg2)
         {
+            if (ReferenceEquals(arg1, arg2))
+            {
+                return false;
+            }
+            if (ReferenceEquals(arg1, null) || ReferenceEquals(arg2, null))
+            {
+                return true;
+            }
             return (arg1.DistanceTo(arg2) > 1e-6);
         }
 
@@ -497,7 +513,7 @@ namespace EC7.Calculation
         public override bool Equals(object obj)
         {
             Point2d pt = obj as Point2d;
-            return (X == pt.X) && (Y == pt.Y);
+            return !ReferenceEquals(pt, null) && (X == pt.X) && (Y == pt.Y);
         }
 
         public override int GetHashCode()
