@@ -221,9 +221,9 @@ namespace EC7.Calculation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Boolean IsParallelTo(Vector2d v)
         {
-            // Compares X/Y ratios exactly with no tolerance; when Y is zero the ratio becomes an
-            // infinity or NaN, and NaN never compares equal.
-            return (X / Y == v.X / v.Y);
+            // Compares the cross products with an absolute tolerance of 1e-06, so axis-aligned
+            // vectors are handled without dividing by zero.
+            return (Math.Abs(X * v.Y - Y * v.X) < 1e-06);
         }
 
         /// <summary>
@@ -240,10 +240,10 @@ namespace EC7.Calculation
                 return false;
             if (!vYIsZero && Math.Sign(v.Y) != Math.Sign(Y))
                 return false;
-            // When an argument component is zero, only the sign checks above are applied and the
-            // ratio test is skipped.
+            // When an argument component is zero, the matching component of this vector must be
+            // zero too, and the ratio test is skipped.
             if (vXIsZero || vYIsZero)
-                return true;
+                return (!vXIsZero || X == 0) && (!vYIsZero || Y == 0);
             // Compares the per-axis scale factors with an absolute tolerance of 1e-06; (2, 4)
             // against (1, 2) gives 2 and 2, so the result is true.
             if (Math.Abs(Math.Abs(X / v.X) - Math.Abs(Y / v.Y)) < 1e-06)
@@ -268,16 +268,16 @@ namespace EC7.Calculation
         {
             double add1;
             // Maps atan, whose range is (-π/2, π/2), onto [0, 2π): a left half-plane adds π, and
-            // the fourth quadrant adds 2π.
+            // negative Y otherwise adds 2π.
             if (X < 0)
                 add1 = Math.PI;
             else
-                if (X > 0 && Y < 0)
+                if (Y < 0)
                     add1 = 2 * Math.PI;
                 else
                     add1 = 0;
-            // X equal to zero gives ±∞ for Y/X, so atan returns ±π/2; with negative Y the result
-            // is -π/2, not 3π/2.
+            // X equal to zero gives ±∞ for Y/X, so atan returns ±π/2; with negative Y, 2π is
+            // added, giving 3π/2.
             return Math.Atan(Y / X) + add1;
         }
 
