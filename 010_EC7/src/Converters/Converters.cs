@@ -218,6 +218,8 @@ namespace EC7.Converters
 
             // Only a checked button writes back, giving the enum member named in its parameter;
             // the target type must be the bound enum type.
+            if (!(value is bool) || !(bool)value)
+                return Binding.DoNothing;
             return Enum.Parse(targetType, parameterString);
         }
     }
