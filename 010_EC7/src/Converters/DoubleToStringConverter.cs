@@ -24,6 +24,8 @@ namespace EC7.Converters
             // "3,5" under a comma culture parses as 3.5.
             strValue = ((string)value).Replace(
                 System.Globalization.
+                CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator, "").Replace(
+                System.Globalization.
                 CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".");
 
             // Text that fails to parse yields 0 rather than an error.
