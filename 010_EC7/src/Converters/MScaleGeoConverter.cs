@@ -19,9 +19,13 @@ namespace EC7.Converters
                               object parameter,
                               System.Globalization.CultureInfo culture)
         {
-            // Max uses default comparison, so all bound values must be mutually comparable, and an
-            // empty array throws.
-            return values.Max();
+            // Values are compared as numbers and the largest bound value is returned; while any value
+            // is still unset the result is unset.
+            if (values.Any(v => v == DependencyProperty.UnsetValue))
+                return DependencyProperty.UnsetValue;
+            return values.Where(v => v != null)
+                         .OrderByDescending(v => System.Convert.ToDouble(v, culture))
+                         .FirstOrDefault();
         }
 
         public object[] ConvertBack(object value,
