@@ -27,7 +27,7 @@ namespace EC7.Data {
                 ((StringReplacer)issueModel.MainReplacer).GetDynamicBlockByName("T_2_4_1_21").GetDynamicBlockByNum(0);
         // Each entry is removed before it is added again, so repeated calls replace the value
         // instead of stacking entries.
-        dynamicBlockByName.RemoveReplacementString(nameof(Name));
+        dynamicBlockByName.RemoveReplacementString("DynamicBlockName");
         dynamicBlockByName.AddReplacementString("DynamicBlockName", base.Name, null);
         dynamicBlockByName.RemoveReplacementString(nameof(ElementName));
         dynamicBlockByName.AddReplacementString(nameof(ElementName), base.ElementName, null);
