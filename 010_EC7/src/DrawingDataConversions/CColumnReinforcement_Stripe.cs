@@ -78,7 +78,7 @@ namespace EC7.DrawingDataConversions
             Stirrup.DrawFromBack(ExData, ViewIx, x0, y0, cxF, cyF);
             // The anchorage box is inset on both sides by the cover plus the stirrup rod diameter.
             if (Anchorage != null)
-                Anchorage.DrawFromRight(ExData, ViewIx, x0 + ftCNom + Stirrup.GetRodsDiameter(), y0, cxF - (ftCNom + Stirrup.GetRodsDiameter()) * 2, cyF);
+                Anchorage.DrawFromBack(ExData, ViewIx, x0 + ftCNom + Stirrup.GetRodsDiameter(), y0, cxF - (ftCNom + Stirrup.GetRodsDiameter()) * 2, cyF);
         }
         /// <summary>
         /// Voer de vereiste transformatie uit om een opwaarts uitsteek-gedeelte vanaf de linkerkant te kunnen tekenen
