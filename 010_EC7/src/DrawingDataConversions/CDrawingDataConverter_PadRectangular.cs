@@ -114,11 +114,11 @@ namespace EC7.DrawingDataConversions
                 }
                 else
                 {
-                    float xLeftEdge = -ex1 + l1;
-                    float xRightEdge = ex2 + l2;
+                    float xLeftEdge = -ex1 + l1 / 2f;
+                    float xRightEdge = ex2 + l2 / 2f;
                     // The upper part is centred between the outer edges of the two columns.
-                    // Example: ex1 = -600, l1 = 400, ex2 = 600, l2 = 400 gives edges 1000 and
-                    // 1000, so xTOffset = -1000 + 1000 = 0.
+                    // Example: ex1 = -600, l1 = 400, ex2 = 600, l2 = 400 gives edges 800 and
+                    // 800, so xTOffset = -800 + 800 = 0.
                     xTOffset = -xLeftEdge + (xLeftEdge + xRightEdge) / 2f;
                 }
             }
