@@ -114,6 +114,7 @@ namespace EC7.DrawingDataConversions
       clPolyline.Add(x0 + ftLength, y0);
       clPolyline.Add(x0 + ftLength, y0 + ftWidth);
       clPolyline.Add(x0, y0 + ftWidth);
+      clPolyline.fClosed = true;
       // Edges 1 and 3 are the short ends of the strip, marked as breaks because the strip
       // continues beyond the drawn length.
       clPolyline.coBreakingParts.Add(new CBreakingPart_OnEdge(1));
