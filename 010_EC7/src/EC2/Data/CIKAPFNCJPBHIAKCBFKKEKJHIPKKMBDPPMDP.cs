@@ -38,7 +38,7 @@ namespace EC2.Data
 			EnumToValueMap<CalculationData.EnviromentClass1>.EnumValuePair<CalculationData.EnviromentClass1> enumValuePair = default(EnumToValueMap<CalculationData.EnviromentClass1>.EnumValuePair<CalculationData.EnviromentClass1>);
 			// Filtering applies only when the culture is null or its name starts with "FR"; every
 			// other culture shows all values.
-			if (this.m_Culture == null || this.m_Culture.Name.IndexOf("FR") == 0)
+			if (this.m_Culture == null || this.m_Culture.Name.IndexOf("FR", StringComparison.OrdinalIgnoreCase) == 0)
 			{
 				enumValuePair = (pair as EnumToValueMap<CalculationData.EnviromentClass1>.EnumValuePair<CalculationData.EnviromentClass1>);
 				// Tests the raw argument, not the cast result, so a non-pair object would fail on
