@@ -41,9 +41,6 @@ namespace EC7FD.ViewModels {
 			}
 			set {
 				defaultPsiOE = value;
-				// This writes the model's PsiOE too, but leaves the psiOE field and PsiOE
-				// notification untouched, so the displayed PsiOE can differ from the model.
-				model.PsiOE = value;
 				OnPropertyChanged(nameof(DefaultPsiOE));
 			}
 		}
