@@ -117,7 +117,7 @@ namespace EC7.Models
             }
             set
             {
-                _qsurMPa = value;
+                _qsur = value;
             }
         }
 
