@@ -30,5 +30,24 @@ namespace EC7.Tests
             Assert.Equal(new[] { -0.75, 0.75 }, piles.Select(p => System.Math.Round(p.X, 9)).Distinct().OrderBy(x => x));
             Assert.Equal(new[] { -0.75, 0.75 }, piles.Select(p => System.Math.Round(p.Z, 9)).Distinct().OrderBy(z => z));
         }
+
+        // A single row of piles (N1 = 1) has no gap between piles: the spacing's upper limit the
+        // page checks A1 against stays the cap's length, not an infinite one.
+        [Fact]
+        public void OneRowOfPilesKeepsAFiniteSpacingLimit()
+        {
+            var pcg = (PileCapsGeneral)FormatterServices.GetUninitializedObject(typeof(PileCapsGeneral));
+            pcg.N1 = new Range { MinValue = 1, MaxValue = 99, Value = 1 };
+            pcg.N2 = new Range { MinValue = 1, MaxValue = 99, Value = 3 };
+            pcg.A1 = new Range { Value = 1.5 };
+            pcg.A2 = new Range { Value = 1.5 };
+            pcg.A3 = new Range();
+            pcg.A4 = new Range();
+
+            pcg.SetDefaultValueA(new GeometryModel { L = 4, B = 3 });
+
+            Assert.Equal(4, pcg.A1.MaxValue, 9);
+            Assert.Equal(1.5, pcg.A2.MaxValue, 9);
+        }
     }
 }

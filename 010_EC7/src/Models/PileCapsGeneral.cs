@@ -81,7 +81,8 @@ namespace EC7.Models
         {
             get
             {
-                EC7.ViewModels.MainViewModel viewModel = System.Windows.Application.Current.MainWindow.DataContext as EC7.ViewModels.MainViewModel;
+                System.Windows.Application app = System.Windows.Application.Current;
+                EC7.ViewModels.MainViewModel viewModel = app == null || app.MainWindow == null ? null : app.MainWindow.DataContext as EC7.ViewModels.MainViewModel;
                 return viewModel == null || viewModel.model == null ? null : (GeometryModel)viewModel.model.FoundationModel;
             }
         }
@@ -171,10 +172,10 @@ namespace EC7.Models
                 return;
 
             A1.MinValue = 0.1;
-            A1.SetDefaultValue((this.GeometryModel.L - 2 * A3.Value) / (N1.Value - 1));
+            A1.SetDefaultValue((this.GeometryModel.L - 2 * A3.Value) / Math.Max(1, N1.Value - 1));
 
             A2.MinValue = 0.1;
-            A2.SetDefaultValue((this.GeometryModel.B - 2 * A4.Value) / (N2.Value - 1));
+            A2.SetDefaultValue((this.GeometryModel.B - 2 * A4.Value) / Math.Max(1, N2.Value - 1));
 
             A3.MinValue = 0.01;
             A3.MaxValue = 49;
@@ -197,8 +198,8 @@ namespace EC7.Models
             {
                 // A spacing can be at most the whole length divided by the gaps between piles. For
                 // example, L = 10 and N1 = 4 gives a maximum of about 3.33.
-                A1.MaxValue = g.L / (N1.Value - 1);
-                A2.MaxValue = g.B / (N2.Value - 1);
+                A1.MaxValue = g.L / Math.Max(1, N1.Value - 1);
+                A2.MaxValue = g.B / Math.Max(1, N2.Value - 1);
                 A3.MaxValue = 99;
                 A4.MaxValue = 99;
             }
