@@ -78,10 +78,12 @@ namespace EC7.Reports
                 if (CheckMainModule.CheckCurrentStructuralMemberType(WorkModel) == ESourceCalc.Slab)
                 {
                     repMain.AddDynamicBlock("SlabReinforcementSecondTable", item.BendingMomentsValid);
+                    SlabInCalc = true;
                 }
                 if (CheckMainModule.CheckCurrentStructuralMemberType(WorkModel) == ESourceCalc.PileCap)
                 {
                     repMain.AddDynamicBlock("PileCapReinforcementSecondTable", item.BendingMomentsValid);
+                    PCapInCalc = true;
                 }
                 if (WorkModel.StructuralMemberModel.EStructuralMemberType == EStructuralMemberType.Strip &&
                     WorkModel.FoundationModel.eFoundationType != EFoundationType.Wall)
