@@ -15,7 +15,7 @@ namespace EC7.Serialize
       {
         return false;
       }
-      int version = 0;
+      int version = 2;
       if (version == pd.VersionInfo.FileVersion)
       {
         return true;
