@@ -161,7 +161,7 @@ namespace EC7.TmpViewer
                             ShortBarLength + GapLength;
             // The pattern period is 15+3+2+3 = 23 stroke thicknesses, so thickness 2 gives a
             // period of 46. A 100-long line then has remainder 8 and count 2, with pattern origins
-            // at 0, 46 and 92.
+            // at 0 and 46.
             double remainder = lineLength % length;
             pointsCount = (int)((lineLength - remainder) / length);
 
@@ -170,7 +170,7 @@ namespace EC7.TmpViewer
             // UpdatePahtFigure can read index 0.
             dashPoints.Add(startPoint);
 
-            for (int i = 1; i <= pointsCount; i++)
+            for (int i = 1; i < pointsCount; i++)
             {
                 Point linePoint = new Point(startPoint.X, startPoint.Y);
                 linePoint = ComputePoint(dirVector, linePoint, length * i);
