@@ -49,8 +49,8 @@ namespace EC7.TmpViewer
       RectBaseColumn.H = b1;
       RectBaseColumn.W = L;
       // Rect.Point is used as the shape's centre: the axes and dimensions below span Point ± W/2
-      // and Point ± H/2. In the example the plan centre is (170, 200).
-      RectBaseColumn.Point = new Point(Distance + h / 2.0, num2 - b1 / 2.0);
+      // and Point ± H/2. In the example the plan centre is (250, 200).
+      RectBaseColumn.Point = new Point(Distance + L / 2.0, num2 - b1 / 2.0);
       RectBaseColumn.Stroke = (Brush) Brushes.Black;
       RectBaseColumn.Fill = (Brush) Brushes.LightGray;
       drawarea.Children.Add((UIElement) RectBaseColumn);
@@ -75,7 +75,7 @@ namespace EC7.TmpViewer
       rect.H = h;
       rect.W = b1;
       // The section sits one margin to the right of the plan's right edge. In the example its
-      // centre is (170+100+150+50, 250-20) = (470, 230).
+      // centre is (250+100+150+50, 250-20) = (550, 230).
       rect.Point = new Point(RectBaseColumn.Point.X + L / 2.0 + Distance + b1 / 2.0, num2 - h / 2.0);
       rect.Stroke = (Brush) Brushes.Black;
       rect.Fill = (Brush) Brushes.LightGray;
