@@ -212,7 +212,7 @@ public static partial class Draw
 			num2 / 3.0, Dimension.DimmLocation.HorizontDown);
 		AddDimension(
 			new Point(footing.Point.X, columnLevel),
-			new Point(rightColumn.Point.X, footing.Point.Y),
+			new Point(rightColumn.Point.X, columnLevel),
 			num2 / 3.0, Dimension.DimmLocation.HorizontDown);
 		AddDimension(
 			new Point(leftColumn.Point.X, columnLevel),
