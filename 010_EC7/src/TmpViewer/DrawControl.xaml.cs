@@ -19,6 +19,8 @@ namespace EC7.TmpViewer
 
         Point DragPoint;
 
+        BaseViewModel subscribedData;
+
         public BaseViewModel DrawData
         {
             get { return (BaseViewModel)GetValue(DrawDataProperty); }
@@ -60,19 +62,24 @@ namespace EC7.TmpViewer
 
         public void DrawVM()
         {
+            if (subscribedData != null)
+                subscribedData.PropertyChanged -= DrawData_PropertyChanged;
+            subscribedData = null;
             if (DrawData == null)
                 return;
 
             // Redraws whenever the model raises PropertyChanged. The styling is reapplied after
             // each draw so the new children get the zoom-scaled sizes.
-            DrawData.PropertyChanged += (s, e) =>
-            {
-                if (DrawData == null) return;
-                Draw.DrawView(this.DrawData, this.ContentCanvas, (a) => { return ""; });
-                SetViewBoxWidthHeight();
-                return;
-            };
+            subscribedData = DrawData;
+            DrawData.PropertyChanged += DrawData_PropertyChanged;
             // The first draw for the current model, done without waiting for a property change.
+            Draw.DrawView(this.DrawData, this.ContentCanvas, (a) => { return ""; });
+            SetViewBoxWidthHeight();
+        }
+
+        private void DrawData_PropertyChanged(object s, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (DrawData == null) return;
             Draw.DrawView(this.DrawData, this.ContentCanvas, (a) => { return ""; });
             SetViewBoxWidthHeight();
         }
@@ -116,7 +123,7 @@ namespace EC7.TmpViewer
             // would become narrower than a third of the control.
             if (Math.Sign(move) == 1)
             {
-                if ((this.viewDraw.ActualWidth + move * 2 < this.Width / 3))
+                if ((this.viewDraw.ActualWidth - move * 2 < this.Width / 3))
                     return;
             }
 
@@ -135,9 +142,10 @@ namespace EC7.TmpViewer
             // * move. Example: cursor at a quarter of the width and move 24 gives left 12 and
             // right 36, so the point under the cursor stays roughly in place.
             moveX = move * point.X / (this.Width / 2);
-            moveY = move * point.Y / (this.Height / 2);
+            double height = double.IsNaN(this.Height) ? this.ActualHeight : this.Height;
+            moveY = move * point.Y / (height / 2);
             thicknessMoveX = thicknessMoveX * (this.Width - point.X) / (this.Width / 2);
-            thicknessMoveY = thicknessMoveY * (this.Height - point.Y) / (this.Height / 2);
+            thicknessMoveY = thicknessMoveY * (height - point.Y) / (height / 2);
 
             this.viewDraw.Margin = new Thickness(viewDraw.Margin.Left + moveX, viewDraw.Margin.Top + moveY, viewDraw.Margin.Right + thicknessMoveX, viewDraw.Margin.Bottom + thicknessMoveY);
         }
