@@ -14,6 +14,7 @@ namespace EC7.TmpViewer
     {
         StressesShape objStressesShape;
         List<StressesSettlement> _StressesSettlementList;
+        List<UIElement> _stressElements = new List<UIElement>();
 
         protected override Size MeasureOverride(Size constraint)
         {
@@ -46,6 +47,9 @@ namespace EC7.TmpViewer
             // passes don't stack curves.
             if (this.Children.Contains(objStressesShape))
                 this.Children.Remove(objStressesShape);
+            foreach (UIElement oElement in _stressElements)
+                this.Children.Remove(oElement);
+            _stressElements.Clear();
 
             LevelLine lineFormation = (LevelLine)formationLine;
             // The negated test also rejects a NaN Y coordinate.
@@ -113,6 +117,7 @@ namespace EC7.TmpViewer
                 line.Stroke = Brushes.Blue;
                 Panel.SetZIndex(line, nZIndex);
                 Children.Add(line);
+                _stressElements.Add(line);
                 nZIndex++;
 
                 TextBlock txtSi = new TextBlock();
@@ -124,6 +129,7 @@ namespace EC7.TmpViewer
                 Canvas.SetRight(txtSi, this.Width - objSigmaSiPoint[j].X);
                 Panel.SetZIndex(txtSi, nZIndex);
                 Children.Add(txtSi);
+                _stressElements.Add(txtSi);
 
                 TextBlock txtDi = new TextBlock();
                 txtDi.Text = MathExtensions.Round(_StressesSettlementList[j].sigmazdi, 1).ToString();
@@ -132,6 +138,7 @@ namespace EC7.TmpViewer
                 Canvas.SetLeft(txtDi, objSigmaDiPoint[j].X);
                 Panel.SetZIndex(txtDi, nZIndex);
                 Children.Add(txtDi);
+                _stressElements.Add(txtDi);
             }
         }
     }
