@@ -80,9 +80,12 @@ namespace EC7.TmpViewer
 
             // Scales the foundation height h by pixels per unit of formation depth, e.g. YCoord
             // 130 and FormationLevel -2 give 50 per unit, so h 0.5 draws 25 high. A zero
-            // FormationLevel divides by zero.
-            foundationShape.H = (formationLine.YCoord - 30) / Math.Abs(viewModel.FormationLevel) *
-                                App.mainProject.Data.Element.ElementModel.FoundationModel.h;
+            // FormationLevel falls back, as in GROStressViewer, to one unit spanning the drawing
+            // height.
+            double scale = (formationLine.YCoord - 30) / Math.Abs(viewModel.FormationLevel);
+            if (double.IsNaN(scale) || double.IsInfinity(scale))
+                scale = formationLine.YCoord - 30;
+            foundationShape.H = scale * App.mainProject.Data.Element.ElementModel.FoundationModel.h;
 
             foundationShape.Point = new Point((formationLine.X1 + formationLine.X2) / 2,
                                               formationLine.YCoord);
