@@ -323,9 +323,8 @@ namespace EC7.ViewModels
                     return;
                 }
 
-                // A step of zero, or within double.Epsilon of it, is not kept in the field, but it
-                // still reaches eModel below. The screen and the model can then hold different
-                // steps.
+                // A step of zero, or within double.Epsilon of it, is not kept in the field and does
+                // not reach eModel. The notice makes the bound input show the stored step again.
                 if (Math.Abs(value) > double.Epsilon)
                 {
                     this.incresementStep = value;
@@ -335,9 +334,13 @@ namespace EC7.ViewModels
                         return;
                     }
                 }
+                else
+                {
+                    OnPropertyChanged("IncresementStep");
+                    return;
+                }
 
-                // Only reached after every validation has passed, whether or not the field was
-                // updated.
+                // Only reached after every validation has passed and the field was updated.
                 eModel.Optimization.IncresementStep = value;
                 OnPropertyChanged("IncresementStep");
             }
