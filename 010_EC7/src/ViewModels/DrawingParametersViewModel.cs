@@ -316,9 +316,9 @@ namespace EC7.ViewModels
     {
       get
       {
-        // All operands are int, so the product is divided by 10 with integer truncation before it
-        // becomes a double. For example, 33 bars of diameter 12 give 396 / 10 = 39, not 39.6.
-        return NumberOfBarsToAnchorageInFoundation * SelectedDiameter / 10;
+        // The int product is divided by 10.0, so the fraction is kept. For example, 33 bars of
+        // diameter 12 give 396 / 10 = 39.6.
+        return NumberOfBarsToAnchorageInFoundation * SelectedDiameter / 10.0;
       }
     }
 
@@ -326,7 +326,7 @@ namespace EC7.ViewModels
     {
       get
       {
-        return NumberOfBarsToAnchorageInColumn * SelectedDiameter / 10;
+        return NumberOfBarsToAnchorageInColumn * SelectedDiameter / 10.0;
       }
     }
 
@@ -431,29 +431,27 @@ namespace EC7.ViewModels
             // Each draw gets an equal share of the views. For example, 6 / (1 + 1) = 3.
             // RemoveRange leaves exactly viewsToKeep views in the list.
             int viewsToKeep = project.coViews.Count / (extraDraws + 1);
-            project.coViews.RemoveRange(viewsToKeep - 1, project.coViews.Count - viewsToKeep);
+            project.coViews.RemoveRange(viewsToKeep, project.coViews.Count - viewsToKeep);
 
             for (int viewIndex = 0; viewIndex < viewsToKeep; viewIndex++)
             {
               // The elements inside each kept view are cut to the same share as the views.
               int elementsToKeep = project.coViews[viewIndex].coElements.Count / (extraDraws + 1);
-              project.coViews[viewIndex].coElements.RemoveRange(elementsToKeep - 1, project.coViews[viewIndex].coElements.Count - elementsToKeep);
+              project.coViews[viewIndex].coElements.RemoveRange(elementsToKeep, project.coViews[viewIndex].coElements.Count - elementsToKeep);
             }
 
             int pensToKeep = project.coPens.Count / (extraDraws + 1);
-            // With fewer pens than draws the share is 0. A start index of -1 would make
-            // RemoveRange throw, so trimming is skipped.
+            // With fewer pens than draws the share is 0, and trimming is skipped.
             if (pensToKeep > 0)
             {
-              project.coPens.RemoveRange(pensToKeep - 1, project.coPens.Count - pensToKeep);
+              project.coPens.RemoveRange(pensToKeep, project.coPens.Count - pensToKeep);
             }
 
             int brushesToKeep = project.coBrushes.Count / (extraDraws + 1);
-            // This uses the same guard as for pens. A share of 0 would give RemoveRange a negative
-            // start index.
+            // This uses the same guard as for pens. A share of 0 skips trimming.
             if (brushesToKeep > 0)
             {
-              project.coBrushes.RemoveRange(brushesToKeep - 1, project.coBrushes.Count - brushesToKeep);
+              project.coBrushes.RemoveRange(brushesToKeep, project.coBrushes.Count - brushesToKeep);
             }
           }
           // The project is trimmed in place before the editor opens, so technicalDrawModel.Project
@@ -507,8 +505,7 @@ namespace EC7.ViewModels
           // of 5 with diameter 12 gives 60.
           verticalRebardist = (float)UpperStirrupOffset * (float)SelectedDiameter;
           horizontalRebardist = (float)BelowStirrupOffset * (float)SelectedDiameter;
-          // This scales the truncated length back up by 10, so the fraction lost in the getter
-          // stays lost. With 33 bars of diameter 12 the result is 390, not 396.
+          // This scales the length back up by 10. With 33 bars of diameter 12 the result is 396.
           anchorageLenghInFooting = ((float)AnchorageLengthInFoundation * 10);
           anchorageLenghInColumn = ((float)AnchorageLengthInColumn * 10);
 
