@@ -109,12 +109,15 @@ namespace EC7.ViewModels
             }
 
             string result = "";
-            // Drops only the first separator and keeps the second as the decimal mark, so
-            // "1,234.5" becomes "1234.5" and "1.234,5" becomes "1234,5".
+            // Drops the first separator and keeps the second as the decimal mark, so
+            // "1,234.5" becomes "1234.5" and "1.234,5" becomes "1234,5". Two separators of the
+            // same kind are both thousands marks, so "1,234,567" becomes "1234567".
+            char firstSeparator = characters.First(c => c.Equals(',') || c.Equals('.'));
+            bool sameKind = characters.Count(c => c.Equals(firstSeparator)) == 2;
             bool skipSeparator = true;
             foreach (char character in characters)
             {
-                if ((character.Equals(',') || character.Equals('.')) && skipSeparator)
+                if ((character.Equals(',') || character.Equals('.')) && (skipSeparator || sameKind))
                 {
                     skipSeparator = false;
                     continue;
