@@ -126,9 +126,19 @@ namespace EC7.ViewModels
         private void ReplaceSelectedLoad()
         {
             // Removal runs first with the confirmation skipped, so a natural replace asks nothing;
-            // if the add is then refused by a cap, the selected load is gone and not replaced.
+            // if the add is then refused, the selected load is put back in its place.
+            DesignLoadsModel<Load> loads = IsDesignLoads ? model.DesignLoads : model.NatureLoads;
+            Load selectedLoad = _selectedLoad;
+            int selectedIndex = selectedLoad == null ? -1 : loads.UserLoadsCombination.IndexOf(selectedLoad);
+            int countBefore = loads.UserLoadsCombination.Count;
             RemoveSelectedLoad(true);
             AddCurrentLoad(false, false);
+            if (selectedIndex >= 0 && loads.UserLoadsCombination.Count < countBefore)
+            {
+                loads.UserLoadsCombination.Insert(selectedIndex, selectedLoad);
+                NumOrdering4RepeatedIDs(loads);
+                loads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
+            }
             LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA = false;
             OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK.RaiseCanExecuteChanged();
         }
