@@ -339,10 +339,10 @@ namespace EC7.ViewModels
             foreach (string line in lines)
             {
                 index++;
-                // The segment after the final '\n' is never parsed. Clipboard tables normally end
-                // with a newline, so this drops the empty tail; a last row without a newline is
-                // skipped too.
-                if (index >= lines.Length)
+                // The segment after the final '\n' is parsed only when it holds text. Clipboard
+                // tables normally end with a newline, so this drops the empty tail; a last row
+                // without a newline is still parsed.
+                if (index >= lines.Length && string.IsNullOrWhiteSpace(line))
                     return;
 
                 if (line == null)
