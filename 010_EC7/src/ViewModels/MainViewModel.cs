@@ -504,11 +504,11 @@ namespace EC7.ViewModels
                     break;
 
                 case 3:
-                    // Unlike the other layouts, these three piles put Y in the first coordinate
-                    // and X in the second.
-                    model.FoundationModel.Piles.Add(new PileData(0d, Y, 1));
-                    model.FoundationModel.Piles.Add(new PileData(-Y, X, 2));
-                    model.FoundationModel.Piles.Add(new PileData(-Y, -X, 3));
+                    // Like the other layouts, these three piles put X in the first coordinate
+                    // and Y in the second.
+                    model.FoundationModel.Piles.Add(new PileData(X, 0d, 1));
+                    model.FoundationModel.Piles.Add(new PileData(-X, Y, 2));
+                    model.FoundationModel.Piles.Add(new PileData(-X, -Y, 3));
                     break;
 
                 case 4:
