@@ -32,6 +32,11 @@ namespace EC7.ViewModels
             RPM = model.ReinforcementParamModel;
             selectionType = geometryModel.SelectionType;
             pileRad = geometryModel.r1;
+            if (geometryModel.Piles.Count > 0)
+            {
+                px = geometryModel.Piles[0].Px;
+                py = geometryModel.Piles[0].Py;
+            }
             pcg = geometryModel.PCG;
             // The layout page (PositionOfPiles) draws this pile cap: it shares the model's PCG, so
             // the layout chosen on the page is the one kept in the project.
