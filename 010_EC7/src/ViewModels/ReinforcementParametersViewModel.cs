@@ -131,12 +131,12 @@ namespace EC7.ViewModels
                 return (double)model.ReinforcementParamModel.ReinforcementParameters.Data.AlphaCC;
 
             }
-            // fyd is scaled by this value, yet only Acc is raised here; fyd refreshes on the next
-            // annex or material change.
+            // fyd is scaled by this value, so fyd is re-raised along with Acc.
             set
             {
                 model.ReinforcementParamModel.ReinforcementParameters.Data.AlphaCC = (DataCell)value;
                 OnPropertyChanged(nameof(Acc));
+                OnPropertyChanged(nameof(fyd));
             }
         }
         public Double Cnom
