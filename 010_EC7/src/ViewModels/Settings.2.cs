@@ -38,9 +38,9 @@ namespace EC7.ViewModels
         {
             foreach (var rowKey in UnitSettings.Dictionary.Keys)
             {
-                if (rowKey != GroupsEnum.Stress.ToString()) continue;
+                if (rowKey != GroupsEnum.Stress.ToString() && rowKey != GroupsEnum.Pressure.ToString()) continue;
                 {
-                    if (rowKey != GroupsEnum.Pressure.ToString()) continue;
+                    if (rowKey != GroupsEnum.Pressure.ToString() && rowKey != GroupsEnum.Stress.ToString()) continue;
 
                     var root = UnitSettings.Dictionary[rowKey];
                     var val = root.Attribute(XName.Get("Denominator")).Value.ToString();
