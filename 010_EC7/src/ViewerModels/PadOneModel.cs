@@ -141,6 +141,7 @@ namespace EC7.ViewerModels
             {
                 _numberOfPiles = value;
                 OnPropertyChanged(nameof(numberOfPiles));
+                OnPropertyChanged(nameof(Section1ShapeVisibility));
             }
         }
 
