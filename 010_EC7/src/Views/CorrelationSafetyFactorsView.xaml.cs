@@ -35,6 +35,22 @@ namespace EC7.Views
         bool GlobalInitialise;
 
         /// <summary>
+        /// Values of the model before any edit, restored when the window is cancelled.
+        /// </summary>
+        bool OriginalSaved;
+        double OriginalPsiOE;
+        double OriginalPsiOW;
+        double OriginalPsiOS;
+
+        private void SaveOriginals()
+            {
+            OriginalPsiOE = CorrelationSafety.PsiOE;
+            OriginalPsiOW = CorrelationSafety.PsiOW;
+            OriginalPsiOS = CorrelationSafety.PsiOS;
+            OriginalSaved = true;
+            }
+
+        /// <summary>
         /// Call after setting CorrelationSafety to fill the three boxes from the model.
         /// </summary>
         public void Init()
@@ -44,6 +60,7 @@ namespace EC7.Views
 
         private void CorrelationSafety_Loaded()
             {
+            SaveOriginals();
             GlobalInitialise = true;
             txtPsiOE.Text = CorrelationSafety.PsiOE.ToString();
             txtPsiOW.Text = CorrelationSafety.PsiOW.ToString();
@@ -99,17 +116,27 @@ namespace EC7.Views
 
         private void BTN_Annuler_Click(object sender, RoutedEventArgs e)
             {
+            if (OriginalSaved)
+                {
+                CorrelationSafety.PsiOE = OriginalPsiOE;
+                CorrelationSafety.PsiOW = OriginalPsiOW;
+                CorrelationSafety.PsiOS = OriginalPsiOS;
+                }
             Close();
             } 
 
         /// <summary>
-        /// Writes a typed value straight into the model on every keystroke; OK and Annuler both
-        /// only close, so nothing is rolled back.
+        /// Writes a typed value straight into the model on every keystroke; Annuler restores the
+        /// values held before the first edit.
         /// </summary>
         private void UserDoubleGeo_TextChanged(object sender, TextChangedEventArgs e)
             {
             if (!GlobalInitialise)
                 {
+                if (!OriginalSaved)
+                    {
+                    SaveOriginals();
+                    }
                 double _doubleValue = 0d;
                 TextBox _textbox = sender as TextBox;
                 // Unparseable or empty text leaves the value at 0, which is then stored.
