@@ -50,9 +50,13 @@ namespace EC7.Views
 
         private void DataContext_Changed(object sender, System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            // A new data context freezes validation again while its values bind. Only the Loaded
-            // handler clears the flag.
+            // A new data context freezes validation again while its values bind. The Loaded
+            // handler clears the flag, or a queued call does so once a loaded panel has rebound.
             BaseRule.FreezValidation = true;
+            if (IsLoaded)
+            {
+                Dispatcher.BeginInvoke(new System.Action(() => BaseRule.FreezValidation = false), System.Windows.Threading.DispatcherPriority.Loaded);
+            }
         }
 
         private void changeway(object sender, RoutedEventArgs e)
