@@ -1,5 +1,7 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Threading;
 using EC7.Validations; 
 using BIMCommonUtils.Controls;
 namespace EC7.Views
@@ -85,9 +87,13 @@ namespace EC7.Views
         }
         private void GeometryRectData_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            // A new data context rebinds every field; validation is frozen again until the next
-            // Loaded clears it.
+            // A new data context rebinds every field; validation is frozen again until Loaded clears
+            // it, or, if the view is already loaded, until the rebinding has been processed.
             BaseRule.FreezValidation = true;
+            if(IsLoaded)
+            {
+                Dispatcher.BeginInvoke(DispatcherPriority.Loaded, new Action(() => BaseRule.FreezValidation = false));
+            }
         }
     }
 }

@@ -45,8 +45,13 @@ namespace EC7.Views
 
 		private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
 		{
-			// A new DataContext re-freezes validation during rebinding.
+			// A new DataContext re-freezes validation during rebinding; a loaded view gets no
+			// Loaded again, so a queued call clears the flag once the rebinding is processed.
 			BaseRule.FreezValidation = true;
+			if (IsLoaded)
+			{
+				Dispatcher.BeginInvoke(new System.Action(() => BaseRule.FreezValidation = false), System.Windows.Threading.DispatcherPriority.Loaded);
+			}
 		}
 	}
 }
