@@ -134,6 +134,10 @@ namespace EC7.Views
         private void PileCapDataView_DataContextChanged(object sender, System.Windows.DependencyPropertyChangedEventArgs e)
         {
             BaseRule.FreezValidation = true;
+            if (IsLoaded)
+            {
+                Dispatcher.BeginInvoke(new System.Action(() => BaseRule.FreezValidation = false), System.Windows.Threading.DispatcherPriority.Loaded);
+            }
         }
 
         /// <summary>

@@ -74,6 +74,10 @@ namespace EC7.Views
     private void GeoSoilMethodChooser_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
     {
       BaseRule.FreezValidation = true;
+      if (IsLoaded)
+      {
+        Dispatcher.BeginInvoke(new System.Action(() => BaseRule.FreezValidation = false), System.Windows.Threading.DispatcherPriority.Loaded);
+      }
     }
 
     protected void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
