@@ -185,8 +185,8 @@ namespace RallaFen
             this.userId = (string.IsNullOrWhiteSpace(winUserName) ? (string.Empty) : (winUserName + "@")) + umn;
 
             // Ping checks are synchronous, up to 2 s each, so construction can block for about 4 s
-            // when offline. The result is never checked again, so an offline start keeps sends off
-            // for the instance's lifetime.
+            // when offline. Sends are still attempted when the check fails, and a successful post
+            // sets the flag again.
             internetActive = CheckInternetConnectivity();
             // The registry setting overrides the enabled field's default of true.
             enabled = CheckIfStatisticsAreAllowed();
@@ -516,7 +516,7 @@ namespace RallaFen
             }
 
             // Returns a synthetic 408 rather than throwing, so the worker just traces the failure.
-            if (!internetActive || !enabled)
+            if (!enabled)
             {
                 return await Task.FromResult(new HttpResponseMessage(HttpStatusCode.RequestTimeout));
             }
@@ -532,6 +532,7 @@ namespace RallaFen
                 // ConfigureAwait(false) matters because the worker blocks on .Result; continuing
                 // on a captured context there could deadlock.
                 var response = await httpClient.PostAsync(gaCollectUrl, content).ConfigureAwait(false);
+                internetActive = true;
 
                 return response;
             }

@@ -64,6 +64,32 @@ namespace RallaFen.Tests
         }
 
         [Fact]
+        public async Task EventIsPostedAfterAnOfflineStart()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            using (var http = new HttpListener())
+            {
+                http.Prefixes.Add($"http://127.0.0.1:{port}/mp/");
+                http.Start();
+                GrGoogleAnalyticsManager.CollectAddress = $"http://127.0.0.1:{port}/mp/collect";
+                // No host answers the start's connectivity check; the network is there by the
+                // time the event goes.
+                GrGoogleAnalyticsManager.ConnectivityHosts = new string[0];
+                using (var manager = new GrGoogleAnalyticsManager("G-TEST", "secret", "EC7", "1.0", false, "42"))
+                {
+                    manager.SendEvent(new TestEvent(TelemetryKeys.LaunchApp));
+                    var contextTask = http.GetContextAsync();
+                    Assert.Same(contextTask, await Task.WhenAny(contextTask, Task.Delay(20000)));
+                    contextTask.Result.Response.StatusCode = 204;
+                    contextTask.Result.Response.Close();
+                }
+            }
+        }
+
+        [Fact]
         public async Task NothingIsPostedWhenStatisticsAreOff()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
