@@ -70,12 +70,11 @@ namespace BraveRex.Converters
             }
             else if (value == null)
             {
-                // A null reference always gives Visible here, whatever NullVisibility and
-                // NullRowVisibility are set to.
+                // A null reference gives NullRowVisibility or NullVisibility, per target.
                 if (isRowVisibility)
-                    result = DataGridRowDetailsVisibilityMode.Visible;
+                    result = NullRowVisibility;
                 else
-                    result = Visibility.Visible;
+                    result = NullVisibility;
             }
             else if ((value.GetType() == typeof(Boolean)))
             {

@@ -33,15 +33,14 @@ namespace GeoSoilProfile.Converters
             if (!isCollapsedOrHidden && !isDataGridRow)
                 return false;
 
-            // A null reference returns a fixed Visible state and does not use NullVisibility or
-            // NullRowVisibility.
+            // A null reference returns NullVisibility or NullRowVisibility, per target.
             if (value == null)
             {
                 if (isCollapsedOrHidden)
-                    return Visibility.Visible;
+                    return NullVisibility;
 
                 if (isDataGridRow)
-                    return DataGridRowDetailsVisibilityMode.Visible;
+                    return NullRowVisibility;
 
                 return false;
             }
