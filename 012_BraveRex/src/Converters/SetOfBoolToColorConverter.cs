@@ -42,9 +42,9 @@ namespace BraveRex.Converters
         return null;
       }
 
-      // Fewer than two values means no colouring. Lengths from 2 to 7 still reach the index checks
-      // below.
-      if ((values == null) || (values.Length < 2))
+      // Fewer than eight values means no colouring, so the index checks below never run past the
+      // end.
+      if ((values == null) || (values.Length < 8))
       {
         return new SolidColorBrush(SafeColor);
       }
