@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,6 +13,21 @@ namespace BraveRex.Tests
     public class MaterialDatabaseTests
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        // A section goes into the project list at its place in comparer order, also for a
+        // comparer that returns differences rather than -1, 0 and 1.
+        [Fact]
+        public void ProjectListInsertKeepsComparerOrder()
+        {
+            // A list without its selectors (they hold WPF views).
+            var list = (SectionList)FormatterServices.GetUninitializedObject(typeof(SectionList));
+            list.Items = new System.Collections.ObjectModel.ObservableCollection<Section>();
+            foreach (int type in new[] { 10, 20, 30 }) list.Items.Add(new Section { Type = type });
+
+            int index;
+            Assert.True(list.Insert(new Section { Type = 15 }, Comparer<Section>.Create((x, y) => x.Type - y.Type), out index));
+            Assert.Equal(new[] { 10, 15, 20, 30 }, list.Items.Select(x => x.Type));
+        }
 
         // The dialog's own load of one material type from the shipped table (the constructor needs
         // the data folder and the WPF selectors, so the fields it would set are set here).

@@ -126,12 +126,12 @@ namespace BraveRex.Data
 			T swap;
 			int origin;
 			// Insertion sort done in place with indexer writes, so the list raises Replace rather
-			// than Reset; stable because only a Compare result of exactly 1 shifts an item.
+			// than Reset; stable because only a Compare result greater than 0 shifts an item.
 			for(int i = 1; i < _items.Count; ++i)
 			{
 				swap = _items[i];
 				origin = origins[i];
-				for(j = i; j > 0 && comparer.Compare(_items[j - 1], swap) == 1; --j) {
+				for(j = i; j > 0 && comparer.Compare(_items[j - 1], swap) > 0; --j) {
 					_items[j] = _items[j - 1];
 					origins[j] = origins[j - 1];
 				}
@@ -148,7 +148,7 @@ namespace BraveRex.Data
 			for(int i = origins.Length - 1; i >= 0; --i) indices[origins[i]] = i;
 
 			// update selectors to have the new index
-			foreach(Selector<T> s in _selectors) s.Index = indices[s.Index];
+			if(indices.Length > 0) foreach(Selector<T> s in _selectors) s.Index = indices[s.Index];
 		}
 
 		public bool Insert(T newItem, out int index)
@@ -166,7 +166,7 @@ namespace BraveRex.Data
 
 			while(index < Items.Count)
 			{
-				switch(comparer.Compare(_items[index], newItem))
+				switch(Math.Sign(comparer.Compare(_items[index], newItem)))
 				{
 					case(0):
 						// already exists
@@ -297,14 +297,14 @@ namespace BraveRex.Data
 					break;
 
 				case(NotifyCollectionChangedAction.Move):
-					// Selection inside the moved block travels with it; selection inside the
-					// target range shifts opposite to the move direction.
+					// Selection inside the moved block travels with it; selection between the
+					// old and new positions shifts opposite to the move direction.
 					if(_index >= e.OldStartingIndex && _index < e.OldStartingIndex + e.OldItems.Count)
 					{
 						_index -= e.OldStartingIndex;
 						_index += e.NewStartingIndex;
 					}
-					else if(_index >= e.NewStartingIndex && _index < e.NewStartingIndex + e.NewItems.Count)
+					else if(_index >= Math.Min(e.NewStartingIndex, e.OldStartingIndex) && _index < Math.Max(e.NewStartingIndex, e.OldStartingIndex) + e.NewItems.Count)
 					{
 						if(e.NewStartingIndex > e.OldStartingIndex)
 						{
@@ -388,6 +388,10 @@ namespace BraveRex.Data
 		[Serializable]
 		public class SelectorList<S> : ObservableCollection<Selector<S>> where S : BaseData, new()
 		{
+			protected override void ClearItems()
+			{
+				for(int i = Count - 1; i >= 0; --i) RemoveAt(i);
+			}
 		}
 	}
 }
