@@ -291,8 +291,9 @@ namespace BraveRex.Data
                 // detaches it from this project.
                 Issues.RemoveAt(index);
                 // Removing the selected issue drops the selection to -1; if an earlier issue was
-                // removed, _issueIndex is not shifted here.
+                // removed, _issueIndex is shifted down by one.
                 if (_issueIndex == index) IsUpdatable = false;
+                else if (_issueIndex > index) _issueIndex = _issueIndex - 1;
                 // An element is removed only when no remaining issue refers to it, so elements
                 // shared by several issues survive.
                 closeElement = true;
@@ -312,6 +313,7 @@ namespace BraveRex.Data
                     // element, because its ElementIndex would otherwise point at a different
                     // element after the shift below.
                     if (_issue.ElementIndex == issue.ElementIndex) IsNewElement = true;
+                    else if (_issue.ElementIndex > issue.ElementIndex) _issue.ElementIndex = _issue.ElementIndex - 1;
                 }
                 // Renumbering keeps Index and ElementIndex dense: removing issue 2 of 0..4 turns 3
                 // and 4 into 2 and 3, and removing element 1 turns element indexes 1 and 2 into 0
