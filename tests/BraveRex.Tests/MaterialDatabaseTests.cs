@@ -51,5 +51,14 @@ namespace BraveRex.Tests
             Assert.Equal(33e9, (double)c30.Young);
             Assert.Equal(30e6, (double)c30.Resistance);
         }
+
+        // A catalogue row with no stored plastic moduli (0) gets them from the H-section formulas.
+        [Fact]
+        public void HSectionWithoutStoredModuliGetsThePlasticModuli()
+        {
+            var s = new Section { Type = 10, H = 200.0, B = 100.0, ES = 10.0, EA = 6.0, MSY = 0.0, MSZ = 0.0 };
+            Assert.Equal(238600.0, (double)s.MSY, 6);
+            Assert.Equal(51620.0, (double)s.MSZ, 6);
+        }
     }
 }

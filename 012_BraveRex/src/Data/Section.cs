@@ -610,9 +610,9 @@ namespace BraveRex.Data
                     // H - section.
                     if (m_MSY.Value != 0.0) return m_MSY;
 
-                    // Flange part plus web part: ES * B * (H - ES/2) + EA * (H - 2*ES)^2 / 4. For
+                    // Flange part plus web part: ES * B * (H - ES) + EA * (H - 2*ES)^2 / 4. For
                     // H=200, B=100, ES=10, EA=6 this gives 190000 + 48600 = 238600.
-                    return (DataCell)((double)ES * (double)B * ((double)H - (double)ES / 2) +
+                    return (DataCell)((double)ES * (double)B * ((double)H - (double)ES) +
                                       (double)EA * Math.Pow((double)H - 2 * (double)ES, 2) / 4);
                 }
                 if (SectionRectTubeFilter.Contains(Type))
@@ -657,11 +657,10 @@ namespace BraveRex.Data
                     // H - section.
                     if (m_MSZ.Value != 0.0) return m_MSZ;
 
-                    // This H-section expression cubes ES, unlike the MSY branch, so its result is
-                    // not in the same units as the other branches.
+                    // Flange part plus web part: ES * B^2 / 2 + (H - 2*ES) * EA^2 / 4.
                     return
-                        (DataCell)(Math.Pow((double)ES, 3) * (double)B * ((double)H - (double)ES) +
-                                   Math.Pow((double)H - 2 * (double)ES, 2) * (double)EA / 4);
+                        (DataCell)(Math.Pow((double)B, 2) * (double)ES / 2 +
+                                   ((double)H - 2 * (double)ES) * Math.Pow((double)EA, 2) / 4);
                 }
                 if (SectionRectTubeFilter.Contains(Type))
                 {
