@@ -15,6 +15,7 @@ namespace BraveRex.Data
 		Boolean useClone;
 		T insertion;
 		Int32 maxInsertions;
+		T lastSelected;
 
 		public SelectableCollection(ObservableCollection<T> items)
 		{
@@ -53,6 +54,7 @@ namespace BraveRex.Data
 		{
 			this.items = items != null ? items : new ObservableCollection<T>();
 			this.items.CollectionChanged += OnItemsCollectionChanged;
+			this.lastSelected = SelectableCollection<T>.GetSelected(this.items, this.index);
 			this.useClone = useClone;
 			if (this.useClone)
 				this.index = SelectionChanged(this.items, this.items, this.index, this.index);
@@ -144,7 +146,7 @@ namespace BraveRex.Data
 		/// </summary>
 		void OnItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
-			this.index = SelectionChanged(items, items, index, index);
+			this.index = SelectionChanged(new T[] { this.lastSelected }, items, 0, index);
 		}
 
 		/// <summary>
@@ -172,6 +174,7 @@ namespace BraveRex.Data
 				if (newValue != null)
 					this.SelectedClone = newValue;
 
+			this.lastSelected = newValue;
 			return newIndex;
 		}
 
