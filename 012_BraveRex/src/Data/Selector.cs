@@ -15,6 +15,7 @@ namespace BraveRex.Data
     {
         int m_Index = -1;
         S m_Clone;
+        S m_Current;
 
         public event EventHandler<MultiSelectEventArgs<S>> ItemsRetriever;
         protected CollectionViewSource m_View = null;
@@ -40,7 +41,7 @@ namespace BraveRex.Data
                 // An out-of-range index is ignored and the old selection stays.
                 if (value >= oldCount) return;
 
-                S oldItem = GetItem(m_Index), newItem = GetItem(value);
+                S oldItem = m_Current, newItem = GetItem(value);
                 int newIndex = value;
                 if (m_View.View != null)
                 {
@@ -65,6 +66,7 @@ namespace BraveRex.Data
                 }
                 int oldIdx = m_Index;
                 m_Index = newIndex;
+                m_Current = newItem;
                 bool isDiffrernt = (oldItem != newItem);
                 // Fires when the item or the index differs, so moving the same item to a new slot
                 // still fires.
@@ -81,7 +83,7 @@ namespace BraveRex.Data
                     OnPropertyChanged("Selected");
 
                 // With UseClone set, every change of item refreshes the editable copy.
-                if (curCollection.UseClone && newItem != null)
+                if (curCollection.UseClone && newItem != null && (isDiffrernt || m_Clone == null))
                     SelectedClone = newItem;
                 OnPropertyChanged("Index");
             }
