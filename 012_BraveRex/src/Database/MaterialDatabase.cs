@@ -232,7 +232,10 @@ namespace BraveRex.Database
             int counter = 0;
 
             // Mark it as user defined material.
-            selectedMaterial.Database = string.Empty;
+            if (selectedMaterial != null)
+            {
+                selectedMaterial.Database = string.Empty;
+            }
 
             // Add a user defined material.
             bool df = InsertInProject(selectedMaterial, ref counter, window);
