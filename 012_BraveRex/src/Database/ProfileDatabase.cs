@@ -254,7 +254,7 @@ namespace BraveRex.Database
 
                 FillDatabaseProfiles();
 
-                if (projectProfiles.Items.Count > 0)
+                if (projectProfiles != null && projectProfiles.Items.Count > 0)
                     projectSelector.Index = 0;
 
                 OnPropertyChanged("SelectedType");
