@@ -196,22 +196,22 @@ namespace BraveRex.Dialogs
 			cboxItem = UICultureCombo.SelectedItem as ComboBoxItem;
 			// Only a changed tag is written back, so reopening and closing with no edits leaves
 			// Culture untouched. SelectedItem is null when the current culture had no matching
-			// item, and the Tag read would then throw.
-			if ((string)cboxItem.Tag != lastUICulture)
+			// item, and that setting is then left as it is.
+			if (cboxItem != null && (string)cboxItem.Tag != lastUICulture)
 			{
 				Culture.CurrentCulture = CultureInfo.GetCultureInfo((string)cboxItem.Tag);
 			}
 
 			//Report Culture
 			cboxItem = ReportCultureCombo.SelectedItem as ComboBoxItem;
-			if ((string)cboxItem.Tag != lastReportCulture)
+			if (cboxItem != null && (string)cboxItem.Tag != lastReportCulture)
 			{
 				Culture.CurrentReportCulture = CultureInfo.GetCultureInfo((string)cboxItem.Tag);
 			}
 
 			//National Annex Name
 			cboxItem = NationalAnnexCombo.SelectedItem as ComboBoxItem;
-			if ((string)cboxItem.Tag != lastAnnexName)
+			if (cboxItem != null && (string)cboxItem.Tag != lastAnnexName)
 			{
 				Culture.CurrentNationalAnnex = CultureInfo.GetCultureInfo((string)cboxItem.Tag);
 			}
