@@ -11,9 +11,9 @@ namespace DimensionSegments
     {
         public int Compare(DimensionSegment x, DimensionSegment y)
         {
-            // The difference is rounded to Int32, so segments whose squared lengths differ by
+            // The difference is rounded to a whole number, so segments whose squared lengths differ by
             // under half compare as equal.
-            return Convert.ToInt32(GetLengthSquared(x) - GetLengthSquared(y));
+            return Math.Sign(Math.Round(GetLengthSquared(x) - GetLengthSquared(y)));
         }
 
         /// <summary>

@@ -32,9 +32,9 @@ namespace BraveRex.Controls.OldPrimitives
             // ordering inside a running sort.
             var p = pinPoint.Point;
             // Squared distances are compared to avoid square roots; the difference is rounded to
-            // an int, so points whose squared distances differ by less than 0.5 compare as equal,
-            // and a difference beyond the int range throws OverflowException.
-            return Convert.ToInt32((point1 - p).LengthSquared - (point2 - p).LengthSquared);
+            // a whole number, so points whose squared distances differ by less than 0.5 compare as
+            // equal.
+            return Math.Sign(Math.Round((point1 - p).LengthSquared - (point2 - p).LengthSquared));
         }
     }
 }

@@ -499,9 +499,9 @@ namespace BraveRex.Controls.Primitives
     {
       Vector dimensionLength = e.Vector;
 
-      // The difference of squared lengths is rounded to int. Differences between -0.5 and 0.5
-      // compare as equal, and a difference beyond the int range throws OverflowException.
-      return Convert.ToInt32(dimensionLength.LengthSquared - o.Vector.LengthSquared);
+      // The difference of squared lengths is rounded to a whole number. Differences between -0.5
+      // and 0.5 compare as equal.
+      return Math.Sign(Math.Round(dimensionLength.LengthSquared - o.Vector.LengthSquared));
     }
 
     private static int GetConnectionPointsCount(FigureSegment e)

@@ -19,9 +19,9 @@ namespace BraveRex.Controls.Primitives
         public int Compare(Point point1, Point point2)
         {
             var controlPoint = _pinPoint.Point;
-            // The squared-length difference is rounded to an int, so points whose squared
+            // The squared-length difference is rounded to a whole number, so points whose squared
             // distances differ by under 0.5 compare as equal.
-            return Convert.ToInt32((point1 - controlPoint).LengthSquared - (point2 - controlPoint).LengthSquared);
+            return Math.Sign(Math.Round((point1 - controlPoint).LengthSquared - (point2 - controlPoint).LengthSquared));
         }
     }
 }
