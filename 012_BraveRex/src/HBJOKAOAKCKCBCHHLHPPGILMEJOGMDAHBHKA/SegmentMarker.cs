@@ -155,17 +155,17 @@ namespace HBJOKAOAKCKCBCHHLHPPGILMEJOGMDAHBHKA
 
 		public static bool operator ==(SegmentMarker b, SegmentMarker c)
 		{
-			return b.GetHashCode() == c.GetHashCode();
+			return AreSame(b, c) || (!AreSame(b, null) && b.Equals(c));
 		}
 
 		public static bool operator !=(SegmentMarker b, SegmentMarker c)
 		{
-			return !(b.GetHashCode() == c.GetHashCode());
+			return !(b == c);
 		}
 
 		public bool Equals(SegmentMarker other)
 		{
-			return this.GetHashCode() == other.GetHashCode();
+			return !AreSame(other, null) && ((object.Equals(this.GetSegment(), other.GetSegment()) && object.Equals(this.GetBaseSegment(), other.GetBaseSegment())) || (object.Equals(this.GetSegment(), other.GetBaseSegment()) && object.Equals(this.GetBaseSegment(), other.GetSegment())));
 		}
 
 		/// <summary>

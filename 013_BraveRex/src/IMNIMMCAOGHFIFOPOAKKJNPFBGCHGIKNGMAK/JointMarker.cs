@@ -166,14 +166,13 @@ namespace IMNIMMCAOGHFIFOPOAKKJNPFBGCHGIKNGMAK
 			{
 				return true;
 			}
-			// Equality rests only on the hash, so it depends on First and Second and not on
-			// Position.
-			return HaveSameHash(this, e);
+			// Equality rests on First and Second, in either order, and not on Position.
+			return HaveSameSegments(this, e);
 		}
 
-		private static bool HaveSameHash(JointMarker e, JointMarker o)
+		private static bool HaveSameSegments(JointMarker e, JointMarker o)
 		{
-			return e.GetHashCode() == o.GetHashCode();
+			return (object.Equals(e.First, o.First) && object.Equals(e.Second, o.Second)) || (object.Equals(e.First, o.Second) && object.Equals(e.Second, o.First));
 		}
 
 		public static bool AreEqual(JointMarker e, JointMarker o)
@@ -190,7 +189,7 @@ namespace IMNIMMCAOGHFIFOPOAKKJNPFBGCHGIKNGMAK
 			{
 				return false;
 			}
-			return HaveSameHash(e, o);
+			return HaveSameSegments(e, o);
 		}
 
 		public static bool operator ==(JointMarker e, JointMarker o)
