@@ -270,7 +270,10 @@ namespace BraveRex.OldControls
 			// collection sees it emptied.
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set
 			{
-				colDist.Clear();
+				if (!ReferenceEquals(colDist, value))
+				{
+					colDist.Clear();
+				}
 
 				colDist = value;
 			}
@@ -285,7 +288,10 @@ namespace BraveRex.OldControls
 			// place.
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set
 			{
-				rowDist.Clear();
+				if (!ReferenceEquals(rowDist, value))
+				{
+					rowDist.Clear();
+				}
 
 				rowDist = value;
 			}
