@@ -93,9 +93,9 @@ namespace BraveRex.OldControls
             _figure.Segments.Clear();
             _figure.StartPoint = _pointList[0];
 
-            // Runs iterChoice + 1 times, so one pattern starts at every stored point; with stroke
-            // 2 and length 100 that is three patterns spanning 138 units.
-            while (iter <= _iterChoice)
+            // Runs iterChoice times, so one pattern starts at every stored point but the last; with
+            // stroke 2 and length 100 that is two patterns spanning 92 units.
+            while (iter < _iterChoice)
             {
                 UpdatePathFigure(_pointList[iter]);
                 iter++;
