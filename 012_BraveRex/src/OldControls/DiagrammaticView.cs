@@ -165,8 +165,8 @@ namespace BraveRex.OldControls
             if (_zoomViewer == null)
             {
                 _zoomViewer = new ZoomViewer();
-                // A Binding with no source resolves against the DataContext, not this control.
-                _zoomViewer.SetBinding(ZoomViewer.WheelZoomKeyProperty, new Binding("WheelZoomKey"));
+                // The Binding takes this control as its source, not the DataContext.
+                _zoomViewer.SetBinding(ZoomViewer.WheelZoomKeyProperty, new Binding("WheelZoomKey") { Source = this });
                 AddVisualChild(_zoomViewer);
             }
 
