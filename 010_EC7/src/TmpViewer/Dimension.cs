@@ -445,8 +445,7 @@ namespace EC7.TmpViewer
         /// <summary>
         /// Rebuilds everything on each call. All geometry and transform collections are cleared
         /// first so repeated Draws don't stack lines or transforms. The Path and TextBlock are
-        /// added to the canvas every time, so calling Draw twice on the same canvas adds them
-        /// again.
+        /// added to the canvas only when they are not already on it.
         /// </summary>
         public void Draw(Canvas c)
         {
@@ -472,8 +471,10 @@ namespace EC7.TmpViewer
             textBlock.Foreground = Brushes.Black;
             dimmension.Tag = ShapeNames.Dimmension;
             textBlock.Tag = ShapeNames.DimText;
-            c.Children.Add(dimmension);
-            c.Children.Add(textBlock);
+            if (!c.Children.Contains(dimmension))
+                c.Children.Add(dimmension);
+            if (!c.Children.Contains(textBlock))
+                c.Children.Add(textBlock);
         }
 
         /// <summary>
@@ -483,6 +484,7 @@ namespace EC7.TmpViewer
         private void CalculateDimensionLine(Canvas a)
         {
             AdjustTextPlacement();
+            double gap = ExtFromDimLine;
 
             switch (location1)
             {
@@ -505,6 +507,7 @@ namespace EC7.TmpViewer
                 default:
                     break;
             }
+            ExtFromDimLine = gap;
         }
 
         /// <summary>
@@ -600,9 +603,8 @@ namespace EC7.TmpViewer
             dimmLength = dimmEnd.X - dimmensionPoint.X;
             MeasureText(textBlock, ref textWidth, ref textHight);
 
-            // This writes the result back into ExtFromDimLine. The next Draw therefore starts from
-            // the adjusted value rather than the original one. Example: with 5 and a text height
-            // of 16, Down gives -21.
+            // This writes the result back into ExtFromDimLine until the Draw ends. Example: with 5
+            // and a text height of 16, Down gives -21.
             if (TextLocation != Location.Up)
                 ExtFromDimLine = -(ExtFromDimLine + textHight);
 

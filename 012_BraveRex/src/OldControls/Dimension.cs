@@ -242,7 +242,7 @@ namespace BraveRex.OldControls
         /// <summary>
         /// Draw clears all geometry and transform children first, so calling it again rebuilds from
         /// scratch instead of adding duplicate lines. The path and text block are added to the
-        /// canvas on every call.
+        /// canvas only when they are not already on it.
         /// </summary>
         public void Draw(Canvas c)
         {
@@ -272,8 +272,10 @@ namespace BraveRex.OldControls
             // children.
             dimensionPath.Tag = ShapeNames.Dimmension;
             textBlock.Tag = ShapeNames.DimText;
-            c.Children.Add(dimensionPath);
-            c.Children.Add(textBlock);
+            if (!c.Children.Contains(dimensionPath))
+                c.Children.Add(dimensionPath);
+            if (!c.Children.Contains(textBlock))
+                c.Children.Add(textBlock);
         }
 
         public bool IsSensitive
@@ -506,6 +508,7 @@ namespace BraveRex.OldControls
         private void DrawByLocation(Canvas canvas)
         {
             AdjustTextLocation();
+            double gap = extFromDimLine;
             switch (dimmLocation)
             {
                 case DimmLocation.VerticalLeft:
@@ -521,6 +524,7 @@ namespace BraveRex.OldControls
                     DrawHorizontalUp(canvas);
                     break;
             }
+            extFromDimLine = gap;
         }
 
         /// <summary>
