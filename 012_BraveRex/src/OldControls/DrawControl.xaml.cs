@@ -83,10 +83,10 @@ namespace BraveRex.OldControls
 
             // Zooming out stops once the view would become narrower than a third of the control
             // width.
-            if (Math.Sign(left) == 1 && viewDraw.ActualWidth + left * 2 < Width / 3) return;
+            if (Math.Sign(left) == 1 && viewDraw.ActualWidth - left * 2 < Width / 3) return;
             // Zooming in stops once the view would become wider than three times the control
             // width.
-            if (Math.Sign(left) == -1 && viewDraw.ActualWidth + left * 2 > Width * 3) return;
+            if (Math.Sign(left) == -1 && viewDraw.ActualWidth - left * 2 > Width * 3) return;
 
             Point p = Mouse.GetPosition(this);
 
@@ -181,10 +181,10 @@ namespace BraveRex.OldControls
                 canvasSize = ContentCanvas.ActualHeight;
             }
 
-            // Two ratios are added here, not multiplied. For example, a control 600 wide over a
+            // Two ratios are multiplied here. For example, a control 600 wide over a
             // view 300 wide gives 2, and a view 300 wide over a canvas 1200 wide gives 4, so the
-            // scale is 6.
-            double scale = controlSize / viewSize + 1 / (drawSize / canvasSize);
+            // scale is 8.
+            double scale = controlSize / viewSize * (1 / (drawSize / canvasSize));
 
             foreach (UIElement item in ContentCanvas.Children)
             {
