@@ -95,8 +95,9 @@ namespace BraveRex.OldControls
     public void Draw(Canvas c)
     {
       // Draw rebuilds the geometry and transform chain from scratch, so calling it again does not
-      // stack transforms. PathPoints is not cleared here, so every call appends another set of
-      // points, and the same Path is added to Figures and to the canvas each time.
+      // stack transforms. PathPoints is cleared here, and the Path is added to Figures and to the
+      // canvas only once.
+      myPathPoints.Clear();
       myPathGeometry.Figures.Clear();
       myGeometryGroup.Children.Clear();
       // The data is detached before the geometry is rebuilt, so the old geometry is not shown
@@ -126,10 +127,16 @@ namespace BraveRex.OldControls
       myPath.Fill = myFillColor;
       myPath.Data = myGeometryGroup;
       myPath.RenderTransform = myTransformGroup;
-      myFigures.Add(myPath);
+      if (!myFigures.Contains(myPath))
+      {
+        myFigures.Add(myPath);
+      }
       myPath.Tag = ShapeNames.Plate;
 
-      c.Children.Add(myPath);
+      if (!c.Children.Contains(myPath))
+      {
+        c.Children.Add(myPath);
+      }
 
     }
     #region Properties
