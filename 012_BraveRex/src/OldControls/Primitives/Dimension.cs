@@ -191,9 +191,9 @@ namespace BraveRex.OldControls.Primitives
             Vector = DimensionBase.GetVector(PinPoint1, PinPoint2, Orientation);
             bool rearrangement = false;
 
-            // This is zero only when the points are exactly Vector plus gap apart. Any other
+            // This is zero only when the points are exactly Vector apart. Any other
             // difference, however small, counts as overlap and triggers rearrangement.
-            Vector overlapping = ConnectionPoint2.GetPosition() - ConnectionPoint1.GetPosition() - Vector - DimensionBase.gap;
+            Vector overlapping = ConnectionPoint2.GetPosition() - ConnectionPoint1.GetPosition() - Vector;
 
             if (overlapping != new Vector(0, 0))
             {
