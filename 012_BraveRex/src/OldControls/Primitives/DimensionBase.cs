@@ -68,7 +68,7 @@ namespace BraveRex.OldControls.Primitives
             // width (square root of 1.25); squared lengths avoid a square root.
             if (line.LengthSquared >= labelWidth * labelWidth * 1.25)
             {
-                if (viewLabel.StartPoint != point1 && viewLabel.EndPoint != point2)
+                if (viewLabel.StartPoint != point1 || viewLabel.EndPoint != point2)
                     viewLabel.Edit(point1, point2, viewLabel.AnimationDuration);
                 return;
             }
