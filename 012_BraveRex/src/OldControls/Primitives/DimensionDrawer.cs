@@ -43,6 +43,7 @@ namespace BraveRex.OldControls.Primitives
 			}
 			// Sorting by squared length, shortest first, lets SomeOtherFunc compare each segment
 			// only with the shorter ones that precede it.
+			simpleDimensions = SomeFunc( Dimensions);
 			simpleDimensions.Sort (( a, b) => Convert.ToInt32( a.Vector.LengthSquared - b.Vector.LengthSquared) );
 			// Повторять, пока хоть что-то смещается
 			bool flag = true;
