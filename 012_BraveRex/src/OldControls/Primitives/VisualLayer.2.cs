@@ -197,7 +197,8 @@ namespace BraveRex.OldControls.Primitives
                 DrawingGroup drawingGroup = CreateDrawings(geometries, fill, pen);
                 // Dictionary.Add throws if the key is already present. Call
                 // ClearChildrenGeometries before adding the same groups again.
-                _geometryDrawings.Add(geometries.Key, drawingGroup);
+                if (key != null)
+                    _geometryDrawings.Add(key, drawingGroup);
                 DrawingVisual child = CreateDrawingVisual(drawingGroup);
                 // This maps each visual back to its group key, and ClearChildrenGeometries walks
                 // it to detach every visual. A visual added by any other route would stay in the

@@ -224,7 +224,8 @@ namespace BraveRex.OldControls.Primitives
             bool isDrawn = _childrenGeometries.TryGetValue(visual, out geometry)
                 || _childrenLabels.TryGetValue(visual, out geometry);
 
-            if (!isDrawn) return;
+            // A visual of a null group key has no pen or fill to highlight.
+            if (!isDrawn || geometry == null) return;
 
             // A geometry and a label may share a key, so both highlight paths can run for one
             // hover.
