@@ -166,9 +166,10 @@ namespace BraveRex.OldControls.Primitives
             if (hit == null) return;
 
             var visual = hit.VisualHit as DrawingVisual;
+            if (visual == null) return;
+
             string geometry;
-            // A hit on a visual that is not a DrawingVisual gives null here, and looking up a null
-            // key throws.
+            // A hit on a visual that is not a DrawingVisual gives null above and is ignored.
             bool isDrawn = _childrenGeometries.TryGetValue(visual, out geometry)
                 || _childrenLabels.TryGetValue(visual, out geometry);
 
