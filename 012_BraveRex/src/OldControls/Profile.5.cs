@@ -37,7 +37,7 @@ namespace BraveRex.OldControls
                     // down; for example, with width 200 and height 300 at (1000, 500) it starts at
                     // (900, 350).
                     start = new System.Windows.Point(insertion.X - ALLAIDIFJGOCNEAMPGJKEBMIFBAAAPMKDCMP / 2.0d, insertion.Y - IECOAPEGMPEFOMAOBPGJGEOACPHGGLOMCLJF / 2.0d);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(GFAFGNHMABMPLFKHEALDHGEBBLCDJFEOOJFP, start);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(ABNMOBDOHOHOCFPAILIKGGNFKCAANEIDMAOJ, start);
                     height = GDFLFKAJNKNFCKGMJNFKNKIGJIJPNLCJHNHG - LCPKNJLJCOEPPMMOFKDCHMMOPDDJAMDFGCKN;
                     width = ALLAIDIFJGOCNEAMPGJKEBMIFBAAAPMKDCMP;
                     // Offset is the width left after subtracting three stored dimensions; with
