@@ -177,9 +177,9 @@ namespace BraveRex.OldControls
                 GDFLFKAJNKNFCKGMJNFKNKIGJIJPNLCJHNHG = KHNJBFGAFPEEDFBPPKNPDPPKEDMCGCCPDPEG;
             }
             el = new EllipseGeometry(p, IECOAPEGMPEFOMAOBPGJGEOACPHGGLOMCLJF / 2, ALLAIDIFJGOCNEAMPGJKEBMIFBAAAPMKDCMP / 2);
-            // Each inner radius is the outer radius less KHNJBFGAFPEEDFBPPKNPDPPKEDMCGCCPDPEG.
+            // Each inner radius is the outer radius less GDFLFKAJNKNFCKGMJNFKNKIGJIJPNLCJHNHG.
             // Example: with radii 20 and 20 and a value of 3, the inner radii are 17 and 17.
-            el1 = new EllipseGeometry(p, IECOAPEGMPEFOMAOBPGJGEOACPHGGLOMCLJF / 2 - KHNJBFGAFPEEDFBPPKNPDPPKEDMCGCCPDPEG, ALLAIDIFJGOCNEAMPGJKEBMIFBAAAPMKDCMP / 2 - KHNJBFGAFPEEDFBPPKNPDPPKEDMCGCCPDPEG);
+            el1 = new EllipseGeometry(p, IECOAPEGMPEFOMAOBPGJGEOACPHGGLOMCLJF / 2 - GDFLFKAJNKNFCKGMJNFKNKIGJIJPNLCJHNHG, ALLAIDIFJGOCNEAMPGJKEBMIFBAAAPMKDCMP / 2 - GDFLFKAJNKNFCKGMJNFKNKIGJIJPNLCJHNHG);
             // The centre is the only point recorded, so the centre lines below read index 0.
             BELJIIEFMMDNFBBNKKBJKOKCNIPGNCJGMFPJ.Add(p);
             // Xor keeps only the area between the two ellipses, leaving a hollow ring instead of a
