@@ -100,8 +100,8 @@ namespace BraveRex.OldControls
             points.Add(new Point(startPoint.X, startPoint.Y + Depth));
             points.Add(new Point(points[1].X + SideThickness, points[1].Y + HorizontalThickness));
             points.Add(new Point(points[2].X - SideThickness, points[1].Y + HorizontalThickness));
-            points.Add(new Point(points[3].X - SideThickness, points[1].Y - HorizontalThickness));
-            points.Add(new Point(points[1].X + SideThickness, points[1].Y - HorizontalThickness));
+            points.Add(new Point(points[3].X - SideThickness, points[3].Y - HorizontalThickness));
+            points.Add(new Point(points[1].X + SideThickness, points[4].Y - HorizontalThickness));
 
             horizontalStart = new Point(points[0].X - BaseSize / 2, points[0].Y);
             horizontalEnd = new Point(points[0].X + BaseSize / 2, points[0].Y);
