@@ -284,6 +284,9 @@ namespace BraveRex.OldControls
                 default:
                     return;
             }
+
+            // The step has been taken here, so the class input binding must not take it again.
+            e.Handled = true;
         }
 
         static void OnGotFocus(object sender, RoutedEventArgs e)
@@ -383,10 +386,14 @@ namespace BraveRex.OldControls
             double tmpVal;
             // Text that does not parse is still pushed to the source, so the binding's own
             // conversion and validation handle it. Text that parses but lies out of range is
-            // replaced with the limit, and the box shows that limit at once.
+            // replaced with the limit, and the box shows that limit at once. Text below Minimum
+            // is left alone while the user is typing, since more digits may bring it into range.
             if (!double.TryParse(textTb.Text, out tmpVal))
             {
                 binding.UpdateSource();
+            }
+            else if (tmpVal < Minimum && textTb.IsKeyboardFocusWithin)
+            {
             }
             else if (tmpVal < Minimum)
             {

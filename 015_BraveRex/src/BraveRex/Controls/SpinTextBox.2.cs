@@ -352,8 +352,10 @@ namespace BraveRex.Controls
 						spinTextBox.OnIncreaseLarge();
 						break;
 					default:
-						break;
+						return;
 				}
+				// The step has been taken here, so the class input binding must not take it again.
+				e.Handled = true;
 			}
 		}
 
@@ -443,8 +445,13 @@ namespace BraveRex.Controls
 			var b = (BindingExpression)_textBox.GetBindingExpression(TextBox.TextProperty);
 			// Out-of-range numbers set Value to the nearest bound, and UpdateTarget then rewrites
 			// the text to show that bound. Text in range is pushed through the binding, where the
-			// Value coercion rounds it.
-			if (double.TryParse(_textBox.Text, out double d))
+			// Value coercion rounds it. Text below Minimum is left alone while the user is typing,
+			// since more digits may bring it into range.
+			bool parsed = double.TryParse(_textBox.Text, out double d);
+			if (parsed && d < Minimum && _textBox.IsKeyboardFocusWithin)
+			{
+			}
+			else if (parsed)
 			{
 				if (d < Minimum)
 					Value = Minimum;

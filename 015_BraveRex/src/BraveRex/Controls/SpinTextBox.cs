@@ -285,7 +285,11 @@ namespace BraveRex.Controls
 				case Key.Down:
 					w.OnDecreaseSmall();
 					break;
+				default:
+					return;
 			}
+			// The step has been taken here, so the class input binding must not take it again.
+			e.Handled = true;
 		}
 
 		/// <summary><see cref="Control.GotFocus" />
@@ -406,12 +410,14 @@ namespace BraveRex.Controls
 			var be = _TextBoxPart.GetBindingExpression(TextBox.TextProperty);
 			double newval;
 			// Text that does not parse is still pushed to the binding. The binding's conversion
-			// decides the outcome, and the typed text is left as it is until focus is lost.
+			// decides the outcome, and the typed text is left as it is until focus is lost. Text
+			// below Minimum is left alone while the user is typing, since more digits may bring it
+			// into range.
 			if (!double.TryParse(_TextBoxPart.Text, out newval))
 			{
 				be.UpdateSource();
 			}
-			else
+			else if (newval >= Minimum || !_TextBoxPart.IsKeyboardFocusWithin)
 			{
 				// An out-of-range number is replaced by the nearest bound. UpdateTarget then shows
 				// the coerced, rounded Value instead of the typed text.
