@@ -1171,20 +1171,21 @@ namespace BraveRex.OldControls
             // zero, which gives infinity, so the other axis decides.
             double newScale = System.Math.Min(this.customKeyScrollViewer.ActualWidth / presenterSize.Width, this.customKeyScrollViewer.ActualHeight / presenterSize.Height);
 
-            // Scale is read-only, so it can only be written through the key. Setting it here,
-            // before the reset or rescale below, lets FillSize and OnUpdateZoom read the new fit
-            // ratio through this.Scale.
-            this.SetValue(ScalePropertyKey, newScale);
+            // Scale is read-only, so it can only be written through the key. It is set before the
+            // reset so that FillSize reads the new fit ratio, and after the rescale so that
+            // OnUpdateZoom divides by the old fit ratio through this.Scale.
 
             // With AutoResetZoom on, a size change applies the zoom mode again. Otherwise the
             // current zoom is scaled along with the fit ratio.
             if (this.AutoResetZoom)
             {
+                this.SetValue(ScalePropertyKey, newScale);
                 this.OnResetZoom();
             }
             else
             {
                 this.OnUpdateZoom(newScale);
+                this.SetValue(ScalePropertyKey, newScale);
             }
 
             // Scale was set to newScale just above, so this only returns early if a handler run

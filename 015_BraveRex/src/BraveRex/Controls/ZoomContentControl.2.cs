@@ -558,9 +558,8 @@ namespace BraveRex.Controls
         protected virtual void OnUpdateZoom(double newScale)
         {
             // Keeps the zoom proportional to the fit scale. Example: Zoom 0.8, old Scale 0.4, new
-            // Scale 0.5 gives 0.8 * 0.5 / 0.4 = 1.0. This method runs from ComputeScale after
-            // Scale has already been set to newScale, so at that call the ratio is 1 and Zoom
-            // stays the same.
+            // Scale 0.5 gives 0.8 * 0.5 / 0.4 = 1.0. ComputeScale calls it while Scale still holds
+            // the old fit scale.
             Zoom = Zoom * newScale / Scale;
         }
 
@@ -1219,12 +1218,11 @@ namespace BraveRex.Controls
             // a 800x600 viewer over 1600x400 content gives min(0.5, 1.5) = 0.5. A zero content
             // width or height yields an infinite ratio on that axis, and both zero yields NaN.
             double newScale = Math.Min(scrollViewer.ActualWidth / trueSize.Width, scrollViewer.ActualHeight / trueSize.Height);
-            // Scale is written before the zoom is updated, because both ResetZoom in fill mode and
-            // OnUpdateZoom read Scale.
-            SetValue(ScalePropertyKey, newScale);
-
+            // Scale is written before ResetZoom, which reads the new fit scale in fill mode, and
+            // after OnUpdateZoom, which divides by the old one.
             if (AutoResetZoom)
             {
+                SetValue(ScalePropertyKey, newScale);
                 ResetZoom();
             }
             else
@@ -1232,6 +1230,7 @@ namespace BraveRex.Controls
                 // With auto reset off, the zoom is rescaled by the ratio of the new fit scale to
                 // the old one, so the content keeps the same size relative to the view.
                 OnUpdateZoom(newScale);
+                SetValue(ScalePropertyKey, newScale);
             }
 
             // Scale was set to newScale above, so this only fails if a handler changed Scale

@@ -872,15 +872,17 @@ namespace BraveRex.Controls
             // 1.5) = 1.5. A zero content dimension divides to infinity or NaN.
             var newScale = Math.Min(_Scroller.ActualWidth / size.Width, _Scroller.ActualHeight / size.Height);
 
-            // Scale is stored before the reset so that FillSize mode reads the new fit factor.
-            SetValue(ScalePropertyKey, newScale);
+            // Scale is stored before the reset so that FillSize mode reads the new fit factor, and
+            // after the rescale so that OnUpdateZoom divides by the old one.
             if (AutoResetZoom)
             {
+                SetValue(ScalePropertyKey, newScale);
                 OnResetZoom();
             }
             else
             {
                 OnUpdateZoom(newScale);
+                SetValue(ScalePropertyKey, newScale);
             }
 
             // Resizes the view box directly because Zoom may keep its value here, and then the
