@@ -372,6 +372,11 @@ namespace BraveRex.Reporting
 
                 if (f == true)
                     continue;
+                if (tag == null)
+                {
+                    blocks.Remove(sects[i]);
+                    continue;
+                }
                 // Tags are collected first and removed afterwards, so removal does not change the
                 // snapshot being scanned. Each removal by tag takes only the first section with a
                 // matching hash code.
