@@ -104,7 +104,7 @@ namespace BraveRex.Reporting
                         int stride = (width * format.BitsPerPixel + 7) / 8;
                         var pixels = new byte[height * stride];
                         image.CopyPixels(pixels, stride, 0);
-                        image = BitmapSource.Create(width, height, dpi, dpi, format, null, pixels, stride);
+                        image = BitmapSource.Create(width, height, dpi, dpi, format, image.Palette, pixels, stride);
                         // Converting back means the store holds the re-encoded bytes rather than
                         // the caller's original array.
                         byteArray = (byte[])converter.ConvertBack(image, typeof(byte[]), null, null);
