@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Text;
 using PdfSharpCore.Pdf.IO;
@@ -35,5 +36,26 @@ namespace BraveRex.Reporting.Tests
                 Assert.Contains("Block two: bearing check", text);
             }
         }
+
+        [Fact]
+        public void LocalizationFileWithABlankLineStillLocalizesTheReport()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string report = Path.Combine(dir, "Note.rpt"), localization = Path.Combine(dir, "Note.loc");
+                File.WriteAllText(report, "<p loc=\"Title\"/><p loc=\"Check\"/>");
+                File.WriteAllText(localization, string.Join(Environment.NewLine, "Title=Footing F1", " ", "Check=Bearing"));
+                var localizator = new ReportLocalizator(report, localization);
+                localizator.BuildReport();
+                Assert.Equal("<p Footing F1/><p Bearing/>", localizator.ReportContent);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
     }
 }

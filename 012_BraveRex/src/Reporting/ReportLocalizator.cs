@@ -132,12 +132,15 @@ namespace BraveRex.Reporting
                 using (System.IO.StreamReader reader = new System.IO.StreamReader(stream))
                     allFile = reader.ReadToEnd();
 
-            // Each non-empty line is one key=value pair. Text after a second '=' in the same line
-            // is not used, because only the first two parts are taken.
+            // Each non-empty line with an '=' is one key=value pair, other lines are skipped. Text
+            // after a second '=' in the same line is not used, because only the first two parts
+            // are taken.
             var pairs = allFile.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < pairs.Length; i++)
             {
                 string[] key_value = pairs[i].Split('=');
+                if (key_value.Length < 2)
+                    continue;
                 // A key is replaced only where it appears as ENCODING_LOCALIZATIONKEY followed by
                 // the key and a closing double quote. Pairs are applied in file order, so a later
                 // pair also acts on text inserted by an earlier one.
