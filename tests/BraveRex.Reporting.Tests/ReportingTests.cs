@@ -57,5 +57,18 @@ namespace BraveRex.Reporting.Tests
             }
         }
 
+        // EC7's issue note takes its block name out and puts it in again each time it is made.
+        [Fact]
+        public void ReplacementStringTakesTheNewNameEachTimeTheNoteIsMade()
+        {
+            var replacer = new StringReplacer();
+            replacer.AddReplacementString("ElementName", "F1");
+            foreach (string name in new[] { "F2", "F3" })
+            {
+                replacer.RemoveReplacementString("ElementName");
+                replacer.AddReplacementString("ElementName", name);
+            }
+            Assert.Equal("F3", replacer["ElementName"].Text);
+        }
     }
 }

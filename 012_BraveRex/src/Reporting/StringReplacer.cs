@@ -252,9 +252,9 @@ namespace BraveRex.Reporting
 		public void RemoveReplacementString(string name)
 		{
 			// Only a name that exists is recorded for restore; a second removal of the same name
-			// after re-adding it throws, because removedStrings.Add rejects a duplicate key.
+			// after re-adding it records the later value in place of the earlier one.
 			if (this.strings.TryGetValue(name, out ColoredString value))
-				this.removedStrings.Add(name, value);
+				this.removedStrings[name] = value;
 
 			this.strings.Remove(name);
 		}
