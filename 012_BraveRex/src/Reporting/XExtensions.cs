@@ -289,6 +289,17 @@ namespace BraveRex.Reporting
             BraveRex.Properties.Resources.Error, " - [B]"), exception.Message);
 
           MessageBox.Show(message, BraveRex.Properties.Resources.Error, MessageBoxButton.OK);
+
+          // A failing element is skipped together with its content, so its end tag does not end
+          // this level.
+          if (reader.NodeType == XmlNodeType.Attribute)
+            reader.MoveToElement();
+
+          if (reader.NodeType == XmlNodeType.Element && !reader.IsEmptyElement)
+          {
+            int depth = reader.Depth;
+            while (reader.Read() && reader.Depth > depth) { }
+          }
         }
       }
     }
