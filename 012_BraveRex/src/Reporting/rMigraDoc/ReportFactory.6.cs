@@ -200,9 +200,9 @@ namespace BraveRex.Reporting.rMigraDoc {
 
             CallbackParser cp = new CallbackParser(this, CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD, curReplacer, HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB);
 
-            // BasePath is set to the text before the first backslash. When the string has none, or
-            // starts with one, BasePath is left as it was.
-            int colonPosition = curPath.IndexOf('\\');
+            // BasePath is set to the text before the last backslash. When the string has none, or
+            // only a leading one, BasePath is left as it was.
+            int colonPosition = curPath.LastIndexOf('\\');
             if (colonPosition > 0)
                 cp.pathToTemplate = curPath.Substring(0, colonPosition);
 
