@@ -136,6 +136,7 @@ namespace BraveRex.Reporting.rTextSharp
         {
             // The document is buffered in memory. The file at the path is written only in
             // CloseRTFDocument.
+            CloseRTFDocument();
             _isRTFInMemory = true;
             RTFMemoryStream = new MemoryStream();
             bool bRet = InitRTFDocument(RTFMemoryStream);
@@ -147,10 +148,12 @@ namespace BraveRex.Reporting.rTextSharp
         /// <summary>Creates RTF document with using output stream</summary>
         public bool CreateRTFDocument(MemoryStream stream)
         {
+            CloseRTFDocument();
             _isRTFInMemory = true;
             RTFMemoryStream = new MemoryStream();
             bool bRet = InitRTFDocument(RTFMemoryStream);
             RTFOutputStream = stream;
+            OutputFilePath = null;
 
             return bRet;
         }
