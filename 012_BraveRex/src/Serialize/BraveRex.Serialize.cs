@@ -63,9 +63,9 @@ namespace BraveRex.Serialize
 			if (outerType.IsPrimitive)
 			{
 				// String and decimal are not primitive, so they take the serializer path.
-				// ChangeType parses with the current culture and throws FormatException on text it
+				// ChangeType parses with the invariant culture and throws FormatException on text it
 				// cannot parse.
-				return (T)Convert.ChangeType(element.InnerXml, outerType);
+				return (T)Convert.ChangeType(element.InnerXml, outerType, System.Globalization.CultureInfo.InvariantCulture);
 			}
 			
 			var serializer = new System.Xml.Serialization.XmlSerializer(outerType); //throws System.InvalidOperationException
