@@ -117,13 +117,13 @@ namespace BraveRex.Serialize
             }
             catch (SerializationException ex)
             {
-                // Failures return the exception message instead of throwing, so callers can't tell
-                // an error from a hash by the type of the result.
+                // A SerializationException returns its message instead of throwing, so callers
+                // can't tell such an error from a hash by the type of the result.
                 return ex.Message;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                return ex.Message;
+                throw;
             }
             return hash;
         }
@@ -143,7 +143,7 @@ namespace BraveRex.Serialize
             string hash;
             try
             {
-                // A null obj throws here, and the message comes back as the result.
+                // A null obj throws here, and the exception reaches the caller.
                 XmlSerializer serializer = new XmlSerializer(obj.GetType());
                 using (MemoryStream stream = new MemoryStream())
                 {
@@ -172,9 +172,9 @@ namespace BraveRex.Serialize
             {
                 return ex.Message;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                return ex.Message;
+                throw;
             }
             return hash;
         }
