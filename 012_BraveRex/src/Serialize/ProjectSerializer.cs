@@ -273,7 +273,7 @@ namespace BraveRex.Serialize
         /// </summary>
         public Boolean AbortClosing()
         {
-            // Yes saves and continues even if the save fails or its dialog is cancelled; only
+            // Yes saves and continues only if the save succeeds; a failed or cancelled save,
             // Cancel or closing the box aborts.
             if (IsModified)
             {
@@ -286,8 +286,7 @@ namespace BraveRex.Serialize
                 switch (result)
                 {
                     case MessageBoxResult.Yes:
-                        Save();
-                        return false;
+                        return !Save();
                     case MessageBoxResult.No:
                         return false;
                     default:
@@ -589,11 +588,6 @@ namespace BraveRex.Serialize
                         // Runs after the carried-over values are set, so the reactor sees a fully
                         // assembled project before it becomes current.
                         _reactor.AfterDeserialization(serializerProject, d);
-
-                        _data = d;
-                        if (_boundedElement != null)
-                            _boundedElement.DataContext = _data;
-                        baseVersion = _reactor.ReadedVersion;
                     }
 
                     // Report note block
@@ -602,22 +596,25 @@ namespace BraveRex.Serialize
                     using (Stream s = part3.GetStream())
                     {
                         ObservableCollection<StringReplacer> replacerList = new ObservableCollection<StringReplacer>();
-                        foreach (TIssue issue in _data.Issues)
+                        foreach (TIssue issue in d.Issues)
                         {
                             StringReplacer replacer = issue.CreateReplacer();
                             replacerList.Add(replacer);
                         }
-                        // Each issue supplies a replacer used while loading the notes; this runs
-                        // after _data is replaced so the replacers come from the newly read
-                        // issues.
-                        _data.ReportFactory.LoadNotes(s, replacerList);
+                        // Each issue supplies a replacer used while loading the notes; the
+                        // replacers come from the newly read issues.
+                        d.ReportFactory.LoadNotes(s, replacerList);
 
-                        ObservableCollection<string> noteNamesList = _data.ReportFactory.GetBlocksNameList();
+                        ObservableCollection<string> noteNamesList = d.ReportFactory.GetBlocksNameList();
                         // The stored hash is the project hash followed by the note-name hash, the
                         // same two-part shape that GetMD5Hash builds for comparison.
                         md5 += MD5Calculator.CalculateMD5Hash(noteNamesList, null, _propertySourceForMD5Calculatong);
                     }
                 }
+                _data = d;
+                if (_boundedElement != null)
+                    _boundedElement.DataContext = _data;
+                baseVersion = _reactor.ReadedVersion;
                 // The hash is only recorded once all three parts loaded; on failure the previous
                 // hash stays.
                 _md5Hash = md5;
@@ -635,9 +632,8 @@ namespace BraveRex.Serialize
                 
                 ShowReadError(ex, comment);
                 
-                // Restores the read version to the one in effect before this attempt, or to the
-                // version of the newly accepted project if failure happened in the report block,
-                // so version checks stay consistent with the data actually held.
+                // Restores the read version to the one in effect before this attempt, so version
+                // checks stay consistent with the data actually held.
                 _reactor.ReadedVersion = baseVersion;
 
             }
