@@ -261,12 +261,23 @@ namespace BraveRex.Controls
 
             base.OnMouseLeftButtonUp(e);
 
+            if (e.StylusDevice != null)
+            {
+                return;
+            }
+
             HitTestParts(new PointHitTestParameters(ms));
         }
 
         protected override void OnStylusUp(StylusEventArgs e)
         {
             base.OnStylusUp(e);
+
+            if (e.StylusDevice.TabletDevice != null
+                && e.StylusDevice.TabletDevice.Type == TabletDeviceType.Touch)
+            {
+                return;
+            }
 
             var ms = e.GetPosition(this);
 
@@ -341,8 +352,7 @@ namespace BraveRex.Controls
                  */
             if (hit is TextBlock)
             {
-                // This branch matches on the text of hoveredLabel, not on the TextBlock that was
-                // hit. A click therefore names the label last set by the hover logic. Every
+                // This branch matches on the text of the TextBlock that was hit. Every
                 // provider with a part of that name raises its own click, and the walk is not
                 // stopped.
                 foreach (var p in PartProviders)
@@ -354,7 +364,7 @@ namespace BraveRex.Controls
                         var g = hp.GetHitTestableGeometries();
 
                         var gp = g.FindByName(
-                            hoveredLabel.Text);
+                            ((TextBlock)hit).Text);
 
                         if (gp != null)
                         {
@@ -397,6 +407,15 @@ namespace BraveRex.Controls
 
             // Hover highlighting is worked out from the point where the pointer enters the shape.
             UpdateHover(hm);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+
+            ClearHover();
+
+            UpdateHover(e.GetPosition(this));
         }
 
         /// <summary>

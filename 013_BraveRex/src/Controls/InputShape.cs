@@ -1196,6 +1196,9 @@ namespace BraveRex.Controls
             var hit = e.GetPosition(this);
             base.OnMouseLeftButtonUp(e);
 
+            if (e.StylusDevice != null)
+                return;
+
             MyHitTest(new PointHitTestParameters(hit));
         }
 
@@ -1205,6 +1208,10 @@ namespace BraveRex.Controls
         {
             var hit = e.GetPosition(this);
             base.OnStylusUp(e);
+
+            if (e.StylusDevice.TabletDevice != null
+                && e.StylusDevice.TabletDevice.Type == System.Windows.Input.TabletDeviceType.Touch)
+                return;
 
             MyHitTest(new PointHitTestParameters(hit));
         }

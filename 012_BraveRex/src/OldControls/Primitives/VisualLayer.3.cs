@@ -141,6 +141,8 @@ namespace BraveRex.OldControls.Primitives
         {
             base.OnMouseLeftButtonUp(e);
 
+            if (e.StylusDevice != null) return;
+
             var p = e.GetPosition(this);
 
             FireClicked(p);
@@ -149,6 +151,8 @@ namespace BraveRex.OldControls.Primitives
         protected override void OnStylusUp(StylusEventArgs e)
         {
             base.OnStylusUp(e);
+
+            if (e.StylusDevice.TabletDevice != null && e.StylusDevice.TabletDevice.Type == TabletDeviceType.Touch) return;
 
             var p = e.GetPosition(this);
 
@@ -198,6 +202,14 @@ namespace BraveRex.OldControls.Primitives
             var p = e.GetPosition(this);
 
             Hover(p);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            ResetDrawingToOriginal();
+
+            Hover(e.GetPosition(this));
         }
 
         protected override void OnStylusEnter(StylusEventArgs e)
