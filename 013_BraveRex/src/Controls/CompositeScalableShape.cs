@@ -32,10 +32,10 @@ namespace BraveRex.Controls
                 new UIPropertyMetadata(defaultScale, OnScaleChanged, CoerceScale));
 
         /// <summary>
-        /// This starts at 0 and is set only from the two change callbacks, so it stays 0 until
-        /// Scale or PixelScale changes from its default.
+        /// This starts at the product of the two default factors and is afterwards set only from
+        /// the two change callbacks.
         /// </summary>
-        private Double totalScale;
+        private Double totalScale = defaultScale * defaultScale;
 
         /// <summary>The size of the shape's geometry with the total scale taken out.</summary>
         public Size OriginalSize
