@@ -662,8 +662,9 @@ namespace BraveRex.Controls
             if (geometry == null) return;
 
             // The colour is read from the pen's brush as a solid colour and copied channel by
-            // channel into the entity's colour.
-            Color color = (pen.Brush as SolidColorBrush).Color;
+            // channel into the entity's colour. A missing or non-solid brush exports as black.
+            SolidColorBrush solidBrush = pen.Brush as SolidColorBrush;
+            Color color = solidBrush != null ? solidBrush.Color : Colors.Black;
 
             // A new layer object with the same name is made for each call. Entities from one
             // container therefore share a layer name, not one object.
