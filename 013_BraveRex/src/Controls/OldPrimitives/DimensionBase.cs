@@ -61,9 +61,9 @@ namespace BraveRex.Controls.OldPrimitives
             // nothing is enlarged.
             if (!((p21 - p0).LengthSquared < space * space * 1.25))
             {
-                // The label is edited only when both its ends differ from the offset points;
-                // matching either end skips the edit.
-                if (source.StartPoint != p0 && source.EndPoint != p21)
+                // The label is edited when either of its ends differs from the offset points;
+                // matching both ends skips the edit.
+                if (source.StartPoint != p0 || source.EndPoint != p21)
                 {
                     source.Edit(p0, p21, source.AnimationDuration);
                 }
