@@ -55,16 +55,15 @@ namespace BraveRex.OldControls.Primitives
 		#region Methods
 
 		/// <summary>
-		/// RelationPoints must hold at least one point, because First() and Last() below throw on
-		/// an empty sequence. Each relation line runs from the previous point's destination,
-		/// starting at the pin, so the lines chain in set order. Geometries is only appended to,
-		/// never cleared here.
+		/// Each relation line runs from the previous point's destination, starting at the pin, so
+		/// the lines chain in set order. With no RelationPoints only the lists are cleared.
 		/// </summary>
 		public void InitializeGeometries(double protuberance, double exPadding = 0)
 		{
             Point destination = PinPoint.Point;
 
             RelationLines.Clear();
+            Geometries.Clear();
             List<LabelRelations.LabelConnectionPoint> ordered = RelationPoints.ToList();
 
             for (int d = 0; d < ordered.Count; d++)
@@ -105,6 +104,9 @@ namespace BraveRex.OldControls.Primitives
 
                 destination = point.Destination;
             }
+
+            if (ordered.Count == 0)
+                return;
 
             LineGeometry firstLine = RelationLines[ordered.First()];
             // Only the first segment is pushed out from the pin, by exPadding along Direction.

@@ -108,6 +108,7 @@
                 Point startPoint = PinPoint.Point;
                 // Cleared first because Dictionary.Add throws on a key that is already present.
                 ConnectionLabels.Clear();
+                Geometries.Clear();
                 // Takes a snapshot in comparer order. Index i and the running startPoint follow
                 // that order.
                 var conPoints = Connections.ToList();
@@ -143,6 +144,9 @@
                     // Chains the labels so each segment starts where the last one ended.
                     startPoint = conPoint.Point;
                 }
+
+                if (conPoints.Count == 0)
+                    return;
 
                 // Move the start of the first label away from the pin point.
                 var firstLabel = ConnectionLabels[conPoints.First()];
