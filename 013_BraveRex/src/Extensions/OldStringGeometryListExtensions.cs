@@ -24,9 +24,6 @@ namespace BraveRex.Extensions
         public static void Add(this IList<KeyValuePair<string, LabelDescription>> geometryList, string name,
             LabelDescription label)
         {
-	        Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal,
-		        new Action(() => Contract.Requires<ArgumentNullException>(geometryList != null)));
-
             // Duplicate names are kept as separate entries, and insertion order is preserved for
             // the lookup built later.
             geometryList.Add(new KeyValuePair<string, LabelDescription>(name, label));

@@ -28,13 +28,6 @@ namespace BraveRex.Controls.OldPrimitives
 
     public bool Add(DimensionBase item)
     {
-      if (Application.Current != null)
-      {
-        Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, 
-          new Action(() => 
-            Contract.Requires<ArgumentNullException>(item != null)
-            ));
-      }
       // A null item is rejected with ArgumentNullException before it reaches the set, so an empty
       // entry is never stored.
       if (item == null)
@@ -48,13 +41,6 @@ namespace BraveRex.Controls.OldPrimitives
     }
     public void IntersectWith(IEnumerable<DimensionBase> other)
     {
-      if (Application.Current != null)
-      {
-        Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal,
-          new Action(() =>
-            Contract.Requires<ArgumentNullException>(!Contract.Exists(other, o => o == null))
-            ));
-      }
       // Keeps only the dimensions also found in other; an empty other leaves the set empty.
       hashSet.IntersectWith(other);
     }

@@ -97,7 +97,6 @@ namespace BraveRex.Controls.Primitives
         void ICollection<DimensionBase>.Add(DimensionBase item)
         {
             var item_ = item;
-            Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() => { Contract.Requires<ArgumentNullException>(item_ != null); }));
             if (item_ == null) throw new ArgumentNullException();
             dimensions.Add(item_);
         }
