@@ -292,7 +292,7 @@ namespace BraveRex.Controls.Primitives
             }
             // The test area is the horizontal span between the connection points, with zero height
             // at the first point's Y.
-            Rect area = new Rect(ConnectionPoint1.Point, new Size(ConnectionPoint2.Point.X - ConnectionPoint1.Point.X, 0.0));
+            Rect area = new Rect(ConnectionPoint1.Point, new Point(ConnectionPoint2.Point.X, ConnectionPoint1.Point.Y));
             if (GeometryToAvoid.IntersectsWith(area))
             {
                 // Both points step out along their extension lines by distance, away from the

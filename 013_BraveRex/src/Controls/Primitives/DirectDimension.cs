@@ -100,8 +100,10 @@ namespace BraveRex.Controls.Primitives
             Orientation = vector.Normalise();
 
             extension = GetExtensionLineVector(vector);
-            ExtensionLine1.SetVector(extension);
-            ExtensionLine2.SetVector(extension);
+            if (ExtensionLine1 != null)
+                ExtensionLine1.SetVector(extension);
+            if (ExtensionLine2 != null)
+                ExtensionLine2.SetVector(extension);
         }
 
         /// <summary>
@@ -395,17 +397,19 @@ namespace BraveRex.Controls.Primitives
             var p = ConnectionPoint1.Point;
             // This is a zero-height strip from connection point 1 across the horizontal gap to
             // connection point 2. Only its horizontal extent at that Y is tested.
-            var o2 = new Rect(p, new Size(ConnectionPoint2.Point.X - ConnectionPoint1.Point.X, 0));
+            var o2 = new Rect(p, new Point(ConnectionPoint2.Point.X, p.Y));
 
             if (GeometryToAvoid.IntersectsWith(o2))
             {
                 var start = ConnectionPoint1;
-                // Each connection point is pushed along its extension line's direction by the
-                // given distance.
-                start.Point = start.Point + ExtensionLine1.Vector * distance;
+                // Each connection point with an extension line is pushed along that line's
+                // direction by the given distance.
+                if (ExtensionLine1 != null)
+                    start.Point = start.Point + ExtensionLine1.Vector * distance;
 
                 var end = ConnectionPoint2;
-                end.Point = end.Point + ExtensionLine2.Vector * distance;
+                if (ExtensionLine2 != null)
+                    end.Point = end.Point + ExtensionLine2.Vector * distance;
             }
 
             return result;
