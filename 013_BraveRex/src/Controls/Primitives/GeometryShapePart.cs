@@ -555,6 +555,11 @@ namespace BraveRex.Controls.Primitives
         {
             _drawings.Clear();
             _drawingCollection.Clear();
+
+            // Rerender drawing visual
+            using (_drawingVisual.RenderOpen())
+            {
+            }
         }
 
         /// <summary>
@@ -636,7 +641,24 @@ namespace BraveRex.Controls.Primitives
         /// </returns>
         protected bool RemoveInternal(Geometry item)
         {
-            return _drawings.Remove(item);
+            if (!_drawings.TryGetValue(item, out var drawing))
+            {
+                return false;
+            }
+
+            _drawings.Remove(item);
+            _drawingCollection.Remove(drawing);
+
+            // Rerender drawing visual
+            using (var context = _drawingVisual.RenderOpen())
+            {
+                foreach (var entry in _drawingCollection)
+                {
+                    context.DrawDrawing(entry);
+                }
+            }
+
+            return true;
         }
 
         /// <summary>
