@@ -180,6 +180,7 @@ namespace BraveRex.Controls.Primitives
 		public LabelShapePart(string name)
 			: this(name, new TextBlock { Text = name })
 		{
+			this.Text = name;
 		}
 
 		/// <param name="name">The part's <see cref="Name"/>.</param>
