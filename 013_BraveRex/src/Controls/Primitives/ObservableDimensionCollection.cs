@@ -60,20 +60,25 @@ namespace BraveRex.Controls.Primitives
         }
 
         /// <summary>
-        /// Returns true if at least one item was new, but the event lists every item passed,
-        /// including ones already present.
+        /// Returns true if at least one item was new; an Add event is raised for each item that
+        /// was actually added.
         /// </summary>
         public bool AddRange(params DimensionBase[] items)
         {
             bool result = false;
+            var added = new List<DimensionBase>();
             for (int i = 0; i < items.Length; i++)
             {
                 var item = items[i];
-                result |= _collection.Add(item);
+                if (_collection.Add(item))
+                {
+                    result = true;
+                    added.Add(item);
+                }
             }
-            if (result)
+            foreach (var addedItem in added)
             {
-                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items.ToList()));
+                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, addedItem));
             }
             return result;
         }
@@ -131,21 +136,26 @@ namespace BraveRex.Controls.Primitives
 
         public void SymmetricExceptWith(IEnumerable<DimensionBase> other)
         {
+            var oldItems = _collection.ToList();
             _collection.SymmetricExceptWith(other);
+            if (!_collection.SetEquals(oldItems))
+            {
+                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+            }
         }
 
         public void UnionWith(IEnumerable<DimensionBase> other)
         {
             int oldCount;
-            // The contract check is queued on the dispatcher and runs later, so the union below
-            // happens before it.
-            Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
+            // Nulls are rejected before the union so the set never holds a null item.
+            var items = other.ToList();
+            if (items.Any(o => o == null))
             {
-                Contract.Requires<ArgumentNullException>(!Contract.Exists(other, o => o == null));
-            }));
+                throw new ArgumentNullException();
+            }
             // Count is compared rather than the contents, since a union can only grow the set.
             oldCount = Count;
-            _collection.UnionWith(other);
+            _collection.UnionWith(items);
             if (oldCount != Count)
             {
                 OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
