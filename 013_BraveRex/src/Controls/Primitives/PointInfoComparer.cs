@@ -14,8 +14,16 @@ namespace BraveRex.Controls.Primitives
             // Lengths are rounded before comparing, so nearly equal segments count as ties.
             double result = ((GetLength(first) - GetLength(second)).Round(Constants.RoundFactor));
             if (result == 0)
-                return first.Previous == null || first.Next == null ? 1 : -1;
-            return Convert.ToInt32((result).Ceiling());
+            {
+                bool firstIsEnd = first.Previous == null || first.Next == null;
+                if (firstIsEnd != (second.Previous == null || second.Next == null))
+                    return firstIsEnd ? 1 : -1;
+                // Ties of the same kind go by their dimensions' names: the sorted set of junctions
+                // drops an item that compares equal.
+                int byName = string.CompareOrdinal(first.Previous?.Name, second.Previous?.Name);
+                return byName != 0 ? byName : string.CompareOrdinal(first.Next?.Name, second.Next?.Name);
+            }
+            return Math.Sign(result);
         }
 
         /// <summary>
