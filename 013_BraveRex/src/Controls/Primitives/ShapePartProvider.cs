@@ -107,6 +107,7 @@ namespace BraveRex.Controls.Primitives
 			var container = result.Container;
 			containerVisuals.Add(container);
 			AddLogicalChild(container);
+			hitTestableShapeParts.Add(container, (IShapePartContainer<IShapePart>)result);
 			return result;
 		}
 
