@@ -71,11 +71,10 @@ namespace BraveRex.Controls
 			}
 		}
 
-		private double scale = defaultScale;
+		private double scale = defaultScale * defaultScale;
 
 		/// <summary>
-		/// Starts at defaultScale rather than Scale * PixelScale, so it holds 1.7 (not 2.89) until
-		/// either property changes.
+		/// Starts at Scale * PixelScale with both at their defaults.
 		/// </summary>
 		protected double TotalScale
 		{
