@@ -255,16 +255,16 @@ namespace BraveRex.Extensions
 			// Segments collection throws on index 0.
 			if (!duration.HasTimeSpan)
 			{
-				// Unlike the other members, no running animation is cleared here, so an active
-				// StartPoint or Points animation keeps overriding these assignments.
+				figure.BeginAnimation(PathFigure.StartPointProperty, null);
 				figure.StartPoint = startPoint;
+				(figure.Segments[0] as PolyLineSegment).BeginAnimation(PolyLineSegment.PointsProperty, null);
 				(figure.Segments[0] as PolyLineSegment).Points = points;
 				// The given collection is assigned directly rather than copied.
 				return;
 			}
 
 			// Animate both the start point of the figure and the polyline segment.
-			figure.BeginAnimation(PathFigure.StartPointProperty, new PointAnimation(startPoint, duration));
+			figure.BeginAnimation(PathFigure.StartPointProperty, new PointAnimation(startPoint, duration) { EasingFunction = easingFunction });
 			(figure.Segments[0] as PolyLineSegment).BeginAnimation(PolyLineSegment.PointsProperty, new PointCollectionAnimation(points, duration));
 		}
 	}

@@ -241,12 +241,14 @@ namespace BraveRex.Extensions
 		{
 			if (duration.HasTimeSpan)
 			{
-				figure.BeginAnimation(PathFigure.StartPointProperty, new PointAnimation(startPoint, duration)); 
+				figure.BeginAnimation(PathFigure.StartPointProperty, new PointAnimation(startPoint, duration) { EasingFunction = easingFunction }); 
 				(figure.Segments[0] as PolyLineSegment).BeginAnimation(PolyLineSegment.PointsProperty, new PointCollectionAnimation(points, duration));
 			}
 			else
 			{
+				figure.BeginAnimation(PathFigure.StartPointProperty, null);
 				figure.StartPoint = startPoint;
+				(figure.Segments[0] as PolyLineSegment).BeginAnimation(PolyLineSegment.PointsProperty, null);
 				(figure.Segments[0] as PolyLineSegment).Points = points;
 			}
 		}
