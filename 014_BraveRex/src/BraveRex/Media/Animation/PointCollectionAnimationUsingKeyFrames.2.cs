@@ -213,7 +213,8 @@ namespace BraveRex.Media.Animation
             {
                 targetKeyFrame = currentKeyFrame;
                 valueToAnimateFrom = defaultOriginValue;
-                keyFrameProgress = totalProgressTime.TotalMilliseconds / this.GetResolvedKeyTime(currentKeyFrame, mediaDuration, numberOfKeyFrames).TotalMilliseconds;
+                double firstKeyTime = this.GetResolvedKeyTime(currentKeyFrame, mediaDuration, numberOfKeyFrames).TotalMilliseconds;
+                keyFrameProgress = (firstKeyTime == 0.0) ? 1.0 : totalProgressTime.TotalMilliseconds / firstKeyTime;
             }
             else if (currentKeyFrame == null)
             {

@@ -176,7 +176,8 @@ namespace BraveRex.Media.Animation
             {
                 interpolatedKeyFrame = nextKeyFrame;
                 first = defaultOriginValue;
-                interpolatedKeyFrameProgress = currentTime.TotalMilliseconds / this.InterpolatedDurationOf(nextKeyFrame, duration, keyFrameCount).TotalMilliseconds;
+                double nextTime = this.InterpolatedDurationOf(nextKeyFrame, duration, keyFrameCount).TotalMilliseconds;
+                interpolatedKeyFrameProgress = (nextTime == 0.0) ? 1.0 : currentTime.TotalMilliseconds / nextTime;
             }
             else if (nextKeyFrame == null)
             {
