@@ -30,18 +30,25 @@ namespace RallaFen.Tests
             public bool IsLaunchAppEvent() => true;
         }
 
-        [Fact]
-        public async Task SentEventIsPostedToTheCollectionEndpoint()
+        // A collection endpoint on a free loopback port, where the manager is pointed.
+        private static HttpListener StartCollector()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            using (var http = new HttpListener())
+            var http = new HttpListener();
+            http.Prefixes.Add($"http://127.0.0.1:{port}/mp/");
+            http.Start();
+            GrGoogleAnalyticsManager.CollectAddress = $"http://127.0.0.1:{port}/mp/collect";
+            return http;
+        }
+
+        [Fact]
+        public async Task SentEventIsPostedToTheCollectionEndpoint()
+        {
+            using (var http = StartCollector())
             {
-                http.Prefixes.Add($"http://127.0.0.1:{port}/mp/");
-                http.Start();
-                GrGoogleAnalyticsManager.CollectAddress = $"http://127.0.0.1:{port}/mp/collect";
                 GrGoogleAnalyticsManager.ConnectivityHosts = new[] { "127.0.0.1" };
                 using (var manager = new GrGoogleAnalyticsManager("G-TEST", "secret", "EC7", "1.0", false, "42"))
                 {
@@ -66,15 +73,8 @@ namespace RallaFen.Tests
         [Fact]
         public async Task EventIsPostedAfterAnOfflineStart()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            using (var http = new HttpListener())
+            using (var http = StartCollector())
             {
-                http.Prefixes.Add($"http://127.0.0.1:{port}/mp/");
-                http.Start();
-                GrGoogleAnalyticsManager.CollectAddress = $"http://127.0.0.1:{port}/mp/collect";
                 // No host answers the start's connectivity check; the network is there by the
                 // time the event goes.
                 GrGoogleAnalyticsManager.ConnectivityHosts = new string[0];
@@ -92,20 +92,13 @@ namespace RallaFen.Tests
         [Fact]
         public async Task NothingIsPostedWhenStatisticsAreOff()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
             const string keyPath = "Software\\Welvidex\\License Manager\\";
             using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(keyPath))
                 key.SetValue("statistics", 0);
             try
             {
-                using (var http = new HttpListener())
+                using (var http = StartCollector())
                 {
-                    http.Prefixes.Add($"http://127.0.0.1:{port}/mp/");
-                    http.Start();
-                    GrGoogleAnalyticsManager.CollectAddress = $"http://127.0.0.1:{port}/mp/collect";
                     GrGoogleAnalyticsManager.ConnectivityHosts = new[] { "127.0.0.1" };
                     using (var manager = new GrGoogleAnalyticsManager("G-TEST", "secret", "EC7", "1.0", false, "42"))
                     {
