@@ -12,14 +12,21 @@ namespace EC7.Tests
     // constructor gives, A1, A2) and PileCapDataViewModel's layout call.
     public class Issue39PileLayoutTests
     {
+        // The page's counts (with the constructor's 1-99 limits) and spacings of 1.5 m.
+        private static PileCapsGeneral Grid(int n1, int n2)
+        {
+            var pcg = (PileCapsGeneral)FormatterServices.GetUninitializedObject(typeof(PileCapsGeneral));
+            pcg.N1 = new Range { MinValue = 1, MaxValue = 99, Value = n1 };
+            pcg.N2 = new Range { MinValue = 1, MaxValue = 99, Value = n2 };
+            pcg.A1 = new Range { Value = 1.5 };
+            pcg.A2 = new Range { Value = 1.5 };
+            return pcg;
+        }
+
         [Fact]
         public void TwoByTwoGridPlacesThePilesOnTheCap()
         {
-            var pcg = (PileCapsGeneral)FormatterServices.GetUninitializedObject(typeof(PileCapsGeneral));
-            pcg.N1 = new Range { MinValue = 1, MaxValue = 99, Value = 2 };
-            pcg.N2 = new Range { MinValue = 1, MaxValue = 99, Value = 2 };
-            pcg.A1 = new Range { Value = 1.5 };
-            pcg.A2 = new Range { Value = 1.5 };
+            var pcg = Grid(2, 2);
             var pileCaps = (PileCapsData)FormatterServices.GetUninitializedObject(typeof(PileCapsData));
             pileCaps.ConnectionGeneral = pcg;
 
@@ -36,11 +43,7 @@ namespace EC7.Tests
         [Fact]
         public void OneRowOfPilesKeepsAFiniteSpacingLimit()
         {
-            var pcg = (PileCapsGeneral)FormatterServices.GetUninitializedObject(typeof(PileCapsGeneral));
-            pcg.N1 = new Range { MinValue = 1, MaxValue = 99, Value = 1 };
-            pcg.N2 = new Range { MinValue = 1, MaxValue = 99, Value = 3 };
-            pcg.A1 = new Range { Value = 1.5 };
-            pcg.A2 = new Range { Value = 1.5 };
+            var pcg = Grid(1, 3);
             pcg.A3 = new Range();
             pcg.A4 = new Range();
 
