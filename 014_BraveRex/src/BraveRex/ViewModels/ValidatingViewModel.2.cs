@@ -15,6 +15,11 @@ namespace BraveRex.ViewModels
 	{
 		readonly ErrorsContainer<string> _validationResults;
 
+		protected ValidatingViewModel()
+		{
+			_validationResults = new ErrorsContainer<string>(RaiseErrorsChanged);
+		}
+
 		public IEnumerable GetErrors(string propertyName)
 		{
 			return _validationResults.GetErrors(propertyName);
