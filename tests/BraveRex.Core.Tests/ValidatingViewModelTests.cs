@@ -52,5 +52,18 @@ namespace BraveRex.Core.Tests
             Assert.Null(((IDataErrorInfo)vm)["Name"]);
             Assert.True(vm.HasErrors);
         }
+
+        [Fact]
+        public void WholeModelValidationClearsErrorsOnceFieldsAreFixed()
+        {
+            var vm = new Footing { Width = 0.0, Name = null };
+            Assert.False(vm.CheckAll());
+
+            vm.Width = 2.0;
+            vm.Name = "F2";
+            Assert.True(vm.CheckAll());
+            Assert.False(vm.HasErrors);
+            Assert.Null(((IDataErrorInfo)vm)["Width"]);
+        }
     }
 }

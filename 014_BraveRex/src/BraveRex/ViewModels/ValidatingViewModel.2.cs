@@ -88,8 +88,10 @@ namespace BraveRex.ViewModels
 			}
 			else
 			{
-				// Clears only the entry kept under the empty key.
+				// Clears the entry kept under the empty key and the entry of every property.
 				ClearErrors(string.Empty);
+				foreach (var property in GetType().GetProperties())
+					ClearErrors(property.Name);
 			}
 
 			return isValid;

@@ -81,6 +81,10 @@ namespace BraveRex.ViewModels
             if (isValid)
             {
                 ClearErrors(String.Empty);
+                foreach (var property in GetType().GetProperties())
+                {
+                    ClearErrors(property.Name);
+                }
             }
             else
             {
