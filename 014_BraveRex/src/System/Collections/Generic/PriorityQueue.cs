@@ -62,6 +62,10 @@ namespace System.Collections.Generic
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Enqueue(T item, TPriority priority)
         {
+            if (DictContents.ContainsKey(item))
+            {
+                throw new ArgumentException("An element with the same item already exists in the queue.", "item");
+            }
             var element = new KeyValuePair<T, TPriority>(item, priority);
             Contents.Add(element);
             // The new element is at the last index, which equals Count once it has been added.
