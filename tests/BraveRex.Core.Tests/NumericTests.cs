@@ -39,7 +39,7 @@ namespace BraveRex.Core.Tests
         {
             Assert.True(double.PositiveInfinity.IsCloseTo(double.PositiveInfinity));
             Assert.False(double.NaN.IsCloseTo(double.NaN));
-            Assert.False(1.0.IsCloseTo(1.0 + 1e-15));
+            Assert.True(1.0.IsCloseTo(1.0 + 1e-15));
         }
 
         [Fact]

@@ -2158,8 +2158,8 @@ namespace System
                 return true;
 
             // The tolerance grows with the size of both operands, plus a fixed 10, all times
-            // double.Epsilon. For example, 3 and 4 give (3 + 4 + 10) * Epsilon = 17 * Epsilon.
-            double arithmeticTolerance = (Math.Abs(value) + Math.Abs(otherValue) + 10) * double.Epsilon;
+            // the double machine epsilon (2^-52). For example, 3 and 4 give 17 * 2^-52.
+            double arithmeticTolerance = (Math.Abs(value) + Math.Abs(otherValue) + 10) * 2.2204460492503131e-016;
             double difference = (value - otherValue);
 
             // Both bounds are strict, so a difference equal to the tolerance is not close. A NaN
@@ -2190,9 +2190,9 @@ namespace System
             if (value == otherValue)
                 return true;
 
-            // The same scaling as the double overload, using float.Epsilon. For example, 3 and 4
-            // give 17 * float.Epsilon.
-            float arithmeticTolerance = (Math.Abs(value) + Math.Abs(otherValue) + 10f) * float.Epsilon;
+            // The same scaling as the double overload, using the float machine epsilon (2^-23).
+            // For example, 3 and 4 give 17 * 2^-23.
+            float arithmeticTolerance = (Math.Abs(value) + Math.Abs(otherValue) + 10f) * 1.1920929E-07f;
             float difference = (value - otherValue);
 
             // Both bounds are strict. A NaN difference fails both tests, so the result is false.

@@ -1098,15 +1098,13 @@ namespace System
         /// </summary>
         /// <param name="value">One value to check.</param>
         /// <param name="otherValue">One other value to check.</param>
-        /// <returns><see langword="true"/> if the two values are equal or within a margin of <c>(|value| + |otherValue| + 10) * double.Epsilon</c>, otherwise <see langword="false"/>.</returns>
+        /// <returns><see langword="true"/> if the two values are equal or within a margin of <c>(|value| + |otherValue| + 10) * 2^-52</c>, otherwise <see langword="false"/>.</returns>
         public static bool IsCloseTo(this double value, double otherValue)
         {
-            // double.Epsilon is the smallest positive double (about 4.9e-324), so this margin is
-            // tiny for any ordinary value. For 1 and 1 + 2^-52 the margin is about 12 × 4.9e-324 ≈
-            // 5.9e-323, while the difference is about 2.2e-16, so the two are not close. The range
-            // test only passes for values a few multiples of double.Epsilon apart, which only
-            // occurs very near 0.
-            var a = (MathAbs(value) + MathAbs(otherValue) + 10.0) * double.Epsilon;
+            // The margin scales the double machine epsilon (2^-52, about 2.2e-16), so values that
+            // differ only by rounding are close. For 1 and 1 + 2^-52 the margin is about
+            // 12 × 2.2e-16 ≈ 2.7e-15, larger than the difference, so the two are close.
+            var a = (MathAbs(value) + MathAbs(otherValue) + 10.0) * 2.2204460492503131e-016;
             // For values of opposite sign near double.MaxValue this difference becomes infinity
             // and the margin also becomes infinity, so a > b is false and the result is false.
             var b = value - otherValue;
@@ -1124,13 +1122,12 @@ namespace System
         /// </summary>
         /// <param name="value">One value to check.</param>
         /// <param name="otherValue">One other value to check.</param>
-        /// <returns><see langword="true"/> if the two values are equal or within a margin of <c>(|value| + |otherValue| + 10) * float.Epsilon</c>, otherwise <see langword="false"/>.</returns>
+        /// <returns><see langword="true"/> if the two values are equal or within a margin of <c>(|value| + |otherValue| + 10) * 2^-23</c>, otherwise <see langword="false"/>.</returns>
         public static bool IsCloseTo (this float value, float otherValue)
         {
-            // float.Epsilon is the smallest positive float (about 1.4e-45). For 1f and 1f + 2^-23
-            // (about 1.19e-7) the margin is about 12 × 1.4e-45 ≈ 1.7e-44, so only equal values or
-            // values very near 0 pass.
-            var a = (MathAbs(value) + MathAbs(otherValue) + 10f) * float.Epsilon;
+            // The margin scales the float machine epsilon (2^-23, about 1.19e-7). For 1f and
+            // 1f + 2^-23 the margin is about 12 × 1.19e-7 ≈ 1.4e-6, so the two are close.
+            var a = (MathAbs(value) + MathAbs(otherValue) + 10f) * 1.1920929E-07f;
             var b = value - otherValue;
             // As for doubles, equal infinities are only caught by the equality test, and NaN is
             // never close to any value, including NaN.
