@@ -131,7 +131,8 @@ namespace BraveRex.Controls
 			// Snaps down to a multiple of the step, then adds one step, so the result is always on
 			// the step grid. Example: Value 2.3, step 1 gives (2 + 1) * 1 = 3, not 3.3. The result
 			// is capped at Maximum before the Value coercion runs.
-			Value = Math.Min((Math.Floor(Value / temp) + 1) * temp, Maximum);
+			var result = Math.Round((Math.Floor(Value / temp) + 1) * temp, DecimalPlaces);
+			Value = Math.Min(result > Value ? result : result + temp, Maximum);
 		}
 
 		protected virtual void OnDecreaseSmall()
@@ -139,19 +140,22 @@ namespace BraveRex.Controls
 			var temp = Decimals(SmallChange);
 			// Mirror of the increase: snaps up to a multiple of the step, then takes one step off.
 			// Example: Value 2.3, step 1 gives (3 - 1) * 1 = 2. The result is floored at Minimum.
-			Value = Math.Max((Math.Ceiling(Value / temp) - 1) * temp, Minimum);
+			var result = Math.Round((Math.Ceiling(Value / temp) - 1) * temp, DecimalPlaces);
+			Value = Math.Max(result < Value ? result : result - temp, Minimum);
 		}
 
 		protected virtual void OnIncreaseLarge()
 		{
 			var temp = Decimals(LargeChange);
-			Value = Math.Min((Math.Floor(Value / temp) + 1) * temp, Maximum);
+			var result = Math.Round((Math.Floor(Value / temp) + 1) * temp, DecimalPlaces);
+			Value = Math.Min(result > Value ? result : result + temp, Maximum);
 		}
 
 		protected virtual void OnDecreaseLarge()
 		{
 			var temp = Decimals(LargeChange);
-			Value = Math.Max((Math.Ceiling(Value / temp) - 1) * temp, Minimum);
+			var result = Math.Round((Math.Ceiling(Value / temp) - 1) * temp, DecimalPlaces);
+			Value = Math.Max(result < Value ? result : result - temp, Minimum);
 		}
 
 		/// <summary>
@@ -446,7 +450,8 @@ namespace BraveRex.Controls
 			// Out-of-range numbers set Value to the nearest bound, and UpdateTarget then rewrites
 			// the text to show that bound. Text in range is pushed through the binding, where the
 			// Value coercion rounds it. Text below Minimum is left alone while the user is typing,
-			// since more digits may bring it into range.
+			// since more digits may bring it into range. Text in range is not rewritten until the
+			// control loses focus, so a trailing decimal point survives.
 			bool parsed = double.TryParse(_textBox.Text, out double d);
 			if (parsed && d < Minimum && _textBox.IsKeyboardFocusWithin)
 			{
@@ -463,7 +468,8 @@ namespace BraveRex.Controls
 				{
 					b.UpdateSource();
 				}
-				b.UpdateTarget();
+				if (d < Minimum || d > Maximum)
+					b.UpdateTarget();
 			}
 			else
 			{
