@@ -77,7 +77,8 @@ namespace BraveRex.OldControls
             // Snaps up to the next multiple of the step rather than adding the step, so an
             // off-grid value lands on the grid. With step 5 and Value 7, Floor(1.4) + 1 = 2 gives
             // 10, and Maximum then caps it.
-            Value = Math.Min((Math.Floor(Value / stepsize) + 1) * stepsize, Maximum);
+            double result = Math.Round((Math.Floor(Value / stepsize) + 1) * stepsize, DecimalPlaces);
+            Value = Math.Min(result > Value ? result : result + stepsize, Maximum);
         }
 
         protected virtual void OnDecreaseSmall()
@@ -85,19 +86,22 @@ namespace BraveRex.OldControls
             double stepsize = RoundStepSize(SmallChange);
             // Mirrors the increase: Ceiling(7 / 5) - 1 = 1 gives 5, so a value already on the
             // grid, such as 10, moves down a full step to 5. Minimum caps the result.
-            Value = Math.Max((Math.Ceiling(Value / stepsize) - 1) * stepsize, Minimum);
+            double result = Math.Round((Math.Ceiling(Value / stepsize) - 1) * stepsize, DecimalPlaces);
+            Value = Math.Max(result < Value ? result : result - stepsize, Minimum);
         }
 
         protected virtual void OnIncreaseLarge()
         {
             double stepsize = RoundStepSize(LargeChange);
-            Value = Math.Min((Math.Floor(Value / stepsize) + 1) * stepsize, Maximum);
+            double result = Math.Round((Math.Floor(Value / stepsize) + 1) * stepsize, DecimalPlaces);
+            Value = Math.Min(result > Value ? result : result + stepsize, Maximum);
         }
 
         protected virtual void OnDecreaseLarge()
         {
             double stepsize = RoundStepSize(LargeChange);
-            Value = Math.Max((Math.Ceiling(Value / stepsize) - 1) * stepsize, Minimum);
+            double result = Math.Round((Math.Ceiling(Value / stepsize) - 1) * stepsize, DecimalPlaces);
+            Value = Math.Max(result < Value ? result : result - stepsize, Minimum);
         }
 
         /// <summary>
@@ -388,6 +392,8 @@ namespace BraveRex.OldControls
             // conversion and validation handle it. Text that parses but lies out of range is
             // replaced with the limit, and the box shows that limit at once. Text below Minimum
             // is left alone while the user is typing, since more digits may bring it into range.
+            // Text in range is kept as typed until focus is lost, so a trailing decimal point
+            // survives.
             if (!double.TryParse(textTb.Text, out tmpVal))
             {
                 binding.UpdateSource();
@@ -407,10 +413,7 @@ namespace BraveRex.OldControls
             }
             else
             {
-                // UpdateTarget after UpdateSource shows the value once coercion has rounded and
-                // clamped it.
                 binding.UpdateSource();
-                binding.UpdateTarget();
             }
 
             // Update the internal, intermediate store which holds the value

@@ -147,7 +147,8 @@ namespace BraveRex.Controls
 			var factor = GetFactor(SmallChange);
 			// Steps snap to the grid of factor rather than adding it. For example, Value 3.7 with
 			// factor 1 gives Floor(3.7)+1 = 4, not 4.7. The result never exceeds Maximum.
-			Value = Math.Min(((Math.Floor(Value/factor) + 1)*factor), Maximum);
+			var result = Math.Round((Math.Floor(Value/factor) + 1)*factor, DecimalPlaces);
+			Value = Math.Min(result > Value ? result : result + factor, Maximum);
 		}
 
 		protected virtual void OnDecreaseSmall()
@@ -155,19 +156,22 @@ namespace BraveRex.Controls
 			var factor = GetFactor(SmallChange);
 			// This mirrors the increase: with factor 1, Value 3.7 gives Ceiling(3.7)-1 = 3. The
 			// result never drops below Minimum.
-			Value = Math.Max(((Math.Ceiling(Value/factor) - 1)*factor), Minimum);
+			var result = Math.Round((Math.Ceiling(Value/factor) - 1)*factor, DecimalPlaces);
+			Value = Math.Max(result < Value ? result : result - factor, Minimum);
 		}
 
 		protected virtual void OnIncreaseLarge()
 		{
 			var factor = GetFactor(LargeChange);
-			Value = Math.Min(((Math.Floor(Value/factor) + 1)*factor), Maximum);
+			var result = Math.Round((Math.Floor(Value/factor) + 1)*factor, DecimalPlaces);
+			Value = Math.Min(result > Value ? result : result + factor, Maximum);
 		}
 
 		protected virtual void OnDecreaseLarge()
 		{
 			var factor = GetFactor(LargeChange);
-			Value = Math.Max(((Math.Ceiling(Value/factor) - 1)*factor), Minimum);
+			var result = Math.Round((Math.Ceiling(Value/factor) - 1)*factor, DecimalPlaces);
+			Value = Math.Max(result < Value ? result : result - factor, Minimum);
 		}
 
 		private double GetFactor(double step)
@@ -420,14 +424,16 @@ namespace BraveRex.Controls
 			else if (newval >= Minimum || !_TextBoxPart.IsKeyboardFocusWithin)
 			{
 				// An out-of-range number is replaced by the nearest bound. UpdateTarget then shows
-				// the coerced, rounded Value instead of the typed text.
+				// that bound instead of the typed text. Text in range is kept as typed until focus
+				// is lost, so a trailing decimal point survives.
 				if (newval > Maximum)
 					Value = Maximum;
 				else if (newval < Minimum)
 					Value = Minimum;
 				else
 					be.UpdateSource();
-				be.UpdateTarget();
+				if (newval > Maximum || newval < Minimum)
+					be.UpdateTarget();
 			}
 			_Value = _TextBoxPart.Text;
 			_IgnoreUpdate = false;
