@@ -1116,7 +1116,7 @@ namespace BraveRex.Controls
         /// <param name="e">路由事件参数</param>
         protected void OnMouseMove(object sender, RoutedEventArgs e)
         {
-            if (!isPanning || e.Source != this)
+            if (!isPanning || (e.Source != this && !IsMouseOver))
             {
                 return;
             }

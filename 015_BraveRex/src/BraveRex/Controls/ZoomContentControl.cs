@@ -58,7 +58,8 @@ namespace BraveRex.Controls
         {
             // GetTemplateChild returns null before a template is applied, so this only gives
             // _Content a placeholder presenter. That keeps the Zoom and Scale callbacks' _Content
-            // checks passing. OnApplyTemplate replaces it.
+            // checks passing; the Zoom callback also waits for _Scroller. OnApplyTemplate replaces
+            // it.
             initialize();
 
             // The handledEventsToo flag is true, so drag panning still receives mouse events that
@@ -369,7 +370,7 @@ namespace BraveRex.Controls
         private static void OnZoomChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var z = d as ZoomContentControl;
-            if (z != null && z._Content != null)
+            if (z != null && z._Content != null && z._Scroller != null)
             {
                 z.OnZoomChanged((double)e.OldValue, (double)e.NewValue);
             }
@@ -761,8 +762,8 @@ namespace BraveRex.Controls
                 return;
             }
 
-            // Only moves whose Source is this control pan the view.
-            if (e.Source != this)
+            // Only moves whose Source is this control, or that occur over it, pan the view.
+            if (e.Source != this && !this.IsMouseOver)
             {
                 return;
             }
