@@ -664,7 +664,7 @@ namespace BraveRex.Controls
             var rightToLeft = FlowDirection == FlowDirection.RightToLeft;
             switch (e.Key)
             {
-                case Key.Left: if (rightToLeft) LineRight(); else LineLeft(); return;
+                case Key.Left: if (rightToLeft) LineRight(); else LineLeft(); break;
                 case Key.Right: if (rightToLeft) LineLeft(); else LineRight(); break;
                 case Key.Up: LineUp(); break;
                 case Key.Down: LineDown(); break;
