@@ -22,7 +22,7 @@ namespace CommunicationComponents
         {
             string serialized;
 
-            using (FileStream reader = new FileStream(fileName, FileMode.Open))
+            using (FileStream reader = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 byte[] bytes = new byte[reader.Length];
                 // A single Read call is trusted to fill the whole array. The cast to int limits
@@ -193,7 +193,7 @@ namespace CommunicationComponents
         public static string CompressFile(string fileName)
         {
             string compressedText;
-            using (FileStream srcFile = new FileStream(fileName, FileMode.Open))
+            using (FileStream srcFile = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 byte[] bytes = new byte[srcFile.Length];
                 // As in Serialize, a single Read is assumed to return the whole file.
@@ -314,7 +314,7 @@ namespace CommunicationComponents
         public static byte[] DecompressFile(string sourceFileName)
         {
             byte[] buffer;
-            using (FileStream srcFile = new FileStream(sourceFileName, FileMode.Open))
+            using (FileStream srcFile = new FileStream(sourceFileName, FileMode.Open, FileAccess.Read))
             {
                 byte[] gzBuffer = new byte[srcFile.Length];
                 // The whole compressed file is held in memory before it is decompressed.
@@ -352,14 +352,13 @@ namespace CommunicationComponents
                 string outputXml = null;
                 MemoryStream memoryStream = new MemoryStream();
                 XmlSerializer xs = new XmlSerializer(typeof(T));
-                XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
+                XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, new UTF8Encoding(false));
                 xs.Serialize(xmlTextWriter, obj);
                 // BaseStream is the same MemoryStream passed to the writer. The writer is never
                 // flushed or closed before the bytes are read.
                 memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
-                // The bytes begin with the UTF-8 preamble written by XmlTextWriter with
-                // Encoding.UTF8. GetString keeps it, so the returned string starts with a U+FEFF
-                // character.
+                // The writer's UTF8Encoding is created without a preamble, so the returned string
+                // does not start with a U+FEFF character.
                 outputXml = StreamToXmlString(memoryStream);
                 return outputXml;
             }
