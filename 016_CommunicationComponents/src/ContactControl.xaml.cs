@@ -132,11 +132,15 @@ namespace CommunicationComponents
                     String randomizer = CommunicationComponentsHelper.QueryStringRandomizer();
                     String offlineContactAddress = CommonCommunicationSettings().OfflineContactFile;
                     String offlineContactHtmlFilePath = System.IO.Path.Combine(directory, offlineContactAddress);
+                    String failedPath = e.Url.ToString();
+                    Uri failedUri;
+                    if (Uri.TryCreate(failedPath, UriKind.Absolute, out failedUri) && failedUri.IsFile)
+                        failedPath = failedUri.LocalPath;
 
                     // The comparison is case-insensitive so that a failure while loading the
                     // offline page itself does not navigate to it again and loop; it then falls
                     // through to the error message.
-                    if (!offlineContactHtmlFilePath.ToLower().Equals(e.Url.ToString().ToLower()) && System.IO.File.Exists(offlineContactHtmlFilePath))
+                    if (!offlineContactHtmlFilePath.ToLower().Equals(failedPath.ToLower()) && System.IO.File.Exists(offlineContactHtmlFilePath))
                     {
                         // Navigate to new page
                         browser.Navigate(String.Concat(offlineContactHtmlFilePath, "<unreadable>", randomizer));
