@@ -19,7 +19,7 @@ namespace BraveRex.Controls.Dialogs.View
 		{
 			// Setting DialogResult closes the window, and WPF throws unless the window was opened
 			// with ShowDialog.
-			base.DialogResult = true;
+			base.DialogResult = false;
 		}
 
 		private void OnOkButtonClicked(object sender, RoutedEventArgs e)

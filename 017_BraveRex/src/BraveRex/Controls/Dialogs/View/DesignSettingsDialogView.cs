@@ -12,9 +12,9 @@ namespace BraveRex.Controls.Dialogs.View
 
         private void ConfirmButton_Click(object sender, RoutedEventArgs e)
         {
-            // Setting DialogResult closes the modal window, and ShowDialog returns true, as with
-            // the other button.
-            DialogResult = true;
+            // Setting DialogResult closes the modal window, and ShowDialog returns false, so the
+            // caller does not apply the settings.
+            DialogResult = false;
         }
 
         private void OkButton_Click(object sender, RoutedEventArgs e)
