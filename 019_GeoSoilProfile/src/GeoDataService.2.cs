@@ -63,7 +63,23 @@ namespace GeoSoilProfile
         public ObservableCollection<GeoSoilDataModel> DataTestCollection
         {
             get => DataTest;
-            set => DataTest = value;
+            set
+            {
+                if (DataTest != null)
+                {
+                    DataTest.CollectionChanged -= DataInCollectionChanged;
+                    foreach (var oldItem in DataTest)
+                        oldItem.PropertyChanged -= ItemChangedEvent;
+                }
+                DataTest = value;
+                if (DataTest != null)
+                {
+                    DataTest.CollectionChanged += DataInCollectionChanged;
+                    foreach (var newItem in DataTest)
+                        newItem.PropertyChanged += ItemChangedEvent;
+                    DataInCollectionChanged(DataTest, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+                }
+            }
         }
 
         public ObservableCollection<int> RefreshStrataList()
@@ -71,6 +87,7 @@ namespace GeoSoilProfile
             if (strataList == null)
                 strataList = new ObservableCollection<int>();
             int strataListCountAtStart = strataList.Count;
+            int previousIloscOsiadajacych = iloscOsiadajacych;
             strataList.Clear();
             strataList.Add(0);
 
@@ -95,7 +112,7 @@ namespace GeoSoilProfile
                 OnPropertyChanged("StrataList");
             // This keeps the current value only if it is in the list. Otherwise SingleOrDefault
             // gives 0.
-            IloscOsiadajacych = strataList.SingleOrDefault(i => i == IloscOsiadajacych);
+            IloscOsiadajacych = strataList.SingleOrDefault(i => i == previousIloscOsiadajacych);
             OnPropertyChanged("ChbPasType");
             return strataList;
         }
@@ -139,7 +156,7 @@ namespace GeoSoilProfile
                 if (activeViewer != value)
                 {
                     activeViewer = value;
-                    OnPropertyChanged("ActiveViewerID");
+                    OnPropertyChanged("ActiveViewerId");
                 }
             }
         }

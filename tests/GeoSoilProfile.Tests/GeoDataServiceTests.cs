@@ -53,6 +53,17 @@ namespace GeoSoilProfile.Tests
             Assert.Equal(new[] { 1, 2 }, data.StrataList);
         }
 
+        [Fact]
+        public void StrataSelectionStaysWhenALayerIsAdded()
+        {
+            var data = Profile(1, 1, 1, 1, 1);
+            data.IloscOsiadajacychChecked = true;
+            data.IloscOsiadajacych = 3;
+            data.GetCollection().Add(new GeoSoilDataModel { G_Name = "Sand" });
+            Assert.Equal(new[] { 1, 2, 3, 4 }, data.StrataList);
+            Assert.Equal(3, data.IloscOsiadajacych);
+        }
+
         private static GeoDataService SaveAndRead(GeoDataService saved)
         {
             var stream = new MemoryStream();
