@@ -80,7 +80,27 @@ namespace GeoSoilProfile
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return DataTest; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { DataTest = value; }
+            set
+            {
+                if (DataTest != null)
+                {
+                    DataTest.CollectionChanged -= DataInCollectionChanged;
+                    foreach (GeoSoilDataModel item in DataTest)
+                    {
+                        item.PropertyChanged -= ItemChangedEvent;
+                    }
+                }
+                DataTest = value;
+                if (DataTest != null)
+                {
+                    DataTest.CollectionChanged += DataInCollectionChanged;
+                    foreach (GeoSoilDataModel item in DataTest)
+                    {
+                        item.PropertyChanged += ItemChangedEvent;
+                    }
+                    DataInCollectionChanged(DataTest, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+                }
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -91,6 +111,7 @@ namespace GeoSoilProfile
                 strataList = new ObservableCollection<int>();
             }
             int count = strataList.Count;
+            int previous = iloscOsiadajacych;
             strataList.Clear();
             strataList.Add(0);
             if (iloscOsiadajacychChecked == true)
@@ -109,14 +130,15 @@ namespace GeoSoilProfile
                     index++;
                 }
             }
-            // The selection is always reset to the first entry, and this write raises no
-            // notification of its own.
+            // The field is set to the first entry here without a notification of its own; the
+            // selection made before the rebuild is kept below if it is still in the list,
+            // otherwise SingleOrDefault gives 0.
             if (strataList[0] != iloscOsiadajacych)
                 iloscOsiadajacych = strataList[0];
             // The list itself is announced only when its length has changed.
             if (count != strataList.Count)
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2720));
-            IloscOsiadajacych = strataList.SingleOrDefault(i => i == IloscOsiadajacych);
+            IloscOsiadajacych = strataList.SingleOrDefault(i => i == previous);
             OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2744));
             return strataList;
         }
