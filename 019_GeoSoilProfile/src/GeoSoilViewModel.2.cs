@@ -233,7 +233,7 @@ namespace GeoSoilProfile
 		    {
 				if (IsCurrentMethodB)
 				{
-					return DataTable.Where(x => x.G_CalcMet != Strings.Methods_Combo_Item2_Value).Select(x => x).ToList();
+					return DataTable.Where(x => x.G_CalcMet != Strings.Methods_Combo_Item1_Value).Select(x => x).ToList();
 
 				}
 				else
@@ -459,7 +459,7 @@ namespace GeoSoilProfile
 				}
 				if (!DataTest[_workingSelectedIndex].IsInitialized)
 				{
-					if (SelectedIndex > 1)
+					if (_workingSelectedIndex > 0)
 					{
 						DataTest[_workingSelectedIndex].SetNewPreviousModel(DataTest[_workingSelectedIndex - 1]);
 					}
@@ -496,6 +496,10 @@ namespace GeoSoilProfile
 				{
 					IsDrawingDisabled = false;
 					((GeoSoilEntity)DataTest[_workingSelectedIndex]).G_CalcMet = Strings.Methods_Combo_Item2_Value;
+				}
+				else if (geoSoilEntity == null)
+				{
+					IsDrawingDisabled = false;
 				}
 				else
 				{
