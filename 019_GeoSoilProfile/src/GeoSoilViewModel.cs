@@ -657,7 +657,7 @@ namespace GeoSoilProfile
 
         if (!this.DataTest[this._workingSelectedIndex].IsInitialized)
         {
-          if (this.SelectedIndex > 1)
+          if (this._workingSelectedIndex > 0)
           {
             this.DataTest[this._workingSelectedIndex].SetNewPreviousModel(this.DataTest[this._workingSelectedIndex - 1]);
           }
@@ -697,6 +697,11 @@ namespace GeoSoilProfile
         {
           this.IsDrawingDisabled = false;
           this.DataTest[this._workingSelectedIndex].G_CalcMet = "B";
+        }
+        else if (souceEl == null)
+        {
+          this.DataTest[this._workingSelectedIndex].G_CalcMet = "A";
+          this.IsDrawingDisabled = false;
         }
         else
         {
