@@ -268,10 +268,10 @@ namespace GeoSoilProfile.Extensions
       topLevelText.SnapsToDevicePixels = true;
       string text;
       // The label shows the pile top level as a positive number: metres are negated, and feet are
-      // the negated metres divided by 0.30487.
+      // the negated metres divided by 0.3048.
       if (!ProjectProperties.GetThis.IsMetricStructureDimension)
       {
-        double feet = -itemsSource[0] / 0.30487;
+        double feet = -itemsSource[0] / 0.3048;
         text = feet.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1360), CultureInfo.CurrentUICulture.NumberFormat);
       }
       else
@@ -318,13 +318,13 @@ namespace GeoSoilProfile.Extensions
       }
       else
       {
-        double pileSize = pileParameters.bPileSize / 0.30487;
+        double pileSize = pileParameters.bPileSize / 0.3048;
         dimensionTexts[0].Text = pileSize.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1464), numberFormat);
-        double spacing1Feet = spacing1 / 0.30487;
+        double spacing1Feet = spacing1 / 0.3048;
         dimensionTexts[1].Text = pileParameters.aQuantity1 + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1478) + spacing1Feet.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1488), numberFormat);
-        double totalLengthFeet = (pileParameters.hDepth1 + pileParameters.hDepth2) / 0.30487;
+        double totalLengthFeet = (pileParameters.hDepth1 + pileParameters.hDepth2) / 0.3048;
         dimensionTexts[2].Text = totalLengthFeet.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1502), numberFormat);
-        double spacing2Feet = spacing2 / 0.30487;
+        double spacing2Feet = spacing2 / 0.3048;
         dimensionTexts[3].Text = pileParameters.aQuantity2 + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1516) + spacing2Feet.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1526), numberFormat);
       }
       MeasureText(dimensionTexts[0]);

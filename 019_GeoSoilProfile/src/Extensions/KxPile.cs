@@ -443,7 +443,7 @@ namespace GeoSoilProfile.Extensions
 			{
 			    // The level is shown with its sign flipped. For example, itemsSource[0] = 1500
 			    // gives "-1,500" in a metric culture using comma grouping.
-			    edFoundationLevelTextBlock.Text = (-itemsSource[0] / 0.30487).ToString("N1", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat);
+			    edFoundationLevelTextBlock.Text = (-itemsSource[0] / 0.3048).ToString("N1", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat);
 			}
 			else {
 				edFoundationLevelTextBlock.Text = (-itemsSource[0]).ToString("N0", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat);
@@ -475,12 +475,12 @@ namespace GeoSoilProfile.Extensions
 			
 			if(GeoCommonUtils.ProjectProperties.GetThis.IsMetricStructureDimension == false)
 			{
-			    // The non-metric setting divides every length by 0.30487 and shows one decimal.
+			    // The non-metric setting divides every length by 0.3048 and shows one decimal.
 			    // The metric setting shows whole numbers ("N0").
-			    textBlocks[0].Text = (pileParameters.bPileSize / 0.30487).ToString("N1", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat);
-				textBlocks[1].Text = string.Concat(pileParameters.aQuantity1, "X", (quantity1Length / 0.30487).ToString("N1", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat));
-			    textBlocks[2].Text = ((pileParameters.hDepth1 + pileParameters.hDepth2) / 0.30487).ToString("N1", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat);
-				textBlocks[3].Text = string.Concat(pileParameters.aQuantity2, "X", (quantity2Length / 0.30487).ToString("N1", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat));
+			    textBlocks[0].Text = (pileParameters.bPileSize / 0.3048).ToString("N1", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat);
+				textBlocks[1].Text = string.Concat(pileParameters.aQuantity1, "X", (quantity1Length / 0.3048).ToString("N1", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat));
+			    textBlocks[2].Text = ((pileParameters.hDepth1 + pileParameters.hDepth2) / 0.3048).ToString("N1", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat);
+				textBlocks[3].Text = string.Concat(pileParameters.aQuantity2, "X", (quantity2Length / 0.3048).ToString("N1", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat));
 			}	
 			else {
 				textBlocks[0].Text = (pileParameters.bPileSize).ToString("N0", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat);

@@ -146,7 +146,7 @@ namespace GeoSoilProfile.SoilViewer
                     LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC.Add(new LevelLine(30, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[index].Y1,
                         ProjectProperties.GetThis.IsMetricStructureDimension
                             ? DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[counter].Z.ToString(GeoCommonUtils.ProjectProperties.GetThis.FormatMetricStructureDimension, System.Globalization.CultureInfo.CurrentCulture.NumberFormat)
-                            : ((DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[counter].Z / 0.30487)).ToString(GeoCommonUtils.ProjectProperties.GetThis.FormatImperialStructureDimension, System.Globalization.CultureInfo.CurrentCulture.NumberFormat), HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL));
+                            : ((DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[counter].Z / 0.3048)).ToString(GeoCommonUtils.ProjectProperties.GetThis.FormatImperialStructureDimension, System.Globalization.CultureInfo.CurrentCulture.NumberFormat), HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL));
                 }
                 counter += 2;
             }

@@ -117,8 +117,8 @@ namespace GeoSoilProfile.SoilViewer
             {
                 if (IsNotMainLevel(i, mainLevelLines))
                 {
-                    // When not metric, Z is divided by 0.30487, so Z 3.0 shows as 9.840.
-                    LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC.Add(new LevelLine(30.0, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[i].Y1, ProjectProperties.GetThis.IsMetricStructureDimension ? DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z.ToString("0.00", System.Globalization.CultureInfo.CurrentCulture.NumberFormat) : (DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z / 0.30487).ToString("0.000", System.Globalization.CultureInfo.CurrentCulture.NumberFormat), HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL));
+                    // When not metric, Z is divided by 0.3048, so Z 3.0 shows as 9.843.
+                    LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC.Add(new LevelLine(30.0, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[i].Y1, ProjectProperties.GetThis.IsMetricStructureDimension ? DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z.ToString("0.00", System.Globalization.CultureInfo.CurrentCulture.NumberFormat) : (DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z / 0.3048).ToString("0.000", System.Globalization.CultureInfo.CurrentCulture.NumberFormat), HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL));
                 }
 
                 // This advances for main levels too, so line i always reads Z from point 2i.

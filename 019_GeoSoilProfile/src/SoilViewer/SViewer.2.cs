@@ -509,11 +509,11 @@ namespace GeoSoilProfile.SoilViewer
             GeoSoilDataModel soilData = SV_ItemsSource.GetCollection()[index];
             NumberFormatInfo numberFormat = CultureInfo.CurrentCulture.NumberFormat;
 
-            // Imperial labels divide metres by 0.30487 to give feet, for example 3.0 / 0.30487 ≈
-            // 9.8402.
+            // Imperial labels divide metres by 0.3048 to give feet, for example 3.0 / 0.3048 ≈
+            // 9.8425.
             string levelText = ((ProjectProperties)ProjectProperties.GetThis).IsMetricStructureDimension
                 ? soilData.Z.ToString("F4", numberFormat)
-                : (soilData.Z / 0.30487).ToString("F4", numberFormat);
+                : (soilData.Z / 0.3048).ToString("F4", numberFormat);
             // The Y of a level is viewerScale*Z + TopOffset. With a negative scale, negative
             // depths land below the top offset, for example -24.5 * -4 + 20 = 118 px.
             LevelLines.Add(new LevelLine(this, LevelLines[0].X1, viewerScale * soilData.Z + SV_TopOffset, levelText, viewerSettings, isLast));
@@ -529,7 +529,7 @@ namespace GeoSoilProfile.SoilViewer
 
             string thicknessText = ((ProjectProperties)ProjectProperties.GetThis).IsMetricStructureDimension
                 ? soilData.H.ToString("F4", numberFormat)
-                : (soilData.H / 0.30487).ToString("F4", numberFormat);
+                : (soilData.H / 0.3048).ToString("F4", numberFormat);
             // The thickness arrow uses the same pair of level lines as the section, and isLast is
             // passed to both the line and the arrow.
             verticalArrows.Add(new VerticalArrow(LevelLines[index], LevelLines[index + 1], 5, thicknessText, viewerSettings, isLast));
@@ -559,7 +559,7 @@ namespace GeoSoilProfile.SoilViewer
 
             string levelText = ((ProjectProperties)ProjectProperties.GetThis).IsMetricStructureDimension
                 ? lineLevel.ToString("F4", CultureInfo.CurrentCulture.NumberFormat)
-                : (lineLevel / 0.30487).ToString("F4", CultureInfo.CurrentCulture.NumberFormat);
+                : (lineLevel / 0.3048).ToString("F4", CultureInfo.CurrentCulture.NumberFormat);
             // The scale parameter is not used here. The position uses the viewerScale field, so
             // that field must already hold the current scale.
             line = new AdditionalLine(LevelLines[0], viewerScale * lineLevel + SV_TopOffset, levelText, lineSettings, true);

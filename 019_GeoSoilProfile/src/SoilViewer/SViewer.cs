@@ -423,14 +423,14 @@ namespace GeoSoilProfile.SoilViewer
             // The bottom level line of this section must be added before the section and arrow,
             // because they read levelLines[index] as the top and levelLines[index + 1] as the
             // bottom. At entry levelLines.Count equals index + 1. In the non-metric branch the
-            // value is divided by 0.30487, so 3.0487 is shown as 10.
+            // value is divided by 0.3048, so 3.048 is shown as 10.
             levelLines.Add(
             new LevelLine(this, 
                 levelLines[0].X1, 
                 scale * section.Z + SV_TopOffset, 
                 GeoCommonUtils.ProjectProperties.GetThis.IsMetricStructureDimension
                 ? section.Z.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1648), numberFormat)
-                : (section.Z / 0.30487).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1634), numberFormat), 
+                : (section.Z / 0.3048).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1634), numberFormat), 
                 viewerSettings, isLastSection));
 
             // Each section sits between its two level lines. Its visible number is 1-based (index
@@ -451,7 +451,7 @@ namespace GeoSoilProfile.SoilViewer
                 levelLines[index + 1], 5,
                 GeoCommonUtils.ProjectProperties.GetThis.IsMetricStructureDimension
                 ? section.H.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1698), numberFormat)
-                : (section.H / 0.30487).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1684), numberFormat),
+                : (section.H / 0.3048).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1684), numberFormat),
                 viewerSettings, isLastSection));
         }
 
@@ -485,7 +485,7 @@ namespace GeoSoilProfile.SoilViewer
             line = new AdditionalLine(levelLines[0], scale * c_yPos + SV_TopOffset,
                 GeoCommonUtils.ProjectProperties.GetThis.IsMetricStructureDimension
                 ? c_yPos.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1726), System.Globalization.CultureInfo.CurrentCulture.NumberFormat)
-                : (c_yPos / 0.30487).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1712), System.Globalization.CultureInfo.CurrentCulture.NumberFormat),
+                : (c_yPos / 0.3048).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1712), System.Globalization.CultureInfo.CurrentCulture.NumberFormat),
                 lineSettings, true);
         }
 
