@@ -596,10 +596,10 @@ namespace GeoSoilProfile.SoilViewer
                     LevelLines[0].Resize(this.ActualWidth, SV_TopOffset);
                 }
 
-                // This loop expects one level line past the zero line, one arrow and one section
-                // for each item up to Count-2. That matches the BuildProfile layout only if the
-                // data has not changed since the last full draw.
-                for (int i = 0; i < SV_ItemsSource.GetCollection().Count - 1; i++)
+                // BuildProfile made one level line past the zero line, one arrow and one section
+                // for each item up to Count-2. The data may have grown since that draw, so the loop
+                // also stops at the end of those lists.
+                for (int i = 0; i < SV_ItemsSource.GetCollection().Count - 1 && i < soilSections.Count && i < LevelLines.Count - 1; i++)
                 {
                     LevelLines[i + 1].Resize(this.ActualWidth, viewerScale * SV_ItemsSource.GetCollection()[i].Z + SV_TopOffset);
                     verticalArrows[i].Resize();
@@ -819,6 +819,7 @@ namespace GeoSoilProfile.SoilViewer
                         InternalChildren.RemoveAt(InternalChildren.Count - 1);
                         InternalChildren.RemoveAt(InternalChildren.Count - 1);
                         InternalChildren.RemoveAt(InternalChildren.Count - 1);
+                        waterLine = null;
                     }
                     break;
             }
@@ -933,7 +934,7 @@ namespace GeoSoilProfile.SoilViewer
                 return;
             }
 
-            if (SV_ItemsSource.GetCollection().Count <= 1)
+            if (SV_ItemsSource == null || SV_ItemsSource.GetCollection().Count <= 1)
             {
                 return;
             }
@@ -971,6 +972,11 @@ namespace GeoSoilProfile.SoilViewer
             int k;
             var pos = _e.GetPosition(this);
             double mouseY = pos.Y;
+
+            if (SV_ItemsSource == null)
+            {
+                return;
+            }
 
             // This first check compares the raw Z without scaling, while the loop below compares
             // scaled positions.

@@ -530,7 +530,7 @@ namespace GeoSoilProfile.SoilViewer
                     levelLines[0].Resize(ActualWidth, SV_TopOffset);
                 }
 
-                for (c = 0; c < SV_ItemsSource.GetCollection().Count - 1; c++)
+                for (c = 0; c < SV_ItemsSource.GetCollection().Count - 1 && c < soilSections.Count && c < levelLines.Count - 1; c++)
                 {
                     levelLines[c + 1].Resize(ActualWidth, scale * SV_ItemsSource.GetCollection()[c].Z + SV_TopOffset);
                     verticalArrows[c].Resize();
@@ -711,6 +711,7 @@ namespace GeoSoilProfile.SoilViewer
             this.Children.RemoveAt(this.Children.Count - 1);
             this.Children.RemoveAt(this.Children.Count - 1);
             this.Children.RemoveAt(this.Children.Count - 1);
+            waterLine = null;
         }
 
         #region Helpers
@@ -895,7 +896,7 @@ namespace GeoSoilProfile.SoilViewer
                 return;
             }
 
-            if (Extension != null || SV_ItemsSource.GetCollection().Count <= 1)
+            if (Extension != null || SV_ItemsSource == null || SV_ItemsSource.GetCollection().Count <= 1)
             {
                 return;
             }
@@ -937,6 +938,11 @@ namespace GeoSoilProfile.SoilViewer
 
             System.Windows.Point pos = e.GetPosition(this);
             double posY = pos.Y;
+
+            if (SV_ItemsSource == null)
+            {
+                return;
+            }
 
             // A click above the first boundary selects the first section.
             if (posY < (SV_ItemsSource.GetCollection()[0].Z + SV_TopOffset))
