@@ -161,6 +161,18 @@ namespace GeoRobot.Tests
         }
 
         [Fact]
+        public void PilesOffAWholeGridAreRejected()
+        {
+            var s = NewRobot().Project.Structure;
+            AddSection(s, "C60", IRobotBarSectionShapeType.I_BSST_CONCRETE_CIRCLE, 0.6);
+            AddBar(s, 1, 0, 0, 10);
+            AddBar(s, 2, 3, 2, 10);
+            var geo = RobotGeoManager.GetNewThis;
+            geo.SetToRobotGeoData();
+            Assert.False(geo.PrepareToSelectePile());
+        }
+
+        [Fact]
         public void SectionShapesGiveThePileSizes()
         {
             var s = NewRobot().Project.Structure;

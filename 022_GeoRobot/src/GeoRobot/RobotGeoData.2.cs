@@ -196,8 +196,9 @@ namespace GeoRobot
                 }
             }
             // A count of zero means the selection is empty or the rows are uneven, and the
-            // selection is rejected.
-            if (rowX == 0 || rowY == 0)
+            // selection is rejected; so is one whose rows do not fill a whole grid, as the
+            // distance calculation would index past the list.
+            if (rowX == 0 || rowY == 0 || rowX * rowY != Piles.Count)
             {
                 result = false;
             }

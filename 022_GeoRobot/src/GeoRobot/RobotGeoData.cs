@@ -162,7 +162,8 @@ namespace GeoRobot
                 rowByYCount = RowCount(false);
             }
             // An empty list leaves both counts at 0, so it fails here.
-            return rowByXCount != 0 && rowByYCount != 0;
+            return rowByXCount != 0 && rowByYCount != 0
+                && rowByXCount * rowByYCount == Piles.Count;
         }
 
         /// <summary>
