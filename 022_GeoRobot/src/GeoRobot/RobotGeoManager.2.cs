@@ -348,14 +348,13 @@ namespace GeoRobot
                         }
                     }
 
-                    // The first selected pile with a positive Id ends the method here, so in that
-                    // case no message box is shown at all.
+                    // The first selected pile with a positive Id is named in its own message box,
+                    // and the method ends there.
                     if (pileNo > 0)
                     {
                         message += string.Format("{0}{1}", Environment.NewLine,
                             string.Format(RobotGeoStrings.RobotAnalysisPileNo, pileNo));
-                        // Returning here skips the MessageBox.Show below, so the formatted message
-                        // is never displayed in this branch.
+                        MessageBox.Show(message, RobotGeoStrings.PopupInformation, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                         return;
                     }
 
