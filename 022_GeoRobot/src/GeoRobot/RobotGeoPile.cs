@@ -121,10 +121,10 @@ namespace GeoRobot
             // vary.
             return type +
                 string.Format("\nR11:{0},R12:{1},R21:{2},R22:{3}",
-                R21.ToString("0.00"),
-                R22.ToString("0.00"),
                 R11.ToString("0.00"),
-                R12.ToString("0.00"));
+                R12.ToString("0.00"),
+                R21.ToString("0.00"),
+                R22.ToString("0.00"));
         }
 
         /// <summary>
