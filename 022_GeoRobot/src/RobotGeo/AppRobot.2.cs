@@ -433,10 +433,9 @@ namespace RobotGeo
             var angleName = angleData.Name;
             var angleCoef = angleData.Coeff;
 
-            // This is the same product as SetPileProperties, but it uses the structure dimension
-            // instead of the section dimension, so the two results differ when those lengths
-            // differ.
-            var val = unitCoef * lengthCoef / angleCoef;
+            // Force per squared structure length per angle. Example: force 1000, length 0.01 and
+            // angle 1 give 1000 / 1e-4 = 1e7.
+            var val = unitCoef / (lengthCoef * lengthCoef * angleCoef);
             var elem = UnitsHelper.GetUnitByName(GroupsEnum.FoundProperties.ToString(), "Torque_moment");
 
             string[] strArr = new string[5];

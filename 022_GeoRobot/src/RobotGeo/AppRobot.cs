@@ -271,8 +271,9 @@ namespace RobotGeo
             RobotGeoUnitData angle = unit.Angle;
             string angleName = angle.Name;
             double angleCoeff = angle.Coeff;
-            // Force times structure length over angle: for example, 1000 * 0.01 / 2 = 5.
-            double factor = forceCoeff * dimensionCoeff / angleCoeff;
+            // Force per squared structure length per angle: for example, 1000 / (0.01 * 0.01 * 2)
+            // = 5e6.
+            double factor = forceCoeff / (dimensionCoeff * dimensionCoeff * angleCoeff);
             XElement value = UnitsHelper.GetUnitByName(GroupsEnum.LINEAR_STIFFNESSUNIT.ToString(), ResourceText(740));
             string[] array = new string[5];
             array[0] = forceName;
