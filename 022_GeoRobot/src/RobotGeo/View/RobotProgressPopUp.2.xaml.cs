@@ -51,8 +51,8 @@ namespace RobotGeo.View
                 // The whole loop runs 100 passes of 500 ms each, so an uncancelled run lasts about
                 // 50 seconds.
                 Thread.Sleep(500);
-                // This reports arg * 10, not arg, as the percentage.
-                worker.ReportProgress(arg * 10);
+                // This reports arg as the percentage.
+                worker.ReportProgress(arg);
                 arg++;
             }
         }
