@@ -82,7 +82,7 @@ namespace RobotGeo.View {
 
                     // Update the background worker with the progress
                     // This will fire the Worker_ProgressChanged method
-                    worker.ReportProgress(i * 10);
+                    worker.ReportProgress(i * 100 / getNumberLooped);
                 }
             }
         }
