@@ -15,6 +15,7 @@ namespace RobotGeo.View
         {
             InitializeComponent();
 
+            _sendOptionsForRobotPopUpViewModel = new SendOptionsForRobotPopUpViewModel(this);
             this.DataContext = _sendOptionsForRobotPopUpViewModel;
         }
 
