@@ -23,7 +23,7 @@ namespace RobotGeo.ViewModel
             set
             {
                 m_ActualRobotProcess = value;
-                OnPropertyChanged("ShowPolygons");
+                OnPropertyChanged("ActualRobotProcess");
 
             }
         }

@@ -47,7 +47,7 @@ namespace RobotGeo.ViewModel
             set
             {
                 m_IsPullPileEnabled = value;
-                OnPropertyChanged("ShowPolygons");
+                OnPropertyChanged("IsPullPileEnabled");
             }
         }
 
