@@ -102,6 +102,13 @@ public class SoilDatabaseTests
     }
 
     [Fact]
+    public void DatabasesFolderLiesInsideTheCommonDataFolder()
+    {
+        var folder = FileUtil.GetApplicationDataBasesFolder();
+        Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Path.GetDirectoryName(Path.GetDirectoryName(folder)));
+    }
+
+    [Fact]
     public void LineInterpolationPassesThroughBothPoints()
     {
         NormCommonCalc.GetLineParametersAB(0.5, 0.75, 100, 40, out var a, out var b);

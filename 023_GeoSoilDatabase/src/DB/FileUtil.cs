@@ -23,10 +23,10 @@ namespace GeoSoilDatabase.DB
 
             const string separator = "BIMDatabase";
 
-            var _executableDataBasesFolderPath = new[] { dataBasesPath + separator };
+            var _executableDataBasesFolderPath = new[] { dataBasesPath, separator };
 
-            // Path.Combine over a one-element array returns that element, so only the resource
-            // folder name is actually appended here.
+            // Path.Combine joins the common folder and the BIMDatabase folder, then the resource
+            // folder name is appended here.
             bimDatabaseFolder = Path.Combine(Path.Combine(_executableDataBasesFolderPath), ResourceGeoDB.DataBasesFolder);
 
             // The folder is created on every call, so callers may write into the returned path at
