@@ -94,6 +94,12 @@ namespace GeoSoilDatabase.DB
             column.ColumnName = "Nova_Vlastnost";
             column.DataType = System.Type.GetType("System.Double");
             modifiedTable.Columns.Add(column);
+            using (SQLiteConnection connection = new SQLiteConnection(_connectionString))
+            using (SQLiteCommand command = new SQLiteCommand("ALTER TABLE Grunty ADD COLUMN Nova_Vlastnost REAL", connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
             UpdateGrunty(modifiedTable);
         }
         /// <summary>
