@@ -48,8 +48,7 @@ namespace GeoSoilDatabase.DB.Norm
                         return result;
                     }
                     // The liquidity index already stored on the entity drives E0, FiU and C, so
-                    // ModifiedIL must not change G_IDIL before calling this if the old value is
-                    // wanted.
+                    // ModifiedIL stores the new value in G_IDIL before calling this.
                     double idil = geoSoilEntity.G_IDIL;
                     double beta = (double)cohesiveProperty.ConsolidationIndex;
                     double poisson = (double)cohesiveProperty.Poisson;
@@ -237,6 +236,7 @@ namespace GeoSoilDatabase.DB.Norm
                 double naturalMoisture = charactCohesive.Moisture.Value;
                 geoSoilEntity.G_GammaD = gammaD;
                 geoSoilEntity.G_NaturalMoisture = naturalMoisture;
+                geoSoilEntity.G_IDIL = IL;
                 string imageConsolid = (string)geoSoilEntity.G_Consolid;
                 // Fixed Sb value used for the cohesive friction coefficient, where
                 // ModifiedConsolid callers otherwise supply their own.
@@ -263,6 +263,7 @@ namespace GeoSoilDatabase.DB.Norm
             }
             using (GeoDBEntities geoDBEntities = new GeoDBEntities(EntityConnectionString))
             {
+                geoSoilEntity.G_IDIL = ID;
                 // The result is ignored, so stiffness and friction are still recomputed when the
                 // moisture type is not recognised.
                 ModifiedMoistureType(ref geoSoilEntity, (string)geoSoilEntity.G_MoistureType);
@@ -322,7 +323,7 @@ namespace GeoSoilDatabase.DB.Norm
                 || EnumFactory.IsMessage(imageConsolid, 21910)
                 || EnumFactory.IsMessage(imageConsolid, 21916))
             {
-                // This path does not store IDIL in G_IDIL itself.
+                // ModifiedIL stores IDIL in G_IDIL.
                 return ModifiedIL(ref geoSoilEntity, IDIL);
             }
 
