@@ -122,10 +122,9 @@ namespace BraveRex.Media.Animation
                 default:
                 case KeyTimeType.Uniform:
                 {
-                    // Uniform and unknown key time types resolve every such frame to the same
-                    // time, the media duration divided by the frame count. For example, 2 s with 4
-                    // frames gives 500 ms for each of them.
-                    resolvedTime = TimeSpan.FromMilliseconds(mediaDuration.TotalMilliseconds / totalNumberOfKeyframes);
+                    // Uniform and unknown key time types are spaced evenly by the frame's position
+                    // in the list. For example, 2 s with 4 frames gives 500, 1000, 1500 and 2000 ms.
+                    resolvedTime = TimeSpan.FromMilliseconds(mediaDuration.TotalMilliseconds * (((IList)this.KeyFrames).IndexOf(keyFrame) + 1) / totalNumberOfKeyframes);
                     break;
                 }
             }

@@ -98,9 +98,9 @@ namespace BraveRex.Media.Animation
 
                 case KeyTimeType.Uniform:
                 case KeyTimeType.Paced:
-                    // Every Uniform or Paced frame resolves to the same time, duration divided by
-                    // frame count. For example, 4 frames over 2000 ms gives 500 ms each.
-                    return TimeSpan.FromMilliseconds(duration.TotalMilliseconds / ((double)keyFrameCount));
+                    // Uniform or Paced frames are spaced evenly by their position in the list. For
+                    // example, 4 frames over 2000 ms give 500, 1000, 1500 and 2000 ms.
+                    return TimeSpan.FromMilliseconds(duration.TotalMilliseconds * (((IList)this.KeyFrames).IndexOf(keyFrame) + 1) / ((double)keyFrameCount));
             }
             return TimeSpan.FromMilliseconds(0.0);
         }
