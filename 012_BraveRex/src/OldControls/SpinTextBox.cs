@@ -73,35 +73,40 @@ namespace BraveRex.OldControls
 
         protected virtual void OnIncreaseSmall()
         {
-            double stepsize = RoundStepSize(SmallChange);
-            // Snaps up to the next multiple of the step rather than adding the step, so an
-            // off-grid value lands on the grid. With step 5 and Value 7, Floor(1.4) + 1 = 2 gives
-            // 10, and Maximum then caps it.
-            double result = Math.Round((Math.Floor(Value / stepsize) + 1) * stepsize, DecimalPlaces);
-            Value = Math.Min(result > Value ? result : result + stepsize, Maximum);
+            Value = StepUp(RoundStepSize(SmallChange));
         }
 
         protected virtual void OnDecreaseSmall()
         {
-            double stepsize = RoundStepSize(SmallChange);
-            // Mirrors the increase: Ceiling(7 / 5) - 1 = 1 gives 5, so a value already on the
-            // grid, such as 10, moves down a full step to 5. Minimum caps the result.
-            double result = Math.Round((Math.Ceiling(Value / stepsize) - 1) * stepsize, DecimalPlaces);
-            Value = Math.Max(result < Value ? result : result - stepsize, Minimum);
+            Value = StepDown(RoundStepSize(SmallChange));
         }
 
         protected virtual void OnIncreaseLarge()
         {
-            double stepsize = RoundStepSize(LargeChange);
-            double result = Math.Round((Math.Floor(Value / stepsize) + 1) * stepsize, DecimalPlaces);
-            Value = Math.Min(result > Value ? result : result + stepsize, Maximum);
+            Value = StepUp(RoundStepSize(LargeChange));
         }
 
         protected virtual void OnDecreaseLarge()
         {
-            double stepsize = RoundStepSize(LargeChange);
+            Value = StepDown(RoundStepSize(LargeChange));
+        }
+
+        double StepUp(double stepsize)
+        {
+            // Snaps up to the next multiple of the step rather than adding the step, so an
+            // off-grid value lands on the grid. With step 5 and Value 7, Floor(1.4) + 1 = 2 gives
+            // 10, and Maximum then caps it. A result that rounds back onto Value, as 0.3 / 0.1
+            // floors to 2, takes one more step.
+            double result = Math.Round((Math.Floor(Value / stepsize) + 1) * stepsize, DecimalPlaces);
+            return Math.Min(result > Value ? result : result + stepsize, Maximum);
+        }
+
+        double StepDown(double stepsize)
+        {
+            // Mirrors the increase: Ceiling(7 / 5) - 1 = 1 gives 5, so a value already on the
+            // grid, such as 10, moves down a full step to 5. Minimum caps the result.
             double result = Math.Round((Math.Ceiling(Value / stepsize) - 1) * stepsize, DecimalPlaces);
-            Value = Math.Max(result < Value ? result : result - stepsize, Minimum);
+            return Math.Max(result < Value ? result : result - stepsize, Minimum);
         }
 
         /// <summary>

@@ -144,34 +144,39 @@ namespace BraveRex.Controls
 
 		protected virtual void OnIncreaseSmall()
 		{
-			var factor = GetFactor(SmallChange);
-			// Steps snap to the grid of factor rather than adding it. For example, Value 3.7 with
-			// factor 1 gives Floor(3.7)+1 = 4, not 4.7. The result never exceeds Maximum.
-			var result = Math.Round((Math.Floor(Value/factor) + 1)*factor, DecimalPlaces);
-			Value = Math.Min(result > Value ? result : result + factor, Maximum);
+			Value = StepUp(GetFactor(SmallChange));
 		}
 
 		protected virtual void OnDecreaseSmall()
 		{
-			var factor = GetFactor(SmallChange);
-			// This mirrors the increase: with factor 1, Value 3.7 gives Ceiling(3.7)-1 = 3. The
-			// result never drops below Minimum.
-			var result = Math.Round((Math.Ceiling(Value/factor) - 1)*factor, DecimalPlaces);
-			Value = Math.Max(result < Value ? result : result - factor, Minimum);
+			Value = StepDown(GetFactor(SmallChange));
 		}
 
 		protected virtual void OnIncreaseLarge()
 		{
-			var factor = GetFactor(LargeChange);
-			var result = Math.Round((Math.Floor(Value/factor) + 1)*factor, DecimalPlaces);
-			Value = Math.Min(result > Value ? result : result + factor, Maximum);
+			Value = StepUp(GetFactor(LargeChange));
 		}
 
 		protected virtual void OnDecreaseLarge()
 		{
-			var factor = GetFactor(LargeChange);
+			Value = StepDown(GetFactor(LargeChange));
+		}
+
+		private double StepUp(double factor)
+		{
+			// Steps snap to the grid of factor rather than adding it. For example, Value 3.7 with
+			// factor 1 gives Floor(3.7)+1 = 4, not 4.7. A result that rounds back onto Value, as
+			// 0.3 / 0.1 floors to 2, takes one more step. The result never exceeds Maximum.
+			var result = Math.Round((Math.Floor(Value/factor) + 1)*factor, DecimalPlaces);
+			return Math.Min(result > Value ? result : result + factor, Maximum);
+		}
+
+		private double StepDown(double factor)
+		{
+			// This mirrors the increase: with factor 1, Value 3.7 gives Ceiling(3.7)-1 = 3. The
+			// result never drops below Minimum.
 			var result = Math.Round((Math.Ceiling(Value/factor) - 1)*factor, DecimalPlaces);
-			Value = Math.Max(result < Value ? result : result - factor, Minimum);
+			return Math.Max(result < Value ? result : result - factor, Minimum);
 		}
 
 		private double GetFactor(double step)
