@@ -348,17 +348,16 @@ namespace GeoRobot
                         }
                     }
 
-                    // The first selected pile with a positive Id is named in its own message box,
-                    // and the method ends there.
+                    // The first selected pile with a positive Id is named in the message.
                     if (pileNo > 0)
                     {
                         message += string.Format("{0}{1}", Environment.NewLine,
                             string.Format(RobotGeoStrings.RobotAnalysisPileNo, pileNo));
-                        MessageBox.Show(message, RobotGeoStrings.PopupInformation, MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                        return;
                     }
-
-                    message += string.Format(RobotGeoStrings.RobotNotCorrectSelectionGroup, Environment.NewLine);
+                    else
+                    {
+                        message += string.Format(RobotGeoStrings.RobotNotCorrectSelectionGroup, Environment.NewLine);
+                    }
                 }
                 else
                 {

@@ -210,11 +210,11 @@ namespace GeoRobot
           {
             caption += string.Format(RobotGeoStrings.PilesHaveNo, Environment.NewLine,
               string.Format(RobotGeoStrings.RobotAnalysisPileNo, pileId));
-            MessageBox.Show(caption, RobotGeoStrings.PopupInformation, MessageBoxButton.OK,
-              MessageBoxImage.Asterisk);
-            return;
           }
-          caption += string.Format(RobotGeoStrings.RobotNotCorrectSelectionGroup, Environment.NewLine);
+          else
+          {
+            caption += string.Format(RobotGeoStrings.RobotNotCorrectSelectionGroup, Environment.NewLine);
+          }
         }
         else
         {
