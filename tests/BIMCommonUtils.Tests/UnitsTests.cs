@@ -28,7 +28,7 @@ public class UnitsTests
         Assert.Equal(1000, new RobotUnitSettings().GetUnitFactor(GroupsEnum.Force.ToString(), "kN"));
     }
 
-    // Issue 47 (1): EC7's start sets the host's units under its own names, none of them a group;
+    // EC7's start sets the host's units under its own names, none of them a group;
     // each call leaves the groups as they were, and a factor asked of such a name still throws.
     [Fact]
     public void AppsRobotUnitsUnderNamesThatAreNoGroupLeaveTheGroupsUnchanged()
