@@ -6,7 +6,7 @@ using Xunit;
 
 namespace DalvoVex.Tests
 {
-    public class Issue32QlmTests
+    public class QlmTests
     {
         [Fact]
         public void ProductIsQueriedWithItsMappedIdAndVersion()
