@@ -4,12 +4,12 @@ using Xunit;
 
 namespace EC7.Common.Tests
 {
-    // Issue 44, point 3: the Robot import keeps a selected support node only when it lies on the line
+    // The Robot import keeps a selected support node only when it lies on the line
     // through the first two selected nodes (one node: the line from it to the origin). A single column
     // foot at (2, 3, 0) (line direction (-2, -3, 0): z held at 0, 0/0 on that axis) and one at the
     // origin (every axis held) are on their line; with supports (0, 0, 0) and (4, 0, 0) selected, a
     // third at (2, 1, 0) is off it (y held at 0, the node at 1: 1/0). Both single feet were refused.
-    public class Issue44LineCheckTests
+    public class LineCheckTests
     {
         private static bool? Check(double[] first, double[] second, double[] node)
         {
