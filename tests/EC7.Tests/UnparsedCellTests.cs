@@ -12,12 +12,12 @@ namespace EC7.Tests
     // Issue 44, point 4: a soil-page cell left empty or typed "abc" is refused rather than ending EC7.
     // The value columns' converter (IValueConverter, PresentationFramework) and the page's view models
     // need WPF, so this runs on Windows.
-    public class Issue44UnparsedCellTests
+    public class UnparsedCellTests
     {
         // A new project's soil page, sand picked into its row, 2 m, gamma_d typed 18 kN/m3: one layer of
         // 18000 N/m3. The gamma_d cell then left empty, or typed "abc", goes back through the column's
         // converter and parameter (SoilParametersView.xaml) as NaN, and the page drops that layer.
-        [Issue27SoilTests.NeedsWpfFact]
+        [SoilLayerTests.NeedsWpfFact]
         public void EmptyOrWrongWeightCellDropsTheLayer()
         {
             var soil = new SoilViewModel(new GeoDataService());

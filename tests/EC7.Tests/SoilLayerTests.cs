@@ -12,7 +12,7 @@ namespace EC7.Tests
 {
     // SoilViewModel derives from GeoSoilProfile's view model, whose fields are WPF types (the
     // database window, CollectionViewSource, Visibility); Mono can't load it, so these run on Windows.
-    public class Issue27SoilTests
+    public class SoilLayerTests
     {
         public sealed class NeedsWpfFact : FactAttribute
         {

@@ -10,7 +10,7 @@ namespace EC7.Tests
     // absent under Mono), so the page's pile cap is made without them; the page's own steps run
     // from there: the counts and spacings it binds (PCG.N1, N2 with the 1-99 limits the
     // constructor gives, A1, A2) and PileCapDataViewModel's layout call.
-    public class Issue39PileLayoutTests
+    public class PileLayoutTests
     {
         // The page's counts (with the constructor's 1-99 limits) and spacings of 1.5 m.
         private static PileCapsGeneral Grid(int n1, int n2)

@@ -16,7 +16,7 @@ namespace EC7.Tests
     // Circle R 1.5, V 600, Mx 150, Hx 15 (e = 0.265 m): 600 x 1.5 - 150 = 750 kN m (it was
     // 600 x -666.666 / 2 - 150). Pad 2.5 x 3, V 600, Mx 700 (e = 1.167 m > L/3, a base reaction):
     // 600 x 1.5 - 700 = 200 kN m (it was 600 x -666.666 - 700).
-    public class Issue44OverturningTests
+    public class OverturningTests
     {
         static double Myres(SelectionTypes type, double v, double hx, double mx)
         {
@@ -34,7 +34,7 @@ namespace EC7.Tests
                 Name = "1", LimiteState = ELimiteStateNature.ULS, IsUse = true, CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads(), new ColumnLoads() },
                 VA = v, HxA = hx, MxA = mx
             } };
-            var work = new WorkModel(element, issue, new GeneralModel { DesignSettingModel = Issue23StartTests.TemplateDesignSettings() });
+            var work = new WorkModel(element, issue, new GeneralModel { DesignSettingModel = NewProjectTests.TemplateDesignSettings() });
             Load lc = (issue.LoadsModel.DesignLoads.LoadsCombination = Calc.CalcLoadsModel.CalcCombination(work, true))[0];
             var e = Calc.CalcUltimaLimitStateModel.GetLoadEccentricity(work.FoundationModel, work, lc);
             return Calc.CalcLoadsModel.CalcMyres(lc.MxD, lc.HxD, Calc.CalcDesignParamModel.R(work, e.EccentricityType),
@@ -51,14 +51,14 @@ namespace EC7.Tests
         // Issue 47 (3): a circular pad's overturning ratio sets the load's moment Mx + Hx R (no soil
         // moment in the kern) against that resistance: 172.5 / 750 = 0.23, and with Mx and Hx doubled
         // 345 / 600 = 0.575 (it was 0 whatever the load).
-        [Issue41LimitStateTests.NeedsWpfFact]
+        [LimitStateVerdictTests.NeedsWpfFact]
         public void CircularPadOverturningRatioRisesWithTheLoad()
         {
             double Ratio(double hx, double mx)
             {
-                var work = Issue41LimitStateTests.Run(SelectionTypes.CircPadOne, Issue41LimitStateTests.Sand, Issue41LimitStateTests.Lc(600, hx, 0, mx));
+                var work = LimitStateVerdictTests.Run(SelectionTypes.CircPadOne, LimitStateVerdictTests.Sand, LimitStateVerdictTests.Lc(600, hx, 0, mx));
                 work.FoundationModel.R = 1.5;
-                return Issue41LimitStateTests.Uls(work, ECriticalLoadCombinations.ULSCriticalLCforOverturningcheck).Overturningcheck.MxOTProportion;
+                return LimitStateVerdictTests.Uls(work, ECriticalLoadCombinations.ULSCriticalLCforOverturningcheck).Overturningcheck.MxOTProportion;
             }
             Assert.Equal(172.5 / 750, Ratio(15, 150), 9);
             Assert.Equal(345.0 / 600, Ratio(30, 300), 9);

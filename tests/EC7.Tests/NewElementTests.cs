@@ -8,7 +8,7 @@ namespace EC7.Tests
 {
     // A new element and issue (issue 23). The element's reinforcement parameters (WPF-bound through
     // their material selector) make their cover data as below.
-    public class Issue23NewElementTests
+    public class NewElementTests
     {
         // Without the hidden-string table every annex prefix matches, so the cover is read by
         // exposure class alone: X0's 10 mm plus the 10 mm deviation.

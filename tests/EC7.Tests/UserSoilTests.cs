@@ -7,12 +7,12 @@ using Xunit;
 
 namespace EC7.Tests
 {
-    public class Issue28UserSoilTests
+    public class UserSoilTests
     {
         // A soil added to the user's database and saved to a file (as the user window's Export does,
         // here in a temporary folder) is read back by the next soil page (as Import does); picked
         // for a layer as the name column does, it gives the layer its parameters.
-        [Issue27SoilTests.NeedsWpfFact]
+        [SoilLayerTests.NeedsWpfFact]
         public void UserSoilIsSavedReadBackAndPicked()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

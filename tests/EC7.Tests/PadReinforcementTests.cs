@@ -12,7 +12,7 @@ namespace EC7.Tests
     // two stop at the concrete's material (its Selector holds a WPF field), so the steps here start
     // from what they give this pad (run with the material set by hand): the face pressure and
     // gradient, the column's distance LL = L / 2 and the section (d, fck, h, My).
-    public class Issue37ReinforcementTests
+    public class PadReinforcementTests
     {
         static WorkModel Pad() => new WorkModel(new ElementModel
         {
@@ -80,10 +80,10 @@ namespace EC7.Tests
         // Mx 200 kNm. The self weight and the bending read the materials' Selector, whose WPF field
         // Mono cannot load; run under Mono with that field stubbed in a scratch copy: Asxreq 4.43
         // cm2/m (Asmin 7.42) against 20.1 provided, vEd 200.1 kPa within vRd,c 354.1 kPa.
-        [Issue41LimitStateTests.NeedsWpfFact]
+        [LimitStateVerdictTests.NeedsWpfFact]
         public void PadWithAMomentPassesReinforcementAndPunching()
         {
-            var work = Issue44ReinforcementTests.Work(SelectionTypes.PadOne, 1000, 200);
+            var work = CircularPadReinforcementTests.Work(SelectionTypes.PadOne, 1000, 200);
 
             var list = Calc.CalcReinforcementModel.CriticalLoadCombination(work);
             Assert.NotEmpty(list);

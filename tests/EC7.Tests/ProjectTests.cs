@@ -12,11 +12,11 @@ namespace EC7.Tests
     // project's element is a new ElementData over a new ElementModel; the project's serializer writes
     // its types by name, and 0 is none of theirs. The element's icons are WPF styles: under Mono only
     // its soil model is written here, as the serializer writes it.
-    public class Issue44ProjectTests
+    public class ProjectTests
     {
         // A new element is made and renamed by the user (its name is remembered for its type), and
         // stored as the project stores it (UpdateIssue's XML clone, the serializer's element part).
-        [Issue41LimitStateTests.NeedsWpfFact]
+        [LimitStateVerdictTests.NeedsWpfFact]
         public void NewElementIsNamedAndStored()
         {
             var element = new ElementData();
@@ -30,7 +30,7 @@ namespace EC7.Tests
         // materials put where the program reads them, as the setup step does; the project made as
         // the start makes it, on an STA thread as WPF pages need); the project then reads as
         // unmodified, so closing, New or Open asks to save nothing.
-        [Issue41LimitStateTests.NeedsWpfFact]
+        [LimitStateVerdictTests.NeedsWpfFact]
         public void NewProjectReadsAsUnmodifiedAfterItsApproachesAreTrimmed()
         {
             foreach (var (type, file) in new[] { (BraveRex.Workspace.SubFolderType.Projects, "Empty.ECp"), (BraveRex.Workspace.SubFolderType.Materials, "en-US/Materials_Eurocode.db3") })

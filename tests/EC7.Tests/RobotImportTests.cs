@@ -18,9 +18,9 @@ namespace EC7.Tests
     // loads while the line equation's list was never created or a foot at z = 0 was taken as off its
     // line, and each load three times while every selected case re-ran the whole selection.
     // The importer is a WPF ValidationRule: the test runs where WPF loads.
-    public class Issue44RobotImportTests
+    public class RobotImportTests
     {
-        [Issue41LimitStateTests.NeedsWpfFact]
+        [LimitStateVerdictTests.NeedsWpfFact]
         public void RobotCasesImportAsUlsLoadsInUseAndReachTheCombinations()
         {
             var robot = new RobotApplication { Visible = 1 };
@@ -53,7 +53,7 @@ namespace EC7.Tests
             var issue = new IssueData().IssueModel;
             issue.LoadsModel.DesignCasesLoads = true;
             issue.LoadsModel.DesignLoads.UserLoadsCombination = new ObservableCollection<Load>(loads);
-            var work = new WorkModel(new ElementModel(), issue, new GeneralModel { DesignSettingModel = Issue23StartTests.TemplateDesignSettings() });
+            var work = new WorkModel(new ElementModel(), issue, new GeneralModel { DesignSettingModel = NewProjectTests.TemplateDesignSettings() });
             Assert.Equal(loads, Calc.CalcLoadsModel.CalcCombination(work, true).Where(lc => lc.IsUse && lc.LimiteState == ELimiteStateNature.ULS));
         }
     }

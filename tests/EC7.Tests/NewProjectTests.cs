@@ -15,7 +15,7 @@ namespace EC7.Tests
     // EC7's start and new project (issue 23). Under Mono the project's element (its icons are WPF
     // styles) and with it ProjectData and ProjectSerializer do not load: the tests read the parts
     // that do, as the program reads them.
-    public class Issue23StartTests
+    public class NewProjectTests
     {
         // The shipped new-project template's design settings, read from its project part.
         internal static DesignSettingModel TemplateDesignSettings()

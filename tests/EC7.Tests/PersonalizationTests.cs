@@ -5,7 +5,7 @@ namespace EC7.Tests
 {
     // PersonalizationWindow, the project's data and the material selectors hold WPF fields, so
     // the page's job is followed here from the personalization data its bindings write.
-    public class Issue31PagesTests
+    public class PersonalizationTests
     {
         // The personalisation page binds Personalization[Company].Text and
         // Personalization[Logo].Bitmap of the project's data (its DataContext), which starts with

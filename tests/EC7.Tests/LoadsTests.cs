@@ -19,7 +19,7 @@ namespace EC7.Tests
     // (a WPF ValidationRule) and the project serializer hold WPF types and do not load under Mono:
     // the tests start from what they hand on (a load as the page's UpdatePair builds it, the
     // template's project part) and run the program's steps from there.
-    public class Issue36LoadsTests
+    public class LoadsTests
     {
         // As the page's UpdatePair builds a load from the entry: two columns, in use.
         static Load PageLoad(string name, ELimiteStateNature nature, double v)
@@ -35,7 +35,7 @@ namespace EC7.Tests
         {
             var issue = new IssueData().IssueModel;
             loads = issue.LoadsModel;
-            return new WorkModel(new ElementModel(), issue, new GeneralModel { DesignSettingModel = Issue23StartTests.TemplateDesignSettings() });
+            return new WorkModel(new ElementModel(), issue, new GeneralModel { DesignSettingModel = NewProjectTests.TemplateDesignSettings() });
         }
 
         // Design mode: "+" adds the page's load to the user list and asks for the combinations;

@@ -7,9 +7,9 @@ using Xunit;
 
 namespace EC7.Tests
 {
-    // The soil page's view models hold WPF fields (Issue27SoilTests runs the page on Windows); under
+    // The soil page's view models hold WPF fields (SoilLayerTests runs the page on Windows); under
     // Mono the new project's soil model is read as the page's fill (SoilViewModel.SetData) reads it.
-    public class Issue38SoilPageTests
+    public class SoilPageTests
     {
         // A new project's element (Empty.ECp holds <Element />) has its soil data as a project the
         // program saved does: the page's profile with its blank row (whose method the fill reads),

@@ -11,7 +11,7 @@ namespace EC7.Tests
 {
     // Issue 44, points 6 and 7: a circular pad's negative moments are sampled up to its column, and
     // a strip's and a circular pad's moments get their steel, whose verdict follows the load.
-    public class Issue44ReinforcementTests
+    public class CircularPadReinforcementTests
     {
         // A circular pad R 1.5 m, h 0.6 m, column 0.4 x 0.4 m under V 1000 kN, at the uniform
         // 163.7 kPa its pressure step gives (run with the material set by hand): its column stands
@@ -53,7 +53,7 @@ namespace EC7.Tests
         // 1000 kN: My 203.0 kNm on D = 3 m, mu 0.0116, As 2.74 cm2/m. Both, and their minimum
         // steel, within the bars: verified; twenty times the load (76.2, 53.7 cm2/m) is not.
         // The bars' and concrete's Selector holds a WPF field Mono cannot load.
-        [Issue41LimitStateTests.NeedsWpfFact]
+        [LimitStateVerdictTests.NeedsWpfFact]
         public void StripAndCircularPadSteelFollowsTheLoad()
         {
             foreach (var (type, v, asx) in new[] { (SelectionTypes.Strip, 250.0, 3.87), (SelectionTypes.CircPadOne, 1000.0, 2.74) })
@@ -84,7 +84,7 @@ namespace EC7.Tests
             element.DesignParamModel.SlidingResistance = new DesignSlidingResistance();
             element.DesignParamModel.LargeEccentricity = new DesignLargeEccentricity();
             var bars = element.ReinforcementParamModel.ReinforcementParameters = new DesignReinforcementParameters();
-            var general = new GeneralModel { DesignSettingModel = Issue23StartTests.TemplateDesignSettings(), ConcreteMaterials = new MaterialList(), SteelMaterials = new MaterialList() };
+            var general = new GeneralModel { DesignSettingModel = NewProjectTests.TemplateDesignSettings(), ConcreteMaterials = new MaterialList(), SteelMaterials = new MaterialList() };
             general.ConcreteMaterials.Items.Add(new Material { Name = "C25/30", Type = Material.MaterialType.Concrete, Resistance = 25e6, SelfWeight = 25000, Young = 31e9 });
             general.SteelMaterials.Items.Add(new Material { Name = "B500B", Type = Material.MaterialType.Reinforcement, Resistance = 500e6, SelfWeight = 78500, Young = 200e9 });
             g.ConcreteMaterial = new MaterialSelector { Index = 0 };

@@ -17,7 +17,7 @@ namespace EC7.Tests
     // geometry, soil and loads pages make them. The pressures, layered substrata, sliding and
     // overturning take the self weight, which reads the concrete's Selector (a WPF field Mono cannot
     // load): those tests run where WPF loads; under Mono only the eccentricity runs.
-    public class Issue41LimitStateTests
+    public class LimitStateVerdictTests
     {
         public sealed class NeedsWpfFact : FactAttribute
         {
@@ -54,7 +54,7 @@ namespace EC7.Tests
             var issue = new IssueData().IssueModel;
             issue.LoadsModel.DesignCasesLoads = true;
             issue.LoadsModel.DesignLoads.UserLoadsCombination = new ObservableCollection<Load> { load };
-            var work = new WorkModel(element, issue, new GeneralModel { DesignSettingModel = Issue23StartTests.TemplateDesignSettings() });
+            var work = new WorkModel(element, issue, new GeneralModel { DesignSettingModel = NewProjectTests.TemplateDesignSettings() });
             issue.LoadsModel.DesignLoads.LoadsCombination = Calc.CalcLoadsModel.CalcCombination(work, true);
             return work;
         }

@@ -12,7 +12,7 @@ namespace EC7.Tests
     // The limit-state steps on a pad made in the test. Under Mono the bearing, sliding, overturning
     // and reinforcement runs stop at the self weight (the concrete's Selector holds a WPF field), so
     // the steps after it are called directly.
-    public class Issue24LimitStateTests
+    public class LimitStateStepTests
     {
         // A 2 x 2.5 x 0.6 m pad on one layer (phi 30 deg), partial factors 1.
         static WorkModel Pad(params Load[] combinations)

@@ -8,7 +8,7 @@ using Xunit;
 namespace EC7.Tests
 {
     // Issue 24, second part.
-    public class Issue24bReinforcementTests
+    public class CriticalCombinationTests
     {
         // A circular pad: overturning ranks the combinations over their base area Area_A (the
         // eccentricity's A); with no area the ranking was NaN, nothing matched and the uplift
