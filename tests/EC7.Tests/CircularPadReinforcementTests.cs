@@ -9,7 +9,7 @@ using Xunit;
 
 namespace EC7.Tests
 {
-    // Issue 44, points 6 and 7: a circular pad's negative moments are sampled up to its column, and
+    // A circular pad's negative moments are sampled up to its column, and
     // a strip's and a circular pad's moments get their steel, whose verdict follows the load.
     public class CircularPadReinforcementTests
     {
@@ -68,7 +68,7 @@ namespace EC7.Tests
                 }
         }
 
-        // The whole path's input as the pages give it (also Issue 37's pad 2.5 x 3.0 m).
+        // The whole path's input as the pages give it (also PadReinforcementTests' pad 2.5 x 3.0 m).
         internal static WorkModel Work(SelectionTypes type, double v, double mx = 0)
         {
             var element = new ElementModel();

@@ -7,7 +7,6 @@ using Xunit;
 
 namespace EC7.Tests
 {
-    // Issue 24, second part.
     public class CriticalCombinationTests
     {
         // A circular pad: overturning ranks the combinations over their base area Area_A (the

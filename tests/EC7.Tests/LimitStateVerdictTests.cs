@@ -12,7 +12,7 @@ using RptMsg = BraveRex.Common.Properties.Resources;
 
 namespace EC7.Tests
 {
-    // Issue 41: the limit-state verdicts of a 2.5 x 3.0 x 0.6 m pad (a strip 2.5 m wide), base 1.0 m
+    // The limit-state verdicts of a 2.5 x 3.0 x 0.6 m pad (a strip 2.5 m wide), base 1.0 m
     // down, on sand (phi 32 deg, 18 kN/m3, Eoed 50 MPa) with the template's DA1 sets, made as the
     // geometry, soil and loads pages make them. The pressures, layered substrata, sliding and
     // overturning take the self weight, which reads the concrete's Selector (a WPF field Mono cannot
@@ -96,7 +96,7 @@ namespace EC7.Tests
             Assert.Equal(0.0063, settlement.Smax, 4);
         }
 
-        // Issue 41b: the settlement S the verdict compares with the allowed settlement typed on the
+        // The settlement S the verdict compares with the allowed settlement typed on the
         // soil page is the same 6.3 mm: 25 mm passes, 5 mm fails.
         [NeedsWpfFact]
         public void SettlementVerdictFollowsTheSlicesSettlement()
@@ -125,7 +125,7 @@ namespace EC7.Tests
             Assert.Equal(RptMsg.CalcFailedRptMsg, Sliding(Lc(800, 600, 0, 200)));
         }
 
-        // Issue 41b: Hy 20 kN uses 20 / 499.9 of the sliding resistance, so the optimiser, whose
+        // Hy 20 kN uses 20 / 499.9 of the sliding resistance, so the optimiser, whose
         // largest ratio is the bearing's 0.15, leaves the pad as it is (no step). DesignOptimization
         // holds a WPF Visibility as well.
         [NeedsWpfFact]

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace EC7.Tests
 {
-    // Loads reaching the checks (issue 36). The loads page (LoadsViewModel), the Robot importer
+    // Loads reaching the checks. The loads page (LoadsViewModel), the Robot importer
     // (a WPF ValidationRule) and the project serializer hold WPF types and do not load under Mono:
     // the tests start from what they hand on (a load as the page's UpdatePair builds it, the
     // template's project part) and run the program's steps from there.

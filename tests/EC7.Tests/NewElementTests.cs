@@ -6,7 +6,7 @@ using Xunit;
 
 namespace EC7.Tests
 {
-    // A new element and issue (issue 23). The element's reinforcement parameters (WPF-bound through
+    // A new element and issue. The element's reinforcement parameters (WPF-bound through
     // their material selector) make their cover data as below.
     public class NewElementTests
     {

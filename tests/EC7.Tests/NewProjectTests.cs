@@ -12,7 +12,7 @@ using Xunit;
 
 namespace EC7.Tests
 {
-    // EC7's start and new project (issue 23). Under Mono the project's element (its icons are WPF
+    // EC7's start and new project. Under Mono the project's element (its icons are WPF
     // styles) and with it ProjectData and ProjectSerializer do not load: the tests read the parts
     // that do, as the program reads them.
     public class NewProjectTests

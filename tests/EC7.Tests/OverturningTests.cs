@@ -9,7 +9,7 @@ using Xunit;
 
 namespace EC7.Tests
 {
-    // Issue 44 (5): the overturning resistance takes the vertical load about the base edge, R from
+    // The overturning resistance takes the vertical load about the base edge, R from
     // the centre of a circular pad and L/2 (the side the load's Mx and eccentricity run along) of a
     // rectangle, whether the load is in the kern or not. Under Mono the overturning step stops at the
     // self weight, so its resistance is taken as the step takes it, from the eccentricity step.
@@ -48,7 +48,7 @@ namespace EC7.Tests
             Assert.Equal(200, Myres(SelectionTypes.PadOne, 600, 0, 700), 9);
         }
 
-        // Issue 47 (3): a circular pad's overturning ratio sets the load's moment Mx + Hx R (no soil
+        // A circular pad's overturning ratio sets the load's moment Mx + Hx R (no soil
         // moment in the kern) against that resistance: 172.5 / 750 = 0.23, and with Mx and Hx doubled
         // 345 / 600 = 0.575 (it was 0 whatever the load).
         [LimitStateVerdictTests.NeedsWpfFact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace EC7.Tests
 {
-    // Issue 37. Reinforcement and punching of a 2.5 x 3.0 x 0.6 m PadOne (column 0.4 x 0.4 m) under
+    // Reinforcement and punching of a 2.5 x 3.0 x 0.6 m PadOne (column 0.4 x 0.4 m) under
     // V 1000 kN, as the program runs them after its pressure and face-moment steps. Under Mono those
     // two stop at the concrete's material (its Selector holds a WPF field), so the steps here start
     // from what they give this pad (run with the material set by hand): the face pressure and

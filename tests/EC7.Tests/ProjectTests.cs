@@ -8,7 +8,7 @@ using Xunit;
 
 namespace EC7.Tests
 {
-    // Issue 44, points 1 and 2: a project is made and saved. The template holds <Element />, so a new
+    // A project is made and saved. The template holds <Element />, so a new
     // project's element is a new ElementData over a new ElementModel; the project's serializer writes
     // its types by name, and 0 is none of theirs. The element's icons are WPF styles: under Mono only
     // its soil model is written here, as the serializer writes it.
@@ -26,7 +26,7 @@ namespace EC7.Tests
             Assert.Equal(SelectionTypes.PadOne, stored.ElementModel.FoundationModel.SelectionType);
         }
 
-        // Issue 47 (2): New reads the template and trims its approaches to two (the template and the
+        // New reads the template and trims its approaches to two (the template and the
         // materials put where the program reads them, as the setup step does; the project made as
         // the start makes it, on an STA thread as WPF pages need); the project then reads as
         // unmodified, so closing, New or Open asks to save nothing.

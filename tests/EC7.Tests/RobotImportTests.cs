@@ -9,7 +9,7 @@ using Xunit;
 
 namespace EC7.Tests
 {
-    // Issue 44, point 3: the Robot import gives loads. In Robot (the stand-in) a 3 m column bar
+    // The Robot import gives loads. In Robot (the stand-in) a 3 m column bar
     // stands on a fixed support node at (2, 3, 0); the calculated model holds that node's reactions:
     // DL1 FZ 500, FX 10; LL1 FZ 200; COMB1 = 1.35 DL1 + 1.5 LL1: FZ 975, FX 13.5. The support node and
     // the three cases are selected. The loads page's import dialog, in design mode and its default

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace EC7.Tests
 {
-    // Issue 44, point 4: a soil-page cell left empty or typed "abc" is refused rather than ending EC7.
+    // A soil-page cell left empty or typed "abc" is refused rather than ending EC7.
     // The value columns' converter (IValueConverter, PresentationFramework) and the page's view models
     // need WPF, so this runs on Windows.
     public class UnparsedCellTests
