@@ -2,7 +2,7 @@ using GeoSoilDatabase.DB;
 using GeoSoilDatabase.DB.Norm;
 using Xunit;
 
-public class Issue28SoilDatabaseTests
+public class SoilPropertyTests
 {
     // The soil page's combos hand on their binding paths: a soil picked for a layer sets its name,
     // consolidation state and moisture type, and each reads back under the same path.
