@@ -5,7 +5,7 @@ using LicenseUtility.GUI;
 using Welvidex.Protection.Managed;
 using Xunit;
 
-public class Issue32SignInTests
+public class SignInTests
 {
     // The home page's sign-in (HomePageDataContext.NamedUserCommand, WPF) asks the Cryptlex manager
     // that the utility's start configures; here it is asked as that command asks it. There is no
