@@ -7,7 +7,7 @@ using resourcesGui.WelvidexLicenseWizard;
 using Welvidex.Protection.Managed;
 using Xunit;
 
-public class Issue32LicensingTests
+public class LicensingTests
 {
     internal class Fallback : ITranslator
     {

@@ -12,14 +12,14 @@ using Xunit;
 
 // LicenseWizardData and UserInfoCs's constructor do not load under Mono (PresentationCore fields):
 // the wizard's steps are taken here as it takes them, over the manager EC7's start gives it.
-public class Issue40WizardTests
+public class LicenseWizardTests
 {
     [Fact]
     public void DeclinedForceSaveKeepsTheSavedServers()
     {
         var cryptlex = new CryptlexLicenseUtilityManagerCs();
         cryptlex.RegisterFloatingServer("saved1", "", false, false, out _);
-        var workflow = new FloatingServerWorkflow(new Issue32LicensingTests.Fallback(), new IFloatingServerRepository[] { new FlexLicenseUtilityManagerCs(), cryptlex });
+        var workflow = new FloatingServerWorkflow(new LicensingTests.Fallback(), new IFloatingServerRepository[] { new FlexLicenseUtilityManagerCs(), cryptlex });
         FloatingServerManager manager = workflow.SelectedFloatingServerManager;
         manager.AddServerCommand.Execute(null);
         manager.Servers.Last().Server = "new2";
