@@ -20,19 +20,19 @@ namespace GeoSoilProfile.SoilViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetElevationLines()
         {
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
+            firstAxisLine.X1 = firstAxisX;
+            firstAxisLine.X2 = firstAxisX;
             // Canvas Y grows downward, so the ordinate is negated before scaling and offset; the
             // list must hold at least one item.
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y1 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[0].Ordinate * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y2 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1].Ordinate * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+            firstAxisLine.Y1 = -firstAxisResults[0].Ordinate * depthScale + chartTopOffset;
+            firstAxisLine.Y2 = -firstAxisResults[firstAxisResults.Count - 1].Ordinate * depthScale + chartTopOffset;
 
             // This line copies its Y ends from the line set above, so it must stay after those
             // assignments.
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X1 = 2.2 * MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X2 = 2.2 * MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Y1 = HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y1;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Y2 = HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y2;
+            secondAxisLine.X1 = 2.2 * chartMaxWidth;
+            secondAxisLine.X2 = 2.2 * chartMaxWidth;
+            secondAxisLine.Y1 = firstAxisLine.Y1;
+            secondAxisLine.Y2 = firstAxisLine.Y2;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -48,24 +48,24 @@ namespace GeoSoilProfile.SoilViewer
         private void CreateLevelMarks()
         {
             // добавление новых меток
-            for (int i = 0; i < FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA.Count; i++)
+            for (int i = 0; i < secondAxisResults.Count; i++)
             {
                 // Two marks per result: even index 2i goes on the first elevation line, odd index
                 // 2i+1 on the second.
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Add(new Ellipse
+                gridPoints.Add(new Ellipse
                 {
                     Width = 5,
                     Height = 5,
                     StrokeThickness = 0.5,
-                    Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush
+                    Stroke = viewerSettings.chartTextBrush
                 });
 
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Add(new Ellipse
+                gridPoints.Add(new Ellipse
                 {
                     Width = 5,
                     Height = 5,
                     StrokeThickness = 0.5,
-                    Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush
+                    Stroke = viewerSettings.chartTextBrush
                 });
             }
         }
@@ -75,31 +75,31 @@ namespace GeoSoilProfile.SoilViewer
         {
             int j = 0;
 
-            for (int i = 0; i < FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA.Count; i++)
+            for (int i = 0; i < secondAxisResults.Count; i++)
             {
                 // j advances twice per result, matching the pair layout that CreateLevelMarks
                 // builds.
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[j].SetValue(Canvas.ZIndexProperty, 100);
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[j].SetValue(
+                gridPoints[j].SetValue(Canvas.ZIndexProperty, 100);
+                gridPoints[j].SetValue(
                     Canvas.TopProperty,
-                    -FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[i].Ordinate * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI - AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].ActualHeight / 2 + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL
+                    -secondAxisResults[i].Ordinate * depthScale - gridPoints[i].ActualHeight / 2 + chartTopOffset
                     );
                 // Subtracting half the size centres the mark on the line; the mark is placed on
                 // the first line at X1.
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[j].SetValue(
+                gridPoints[j].SetValue(
                     Canvas.LeftProperty,
-                    HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1 - AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].ActualWidth / 2
+                    firstAxisLine.X1 - gridPoints[i].ActualWidth / 2
                     );
                 j++;
 
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[j].SetValue(Canvas.ZIndexProperty, 100);
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[j].SetValue(
+                gridPoints[j].SetValue(Canvas.ZIndexProperty, 100);
+                gridPoints[j].SetValue(
                     Canvas.TopProperty,
-                    -FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[i].Ordinate * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI - AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].ActualHeight / 2 + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL
+                    -secondAxisResults[i].Ordinate * depthScale - gridPoints[i].ActualHeight / 2 + chartTopOffset
                     );
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[j].SetValue(
+                gridPoints[j].SetValue(
                     Canvas.LeftProperty,
-                    JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X1 - AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].ActualWidth / 2
+                    secondAxisLine.X1 - gridPoints[i].ActualWidth / 2
                     );
                 j++;
             }
@@ -112,22 +112,22 @@ namespace GeoSoilProfile.SoilViewer
 
             // Points are taken in pairs (c, c+1); with an odd count the last point gets no
             // segment, and with fewer than two points no line is drawn.
-            for (int c = 0; c < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; c += 2)
+            for (int c = 0; c < firstAxisResults.Count - 1; c += 2)
             {
                 Line line1 = new Line
                 {
-                    X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1
-                        + NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(c) / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL,
-                    Y1 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c].Ordinate * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL,
-                    X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1
-                        + NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(c + 1) / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL,
-                    Y2 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c + 1].Ordinate * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL,
-                    Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush,
+                    X1 = firstAxisX + 1
+                        + NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(c) / valueScale,
+                    Y1 = -firstAxisResults[c].Ordinate * depthScale + chartTopOffset,
+                    X2 = firstAxisX + 1
+                        + NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(c + 1) / valueScale,
+                    Y2 = -firstAxisResults[c + 1].Ordinate * depthScale + chartTopOffset,
+                    Stroke = viewerSettings.chartTextBrush,
                     StrokeThickness = 0.5,
                 };
-                FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Add(line1);
+                curveLines.Add(line1);
                 // Indexing by j reaches the new line only when the list starts empty.
-                FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[j].SetValue(Canvas.ZIndexProperty, 100);
+                curveLines[j].SetValue(Canvas.ZIndexProperty, 100);
                 j++;
             }
         }
@@ -139,14 +139,14 @@ namespace GeoSoilProfile.SoilViewer
 
             // This must follow the same pairing as DrawHorizontalGridLines, and the count must be
             // unchanged, or an index runs past the list.
-            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i += 2)
+            for (int i = 0; i < firstAxisResults.Count - 1; i += 2)
             {
-                FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[j].X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1 +
-                                NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(i) / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
-                FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[j].Y1 = -(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i].Ordinate) * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
-                FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[j].X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1 +
-                       NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(i + 1) / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
-                FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[j].Y2 = -(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i + 1].Ordinate) * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+                curveLines[j].X1 = firstAxisX + 1 +
+                                NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(i) / valueScale;
+                curveLines[j].Y1 = -(firstAxisResults[i].Ordinate) * depthScale + chartTopOffset;
+                curveLines[j].X2 = firstAxisX + 1 +
+                       NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(i + 1) / valueScale;
+                curveLines[j].Y2 = -(firstAxisResults[i + 1].Ordinate) * depthScale + chartTopOffset;
                 j++;
             }
         }
@@ -157,21 +157,21 @@ namespace GeoSoilProfile.SoilViewer
             int j = 0;
 
             // добавление новых линий
-            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i++)
+            for (int i = 0; i < firstAxisResults.Count - 1; i++)
             {
                 // One line per boundary from index 1 on, shifted 0.25 down; its length is the
                 // value at that point divided by the same divisor the grid uses.
-                PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI.Add(new Line()
+                scaleLines.Add(new Line()
                 {
-                    X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1,
-                    Y1 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i + 1].Ordinate * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + 0.25 + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL,
-                    X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1 + NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(i + 1) / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL,
-                    Y2 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i + 1].Ordinate * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + 0.25 + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL,
-                    Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush,
+                    X1 = firstAxisX + 1,
+                    Y1 = -firstAxisResults[i + 1].Ordinate * depthScale + 0.25 + chartTopOffset,
+                    X2 = firstAxisX + 1 + NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(i + 1) / valueScale,
+                    Y2 = -firstAxisResults[i + 1].Ordinate * depthScale + 0.25 + chartTopOffset,
+                    Stroke = viewerSettings.chartTextBrush,
                     StrokeThickness = 0.5
                 });
 
-                PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[j].SetValue(Canvas.ZIndexProperty, 100);
+                scaleLines[j].SetValue(Canvas.ZIndexProperty, 100);
                 j++;
             }
         }
@@ -179,32 +179,32 @@ namespace GeoSoilProfile.SoilViewer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetLevelHorizonalLinesChart()
         {
-            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i++)
+            for (int i = 0; i < firstAxisResults.Count - 1; i++)
             {
                 // Index i here is the same index the line was created with in DrawLevelLines.
-                PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i].X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1;
-                PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i].Y1 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i + 1].Ordinate * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + 0.25 + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
-                PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i].X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1 +
-                                            NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(i + 1) / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
-                PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i].Y2 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i + 1].Ordinate * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + 0.25 + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+                scaleLines[i].X1 = firstAxisX + 1;
+                scaleLines[i].Y1 = -firstAxisResults[i + 1].Ordinate * depthScale + 0.25 + chartTopOffset;
+                scaleLines[i].X2 = firstAxisX + 1 +
+                                            NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(i + 1) / valueScale;
+                scaleLines[i].Y2 = -firstAxisResults[i + 1].Ordinate * depthScale + 0.25 + chartTopOffset;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DrawRemainLevelLines(List<LevelLine> mainLevelLines)
         {
-            MHPNADPNLENCIOOBDIGOFNHOLLBCJHCHBEJA.Clear();
+            backgroundValues.Clear();
             int i = 0, j = 0;
             // The step is 3% of the last line's YCoord, e.g. 400 gives 12. Last() throws on an
             // empty list, and the step must be positive for the loop to advance.
             double devL = 0.03 * mainLevelLines.Last().YCoord;
             // The 0.25 matches the offset used for the level lines.
-            double devTop = ((double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty)) + 0.25;
+            double devTop = ((double)zeroLineBar.GetValue(Canvas.TopProperty)) + 0.25;
 
-            double bottom = KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height 
+            double bottom = zeroLineBar.Height 
                             + 8.0 
-                            + (double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty) 
-                            - EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+                            + (double)zeroLineBar.GetValue(Canvas.TopProperty) 
+                            - chartTopOffset;
             double fict, yRes;
             bool isNear = false;
 
@@ -214,11 +214,11 @@ namespace GeoSoilProfile.SoilViewer
                 // The step comes before the test, so the first candidate lies one step below the
                 // start.
                 devTop += devL;
-                for (int k = 0; k < PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI.Count; k++)
+                for (int k = 0; k < scaleLines.Count; k++)
                 {
                     // Candidates within 5 of an existing level line are skipped, but i still
                     // counts them, so i numbers steps, not drawn lines.
-                    if (Math.Abs(devTop - PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[k].Y1) < 5)
+                    if (Math.Abs(devTop - scaleLines[k].Y1) < 5)
                     {
                         isNear = true;
                         i++;
@@ -229,7 +229,7 @@ namespace GeoSoilProfile.SoilViewer
                 {
                     i++;
                     // For a point drawn at Y = -o * FBHH… + EINI…, this gives -o.
-                    fict = (devTop - EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL) / FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI;
+                    fict = (devTop - chartTopOffset) / depthScale;
                     Point p0 = GGDKFLCDPFDHNNABFEHDIOLELJCMNOJEBLAF(fict);
                     Point p1 = EPAKNNFGAMIGDACMBAKDALNBNOPPNHCFEPNN(fict);
                     fict = fict - p0.X;
@@ -239,22 +239,22 @@ namespace GeoSoilProfile.SoilViewer
                     // A NaN result, such as 0/0 when p0 and p1 coincide, adds no line.
                     if (!double.IsNaN(yRes))
                     {
-                        BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ.Add(new Line()
+                        backgroundLines.Add(new Line()
                         {
-                            X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1,
+                            X1 = firstAxisX + 1,
                             Y1 = devTop,
-                            X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 0.5 + yRes / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL,
+                            X2 = firstAxisX + 0.5 + yRes / valueScale,
                             Y2 = devTop,
-                            Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush,
+                            Stroke = viewerSettings.chartTextBrush,
                             StrokeThickness = 0.5
                         });
                         // j reaches the new line only if this list is empty on entry; only the
                         // value list is cleared above.
-                        BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[j].SetValue(Canvas.ZIndexProperty, 100);
-                        MHPNADPNLENCIOOBDIGOFNHOLLBCJHCHBEJA.Add(yRes);
+                        backgroundLines[j].SetValue(Canvas.ZIndexProperty, 100);
+                        backgroundValues.Add(yRes);
                         // Dictionary.Add throws on a duplicate key; keys restart at 1 on every
                         // call, so the dictionary must not already hold them.
-                        JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC.Add(i, yRes);
+                        backgroundValuesByStep.Add(i, yRes);
                         j++;
                     }
                 }

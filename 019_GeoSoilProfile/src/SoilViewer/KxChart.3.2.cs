@@ -16,31 +16,31 @@ namespace GeoSoilProfile.SoilViewer
 			// Indexes into the shape lists, so it assumes they are empty when this runs. Otherwise
 			// markerIndex would address shapes added earlier.
 			int markerIndex = 0;
-			for (int pointIndex = 1; pointIndex < this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count; pointIndex += 2)
+			for (int pointIndex = 1; pointIndex < this.gridPoints.Count; pointIndex += 2)
 			{
-				Ellipse point = this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex];
-				this.GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Add(new Polygon
+				Ellipse point = this.gridPoints[pointIndex];
+				this.arrows.Add(new Polygon
 				{
-					Points = this.BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points,
-					Fill = this.BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill,
+					Points = this.arrowTriangle.Points,
+					Fill = this.arrowTriangle.Fill,
 					StrokeThickness = 0.0
 				});
-				this.GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL[markerIndex].SetValue(Panel.ZIndexProperty, 100);
+				this.arrows[markerIndex].SetValue(Panel.ZIndexProperty, 100);
 				// Half the point's height moves the marker to its vertical centre, plus half a
 				// pixel. A point at top 40 with height 10 gives 45.5.
-				Canvas.SetTop(this.GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL[markerIndex], Canvas.GetTop(point) + point.Height / 2.0 + 0.5);
-				Canvas.SetLeft(this.GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL[markerIndex], Canvas.GetLeft(point) + point.Width);
-				this.FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Add(new Polyline
+				Canvas.SetTop(this.arrows[markerIndex], Canvas.GetTop(point) + point.Height / 2.0 + 0.5);
+				Canvas.SetLeft(this.arrows[markerIndex], Canvas.GetLeft(point) + point.Width);
+				this.springs.Add(new Polyline
 				{
-					Points = this.CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points,
-					Stroke = this.CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Stroke,
-					StrokeThickness = this.CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.StrokeThickness
+					Points = this.springLine.Points,
+					Stroke = this.springLine.Stroke,
+					StrokeThickness = this.springLine.StrokeThickness
 				});
-				this.FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC[markerIndex].SetValue(Panel.ZIndexProperty, 100);
-				Canvas.SetTop(this.FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC[markerIndex], Canvas.GetTop(point) + point.Height / 2.0 + 0.5);
+				this.springs[markerIndex].SetValue(Panel.ZIndexProperty, 100);
+				Canvas.SetTop(this.springs[markerIndex], Canvas.GetTop(point) + point.Height / 2.0 + 0.5);
 				// The line starts one pixel further right than the marker, at the point's right
 				// edge plus 1.
-				Canvas.SetLeft(this.FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC[markerIndex], Canvas.GetLeft(point) + point.Width + 1.0);
+				Canvas.SetLeft(this.springs[markerIndex], Canvas.GetLeft(point) + point.Width + 1.0);
 				markerIndex++;
 			}
 		}
@@ -50,23 +50,23 @@ namespace GeoSoilProfile.SoilViewer
 		/// </summary>
 		private void AddBottomArrow()
 		{
-			this.GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Add(new Polygon
+			this.arrows.Add(new Polygon
 			{
-				Points = this.BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points,
-				Fill = this.BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill,
-				StrokeThickness = this.BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.StrokeThickness
+				Points = this.arrowTriangle.Points,
+				Fill = this.arrowTriangle.Fill,
+				StrokeThickness = this.arrowTriangle.StrokeThickness
 			});
-			this.FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Add(new Polyline
+			this.springs.Add(new Polyline
 			{
-				Points = this.CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points,
-				Stroke = this.CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Stroke,
-				StrokeThickness = this.CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.StrokeThickness
+				Points = this.springLine.Points,
+				Stroke = this.springLine.Stroke,
+				StrokeThickness = this.springLine.StrokeThickness
 			});
 
-			Ellipse lastPoint = this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last();
+			Ellipse lastPoint = this.gridPoints.Last();
 			// Last() picks up the shapes added just above, so these two Adds must come before it.
-			Polygon arrowHead = this.GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Last();
-			Polyline arrowLine = this.FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Last();
+			Polygon arrowHead = this.arrows.Last();
+			Polyline arrowLine = this.springs.Last();
 
 			arrowHead.SetValue(Panel.ZIndexProperty, 100);
 			Canvas.SetTop(arrowHead, Canvas.GetTop(lastPoint) + lastPoint.Height);
@@ -81,19 +81,19 @@ namespace GeoSoilProfile.SoilViewer
 			arrowHead.RenderTransform = rotation;
 			arrowLine.RenderTransform = rotation;
 
-			this.GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Add(new Polygon
+			this.arrows.Add(new Polygon
 			{
-				Points = this.BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points,
-				Fill = this.BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill,
+				Points = this.arrowTriangle.Points,
+				Fill = this.arrowTriangle.Fill,
 				StrokeThickness = 0.0
 			});
-			this.FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.StrokeThickness = 1.0;
-			this.FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.Stroke = this.BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
-			this.FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.Data = Geometry.Parse(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(972));
+			this.endMarkerPath.StrokeThickness = 1.0;
+			this.endMarkerPath.Stroke = this.arrowTriangle.Fill;
+			this.endMarkerPath.Data = Geometry.Parse(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(972));
 
 			// This is the polygon added just above, not the arrow head, which is now second to
 			// last.
-			Polygon pointer = this.GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Last();
+			Polygon pointer = this.arrows.Last();
 			pointer.SetValue(Panel.ZIndexProperty, 100);
 			Canvas.SetTop(pointer, Canvas.GetTop(lastPoint) + lastPoint.Height + 15.0);
 			// The pointer and the path share an offset of 15 down and 14 left of the point's
@@ -101,9 +101,9 @@ namespace GeoSoilProfile.SoilViewer
 			Canvas.SetLeft(pointer, Canvas.GetLeft(lastPoint) + lastPoint.Width / 2.0 + 0.5 - 14.0);
 			pointer.RenderTransform = new RotateTransform(66.5);
 
-			this.FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.SetValue(Panel.ZIndexProperty, 100);
-			Canvas.SetTop(this.FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB, Canvas.GetTop(lastPoint) + lastPoint.Height + 15.0);
-			Canvas.SetLeft(this.FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB, Canvas.GetLeft(lastPoint) + lastPoint.Width / 2.0 + 0.5 - 14.0);
+			this.endMarkerPath.SetValue(Panel.ZIndexProperty, 100);
+			Canvas.SetTop(this.endMarkerPath, Canvas.GetTop(lastPoint) + lastPoint.Height + 15.0);
+			Canvas.SetLeft(this.endMarkerPath, Canvas.GetLeft(lastPoint) + lastPoint.Width / 2.0 + 0.5 - 14.0);
 		}
 	}
 }

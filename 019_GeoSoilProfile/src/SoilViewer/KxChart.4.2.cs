@@ -13,45 +13,45 @@ namespace GeoSoilProfile.SoilViewer
             // Visits odd indices only and stops before the last element, which gets its own marker
             // below. With Count 6 this runs for i = 1 and 3; with Count of 2 or less it draws no
             // leader lines.
-            for (int i = 1; i < AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count - 1; i += 2)
+            for (int i = 1; i < gridPoints.Count - 1; i += 2)
             {
                 Line line = new Line();
                 // Y1 and Y2 are equal so the line is horizontal, through the point's vertical
                 // centre.
-                line.Y1 = Canvas.GetTop(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i]) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Height / 2 + 0.05;
-                line.Y2 = Canvas.GetTop(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i]) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Height / 2 + 0.05;
-                line.X1 = Canvas.GetLeft(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i]) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Width;
+                line.Y1 = Canvas.GetTop(gridPoints[i]) + gridPoints[i].Height / 2 + 0.05;
+                line.Y2 = Canvas.GetTop(gridPoints[i]) + gridPoints[i].Height / 2 + 0.05;
+                line.X1 = Canvas.GetLeft(gridPoints[i]) + gridPoints[i].Width;
                 // The leader starts at the point's right edge and runs 51 units to the right.
-                line.X2 = Canvas.GetLeft(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i]) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Width + 51;
-                line.Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
+                line.X2 = Canvas.GetLeft(gridPoints[i]) + gridPoints[i].Width + 51;
+                line.Stroke = viewerSettings.chartTextBrush;
                 line.StrokeThickness = 1;
-                CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN.Add(line);
+                leaderLines.Add(line);
                 // lineIndex matches the list position only if this collection is empty on entry;
                 // otherwise the ZIndex goes on an earlier shape.
-                CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN[lineIndex].SetValue(Panel.ZIndexProperty, 100);
+                leaderLines[lineIndex].SetValue(Panel.ZIndexProperty, 100);
                 lineIndex++;
             }
 
             Polygon polygon = new Polygon();
-            polygon.Fill = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
-            polygon.Stroke = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Stroke;
+            polygon.Fill = arrowTriangle.Fill;
+            polygon.Stroke = arrowTriangle.Stroke;
             polygon.StrokeThickness = 0;
-            GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Add(polygon);
-            GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Last().SetValue(Panel.ZIndexProperty, 100);
+            arrows.Add(polygon);
+            arrows.Last().SetValue(Panel.ZIndexProperty, 100);
             // Last() throws on an empty sequence, so at least one sample point must exist before
             // this runs.
-            Canvas.SetTop(GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Last(), Canvas.GetTop(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last()) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last().Height / 2 + 0.5);
-            Canvas.SetLeft(GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Last(), Canvas.GetLeft(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last()) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last().Width);
+            Canvas.SetTop(arrows.Last(), Canvas.GetTop(gridPoints.Last()) + gridPoints.Last().Height / 2 + 0.5);
+            Canvas.SetLeft(arrows.Last(), Canvas.GetLeft(gridPoints.Last()) + gridPoints.Last().Width);
 
             Polyline polyline = new Polyline();
-            polyline.Points = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points;
-            polyline.Stroke = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Stroke;
-            polyline.StrokeThickness = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.StrokeThickness;
-            FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Add(polyline);
-            FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Last().SetValue(Panel.ZIndexProperty, 100);
-            Canvas.SetTop(FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Last(), Canvas.GetTop(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last()) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last().Height / 2 + 0.5);
+            polyline.Points = springLine.Points;
+            polyline.Stroke = springLine.Stroke;
+            polyline.StrokeThickness = springLine.StrokeThickness;
+            springs.Add(polyline);
+            springs.Last().SetValue(Panel.ZIndexProperty, 100);
+            Canvas.SetTop(springs.Last(), Canvas.GetTop(gridPoints.Last()) + gridPoints.Last().Height / 2 + 0.5);
             // The guide sits 1 unit right of the end marker so they do not overlap exactly.
-            Canvas.SetLeft(FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Last(), Canvas.GetLeft(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last()) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last().Width + 1);
+            Canvas.SetLeft(springs.Last(), Canvas.GetLeft(gridPoints.Last()) + gridPoints.Last().Width + 1);
         }
 
         private void AddChartLabel()
@@ -62,29 +62,29 @@ namespace GeoSoilProfile.SoilViewer
             int labelIndex = 0;
             // Unlike the leader loop this bound includes the last element, so a last point at an
             // odd index also gets a marker.
-            for (int i = 1; i < AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count; i += 2)
+            for (int i = 1; i < gridPoints.Count; i += 2)
             {
                 Polygon polygon = new Polygon();
-                polygon.Fill = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
-                polygon.Stroke = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Stroke;
-                polygon.StrokeThickness = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.StrokeThickness;
+                polygon.Fill = arrowTriangle.Fill;
+                polygon.Stroke = arrowTriangle.Stroke;
+                polygon.StrokeThickness = arrowTriangle.StrokeThickness;
                 polygon.RenderTransform = rotateTransform;
-                BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN.Add(polygon);
-                BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN[labelIndex].SetValue(Panel.ZIndexProperty, 100);
+                maskArrows.Add(polygon);
+                maskArrows[labelIndex].SetValue(Panel.ZIndexProperty, 100);
                 // labelIndex assumes this collection starts empty, as with lineIndex above.
-                Canvas.SetTop(BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN[labelIndex], Canvas.GetTop(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i]) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Height / 2 + 0.5);
-                Canvas.SetLeft(BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN[labelIndex], Canvas.GetLeft(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i]) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Width - 10);
+                Canvas.SetTop(maskArrows[labelIndex], Canvas.GetTop(gridPoints[i]) + gridPoints[i].Height / 2 + 0.5);
+                Canvas.SetLeft(maskArrows[labelIndex], Canvas.GetLeft(gridPoints[i]) + gridPoints[i].Width - 10);
 
                 Polyline polyline = new Polyline();
-                polyline.Points = DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points;
-                polyline.Stroke = DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Stroke;
-                polyline.StrokeThickness = DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.StrokeThickness;
+                polyline.Points = springZigzag.Points;
+                polyline.Stroke = springZigzag.Stroke;
+                polyline.StrokeThickness = springZigzag.StrokeThickness;
                 polyline.RenderTransform = rotateTransform;
-                AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK.Add(polyline);
+                maskSprings.Add(polyline);
                 // ZIndex 200 keeps the guide line above the marker at 100.
-                AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK[labelIndex].SetValue(Panel.ZIndexProperty, 200);
-                Canvas.SetTop(AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK[labelIndex], Canvas.GetTop(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i]) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Height / 2 + 0.5);
-                Canvas.SetLeft(AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK[labelIndex], Canvas.GetLeft(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i]) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Width - 10);
+                maskSprings[labelIndex].SetValue(Panel.ZIndexProperty, 200);
+                Canvas.SetTop(maskSprings[labelIndex], Canvas.GetTop(gridPoints[i]) + gridPoints[i].Height / 2 + 0.5);
+                Canvas.SetLeft(maskSprings[labelIndex], Canvas.GetLeft(gridPoints[i]) + gridPoints[i].Width - 10);
 
                 labelIndex++;
             }

@@ -26,43 +26,43 @@ namespace GeoSoilProfile.SoilViewer
         /// <param name="settings">Brushes of the viewer</param>
         public KxChart(ObservableCollection<KResults> kxResults, ObservableCollection<kResults> kResults, List<LevelLine> mainLevelLines, ChartMode chartMode, double topOffset, double axisX, double maxPixelWidth, double scale, ViewerSettings settings)
         {
-            DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH = kxResults;
-            FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA = kResults;
+            firstAxisResults = kxResults;
+            secondAxisResults = kResults;
             this.chartMode = chartMode;
-            EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL = topOffset;
-            ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO = axisX;
-            MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF = maxPixelWidth;
-            FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI = scale;
-            HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL = settings;
-            IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD = new KxChartUnits(new RobotUnitSettings());
+            chartTopOffset = topOffset;
+            firstAxisX = axisX;
+            chartMaxWidth = maxPixelWidth;
+            depthScale = scale;
+            viewerSettings = settings;
+            chartUnits = new KxChartUnits(new RobotUnitSettings());
 
-            DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG = new List<LightweightParameterTextBlock>();
-            LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC = new List<LevelLine>();
-            MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG = new List<TextBlock>();
-            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL = new List<TextBlock>();
-            PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL = new List<TextBlock>();
-            AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM = new List<Ellipse>();
-            FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO = new List<Line>();
-            PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI = new List<Line>();
-            BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ = new List<Line>();
-            CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN = new List<Line>();
-            GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL = new List<Polygon>();
-            BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN = new List<Polygon>();
-            FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC = new List<Polyline>();
-            AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK = new List<Polyline>();
-            MHPNADPNLENCIOOBDIGOFNHOLLBCJHCHBEJA = new List<double>();
-            JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC = new Dictionary<int, double>();
-            MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA = new Dictionary<int, double>();
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL = new Line();
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI = new Line();
-            KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP = new Rectangle();
-            FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB = new Path();
-            NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN = new LightweightParameterTextBlock();
-            KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP = new LightweightParameterTextBlock();
-            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL = new Polyline();
+            legendLabels = new List<LightweightParameterTextBlock>();
+            chartLevelLines = new List<LevelLine>();
+            segmentEndLabels = new List<TextBlock>();
+            segmentStartLabels = new List<TextBlock>();
+            observedValueLabels = new List<TextBlock>();
+            gridPoints = new List<Ellipse>();
+            curveLines = new List<Line>();
+            scaleLines = new List<Line>();
+            backgroundLines = new List<Line>();
+            leaderLines = new List<Line>();
+            arrows = new List<Polygon>();
+            maskArrows = new List<Polygon>();
+            springs = new List<Polyline>();
+            maskSprings = new List<Polyline>();
+            backgroundValues = new List<double>();
+            backgroundValuesByStep = new Dictionary<int, double>();
+            startLabelValuesByLine = new Dictionary<int, double>();
+            firstAxisLine = new Line();
+            secondAxisLine = new Line();
+            zeroLineBar = new Rectangle();
+            endMarkerPath = new Path();
+            firstParameterLabel = new LightweightParameterTextBlock();
+            secondParameterLabel = new LightweightParameterTextBlock();
+            springLine = new Polyline();
             plainLine = new Polyline();
-            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC = new Polyline();
-            BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI = new Polygon();
+            springZigzag = new Polyline();
+            arrowTriangle = new Polygon();
 
             CreateLegendShapes();
             DrawKxChart(mainLevelLines);
@@ -78,12 +78,12 @@ namespace GeoSoilProfile.SoilViewer
             PositionLegendLabels();
         }
 
-        private static void ep(Shape shape, double thickness)
+        private static void SetStrokeThickness(Shape shape, double thickness)
         {
             shape.StrokeThickness = thickness;
         }
 
-        private static void ga(Shape shape, DoubleCollection dashArray)
+        private static void SetStrokeDashArray(Shape shape, DoubleCollection dashArray)
         {
             shape.StrokeDashArray = dashArray;
         }

@@ -17,20 +17,20 @@ namespace GeoSoilProfile.SoilViewer
             // This throws if mainLevelLines is empty.
             double num = 0.03 * mainLevelLines.Last().YCoord;
 
-            double num2 = ((double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty) + 0.25);
-            _ = (double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty);
-            _ = KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height;
+            double num2 = ((double)zeroLineBar.GetValue(Canvas.TopProperty) + 0.25);
+            _ = (double)zeroLineBar.GetValue(Canvas.TopProperty);
+            _ = zeroLineBar.Height;
 
             int num3 = 0;
             // Each entry's counter position picks the line it moves, so the line list needs at
             // least as many lines as there are entries.
-            foreach (var item in JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC)
+            foreach (var item in backgroundValuesByStep)
             {
-                BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[num3].Y1 = num2 + num * item.Key;
+                backgroundLines[num3].Y1 = num2 + num * item.Key;
                 // X2 starts 0.5 to the right of the base X and grows with the entry's value
                 // divided by the scale field.
-                BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[num3].X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 0.5 + item.Value / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
-                BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[num3].Y2 = num2 + num * item.Key;
+                backgroundLines[num3].X2 = firstAxisX + 0.5 + item.Value / valueScale;
+                backgroundLines[num3].Y2 = num2 + num * item.Key;
                 num3++;
             }
         }
@@ -44,39 +44,39 @@ namespace GeoSoilProfile.SoilViewer
             int num3 = 0;
             // There is one label per pair of points, and it shows the value at the pair's odd
             // index. With Count 5, i takes 0 and 2, giving two labels.
-            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i += 2)
+            for (int i = 0; i < firstAxisResults.Count - 1; i += 2)
             {
-                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG.Add(new TextBlock { Text = GetResultValue(i + 1).ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotCoefficientOfSubgradeReactionByLength), Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush, FontSize = 10.0 });
-                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[num3].SetValue(Panel.ZIndexProperty, 100);
+                segmentEndLabels.Add(new TextBlock { Text = GetResultValue(i + 1).ToDisplay(chartUnits.RobotCoefficientOfSubgradeReactionByLength), Foreground = viewerSettings.chartTextBrush, FontSize = 10.0 });
+                segmentEndLabels[num3].SetValue(Panel.ZIndexProperty, 100);
                 // The label sits 13 above its line, which keeps it clear of the label drawn at the
                 // line's own Y.
-                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[num3].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num3].Y1 - 13.0);
-                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[num3].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num3].X1 + 8.0);
+                segmentEndLabels[num3].SetValue(Canvas.TopProperty, curveLines[num3].Y1 - 13.0);
+                segmentEndLabels[num3].SetValue(Canvas.LeftProperty, curveLines[num3].X1 + 8.0);
                 num3++;
             }
 
-            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(new TextBlock { Text = GetResultValue(0).ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotCoefficientOfSubgradeReactionByLength), Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush, FontSize = 10.0 });
-            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Panel.ZIndexProperty, 100);
-            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0].Y1);
-            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0].X1 + 8.0);
+            segmentStartLabels.Add(new TextBlock { Text = GetResultValue(0).ToDisplay(chartUnits.RobotCoefficientOfSubgradeReactionByLength), Foreground = viewerSettings.chartTextBrush, FontSize = 10.0 });
+            segmentStartLabels[0].SetValue(Panel.ZIndexProperty, 100);
+            segmentStartLabels[0].SetValue(Canvas.TopProperty, curveLines[0].Y1);
+            segmentStartLabels[0].SetValue(Canvas.LeftProperty, curveLines[0].X1 + 8.0);
 
             num3 = 1;
             int num4 = 1;
-            MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA.Clear();
+            startLabelValuesByLine.Clear();
             // A value equal to the one just before it gets no label, so coinciding boundaries are
             // not labelled twice.
-            for (int j = 2; j < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; j += 2)
+            for (int j = 2; j < firstAxisResults.Count - 1; j += 2)
             {
                 double num = GetResultValue(j);
                 if (num != GetResultValue(j - 1))
                 {
-                    NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(new TextBlock { Text = num.ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotCoefficientOfSubgradeReactionByLength), Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush, FontSize = 10.0 });
-                    NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num3].SetValue(Panel.ZIndexProperty, 100);
-                    NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num3].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num4].Y1);
-                    NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num3].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num4].X1 + 8.0);
+                    segmentStartLabels.Add(new TextBlock { Text = num.ToDisplay(chartUnits.RobotCoefficientOfSubgradeReactionByLength), Foreground = viewerSettings.chartTextBrush, FontSize = 10.0 });
+                    segmentStartLabels[num3].SetValue(Panel.ZIndexProperty, 100);
+                    segmentStartLabels[num3].SetValue(Canvas.TopProperty, curveLines[num4].Y1);
+                    segmentStartLabels[num3].SetValue(Canvas.LeftProperty, curveLines[num4].X1 + 8.0);
                     // The line index is recorded so UpdateDepthLabels can move the same labels
                     // without repeating the comparison.
-                    MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA.Add(num4, num);
+                    startLabelValuesByLine.Add(num4, num);
                     num3++;
                 }
 
@@ -89,23 +89,23 @@ namespace GeoSoilProfile.SoilViewer
         private void UpdateDepthLabels()
         {
             int num = 0;
-            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i += 2)
+            for (int i = 0; i < firstAxisResults.Count - 1; i += 2)
             {
-                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[num].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num].Y1 - 13.0);
-                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[num].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[num].X1 + 8.0);
+                segmentEndLabels[num].SetValue(Canvas.TopProperty, curveLines[num].Y1 - 13.0);
+                segmentEndLabels[num].SetValue(Canvas.LeftProperty, curveLines[num].X1 + 8.0);
                 num++;
             }
 
-            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0].Y1);
-            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0].X1 + 8.0);
+            segmentStartLabels[0].SetValue(Canvas.TopProperty, curveLines[0].Y1);
+            segmentStartLabels[0].SetValue(Canvas.LeftProperty, curveLines[0].X1 + 8.0);
 
             num = 1;
             // This relies on the map enumerating in the order it was filled, matching the labels
             // from index 1.
-            foreach (var item in MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA)
+            foreach (var item in startLabelValuesByLine)
             {
-                NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num].SetValue(Canvas.TopProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[item.Key].Y1);
-                NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[num].SetValue(Canvas.LeftProperty, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[item.Key].X1 + 8.0);
+                segmentStartLabels[num].SetValue(Canvas.TopProperty, curveLines[item.Key].Y1);
+                segmentStartLabels[num].SetValue(Canvas.LeftProperty, curveLines[item.Key].X1 + 8.0);
                 num++;
             }
         }
@@ -113,12 +113,12 @@ namespace GeoSoilProfile.SoilViewer
         private void CreateLevelLines(List<LevelLine> mainLevelLines)
         {
             int num = 0;
-            for (int i = 0; i < FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; i++)
+            for (int i = 0; i < curveLines.Count; i++)
             {
                 if (IsNotMainLevel(i, mainLevelLines))
                 {
                     // When not metric, Z is divided by 0.3048, so Z 3.0 shows as 9.843.
-                    LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC.Add(new LevelLine(30.0, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[i].Y1, ProjectProperties.GetThis.IsMetricStructureDimension ? DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z.ToString("0.00", System.Globalization.CultureInfo.CurrentCulture.NumberFormat) : (DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z / 0.3048).ToString("0.000", System.Globalization.CultureInfo.CurrentCulture.NumberFormat), HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL));
+                    chartLevelLines.Add(new LevelLine(30.0, firstAxisLine.X1, curveLines[i].Y1, ProjectProperties.GetThis.IsMetricStructureDimension ? firstAxisResults[num].Z.ToString("0.00", System.Globalization.CultureInfo.CurrentCulture.NumberFormat) : (firstAxisResults[num].Z / 0.3048).ToString("0.000", System.Globalization.CultureInfo.CurrentCulture.NumberFormat), viewerSettings));
                 }
 
                 // This advances for main levels too, so line i always reads Z from point 2i.
@@ -129,13 +129,13 @@ namespace GeoSoilProfile.SoilViewer
         private void UpdateLevelLines(List<LevelLine> mainLevelLines)
         {
             int num = 0;
-            for (int i = 0; i < FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; i++)
+            for (int i = 0; i < curveLines.Count; i++)
             {
                 // Only lines that are not main levels advance the counter, so mainLevelLines must
                 // give the same set as at creation.
                 if (IsNotMainLevel(i, mainLevelLines))
                 {
-                    LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC[num].SetPosition(LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC[num].X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[i].Y1, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[i].Y1);
+                    chartLevelLines[num].SetPosition(chartLevelLines[num].X1, curveLines[i].Y1, firstAxisLine.X1, curveLines[i].Y1);
                     num++;
                 }
             }
@@ -147,7 +147,7 @@ namespace GeoSoilProfile.SoilViewer
             {
                 // Exact double equality is used, so a Y that differs only by rounding counts as
                 // not main.
-                if (FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[c].Y1 == mainLevelLines[i].YCoord)
+                if (curveLines[c].Y1 == mainLevelLines[i].YCoord)
                 {
                     return false;
                 }
@@ -160,19 +160,19 @@ namespace GeoSoilProfile.SoilViewer
         {
             int num = 0;
             // Only every second element, from index 1, gets a label.
-            for (int i = 1; i < AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count; i += 2)
+            for (int i = 1; i < gridPoints.Count; i += 2)
             {
-                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL.Add(new TextBlock
+                observedValueLabels.Add(new TextBlock
                 {
-                    Text = GetAlternateResultValue(num).ToDisplay(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotForceBySquareLength),
-                    Foreground = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush,
+                    Text = GetAlternateResultValue(num).ToDisplay(chartUnits.RobotForceBySquareLength),
+                    Foreground = viewerSettings.chartTextBrush,
                     FontSize = 10.0
                 });
                 // The Z-index is 99, one below the depth labels, which stay on top where they
                 // overlap.
-                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[num].SetValue(Panel.ZIndexProperty, 99);
-                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[num].SetValue(Canvas.TopProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].GetValue(Canvas.TopProperty) - 9.9);
-                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[num].SetValue(Canvas.LeftProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].GetValue(Canvas.LeftProperty) + 27.0);
+                observedValueLabels[num].SetValue(Panel.ZIndexProperty, 99);
+                observedValueLabels[num].SetValue(Canvas.TopProperty, (double)gridPoints[i].GetValue(Canvas.TopProperty) - 9.9);
+                observedValueLabels[num].SetValue(Canvas.LeftProperty, (double)gridPoints[i].GetValue(Canvas.LeftProperty) + 27.0);
                 num++;
             }
         }
@@ -180,10 +180,10 @@ namespace GeoSoilProfile.SoilViewer
         private void UpdateObservedValueLabels()
         {
             int num = 0;
-            for (int i = 1; i < AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count; i += 2)
+            for (int i = 1; i < gridPoints.Count; i += 2)
             {
-                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[num].SetValue(Canvas.TopProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].GetValue(Canvas.TopProperty) - 9.9);
-                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[num].SetValue(Canvas.LeftProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].GetValue(Canvas.LeftProperty) + 27.0);
+                observedValueLabels[num].SetValue(Canvas.TopProperty, (double)gridPoints[i].GetValue(Canvas.TopProperty) - 9.9);
+                observedValueLabels[num].SetValue(Canvas.LeftProperty, (double)gridPoints[i].GetValue(Canvas.LeftProperty) + 27.0);
                 num++;
             }
         }

@@ -18,20 +18,20 @@ namespace GeoSoilProfile.SoilViewer
         // Places the two vertical axis lines between the first and last depth
         private void PositionAxisLines()
         {
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
+            firstAxisLine.X1 = firstAxisX;
+            firstAxisLine.X2 = firstAxisX;
             // The Y mapping used throughout is y = -depth * scale + offset, so depth -2 with scale
             // 50 and offset 10 gives y 110. Indexing [0] and [Count - 1] needs at least one depth
             // entry, or it throws.
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y1 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[0].Z * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y2 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1].Z * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+            firstAxisLine.Y1 = -firstAxisResults[0].Z * depthScale + chartTopOffset;
+            firstAxisLine.Y2 = -firstAxisResults[firstAxisResults.Count - 1].Z * depthScale + chartTopOffset;
 
             // The second axis line copies the first line's vertical span, so the first line must
             // be set before this.
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X1 = 2.2 * MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X2 = 2.2 * MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Y1 = HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y1;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Y2 = HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y2;
+            secondAxisLine.X1 = 2.2 * chartMaxWidth;
+            secondAxisLine.X2 = 2.2 * chartMaxWidth;
+            secondAxisLine.Y1 = firstAxisLine.Y1;
+            secondAxisLine.Y2 = firstAxisLine.Y2;
         }
 
         private void DrawGridPoints()
@@ -47,44 +47,44 @@ namespace GeoSoilProfile.SoilViewer
         {
             // Two ellipses are added per depth in a fixed order: the first-axis point, then the
             // second-axis point. Positioning relies on this alternating order.
-            for (int i = 0; i < FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA.Count; i++)
+            for (int i = 0; i < secondAxisResults.Count; i++)
             {
                 Ellipse gridPt = new Ellipse();
                 gridPt.Width = 5;
                 gridPt.Height = 5;
                 gridPt.StrokeThickness = 0.5;
-                gridPt.Stroke = (Brush)HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Add(gridPt);
+                gridPt.Stroke = (Brush)viewerSettings.chartTextBrush;
+                gridPoints.Add(gridPt);
 
                 Ellipse avgPt = new Ellipse();
                 avgPt.Width = 5;
                 avgPt.Height = 5;
                 avgPt.StrokeThickness = 0.5;
-                avgPt.Stroke = (Brush)HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Add(avgPt);
+                avgPt.Stroke = (Brush)viewerSettings.chartTextBrush;
+                gridPoints.Add(avgPt);
             }
         }
 
         private void PositionGridPoints()
         {
             int ptIndex = 0;
-            for (int i = 0; i < FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA.Count; i++)
+            for (int i = 0; i < secondAxisResults.Count; i++)
             {
                 // Subtracting half the height centres the 5-unit ellipse on the depth, moving it
                 // up by 2.5.
-                double top = -FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[i].Z * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI - AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Height / 2 + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+                double top = -secondAxisResults[i].Z * depthScale - gridPoints[i].Height / 2 + chartTopOffset;
 
                 // ZIndex 100 keeps the markers above the profile lines, which are drawn at the
                 // same level or lower.
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[ptIndex].SetValue(Panel.ZIndexProperty, 100);
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[ptIndex].SetValue(Canvas.TopProperty, top);
+                gridPoints[ptIndex].SetValue(Panel.ZIndexProperty, 100);
+                gridPoints[ptIndex].SetValue(Canvas.TopProperty, top);
                 // Subtracting half the width centres the marker horizontally on the axis line.
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[ptIndex].SetValue(Canvas.LeftProperty, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1 - AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Width / 2);
+                gridPoints[ptIndex].SetValue(Canvas.LeftProperty, firstAxisLine.X1 - gridPoints[i].Width / 2);
                 ptIndex++;
 
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[ptIndex].SetValue(Panel.ZIndexProperty, 100);
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[ptIndex].SetValue(Canvas.TopProperty, top);
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[ptIndex].SetValue(Canvas.LeftProperty, JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X1 - AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Width / 2);
+                gridPoints[ptIndex].SetValue(Panel.ZIndexProperty, 100);
+                gridPoints[ptIndex].SetValue(Canvas.TopProperty, top);
+                gridPoints[ptIndex].SetValue(Canvas.LeftProperty, secondAxisLine.X1 - gridPoints[i].Width / 2);
                 ptIndex++;
             }
         }
@@ -95,24 +95,24 @@ namespace GeoSoilProfile.SoilViewer
             int lineIndex = 0;
             // Entries are used in pairs, with i and i + 1 forming one segment. With 5 entries,
             // this draws 2 segments and leaves the last entry unused.
-            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i += 2)
+            for (int i = 0; i < firstAxisResults.Count - 1; i += 2)
             {
                 // The x value is the axis x plus 1, plus k divided by the horizontal scale. The
                 // extra 1 keeps the segment off the axis stroke.
                 Line grid = new Line()
                 {
-                    X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1 + GetResultValue(i) / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL,
-                    Y1 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i].Z * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL,
-                    X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1 + GetResultValue(i + 1) / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL,
-                    Y2 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i + 1].Z * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL,
-                    Stroke = (Brush)HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush,
+                    X1 = firstAxisX + 1 + GetResultValue(i) / valueScale,
+                    Y1 = -firstAxisResults[i].Z * depthScale + chartTopOffset,
+                    X2 = firstAxisX + 1 + GetResultValue(i + 1) / valueScale,
+                    Y2 = -firstAxisResults[i + 1].Z * depthScale + chartTopOffset,
+                    Stroke = (Brush)viewerSettings.chartTextBrush,
                     StrokeThickness = 0.5
                 };
 
-                FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Add(grid);
+                curveLines.Add(grid);
                 // Indexing by lineIndex reaches the line just added only if the collection was
                 // empty before this call.
-                FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].SetValue(Panel.ZIndexProperty, 100);
+                curveLines[lineIndex].SetValue(Panel.ZIndexProperty, 100);
                 lineIndex++;
             }
         }
@@ -123,13 +123,13 @@ namespace GeoSoilProfile.SoilViewer
                 return;
 
             int lineIndex = 0;
-            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i += 2)
+            for (int i = 0; i < firstAxisResults.Count - 1; i += 2)
             {
                 // This relies on DrawCrvLines having created one line per pair, in the same order.
-                FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1 + GetResultValue(i) / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
-                FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].Y1 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i].Z * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
-                FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1 + GetResultValue(i + 1) / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
-                FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].Y2 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i + 1].Z * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+                curveLines[lineIndex].X1 = firstAxisX + 1 + GetResultValue(i) / valueScale;
+                curveLines[lineIndex].Y1 = -firstAxisResults[i].Z * depthScale + chartTopOffset;
+                curveLines[lineIndex].X2 = firstAxisX + 1 + GetResultValue(i + 1) / valueScale;
+                curveLines[lineIndex].Y2 = -firstAxisResults[i + 1].Z * depthScale + chartTopOffset;
                 lineIndex++;
             }
         }
@@ -137,35 +137,35 @@ namespace GeoSoilProfile.SoilViewer
         // Horizontal scale lines from the axis to the k value of each depth
         private void DrawScaleLines()
         {
-            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i++)
+            for (int i = 0; i < firstAxisResults.Count - 1; i++)
             {
                 // Each scale line sits at the lower depth of its interval, shifted down by 0.25.
-                double y = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i + 1].Z * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + 0.25 + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+                double y = -firstAxisResults[i + 1].Z * depthScale + 0.25 + chartTopOffset;
 
                 Line someLine = new Line();
-                someLine.X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1;
+                someLine.X1 = firstAxisX + 1;
                 someLine.Y1 = y;
-                someLine.X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1 + GetResultValue(i + 1) / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
+                someLine.X2 = firstAxisX + 1 + GetResultValue(i + 1) / valueScale;
                 someLine.Y2 = y;
-                someLine.Stroke = (Brush)HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
+                someLine.Stroke = (Brush)viewerSettings.chartTextBrush;
                 someLine.StrokeThickness = 0.5;
 
-                PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI.Add(someLine);
+                scaleLines.Add(someLine);
                 // The [i] index matches the line just added only if the collection started empty.
-                PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i].SetValue(Panel.ZIndexProperty, 100);
+                scaleLines[i].SetValue(Panel.ZIndexProperty, 100);
             }
         }
 
         private void ChangeScaleLines()
         {
-            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; i++)
+            for (int i = 0; i < firstAxisResults.Count - 1; i++)
             {
                 // This must use the same formula as DrawScaleLines, so that redrawn lines keep
                 // their positions.
-                PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i].X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1;
-                PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i].Y1 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i + 1].Z * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + 0.25 + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
-                PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i].X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1 + GetResultValue(i + 1) / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
-                PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i].Y2 = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i + 1].Z * FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI + 0.25 + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+                scaleLines[i].X1 = firstAxisX + 1;
+                scaleLines[i].Y1 = -firstAxisResults[i + 1].Z * depthScale + 0.25 + chartTopOffset;
+                scaleLines[i].X2 = firstAxisX + 1 + GetResultValue(i + 1) / valueScale;
+                scaleLines[i].Y2 = -firstAxisResults[i + 1].Z * depthScale + 0.25 + chartTopOffset;
             }
         }
 
@@ -177,13 +177,13 @@ namespace GeoSoilProfile.SoilViewer
 
             // Only the k list is cleared here. The dictionary below is added to with Add, which
             // throws if a level key is already present.
-            MHPNADPNLENCIOOBDIGOFNHOLLBCJHCHBEJA.Clear();
+            backgroundValues.Clear();
             int lineIndex = 0;
             int levelIndex = 0;
             // The step is 3% of the last main level's Y, so a YCoord of 400 gives a step of 12.
             double step = 0.03 * mainLevelLines.Last().YCoord;
-            double posY = (double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty) + 0.25;
-            double bottom = KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height + 8 + (double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty) - EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+            double posY = (double)zeroLineBar.GetValue(Canvas.TopProperty) + 0.25;
+            double bottom = zeroLineBar.Height + 8 + (double)zeroLineBar.GetValue(Canvas.TopProperty) - chartTopOffset;
             double depth, k;
             bool nearScaleLine = false;
 
@@ -195,10 +195,10 @@ namespace GeoSoilProfile.SoilViewer
                 // Stepping before use places the first line one full step below the chart top.
                 posY += step;
 
-                for (int j = 0; j < PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI.Count; j++)
+                for (int j = 0; j < scaleLines.Count; j++)
                 {
                     // Lines within 5 units of a scale line are skipped so the two do not overlap.
-                    if (Math.Abs(posY - PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[j].Y1) < 5)
+                    if (Math.Abs(posY - scaleLines[j].Y1) < 5)
                     {
                         nearScaleLine = true;
                         // The level index still advances for a skipped line, so keys count steps
@@ -213,7 +213,7 @@ namespace GeoSoilProfile.SoilViewer
 
                 levelIndex++;
                 // This inverts the Y mapping to recover the depth from the canvas position.
-                depth = (posY - EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL) / FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI;
+                depth = (posY - chartTopOffset) / depthScale;
                 Point upperPt = FindLowerPoint(depth);
                 Point lowerPt = FindUpperPoint(depth);
                 // This is a linear interpolation between the neighbouring table points. With upper
@@ -229,21 +229,21 @@ namespace GeoSoilProfile.SoilViewer
 
                 Line gridLevel = new Line()
                 {
-                    X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 1,
+                    X1 = firstAxisX + 1,
                     Y1 = posY,
-                    X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 0.5 + k / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL,
+                    X2 = firstAxisX + 0.5 + k / valueScale,
                     Y2 = posY,
-                    Stroke = (Brush)HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush,
+                    Stroke = (Brush)viewerSettings.chartTextBrush,
                     StrokeThickness = 0.5
                 };
 
-                BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ.Add(gridLevel);
+                backgroundLines.Add(gridLevel);
                 // Lines float over existing draw commands
-                BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[lineIndex].SetValue(Panel.ZIndexProperty, 100);
+                backgroundLines[lineIndex].SetValue(Panel.ZIndexProperty, 100);
                 // The k list holds values only for drawn lines. The dictionary keys them by step
                 // count, which rises strictly within one call.
-                MHPNADPNLENCIOOBDIGOFNHOLLBCJHCHBEJA.Add(k);
-                JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC.Add(levelIndex, k);
+                backgroundValues.Add(k);
+                backgroundValuesByStep.Add(levelIndex, k);
                 lineIndex++;
             }
         }

@@ -20,15 +20,15 @@ namespace GeoSoilProfile.SoilViewer
 			{
 				// The value is captured before ComputeSourceLimits recomputes it, so DrawOwnLevels
 				// receives the pre-resize value.
-				double num = this.AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
+				double num = this.valueScale;
 				// The segmentation is stored negated.
-				this.FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI = -viewerSegmentation;
-				this.MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF = maxPixelWidth;
+				this.depthScale = -viewerSegmentation;
+				this.chartMaxWidth = maxPixelWidth;
 				bool flag = true;
 				// One NaN Kxx in any result skips the whole redraw.
-				for (int index = 0; index < this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; ++index)
+				for (int index = 0; index < this.firstAxisResults.Count; ++index)
 				{
-					if (double.IsNaN(this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[index].Kxx))
+					if (double.IsNaN(this.firstAxisResults[index].Kxx))
 					{
 						flag = false;
 						break;
@@ -38,7 +38,7 @@ namespace GeoSoilProfile.SoilViewer
 				{
 					this.ComputeSourceLimits();
 					// A result of zero or less leaves the canvas as it was.
-					if (this.AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL > 0.0)
+					if (this.valueScale > 0.0)
 					{
 						this.DrawGround();
 						this.DrawvLines();
@@ -46,9 +46,9 @@ namespace GeoSoilProfile.SoilViewer
 						this.DrawAxes();
 						// Spans the first to the last element's Canvas.Top plus 1.5; both Last()
 						// and [0] need a non-empty list.
-						this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height = (double) this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last().GetValue(System.Windows.Controls.Canvas.TopProperty) - (double) this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[0].GetValue(System.Windows.Controls.Canvas.TopProperty) + 1.5;
-						System.Windows.Controls.Canvas.SetLeft(this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, this.HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1 - 4.5);
-						System.Windows.Controls.Canvas.SetTop(this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, (double) this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[0].GetValue(System.Windows.Controls.Canvas.TopProperty) + 1.5);
+						this.zeroLineBar.Height = (double) this.gridPoints.Last().GetValue(System.Windows.Controls.Canvas.TopProperty) - (double) this.gridPoints[0].GetValue(System.Windows.Controls.Canvas.TopProperty) + 1.5;
+						System.Windows.Controls.Canvas.SetLeft(this.zeroLineBar, this.firstAxisLine.X1 - 4.5);
+						System.Windows.Controls.Canvas.SetTop(this.zeroLineBar, (double) this.gridPoints[0].GetValue(System.Windows.Controls.Canvas.TopProperty) + 1.5);
 						this.DrawXValues();
 						this.DrawZValues();
 						this.DrawLevels(mainLevelLines);

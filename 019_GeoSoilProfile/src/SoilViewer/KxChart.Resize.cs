@@ -17,16 +17,16 @@ namespace GeoSoilProfile.SoilViewer
         {
             // Read before the recalculation below, so DrawLen gets the value as it stood on entry
             // to Resize.
-            var tmpLevel = this.AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
+            var tmpLevel = this.valueScale;
 
             // Stored negated, so 50 pixels per metre is kept as -50.
-            this.FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI = -viewerSegmentation;
-            this.MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF = maxPixelWidth;
+            this.depthScale = -viewerSegmentation;
+            this.chartMaxWidth = maxPixelWidth;
 
             //dont calulate anything if any of subsequent results is NaN
             bool noNaN = true;
-            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; i++)
-                if (double.IsNaN(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i].Kxx))
+            for (int i = 0; i < firstAxisResults.Count; i++)
+                if (double.IsNaN(firstAxisResults[i].Kxx))
                 {
                     noNaN = false;
                     break;
@@ -40,17 +40,17 @@ namespace GeoSoilProfile.SoilViewer
             //calculate maximum values
             CalculateMaxScaleValue();
             // A value of zero or less skips all drawing, as the NaN case does.
-            if (this.AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL > 0)
+            if (this.valueScale > 0)
             {
                 PositionAxisLines();
                 PositionGridPoints();
 
                 // Height spans the first to the last element's top, plus 1.5: tops 10 and 210 give
                 // 201.5. An empty list throws here.
-                this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height = (double)this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last().GetValue(Canvas.TopProperty) 
-                    - (double)this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[0].GetValue(Canvas.TopProperty) + 1.5;
-                this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.SetValue(Canvas.LeftProperty, this.HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1 - 4.5);
-                this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.SetValue(Canvas.TopProperty, (double)this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[0].GetValue(Canvas.TopProperty) + 1.5);
+                this.zeroLineBar.Height = (double)this.gridPoints.Last().GetValue(Canvas.TopProperty) 
+                    - (double)this.gridPoints[0].GetValue(Canvas.TopProperty) + 1.5;
+                this.zeroLineBar.SetValue(Canvas.LeftProperty, this.firstAxisLine.X1 - 4.5);
+                this.zeroLineBar.SetValue(Canvas.TopProperty, (double)this.gridPoints[0].GetValue(Canvas.TopProperty) + 1.5);
 
                 //draw th horizontal lines
                 ChangeCrvLines();

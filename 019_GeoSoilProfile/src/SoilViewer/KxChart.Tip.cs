@@ -13,13 +13,13 @@ namespace GeoSoilProfile.SoilViewer
         {
             // The three labels are placed below the element whose top and height are read here.
             // They are offset from the X1 of the same line.
-            double top = (double)this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty) + this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.ActualHeight;
-            this.DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[0].SetValue(Canvas.LeftProperty, this.JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X1 + 35.0);
-            this.DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[0].SetValue(Canvas.TopProperty, top);
-            this.DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[1].SetValue(Canvas.LeftProperty, this.JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X1 + 2.0);
-            this.DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[1].SetValue(Canvas.TopProperty, top + 35.0);
-            this.DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[2].SetValue(Canvas.LeftProperty, this.JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X1 + 16.0);
-            this.DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[2].SetValue(Canvas.TopProperty, top + 17.0);
+            double top = (double)this.zeroLineBar.GetValue(Canvas.TopProperty) + this.zeroLineBar.ActualHeight;
+            this.legendLabels[0].SetValue(Canvas.LeftProperty, this.secondAxisLine.X1 + 35.0);
+            this.legendLabels[0].SetValue(Canvas.TopProperty, top);
+            this.legendLabels[1].SetValue(Canvas.LeftProperty, this.secondAxisLine.X1 + 2.0);
+            this.legendLabels[1].SetValue(Canvas.TopProperty, top + 35.0);
+            this.legendLabels[2].SetValue(Canvas.LeftProperty, this.secondAxisLine.X1 + 16.0);
+            this.legendLabels[2].SetValue(Canvas.TopProperty, top + 17.0);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -28,15 +28,15 @@ namespace GeoSoilProfile.SoilViewer
             switch (this.ChartMode)
             {
                 case Resource.ChartMode.Kxx:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c].Kxx;
+                    return this.firstAxisResults[c].Kxx;
                 case Resource.ChartMode.Kxy:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c].Kxy;
+                    return this.firstAxisResults[c].Kxy;
                 case Resource.ChartMode.Ks:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c].Kxx;
+                    return this.firstAxisResults[c].Kxx;
                 case Resource.ChartMode.Kw:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c].Kxy;
+                    return this.firstAxisResults[c].Kxy;
                 default:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[c].Kxx;
+                    return this.firstAxisResults[c].Kxx;
             }
         }
 
@@ -46,15 +46,15 @@ namespace GeoSoilProfile.SoilViewer
             switch (this.ChartMode)
             {
                 case Resource.ChartMode.Kxx:
-                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].kxx;
+                    return this.secondAxisResults[c].kxx;
                 case Resource.ChartMode.Kxy:
-                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].kxy;
+                    return this.secondAxisResults[c].kxy;
                 case Resource.ChartMode.Ks:
-                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].kxx;
+                    return this.secondAxisResults[c].kxx;
                 case Resource.ChartMode.Kw:
-                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].kxy;
+                    return this.secondAxisResults[c].kxy;
                 default:
-                    return this.FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[c].kxx;
+                    return this.secondAxisResults[c].kxx;
             }
         }
 
@@ -64,15 +64,15 @@ namespace GeoSoilProfile.SoilViewer
             switch (this.ChartMode)
             {
                 case Resource.ChartMode.Kxx:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(k => k.Kxx).Max();
+                    return this.firstAxisResults.Select(k => k.Kxx).Max();
                 case Resource.ChartMode.Kxy:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(k => k.Kxy).Max();
+                    return this.firstAxisResults.Select(k => k.Kxy).Max();
                 case Resource.ChartMode.Ks:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(k => k.Kxx).Max();
+                    return this.firstAxisResults.Select(k => k.Kxx).Max();
                 case Resource.ChartMode.Kw:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(k => k.Kxy).Max();
+                    return this.firstAxisResults.Select(k => k.Kxy).Max();
                 default:
-                    return this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(k => k.Kxx).Max();
+                    return this.firstAxisResults.Select(k => k.Kxx).Max();
             }
         }
 
@@ -108,9 +108,9 @@ namespace GeoSoilProfile.SoilViewer
                 // The placeholders are ordered "{0}: {2} {1}", so the text reads depth, then
                 // value, then unit. Depth is rounded to RobotLength decimals and the value to
                 // RobotStress decimals.
-                return string.Format("{0}: {2} {1}", Math.Round(newY / this.FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI, this.IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotLength), this.GetUnitLabel(), Math.Round(boundaryValue, this.IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotStress));
+                return string.Format("{0}: {2} {1}", Math.Round(newY / this.depthScale, this.chartUnits.RobotLength), this.GetUnitLabel(), Math.Round(boundaryValue, this.chartUnits.RobotStress));
             }
-            double depth = newY / this.FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI;
+            double depth = newY / this.depthScale;
             Point lower = this.FindLowerPoint(depth);
             Point upper = this.FindUpperPoint(depth);
             // The depth becomes an offset from the lower layer's depth before it is scaled.
@@ -120,19 +120,19 @@ namespace GeoSoilProfile.SoilViewer
             // = 15. If no layer lies deeper than the depth, both points are (0,0), and the double
             // division gives NaN.
             double value = lower.Y + Math.Round(depth, 2) * (upper.Y - lower.Y) / (upper.X - lower.X);
-            return string.Format("{0}: {2} {1}", Math.Round(newY / this.FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI, this.IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotLength), this.GetUnitLabel(), Math.Round(value, this.IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotStress));
+            return string.Format("{0}: {2} {1}", Math.Round(newY / this.depthScale, this.chartUnits.RobotLength), this.GetUnitLabel(), Math.Round(value, this.chartUnits.RobotStress));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool TryGetBoundaryValue(double c, out double e, out double i)
         {
-            for (int num = 0; num < this.PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI.Count; num++)
+            for (int num = 0; num < this.scaleLines.Count; num++)
             {
-                if (Math.Abs(c - this.PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[num].Y1 + this.EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL) < 0.5)
+                if (Math.Abs(c - this.scaleLines[num].Y1 + this.chartTopOffset) < 0.5)
                 {
                     // Layer depths are stored as negative Z, so negating Z gives a
                     // positive depth.
-                    e = -this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num + 1].Z;
+                    e = -this.firstAxisResults[num + 1].Z;
                     i = this.GetResultValue(num + 1);
                     return true;
                 }
@@ -145,11 +145,11 @@ namespace GeoSoilProfile.SoilViewer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private Point FindLowerPoint(double c)
         {
-            for (int num = 0; num < this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; num++)
+            for (int num = 0; num < this.firstAxisResults.Count; num++)
             {
-                if (num > 0 && -this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z > c)
+                if (num > 0 && -this.firstAxisResults[num].Z > c)
                 {
-                    return new Point(-this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num - 1].Z, this.GetResultValue(num - 1));
+                    return new Point(-this.firstAxisResults[num - 1].Z, this.GetResultValue(num - 1));
                 }
             }
             return default(Point);
@@ -158,11 +158,11 @@ namespace GeoSoilProfile.SoilViewer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private Point FindUpperPoint(double c)
         {
-            for (int num = 0; num < this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; num++)
+            for (int num = 0; num < this.firstAxisResults.Count; num++)
             {
-                if (-this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z > c)
+                if (-this.firstAxisResults[num].Z > c)
                 {
-                    return new Point(-this.DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[num].Z, this.GetResultValue(num));
+                    return new Point(-this.firstAxisResults[num].Z, this.GetResultValue(num));
                 }
             }
             return default(Point);
@@ -172,78 +172,78 @@ namespace GeoSoilProfile.SoilViewer
         public List<FrameworkElement> GetShapes()
         {
             List<FrameworkElement> list = new List<FrameworkElement>();
-            list.Add(this.HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL);
-            list.Add(this.JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI);
-            for (int i = 0; i < this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count; i++)
+            list.Add(this.firstAxisLine);
+            list.Add(this.secondAxisLine);
+            for (int i = 0; i < this.gridPoints.Count; i++)
             {
-                list.Add(this.AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i]);
+                list.Add(this.gridPoints[i]);
             }
-            for (int i = 0; i < this.FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; i++)
+            for (int i = 0; i < this.curveLines.Count; i++)
             {
-                list.Add(this.FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[i]);
+                list.Add(this.curveLines[i]);
             }
-            for (int i = 0; i < this.PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI.Count; i++)
+            for (int i = 0; i < this.scaleLines.Count; i++)
             {
-                list.Add(this.PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i]);
+                list.Add(this.scaleLines[i]);
             }
-            for (int i = 0; i < this.LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC.Count; i++)
+            for (int i = 0; i < this.chartLevelLines.Count; i++)
             {
-                foreach (FrameworkElement item in this.LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC[i].GetLevelLineShapes())
+                foreach (FrameworkElement item in this.chartLevelLines[i].GetLevelLineShapes())
                 {
                     list.Add(item);
                 }
             }
-            for (int i = 0; i < this.NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Count; i++)
+            for (int i = 0; i < this.segmentStartLabels.Count; i++)
             {
-                list.Add(this.NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[i]);
+                list.Add(this.segmentStartLabels[i]);
             }
-            for (int i = 0; i < this.MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG.Count; i++)
+            for (int i = 0; i < this.segmentEndLabels.Count; i++)
             {
-                list.Add(this.MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[i]);
+                list.Add(this.segmentEndLabels[i]);
             }
             if (this.ChartMode == Resource.ChartMode.Ks || this.ChartMode == Resource.ChartMode.Kw)
             {
-                for (int i = 0; i < this.CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN.Count; i++)
+                for (int i = 0; i < this.leaderLines.Count; i++)
                 {
-                    list.Add(this.CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN[i]);
+                    list.Add(this.leaderLines[i]);
                 }
                 // Only the first Count - 1 entries are taken. Each one is paired with the entry at
                 // the same index in the second list, so that list needs at least Count - 1 items.
-                for (int i = 0; i < this.AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK.Count - 1; i++)
+                for (int i = 0; i < this.maskSprings.Count - 1; i++)
                 {
-                    list.Add(this.AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK[i]);
-                    list.Add(this.BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN[i]);
+                    list.Add(this.maskSprings[i]);
+                    list.Add(this.maskArrows[i]);
                 }
             }
             // The second list must hold at least as many items as the first, because both are read
             // at index i.
-            for (int i = 0; i < this.FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Count; i++)
+            for (int i = 0; i < this.springs.Count; i++)
             {
-                list.Add(this.FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC[i]);
-                list.Add(this.GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL[i]);
+                list.Add(this.springs[i]);
+                list.Add(this.arrows[i]);
             }
-            for (int i = 0; i < this.PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL.Count; i++)
+            for (int i = 0; i < this.observedValueLabels.Count; i++)
             {
-                list.Add(this.PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[i]);
+                list.Add(this.observedValueLabels[i]);
             }
-            for (int i = 0; i < this.BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ.Count; i++)
+            for (int i = 0; i < this.backgroundLines.Count; i++)
             {
-                list.Add(this.BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[i]);
+                list.Add(this.backgroundLines[i]);
             }
             // This assumes at least three legend labels, the same three positioned in
             // PositionLegendLabels.
             for (int i = 0; i < 3; i++)
             {
-                list.Add(this.DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[i]);
+                list.Add(this.legendLabels[i]);
             }
-            list.Add(this.NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN);
-            list.Add(this.KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP);
-            if (this.GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Count > 0)
+            list.Add(this.firstParameterLabel);
+            list.Add(this.secondParameterLabel);
+            if (this.arrows.Count > 0)
             {
-                list.Add(this.GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Last());
+                list.Add(this.arrows.Last());
             }
-            list.Add(this.FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB);
-            list.Add(this.KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP);
+            list.Add(this.endMarkerPath);
+            list.Add(this.zeroLineBar);
             return list;
         }
     }

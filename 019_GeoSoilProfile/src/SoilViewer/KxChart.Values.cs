@@ -13,42 +13,42 @@ namespace GeoSoilProfile.SoilViewer
             // Only odd indices are used, and the loop stops before the final marker. With 4
             // markers only index 1 gets a line; with 5, indices 1 and 3. Fewer than 3 markers
             // draws no lines.
-            for (var e = 1; e < AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count - 1; e += 2)
+            for (var e = 1; e < gridPoints.Count - 1; e += 2)
             {
                 Line line = new Line();
-                line.Y1 = (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[e].GetValue(Canvas.TopProperty) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[e].Height / 2 + 0.05;
-                line.Y2 = (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[e].GetValue(Canvas.TopProperty) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[e].Height / 2 + 0.05;
-                line.X1 = (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[e].GetValue(Canvas.LeftProperty) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[e].Width;
-                line.X2 = (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[e].GetValue(Canvas.LeftProperty) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[e].Width + 51;
-                line.SetValue(Shape.StrokeProperty, HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush);
+                line.Y1 = (double)gridPoints[e].GetValue(Canvas.TopProperty) + gridPoints[e].Height / 2 + 0.05;
+                line.Y2 = (double)gridPoints[e].GetValue(Canvas.TopProperty) + gridPoints[e].Height / 2 + 0.05;
+                line.X1 = (double)gridPoints[e].GetValue(Canvas.LeftProperty) + gridPoints[e].Width;
+                line.X2 = (double)gridPoints[e].GetValue(Canvas.LeftProperty) + gridPoints[e].Width + 51;
+                line.SetValue(Shape.StrokeProperty, viewerSettings.chartTextBrush);
                 line.StrokeThickness = 1;
                 // c is taken as the index of the line just added, so this list must be empty on
                 // entry or the z-index goes to an earlier line.
-                CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN.Add(line);
-                CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN[c].SetValue(Panel.ZIndexProperty, 100);
+                leaderLines.Add(line);
+                leaderLines[c].SetValue(Panel.ZIndexProperty, 100);
                 c++;
             }
 
             // Last throws on an empty sequence, so at least one marker is required here.
-            var lastEllipse = AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last();
+            var lastEllipse = gridPoints.Last();
 
             var polygon = new Polygon();
-            polygon.Points = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points;
-            polygon.Fill = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
+            polygon.Points = arrowTriangle.Points;
+            polygon.Fill = arrowTriangle.Fill;
             polygon.StrokeThickness = 0;
-            GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Add(polygon);
-            GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Last().SetValue(Panel.ZIndexProperty, 100);
-            GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Last().SetValue(Canvas.TopProperty, (double)lastEllipse.GetValue(Canvas.TopProperty) + lastEllipse.Height / 2 + 0.5);
-            GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Last().SetValue(Canvas.LeftProperty, (double)lastEllipse.GetValue(Canvas.LeftProperty) + lastEllipse.Width);
+            arrows.Add(polygon);
+            arrows.Last().SetValue(Panel.ZIndexProperty, 100);
+            arrows.Last().SetValue(Canvas.TopProperty, (double)lastEllipse.GetValue(Canvas.TopProperty) + lastEllipse.Height / 2 + 0.5);
+            arrows.Last().SetValue(Canvas.LeftProperty, (double)lastEllipse.GetValue(Canvas.LeftProperty) + lastEllipse.Width);
 
             Polyline polyLine = new Polyline();
-            polyLine.Points = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points;
-            polyLine.Stroke = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Stroke;
-            polyLine.StrokeThickness = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.StrokeThickness;
-            FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Add(polyLine);
-            FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Last().SetValue(Panel.ZIndexProperty, 100);
-            FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Last().SetValue(Canvas.TopProperty, (double)lastEllipse.GetValue(Canvas.TopProperty) + lastEllipse.Height / 2 + 0.5);
-            FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Last().SetValue(Canvas.LeftProperty, (double)lastEllipse.GetValue(Canvas.LeftProperty) + lastEllipse.Width + 1);
+            polyLine.Points = springLine.Points;
+            polyLine.Stroke = springLine.Stroke;
+            polyLine.StrokeThickness = springLine.StrokeThickness;
+            springs.Add(polyLine);
+            springs.Last().SetValue(Panel.ZIndexProperty, 100);
+            springs.Last().SetValue(Canvas.TopProperty, (double)lastEllipse.GetValue(Canvas.TopProperty) + lastEllipse.Height / 2 + 0.5);
+            springs.Last().SetValue(Canvas.LeftProperty, (double)lastEllipse.GetValue(Canvas.LeftProperty) + lastEllipse.Width + 1);
         }
 
         void DrawMaskLine()
@@ -61,32 +61,32 @@ namespace GeoSoilProfile.SoilViewer
             // Unlike DrawValues, the last index is included when odd, so a final odd marker gets a
             // mask but no leader line. z must equal the new item's index, so both target lists
             // must start empty.
-            for (int z = 0, i = 1; i < AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count; z++, i += 2)
+            for (int z = 0, i = 1; i < gridPoints.Count; z++, i += 2)
             {
                 Polygon polygon = new Polygon();
-                polygon.Points = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points;
-                polygon.Fill = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
-                polygon.StrokeThickness = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.StrokeThickness;
+                polygon.Points = arrowTriangle.Points;
+                polygon.Fill = arrowTriangle.Fill;
+                polygon.StrokeThickness = arrowTriangle.StrokeThickness;
                 polygon.RenderTransform = rt;
-                BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN.Add(polygon);
-                BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN[z].SetValue(Panel.ZIndexProperty, 100);
-                BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN[z].SetValue(Canvas.TopProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].GetValue(Canvas.TopProperty) +
-                                      AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Height / 2 + 0.5);
-                BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN[z].SetValue(Canvas.LeftProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].GetValue(Canvas.LeftProperty) +
-                                      AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Width - 10);
+                maskArrows.Add(polygon);
+                maskArrows[z].SetValue(Panel.ZIndexProperty, 100);
+                maskArrows[z].SetValue(Canvas.TopProperty, (double)gridPoints[i].GetValue(Canvas.TopProperty) +
+                                      gridPoints[i].Height / 2 + 0.5);
+                maskArrows[z].SetValue(Canvas.LeftProperty, (double)gridPoints[i].GetValue(Canvas.LeftProperty) +
+                                      gridPoints[i].Width - 10);
 
                 var polyLine = new Polyline();
-                polyLine.Points = DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points;
-                polyLine.Stroke = DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Stroke;
-                polyLine.StrokeThickness = DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.StrokeThickness;
+                polyLine.Points = springZigzag.Points;
+                polyLine.Stroke = springZigzag.Stroke;
+                polyLine.StrokeThickness = springZigzag.StrokeThickness;
                 polyLine.RenderTransform = rt;
-                AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK.Add(polyLine);
+                maskSprings.Add(polyLine);
                 // At z-index 200 the mask line draws above the polygons at 100.
-                AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK[z].SetValue(Panel.ZIndexProperty, 200);
-                AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK[z].SetValue(Canvas.TopProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].GetValue(Canvas.TopProperty) +
-                                      AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Height / 2 + 0.5);
-                AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK[z].SetValue(Canvas.LeftProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].GetValue(Canvas.LeftProperty) +
-                                      AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i].Width - 10);
+                maskSprings[z].SetValue(Panel.ZIndexProperty, 200);
+                maskSprings[z].SetValue(Canvas.TopProperty, (double)gridPoints[i].GetValue(Canvas.TopProperty) +
+                                      gridPoints[i].Height / 2 + 0.5);
+                maskSprings[z].SetValue(Canvas.LeftProperty, (double)gridPoints[i].GetValue(Canvas.LeftProperty) +
+                                      gridPoints[i].Width - 10);
             }
         }
 

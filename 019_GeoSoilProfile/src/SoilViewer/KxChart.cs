@@ -14,79 +14,79 @@ namespace GeoSoilProfile.SoilViewer
 
     public partial class KxChart
     {
-        private ObservableCollection<KResults> DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH;
+        private ObservableCollection<KResults> firstAxisResults;
 
-        private ObservableCollection<kResults> FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA;
+        private ObservableCollection<kResults> secondAxisResults;
 
-        private List<LightweightParameterTextBlock> DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG;
+        private List<LightweightParameterTextBlock> legendLabels;
 
-        private List<LevelLine> LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC;
+        private List<LevelLine> chartLevelLines;
 
-        private List<TextBlock> MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG;
+        private List<TextBlock> segmentEndLabels;
 
-        private List<TextBlock> NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL;
+        private List<TextBlock> segmentStartLabels;
 
-        private List<TextBlock> PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL;
+        private List<TextBlock> observedValueLabels;
 
-        private List<Ellipse> AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM;
+        private List<Ellipse> gridPoints;
 
-        private List<Line> FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO;
+        private List<Line> curveLines;
 
-        private List<Line> PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI;
+        private List<Line> scaleLines;
 
-        private List<Line> BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ;
+        private List<Line> backgroundLines;
 
-        private List<Polygon> GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL;
+        private List<Polygon> arrows;
 
-        private List<Polyline> FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC;
+        private List<Polyline> springs;
 
-        private List<Line> CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN;
+        private List<Line> leaderLines;
 
-        private List<Polygon> BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN;
+        private List<Polygon> maskArrows;
 
-        private List<Polyline> AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK;
+        private List<Polyline> maskSprings;
 
-        private System.Windows.Shapes.Line HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL;
+        private System.Windows.Shapes.Line firstAxisLine;
 
-        private System.Windows.Shapes.Line JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI;
+        private System.Windows.Shapes.Line secondAxisLine;
 
-        private List<double> MHPNADPNLENCIOOBDIGOFNHOLLBCJHCHBEJA;
+        private List<double> backgroundValues;
 
-        private Dictionary<int, double> JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC;
+        private Dictionary<int, double> backgroundValuesByStep;
 
-        private Dictionary<int, double> MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA;
+        private Dictionary<int, double> startLabelValuesByLine;
 
-        private System.Windows.Shapes.Rectangle KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP;
+        private System.Windows.Shapes.Rectangle zeroLineBar;
 
-        private System.Windows.Shapes.Path FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB;
+        private System.Windows.Shapes.Path endMarkerPath;
 
-        private LightweightParameterTextBlock NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN;
+        private LightweightParameterTextBlock firstParameterLabel;
 
-        private LightweightParameterTextBlock KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP;
+        private LightweightParameterTextBlock secondParameterLabel;
 
-        private double ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
+        private double firstAxisX;
 
-        private double EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+        private double chartTopOffset;
 
-        private double MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF;
+        private double chartMaxWidth;
 
-        private double AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
+        private double valueScale;
 
-        private double FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI;
+        private double depthScale;
 
         private System.Windows.Media.DoubleCollection dashArray;
 
-        private Polyline CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL;
+        private Polyline springLine;
 
         private Polyline plainLine;
 
-        private Polyline DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC;
+        private Polyline springZigzag;
 
-        private System.Windows.Shapes.Polygon BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI;
+        private System.Windows.Shapes.Polygon arrowTriangle;
 
-        private ViewerSettings HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL;
+        private ViewerSettings viewerSettings;
 
-        private KxChartUnits IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD;
+        private KxChartUnits chartUnits;
 
         private ChartMode chartMode;
 
@@ -120,56 +120,56 @@ namespace GeoSoilProfile.SoilViewer
 
             // A 50-unit legend line with a single zigzag between x = 12 and x = 18 that swings 3
             // units above and below the axis.
-            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points.Add(new Point(0, 0));
-            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points.Add(new Point(12, 0));
-            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points.Add(new Point(14, -3));
-            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points.Add(new Point(16, 3));
-            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points.Add(new Point(18, 0));
-            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points.Add(new Point(50, 0));
-            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
-            ep(CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL, 1d);
+            springLine.Points.Add(new Point(0, 0));
+            springLine.Points.Add(new Point(12, 0));
+            springLine.Points.Add(new Point(14, -3));
+            springLine.Points.Add(new Point(16, 3));
+            springLine.Points.Add(new Point(18, 0));
+            springLine.Points.Add(new Point(50, 0));
+            springLine.Stroke = viewerSettings.chartTextBrush;
+            SetStrokeThickness(springLine, 1d);
 
             // A straight 50-unit legend line, drawn twice as thick as the spring line.
             plainLine.Points.Add(new Point(0, 0));
             plainLine.Points.Add(new Point(50, 0));
-            plainLine.Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
-            ep(plainLine, 2d);
+            plainLine.Stroke = viewerSettings.chartTextBrush;
+            SetStrokeThickness(plainLine, 2d);
 
             // Only the zigzag part of the spring line, ending at x = 18 with no tail.
-            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points.Add(new Point(0, 0));
-            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points.Add(new Point(12, 0));
-            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points.Add(new Point(14, -3));
-            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points.Add(new Point(16, 3));
-            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points.Add(new Point(18, 0));
-            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
-            ep(DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC, 1.0d);
+            springZigzag.Points.Add(new Point(0, 0));
+            springZigzag.Points.Add(new Point(12, 0));
+            springZigzag.Points.Add(new Point(14, -3));
+            springZigzag.Points.Add(new Point(16, 3));
+            springZigzag.Points.Add(new Point(18, 0));
+            springZigzag.Stroke = viewerSettings.chartTextBrush;
+            SetStrokeThickness(springZigzag, 1.0d);
 
             // Triángulo Kx.
-            BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points.Add(new Point(0, 0));
+            arrowTriangle.Points.Add(new Point(0, 0));
             // The tip sits at the origin and the base is at x = 6, so the triangle points toward
             // negative x.
-            BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points.Add(new Point(6, 3));
-            BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points.Add(new Point(6, -3));
-            BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
+            arrowTriangle.Points.Add(new Point(6, 3));
+            arrowTriangle.Points.Add(new Point(6, -3));
+            arrowTriangle.Fill = viewerSettings.chartTextBrush;
 
             firstLabel = new LightweightParameterTextBlock();
             firstLabel.Text = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(896);
-            DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG.Add(firstLabel);
+            legendLabels.Add(firstLabel);
 
             secondLabel = new LightweightParameterTextBlock();
             secondLabel.Text = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(912);
-            DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG.Add(secondLabel);
+            legendLabels.Add(secondLabel);
 
             thirdLabel = new LightweightParameterTextBlock();
             thirdLabel.Text = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(928);
-            DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG.Add(thirdLabel);
+            legendLabels.Add(thirdLabel);
 
             // This uses indices 0 to 2, so it reaches the three labels above only when
             // the label list was empty before this method. ZIndex 200 keeps the labels above the
             // axis lines at 100.
             for (index = 0; index < 3; index++)
             {
-                DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[index].SetValue(System.Windows.Controls.Panel.ZIndexProperty, 200);
+                legendLabels[index].SetValue(System.Windows.Controls.Panel.ZIndexProperty, 200);
             }
         }
 
@@ -189,14 +189,14 @@ namespace GeoSoilProfile.SoilViewer
             allPositive = true;
             // The scan stops at the first NaN. A negative value only clears allPositive, and zero
             // counts as positive. An empty list leaves both flags true.
-            for (index = 0; index < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; index++)
+            for (index = 0; index < firstAxisResults.Count; index++)
             {
-                if (Double.IsNaN(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[index].Kxx))
+                if (Double.IsNaN(firstAxisResults[index].Kxx))
                 {
                     allValid = false;
                     break;
                 }
-                if (DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[index].Kxx < 0)
+                if (firstAxisResults[index].Kxx < 0)
                 {
                     allPositive = false;
                 }
@@ -214,14 +214,14 @@ namespace GeoSoilProfile.SoilViewer
                 {
                     // With negative data the top is the largest Kxx in display units plus 10. For
                     // example, a largest Kxx of 250 with a chart width of 10 gives 35.
-                    AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL = DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select(m => m.Kxx).Max() / MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF + 10;
+                    valueScale = firstAxisResults.Select(m => m.Kxx).Max() / chartMaxWidth + 10;
                 }
 
-                if (!double.IsInfinity(AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL))
+                if (!double.IsInfinity(valueScale))
                 {
                     // All-positive data is drawn only when the top is above zero. Mixed-sign data
                     // is drawn even when the top is zero or negative.
-                    if ((AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL > 0)
+                    if ((valueScale > 0)
                         || (!allPositive))
                     {
                         // Draw.
@@ -247,12 +247,12 @@ namespace GeoSoilProfile.SoilViewer
         {
             // The top is the helper's result in display units minus 10. For example, 500 with
             // a chart width of 10 gives 40, while 50 gives -5, which stops DrawKxChart from drawing.
-            AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL = GetMaxResultValue() / MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF - 10;
+            valueScale = GetMaxResultValue() / chartMaxWidth - 10;
             // This is an exact comparison, so the fallback of 100 applies only when the helper's
             // result divides to exactly zero.
-            if (AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL == -10)
+            if (valueScale == -10)
             {
-                AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL = 100;
+                valueScale = 100;
             }
         }
 
@@ -269,15 +269,15 @@ namespace GeoSoilProfile.SoilViewer
         {
             // This depends on CreateLegendShapes having built dashArray. At ZIndex 100, both lines
             // stay below the legend labels.
-            ga(HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL, dashArray);
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.SetValue(System.Windows.Controls.Panel.ZIndexProperty, 100);
-            ep(HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL, 1);
+            SetStrokeDashArray(firstAxisLine, dashArray);
+            firstAxisLine.Stroke = viewerSettings.chartTextBrush;
+            firstAxisLine.SetValue(System.Windows.Controls.Panel.ZIndexProperty, 100);
+            SetStrokeThickness(firstAxisLine, 1);
 
-            ga(JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI, dashArray);
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.SetValue(System.Windows.Controls.Panel.ZIndexProperty, 100);
-            ep(JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI, 1);
+            SetStrokeDashArray(secondAxisLine, dashArray);
+            secondAxisLine.Stroke = viewerSettings.chartTextBrush;
+            secondAxisLine.SetValue(System.Windows.Controls.Panel.ZIndexProperty, 100);
+            SetStrokeThickness(secondAxisLine, 1);
         }
     }
 }
