@@ -18,8 +18,6 @@ namespace GeoSoilProfile.SoilViewer
             double num = 0.03 * mainLevelLines.Last().YCoord;
 
             double num2 = ((double)zeroLineBar.GetValue(Canvas.TopProperty) + 0.25);
-            _ = (double)zeroLineBar.GetValue(Canvas.TopProperty);
-            _ = zeroLineBar.Height;
 
             int num3 = 0;
             // Each entry's counter position picks the line it moves, so the line list needs at

@@ -53,14 +53,14 @@ namespace GeoSoilProfile.SoilViewer
                 gridPt.Width = 5;
                 gridPt.Height = 5;
                 gridPt.StrokeThickness = 0.5;
-                gridPt.Stroke = (Brush)viewerSettings.chartTextBrush;
+                gridPt.Stroke = viewerSettings.chartTextBrush;
                 gridPoints.Add(gridPt);
 
                 Ellipse avgPt = new Ellipse();
                 avgPt.Width = 5;
                 avgPt.Height = 5;
                 avgPt.StrokeThickness = 0.5;
-                avgPt.Stroke = (Brush)viewerSettings.chartTextBrush;
+                avgPt.Stroke = viewerSettings.chartTextBrush;
                 gridPoints.Add(avgPt);
             }
         }
@@ -105,7 +105,7 @@ namespace GeoSoilProfile.SoilViewer
                     Y1 = -firstAxisResults[i].Z * depthScale + chartTopOffset,
                     X2 = firstAxisX + 1 + GetResultValue(i + 1) / valueScale,
                     Y2 = -firstAxisResults[i + 1].Z * depthScale + chartTopOffset,
-                    Stroke = (Brush)viewerSettings.chartTextBrush,
+                    Stroke = viewerSettings.chartTextBrush,
                     StrokeThickness = 0.5
                 };
 
@@ -147,7 +147,7 @@ namespace GeoSoilProfile.SoilViewer
                 someLine.Y1 = y;
                 someLine.X2 = firstAxisX + 1 + GetResultValue(i + 1) / valueScale;
                 someLine.Y2 = y;
-                someLine.Stroke = (Brush)viewerSettings.chartTextBrush;
+                someLine.Stroke = viewerSettings.chartTextBrush;
                 someLine.StrokeThickness = 0.5;
 
                 scaleLines.Add(someLine);
@@ -233,7 +233,7 @@ namespace GeoSoilProfile.SoilViewer
                     Y1 = posY,
                     X2 = firstAxisX + 0.5 + k / valueScale,
                     Y2 = posY,
-                    Stroke = (Brush)viewerSettings.chartTextBrush,
+                    Stroke = viewerSettings.chartTextBrush,
                     StrokeThickness = 0.5
                 };
 
