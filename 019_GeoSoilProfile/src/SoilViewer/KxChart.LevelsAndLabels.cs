@@ -11,7 +11,7 @@ namespace GeoSoilProfile.SoilViewer
     public partial class KxChart
     {
         #region CREATION OF CHART ELEMENTS
-        private void UpdateMeasuredLines(List<LevelLine> mainLevelLines, double c)
+        private void UpdateMeasuredLines(List<LevelLine> mainLevelLines, double previousValueScale)
         {
             // The step is 3% of the last main level's Y, so a last Y of 400 gives 12 per key unit.
             // This throws if mainLevelLines is empty.
@@ -139,13 +139,13 @@ namespace GeoSoilProfile.SoilViewer
             }
         }
 
-        private bool IsNotMainLevel(int c, List<LevelLine> mainLevelLines)
+        private bool IsNotMainLevel(int lineIndex, List<LevelLine> mainLevelLines)
         {
             for (int i = 0; i < mainLevelLines.Count; i++)
             {
                 // Exact double equality is used, so a Y that differs only by rounding counts as
                 // not main.
-                if (curveLines[c].Y1 == mainLevelLines[i].YCoord)
+                if (curveLines[lineIndex].Y1 == mainLevelLines[i].YCoord)
                 {
                     return false;
                 }

@@ -23,38 +23,38 @@ namespace GeoSoilProfile.SoilViewer
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private double GetResultValue(int c)
+        private double GetResultValue(int index)
         {
             switch (this.ChartMode)
             {
                 case Resource.ChartMode.Kxx:
-                    return this.firstAxisResults[c].Kxx;
+                    return this.firstAxisResults[index].Kxx;
                 case Resource.ChartMode.Kxy:
-                    return this.firstAxisResults[c].Kxy;
+                    return this.firstAxisResults[index].Kxy;
                 case Resource.ChartMode.Ks:
-                    return this.firstAxisResults[c].Kxx;
+                    return this.firstAxisResults[index].Kxx;
                 case Resource.ChartMode.Kw:
-                    return this.firstAxisResults[c].Kxy;
+                    return this.firstAxisResults[index].Kxy;
                 default:
-                    return this.firstAxisResults[c].Kxx;
+                    return this.firstAxisResults[index].Kxx;
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private double GetAlternateResultValue(int c)
+        private double GetAlternateResultValue(int index)
         {
             switch (this.ChartMode)
             {
                 case Resource.ChartMode.Kxx:
-                    return this.secondAxisResults[c].kxx;
+                    return this.secondAxisResults[index].kxx;
                 case Resource.ChartMode.Kxy:
-                    return this.secondAxisResults[c].kxy;
+                    return this.secondAxisResults[index].kxy;
                 case Resource.ChartMode.Ks:
-                    return this.secondAxisResults[c].kxx;
+                    return this.secondAxisResults[index].kxx;
                 case Resource.ChartMode.Kw:
-                    return this.secondAxisResults[c].kxy;
+                    return this.secondAxisResults[index].kxy;
                 default:
-                    return this.secondAxisResults[c].kxx;
+                    return this.secondAxisResults[index].kxx;
             }
         }
 
@@ -124,30 +124,30 @@ namespace GeoSoilProfile.SoilViewer
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool TryGetBoundaryValue(double c, out double e, out double i)
+        private bool TryGetBoundaryValue(double y, out double boundaryDepth, out double boundaryValue)
         {
             for (int num = 0; num < this.scaleLines.Count; num++)
             {
-                if (Math.Abs(c - this.scaleLines[num].Y1 + this.chartTopOffset) < 0.5)
+                if (Math.Abs(y - this.scaleLines[num].Y1 + this.chartTopOffset) < 0.5)
                 {
                     // Layer depths are stored as negative Z, so negating Z gives a
                     // positive depth.
-                    e = -this.firstAxisResults[num + 1].Z;
-                    i = this.GetResultValue(num + 1);
+                    boundaryDepth = -this.firstAxisResults[num + 1].Z;
+                    boundaryValue = this.GetResultValue(num + 1);
                     return true;
                 }
             }
-            e = 0.0;
-            i = 0.0;
+            boundaryDepth = 0.0;
+            boundaryValue = 0.0;
             return false;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Point FindLowerPoint(double c)
+        private Point FindLowerPoint(double depth)
         {
             for (int num = 0; num < this.firstAxisResults.Count; num++)
             {
-                if (num > 0 && -this.firstAxisResults[num].Z > c)
+                if (num > 0 && -this.firstAxisResults[num].Z > depth)
                 {
                     return new Point(-this.firstAxisResults[num - 1].Z, this.GetResultValue(num - 1));
                 }
@@ -156,11 +156,11 @@ namespace GeoSoilProfile.SoilViewer
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Point FindUpperPoint(double c)
+        private Point FindUpperPoint(double depth)
         {
             for (int num = 0; num < this.firstAxisResults.Count; num++)
             {
-                if (-this.firstAxisResults[num].Z > c)
+                if (-this.firstAxisResults[num].Z > depth)
                 {
                     return new Point(-this.firstAxisResults[num].Z, this.GetResultValue(num));
                 }
