@@ -25,7 +25,7 @@ namespace GeoSoilDatabase.DB
         }
         // Looks up a reference record by the edited name in the database culture. If none is
         // found, the edited record stays unchanged.
-        GeoSoilEntity geoSoilEntityForCompare = (GeoSoilEntity)NormParameter.ModifiedName(geoSoilEntityEdited.G_Name, NormParameter.CultureDBName);
+        GeoSoilEntity geoSoilEntityForCompare = NormParameter.ModifiedName(geoSoilEntityEdited.G_Name, NormParameter.CultureDBName);
         if (geoSoilEntityForCompare == null)
         {
           return;
@@ -49,7 +49,7 @@ namespace GeoSoilDatabase.DB
         {
           return;
         }
-        NormParameter.ModifiedConsolid(ref geoSoilEntity, (string)geoSoilEntity.G_Consolid, 1.1);
+        NormParameter.ModifiedConsolid(ref geoSoilEntity, geoSoilEntity.G_Consolid, 1.1);
       }
       else if (e.PropertyName == (string)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(21652))
       {
@@ -58,7 +58,7 @@ namespace GeoSoilDatabase.DB
         {
           return;
         }
-        NormParameter.ModifiedMoistureType(ref geoSoilEntity, (string)geoSoilEntity.G_MoistureType);
+        NormParameter.ModifiedMoistureType(ref geoSoilEntity, geoSoilEntity.G_MoistureType);
       }
     }
   }

@@ -15,7 +15,7 @@ namespace GeoSoilDatabase.DB
         {
             try
             {
-                using (FileStream fs = (FileStream)File.Open(path, FileMode.Open, FileAccess.Read))
+                using (FileStream fs = File.Open(path, FileMode.Open, FileAccess.Read))
                 {
                     XmlSerializer xs = new XmlSerializer(typeof(GeoSoilCollection), new XmlRootAttribute("GeoSoilDatabase"));
                     return (GeoSoilCollection)xs.Deserialize(fs);

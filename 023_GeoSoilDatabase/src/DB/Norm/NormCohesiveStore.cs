@@ -21,8 +21,8 @@ namespace GeoSoilDatabase.DB.Norm
             if (soilID == 0)
                 return null;
 
-            CohesiveSoil n = (CohesiveSoil)NormRowStore.GetCohesiveSoilRow(soilID, geoDBEntities);
-            UserCohesiveSoil UserCohesiveSoilRow = (UserCohesiveSoil)NormRowStore.GetUserCohesiveSoilRow(soilID, geoDBEntities);
+            CohesiveSoil n = NormRowStore.GetCohesiveSoilRow(soilID, geoDBEntities);
+            UserCohesiveSoil UserCohesiveSoilRow = NormRowStore.GetUserCohesiveSoilRow(soilID, geoDBEntities);
             double IL;
             SoilState soilState;
             CharactCohesive charactCohesive;
@@ -48,7 +48,7 @@ namespace GeoSoilDatabase.DB.Norm
             charactCohesive = NormRowStore.GetCharactCohesiveRow(soilID,(int)soilState.StateID,geoDBEntities);
             // The property row is keyed by the user row's TypeID, not by soilID; TypeID, IL,
             // ConsolidationIndex and Poisson are cast from database values and throw if null.
-            prorperty = (CohesiveProperty)NormRowStore.GetCohesivePropertyRow((int)UserCohesiveSoilRow.TypeID, geoDBEntities);
+            prorperty = NormRowStore.GetCohesivePropertyRow((int)UserCohesiveSoilRow.TypeID, geoDBEntities);
 
             if (charactCohesive == null || prorperty == null)
                 return null;

@@ -97,7 +97,7 @@ namespace GeoSoilDatabase.DB.Norm
             string sColor = color.ToString();
             // The WPF string is "#AARRGGBB"; dropping the first three characters leaves "RRGGBB",
             // so the result ranges from 0 to 0xFFFFFF.
-            sColor = (string)sColor.Remove(0, 3);// Убрали #FF в формате "#FFFFFFFF"
+            sColor = sColor.Remove(0, 3);// Убрали #FF в формате "#FFFFFFFF"
             int iColor = int.Parse(sColor, System.Globalization.NumberStyles.HexNumber);
             return iColor;
         }

@@ -66,19 +66,19 @@ namespace GeoSoilDatabase.DB.Norm
                   soil.G_IsVisible = (bool)userMetaSoil.Active;
 
                   /// инициализация базовых
-                  soil.G_Name = (string)userMetaSoil.Name;
-                  soil.G_Color = (long)NormCommonCalc.GetUserColor((byte)userMetaSoil.ColourR, (byte)userMetaSoil.ColourG, (byte)userMetaSoil.ColourB);
+                  soil.G_Name = userMetaSoil.Name;
+                  soil.G_Color = NormCommonCalc.GetUserColor((byte)userMetaSoil.ColourR, (byte)userMetaSoil.ColourG, (byte)userMetaSoil.ColourB);
                   soil.G_Zc = (double)userMetaSoil.CriticalDepth;
-                  soil.G_Group = (string)metaSoil.Group;
-                  soil.G_Type = (string)metaSoil.Type;
-                  soil.G_Symbol = (string)metaSoil.SoilSymbol;
+                  soil.G_Group = metaSoil.Group;
+                  soil.G_Type = metaSoil.Type;
+                  soil.G_Symbol = metaSoil.SoilSymbol;
                   // The same calculation gives both capacities and only the flag differs: false
                   // fills Q, true fills T.
                   soil.G_CapacityQ = NormNonCohesiveCalc.GetNonCohesiveCapacityTQ(metaSoil, hatN, false);
                   soil.G_CapacityT = NormNonCohesiveCalc.GetNonCohesiveCapacityTQ(metaSoil, hatN, true);
                   soil.G_NaturalMoisture = (double)characteristic.Moisture;
                   soil.G_GammaD = (double)characteristic.WetDensity;
-                  soil.G_CompSoil = (string)soilState.SoilState1;
+                  soil.G_CompSoil = soilState.SoilState1;
 
                   soil.G_GammaS = (double)nonCohesiveProp.SoilSolidDensity;
                   double beta = (double)nonCohesiveProp.ConsolidationIndex;
@@ -104,7 +104,7 @@ namespace GeoSoilDatabase.DB.Norm
                   // match G_IsCohesive = false.
                   soil.G_Cu = 0.0; // по умолчанию значение С для связных G_IsCohesive = false
                   soil.G_C = 0.0;
-                  soil.G_MoistureType = (string)moistureType.MoistureType1;
+                  soil.G_MoistureType = moistureType.MoistureType1;
                   soil.G_CalcMet = "";
                   soil.G_IsCohesive = false;
 

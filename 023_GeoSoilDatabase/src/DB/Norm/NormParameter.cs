@@ -42,7 +42,7 @@ namespace GeoSoilDatabase.DB.Norm
             {
                 using (GeoDBEntities geoDBEntities = new GeoDBEntities(EntityConnectionString))
                 {
-                    CohesiveProperty cohesiveProperty = (CohesiveProperty)NormRowStore.GetCohesivePropertyRow(g_Consolid, geoDBEntities);
+                    CohesiveProperty cohesiveProperty = NormRowStore.GetCohesivePropertyRow(g_Consolid, geoDBEntities);
                     if (cohesiveProperty == null)
                     {
                         return result;
@@ -96,7 +96,7 @@ namespace GeoSoilDatabase.DB.Norm
             {
                 using (GeoDBEntities geoDBEntities = new GeoDBEntities(EntityConnectionString))
                 {
-                    MoistureType moistureType = (MoistureType)NormRowStore.GetMoistureTypeRow(g_MoistureType, geoDBEntities);
+                    MoistureType moistureType = NormRowStore.GetMoistureTypeRow(g_MoistureType, geoDBEntities);
                     // The false flag selects the state lookup used for non-cohesive soil;
                     // ModifiedIL passes true for the cohesive case.
                     SoilState soilState = NormCommonCalc.GetSoilState(geoDBEntities.SoilState, geoSoilEntity.G_IDIL, false);
@@ -108,7 +108,7 @@ namespace GeoSoilDatabase.DB.Norm
                     }
                     // The row is dereferenced without a null check, so a group/state/moisture
                     // combination absent from the table throws on the next lines.
-                    CharactNonCohesive charactNonCohesive = (CharactNonCohesive)NormRowStore.GetCharactNonCohesiveRow(geoSoilEntity.G_Group, (int)soilState.StateID, (int)moistureType.MoistureID, geoDBEntities);
+                    CharactNonCohesive charactNonCohesive = NormRowStore.GetCharactNonCohesiveRow(geoSoilEntity.G_Group, (int)soilState.StateID, (int)moistureType.MoistureID, geoDBEntities);
                     geoSoilEntity.G_MoistureType = g_MoistureType;
                     geoSoilEntity.G_GammaD = charactNonCohesive.WetDensity.Value;
                     geoSoilEntity.G_NaturalMoisture = charactNonCohesive.Moisture.Value;
@@ -157,25 +157,25 @@ namespace GeoSoilDatabase.DB.Norm
             // match wins.
             using (GeoDBEntities geoDBEntities = new GeoDBEntities(EntityConnectionString))
             {
-                SpecialSoil specialSoil = (SpecialSoil)NormRowStore.GetSpecialSoilRow(g_Name, geoDBEntities);
+                SpecialSoil specialSoil = NormRowStore.GetSpecialSoilRow(g_Name, geoDBEntities);
                 UserNonCohesiveSoil userNonCohesiveSoil;
                 UserCohesiveSoil userCohesiveSoil;
                 IUserSoil userSoilRow;
                 if (specialSoil != null)
                 {
-                    return (GeoSoilEntity)NormSpecialStore.Get(geoDBEntities, (int)specialSoil.SoilID);
+                    return NormSpecialStore.Get(geoDBEntities, (int)specialSoil.SoilID);
                 }
-                else if ((userCohesiveSoil = (UserCohesiveSoil)NormRowStore.GetUserCohesiveSoilRow(g_Name, geoDBEntities)) != null)
+                else if ((userCohesiveSoil = NormRowStore.GetUserCohesiveSoilRow(g_Name, geoDBEntities)) != null)
                 {
-                    return (GeoSoilEntity)NormCohesiveStore.Get(geoDBEntities, (int)userCohesiveSoil.CohSoilID.Value);
+                    return NormCohesiveStore.Get(geoDBEntities, (int)userCohesiveSoil.CohSoilID.Value);
                 }
-                else if ((userNonCohesiveSoil = (UserNonCohesiveSoil)NormRowStore.GetUserNonCohesiveSoilRow(g_Name, geoDBEntities)) != null)
+                else if ((userNonCohesiveSoil = NormRowStore.GetUserNonCohesiveSoilRow(g_Name, geoDBEntities)) != null)
                 {
-                    return (GeoSoilEntity)NormNonCohesiveStore.Get(geoDBEntities, (int)userNonCohesiveSoil.NonCohSoilID.Value);
+                    return NormNonCohesiveStore.Get(geoDBEntities, (int)userNonCohesiveSoil.NonCohSoilID.Value);
                 }
                 else if ((userSoilRow = NormRowStore.GetUserSoilRow(g_Name, geoDBEntities, CultureDBName)) != null)
                 {
-                    return (GeoSoilEntity)NormUserStore.Get(geoDBEntities, (int)userSoilRow.UserSoilID, CultureDBName);
+                    return NormUserStore.Get(geoDBEntities, (int)userSoilRow.UserSoilID, CultureDBName);
                 }
                 else
                 {
@@ -192,7 +192,7 @@ namespace GeoSoilDatabase.DB.Norm
             }
             using (GeoDBEntities geoDBEntities = new GeoDBEntities(EntityConnectionString))
             {
-                IUserSoil userSoilRow = (IUserSoil)NormRowStore.GetUserSoilRow(g_Name, geoDBEntities, cultureDBName);
+                IUserSoil userSoilRow = NormRowStore.GetUserSoilRow(g_Name, geoDBEntities, cultureDBName);
                 if (userSoilRow != null)
                 {
                     return NormUserStore.Get(geoDBEntities, (int)userSoilRow.UserSoilID, cultureDBName);
@@ -218,8 +218,8 @@ namespace GeoSoilDatabase.DB.Norm
             }
             using (GeoDBEntities geoDBEntities = new GeoDBEntities(EntityConnectionString))
             {
-                string g_Symbol = (string)geoSoilEntity.G_Symbol;
-                CohesiveSoil cohesiveSoil = (CohesiveSoil)NormRowStore.GetCohesiveSoilRow(g_Symbol, geoDBEntities);
+                string g_Symbol = geoSoilEntity.G_Symbol;
+                CohesiveSoil cohesiveSoil = NormRowStore.GetCohesiveSoilRow(g_Symbol, geoDBEntities);
                 if (cohesiveSoil == null)
                 {
                     return result;
@@ -231,13 +231,13 @@ namespace GeoSoilDatabase.DB.Norm
                 }
                 // The characteristic row is used without a null check; a missing soil/state pair
                 // throws.
-                CharactCohesive charactCohesive = (CharactCohesive)NormRowStore.GetCharactCohesiveRow((int)cohesiveSoil.SoilID, (int)soilState.StateID, geoDBEntities);
+                CharactCohesive charactCohesive = NormRowStore.GetCharactCohesiveRow((int)cohesiveSoil.SoilID, (int)soilState.StateID, geoDBEntities);
                 double gammaD = (double)charactCohesive.WetDensity.Value;
                 double naturalMoisture = charactCohesive.Moisture.Value;
                 geoSoilEntity.G_GammaD = gammaD;
                 geoSoilEntity.G_NaturalMoisture = naturalMoisture;
                 geoSoilEntity.G_IDIL = IL;
-                string imageConsolid = (string)geoSoilEntity.G_Consolid;
+                string imageConsolid = geoSoilEntity.G_Consolid;
                 // Fixed Sb value used for the cohesive friction coefficient, where
                 // ModifiedConsolid callers otherwise supply their own.
                 double sb = 1.1;
@@ -266,7 +266,7 @@ namespace GeoSoilDatabase.DB.Norm
                 geoSoilEntity.G_IDIL = ID;
                 // The result is ignored, so stiffness and friction are still recomputed when the
                 // moisture type is not recognised.
-                ModifiedMoistureType(ref geoSoilEntity, (string)geoSoilEntity.G_MoistureType);
+                ModifiedMoistureType(ref geoSoilEntity, geoSoilEntity.G_MoistureType);
                 string g_Group = geoSoilEntity.G_Group;
                 NonCohesiveProperty nonCohesiveProperty = NormRowStore.GetNonCohesivePropertyRow(g_Group, geoDBEntities);
                 if (nonCohesiveProperty == null)
@@ -294,7 +294,7 @@ namespace GeoSoilDatabase.DB.Norm
                 geoSoilEntity.G_C = 0d;
                 // Stiffness and friction are already written at this point, so a missing soil row
                 // returns false after a partial update.
-                NonCohesiveSoil nonCohesiveSoil = (NonCohesiveSoil)NormRowStore.GetNonCohesiveSoilRow((string)geoSoilEntity.G_Symbol, geoDBEntities);
+                NonCohesiveSoil nonCohesiveSoil = NormRowStore.GetNonCohesiveSoilRow(geoSoilEntity.G_Symbol, geoDBEntities);
                 if (nonCohesiveSoil == null)
                 {
                     return result;
@@ -327,7 +327,7 @@ namespace GeoSoilDatabase.DB.Norm
                 return ModifiedIL(ref geoSoilEntity, IDIL);
             }
 
-            g_MoistureType = (string)geoSoilEntity.G_MoistureType;
+            g_MoistureType = geoSoilEntity.G_MoistureType;
             if (EnumFactory.IsMessage(g_MoistureType, 21922)
                 || EnumFactory.IsMessage(g_MoistureType, 21952)
                 || EnumFactory.IsMessage(g_MoistureType, 21972))
@@ -349,7 +349,7 @@ namespace GeoSoilDatabase.DB.Norm
             {
                 if (isCohesive)
                 {
-                    CohesiveSoil cohesiveSoil = (CohesiveSoil)NormRowStore.GetCohesiveSoilRow(soilSymbol, geoDBEntities);
+                    CohesiveSoil cohesiveSoil = NormRowStore.GetCohesiveSoilRow(soilSymbol, geoDBEntities);
                     if (cohesiveSoil != null)
                     {
                         result = NormCohesiveCalc.GetCohesiveCapacityTQ(cohesiveSoil, IDIL, false);
@@ -377,7 +377,7 @@ namespace GeoSoilDatabase.DB.Norm
             {
                 if (isCohesive)
                 {
-                    CohesiveSoil cohesiveSoil = (CohesiveSoil)NormRowStore.GetCohesiveSoilRow(soilSymbol, geoDBEntities);
+                    CohesiveSoil cohesiveSoil = NormRowStore.GetCohesiveSoilRow(soilSymbol, geoDBEntities);
                     if (cohesiveSoil != null)
                     {
                         result = NormCohesiveCalc.GetCohesiveCapacityTQ(cohesiveSoil, IDIL, true);
@@ -385,7 +385,7 @@ namespace GeoSoilDatabase.DB.Norm
                 }
                 else
                 {
-                    NonCohesiveSoil nonCohesiveSoil = (NonCohesiveSoil)NormRowStore.GetNonCohesiveSoilRow(soilSymbol, geoDBEntities);
+                    NonCohesiveSoil nonCohesiveSoil = NormRowStore.GetNonCohesiveSoilRow(soilSymbol, geoDBEntities);
                     if (nonCohesiveSoil != null)
                     {
                         result = NormNonCohesiveCalc.GetNonCohesiveCapacityTQ(nonCohesiveSoil, IDIL, true);
