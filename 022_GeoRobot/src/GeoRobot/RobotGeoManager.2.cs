@@ -31,7 +31,7 @@ namespace GeoRobot
         public RobotGeoManager()
         {
             // Próba powiązania
-            _RobotGeoAplication = (IRobotApplication)RobotConnection.Connection(false);
+            _RobotGeoAplication = RobotConnection.Connection(false);
 
             // Ustawienie, czy Robot jest połączony
             RobotGeoData.GetThis.IsActiveRobot = (_RobotGeoAplication == null || _RobotGeoAplication.Visible == 0) ? false : true;

@@ -12,7 +12,7 @@ namespace GeoRobot
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetToRobotGeoData(IRobotApplication robapp)
         {
-            RobotGeoData robotGeoData = (RobotGeoData)RobotGeoData.GetThis;
+            RobotGeoData robotGeoData = RobotGeoData.GetThis;
             // The store is emptied before the null check, so earlier picks never survive a call
             // with no application.
             robotGeoData.Clear();
