@@ -27,9 +27,9 @@ namespace GeoSoilProfile
                 GeoSoilDataModel dataModel = comboBox.Tag as GeoSoilDataModel;
                 // The path of the SelectedItem binding is used as the property name on the row. An
                 // unchanged value cancels the cell edit instead of committing it.
-                if (dataModel.GetStringValue(((Binding)expression.ParentBinding).Path.Path) != comboBox.SelectedValue as string)
+                if (dataModel.GetStringValue(expression.ParentBinding.Path.Path) != comboBox.SelectedValue as string)
                 {
-                    dataModel.SetPropertyValue(((Binding)expression.ParentBinding).Path.Path, comboBox.SelectedValue);
+                    dataModel.SetPropertyValue(expression.ParentBinding.Path.Path, comboBox.SelectedValue);
                     this.CommitCellEdit((FrameworkElement)sender);
                 }
                 else

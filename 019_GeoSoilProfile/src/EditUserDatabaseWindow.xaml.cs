@@ -105,7 +105,7 @@ namespace GeoSoilProfile
                 // = 16744448.
                 rgb = ((long)c.R << x) 
                     + ((long)c.G << y) 
-                    + ((long)dlg.Color.B);
+                    + dlg.Color.B;
                 // Updates database with new value
                 (this.dataGrid.SelectedItem as GeoSoilEntity).G_Color = rgb;
             }

@@ -291,7 +291,7 @@ namespace GeoSoilProfile
                 // Warning check: the layer before the last one supplies the top level Z. Nothing
                 // is checked when there are fewer than two layers. The message is shown only when
                 // the level is below that Z and no copy is in progress.
-                var previousModel = (GeoSoilDataModel)lastModel.GetPreviousModel();
+                var previousModel = lastModel.GetPreviousModel();
                 if (ReferenceEquals(previousModel, null))
                     return;
                 if (value < previousModel.Z && suppressWaterMessage == false)

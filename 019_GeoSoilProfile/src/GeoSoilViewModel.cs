@@ -667,11 +667,11 @@ namespace GeoSoilProfile
           }
         }
 
-        souceEl = this.DataTable.Where(x => x.G_Name == (string)this.DataTest[this._workingSelectedIndex].G_Name).FirstOrDefault();
+        souceEl = this.DataTable.Where(x => x.G_Name == this.DataTest[this._workingSelectedIndex].G_Name).FirstOrDefault();
         flag = false;
         if (souceEl == null)
         {
-          souceEl = this.UserDataBaseView.Where(m => (string)m.G_Name == (string)this.DataTest[this._workingSelectedIndex].G_Name).FirstOrDefault();
+          souceEl = this.UserDataBaseView.Where(m => m.G_Name == this.DataTest[this._workingSelectedIndex].G_Name).FirstOrDefault();
           flag = souceEl != null;
         }
 
@@ -848,7 +848,7 @@ namespace GeoSoilProfile
       try
       {
         store = new GeoDBStore(LocationGeoDB.GetConnectionString(), GeoSettings.GetThis.DatabaseLanguage);
-        this.dataTable = (GeoSoilCollection)GeoDBGlobalSoilID.GetDefaultSoilCollection(
+        this.dataTable = GeoDBGlobalSoilID.GetDefaultSoilCollection(
           store.EntityConnectionString,
           GeoSettings.GetThis.DatabaseLanguage);
       }
@@ -858,7 +858,7 @@ namespace GeoSoilProfile
         this.dataTable = new GeoSoilCollection();
       }
 
-      this.UserDataBaseView = (GeoSoilCollection)UserSoilDB.LoadUserSoilCollection(this.UserSoilDatabasePath);
+      this.UserDataBaseView = UserSoilDB.LoadUserSoilCollection(this.UserSoilDatabasePath);
       this.DataTest = this.Data.GetCollection();
       this.Data.PropertyChanged += this.ChangeSoils;
 
@@ -1647,7 +1647,7 @@ namespace GeoSoilProfile
     /// <param name="test">param</param>
     public void LoadUserDatabase(object test)
     {
-      this.UserDataBaseView = (GeoSoilCollection)UserSoilDB.LoadUserSoilCollection(this.UserSoilDatabasePath);
+      this.UserDataBaseView = UserSoilDB.LoadUserSoilCollection(this.UserSoilDatabasePath);
     }
 
     /// <summary>
@@ -1671,7 +1671,7 @@ namespace GeoSoilProfile
       GeoSoilEntity currentEntity;
       if (PopupSelectedIndex == 0 && this.PopupSelectedIndexSoilBase >= 0 && this.PopupSelectedIndexSoilBase < this.DataBaseView.Count)
       {
-        currentEntity = (GeoSoilEntity)this.DataBaseView[this.PopupSelectedIndexSoilBase].Clone();
+        currentEntity = this.DataBaseView[this.PopupSelectedIndexSoilBase].Clone();
         currentEntity.G_Type = "Nie dotyczy";
         currentEntity.G_Name = "<" + Strings.Combo_DB_SoilTable2 + ">" + currentEntity.G_Name;
         this.UserDataBaseView.Add(currentEntity);
@@ -1688,11 +1688,11 @@ namespace GeoSoilProfile
       names = new List<string>();
       if (this.IsCurrentMethodB)
       {
-        names.AddRange(this.DataTable.Where(x => x.G_CalcMet != Strings.Combo_CalcMet1).Select(x => (string)x.G_Name).OrderBy(p => p));
+        names.AddRange(this.DataTable.Where(x => x.G_CalcMet != Strings.Combo_CalcMet1).Select(x => x.G_Name).OrderBy(p => p));
       }
       else
       {
-        names.AddRange(this.DataTable.Select(x => (string)x.G_Name).OrderBy(p => p));
+        names.AddRange(this.DataTable.Select(x => x.G_Name).OrderBy(p => p));
         names.Add("");
         names.AddRange(this.UserDataBaseView.Select(x => x.G_Name));
       }

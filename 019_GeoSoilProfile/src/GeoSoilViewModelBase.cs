@@ -472,7 +472,7 @@ namespace GeoSoilProfile
         protected void ShowDataGrid(object test)
         {
             this.InitializePopUpWindow();
-            ((GeoSoilDataBaseView)window).ShowDialog();
+            window.ShowDialog();
         }
         /// <summary>
         /// One dialog per view model instance. It is reused, so the colour chosen last stays

@@ -92,17 +92,17 @@ namespace GeoSoilProfile.Extensions
 			
 			for (int i = 0; i < itemsSource.Count; i++)
 			{
-				points[i].SetValue(Canvas.TopProperty, (double)(itemsSource[i] * parentScale - points[i].Height / 2 + parentTopOffset));
-				points[i].SetValue(Canvas.LeftProperty, (double)(mainLine.X1 - points[i].Width / 2));
+				points[i].SetValue(Canvas.TopProperty, itemsSource[i] * parentScale - points[i].Height / 2 + parentTopOffset);
+				points[i].SetValue(Canvas.LeftProperty, mainLine.X1 - points[i].Width / 2);
 			}
 			
 			// The foot spans from the first to the last itemsSource depth. For example, depths 2
 			// and 10 at scale 20 give 160 plus the small extra.
 			pileFoot.Height = (itemsSource.Last() - itemsSource[0]) * parentScale + 2.5;
-			pileHead.SetValue(Canvas.LeftProperty, (double)(mainLine.X1 - pileHead.Width / 2));
-			pileHead.SetValue(Canvas.TopProperty, (double)(itemsSource[0] * parentScale + parentTopOffset - pileHead.Height));
-			pileFoot.SetValue(Canvas.LeftProperty, (double)(mainLine.X1 - pileFoot.Width / 2));
-			pileFoot.SetValue(Canvas.TopProperty, (double)(itemsSource[0] * parentScale + parentTopOffset));
+			pileHead.SetValue(Canvas.LeftProperty, mainLine.X1 - pileHead.Width / 2);
+			pileHead.SetValue(Canvas.TopProperty, itemsSource[0] * parentScale + parentTopOffset - pileHead.Height);
+			pileFoot.SetValue(Canvas.LeftProperty, mainLine.X1 - pileFoot.Width / 2);
+			pileFoot.SetValue(Canvas.TopProperty, itemsSource[0] * parentScale + parentTopOffset);
 			
 			// Resize requires Initialize to have run first, because it indexes horLines, points
 			// and the arrow arrays directly.
@@ -159,40 +159,40 @@ namespace GeoSoilProfile.Extensions
 					rightTextArrow[4].Y2 = rightTextArrow[4].Y1;
 					
 					FormatText(textBlocks[3]);
-					textBlocks[3].SetValue(Canvas.LeftProperty, (double)(mainLine.X1 + 45));
+					textBlocks[3].SetValue(Canvas.LeftProperty, mainLine.X1 + 45);
 					// Centres the label between depths itemsSource[0] - hDepth1 and itemsSource[0]
 					// - hDepth1 - hDepth2. Because the label is rotated, half its measured width
 					// rather than its height is added.
-					textBlocks[3].SetValue(Canvas.TopProperty, (double)(parentTopOffset + (-pileParameters.hDepth1) * parentScale + (-pileParameters.hDepth2) * parentScale / 2 + itemsSource[0] * parentScale + FormattedTextWidth / 2));
+					textBlocks[3].SetValue(Canvas.TopProperty, parentTopOffset + (-pileParameters.hDepth1) * parentScale + (-pileParameters.hDepth2) * parentScale / 2 + itemsSource[0] * parentScale + FormattedTextWidth / 2);
 					
-					horLines[6].SetValue(Canvas.TopProperty, (double)(parentTopOffset + (itemsSource[0] - pileParameters.hDepth1) * parentScale - dotRadius));
-					horLines[6].SetValue(Canvas.LeftProperty, (double)(rightTextArrow[0].X1 - dotRadius));
+					horLines[6].SetValue(Canvas.TopProperty, parentTopOffset + (itemsSource[0] - pileParameters.hDepth1) * parentScale - dotRadius);
+					horLines[6].SetValue(Canvas.LeftProperty, rightTextArrow[0].X1 - dotRadius);
 				}
 			
 			FormatText(textBlocks[0]);
-			textBlocks[0].SetValue(Canvas.LeftProperty, (double)(leftTextArrow[0].X1 + 5 + pileFoot.Width / 2 - FormattedTextWidth / 2));
-			textBlocks[0].SetValue(Canvas.TopProperty, (double)(leftTextArrow[0].Y1 - 15));
+			textBlocks[0].SetValue(Canvas.LeftProperty, leftTextArrow[0].X1 + 5 + pileFoot.Width / 2 - FormattedTextWidth / 2);
+			textBlocks[0].SetValue(Canvas.TopProperty, leftTextArrow[0].Y1 - 15);
 			
 			FormatText(textBlocks[1]);
-			textBlocks[1].SetValue(Canvas.LeftProperty, (double)(mainLine.X1 + 45));
-			textBlocks[1].SetValue(Canvas.TopProperty, (double)(parentTopOffset + (-pileParameters.hDepth1) * parentScale / 2 + itemsSource[0] * parentScale + FormattedTextWidth / 2));
+			textBlocks[1].SetValue(Canvas.LeftProperty, mainLine.X1 + 45);
+			textBlocks[1].SetValue(Canvas.TopProperty, parentTopOffset + (-pileParameters.hDepth1) * parentScale / 2 + itemsSource[0] * parentScale + FormattedTextWidth / 2);
 			
 			FormatText(textBlocks[2]);
-			textBlocks[2].SetValue(Canvas.LeftProperty, (double)(mainLine.X1 + 75));
-			textBlocks[2].SetValue(Canvas.TopProperty, (double)(parentTopOffset + (itemsSource.Last() - itemsSource[0]) * parentScale / 2 + itemsSource[0] * parentScale + FormattedTextWidth / 2));
+			textBlocks[2].SetValue(Canvas.LeftProperty, mainLine.X1 + 75);
+			textBlocks[2].SetValue(Canvas.TopProperty, parentTopOffset + (itemsSource.Last() - itemsSource[0]) * parentScale / 2 + itemsSource[0] * parentScale + FormattedTextWidth / 2);
 			
-			horLines[0].SetValue(Canvas.TopProperty, (double)(parentTopOffset + itemsSource[0] * parentScale - dotRadius));
-			horLines[1].SetValue(Canvas.TopProperty, (double)(parentTopOffset + itemsSource[0] * parentScale - dotRadius));
-			horLines[2].SetValue(Canvas.TopProperty, (double)(rightTextArrow[2].Y1 - dotRadius));
-			horLines[3].SetValue(Canvas.TopProperty, (double)(rightTextArrow[2].Y1 - dotRadius));
-			horLines[4].SetValue(Canvas.TopProperty, (double)(leftTextArrow[0].Y1 - dotRadius));
-			horLines[5].SetValue(Canvas.TopProperty, (double)(leftTextArrow[0].Y1 - dotRadius));
-			horLines[0].SetValue(Canvas.LeftProperty, (double)(rightTextArrow[0].X1 - dotRadius));
-			horLines[1].SetValue(Canvas.LeftProperty, (double)(rightTextArrow[1].X1 - dotRadius));
-			horLines[2].SetValue(Canvas.LeftProperty, (double)(rightTextArrow[0].X1 - dotRadius));
-			horLines[3].SetValue(Canvas.LeftProperty, (double)(rightTextArrow[1].X1 - dotRadius));
-			horLines[4].SetValue(Canvas.LeftProperty, (double)(leftTextArrow[1].X1 - dotRadius));
-			horLines[5].SetValue(Canvas.LeftProperty, (double)(leftTextArrow[2].X1 - dotRadius));
+			horLines[0].SetValue(Canvas.TopProperty, parentTopOffset + itemsSource[0] * parentScale - dotRadius);
+			horLines[1].SetValue(Canvas.TopProperty, parentTopOffset + itemsSource[0] * parentScale - dotRadius);
+			horLines[2].SetValue(Canvas.TopProperty, rightTextArrow[2].Y1 - dotRadius);
+			horLines[3].SetValue(Canvas.TopProperty, rightTextArrow[2].Y1 - dotRadius);
+			horLines[4].SetValue(Canvas.TopProperty, leftTextArrow[0].Y1 - dotRadius);
+			horLines[5].SetValue(Canvas.TopProperty, leftTextArrow[0].Y1 - dotRadius);
+			horLines[0].SetValue(Canvas.LeftProperty, rightTextArrow[0].X1 - dotRadius);
+			horLines[1].SetValue(Canvas.LeftProperty, rightTextArrow[1].X1 - dotRadius);
+			horLines[2].SetValue(Canvas.LeftProperty, rightTextArrow[0].X1 - dotRadius);
+			horLines[3].SetValue(Canvas.LeftProperty, rightTextArrow[1].X1 - dotRadius);
+			horLines[4].SetValue(Canvas.LeftProperty, leftTextArrow[1].X1 - dotRadius);
+			horLines[5].SetValue(Canvas.LeftProperty, leftTextArrow[2].X1 - dotRadius);
 			
 			// Same condition as in Initialize, so middleLine and its companions exist here only
 			// when they were created.
@@ -203,12 +203,12 @@ namespace GeoSoilProfile.Extensions
 				middleLine.Y1 = parentTopOffset;
 				middleLine.Y2 = mainLine.Y1;
 				
-				foundationLevelEllipse.SetValue(Canvas.TopProperty, (double)(parentTopOffset - dotRadius));
-				foundationLevelEllipse.SetValue(Canvas.LeftProperty, (double)(mainLine.X1 + 90 - dotRadius));
+				foundationLevelEllipse.SetValue(Canvas.TopProperty, parentTopOffset - dotRadius);
+				foundationLevelEllipse.SetValue(Canvas.LeftProperty, mainLine.X1 + 90 - dotRadius);
 				
 				FormatText(edFoundationLevelTextBlock);
-				edFoundationLevelTextBlock.SetValue(Canvas.LeftProperty, (double)(mainLine.X1 + 75));
-				edFoundationLevelTextBlock.SetValue(Canvas.TopProperty, (double)(parentTopOffset + itemsSource[0] * parentScale / 2 + FormattedTextWidth / 2));
+				edFoundationLevelTextBlock.SetValue(Canvas.LeftProperty, mainLine.X1 + 75);
+				edFoundationLevelTextBlock.SetValue(Canvas.TopProperty, parentTopOffset + itemsSource[0] * parentScale / 2 + FormattedTextWidth / 2);
 			}
 		}
 
@@ -272,8 +272,8 @@ namespace GeoSoilProfile.Extensions
 				points[i].SetValue(Panel.ZIndexProperty, 100);
 				// Subtracting half the height centres each point on its depth, so Y =
 				// itemsSource[i] * parentScale + parentTopOffset.
-				points[i].SetValue(Canvas.TopProperty, (double)(itemsSource[i] * parentScale - points[i].Height / 2 + parentTopOffset));
-				points[i].SetValue(Canvas.LeftProperty, (double)(mainLine.X1 - points[i].Width / 2));
+				points[i].SetValue(Canvas.TopProperty, itemsSource[i] * parentScale - points[i].Height / 2 + parentTopOffset);
+				points[i].SetValue(Canvas.LeftProperty, mainLine.X1 - points[i].Width / 2);
 			}
 		}
 		
@@ -293,8 +293,8 @@ namespace GeoSoilProfile.Extensions
 			pileHead.SetValue(Panel.ZIndexProperty, 99);
 			// Top is the pile-top depth minus the head's height, so the head's bottom edge meets
 			// the top of pileFoot.
-			pileHead.SetValue(Canvas.TopProperty, (double)(itemsSource[0] * parentScale + parentTopOffset - pileHead.Height));
-			pileHead.SetValue(Canvas.LeftProperty, (double)(mainLine.X1 - pileHead.Width / 2));
+			pileHead.SetValue(Canvas.TopProperty, itemsSource[0] * parentScale + parentTopOffset - pileHead.Height);
+			pileHead.SetValue(Canvas.LeftProperty, mainLine.X1 - pileHead.Width / 2);
 		}
 		
 		private void CreatePileFoot()
@@ -303,8 +303,8 @@ namespace GeoSoilProfile.Extensions
 			pileFoot.Width = 27;
 			pileFoot.Fill = fillBrush;
 			pileFoot.SetValue(Panel.ZIndexProperty, 99);
-			pileFoot.SetValue(Canvas.TopProperty, (double)(itemsSource[0] * parentScale + parentTopOffset));
-			pileFoot.SetValue(Canvas.LeftProperty, (double)(mainLine.X1 - pileFoot.Width / 2));
+			pileFoot.SetValue(Canvas.TopProperty, itemsSource[0] * parentScale + parentTopOffset);
+			pileFoot.SetValue(Canvas.LeftProperty, mainLine.X1 - pileFoot.Width / 2);
 		}
 		
 		private void CreateSizeArrow()
@@ -430,8 +430,8 @@ namespace GeoSoilProfile.Extensions
 			foundationLevelEllipse.Fill = blackBrush;
 			foundationLevelEllipse.SetValue(Panel.ZIndexProperty, 100);
 			double radius = foundationLevelEllipse.Width / 2;
-			foundationLevelEllipse.SetValue(Canvas.TopProperty, (double)(parentTopOffset - radius));
-			foundationLevelEllipse.SetValue(Canvas.LeftProperty, (double)(mainLine.X1 + 90 - radius));
+			foundationLevelEllipse.SetValue(Canvas.TopProperty, parentTopOffset - radius);
+			foundationLevelEllipse.SetValue(Canvas.LeftProperty, mainLine.X1 + 90 - radius);
 			
 			edFoundationLevelTextBlock = new TextBlock();
 			edFoundationLevelTextBlock.FontSize = 11;
@@ -451,10 +451,10 @@ namespace GeoSoilProfile.Extensions
 			FormatText(edFoundationLevelTextBlock);
 			
 			edFoundationLevelTextBlock.RenderTransform = rotateTransform;
-			edFoundationLevelTextBlock.SetValue(Canvas.LeftProperty, (double)(mainLine.X1 + 75));
+			edFoundationLevelTextBlock.SetValue(Canvas.LeftProperty, mainLine.X1 + 75);
 			// Centres the label halfway between depth zero (parentTopOffset) and the pile top,
 			// matching middleLine's span.
-			edFoundationLevelTextBlock.SetValue(Canvas.TopProperty, (double)(parentTopOffset + itemsSource[0] * parentScale / 2 + FormattedTextWidth / 2));
+			edFoundationLevelTextBlock.SetValue(Canvas.TopProperty, parentTopOffset + itemsSource[0] * parentScale / 2 + FormattedTextWidth / 2);
 		}
 
 		public void SetTextBlocks()
@@ -492,30 +492,30 @@ namespace GeoSoilProfile.Extensions
 			FormatText(textBlocks[0]);
 			// Centres the size label over the pile: leftTextArrow[0].X1 + 5 is the pile's left
 			// edge.
-			textBlocks[0].SetValue(Canvas.LeftProperty, (double)(leftTextArrow[0].X1 + 5 + pileFoot.Width / 2 - FormattedTextWidth / 2));
-			textBlocks[0].SetValue(Canvas.TopProperty, (double)(leftTextArrow[0].Y1 - 15));
+			textBlocks[0].SetValue(Canvas.LeftProperty, leftTextArrow[0].X1 + 5 + pileFoot.Width / 2 - FormattedTextWidth / 2);
+			textBlocks[0].SetValue(Canvas.TopProperty, leftTextArrow[0].Y1 - 15);
 			
 			FormatText(textBlocks[1]);
 			textBlocks[1].RenderTransform = rotateTransform;
-			textBlocks[1].SetValue(Canvas.LeftProperty, (double)(mainLine.X1 + 45));
+			textBlocks[1].SetValue(Canvas.LeftProperty, mainLine.X1 + 45);
 			// With offset 10, scale 20, itemsSource[0] = 2 and hDepth1 = 1.5, Top is 10 - 15 + 40
 			// + w/2 = 35 + w/2. That is the midpoint between depths 0.5 and 2, plus half the
 			// rotated text's width.
-			textBlocks[1].SetValue(Canvas.TopProperty, (double)(parentTopOffset + (-pileParameters.hDepth1) * parentScale / 2 + itemsSource[0] * parentScale + FormattedTextWidth / 2));
+			textBlocks[1].SetValue(Canvas.TopProperty, parentTopOffset + (-pileParameters.hDepth1) * parentScale / 2 + itemsSource[0] * parentScale + FormattedTextWidth / 2);
 			
 			FormatText(textBlocks[2]);
 			textBlocks[2].RenderTransform = rotateTransform;
-			textBlocks[2].SetValue(Canvas.LeftProperty, (double)(mainLine.X1 + 75));
+			textBlocks[2].SetValue(Canvas.LeftProperty, mainLine.X1 + 75);
 			// Centres the total-length label halfway down the pile, between the first and last
 			// itemsSource values.
-			textBlocks[2].SetValue(Canvas.TopProperty, (double)(parentTopOffset + (itemsSource[itemsSource.Count - 1] - itemsSource[0]) * parentScale / 2 + itemsSource[0] * parentScale + FormattedTextWidth / 2));
+			textBlocks[2].SetValue(Canvas.TopProperty, parentTopOffset + (itemsSource[itemsSource.Count - 1] - itemsSource[0]) * parentScale / 2 + itemsSource[0] * parentScale + FormattedTextWidth / 2);
 			
 			if(pileParameters.hDepth2 != 0)
 			{
 				FormatText(textBlocks[3]);
 				textBlocks[3].RenderTransform = rotateTransform;
-				textBlocks[3].SetValue(Canvas.LeftProperty, (double)(mainLine.X1 + 45));
-				textBlocks[3].SetValue(Canvas.TopProperty, (double)(parentTopOffset + (-pileParameters.hDepth1) * parentScale + (-pileParameters.hDepth2) * parentScale / 2 + itemsSource[0] * parentScale + FormattedTextWidth / 2));
+				textBlocks[3].SetValue(Canvas.LeftProperty, mainLine.X1 + 45);
+				textBlocks[3].SetValue(Canvas.TopProperty, parentTopOffset + (-pileParameters.hDepth1) * parentScale + (-pileParameters.hDepth2) * parentScale / 2 + itemsSource[0] * parentScale + FormattedTextWidth / 2);
 			}
 		}
 		
@@ -540,23 +540,23 @@ namespace GeoSoilProfile.Extensions
 			// on the line ends.
 			double dotRadius = horLines[0].Width / 2;
 			
-			horLines[0].SetValue(Canvas.TopProperty, (double)(parentTopOffset + itemsSource[0] * parentScale - dotRadius));
-			horLines[1].SetValue(Canvas.TopProperty, (double)(parentTopOffset + itemsSource[0] * parentScale - dotRadius));
-			horLines[2].SetValue(Canvas.TopProperty, (double)(rightTextArrow[2].Y1 - dotRadius));
-			horLines[3].SetValue(Canvas.TopProperty, (double)(rightTextArrow[2].Y1 - dotRadius));
-			horLines[4].SetValue(Canvas.TopProperty, (double)(leftTextArrow[0].Y1 - dotRadius));
-			horLines[5].SetValue(Canvas.TopProperty, (double)(leftTextArrow[0].Y1 - dotRadius));
-			horLines[0].SetValue(Canvas.LeftProperty, (double)(rightTextArrow[0].X1 - dotRadius));
-			horLines[1].SetValue(Canvas.LeftProperty, (double)(rightTextArrow[1].X1 - dotRadius));
-			horLines[2].SetValue(Canvas.LeftProperty, (double)(rightTextArrow[0].X1 - dotRadius));
-			horLines[3].SetValue(Canvas.LeftProperty, (double)(rightTextArrow[1].X1 - dotRadius));
-			horLines[4].SetValue(Canvas.LeftProperty, (double)(leftTextArrow[1].X1 - dotRadius));
-			horLines[5].SetValue(Canvas.LeftProperty, (double)(leftTextArrow[2].X1 - dotRadius));
+			horLines[0].SetValue(Canvas.TopProperty, parentTopOffset + itemsSource[0] * parentScale - dotRadius);
+			horLines[1].SetValue(Canvas.TopProperty, parentTopOffset + itemsSource[0] * parentScale - dotRadius);
+			horLines[2].SetValue(Canvas.TopProperty, rightTextArrow[2].Y1 - dotRadius);
+			horLines[3].SetValue(Canvas.TopProperty, rightTextArrow[2].Y1 - dotRadius);
+			horLines[4].SetValue(Canvas.TopProperty, leftTextArrow[0].Y1 - dotRadius);
+			horLines[5].SetValue(Canvas.TopProperty, leftTextArrow[0].Y1 - dotRadius);
+			horLines[0].SetValue(Canvas.LeftProperty, rightTextArrow[0].X1 - dotRadius);
+			horLines[1].SetValue(Canvas.LeftProperty, rightTextArrow[1].X1 - dotRadius);
+			horLines[2].SetValue(Canvas.LeftProperty, rightTextArrow[0].X1 - dotRadius);
+			horLines[3].SetValue(Canvas.LeftProperty, rightTextArrow[1].X1 - dotRadius);
+			horLines[4].SetValue(Canvas.LeftProperty, leftTextArrow[1].X1 - dotRadius);
+			horLines[5].SetValue(Canvas.LeftProperty, leftTextArrow[2].X1 - dotRadius);
 			
 			if(pileParameters.hDepth2 != 0)
 			{
-				horLines[6].SetValue(Canvas.TopProperty, (double)(parentTopOffset + (itemsSource[0] - pileParameters.hDepth1) * parentScale - dotRadius));
-				horLines[6].SetValue(Canvas.LeftProperty, (double)(rightTextArrow[0].X1 - dotRadius));
+				horLines[6].SetValue(Canvas.TopProperty, parentTopOffset + (itemsSource[0] - pileParameters.hDepth1) * parentScale - dotRadius);
+				horLines[6].SetValue(Canvas.LeftProperty, rightTextArrow[0].X1 - dotRadius);
 			}
 		}
 
@@ -570,7 +570,7 @@ namespace GeoSoilProfile.Extensions
 					
 					for (int i = 0; i < points.Count; i++)
 					{
-						shapes.Add((FrameworkElement)points[i]);
+						shapes.Add(points[i]);
 					}
 					
 					for (int i = 0; i < 3; i++)

@@ -64,7 +64,7 @@ namespace GeoSoilProfile.SoilViewer {
       FrameworkElement fe = new FrameworkElement ();
       // The same Polygon instance is returned on every call, and a WPF element can have only one
       // parent.
-      fe = (FrameworkElement)shp;
+      fe = shp;
       return fe;
     }
   }

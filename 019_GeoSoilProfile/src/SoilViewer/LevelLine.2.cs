@@ -67,7 +67,7 @@ namespace GeoSoilProfile.SoilViewer
 
         public string LevelDescription
         { 
-            get { return (string) descriptionTextBlock.Text; }
+            get { return descriptionTextBlock.Text; }
             set { descriptionTextBlock.Text = value; }
         }
 

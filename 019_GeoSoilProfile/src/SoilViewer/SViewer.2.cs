@@ -350,25 +350,25 @@ namespace GeoSoilProfile.SoilViewer
             // This centers a box of width ActualWidth-60, nudged 18 px to the right. ResizeContent
             // repeats the same formula, so the two must stay in step.
             Canvas.SetLeft(this.currentCoordinates, this.ActualWidth / 2 - (this.ActualWidth - 60) / 2 + 18);
-            ((UIElementCollection)InternalChildren).Add(currentCoordinates);
+            InternalChildren.Add(currentCoordinates);
 
             LevelLines.Add(new LevelLine(this, 30, SV_TopOffset, Convert.ToDouble(0).ToString("F4", CultureInfo.CurrentCulture.NumberFormat), viewerSettings, false));
 
             foreach (FrameworkElement shape in LevelLines[0].GetLevelLineShapes())
             {
-                ((UIElementCollection)InternalChildren).Add(shape);
+                InternalChildren.Add(shape);
             }
 
             foreach (FrameworkElement shape in YAxisChartLine.GetChartShapes())
             {
-                ((UIElementCollection)InternalChildren).Add(shape);
+                InternalChildren.Add(shape);
             }
 
             if (Extension != null)
             {
                 foreach (FrameworkElement shape in Extension.GetShapes())
                 {
-                    ((UIElementCollection)InternalChildren).Add(shape);
+                    InternalChildren.Add(shape);
                 }
             }
 
@@ -478,7 +478,7 @@ namespace GeoSoilProfile.SoilViewer
 
             foreach (FrameworkElement shape in new CVectorShape(Colors.Black, Colors.Gray, 40, SV_TopOffset, SV_TopOffset - 10, 10, CArrow.EDirection.EDir_Up, true).GetShapes())
             {
-                ((UIElementCollection)InternalChildren).Add(shape);
+                InternalChildren.Add(shape);
             }
 
             if (Extension != null)
@@ -511,14 +511,14 @@ namespace GeoSoilProfile.SoilViewer
 
             // Imperial labels divide metres by 0.3048 to give feet, for example 3.0 / 0.3048 ≈
             // 9.8425.
-            string levelText = ((ProjectProperties)ProjectProperties.GetThis).IsMetricStructureDimension
+            string levelText = ProjectProperties.GetThis.IsMetricStructureDimension
                 ? soilData.Z.ToString("F4", numberFormat)
                 : (soilData.Z / 0.3048).ToString("F4", numberFormat);
             // The Y of a level is viewerScale*Z + TopOffset. With a negative scale, negative
             // depths land below the top offset, for example -24.5 * -4 + 20 = 118 px.
             LevelLines.Add(new LevelLine(this, LevelLines[0].X1, viewerScale * soilData.Z + SV_TopOffset, levelText, viewerSettings, isLast));
 
-            GeoSoilEntity soilEntity = (GeoSoilEntity)soilData;
+            GeoSoilEntity soilEntity = soilData;
             string description = Convert.ToDouble(1662).ToString("F4", CultureInfo.CurrentCulture.NumberFormat)
                 + soilEntity.G_Name
                 + GetCohesionDescription(index)
@@ -527,7 +527,7 @@ namespace GeoSoilProfile.SoilViewer
             // line must be added just before it.
             soilSections.Add(new SoilSection(LevelLines[index], LevelLines[index + 1], ConvertToColor(soilEntity.G_Color), SV_SectionDescriptionVisibility, description, soilEntity.G_Symbol, (index + 1).ToString(), 20, viewerSettings));
 
-            string thicknessText = ((ProjectProperties)ProjectProperties.GetThis).IsMetricStructureDimension
+            string thicknessText = ProjectProperties.GetThis.IsMetricStructureDimension
                 ? soilData.H.ToString("F4", numberFormat)
                 : (soilData.H / 0.3048).ToString("F4", numberFormat);
             // The thickness arrow uses the same pair of level lines as the section, and isLast is
@@ -557,7 +557,7 @@ namespace GeoSoilProfile.SoilViewer
             ViewerSettings lineSettings = new ViewerSettings();
             lineSettings.levelLineBrush = new SolidColorBrush(color);
 
-            string levelText = ((ProjectProperties)ProjectProperties.GetThis).IsMetricStructureDimension
+            string levelText = ProjectProperties.GetThis.IsMetricStructureDimension
                 ? lineLevel.ToString("F4", CultureInfo.CurrentCulture.NumberFormat)
                 : (lineLevel / 0.3048).ToString("F4", CultureInfo.CurrentCulture.NumberFormat);
             // The scale parameter is not used here. The position uses the viewerScale field, so
@@ -679,7 +679,7 @@ namespace GeoSoilProfile.SoilViewer
                         // InternalChildren. RemoveChildren's non-full mode relies on this.
                         foreach (FrameworkElement shape in waterLine.GetLevelLineShapes())
                         {
-                            ((UIElementCollection)InternalChildren).Add(shape);
+                            InternalChildren.Add(shape);
                         }
                     }
                     break;
@@ -693,18 +693,18 @@ namespace GeoSoilProfile.SoilViewer
         {
             // The unit label is added first so that it sits under the drawing.
             TextBlock unitText = new TextBlock();
-            unitText.Text = ((ProjectProperties)ProjectProperties.GetThis).IsMetricStructureDimension
+            unitText.Text = ProjectProperties.GetThis.IsMetricStructureDimension
                 ? Convert.ToDouble(1754).ToString("F4", CultureInfo.CurrentCulture.NumberFormat)
                 : Convert.ToDouble(1740).ToString("F4", CultureInfo.CurrentCulture.NumberFormat);
             Canvas.SetTop(unitText, 0);
             Canvas.SetLeft(unitText, 5);
-            ((UIElementCollection)InternalChildren).Add(unitText);
+            InternalChildren.Add(unitText);
 
             if (chartTip != null)
             {
                 foreach (FrameworkElement shape in chartTip.GetShapes())
                 {
-                    ((UIElementCollection)InternalChildren).Add(shape);
+                    InternalChildren.Add(shape);
                 }
             }
 
@@ -714,7 +714,7 @@ namespace GeoSoilProfile.SoilViewer
                 {
                     foreach (FrameworkElement shape in Line.GetLevelLineShapes())
                     {
-                        ((UIElementCollection)InternalChildren).Add(shape);
+                        InternalChildren.Add(shape);
                     }
                 }
             }
@@ -725,7 +725,7 @@ namespace GeoSoilProfile.SoilViewer
                 {
                     foreach (FrameworkElement shape in section.GetSoilSectionShapes())
                     {
-                        ((UIElementCollection)InternalChildren).Add(shape);
+                        InternalChildren.Add(shape);
                     }
                 }
             }
@@ -736,7 +736,7 @@ namespace GeoSoilProfile.SoilViewer
                 {
                     foreach (FrameworkElement shape in verticalArrow.GetArrowShapes())
                     {
-                        ((UIElementCollection)InternalChildren).Add(shape);
+                        InternalChildren.Add(shape);
                     }
                 }
             }
@@ -745,7 +745,7 @@ namespace GeoSoilProfile.SoilViewer
             {
                 foreach (FrameworkElement shape in YAxisChartLine.GetChartShapes())
                 {
-                    ((UIElementCollection)InternalChildren).Add(shape);
+                    InternalChildren.Add(shape);
                 }
             }
 
@@ -753,7 +753,7 @@ namespace GeoSoilProfile.SoilViewer
             {
                 foreach (FrameworkElement shape in Extension.GetShapes())
                 {
-                    ((UIElementCollection)InternalChildren).Add(shape);
+                    InternalChildren.Add(shape);
                 }
             }
 
@@ -761,7 +761,7 @@ namespace GeoSoilProfile.SoilViewer
             {
                 foreach (FrameworkElement shape in KxxChart.GetShapes())
                 {
-                    ((UIElementCollection)InternalChildren).Add(shape);
+                    InternalChildren.Add(shape);
                 }
             }
 
@@ -769,7 +769,7 @@ namespace GeoSoilProfile.SoilViewer
             {
                 foreach (FrameworkElement shape in formationLine.GetLevelLineShapes())
                 {
-                    ((UIElementCollection)InternalChildren).Add(shape);
+                    InternalChildren.Add(shape);
                 }
             }
 
@@ -777,7 +777,7 @@ namespace GeoSoilProfile.SoilViewer
             {
                 foreach (FrameworkElement shape in waterLine.GetLevelLineShapes())
                 {
-                    ((UIElementCollection)InternalChildren).Add(shape);
+                    InternalChildren.Add(shape);
                 }
             }
         }
@@ -807,7 +807,7 @@ namespace GeoSoilProfile.SoilViewer
                     // removed stay valid as the collection shrinks.
                     for (int i = numberOfExistingChildren; i > 0; i--)
                     {
-                        ((UIElementCollection)InternalChildren).RemoveAt(i - 1);
+                        InternalChildren.RemoveAt(i - 1);
                     }
                     break;
                 default:
@@ -873,7 +873,7 @@ namespace GeoSoilProfile.SoilViewer
         /// </summary>
         private string GetCohesionDescription(int i)
         {
-            if (((GeoSoilEntity)SV_ItemsSource.GetCollection()[i]).G_IsCohesive)
+            if (SV_ItemsSource.GetCollection()[i].G_IsCohesive)
             {
                 return Convert.ToDouble(1820).ToString("F4", CultureInfo.CurrentCulture.NumberFormat);
             }
