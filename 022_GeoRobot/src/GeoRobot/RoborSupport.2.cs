@@ -231,8 +231,7 @@ namespace GeoRobot
         private static bool HasRobotBar(RobotStructure robotStructure, int barId)
         {
             // Exist returns a number rather than a bool; any nonzero value means the bar is there.
-            var result = robotStructure.Bars.Exist(barId) != 0;
-            return result;
+            return robotStructure.Bars.Exist(barId) != 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

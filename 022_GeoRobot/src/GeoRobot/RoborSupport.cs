@@ -90,8 +90,7 @@ namespace GeoRobot
         {
             // The name is built from the node number, so node 57 gets "弹性支座57". Each node
             // therefore gets its own label.
-            var res = "弹性支座" + supportId.ToString();
-            return res;
+            return "弹性支座" + supportId.ToString();
         }
         /// <summary>
         /// 在桩顶上方偏移offsetZ处创建节点
