@@ -123,7 +123,7 @@ namespace EC7.ViewModels
 
             if (IsDesignLoads)
             {
-                IEnumerable<Load> lstLoad = model.DesignLoads.UserLoadsCombination.Where(load => load.Name == MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name);
+                IEnumerable<Load> lstLoad = model.DesignLoads.UserLoadsCombination.Where(load => load.Name == _builtLoad.Name);
 
                 lstLoadCount = lstLoad.Count();
 
@@ -135,31 +135,31 @@ namespace EC7.ViewModels
                     return;
                 }
 
-                MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name = MemberGenericName(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState, model.DesignLoads.UserLoadsCombination, false, null);
-                model.DesignLoads.UserLoadsCombination.Add(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP);
+                _builtLoad.Name = MemberGenericName(_builtLoad.LimiteState, model.DesignLoads.UserLoadsCombination, false, null);
+                model.DesignLoads.UserLoadsCombination.Add(_builtLoad);
                 // Combinations are recomputed after the list changes, so the new load is included.
                 model.DesignLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, true);
             }
             else
             {
-                // Here the name is assigned before the limit check, so MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP is renamed even
+                // Here the name is assigned before the limit check, so _builtLoad is renamed even
                 // when the add is refused.
-                MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name = MemberGenericName(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState, model.NatureLoads.UserLoadsCombination, false, null);
-                ObservableCollection<Load> lstLoad = new ObservableCollection<Load>(model.NatureLoads.UserLoadsCombination.Where(load => load.Name == MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name));
+                _builtLoad.Name = MemberGenericName(_builtLoad.LimiteState, model.NatureLoads.UserLoadsCombination, false, null);
+                ObservableCollection<Load> lstLoad = new ObservableCollection<Load>(model.NatureLoads.UserLoadsCombination.Where(load => load.Name == _builtLoad.Name));
                 lstLoadCount = lstLoad.Count();
                 if (lstLoadCount < 4)
                 {
-                    ObservableCollection<Load> dLoads = new ObservableCollection<Load>(model.DesignLoads.UserLoadsCombination.Where(load => load.Name == MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name));
+                    ObservableCollection<Load> dLoads = new ObservableCollection<Load>(model.DesignLoads.UserLoadsCombination.Where(load => load.Name == _builtLoad.Name));
                     if (dLoads.Count > 0)
                     {
                         // Characteristics are copied from the first design user load only once per
                         // ULshouldReUpdate cycle. The flag is cleared whenever a design user load
                         // exists, even if no copy was made.
-                        if (ULshouldReUpdate) MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.CopyCaraFrom(dLoads.FirstOrDefault());
+                        if (ULshouldReUpdate) _builtLoad.CopyCaraFrom(dLoads.FirstOrDefault());
                         ULshouldReUpdate = false;
                     }
 
-                    model.NatureLoads.UserLoadsCombination.Add(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP);
+                    model.NatureLoads.UserLoadsCombination.Add(_builtLoad);
                     // The characteristic combination is computed from the whole model,
                     // while the design one uses only DesignLoads.
                     model.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, false);
@@ -289,16 +289,16 @@ namespace EC7.ViewModels
 
         private void EditLoad()
         {
-            // LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA tells whether the edited item holds a selected load.
-            LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA = IsValidInput(IsSelectedItem, LoadEdit);
-            if (new EditLoadsView { DataContext = LoadEdit }.ShowDialog() != true || !LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA)
+            // _canEditLoad tells whether the edited item holds a selected load.
+            _canEditLoad = IsValidInput(IsSelectedItem, LoadEdit);
+            if (new EditLoadsView { DataContext = LoadEdit }.ShowDialog() != true || !_canEditLoad)
                 return;
 
             // OK puts the selected load, with the edited name, force and moments back in the
             // units the page stores, into the values being entered; the selected load is then
             // replaced by the load built from them.
             Load selected = IsSelectedItem;
-            LoadData entry = BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML;
+            LoadData entry = _loadEntry;
             entry.Name = LoadEdit.Name;
             entry.LimitStateNature = selected.LimiteState;
             entry.Value1 = Units.ValueToKilo(LoadEdit.ForceN);
@@ -325,10 +325,10 @@ namespace EC7.ViewModels
         }
 
         /// <summary>
-        /// Commands that use this are enabled only while LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA is true.
+        /// Commands that use this are enabled only while _canEditLoad is true.
         /// </summary>
         private bool CanExecute()
-        { return LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA; }
+        { return _canEditLoad; }
 
         #endregion
         #region Queries
@@ -343,7 +343,7 @@ namespace EC7.ViewModels
         private bool IsEqualLoadName(Load a)
         {
             // Ordinal comparison is case-sensitive and independent of culture.
-            return String.Compare(a.Name, MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name, StringComparison.Ordinal) == 0;
+            return String.Compare(a.Name, _builtLoad.Name, StringComparison.Ordinal) == 0;
         }
 
         /// <summary>
@@ -355,7 +355,7 @@ namespace EC7.ViewModels
         /// </returns>
         private bool IsEqualLoadNameNew(Load a)
         {
-            return String.Compare(a.Name, MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name, StringComparison.Ordinal) == 0;
+            return String.Compare(a.Name, _builtLoad.Name, StringComparison.Ordinal) == 0;
         }
 
         /// <summary>
@@ -367,7 +367,7 @@ namespace EC7.ViewModels
         /// </returns>
         private bool IsEqualToNameList(Load a)
         {
-            return String.Compare(a.Name, MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name, StringComparison.Ordinal) == 0;
+            return String.Compare(a.Name, _builtLoad.Name, StringComparison.Ordinal) == 0;
         }
 
         /// <summary>

@@ -21,9 +21,9 @@ namespace EC7.ViewModels
             set
             {
                 _selectedLoad = value;
-                LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA = false;
+                _canEditLoad = false;
 
-                OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK.RaiseCanExecuteChanged();
+                _editLoadCommand.RaiseCanExecuteChanged();
 
                 OnPropertyChanged("IsSelectedItem");
             }
@@ -36,10 +36,10 @@ namespace EC7.ViewModels
         {
             get
             {
-                if (OMFKOGEIGHAMBNEINFFCABJHHLPELCAENHIO == null)
-                    OMFKOGEIGHAMBNEINFFCABJHHLPELCAENHIO = new DelegateCommand(AddLoadFromTableClick);
+                if (_addLoadFromTableCommand == null)
+                    _addLoadFromTableCommand = new DelegateCommand(AddLoadFromTableClick);
 
-                return OMFKOGEIGHAMBNEINFFCABJHHLPELCAENHIO;
+                return _addLoadFromTableCommand;
             }
         }
 
@@ -57,10 +57,10 @@ namespace EC7.ViewModels
         {
             get
             {
-                if (OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK == null)
-                    OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK = new DelegateCommand(EditLoad, AbleToEditCurrentPoint);
+                if (_editLoadCommand == null)
+                    _editLoadCommand = new DelegateCommand(EditLoad, AbleToEditCurrentPoint);
 
-                return OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK;
+                return _editLoadCommand;
             }
         }
         public ICommand propResetLoad
@@ -241,9 +241,9 @@ namespace EC7.ViewModels
         }
         public ICommand AddCorrelationSafetyFactorsClick
         {
-            get { return DNKJFCMPBGNKPPNHHPMMFHOIBHEFOEEFFGIO ?? (DNKJFCMPBGNKPPNHHPMMFHOIBHEFOEEFFGIO = new DelegateCommand(OnCorrelationSafetyFactorsCommand)); }
+            get { return _correlationSafetyFactorsCommand ?? (_correlationSafetyFactorsCommand = new DelegateCommand(OnCorrelationSafetyFactorsCommand)); }
         }
-        public ICommand propDeleteAll { get { return AMGLHOIKIGJIMANIACMOLMAOFKMAJHBMHIFA ?? (AMGLHOIKIGJIMANIACMOLMAOFKMAJHBMHIFA = new DelegateCommand(DeleteAllLoads)); } }
+        public ICommand propDeleteAll { get { return _deleteAllCommand ?? (_deleteAllCommand = new DelegateCommand(DeleteAllLoads)); } }
 
         public ICommand ImportFromARSA
         {

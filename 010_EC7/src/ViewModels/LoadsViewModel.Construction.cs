@@ -19,22 +19,22 @@ namespace EC7.ViewModels
         /// Values being entered: Value1..Value10 are VA, VB, HxA, HxB, HyA, HyB, MyA, MyB, MxA, MxB,
         /// Value11 qsur, Value12..Value14 the point of application.
         /// </summary>
-        private LoadData BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML = new LoadData();
+        private LoadData _loadEntry = new LoadData();
         /// <summary>
         /// The load built from the entered values; the add command puts it in the list.
         /// </summary>
-        private Load MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP;
-        private CorrelationSafetyFactors MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP = new CorrelationSafetyFactors();
+        private Load _builtLoad;
+        private CorrelationSafetyFactors _safetyFactors = new CorrelationSafetyFactors();
         private LoadViewModel LoadEdit = new LoadViewModel();
         private Load _selectedCase;
-        private bool LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA;
+        private bool _canEditLoad;
         private bool ULshouldReUpdate = true;
         private bool _isARSAimportWindowActive;
 
-        private DelegateCommand OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK;
-        private DelegateCommand OMFKOGEIGHAMBNEINFFCABJHHLPELCAENHIO;
-        private DelegateCommand DNKJFCMPBGNKPPNHHPMMFHOIBHEFOEEFFGIO;
-        private DelegateCommand AMGLHOIKIGJIMANIACMOLMAOFKMAJHBMHIFA;
+        private DelegateCommand _editLoadCommand;
+        private DelegateCommand _addLoadFromTableCommand;
+        private DelegateCommand _correlationSafetyFactorsCommand;
+        private DelegateCommand _deleteAllCommand;
         private ICommand _addBtnLoadClick;
         private ICommand _remBtnLoadClick;
         private ICommand _editDblClick;
@@ -57,9 +57,9 @@ namespace EC7.ViewModels
         private Visibility _isOn2Column;
         private Visibility _isOff2Column;
 
-        private string BIFIGJAJIAMGJICOIHFJNJECJNMIFJDFOBJB;
-        private string PNEGIGGCDAEOMFBJAHKPBBKGPHNOAAPCMFGH;
-        private string OAMKEIAHEPBONLEOEFMEEOCEGHPBFAJEDECA;
+        private string _toolTipNr;
+        private string _toolTipName;
+        private string _toolTipLimiteState;
         private string toolTipVA = Resources.AllVA;
         private string toolTipVB;
         private string toolTipHxA = Resources.AllHxA;
@@ -116,7 +116,7 @@ namespace EC7.ViewModels
         /// </summary>
         private void UpdatePair()
         {
-            LoadData entry = BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML;
+            LoadData entry = _loadEntry;
             Load load = new Load();
             load.IsUse = true;
             load.CollectionColumnLoads = new List<ColumnLoads> { new ColumnLoads(), new ColumnLoads() };
@@ -134,7 +134,7 @@ namespace EC7.ViewModels
             load.MxA = entry.Value9;
             load.MxB = entry.Value10;
             load.qsur = entry.Value11;
-            MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP = load;
+            _builtLoad = load;
             OnPropertyChanged("IsVisibilityAB");
         }
 

@@ -11,10 +11,10 @@ namespace EC7.ViewModels
             // Reads and writes go straight to the NameValue field of the backing object, so no
             // copy is held here; unlike the force and position setters, a name change does not
             // call UpdatePair.
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Name; }
+            get { return _loadEntry.Name; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Name = value;
+                _loadEntry.Name = value;
                 OnPropertyChanged("Name");
             }
         }
@@ -25,20 +25,20 @@ namespace EC7.ViewModels
         /// </summary>
         public double qsur
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11; }
+            get { return _loadEntry.Value11; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = value;
+                _loadEntry.Value11 = value;
                 OnPropertyChanged("qsur");
             }
         }
 
         public double VA
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1; }
+            get { return _loadEntry.Value1; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1 = value;
+                _loadEntry.Value1 = value;
                 // UpdatePair runs after the new value is stored and before the change notice, so
                 // bindings that refresh on "VA" read data already brought into line with the new
                 // force.
@@ -49,10 +49,10 @@ namespace EC7.ViewModels
 
         public double VB
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value2; }
+            get { return _loadEntry.Value2; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value2 = value;
+                _loadEntry.Value2 = value;
                 // Same order as VA: store the value, bring the paired data into line, then notify.
                 // Reversing the last two steps would let the view read stale paired values.
                 UpdatePair();
@@ -62,10 +62,10 @@ namespace EC7.ViewModels
 
         public double HxA
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3; }
+            get { return _loadEntry.Value3; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3 = value;
+                _loadEntry.Value3 = value;
                 UpdatePair();
                 OnPropertyChanged("HxA");
             }
@@ -73,10 +73,10 @@ namespace EC7.ViewModels
 
         public double HxB
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value4; }
+            get { return _loadEntry.Value4; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value4 = value;
+                _loadEntry.Value4 = value;
                 UpdatePair();
                 OnPropertyChanged("HxB");
             }
@@ -84,10 +84,10 @@ namespace EC7.ViewModels
 
         public double HyA
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5; }
+            get { return _loadEntry.Value5; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5 = value;
+                _loadEntry.Value5 = value;
                 UpdatePair();
                 OnPropertyChanged("HyA");
             }
@@ -95,10 +95,10 @@ namespace EC7.ViewModels
 
         public double HyB
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value6; }
+            get { return _loadEntry.Value6; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value6 = value;
+                _loadEntry.Value6 = value;
                 UpdatePair();
                 OnPropertyChanged("HyB");
             }
@@ -106,12 +106,12 @@ namespace EC7.ViewModels
 
         public double MyA
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7; }
+            get { return _loadEntry.Value7; }
             set
             {
                 // Every moment setter stores first and calls UpdatePair before notifying, matching
                 // the force setters.
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7 = value;
+                _loadEntry.Value7 = value;
                 UpdatePair();
                 OnPropertyChanged("MyA");
             }
@@ -119,10 +119,10 @@ namespace EC7.ViewModels
 
         public double MyB
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value8; }
+            get { return _loadEntry.Value8; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value8 = value;
+                _loadEntry.Value8 = value;
                 UpdatePair();
                 OnPropertyChanged("MyB");
             }
@@ -130,10 +130,10 @@ namespace EC7.ViewModels
 
         public double MxA
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9; }
+            get { return _loadEntry.Value9; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = value;
+                _loadEntry.Value9 = value;
                 UpdatePair();
                 OnPropertyChanged("MxA");
             }
@@ -141,10 +141,10 @@ namespace EC7.ViewModels
 
         public double MxB
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value10; }
+            get { return _loadEntry.Value10; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value10 = value;
+                _loadEntry.Value10 = value;
                 UpdatePair();
                 OnPropertyChanged("MxB");
             }
@@ -155,12 +155,12 @@ namespace EC7.ViewModels
         /// </summary>
         public double XPos
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value12; }
+            get { return _loadEntry.Value12; }
             set
             {
                 // A change to the point of application also calls UpdatePair, since the stored
                 // position feeds the paired data as the forces and moments do.
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value12 = value;
+                _loadEntry.Value12 = value;
                 UpdatePair();
                 OnPropertyChanged("XPos");
             }
@@ -171,10 +171,10 @@ namespace EC7.ViewModels
         /// </summary>
         public double YPos
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value13; }
+            get { return _loadEntry.Value13; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value13 = value;
+                _loadEntry.Value13 = value;
                 UpdatePair();
                 OnPropertyChanged("YPos");
             }
@@ -185,10 +185,10 @@ namespace EC7.ViewModels
         /// </summary>
         public double ZPos
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value14; }
+            get { return _loadEntry.Value14; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value14 = value;
+                _loadEntry.Value14 = value;
                 UpdatePair();
                 OnPropertyChanged("ZPos");
             }
@@ -200,30 +200,30 @@ namespace EC7.ViewModels
         /// </summary>
         public double PsiOE
         {
-            get { return MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP.PsiOE; }
+            get { return _safetyFactors.PsiOE; }
             set
             {
-                MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP.PsiOE = value;
+                _safetyFactors.PsiOE = value;
                 OnPropertyChanged("PsiOE");
             }
         }
 
         public double PsiOW
         {
-            get { return MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP.PsiOW; }
+            get { return _safetyFactors.PsiOW; }
             set
             {
-                MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP.PsiOW = value;
+                _safetyFactors.PsiOW = value;
                 OnPropertyChanged("PsiOW");
             }
         }
 
         public double PsiOS
         {
-            get { return MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP.PsiOS; }
+            get { return _safetyFactors.PsiOS; }
             set
             {
-                MPMKGJALOGEDGIMMALBIHFIELHPCDLIDFHJP.PsiOS = value;
+                _safetyFactors.PsiOS = value;
                 OnPropertyChanged("PsiOS");
             }
         }
@@ -236,15 +236,15 @@ namespace EC7.ViewModels
                 // value given to the setter is overwritten the next time the tooltip is read. The
                 // cast throws InvalidCastException if the getter returns a non-string object; null
                 // passes through unchanged.
-                BIFIGJAJIAMGJICOIHFJNJECJNMIFJDFOBJB = (string)getIsToolTipNr();
-                return BIFIGJAJIAMGJICOIHFJNJECJNMIFJDFOBJB;
+                _toolTipNr = (string)getIsToolTipNr();
+                return _toolTipNr;
             }
 
             set
             {
                 // The setter stores the value and notifies, which makes the view read the getter
                 // again and so show the computed text rather than this value.
-                BIFIGJAJIAMGJICOIHFJNJECJNMIFJDFOBJB = value;
+                _toolTipNr = value;
                 OnPropertyChanged("IsToolTipNr");
             }
         }
@@ -255,13 +255,13 @@ namespace EC7.ViewModels
             {
                 // As with IsToolTipNr, the getter recomputes from getIsToolTipName on every read,
                 // and the stored field keeps only the latest computed or assigned text.
-                PNEGIGGCDAEOMFBJAHKPBBKGPHNOAAPCMFGH = (string)getIsToolTipName();
-                return PNEGIGGCDAEOMFBJAHKPBBKGPHNOAAPCMFGH;
+                _toolTipName = (string)getIsToolTipName();
+                return _toolTipName;
             }
 
             set
             {
-                PNEGIGGCDAEOMFBJAHKPBBKGPHNOAAPCMFGH = value;
+                _toolTipName = value;
                 OnPropertyChanged("IsToolTipName");
             }
         }
@@ -272,13 +272,13 @@ namespace EC7.ViewModels
             {
                 // The getter recomputes from getIsToolTipLimiteState on every read, so an assigned
                 // value lasts only until the next read.
-                OAMKEIAHEPBONLEOEFMEEOCEGHPBFAJEDECA = (string)getIsToolTipLimiteState();
-                return OAMKEIAHEPBONLEOEFMEEOCEGHPBFAJEDECA;
+                _toolTipLimiteState = (string)getIsToolTipLimiteState();
+                return _toolTipLimiteState;
             }
 
             set
             {
-                OAMKEIAHEPBONLEOEFMEEOCEGHPBFAJEDECA = value;
+                _toolTipLimiteState = value;
                 OnPropertyChanged("IsToolTipLimiteState");
             }
         }

@@ -72,20 +72,20 @@ namespace EC7.ViewModels
         {
             // Zeroes every value shown for the current load and then refreshes the explanation
             // text bound to them.
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value2 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value4 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value6 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value8 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value10 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value12 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value13 = 0.0;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value14 = 0.0;
+            _loadEntry.Value1 = 0.0;
+            _loadEntry.Value2 = 0.0;
+            _loadEntry.Value3 = 0.0;
+            _loadEntry.Value4 = 0.0;
+            _loadEntry.Value5 = 0.0;
+            _loadEntry.Value6 = 0.0;
+            _loadEntry.Value7 = 0.0;
+            _loadEntry.Value8 = 0.0;
+            _loadEntry.Value9 = 0.0;
+            _loadEntry.Value10 = 0.0;
+            _loadEntry.Value11 = 0.0;
+            _loadEntry.Value12 = 0.0;
+            _loadEntry.Value13 = 0.0;
+            _loadEntry.Value14 = 0.0;
             OnPropertyChanged("VAexplanation");
         }
         #endregion
@@ -201,21 +201,21 @@ namespace EC7.ViewModels
         /// </summary>
         private void AddImportedLoad(Load loadToAdd)
         {
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Name = loadToAdd.Name;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1 = loadToAdd.VA;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5 = loadToAdd.HyA;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = loadToAdd.MxA;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3 = loadToAdd.HxA;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7 = loadToAdd.MyA;
+            _loadEntry.Name = loadToAdd.Name;
+            _loadEntry.Value1 = loadToAdd.VA;
+            _loadEntry.Value5 = loadToAdd.HyA;
+            _loadEntry.Value9 = loadToAdd.MxA;
+            _loadEntry.Value3 = loadToAdd.HxA;
+            _loadEntry.Value7 = loadToAdd.MyA;
             // The second column's values too, so a two-column pad keeps none of the form's.
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value2 = loadToAdd.VB;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value6 = loadToAdd.HyB;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value10 = loadToAdd.MxB;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value4 = loadToAdd.HxB;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value8 = loadToAdd.MyB;
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature = loadToAdd.LimiteState;
+            _loadEntry.Value2 = loadToAdd.VB;
+            _loadEntry.Value6 = loadToAdd.HyB;
+            _loadEntry.Value10 = loadToAdd.MxB;
+            _loadEntry.Value4 = loadToAdd.HxB;
+            _loadEntry.Value8 = loadToAdd.MyB;
+            _loadEntry.LimitStateNature = loadToAdd.LimiteState;
             // This field is reset to zero rather than taken from the imported load.
-            BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = 0.0;
+            _loadEntry.Value11 = 0.0;
 
             AddCurrentLoad(false, true);
         }

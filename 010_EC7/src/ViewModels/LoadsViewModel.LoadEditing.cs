@@ -35,15 +35,15 @@ namespace EC7.ViewModels
                 {
                     // Drops the last character of the current name and appends the count plus one,
                     // so with two matching design loads the name ends in 3.
-                    string prefix = MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name.Substring(0, MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name.Length - 1);
+                    string prefix = _builtLoad.Name.Substring(0, _builtLoad.Name.Length - 1);
                     int index = Enumerable.Count(existingLoads) + 1;
-                    MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name = string.Concat(prefix, index.ToString());
+                    _builtLoad.Name = string.Concat(prefix, index.ToString());
                 }
 
                 // Design loads take no per-kind cap, unlike natural loads.
-                model.DesignLoads.UserLoadsCombination.Add(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP); //Ajouter la charge utilisateur à la fin de la liste
+                model.DesignLoads.UserLoadsCombination.Add(_builtLoad); //Ajouter la charge utilisateur à la fin de la liste
                 model.DesignLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Name = MemberGenericName(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState, model.DesignLoads.UserLoadsCombination, false, null);
+                _loadEntry.Name = MemberGenericName(_builtLoad.LimiteState, model.DesignLoads.UserLoadsCombination, false, null);
             }
             else
             {
@@ -52,35 +52,35 @@ namespace EC7.ViewModels
                 // never reaches the list; the loop only ends once the filter returns an empty set.
                 while (Enumerable.Count(existingLoads) > 0)
                 {
-                    MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name = MemberGenericName(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState, model.NatureLoads.UserLoadsCombination, false, null);
+                    _builtLoad.Name = MemberGenericName(_builtLoad.LimiteState, model.NatureLoads.UserLoadsCombination, false, null);
                 }
 
                 existingLoads = Enumerable.Where(model.NatureLoads.UserLoadsCombination, IsDeadLoad);
                 // At four or more loads of the matching kind, a new dead load is refused with a
                 // message and nothing is added; the same cap of four applies to live, snow and
                 // wind loads below.
-                if (Enumerable.Count(existingLoads) >= 4 && MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState == ELimiteStateNature.DeadLoads)
+                if (Enumerable.Count(existingLoads) >= 4 && _builtLoad.LimiteState == ELimiteStateNature.DeadLoads)
                 {
                     ShowWarning(Resources.NumberOfLoadsOfThisTypeMoreThan4);
                     return;
                 }
 
                 existingLoads = Enumerable.Where(model.NatureLoads.UserLoadsCombination, IsLifeLoad);
-                if (Enumerable.Count(existingLoads) >= 4 && MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState == ELimiteStateNature.LifeLoads)
+                if (Enumerable.Count(existingLoads) >= 4 && _builtLoad.LimiteState == ELimiteStateNature.LifeLoads)
                 {
                     ShowWarning(Resources.NumberOfLoadsOfThisTypeMoreThan4);
                     return;
                 }
 
                 existingLoads = Enumerable.Where(model.NatureLoads.UserLoadsCombination, IsSnowLoad);
-                if (Enumerable.Count(existingLoads) >= 4 && MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState == ELimiteStateNature.SnowLoads)
+                if (Enumerable.Count(existingLoads) >= 4 && _builtLoad.LimiteState == ELimiteStateNature.SnowLoads)
                 {
                     ShowWarning(Resources.NumberOfLoadsOfThisTypeMoreThan4);
                     return;
                 }
 
                 existingLoads = Enumerable.Where(model.NatureLoads.UserLoadsCombination, IsWindLoad);
-                if (Enumerable.Count(existingLoads) >= 4 && MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState == ELimiteStateNature.WindLoads)
+                if (Enumerable.Count(existingLoads) >= 4 && _builtLoad.LimiteState == ELimiteStateNature.WindLoads)
                 {
                     ShowWarning(Resources.NumberOfLoadsOfThisTypeMoreThan4);
                     return;
@@ -94,11 +94,11 @@ namespace EC7.ViewModels
 
                 // The add happens only after every cap check has passed, so a refused load leaves
                 // the list and its combinations as they were.
-                model.NatureLoads.UserLoadsCombination.Add(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP); //Ajouter la charge utilisateur à la fin de la liste
+                model.NatureLoads.UserLoadsCombination.Add(_builtLoad); //Ajouter la charge utilisateur à la fin de la liste
                 // Combinations are recomputed right after the list changes so they never describe
                 // an older set of loads.
                 model.NatureLoads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Name = MemberGenericName(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.LimiteState, model.NatureLoads.UserLoadsCombination, false, null);
+                _loadEntry.Name = MemberGenericName(_builtLoad.LimiteState, model.NatureLoads.UserLoadsCombination, false, null);
             }
 
             OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(57948));
@@ -106,8 +106,8 @@ namespace EC7.ViewModels
             OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(57980));
             // Cleared after a successful add; the early returns on a refused load leave it as it
             // was.
-            LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA = false;
-            OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK.RaiseCanExecuteChanged();
+            _canEditLoad = false;
+            _editLoadCommand.RaiseCanExecuteChanged();
         }
 
         /// <summary>
@@ -139,8 +139,8 @@ namespace EC7.ViewModels
                 NumOrdering4RepeatedIDs(loads);
                 loads.LoadsCombination = EC7.Calculation.Calc.CalcLoadsModel.CalcCombination(_workModel, model.DesignCasesLoads);
             }
-            LIMIJBJKDDDNBNHBGDAEFPIKKBIKDBOKHADA = false;
-            OCPOHDNDMKOLJMDJNOOBEKBBJBDJHJEIICHK.RaiseCanExecuteChanged();
+            _canEditLoad = false;
+            _editLoadCommand.RaiseCanExecuteChanged();
         }
 
         /// <summary>

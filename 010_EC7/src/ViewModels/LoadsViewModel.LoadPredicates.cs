@@ -27,7 +27,7 @@ namespace EC7.ViewModels
             // Matches by Load.CompareTo, not by reference, so a copy of the selected load that
             // compares equal counts as selected. Throws if a is null; the selected field may be
             // null only if CompareTo accepts null.
-            return a.CompareTo(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP) == 0;
+            return a.CompareTo(_builtLoad) == 0;
         }
         /// <summary>
         /// Event handler; the sender and arguments are ignored.
@@ -47,17 +47,17 @@ namespace EC7.ViewModels
                 // Compares names only, ordinally by culture rules of String.CompareTo; two loads
                 // with the same name but different values both match. Throws if either name or the
                 // selected load is null.
-                return a.Name.CompareTo(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name) == 0;
+                return a.Name.CompareTo(_builtLoad.Name) == 0;
 }
 
         private Boolean MatchesSelectedLoad(Load a)
         {
-            return a.CompareTo(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP) == 0;
+            return a.CompareTo(_builtLoad) == 0;
         }
 
         private Boolean HasSameNameAsSelected(Load a)
             {
-                return a.Name.CompareTo(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP.Name) == 0;
+                return a.Name.CompareTo(_builtLoad.Name) == 0;
         }
 
         private static Boolean IsDeadLoad(Load a)
@@ -80,7 +80,7 @@ namespace EC7.ViewModels
 
         private Boolean EqualsSelectedLoad(Load a)
             {
-                return a.CompareTo(MLOAAOANEHDDBEKIBKCFJKLBIICDPEFGJILP) == 0;
+                return a.CompareTo(_builtLoad) == 0;
             }
     }
 }

@@ -113,27 +113,27 @@ namespace EC7.ViewModels
         /// </summary>
         public ELimiteStateNature LimiteStateNature
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature; }
+            get { return _loadEntry.LimitStateNature; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature = value;
+                _loadEntry.LimitStateNature = value;
                 string loadName = string.Empty;
                 if (IsDesignLoads)
                 {
-                    loadName = MemberGenericName(BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature, model.DesignLoads.UserLoadsCombination);
+                    loadName = MemberGenericName(_loadEntry.LimitStateNature, model.DesignLoads.UserLoadsCombination);
                     // MemberGenericName already returns a name absent from the list, so this loop
                     // only repeats when the list changes between calls.
                     while (model.DesignLoads.UserLoadsCombination.Where(bufLoad => bufLoad.Name == loadName).Count() > 0)
-                        loadName = MemberGenericName(BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature, model.DesignLoads.UserLoadsCombination);
+                        loadName = MemberGenericName(_loadEntry.LimitStateNature, model.DesignLoads.UserLoadsCombination);
                 }
                 else
                 {
-                    loadName = MemberGenericName(BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature, model.NatureLoads.UserLoadsCombination);
+                    loadName = MemberGenericName(_loadEntry.LimitStateNature, model.NatureLoads.UserLoadsCombination);
                     while (model.NatureLoads.UserLoadsCombination.Where(bufLoad => bufLoad.Name == loadName).Count() > 0)
-                        loadName = MemberGenericName(BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNature, model.NatureLoads.UserLoadsCombination);
+                        loadName = MemberGenericName(_loadEntry.LimitStateNature, model.NatureLoads.UserLoadsCombination);
                 }
 
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Name = loadName;
+                _loadEntry.Name = loadName;
                 OnPropertyChanged("Name");
 
                 // Snow and wind loads take no surface load, so IsQsur is false for them and true
@@ -273,10 +273,10 @@ namespace EC7.ViewModels
         /// </summary>
         public Dictionary<ELimiteStateNature, string> ComboListEnum
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNatureNames; }
+            get { return _loadEntry.LimitStateNatureNames; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LimitStateNatureNames = value;
+                _loadEntry.LimitStateNatureNames = value;
                 OnPropertyChanged("ComboListEnum");
             }
         }
@@ -286,10 +286,10 @@ namespace EC7.ViewModels
         /// </summary>
         public Dictionary<ELifeLoadsAct, string> ComboListLifeLoadsActEnum
         {
-            get { return BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LifeLoadsActNames; }
+            get { return _loadEntry.LifeLoadsActNames; }
             set
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.LifeLoadsActNames = value;
+                _loadEntry.LifeLoadsActNames = value;
                 OnPropertyChanged("ComboListLifeLoadsActEnum");
             }
         }

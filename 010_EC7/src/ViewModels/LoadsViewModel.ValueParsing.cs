@@ -33,33 +33,33 @@ namespace EC7.ViewModels
             // throws ArgumentOutOfRangeException.
             if (entries.Length == 6)
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1 = values[0];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5 = values[1];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3 = values[2];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7 = values[3];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = values[4];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = values[5];
+                _loadEntry.Value1 = values[0];
+                _loadEntry.Value5 = values[1];
+                _loadEntry.Value3 = values[2];
+                _loadEntry.Value7 = values[3];
+                _loadEntry.Value9 = values[4];
+                _loadEntry.Value11 = values[5];
             }
             else if (entries.Length == 4)
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1 = values[0];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5 = values[1];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = values[2];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = values[3];
+                _loadEntry.Value1 = values[0];
+                _loadEntry.Value5 = values[1];
+                _loadEntry.Value9 = values[2];
+                _loadEntry.Value11 = values[3];
             }
             else
             {
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value1 = values[0];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value2 = values[1];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value3 = values[2];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value4 = values[3];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value5 = values[4];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value6 = values[5];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value7 = values[6];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value8 = values[7];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value9 = values[8];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value10 = values[9];
-                BBHGEMILKDCBFHNLBJGFIGDECJFHJODILLML.Value11 = values[10];
+                _loadEntry.Value1 = values[0];
+                _loadEntry.Value2 = values[1];
+                _loadEntry.Value3 = values[2];
+                _loadEntry.Value4 = values[3];
+                _loadEntry.Value5 = values[4];
+                _loadEntry.Value6 = values[5];
+                _loadEntry.Value7 = values[6];
+                _loadEntry.Value8 = values[7];
+                _loadEntry.Value9 = values[8];
+                _loadEntry.Value10 = values[9];
+                _loadEntry.Value11 = values[10];
             }
 
             AddCurrentLoad(true, false);
