@@ -22,18 +22,18 @@ namespace EC7.ViewModels
       // array needs at least four elements or this throws. Z is fixed at 0, so the line always
       // lies in the XY plane whatever the pattern's elevation.
       IEntityObject lLine = new Line(new Vector3f(aCoordinates[0], aCoordinates[1], 0), new Vector3f(aCoordinates[2], aCoordinates[3], 0));
-      dtb(lLine, dsb(aPattern));
-      dtc(lLine, dsc(aPattern));
+      SetEntityColor(lLine, GetEntityColor(aPattern));
+      SetEntityLayer(lLine, GetEntityLayer(aPattern));
       // The line goes into the document only after both values taken from aPattern have been
       // applied to it.
       AddEntity(aDocument, lLine);
     }
 
     // Colour and layer of any entity, read from a pattern entity and set on a new one.
-    private static object dsb(IEntityObject aEntity) => aEntity.Color;
-    private static void dtb(IEntityObject aEntity, object aColor) => aEntity.Color = (AciColor)aColor;
-    private static object dsc(IEntityObject aEntity) => aEntity.Layer;
-    private static void dtc(IEntityObject aEntity, object aLayer) => aEntity.Layer = (netDxf.Tables.Layer)aLayer;
+    private static object GetEntityColor(IEntityObject aEntity) => aEntity.Color;
+    private static void SetEntityColor(IEntityObject aEntity, object aColor) => aEntity.Color = (AciColor)aColor;
+    private static object GetEntityLayer(IEntityObject aEntity) => aEntity.Layer;
+    private static void SetEntityLayer(IEntityObject aEntity, object aLayer) => aEntity.Layer = (netDxf.Tables.Layer)aLayer;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ColorPolyline(IPolyline aPolyline)
@@ -41,7 +41,7 @@ namespace EC7.ViewModels
       // The cast throws InvalidCastException when the IPolyline is not a netDxf Polyline. It uses
       // the same color index as ColorCircle, so circles and polylines styled here come out in one
       // color.
-      dtb(((Polyline) aPolyline), new AciColor(255));
+      SetEntityColor(((Polyline) aPolyline), new AciColor(255));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

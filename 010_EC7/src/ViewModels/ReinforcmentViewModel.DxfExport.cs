@@ -166,7 +166,7 @@ namespace EC7.ViewModels
                 // Labels are filled only after every shape has been printed, because the pass
                 // below reads all text entities in the document.
                 ResizeForReinforcePreview(dxfDocument, bvm);
-                HJFJFHMILIJKLNNPMGHOMAPKBMEPFMBDNNNA(dxfDocument);
+                AnnotateReinforcementDrawing(dxfDocument);
 
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.Filter = "";
@@ -249,7 +249,7 @@ namespace EC7.ViewModels
         /// millimetres, so model values in metres are scaled by 1000 as in
         /// ResizeForReinforcePreview.
         /// </summary>
-        private void HJFJFHMILIJKLNNPMGHOMAPKBMEPFMBDNNNA(DxfDocument dxfDocument)
+        private void AnnotateReinforcementDrawing(DxfDocument dxfDocument)
         {
             const double scale = 1000;
             List<Polyline> outlines = dxfDocument.GetPolylines().Where(p => p.Vertexes.Count >= 4).ToList();
