@@ -16,8 +16,7 @@ namespace EC7.Validations
             // entries and passes.
             if (value.ToString() == string.Empty)
             {
-                ValidationResult validationResult2 = new ValidationResult(true, null);
-                return validationResult2;
+                return new ValidationResult(true, null);
             }
 
             try
@@ -30,13 +29,12 @@ namespace EC7.Validations
                 for (int num = 0; num < strArrays.Length; num++)
                 {
                     // One unparsable item rejects the whole list with the parser's message.
-                    nums.Add(double.Parse(this.CheckSeparator(strArrays[num].ToString())));
+                    nums.Add(double.Parse(this.CheckSeparator(strArrays[num])));
                 }
             }
             catch (Exception exception3)
             {
-                ValidationResult validationResult1 = new ValidationResult(false, string.Concat("This input is not a valid list ", exception3.Message));
-                return validationResult1;
+                return new ValidationResult(false, string.Concat("This input is not a valid list ", exception3.Message));
             }
 
             // NaN parses without throwing, so each item is checked separately.
@@ -44,13 +42,11 @@ namespace EC7.Validations
             {
                 if (double.IsNaN(nums[num]))
                 {
-                    ValidationResult validationResult3 = new ValidationResult(false, "This value is not a number");
-                    return validationResult3;
+                    return new ValidationResult(false, "This value is not a number");
                 }
             }
 
-            ValidationResult validationResult = new ValidationResult(true, null);
-            return validationResult;
+            return new ValidationResult(true, null);
         }
     }
 }

@@ -18,27 +18,23 @@ namespace EC7.Validations
             }
             catch (Exception exception)
             {
-                ValidationResult validationResult2 = new ValidationResult(false, string.Concat("This value is not a number ", exception.Message));
-                return validationResult2;
+                return new ValidationResult(false, string.Concat("This value is not a number ", exception.Message));
             }
 
             // A positive value always fails; zero passes only when IncludeZero is true. The same
             // message covers a rejected zero.
             if (num > 0 || (!this.IncludeZero && num >= 0))
             {
-                ValidationResult validationResult = new ValidationResult(false, "Positive value is not valid!");
-                return validationResult;
+                return new ValidationResult(false, "Positive value is not valid!");
             }
 
             // Comparisons with NaN are false, so NaN reaches this check after the sign test.
             if (double.IsNaN(num))
             {
-                ValidationResult validationResult1 = new ValidationResult(false, "This value is not a number");
-                return validationResult1;
+                return new ValidationResult(false, "This value is not a number");
             }
 
-            ValidationResult validationResult4 = new ValidationResult(true, null);
-            return validationResult4;
+            return new ValidationResult(true, null);
         }
     }
 }

@@ -18,19 +18,16 @@ namespace EC7.Validations
             }
             catch (Exception exception)
             {
-                ValidationResult validationResult2 = new ValidationResult(false, string.Concat("This value is not a number ", exception.Message));
-                return validationResult2;
+                return new ValidationResult(false, string.Concat("This value is not a number ", exception.Message));
             }
             // NaN parses without an exception, so it is rejected here.
             if (double.IsNaN(num))
             {
-                ValidationResult validationResult = new ValidationResult(false, "This value is not a number");
-                return validationResult;
+                return new ValidationResult(false, "This value is not a number");
             }
             else
             {
-                ValidationResult validationResult1 = new ValidationResult(true, null);
-                return validationResult1;
+                return new ValidationResult(true, null);
             }
         }
     }
