@@ -314,8 +314,7 @@ public class OptimizationModal : ModelBase
 	public OptimizationModal Clone()
 	{
 		// The cast cannot fail because MemberwiseClone keeps the runtime type of the source.
-		OptimizationModal obj = (OptimizationModal)CloneObject(this);
-		return obj;
+		return (OptimizationModal)CloneObject(this);
 	}
 
 	/// <summary>

@@ -126,8 +126,7 @@ namespace EC7.Models
             // MemberwiseClone copies fields only, so the clone shares the same BendingMoments,
             // PunchingShearCheck and Load objects as this instance; changing a result on one
             // changes it on the other. Replace the property on the clone to keep them apart.
-            ReinforcementCriticalLC result = (ReinforcementCriticalLC)this.MemberwiseClone();
-            return result;
+            return (ReinforcementCriticalLC)this.MemberwiseClone();
         }
     }
 }

@@ -19,8 +19,7 @@ public class ReinforcementModel : ModelBase
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public ReinforcementModel Clone()
 	{
-		ReinforcementModel obj = (ReinforcementModel)CloneObject(this);
-		return obj;
+		return (ReinforcementModel)CloneObject(this);
 	}
 
 	public ECriticalLoadCombinationsReinforcment CriticalLoadCombinations

@@ -130,8 +130,7 @@ namespace EC7.Models
             // MemberwiseClone copies the three field references, so the copy and the original
             // share the same element, issue and general models; setting a forwarded property on
             // either one changes what both return.
-            var newClone = (WorkModel)this.MemberwiseClone();
-            return newClone;
+            return (WorkModel)this.MemberwiseClone();
         }
         #endregion methods
 
