@@ -36,8 +36,7 @@ namespace EC7.ViewModels
 		{
 			var assembly = Assembly.GetExecutingAssembly();
 
-			var defaultFile = BIMCommonUtils.Utils.GetResourceFile(assembly, "Resources.DefaultSettings.xml");
-			return defaultFile;
+			return BIMCommonUtils.Utils.GetResourceFile(assembly, "Resources.DefaultSettings.xml");
 		}
 
 		public UnitSettings UnitSettings => _unitSettings;
