@@ -58,8 +58,7 @@ namespace EC7.Converters
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            String resault = string.Empty;
-            return resault;
+            return string.Empty;
         }
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
