@@ -19,16 +19,14 @@ namespace EC7.NationalAnnex
             // Example: k = 2, fck = 25 gives 0.035 * 2.828 * 5 = 0.495.
             double a = Math.Pow(k, 1.5);
             double b = Math.Pow(fck, 0.5);
-            double ro = 0.035 * a * b;
-            return ro;
+            return 0.035 * a * b;
         }
 
         public virtual double ShearCoefficientK(double d)
         {
             // k = 1+ (200/d)^0.5 < 2
             double k = 1 + Math.Pow(200 / (d * 1000), 0.5);
-            double k1 = Math.Min(k, 2);
-            return k1;
+            return Math.Min(k, 2);
 
         }
 
