@@ -64,7 +64,7 @@ namespace EC7.ViewModels
         /// </summary>
         private string CheckRule(EC7.Validations.ActionRule rule, double value)
         {
-            return (string)EC7.Validations.EC7GeometryRules.Check(geometryModel, (string)rule.ControlKey, value);
+            return EC7.Validations.EC7GeometryRules.Check(geometryModel, rule.ControlKey, value);
         }
 
 
