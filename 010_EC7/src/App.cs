@@ -62,7 +62,7 @@ namespace EC7
 
     private static readonly string PathnameProp;
 
-    public static ReportFactory ReportFactory = (ReportFactory)ReportFactory.CreateMigraDocReport();
+    public static ReportFactory ReportFactory = ReportFactory.CreateMigraDocReport();
 
     private static MainViewModel m_mainViewModel;
 
@@ -669,8 +669,8 @@ namespace EC7
       // The serializer is created only once, so the file-name handler is attached only once.
       if (mainProject == null)
       {
-        mainProject = new ProjectSerializer<ProjectData, GeneralData, ElementData, IssueData>(ProgExt, ProgDesc, (DeserializationReactor)m_deserializationReactor);
-        ((BraveRex.Data.CommonData)mainProject.Data).ApplicationSettings = EC7.Properties.Settings.Default;
+        mainProject = new ProjectSerializer<ProjectData, GeneralData, ElementData, IssueData>(ProgExt, ProgDesc, m_deserializationReactor);
+        mainProject.Data.ApplicationSettings = EC7.Properties.Settings.Default;
         mainProject.FileNameChanged += new EventHandler<EventArgs>(OnCurrentProjectChanged);
       }
 
@@ -700,9 +700,9 @@ namespace EC7
 
       sideMenuController = new SideMenuController(mainWindow, m_mainViewModel, Resources, templatePage, calcNotePage, issueSelectorPage, personalizationPage);
 
-      ((BraveRex.Data.CommonData)mainProject.Data).ApplicationSettings = EC7.Properties.Settings.Default;
+      mainProject.Data.ApplicationSettings = EC7.Properties.Settings.Default;
       ReportFactory.CalcNotePage = calcNotePage;
-      ((BraveRex.Data.CommonData)mainProject.Data).ReportFactory = ReportFactory;
+      mainProject.Data.ReportFactory = ReportFactory;
       // Cleared after the settings and report factory are attached, so the setup assignments do
       // not leave the project marked as modified.
       mainProject.IsModified = false;
