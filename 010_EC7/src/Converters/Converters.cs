@@ -233,35 +233,35 @@ namespace EC7.Converters
             {
                 // Each branch returns a shared control held by TemplateControls rather than a new
                 // one, so state on the page survives switching between steps.
-                resault = (UserControl)Views.TemplateControls.SelectView;
+                resault = Views.TemplateControls.SelectView;
             }
             else if (value is EC7.ViewModels.GeometryViewModel)
             {
-                resault = (UserControl)Views.TemplateControls.GeometryView;
+                resault = Views.TemplateControls.GeometryView;
             }
             else if (value is EC7.ViewModels.PileCapDataViewModel)
             {
-                resault = (UserControl)Views.TemplateControls.PileCapDataView;
+                resault = Views.TemplateControls.PileCapDataView;
             }
             else if (value is EC7.ViewModels.LoadsViewModel)
             {
-                resault = (UserControl)Views.TemplateControls.LoadsView;
+                resault = Views.TemplateControls.LoadsView;
             }
             else if (value is EC7.ViewModels.ULSViewModel)
             {
-                resault = (UserControl)Views.TemplateControls.ULSView;
+                resault = Views.TemplateControls.ULSView;
             }
             else if (value is EC7.ViewModels.SLSViewModel)
             {
-                resault = (UserControl)Views.TemplateControls.SLSView;
+                resault = Views.TemplateControls.SLSView;
             }
             else if (value is EC7.ViewModels.ReinforcmentViewModel)
             {
-                resault = (UserControl)Views.TemplateControls.ReinforcmentView;
+                resault = Views.TemplateControls.ReinforcmentView;
             }
             else if (value is EC7.ViewModels.DesignParametersViewModel)
             {
-                resault = (UserControl)Views.TemplateControls.DesignParametersView;
+                resault = Views.TemplateControls.DesignParametersView;
             }
             else if (value is EC7.ViewModels.ReinforcementParametersViewModel)
             {
@@ -272,14 +272,14 @@ namespace EC7.Converters
                 // The soil page's canvas is redrawn before the page is handed back, so it reflects
                 // the current soil data each time this step is shown; the redraw is skipped when
                 // the canvas is not a GROViewer.
-                GROViewer gro = ((SoilParametersView)Views.TemplateControls.SoilParametersView).GetCanvas() as GROViewer;
+                GROViewer gro = Views.TemplateControls.SoilParametersView.GetCanvas() as GROViewer;
 
                 if (gro != null)
                 {
                     gro.ReDraw();
                 }
 
-                resault = (UserControl)Views.TemplateControls.SoilParametersView;
+                resault = Views.TemplateControls.SoilParametersView;
             }
 
             if (resault != null)
