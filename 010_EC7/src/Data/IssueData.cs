@@ -24,7 +24,7 @@ namespace EC7.Data {
       // returned.
       try {
         StringReplacer dynamicBlockByName =
-                ((StringReplacer)issueModel.MainReplacer).GetDynamicBlockByName("T_2_4_1_21").GetDynamicBlockByNum(0);
+                issueModel.MainReplacer.GetDynamicBlockByName("T_2_4_1_21").GetDynamicBlockByNum(0);
         // Each entry is removed before it is added again, so repeated calls replace the value
         // instead of stacking entries.
         dynamicBlockByName.RemoveReplacementString("DynamicBlockName");
@@ -34,7 +34,7 @@ namespace EC7.Data {
       } catch {
         // ignored
       }
-      return (StringReplacer)issueModel.MainReplacer;
+      return issueModel.MainReplacer;
     }
 
     public IssueData() {

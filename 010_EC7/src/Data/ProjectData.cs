@@ -24,7 +24,7 @@ namespace EC7.Data
             Calc.warnings = 0;
 
             // Code 4 stops every later step; a null collection and an empty one are treated alike.
-            if (workModel.SoilModel.CollectionSoilLayer == null || ((SoilModel)workModel.SoilModel).CollectionSoilLayer.Count == 0)
+            if (workModel.SoilModel.CollectionSoilLayer == null || workModel.SoilModel.CollectionSoilLayer.Count == 0)
                 Calc.warnings = 4;
 
             if (Calc.warnings == 0)
@@ -34,15 +34,15 @@ namespace EC7.Data
 
                 // DesignCasesLoads picks which combination set feeds both lists; SLS entries
                 // become natureLoads and ULS entries become designLoads.
-                if (((LoadsModel)workModel.LoadsModel).DesignCasesLoads)
+                if (workModel.LoadsModel.DesignCasesLoads)
                 {
-                    natureLoads = ((LoadsModel)workModel.LoadsModel).DesignLoads.LoadsCombination.Where(a => a.LimiteState == ELimiteStateNature.SLS);
-                    designLoads = ((LoadsModel)workModel.LoadsModel).DesignLoads.LoadsCombination.Where(a => a.LimiteState == ELimiteStateNature.ULS);
+                    natureLoads = workModel.LoadsModel.DesignLoads.LoadsCombination.Where(a => a.LimiteState == ELimiteStateNature.SLS);
+                    designLoads = workModel.LoadsModel.DesignLoads.LoadsCombination.Where(a => a.LimiteState == ELimiteStateNature.ULS);
                 }
                 else
                 {
-                    natureLoads = ((LoadsModel)workModel.LoadsModel).NatureLoads.LoadsCombination.Where(a => a.LimiteState == ELimiteStateNature.SLS);
-                    designLoads = ((LoadsModel)workModel.LoadsModel).NatureLoads.LoadsCombination.Where(a => a.LimiteState == ELimiteStateNature.ULS);
+                    natureLoads = workModel.LoadsModel.NatureLoads.LoadsCombination.Where(a => a.LimiteState == ELimiteStateNature.SLS);
+                    designLoads = workModel.LoadsModel.NatureLoads.LoadsCombination.Where(a => a.LimiteState == ELimiteStateNature.ULS);
                 }
 
                 // ULS and Reinforcement both need at least one ULS combination (code 7), SLS needs
@@ -70,11 +70,11 @@ namespace EC7.Data
             {
                 // Runs only when soil layers and the needed load cases exist, so the optimisation
                 // never sees an empty soil or load set.
-                workModel.OptimizationModal = (OptimizationModal)Calc.CalcOptimizationModel.CalcOptimization(workModel, Issue.IssueModel.CalculationType);
+                workModel.OptimizationModal = Calc.CalcOptimizationModel.CalcOptimization(workModel, Issue.IssueModel.CalculationType);
 
                 // The optimisation may leave code 6 or 3 in Calc.warnings; when it reports
                 // IsOptimization those codes are cleared so the previews are still built.
-                if ((Calc.warnings == 6 || Calc.warnings == 3) && ((OptimizationModal)workModel.OptimizationModal).IsOptimization)
+                if ((Calc.warnings == 6 || Calc.warnings == 3) && workModel.OptimizationModal.IsOptimization)
                     Calc.warnings = 0;
             }
 
@@ -100,7 +100,7 @@ namespace EC7.Data
 
             // Report generation can set code 6 or 3 again, so the same clearing is repeated before
             // the main report is built.
-            if ((Calc.warnings == 6 || Calc.warnings == 3) && ((OptimizationModal)workModel.OptimizationModal).IsOptimization)
+            if ((Calc.warnings == 6 || Calc.warnings == 3) && workModel.OptimizationModal.IsOptimization)
                 Calc.warnings = 0;
 
             if (Calc.warnings == 0)
@@ -108,7 +108,7 @@ namespace EC7.Data
 
             // Cleared a third time because building the main report can raise code 6 or 3 once
             // more; without this a successful optimised run would show a warning and return false.
-            if ((Calc.warnings == 6 || Calc.warnings == 3) && ((OptimizationModal)workModel.OptimizationModal).IsOptimization)
+            if ((Calc.warnings == 6 || Calc.warnings == 3) && workModel.OptimizationModal.IsOptimization)
                 Calc.warnings = 0;
 
             // Read after the last clearing so the caller gets the same code that picks the message
