@@ -730,7 +730,7 @@ namespace EC7.Models
             List<Point> points, outres;
             ConnectorLocationsCollection result;
 
-            inputData = (ConnectorLocationsInputData)data.GetConnectorLocationsData();
+            inputData = data.GetConnectorLocationsData();
 
             result = new ConnectorLocationsCollection();
 
@@ -774,7 +774,7 @@ namespace EC7.Models
             CommonPlateConnectorGeometry plateGeometry;
             double deviation, angle;
 
-            inputData = (ConnectorLocationsInputData)data.GetConnectorLocationsData();
+            inputData = data.GetConnectorLocationsData();
 
             if (inputData == null || connectorLocations == null || connectorLocations.Count <= 0)
             {

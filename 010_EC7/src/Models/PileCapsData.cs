@@ -299,7 +299,7 @@ namespace EC7.Models
         /// </summary>
         public virtual void InitializeCommonEvents()
         {
-            ((NotifyObject)this._generalElementInformation).SetDefaultValues();
+            this._generalElementInformation.SetDefaultValues();
 
             foreach (var element in this.Elements)
             {

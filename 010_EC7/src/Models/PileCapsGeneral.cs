@@ -83,7 +83,7 @@ namespace EC7.Models
             {
                 System.Windows.Application app = System.Windows.Application.Current;
                 EC7.ViewModels.MainViewModel viewModel = app == null || app.MainWindow == null ? null : app.MainWindow.DataContext as EC7.ViewModels.MainViewModel;
-                return viewModel == null || viewModel.model == null ? null : (GeometryModel)viewModel.model.FoundationModel;
+                return viewModel == null || viewModel.model == null ? null : viewModel.model.FoundationModel;
             }
         }
 
@@ -108,20 +108,20 @@ namespace EC7.Models
         public PileCapsGeneral()
         {
             N = new Range();
-            ((NotifyObject)N).PropertyChanged += new PropertyChangedEventHandler(N_PropertyChanged);
+            N.PropertyChanged += new PropertyChangedEventHandler(N_PropertyChanged);
             N1 = new Range();
-            ((NotifyObject)N1).PropertyChanged += new PropertyChangedEventHandler(Nx_PropertyChanged);
+            N1.PropertyChanged += new PropertyChangedEventHandler(Nx_PropertyChanged);
             N2 = new Range();
-            ((NotifyObject)N2).PropertyChanged += new PropertyChangedEventHandler(Nx_PropertyChanged);
+            N2.PropertyChanged += new PropertyChangedEventHandler(Nx_PropertyChanged);
 
             A1 = new Range();
-            ((NotifyObject)A1).PropertyChanged += new PropertyChangedEventHandler(Ax_PropertyChanged);
+            A1.PropertyChanged += new PropertyChangedEventHandler(Ax_PropertyChanged);
             A2 = new Range();
-            ((NotifyObject)A2).PropertyChanged += new PropertyChangedEventHandler(Ax_PropertyChanged);
+            A2.PropertyChanged += new PropertyChangedEventHandler(Ax_PropertyChanged);
             A3 = new Range();
-            ((NotifyObject)A3).PropertyChanged += new PropertyChangedEventHandler(Ax_PropertyChanged);
+            A3.PropertyChanged += new PropertyChangedEventHandler(Ax_PropertyChanged);
             A4 = new Range();
-            ((NotifyObject)A4).PropertyChanged += new PropertyChangedEventHandler(Ax_PropertyChanged);
+            A4.PropertyChanged += new PropertyChangedEventHandler(Ax_PropertyChanged);
 
             N1.Value = 4;
             N2.Value = 3;
