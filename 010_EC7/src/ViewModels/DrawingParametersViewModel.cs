@@ -419,7 +419,7 @@ namespace EC7.ViewModels
               break;
           }
 
-          CProject project = (CProject)technicalDrawModel.Project;
+          CProject project = technicalDrawModel.Project;
           // The saved project may hold several stacked draws. Their count is the number of views
           // divided by the views one draw uses, and extraDraws is that count minus one. For
           // example, 6 views of a circular pad give 6 / 3 - 1 = 1 extra draw. A connection type
@@ -503,8 +503,8 @@ namespace EC7.ViewModels
           title = DrawTitle;
           // The stirrup offsets are given as multiples of the bar diameter. For example, an offset
           // of 5 with diameter 12 gives 60.
-          verticalRebardist = (float)UpperStirrupOffset * (float)SelectedDiameter;
-          horizontalRebardist = (float)BelowStirrupOffset * (float)SelectedDiameter;
+          verticalRebardist = (float)UpperStirrupOffset * SelectedDiameter;
+          horizontalRebardist = (float)BelowStirrupOffset * SelectedDiameter;
           // This scales the length back up by 10. With 33 bars of diameter 12 the result is 396.
           anchorageLenghInFooting = ((float)AnchorageLengthInFoundation * 10);
           anchorageLenghInColumn = ((float)AnchorageLengthInColumn * 10);
@@ -525,7 +525,7 @@ namespace EC7.ViewModels
                 RodsNumberBInTheLeft,
                 RodsNumberHInTheRight,
                 RodsNumberBInTheRight,
-                SelectedKindOfStirrup, NumberOfStirrups, (float)SelectedStirrupsDiameter,
+                SelectedKindOfStirrup, NumberOfStirrups, SelectedStirrupsDiameter,
                 verticalRebardist, horizontalRebardist,
                 SelectedAnchorageType, anchorageLenghInColumn, anchorageLenghInFooting);
             }
@@ -539,7 +539,7 @@ namespace EC7.ViewModels
                 SelectedDiameter,
                 RodsNumberH,
                 RodsNumberB,
-                SelectedKindOfStirrup, NumberOfStirrups, (float)SelectedStirrupsDiameter,
+                SelectedKindOfStirrup, NumberOfStirrups, SelectedStirrupsDiameter,
                 verticalRebardist, horizontalRebardist,
                 SelectedAnchorageType, anchorageLenghInColumn, anchorageLenghInFooting);
             }
@@ -557,7 +557,7 @@ namespace EC7.ViewModels
                 (float)MainViewPortScale, (float)SectionViewPortScale,
                 SelectedDiameter,
                 RodsNumberInCircular,
-                SelectedKindOfStirrup, NumberOfStirrups, (float)SelectedStirrupsDiameter,
+                SelectedKindOfStirrup, NumberOfStirrups, SelectedStirrupsDiameter,
                 verticalRebardist, horizontalRebardist,
                 SelectedAnchorageType, anchorageLenghInColumn, anchorageLenghInFooting);
             }
@@ -571,7 +571,7 @@ namespace EC7.ViewModels
                 SelectedDiameter,
                 RodsNumberH,
                 RodsNumberB,
-                SelectedKindOfStirrup, NumberOfStirrups, (float)SelectedStirrupsDiameter,
+                SelectedKindOfStirrup, NumberOfStirrups, SelectedStirrupsDiameter,
                 verticalRebardist, horizontalRebardist,
                 SelectedAnchorageType, anchorageLenghInColumn, anchorageLenghInFooting);
             }

@@ -10,9 +10,7 @@ namespace EC7.ViewModels
     public partial class GeometryDataViewModel : ValidatingViewModel
     {
         /// <summary>
-        /// Reads the foundation geometry from the project models and sets up the input checks; the
-        /// model's geometry, general, reinforcement and design parameter members must be of the
-        /// cast types or construction throws.
+        /// Reads the foundation geometry from the project models and sets up the input checks.
         /// </summary>
         public GeometryDataViewModel(MainModel model, Action dlgMaterial)
         {
@@ -33,11 +31,11 @@ namespace EC7.ViewModels
             // the input checks are created.
             SetGeometryLoading(true);
 
-            geometryModel = (GeometryModel)model.FoundationModel;
-            generalModel = (GeneralModel)model.GeneralModel;
-            reinforcementParamModel = (ReinforcementParamModel)model.ReinforcementParamModel;
+            geometryModel = model.FoundationModel;
+            generalModel = model.GeneralModel;
+            reinforcementParamModel = model.ReinforcementParamModel;
             changedCallback = dlgMaterial;
-            designOptimization = (DesignOptimization)model.DesignParamModel.Optimization;
+            designOptimization = model.DesignParamModel.Optimization;
 
             var gm = geometryModel;
             // A pile cap always starts on PadOne, whatever selection type the geometry model
@@ -49,7 +47,7 @@ namespace EC7.ViewModels
 
             // Assigned through the property, unlike the fields below, which are written directly
             // so that no change notification fires for each one.
-            this.ConcreteMaterial = (MaterialSelector)gm.ConcreteMaterial;
+            this.ConcreteMaterial = gm.ConcreteMaterial;
 
             _eFoundationType = gm.eFoundationType;
             _Shape = gm.Shape;

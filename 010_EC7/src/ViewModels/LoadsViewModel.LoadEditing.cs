@@ -218,11 +218,11 @@ namespace EC7.ViewModels
 
             if (IsDesignLoads)
             {
-                factors = (CorrelationSafetyFactors)model.DesignLoads.SafetyCorrelationCombination;
+                factors = model.DesignLoads.SafetyCorrelationCombination;
             }
             else
             {
-                factors = (CorrelationSafetyFactors)model.NatureLoads.SafetyCorrelationCombination;
+                factors = model.NatureLoads.SafetyCorrelationCombination;
             }
 
             factorsView.CorrelationSafety = factors;

@@ -95,7 +95,7 @@ namespace EC7.ViewModels
         /// </summary>
         public void NationalAnnexChanging(CultureInfo PreviousCulture, CultureInfo NextCulture)
         {
-            ((EC7.Models.DesignReinforcementParameters)model.ReinforcementParamModel.ReinforcementParameters).Data.OnNationalAnnexChanged(null, NextCulture);
+            model.ReinforcementParamModel.ReinforcementParameters.Data.OnNationalAnnexChanged(null, NextCulture);
 
             DesignSettingsDialogModel designSettingsDialogModel = model.GeneralModel.DesignSettingsDialogModel;
             if (designSettingsDialogModel.CurrentApproachIdx != 0)

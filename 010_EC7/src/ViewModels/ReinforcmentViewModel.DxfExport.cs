@@ -206,7 +206,7 @@ namespace EC7.ViewModels
             {
                 t.Height *= 10;
                 pi = null;
-                if ((string)t.Value == "L1")
+                if (t.Value == "L1")
                 {
                     pi = bvm.GetType().GetProperty("PadLengthA");
                     if (pi != null && double.TryParse(pi.GetValue(bvm, null).ToString(), out double PadLengthA))
@@ -218,7 +218,7 @@ namespace EC7.ViewModels
                         text.Value = aa.ToString();
                     }
                 }
-                else if ((string)t.Value == "L2")
+                else if (t.Value == "L2")
                 {
                     pi = bvm.GetType().GetProperty("PadLengthB");
                     if (pi != null && double.TryParse(pi.GetValue(bvm, null).ToString(), out double PadLengthB))
@@ -232,7 +232,7 @@ namespace EC7.ViewModels
                 {
                     // Any other label is treated as a property name on the viewer model. For
                     // example, a value of 0.5 becomes 500.
-                    pi = bvm.GetType().GetProperty((string)t.Value);
+                    pi = bvm.GetType().GetProperty(t.Value);
                     if (pi != null && double.TryParse(pi.GetValue(bvm, null).ToString(), out double value))
                     {
                         text = t;

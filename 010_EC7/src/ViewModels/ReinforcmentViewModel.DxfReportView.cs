@@ -128,8 +128,7 @@ namespace EC7.ViewModels
             string topBarsText = "";
 
             // Circular sections show no bar count. The spacing comes from
-            // DesignReinforcementParameters.BotXSpacing, and the cast throws if the parameters are
-            // of another type.
+            // DesignReinforcementParameters.BotXSpacing.
             if (ReinforcementWorkModel.GeometryModel.ConnectionType == EConnectionType.Circular)
             {
                 // Each value is multiplied by 1000 and rounded to a whole number, so a diameter of
@@ -139,7 +138,7 @@ namespace EC7.ViewModels
                      width,
                      Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotXDiam * 1000).ToString(),
                      spacingText,
-                     Math.Round(((DesignReinforcementParameters)ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters).BotXSpacing * 1000).ToString(),
+                     Math.Round(ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters.BotXSpacing * 1000).ToString(),
                      ""
                      };
                 xBarsText = string.Concat(bList);

@@ -52,7 +52,7 @@ namespace EC7.ViewModels
             // throws.
             netDxf.Entities.Text bartxt1 = dxf.Texts.First();
 
-            DesignReinforcementParameters topParams = (DesignReinforcementParameters)ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters;
+            DesignReinforcementParameters topParams = ReinforcementWorkModel.ReinforcementParamModel.ReinforcementParameters;
 
             // Cover is rounded after scaling, so bar offsets from the outline are whole drawing
             // units.

@@ -45,7 +45,7 @@ namespace EC7.ViewModels
             UpdateCommand = updateCommand;
             SelectObjectFromCAD = materialDataBase;
             ReinforcementWorkModel = new WorkModel(App.mainProject.Data.Element.ElementModel, App.mainProject.Data.Issue.IssueModel, App.mainProject.Data.General.GeneralModel);
-            ReinforcementModel reinforcement = (ReinforcementModel)ReinforcementWorkModel.ReinforcementModel;
+            ReinforcementModel reinforcement = ReinforcementWorkModel.ReinforcementModel;
             _showList = new Dictionary<ECriticalLoadCombinationsReinforcment, string>();
             foreach (ECriticalLoadCombinationsReinforcment combination in Enum.GetValues(typeof(ECriticalLoadCombinationsReinforcment)))
                 _showList[combination] = EC7.Properties.Resources.ResourceManager.GetString(combination.ToString());
@@ -100,7 +100,7 @@ namespace EC7.ViewModels
                 // so the run uses it; clearing Replacer first means a failed run leaves no stale
                 // report.
                 _selectedCombination = value;
-                ((ReinforcementModel)ReinforcementWorkModel.ReinforcementModel).CriticalLoadCombinations = value;
+                ReinforcementWorkModel.ReinforcementModel.CriticalLoadCombinations = value;
                 Replacer = null;
                 // Passing false marks this as a selection change rather than the Calculate
                 // command; the flag is not read inside _calc.
@@ -132,7 +132,7 @@ namespace EC7.ViewModels
             get => _isFullNote;
             set
             {
-                ((ReinforcementModel)ReinforcementWorkModel.ReinforcementModel).IsFullNote = _isFullNote= value;
+                ReinforcementWorkModel.ReinforcementModel.IsFullNote = _isFullNote= value;
                 
                 OnPropertyChanged(nameof(IsFullNote));
             }
@@ -159,7 +159,7 @@ namespace EC7.ViewModels
             // sets its type; its loads and reinforcement model stay.
             ReinforcementMainModel.IssueModel.CalculationType = CalculationType.Reinforcement;
             int empty;
-            ((BraveRex.Data.CommonData)App.mainProject.Data).Calculate(out empty);
+            App.mainProject.Data.Calculate(out empty);
             // A nonzero count from Calculate means the run found empty input; the report is
             // cleared and the issue is not marked dirty.
             if (0 != empty)
