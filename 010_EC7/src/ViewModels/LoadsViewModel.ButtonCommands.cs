@@ -336,50 +336,50 @@ namespace EC7.ViewModels
         /// <summary>
         /// The is equal load name.
         /// </summary>
-        /// <param name="a">The a.</param>
+        /// <param name="load">The load.</param>
         /// <returns>
         /// The bool value.
         /// </returns>
-        private bool IsEqualLoadName(Load a)
+        private bool IsEqualLoadName(Load load)
         {
             // Ordinal comparison is case-sensitive and independent of culture.
-            return String.Compare(a.Name, _builtLoad.Name, StringComparison.Ordinal) == 0;
+            return String.Compare(load.Name, _builtLoad.Name, StringComparison.Ordinal) == 0;
         }
 
         /// <summary>
         /// The is equal load name new.
         /// </summary>
-        /// <param name="a">The a.</param>
+        /// <param name="load">The load.</param>
         /// <returns>
         /// The bool value.
         /// </returns>
-        private bool IsEqualLoadNameNew(Load a)
+        private bool IsEqualLoadNameNew(Load load)
         {
-            return String.Compare(a.Name, _builtLoad.Name, StringComparison.Ordinal) == 0;
+            return String.Compare(load.Name, _builtLoad.Name, StringComparison.Ordinal) == 0;
         }
 
         /// <summary>
         /// The is equal to name list.
         /// </summary>
-        /// <param name="a">The a.</param>
+        /// <param name="load">The load.</param>
         /// <returns>
         /// The bool value.
         /// </returns>
-        private bool IsEqualToNameList(Load a)
+        private bool IsEqualToNameList(Load load)
         {
-            return String.Compare(a.Name, _builtLoad.Name, StringComparison.Ordinal) == 0;
+            return String.Compare(load.Name, _builtLoad.Name, StringComparison.Ordinal) == 0;
         }
 
         /// <summary>
         /// The is not dead loads.
         /// </summary>
-        /// <param name="a">The a.</param>
+        /// <param name="load">The load.</param>
         /// <returns>
         /// The bool value.
         /// </returns>
-        private static bool IsNotDeadLoads(Load a)
+        private static bool IsNotDeadLoads(Load load)
         {
-            return a.LimiteState == ELimiteStateNature.DeadLoads;
+            return load.LimiteState == ELimiteStateNature.DeadLoads;
         }
         #endregion
     }

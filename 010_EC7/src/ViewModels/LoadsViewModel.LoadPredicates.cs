@@ -9,78 +9,78 @@ namespace EC7.ViewModels
         /// Each predicate tests a single LimiteState value, so a load falls in exactly one of dead,
         /// live, wind or snow.
         /// </summary>
-        private static Boolean IsLifeLoad(Load a)
+        private static Boolean IsLifeLoad(Load load)
             {
-                return a.LimiteState == ELimiteStateNature.LifeLoads;
+                return load.LimiteState == ELimiteStateNature.LifeLoads;
                     
             }
-        private static Boolean IsSnowLoad(Load a)
+        private static Boolean IsSnowLoad(Load load)
             {
-                return a.LimiteState == ELimiteStateNature.SnowLoads;        
+                return load.LimiteState == ELimiteStateNature.SnowLoads;        
             }
-        private static Boolean IsWindLoad(Load a)
+        private static Boolean IsWindLoad(Load load)
         {
-              return a.LimiteState == ELimiteStateNature.WindLoads;
+              return load.LimiteState == ELimiteStateNature.WindLoads;
             }
-        private Boolean IsSelectedLoad(Load a)
+        private Boolean IsSelectedLoad(Load load)
         {
             // Matches by Load.CompareTo, not by reference, so a copy of the selected load that
-            // compares equal counts as selected. Throws if a is null; the selected field may be
+            // compares equal counts as selected. Throws if load is null; the selected field may be
             // null only if CompareTo accepts null.
-            return a.CompareTo(_builtLoad) == 0;
+            return load.CompareTo(_builtLoad) == 0;
         }
         /// <summary>
         /// Event handler; the sender and arguments are ignored.
         /// </summary>
-        private void OnLoadsImported(object a, EventArgs b)
+        private void OnLoadsImported(object sender, EventArgs e)
         {
             GetImportedLoads();
         }
 
-        private void OnLoadUpdated(object a, EventArgs b)
+        private void OnLoadUpdated(object sender, EventArgs e)
         {
             UpdatePair();
         }
 
-        private Boolean HasSelectedLoadName(Load a)
+        private Boolean HasSelectedLoadName(Load load)
              {
                 // Compares names only, ordinally by culture rules of String.CompareTo; two loads
                 // with the same name but different values both match. Throws if either name or the
                 // selected load is null.
-                return a.Name.CompareTo(_builtLoad.Name) == 0;
+                return load.Name.CompareTo(_builtLoad.Name) == 0;
 }
 
-        private Boolean MatchesSelectedLoad(Load a)
+        private Boolean MatchesSelectedLoad(Load load)
         {
-            return a.CompareTo(_builtLoad) == 0;
+            return load.CompareTo(_builtLoad) == 0;
         }
 
-        private Boolean HasSameNameAsSelected(Load a)
+        private Boolean HasSameNameAsSelected(Load load)
             {
-                return a.Name.CompareTo(_builtLoad.Name) == 0;
+                return load.Name.CompareTo(_builtLoad.Name) == 0;
         }
 
-        private static Boolean IsDeadLoad(Load a)
+        private static Boolean IsDeadLoad(Load load)
             {
-                return a.LimiteState == ELimiteStateNature.DeadLoads;
+                return load.LimiteState == ELimiteStateNature.DeadLoads;
             }
-        private static Boolean IsLifeLoadType(Load a)
+        private static Boolean IsLifeLoadType(Load load)
         {
-            return a.LimiteState == ELimiteStateNature.LifeLoads;
+            return load.LimiteState == ELimiteStateNature.LifeLoads;
         }
 
-        private static Boolean IsSnowLoadType(Load a)
+        private static Boolean IsSnowLoadType(Load load)
             {
-                return a.LimiteState == ELimiteStateNature.SnowLoads;
+                return load.LimiteState == ELimiteStateNature.SnowLoads;
             }
-        private static Boolean IsWindLoadType(Load a)
+        private static Boolean IsWindLoadType(Load load)
         {
-            return a.LimiteState == ELimiteStateNature.WindLoads;
+            return load.LimiteState == ELimiteStateNature.WindLoads;
         }
 
-        private Boolean EqualsSelectedLoad(Load a)
+        private Boolean EqualsSelectedLoad(Load load)
             {
-                return a.CompareTo(_builtLoad) == 0;
+                return load.CompareTo(_builtLoad) == 0;
             }
     }
 }
