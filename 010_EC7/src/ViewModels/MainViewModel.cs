@@ -474,9 +474,9 @@ namespace EC7.ViewModels
         /// order they are added. Counts outside 1..12 leave the list empty, and that includes the 0
         /// that TransSel returns for non-pile selections.
         /// </summary>
-        private void PileListGenerate(int a)
+        private void PileListGenerate(int pileCount)
         {
-            if (a < 1 || a > 12)
+            if (pileCount < 1 || pileCount > 12)
             {
                 return;
             }
@@ -492,7 +492,7 @@ namespace EC7.ViewModels
             Y = B / 4;
             XOuter = X / 3 * 4;
 
-            switch (a)//выбор свай по положению
+            switch (pileCount)//выбор свай по положению
             {
                 case 1:
                     model.FoundationModel.Piles.Add(new PileData(0d, 0d, 1));
@@ -576,7 +576,7 @@ namespace EC7.ViewModels
                 case 10:
                 case 11:
                 case 12:
-                    for (int number = 1; number <= a; number++)
+                    for (int number = 1; number <= pileCount; number++)
                     {
                         model.FoundationModel.Piles.Add(new PileData(B, L / 2, number));
                     }
