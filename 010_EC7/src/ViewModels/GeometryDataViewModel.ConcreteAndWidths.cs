@@ -123,7 +123,7 @@ namespace EC7.ViewModels
         {
             get
             {
-                return geometryValue1;
+                return _B;
             }
             // A value that fails validation is dropped and neither the field nor the model is
             // updated. A valid B also re-raises B1, b1 and B2 so bound views re-read them.
@@ -133,7 +133,7 @@ namespace EC7.ViewModels
                 {
                     return;
                 }
-                geometryValue1 = value;
+                _B = value;
                 RaisePropertyChanged("B");
                 RaisePropertyChanged("B1");
                 RaisePropertyChanged("b1");
@@ -147,7 +147,7 @@ namespace EC7.ViewModels
         {
             get
             {
-                return geometryValue2;
+                return _B1;
             }
             set
             {
@@ -155,7 +155,7 @@ namespace EC7.ViewModels
                 {
                     return;
                 }
-                geometryValue2 = value;
+                _B1 = value;
                 RaisePropertyChanged("B1");
                 geometryModel.B1 = B1;
             }
@@ -164,7 +164,7 @@ namespace EC7.ViewModels
         {
             get
             {
-                return geometryValue3;
+                return _b1;
             }
             set
             {
@@ -172,7 +172,7 @@ namespace EC7.ViewModels
                 {
                     return;
                 }
-                geometryValue3 = value;
+                _b1 = value;
                 RaisePropertyChanged("b1");
                 geometryModel.b1 = b1;
             }
@@ -181,12 +181,12 @@ namespace EC7.ViewModels
         {
             get
             {
-                return geometryValue4;
+                return _B2;
             }
             // Unlike the other widths, B2 is stored and passed to the model without validation.
             set
             {
-                geometryValue4 = value;
+                _B2 = value;
                 RaisePropertyChanged("B2");
                 geometryModel.B2 = B2;
             }
@@ -195,7 +195,7 @@ namespace EC7.ViewModels
         {
             get
             {
-                return geometryValue5;
+                return _b2;
             }
             set
             {
@@ -203,7 +203,7 @@ namespace EC7.ViewModels
                 {
                     return;
                 }
-                geometryValue5 = value;
+                _b2 = value;
                 RaisePropertyChanged("b2");
                 geometryModel.b2 = b2;
             }
@@ -212,13 +212,13 @@ namespace EC7.ViewModels
         {
             get
             {
-                return geometryValue6;
+                return _e2;
             }
             // e2 is stored without validation, and the model is updated before the change is
             // raised.
             set
             {
-                geometryValue6 = value;
+                _e2 = value;
                 geometryModel.e2 = e2;
                 RaisePropertyChanged("e2");
             }

@@ -55,22 +55,22 @@ namespace EC7.ViewModels
             _aDX = gm.aDX;
             _aDY = gm.aDY;
             _DiametreFoot = gm.DiametreFoot;
-            geometryValue7 = gm.ex1;
+            _ex1 = gm.ex1;
             _UnSurDiametreFoot = gm.UnSurDiametreFoot;
             _elongation = gm.elongation;
-            geometryValue15 = gm.h;
+            _h = gm.h;
             _H1 = gm.H1;
             _H2 = gm.H2;
             _H3 = gm.H3;
             _H4 = gm.H4;
             _L4 = gm.L4;
             _LP = gm.LP;
-            geometryValue13 = gm.L2;
+            _L2 = gm.L2;
             _GCj1 = gm.GCj1;
             _GCj2 = gm.GCj2;
             _VerConstruc = gm.VerConstruc;
             _HoriConstru = gm.HoriConstru;
-            geometryValue24 = gm.Lp;
+            _Lp = gm.Lp;
             _Vmax = gm.Vmax;
             _Hmax = gm.Hmax;
             _Kinclin = gm.Kinclin;
@@ -78,7 +78,7 @@ namespace EC7.ViewModels
             _ExcentricityNoted = gm.ExcentricityNoted;
             _Kc = gm.Kc;
             _RatioKc = gm.RatioKc;
-            optionFlag7 = gm.isFixBu;
+            _isFixBu = gm.isFixBu;
             _Area = gm.Area;
             _FoundationArea = gm.FoundationArea;
             _Spacingmax = gm.Spacingmax;
@@ -181,13 +181,13 @@ namespace EC7.ViewModels
         private void UpdateDimensions(bool notify)
         {
             var gm = geometryModel;
-            geometryValue1 = gm.B; geometryValue2 = gm.B1; geometryValue3 = gm.b1; geometryValue4 = gm.B2; geometryValue5 = gm.b2;
-            geometryValue6 = gm.e2; geometryValue7 = gm.ex1; geometryValue8 = gm.ex2; geometryValue9 = gm.ey; geometryValue10 = gm.L;
-            geometryValue11 = gm.L1; geometryValue12 = gm.l1; geometryValue13 = gm.L2; geometryValue14 = gm.l2; geometryValue15 = gm.h;
-            geometryValue16 = gm.h1; geometryValue17 = gm.h2; geometryValue18 = gm.R; geometryValue19 = gm.r1; geometryValue20 = gm.De;
-            geometryValue21 = gm.Bu; geometryValue22 = gm.Bb; geometryValue23 = gm.Ll; geometryValue24 = gm.Lp;
-            optionFlag3 = gm.isCircCol; optionFlag4 = gm.isFixDe; optionFlag5 = gm.isFixR; optionFlag6 = gm.isFixh;
-            optionFlag7 = gm.isFixBu; optionFlag8 = gm.isFixB; optionFlag9 = gm.isFixL;
+            _B = gm.B; _B1 = gm.B1; _b1 = gm.b1; _B2 = gm.B2; _b2 = gm.b2;
+            _e2 = gm.e2; _ex1 = gm.ex1; _ex2 = gm.ex2; _ey = gm.ey; _L = gm.L;
+            _L1 = gm.L1; _l1 = gm.l1; _L2 = gm.L2; _l2 = gm.l2; _h = gm.h;
+            _h1 = gm.h1; _h2 = gm.h2; _R = gm.R; _r1 = gm.r1; _De = gm.De;
+            _Bu = gm.Bu; _Bb = gm.Bb; _Ll = gm.Ll; _Lp = gm.Lp;
+            _isCircCol = gm.isCircCol; _isFixDe = gm.isFixDe; _isFixR = gm.isFixR; _isFixh = gm.isFixh;
+            _isFixBu = gm.isFixBu; _isFixB = gm.isFixB; _isFixL = gm.isFixL;
             _isFixBb = gm.isFixBb; _isFixLl = gm.isFixLl; _isFixLp = gm.isFixLp; _isEnable_h = gm.isEnable_h;
             if (notify)
                 RaisePropertyChanged(string.Empty);

@@ -13,13 +13,13 @@ namespace EC7.ViewModels
         /// </summary>
         public double ex1
         {
-            get { return geometryValue7; }
+            get { return _ex1; }
 
             set
             {
                 if (ValidateProperty("ex1", value))
                 {
-                    geometryValue7 = value;
+                    _ex1 = value;
 
                     geometryModel.ex1 = value;
 
@@ -39,13 +39,13 @@ namespace EC7.ViewModels
 
         public double ex2
         {
-            get { return geometryValue8; }
+            get { return _ex2; }
 
             set
             {
                 if (ValidateProperty("ex2", value))
                 {
-                    geometryValue8 = value;
+                    _ex2 = value;
 
                     geometryModel.ex2 = value;
 
@@ -61,13 +61,13 @@ namespace EC7.ViewModels
 
         public double ey
         {
-            get { return geometryValue9; }
+            get { return _ey; }
 
             set
             {
                 if (ValidateProperty("ey", value))
                 {
-                    geometryValue9 = value;
+                    _ey = value;
 
                     // Here the view is notified before the model is written. A handler that reads
                     // the model during this event sees the old semiwidth.
@@ -81,13 +81,13 @@ namespace EC7.ViewModels
 
         public double L
         {
-            get { return geometryValue10; }
+            get { return _L; }
 
             set
             {
                 if (ValidateProperty("L", value))
                 {
-                    geometryValue10 = value;
+                    _L = value;
 
                     RaisePropertyChanged("L");
 
@@ -98,13 +98,13 @@ namespace EC7.ViewModels
 
         public double L1
         {
-            get { return geometryValue11; }
+            get { return _L1; }
 
             set
             {
                 if (ValidateProperty("L1", value))
                 {
-                    geometryValue11 = value;
+                    _L1 = value;
 
                     RaisePropertyChanged("L1");
 
@@ -115,13 +115,13 @@ namespace EC7.ViewModels
 
         public double l1
         {
-            get { return geometryValue12; }
+            get { return _l1; }
 
             set
             {
                 if (ValidateProperty("l1", value))
                 {
-                    geometryValue12 = value;
+                    _l1 = value;
 
                     RaisePropertyChanged("l1");
 
@@ -132,13 +132,13 @@ namespace EC7.ViewModels
 
         public double L2
         {
-            get { return geometryValue13; }
+            get { return _L2; }
 
             set
             {
                 // There is no ValidateProperty check here, so any value, including NaN or a
                 // negative number, goes straight to the model.
-                geometryValue13 = value;
+                _L2 = value;
 
                 RaisePropertyChanged("L2");
 
@@ -148,13 +148,13 @@ namespace EC7.ViewModels
 
         public double l2
         {
-            get { return geometryValue14; }
+            get { return _l2; }
 
             set
             {
                 if (ValidateProperty("l2", value))
                 {
-                    geometryValue14 = value;
+                    _l2 = value;
 
                     RaisePropertyChanged("l2");
 
@@ -165,13 +165,13 @@ namespace EC7.ViewModels
 
         public double h
         {
-            get { return geometryValue15; }
+            get { return _h; }
 
             set
             {
                 if (ValidateProperty("h", value))
                 {
-                    geometryValue15 = value;
+                    _h = value;
 
                     RaisePropertyChanged("h");
 
@@ -183,12 +183,12 @@ namespace EC7.ViewModels
        
         public double h1
         {
-            get { return geometryValue16; }
+            get { return _h1; }
 
             set
             {
                 // As with L2, h1 is stored and forwarded without validation.
-                geometryValue16 = value;
+                _h1 = value;
 
                 RaisePropertyChanged("h1");
 

@@ -15,30 +15,30 @@ namespace EC7.ViewModels {
         {
           get
             {
-                return optionFlag7;
+                return _isFixBu;
             }
             set
             {
                 // The tooltip follows the requested value and is set before the AllowFixedBu check
                 // below, so the stored flag may end up false while the tooltip is still set.
                 BuToolTip = value ? new ToolTip() { Content = Resources.LABEL_BELOWWATERTABLEHINT } : null;
-                optionFlag7 = value;
+                _isFixBu = value;
                 // When the options do not allow a fixed Bu, the flag is always stored as false,
                 // whatever value was requested.
                 if (!designOptimization.ConsiderOptimization)
-                    optionFlag7 = false;
+                    _isFixBu = false;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54658));
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54676));
                 // The model is written after the check, so it receives the value actually kept,
                 // not the value requested.
-                geometryModel.isFixBu = optionFlag7;
+                geometryModel.isFixBu = _isFixBu;
                 // B is fixed only when Bu is both fixed and linked. In every other case B is
                 // cleared, even if it was fixed on its own.
-                if (optionFlag7 && _isFixBb)
+                if (_isFixBu && _isFixBb)
                 {
                     // Backing fields are used so that B's setter logic does not run here,
                     // including its tooltip and its own linking back to Bu.
-                    optionFlag8 = true;
+                    _isFixB = true;
                     geometryModel.isFixB = true;
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54698));
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54714));
@@ -46,7 +46,7 @@ namespace EC7.ViewModels {
                 }
                 else
                 {
-                    optionFlag8 = false;
+                    _isFixB = false;
                     geometryModel.isFixB = false;
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54758));
                     OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54774));
@@ -62,19 +62,19 @@ namespace EC7.ViewModels {
         {
           get
             {
-                return optionFlag9;
+                return _isFixL;
             }
             set
             {
                 LToolTip = value ? new ToolTip() { Content = Resources.LABEL_CANTVARYINMIDDLEOFLAYERHINT } : null;
-                optionFlag9 = value;
+                _isFixL = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54526));
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54542));
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54564));
-                geometryModel.isFixL = optionFlag9;
+                geometryModel.isFixL = _isFixL;
                 // With LinkFixedValues off, the lock and link flags are left as they are whether L
                 // is fixed or cleared.
-                if (optionFlag9)
+                if (_isFixL)
                 {
                     if (designOptimization.RestrictionInOneWay)
                     {
@@ -101,16 +101,16 @@ namespace EC7.ViewModels {
         /// This value is derived from the stored flag and has no setter. Its change notification
         /// has to come from the isFixL setter.
         /// </summary>
-        public bool isNotFixL { get { return !optionFlag9; } }
+        public bool isNotFixL { get { return !_isFixL; } }
         public System.Windows.Controls.ToolTip BToolTip
         {
             get
             {
-                return helpToolTip1;
+                return _BToolTip;
             }
             set
             {
-                helpToolTip1 = value;
+                _BToolTip = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54424));
             }
         }
@@ -118,11 +118,11 @@ namespace EC7.ViewModels {
         {
             get
             {
-                return helpToolTip2;
+                return _LToolTip;
             }
             set
             {
-                helpToolTip2 = value;
+                _LToolTip = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54444));
             }
         }
@@ -130,11 +130,11 @@ namespace EC7.ViewModels {
         {
             get
             {
-                return helpToolTip3;
+                return _hToolTip;
             }
             set
             {
-                helpToolTip3 = value;
+                _hToolTip = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54464));
             }
         }
@@ -142,11 +142,11 @@ namespace EC7.ViewModels {
         {
             get
             {
-                return helpToolTip4;
+                return _RToolTip;
             }
             set
             {
-                helpToolTip4 = value;
+                _RToolTip = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54484));
             }
         }
@@ -154,11 +154,11 @@ namespace EC7.ViewModels {
         {
             get
             {
-                return helpToolTip5;
+                return _DeToolTip;
             }
             set
             {
-                helpToolTip5 = value;
+                _DeToolTip = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54504));
             }
         }
@@ -168,22 +168,22 @@ namespace EC7.ViewModels {
         /// </summary>
         public bool isFixB
         {
-            get { return optionFlag8; }
+            get { return _isFixB; }
             set
             {
                 BToolTip = value ? new System.Windows.Controls.ToolTip() { Content = Resources.LABEL_BELOWWATERTABLEHINT } : null;
-                optionFlag8 = value;
+                _isFixB = value;
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54292));
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54308));
                 OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(54330));
-                geometryModel.isFixB = optionFlag8;
+                geometryModel.isFixB = _isFixB;
                 // Unlike the Bu setter, no AllowFixedBu check is made here, so linking can fix Bu
                 // even when that option is off.
-                if (optionFlag8)
+                if (_isFixB)
                 {
                     if (designOptimization.RestrictionInOneWay)
                     {
-                        optionFlag7 = true;
+                        _isFixBu = true;
                         _isFixBb = true;
                         geometryModel.isFixBu = true;
                         geometryModel.isFixBb = true;
@@ -193,7 +193,7 @@ namespace EC7.ViewModels {
                 }
                 else if (designOptimization.RestrictionInOneWay)
                 {
-                    optionFlag7 = false;
+                    _isFixBu = false;
                     _isFixBb = false;
                     geometryModel.isFixBb = false;
                     geometryModel.isFixBu = false;
@@ -206,7 +206,7 @@ namespace EC7.ViewModels {
         /// This value is derived from the stored flag. Its change notification has to come from the
         /// isFixB setter.
         /// </summary>
-        public bool isNotFixB { get { return !optionFlag8; } }
+        public bool isNotFixB { get { return !_isFixB; } }
         /// <summary>
         /// Maximum and Average exclude each other. Setting one true clears the other, but setting
         /// one false leaves the other unchanged, so both can be false. No change notification is
@@ -214,16 +214,16 @@ namespace EC7.ViewModels {
         /// </summary>
         public bool ReactionClassValueMaximum
         {
-            get { return optionFlag1; }
+            get { return _reactionClassValueMaximum; }
             set
             {
-                if (optionFlag1 != value)
+                if (_reactionClassValueMaximum != value)
                 {
-                    optionFlag1 = value;
+                    _reactionClassValueMaximum = value;
                     // The other option is cleared through its backing field, so its setter does
                     // not run and no notification reaches the view for it.
                     if (value)
-                        optionFlag2 = false;
+                        _reactionClassValueAverage = false;
                 }
             }
         }
@@ -234,14 +234,14 @@ namespace EC7.ViewModels {
         /// </summary>
         public bool ReactionClassValueAverage
         {
-            get { return optionFlag2; }
+            get { return _reactionClassValueAverage; }
             set
             {
-                if (optionFlag2 != value)
+                if (_reactionClassValueAverage != value)
                 {
-                    optionFlag2 = value;
+                    _reactionClassValueAverage = value;
                     if (value)
-                        optionFlag1 = false;
+                        _reactionClassValueMaximum = false;
                 }
             }
         }

@@ -15,24 +15,24 @@ namespace EC7.ViewModels
         /// </summary>
         public double h2
         {
-            get { return geometryValue17; }
+            get { return _h2; }
             set
             {
-                geometryValue17 = value;
+                _h2 = value;
                 RaisePropertyChanged("De");
                 geometryModel.h2 = h2;
             }
         }
         public double R
         {
-            get { return geometryValue18; }
+            get { return _R; }
             set
             {
                 // When validation fails, R keeps its old value and neither the form nor the model
                 // hears of the attempt.
                 if (!ValidateProperty("R", value))
                     return;
-                geometryValue18 = value;
+                _R = value;
                 RaisePropertyChanged("R");
                 // Bu and Bb are derived values but do not read R, so these notifications only
                 // prompt the form to re-read them.
@@ -43,12 +43,12 @@ namespace EC7.ViewModels
         }
         public double r1
         {
-            get { return geometryValue19; }
+            get { return _r1; }
             set
             {
                 if (!ValidateProperty("r1", value))
                     return;
-                geometryValue19 = value;
+                _r1 = value;
                 RaisePropertyChanged("r1");
                 RaisePropertyChanged("De");
                 geometryModel.r1 = r1;
@@ -61,9 +61,9 @@ namespace EC7.ViewModels
                 // De is recomputed on every read as R minus the length of the vector formed by two
                 // other fields, so a value stored by the setter is replaced on the next read.
                 // Example: R = 5 with components 3 and 4 gives 5 - 5 = 0.
-                geometryValue20 = R - Math.Sqrt(Math.Pow(geometryValue7, 2d) + Math.Pow(geometryValue9, 2d));
+                _De = R - Math.Sqrt(Math.Pow(_ex1, 2d) + Math.Pow(_ey, 2d));
 
-                return geometryValue20;
+                return _De;
             }
             set
             {
@@ -71,7 +71,7 @@ namespace EC7.ViewModels
                 // model changes.
                 if (!ValidateProperty("De", value))
                     return;
-                geometryValue20 = value;
+                _De = value;
                 RaisePropertyChanged("De");
                 geometryModel.De = De;
             }
@@ -82,12 +82,12 @@ namespace EC7.ViewModels
             {
                 // Bu is half of one field minus another, and Bb below is that field minus Bu.
                 // Example: 10 and 1 give Bu = 4 and Bb = 6, so the two always add up to the whole.
-                geometryValue21 = geometryValue1 / 2 - geometryValue9;
-                return geometryValue21;
+                _Bu = _B / 2 - _ey;
+                return _Bu;
             }
             set
             {
-                geometryValue21 = value;
+                _Bu = value;
                 RaisePropertyChanged("Bu");
                 geometryModel.Bu = Bu;
             }
@@ -98,12 +98,12 @@ namespace EC7.ViewModels
             {
                 // This uses the Bu field as last stored, so the form should read Bu before Bb for
                 // the two to agree.
-                geometryValue22 = geometryValue1 - geometryValue21;
-                return geometryValue22;
+                _Bb = _B - _Bu;
+                return _Bb;
             }
             set
             {
-                geometryValue22 = value;
+                _Bb = value;
                 RaisePropertyChanged("Bb");
                 geometryModel.Bb = Bb;
             }
@@ -114,13 +114,13 @@ namespace EC7.ViewModels
             {
                 // Ll is half of one field plus another, and Lp is the remainder of that field.
                 // Example: 8 and 1 give Ll = 5 and Lp = 3.
-                geometryValue23 = geometryValue10 / 2 + geometryValue7;
+                _Ll = _L / 2 + _ex1;
 
-                return geometryValue23;
+                return _Ll;
             }
             set
             {
-                geometryValue23 = value;
+                _Ll = value;
                 RaisePropertyChanged("Ll");
                 geometryModel.Ll = Ll;
             }
@@ -130,12 +130,12 @@ namespace EC7.ViewModels
             get
             {
                 // This uses the Ll field as last stored, so it depends on Ll being read first.
-                geometryValue24 = geometryValue10 - geometryValue23;
-                return geometryValue24;
+                _Lp = _L - _Ll;
+                return _Lp;
             }
             set
             {
-                geometryValue24 = value;
+                _Lp = value;
                 RaisePropertyChanged("Lp");
                 geometryModel.Lp = Lp;
             }
@@ -143,19 +143,19 @@ namespace EC7.ViewModels
 
         public bool isCircCol
         {
-            get { return optionFlag3; }
+            get { return _isCircCol; }
             set
             {
                 if (!ValidateProperty("isCircCol", value))
                     return;
-                optionFlag3 = value;
+                _isCircCol = value;
                 RaisePropertyChanged("isCircCol");
                 geometryModel.isCircCol = isCircCol;
             }
         }
         public bool isFixR
         {
-            get { return optionFlag5; }
+            get { return _isFixR; }
             set
             {
                 // The hint is built only while R is locked, and clearing it removes the hint from
@@ -168,7 +168,7 @@ namespace EC7.ViewModels
                 {
                     RToolTip = null;
                 }
-                optionFlag5 = value;
+                _isFixR = value;
                 RaisePropertyChanged("isFixR");
                 // isNotFixR has no setter of its own, so it must be raised here for bindings to
                 // refresh.
@@ -177,13 +177,13 @@ namespace EC7.ViewModels
                 geometryModel.isFixR = isFixR;
             }
         }
-        public bool isNotFixR { get { return !optionFlag5; } }
+        public bool isNotFixR { get { return !_isFixR; } }
         public bool isFixDe
         {
-            get { return optionFlag4; }
+            get { return _isFixDe; }
             set
             {
-                optionFlag4 = value;
+                _isFixDe = value;
                 RaisePropertyChanged("isFixDe");
                 RaisePropertyChanged("isNotFixDe");
                 // Locking or unlocking De raises De so the form re-reads the recomputed value.
@@ -191,10 +191,10 @@ namespace EC7.ViewModels
                 geometryModel.isFixDe = isFixDe;
             }
         }
-        public bool isNotFixDe { get { return !optionFlag4; } }
+        public bool isNotFixDe { get { return !_isFixDe; } }
         public bool isFixh
         {
-            get { return optionFlag6; }
+            get { return _isFixh; }
             set
             {
                 // The hint is shown only while h is locked.
@@ -206,13 +206,13 @@ namespace EC7.ViewModels
                 {
                     hToolTip = null;
                 }
-                optionFlag6 = value;
+                _isFixh = value;
                 RaisePropertyChanged("isFixh");
                 RaisePropertyChanged("isNotFixh");
                 RaisePropertyChanged("hToolTip");
                 geometryModel.isFixh = isFixh;
             }
         }
-        public bool isNotFixh { get { return !optionFlag6; } }
+        public bool isNotFixh { get { return !_isFixh; } }
     }
 }

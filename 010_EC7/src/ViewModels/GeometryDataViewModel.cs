@@ -27,91 +27,91 @@ namespace EC7.ViewModels
         /// Dimensions start at zero through default(double); downstream code should treat zero as
         /// "not yet entered" rather than as a valid size.
         /// </summary>
-        private double geometryValue1 = default(double);
+        private double _B = default(double);
 
-        private double geometryValue2 = default(double);
+        private double _B1 = default(double);
 
-        private double geometryValue3 = default(double);
+        private double _b1 = default(double);
 
-        private double geometryValue4 = default(double);
+        private double _B2 = default(double);
 
-        private double geometryValue5 = default(double);
+        private double _b2 = default(double);
 
-        private double geometryValue6 = default(double);
+        private double _e2 = default(double);
 
-        private double geometryValue7 = default(double);
+        private double _ex1 = default(double);
 
-        private double geometryValue8 = default(double);
+        private double _ex2 = default(double);
 
-        private double geometryValue9 = default(double);
+        private double _ey = default(double);
 
-        private double geometryValue10 = default(double);
+        private double _L = default(double);
 
-        private double geometryValue11 = default(double);
+        private double _L1 = default(double);
 
-        private double geometryValue12 = default(double);
+        private double _l1 = default(double);
 
         /// <summary>
         /// These two are written as 0.0 instead of default(double), but the value is the same zero.
         /// </summary>
-        private double geometryValue13 = 0.0;
+        private double _L2 = 0.0;
 
-        private double geometryValue14 = 0.0;
+        private double _l2 = 0.0;
 
-        private double geometryValue15 = default(double);
+        private double _h = default(double);
 
-        private double geometryValue16 = default(double);
+        private double _h1 = default(double);
 
-        private double geometryValue17 = default(double);
+        private double _h2 = default(double);
 
-        private double geometryValue18 = default(double);
+        private double _R = default(double);
 
-        private double geometryValue19 = default(double);
+        private double _r1 = default(double);
 
-        private double geometryValue20 = default(double);
+        private double _De = default(double);
 
-        private double geometryValue21 = default(double);
+        private double _Bu = default(double);
 
-        private double geometryValue22 = default(double);
+        private double _Bb = default(double);
 
-        private double geometryValue23 = default(double);
+        private double _Ll = default(double);
 
-        private double geometryValue24 = default(double);
+        private double _Lp = default(double);
 
         /// <summary>
-        /// Only flags 1 and 5 start true; the rest start false, either explicitly or by the bool
-        /// default.
+        /// Only _reactionClassValueMaximum and _isFixR start true; the rest start false, either
+        /// explicitly or by the bool default.
         /// </summary>
-        private bool optionFlag1 = true;
+        private bool _reactionClassValueMaximum = true;
 
-        private bool optionFlag2 = false;
+        private bool _reactionClassValueAverage = false;
 
-        private bool optionFlag3 = false;
+        private bool _isCircCol = false;
 
-        private bool optionFlag4 = false;
+        private bool _isFixDe = false;
 
-        private bool optionFlag5 = true;
+        private bool _isFixR = true;
 
         /// <summary>
         /// Tooltip fields start null until assigned, so bindings show no help text before then.
         /// </summary>
-        private System.Windows.Controls.ToolTip helpToolTip1;
+        private System.Windows.Controls.ToolTip _BToolTip;
 
-        private System.Windows.Controls.ToolTip helpToolTip2;
+        private System.Windows.Controls.ToolTip _LToolTip;
 
-        private System.Windows.Controls.ToolTip helpToolTip3;
+        private System.Windows.Controls.ToolTip _hToolTip;
 
-        private System.Windows.Controls.ToolTip helpToolTip4;
+        private System.Windows.Controls.ToolTip _RToolTip;
 
-        private System.Windows.Controls.ToolTip helpToolTip5;
+        private System.Windows.Controls.ToolTip _DeToolTip;
 
-        private bool optionFlag6;
+        private bool _isFixh;
 
-        private bool optionFlag7 = false;
+        private bool _isFixBu = false;
 
-        private bool optionFlag8 = false;
+        private bool _isFixB = false;
 
-        private bool optionFlag9;
+        private bool _isFixL;
 
         private System.Windows.Controls.ToolTip helpToolTip6;
 
