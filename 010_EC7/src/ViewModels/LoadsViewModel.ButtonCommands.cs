@@ -301,17 +301,17 @@ namespace EC7.ViewModels
             LoadData entry = _loadEntry;
             entry.Name = LoadEdit.Name;
             entry.LimitStateNature = selected.LimiteState;
-            entry.Value1 = Units.ValueToKilo(LoadEdit.ForceN);
-            entry.Value2 = selected.VB;
-            entry.Value3 = selected.HxA;
-            entry.Value4 = selected.HxB;
-            entry.Value5 = selected.HyA;
-            entry.Value6 = selected.HyB;
-            entry.Value7 = Units.ValueToKilo(LoadEdit.MomentY);
-            entry.Value8 = selected.MyB;
-            entry.Value9 = Units.ValueToKilo(LoadEdit.MomentX);
-            entry.Value10 = selected.MxB;
-            entry.Value11 = selected.qsur;
+            entry.VA = Units.ValueToKilo(LoadEdit.ForceN);
+            entry.VB = selected.VB;
+            entry.HxA = selected.HxA;
+            entry.HxB = selected.HxB;
+            entry.HyA = selected.HyA;
+            entry.HyB = selected.HyB;
+            entry.MyA = Units.ValueToKilo(LoadEdit.MomentY);
+            entry.MyB = selected.MyB;
+            entry.MxA = Units.ValueToKilo(LoadEdit.MomentX);
+            entry.MxB = selected.MxB;
+            entry.qsur = selected.qsur;
             OnReplaceCommand();
         }
 

@@ -16,8 +16,8 @@ namespace EC7.ViewModels
     public partial class LoadsViewModel : BaseViewModel
     {
         /// <summary>
-        /// Values being entered: Value1..Value10 are VA, VB, HxA, HxB, HyA, HyB, MyA, MyB, MxA, MxB,
-        /// Value11 qsur, Value12..Value14 the point of application.
+        /// Values being entered: the forces and moments VA to MxB, qsur and XPos, YPos, ZPos, the
+        /// point of application.
         /// </summary>
         private LoadData _loadEntry = new LoadData();
         /// <summary>
@@ -123,17 +123,17 @@ namespace EC7.ViewModels
             load.TypeCollectionColumnLoads = _workModel.FoundationModel.eColumnType == EColumnType.Two;
             load.Name = entry.Name;
             load.LimiteState = entry.LimitStateNature;
-            load.VA = entry.Value1;
-            load.VB = entry.Value2;
-            load.HxA = entry.Value3;
-            load.HxB = entry.Value4;
-            load.HyA = entry.Value5;
-            load.HyB = entry.Value6;
-            load.MyA = entry.Value7;
-            load.MyB = entry.Value8;
-            load.MxA = entry.Value9;
-            load.MxB = entry.Value10;
-            load.qsur = entry.Value11;
+            load.VA = entry.VA;
+            load.VB = entry.VB;
+            load.HxA = entry.HxA;
+            load.HxB = entry.HxB;
+            load.HyA = entry.HyA;
+            load.HyB = entry.HyB;
+            load.MyA = entry.MyA;
+            load.MyB = entry.MyB;
+            load.MxA = entry.MxA;
+            load.MxB = entry.MxB;
+            load.qsur = entry.qsur;
             _builtLoad = load;
             OnPropertyChanged("IsVisibilityAB");
         }

@@ -25,20 +25,20 @@ namespace EC7.ViewModels
         /// </summary>
         public double qsur
         {
-            get { return _loadEntry.Value11; }
+            get { return _loadEntry.qsur; }
             set
             {
-                _loadEntry.Value11 = value;
+                _loadEntry.qsur = value;
                 OnPropertyChanged("qsur");
             }
         }
 
         public double VA
         {
-            get { return _loadEntry.Value1; }
+            get { return _loadEntry.VA; }
             set
             {
-                _loadEntry.Value1 = value;
+                _loadEntry.VA = value;
                 // UpdatePair runs after the new value is stored and before the change notice, so
                 // bindings that refresh on "VA" read data already brought into line with the new
                 // force.
@@ -49,10 +49,10 @@ namespace EC7.ViewModels
 
         public double VB
         {
-            get { return _loadEntry.Value2; }
+            get { return _loadEntry.VB; }
             set
             {
-                _loadEntry.Value2 = value;
+                _loadEntry.VB = value;
                 // Same order as VA: store the value, bring the paired data into line, then notify.
                 // Reversing the last two steps would let the view read stale paired values.
                 UpdatePair();
@@ -62,10 +62,10 @@ namespace EC7.ViewModels
 
         public double HxA
         {
-            get { return _loadEntry.Value3; }
+            get { return _loadEntry.HxA; }
             set
             {
-                _loadEntry.Value3 = value;
+                _loadEntry.HxA = value;
                 UpdatePair();
                 OnPropertyChanged("HxA");
             }
@@ -73,10 +73,10 @@ namespace EC7.ViewModels
 
         public double HxB
         {
-            get { return _loadEntry.Value4; }
+            get { return _loadEntry.HxB; }
             set
             {
-                _loadEntry.Value4 = value;
+                _loadEntry.HxB = value;
                 UpdatePair();
                 OnPropertyChanged("HxB");
             }
@@ -84,10 +84,10 @@ namespace EC7.ViewModels
 
         public double HyA
         {
-            get { return _loadEntry.Value5; }
+            get { return _loadEntry.HyA; }
             set
             {
-                _loadEntry.Value5 = value;
+                _loadEntry.HyA = value;
                 UpdatePair();
                 OnPropertyChanged("HyA");
             }
@@ -95,10 +95,10 @@ namespace EC7.ViewModels
 
         public double HyB
         {
-            get { return _loadEntry.Value6; }
+            get { return _loadEntry.HyB; }
             set
             {
-                _loadEntry.Value6 = value;
+                _loadEntry.HyB = value;
                 UpdatePair();
                 OnPropertyChanged("HyB");
             }
@@ -106,12 +106,12 @@ namespace EC7.ViewModels
 
         public double MyA
         {
-            get { return _loadEntry.Value7; }
+            get { return _loadEntry.MyA; }
             set
             {
                 // Every moment setter stores first and calls UpdatePair before notifying, matching
                 // the force setters.
-                _loadEntry.Value7 = value;
+                _loadEntry.MyA = value;
                 UpdatePair();
                 OnPropertyChanged("MyA");
             }
@@ -119,10 +119,10 @@ namespace EC7.ViewModels
 
         public double MyB
         {
-            get { return _loadEntry.Value8; }
+            get { return _loadEntry.MyB; }
             set
             {
-                _loadEntry.Value8 = value;
+                _loadEntry.MyB = value;
                 UpdatePair();
                 OnPropertyChanged("MyB");
             }
@@ -130,10 +130,10 @@ namespace EC7.ViewModels
 
         public double MxA
         {
-            get { return _loadEntry.Value9; }
+            get { return _loadEntry.MxA; }
             set
             {
-                _loadEntry.Value9 = value;
+                _loadEntry.MxA = value;
                 UpdatePair();
                 OnPropertyChanged("MxA");
             }
@@ -141,10 +141,10 @@ namespace EC7.ViewModels
 
         public double MxB
         {
-            get { return _loadEntry.Value10; }
+            get { return _loadEntry.MxB; }
             set
             {
-                _loadEntry.Value10 = value;
+                _loadEntry.MxB = value;
                 UpdatePair();
                 OnPropertyChanged("MxB");
             }
@@ -155,12 +155,12 @@ namespace EC7.ViewModels
         /// </summary>
         public double XPos
         {
-            get { return _loadEntry.Value12; }
+            get { return _loadEntry.XPos; }
             set
             {
                 // A change to the point of application also calls UpdatePair, since the stored
                 // position feeds the paired data as the forces and moments do.
-                _loadEntry.Value12 = value;
+                _loadEntry.XPos = value;
                 UpdatePair();
                 OnPropertyChanged("XPos");
             }
@@ -171,10 +171,10 @@ namespace EC7.ViewModels
         /// </summary>
         public double YPos
         {
-            get { return _loadEntry.Value13; }
+            get { return _loadEntry.YPos; }
             set
             {
-                _loadEntry.Value13 = value;
+                _loadEntry.YPos = value;
                 UpdatePair();
                 OnPropertyChanged("YPos");
             }
@@ -185,10 +185,10 @@ namespace EC7.ViewModels
         /// </summary>
         public double ZPos
         {
-            get { return _loadEntry.Value14; }
+            get { return _loadEntry.ZPos; }
             set
             {
-                _loadEntry.Value14 = value;
+                _loadEntry.ZPos = value;
                 UpdatePair();
                 OnPropertyChanged("ZPos");
             }

@@ -72,20 +72,20 @@ namespace EC7.ViewModels
         {
             // Zeroes every value shown for the current load and then refreshes the explanation
             // text bound to them.
-            _loadEntry.Value1 = 0.0;
-            _loadEntry.Value2 = 0.0;
-            _loadEntry.Value3 = 0.0;
-            _loadEntry.Value4 = 0.0;
-            _loadEntry.Value5 = 0.0;
-            _loadEntry.Value6 = 0.0;
-            _loadEntry.Value7 = 0.0;
-            _loadEntry.Value8 = 0.0;
-            _loadEntry.Value9 = 0.0;
-            _loadEntry.Value10 = 0.0;
-            _loadEntry.Value11 = 0.0;
-            _loadEntry.Value12 = 0.0;
-            _loadEntry.Value13 = 0.0;
-            _loadEntry.Value14 = 0.0;
+            _loadEntry.VA = 0.0;
+            _loadEntry.VB = 0.0;
+            _loadEntry.HxA = 0.0;
+            _loadEntry.HxB = 0.0;
+            _loadEntry.HyA = 0.0;
+            _loadEntry.HyB = 0.0;
+            _loadEntry.MyA = 0.0;
+            _loadEntry.MyB = 0.0;
+            _loadEntry.MxA = 0.0;
+            _loadEntry.MxB = 0.0;
+            _loadEntry.qsur = 0.0;
+            _loadEntry.XPos = 0.0;
+            _loadEntry.YPos = 0.0;
+            _loadEntry.ZPos = 0.0;
             OnPropertyChanged("VAexplanation");
         }
         #endregion
@@ -202,20 +202,20 @@ namespace EC7.ViewModels
         private void AddImportedLoad(Load loadToAdd)
         {
             _loadEntry.Name = loadToAdd.Name;
-            _loadEntry.Value1 = loadToAdd.VA;
-            _loadEntry.Value5 = loadToAdd.HyA;
-            _loadEntry.Value9 = loadToAdd.MxA;
-            _loadEntry.Value3 = loadToAdd.HxA;
-            _loadEntry.Value7 = loadToAdd.MyA;
+            _loadEntry.VA = loadToAdd.VA;
+            _loadEntry.HyA = loadToAdd.HyA;
+            _loadEntry.MxA = loadToAdd.MxA;
+            _loadEntry.HxA = loadToAdd.HxA;
+            _loadEntry.MyA = loadToAdd.MyA;
             // The second column's values too, so a two-column pad keeps none of the form's.
-            _loadEntry.Value2 = loadToAdd.VB;
-            _loadEntry.Value6 = loadToAdd.HyB;
-            _loadEntry.Value10 = loadToAdd.MxB;
-            _loadEntry.Value4 = loadToAdd.HxB;
-            _loadEntry.Value8 = loadToAdd.MyB;
+            _loadEntry.VB = loadToAdd.VB;
+            _loadEntry.HyB = loadToAdd.HyB;
+            _loadEntry.MxB = loadToAdd.MxB;
+            _loadEntry.HxB = loadToAdd.HxB;
+            _loadEntry.MyB = loadToAdd.MyB;
             _loadEntry.LimitStateNature = loadToAdd.LimiteState;
             // This field is reset to zero rather than taken from the imported load.
-            _loadEntry.Value11 = 0.0;
+            _loadEntry.qsur = 0.0;
 
             AddCurrentLoad(false, true);
         }

@@ -28,20 +28,20 @@ namespace EC7.ViewModels
             /// Likewise kept apart from IsEnabled and not synchronized with it.
             /// </summary>
             public Visibility EnabledVisibility;
-            public double Value1;
-            public double Value2;
-            public double Value3;
-            public double Value4;
-            public double Value5;
-            public double Value6;
-            public double Value7;
-            public double Value8;
-            public double Value9;
-            public double Value10;
-            public double Value11;
-            public double Value12;
-            public double Value13;
-            public double Value14;
+            public double VA;
+            public double VB;
+            public double HxA;
+            public double HxB;
+            public double HyA;
+            public double HyB;
+            public double MyA;
+            public double MyB;
+            public double MxA;
+            public double MxB;
+            public double qsur;
+            public double XPos;
+            public double YPos;
+            public double ZPos;
             public ELimiteStateNature LimitStateNature;
             public ELifeLoadsAct LifeLoadsAct;
             /// <summary>

@@ -33,33 +33,33 @@ namespace EC7.ViewModels
             // throws ArgumentOutOfRangeException.
             if (entries.Length == 6)
             {
-                _loadEntry.Value1 = values[0];
-                _loadEntry.Value5 = values[1];
-                _loadEntry.Value3 = values[2];
-                _loadEntry.Value7 = values[3];
-                _loadEntry.Value9 = values[4];
-                _loadEntry.Value11 = values[5];
+                _loadEntry.VA = values[0];
+                _loadEntry.HyA = values[1];
+                _loadEntry.HxA = values[2];
+                _loadEntry.MyA = values[3];
+                _loadEntry.MxA = values[4];
+                _loadEntry.qsur = values[5];
             }
             else if (entries.Length == 4)
             {
-                _loadEntry.Value1 = values[0];
-                _loadEntry.Value5 = values[1];
-                _loadEntry.Value9 = values[2];
-                _loadEntry.Value11 = values[3];
+                _loadEntry.VA = values[0];
+                _loadEntry.HyA = values[1];
+                _loadEntry.MxA = values[2];
+                _loadEntry.qsur = values[3];
             }
             else
             {
-                _loadEntry.Value1 = values[0];
-                _loadEntry.Value2 = values[1];
-                _loadEntry.Value3 = values[2];
-                _loadEntry.Value4 = values[3];
-                _loadEntry.Value5 = values[4];
-                _loadEntry.Value6 = values[5];
-                _loadEntry.Value7 = values[6];
-                _loadEntry.Value8 = values[7];
-                _loadEntry.Value9 = values[8];
-                _loadEntry.Value10 = values[9];
-                _loadEntry.Value11 = values[10];
+                _loadEntry.VA = values[0];
+                _loadEntry.VB = values[1];
+                _loadEntry.HxA = values[2];
+                _loadEntry.HxB = values[3];
+                _loadEntry.HyA = values[4];
+                _loadEntry.HyB = values[5];
+                _loadEntry.MyA = values[6];
+                _loadEntry.MyB = values[7];
+                _loadEntry.MxA = values[8];
+                _loadEntry.MxB = values[9];
+                _loadEntry.qsur = values[10];
             }
 
             AddCurrentLoad(true, false);
