@@ -231,7 +231,7 @@ namespace EC7.Calculation
                 SelectedLoadCombination.CollectionColumnLoads.Count > 1 ? SelectedLoadCombination.CollectionColumnLoads[1].Tzc : 0, SelectedLoadCombination.CollectionColumnLoads[0].Hx,
                 Hx2, hC, hS);
                     LoadEccentricity.A = Calc.CalcDesignParamModel.B(model, false) * Calc.CalcDesignParamModel.L(model, false);
-                    // The columns' offsets, My and Hy, as the layered substrata take them (Calc.5), at the lever hC + hS.
+                    // The columns' offsets, My and Hy, as the layered substrata take them (Calc.LayeredSubstrata), at the lever hC + hS.
                     ColumnLoads first = SelectedLoadCombination.CollectionColumnLoads[0], second = SelectedLoadCombination.CollectionColumnLoads.Count > 1 ? SelectedLoadCombination.CollectionColumnLoads[1] : new ColumnLoads();
                     LoadEccentricity.eTx = LoadEccentricity.V != 0 ? ComputeEccentricity(first.Fz, geometryModel.ex, second.Fz, geometryModel.ex2, first.Mx, second.Mx, first.Hx, second.Hx, hC + hS, LoadEccentricity.V) : 0;
                     LoadEccentricity.eTy = LoadEccentricity.V != 0 ? ComputeSharedEccentricity(first.Fz, geometryModel.ey, second.Fz, first.My, second.My, first.Hy, second.Hy, hC + hS, LoadEccentricity.V) : 0;

@@ -207,7 +207,7 @@ namespace EC7.Models
 
         /// <summary>The ground surface: levels are measured from it (Calculate_qLevel takes it as 0).</summary>
         public double GroundLevel_z { get { return 0d; } }
-        /// <summary>The formation level: layers are measured from it down (Calc.5's Hpodpod, the depth below the base).</summary>
+        /// <summary>The formation level: layers are measured from it down (Calc.LayeredSubstrata's Hpodpod, the depth below the base).</summary>
         public double HAmbientAir { get { return FormationLevel_z; } }
         public double Smixt { get; set; }
         public double Sci { get; set; }
