@@ -82,16 +82,16 @@ namespace EC7.Calculation
                 };
                 // Written as W1 = c1²/2 + c1·c2 + 2·c2·d + 4·d² + π·d·c1, for the perimeter at d.
                 // Example: c1 = c2 = 0.4, d = 0.5 gives 0.08 + 0.16 + 0.4 + 1.0 + 0.628 ≈ 2.27.
-                HGGPCDGPMDPECJJNGJDFLEBONCOCJJNDCHIK = (c1, c2, d) => System.Math.Pow(c1, 2) / 2 + c1 * c2 + 2 * c2 * d + 4 * System.Math.Pow(d, 2) + System.Math.PI * d * c1;
+                HalfW1 = (c1, c2, d) => System.Math.Pow(c1, 2) / 2 + c1 * c2 + 2 * c2 * d + 4 * System.Math.Pow(d, 2) + System.Math.PI * d * c1;
                 // Returns 1 when e is zero and grows linearly with e. Example: e = 0.1, c = 0.4, d
                 // = 0.5 gives 1 + 0.6·π·0.1/1.4 ≈ 1.13.
-                OLGBBJGAALBJKJOIOPDNAHFCEPJJPICKOGKF = (e, c, d) => 1 + 0.6 * System.Math.PI * e / (c + 2 * d);
+                CircularBeta = (e, c, d) => 1 + 0.6 * System.Math.PI * e / (c + 2 * d);
                 // Perimeter of the rounded rectangle offset 2d from a c1 by c2 section; example:
                 // c1 = c2 = 0.4, d = 0.5 gives 2π·0.5 + 1.6 ≈ 4.74.
-                GAGKGNDJHNIMKIGAHICCLGOHLAGKHIAPHLMG = (c1, c2, d) => 2 * System.Math.PI * d + 2 * c1 + 2 * c2;
+                RectangularControlPerimeter = (c1, c2, d) => 2 * System.Math.PI * d + 2 * c1 + 2 * c2;
                 // Circumference of a circle of radius r + d; with r = 0.2 and d = 0.3 it is π ≈
                 // 3.14.
-                IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO = (r, d) => 2 * System.Math.PI * (r + d);
+                CircularControlPerimeter = (r, d) => 2 * System.Math.PI * (r + d);
             }
             #endregion
         }

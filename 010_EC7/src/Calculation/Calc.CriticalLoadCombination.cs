@@ -15,7 +15,7 @@ namespace EC7.Calculation
             #region CriticalLoadCombination
 
             // Count of the stress warnings already shown; ResetCountWarningStress clears it.
-            private static int KHOEPDEAJFGCFCLCNDILPGENBBBHAPBMEHOD;
+            private static int stressWarningCount;
 
             /// <summary>
             /// Загрузка критических расчетов 
@@ -73,10 +73,10 @@ namespace EC7.Calculation
                             model,
                             lc, out isStresses);
 
-                        if (isStresses == false && KHOEPDEAJFGCFCLCNDILPGENBBBHAPBMEHOD < 1)
+                        if (isStresses == false && stressWarningCount < 1)
                         {
                             Calc.warnings = 10;
-                            KHOEPDEAJFGCFCLCNDILPGENBBBHAPBMEHOD++;
+                            stressWarningCount++;
                         }
 
                         // 2. Определение шага итерации, которая ищет максимальную нагрузку на странице Фундамент
@@ -313,7 +313,7 @@ namespace EC7.Calculation
             [MethodImpl(MethodImplOptions.NoInlining)]
             public static void ResetCountWarningStress()
             {
-                KHOEPDEAJFGCFCLCNDILPGENBBBHAPBMEHOD = 0;
+                stressWarningCount = 0;
                 Calc.warnings = 0;
             }
 

@@ -20,7 +20,7 @@ namespace EC7.Calculation
             /// <param name="so">рассматриваемый слой грунта</param>
             /// <param name="show_warning">показать предупреждения</param>
             /// <returns>Возвращает модель слоистого основания</returns>
-            private static Func<double, double, double> IMGFDGPJOMAFCPPDCOGONPJLIJJCEGDCLGNL;
+            private static Func<double, double, double> effectiveSizeFunc;
 
             private static LayeredSubstrata GetModelingUltimaLimitState(
                 WorkModel m_Model,
@@ -33,11 +33,11 @@ namespace EC7.Calculation
                     return null;
                 WorkModel work_model = m_Model;
                 // функция эффективного размера
-                Func<double, double, double> Ng = IMGFDGPJOMAFCPPDCOGONPJLIJJCEGDCLGNL;
+                Func<double, double, double> Ng = effectiveSizeFunc;
                 // The delegate is stored in a static field on first use, so later calls reuse it
                 // instead of rebinding Difference.
                 if (Ng == null)
-                    Ng = IMGFDGPJOMAFCPPDCOGONPJLIJJCEGDCLGNL = Difference;
+                    Ng = effectiveSizeFunc = Difference;
                 LayeredSubstrata layeredSubstrataModel = new LayeredSubstrata();
                 // вертикальная сила активации фундамента
                 layeredSubstrataModel.PsPlus = Calc.CalcLoadsModel.V(0, L, work_model);

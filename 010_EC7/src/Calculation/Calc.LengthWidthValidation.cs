@@ -13,8 +13,8 @@ namespace EC7.Calculation
         {
             public static partial class GeometryValidation
             {
-                private static Func<double, double, double, bool, bool> GOABBDDCLDCAMJBBEDFLHCJAIPJNDKHEONCO;
-                private static Func<double, double, double, bool> BEBEPCNBIPFDHAIIOFLMCKHDLNKOCEIIBDKJ;
+                private static Func<double, double, double, bool, bool> isEdgeInsideFunc;
+                private static Func<double, double, double, bool> isInsideNegativeSideFunc;
 
                 /// <summary>
                 /// Length check for a DataAnnotations custom validator. It rebuilds the footing's
@@ -26,11 +26,11 @@ namespace EC7.Calculation
                 {
                     // The IsEdgeInside delegate is created once and cached in the static field,
                     // then reused on every call.
-                    if (GOABBDDCLDCAMJBBEDFLHCJAIPJNDKHEONCO == null)
+                    if (isEdgeInsideFunc == null)
                     {
-                        GOABBDDCLDCAMJBBEDFLHCJAIPJNDKHEONCO = new Func<double, double, double, bool, bool>(IsEdgeInside);
+                        isEdgeInsideFunc = new Func<double, double, double, bool, bool>(IsEdgeInside);
                     }
-                    Func<double, double, double, bool, bool> func = GOABBDDCLDCAMJBBEDFLHCJAIPJNDKHEONCO;
+                    Func<double, double, double, bool, bool> func = isEdgeInsideFunc;
                     bool valid = false;
                     GeometryDataViewModel geometry = validationContext.ObjectInstance as GeometryDataViewModel;
                     // Validation can be switched off globally, and circular pads are never checked
@@ -166,11 +166,11 @@ namespace EC7.Calculation
                 public static ValidationResult IsBValid(object value, ValidationContext validationContext)
                 {
                     // The IsInsideNegativeSide delegate is created once and cached in the static field.
-                    if (BEBEPCNBIPFDHAIIOFLMCKHDLNKOCEIIBDKJ == null)
+                    if (isInsideNegativeSideFunc == null)
                     {
-                        BEBEPCNBIPFDHAIIOFLMCKHDLNKOCEIIBDKJ = new Func<double, double, double, bool>(IsInsideNegativeSide);
+                        isInsideNegativeSideFunc = new Func<double, double, double, bool>(IsInsideNegativeSide);
                     }
-                    Func<double, double, double, bool> func = BEBEPCNBIPFDHAIIOFLMCKHDLNKOCEIIBDKJ;
+                    Func<double, double, double, bool> func = isInsideNegativeSideFunc;
                     bool valid = false;
                     GeometryDataViewModel geometry = validationContext.ObjectInstance as GeometryDataViewModel;
                     if (!IsLoad || geometry.Type == SelectionTypes.CircPadOne)

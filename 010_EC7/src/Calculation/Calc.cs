@@ -63,10 +63,10 @@ namespace EC7.Calculation
 			// Punching-shear helpers of EN 1992-1-1 6.4, set in the static constructor: W1 (halved),
 			// the eccentricity factor beta, the basic control perimeter of a rectangular column and
 			// that of a circular column.
-			static Func<double, double, double, double> HGGPCDGPMDPECJJNGJDFLEBONCOCJJNDCHIK;
-			static Func<double, double, double, double> OLGBBJGAALBJKJOIOPDNAHFCEPJJPICKOGKF;
-			static Func<double, double, double, double> GAGKGNDJHNIMKIGAHICCLGOHLAGKHIAPHLMG;
-			static Func<double, double, double> IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO;
+			static Func<double, double, double, double> HalfW1;
+			static Func<double, double, double, double> CircularBeta;
+			static Func<double, double, double, double> RectangularControlPerimeter;
+			static Func<double, double, double> CircularControlPerimeter;
 
 			/// <summary>
 			/// Метод вычисляет количество стержней на длине подошвы

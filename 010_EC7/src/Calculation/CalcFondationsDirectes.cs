@@ -360,8 +360,8 @@ namespace EC7.Calculation
                 double a1 = GetRatioCoefficient(fb, fbr);
                 // The same helper is called twice with fb and fbr swapped, giving one value for
                 // each direction.
-                double res = HGGPCDGPMDPECJJNGJDFLEBONCOCJJNDCHIK(fb, fbr, d);
-                double psi = HGGPCDGPMDPECJJNGJDFLEBONCOCJJNDCHIK(fbr, fb, d);
+                double res = HalfW1(fb, fbr, d);
+                double psi = HalfW1(fbr, fb, d);
                 double ret = 1.0 + c1 * e2 * e1 / psi + a1 * b1 * e1 / res;
 
                 return ret;

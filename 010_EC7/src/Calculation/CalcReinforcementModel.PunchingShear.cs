@@ -100,7 +100,7 @@ namespace EC7.Calculation
                 // when the method returns early at the VEd/VRdc check.
                 model.DvCapModel.Vcdm = bending.h / model.DvCapModel.dv;
 
-                PSC.VRdc = Calc.CalcReinforcementModel.NAGFLFAAGJHBHGJPJGLABABMABACEDLIMKBC(bending, model, PSC, 0);
+                PSC.VRdc = Calc.CalcReinforcementModel.PunchingResistanceVRdc(bending, model, PSC, 0);
 
                 // Early exit when VEd does not exceed VRdc. Only VRdcCondition is set, so the
                 // stability, pile-sum and twin-column fields below keep their defaults on this
@@ -234,30 +234,30 @@ namespace EC7.Calculation
             /// <summary>
             /// Basic control perimeter u1 at 2d from a c1 x c2 column (6.4.2(1)).
             /// </summary>
-            static double GetU1_byAx(double c1, double c2, double d) => GAGKGNDJHNIMKIGAHICCLGOHLAGKHIAPHLMG(c1, c2, 2 * d);
+            static double GetU1_byAx(double c1, double c2, double d) => RectangularControlPerimeter(c1, c2, 2 * d);
 
             /// <summary>
             /// Basic control perimeter u1 at 2d from a round column or pile of diameter D.
             /// </summary>
-            static double GetU1_byAx(double D, double d) => IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO(D / 2, 2 * d);
+            static double GetU1_byAx(double D, double d) => CircularControlPerimeter(D / 2, 2 * d);
 
             /// <summary>
             /// Perimeter of a circular pad of radius r at d outside it, the bound of the control
             /// perimeters; a pad without a radius (R's -666.666 for a rectangle) bounds none.
             /// </summary>
-            static double GetPerimeter(double r, double d) => r > 0 ? IJOOKNICGAEEOMFPCEPCOKAONDJELGBOHJGO(r, d) : double.PositiveInfinity;
+            static double GetPerimeter(double r, double d) => r > 0 ? CircularControlPerimeter(r, d) : double.PositiveInfinity;
 
             /// <summary>
             /// Column periphery u0 of an interior c1 x c2 column (6.4.5(3)); d enters only for
             /// edge columns, which a footing does not have.
             /// </summary>
-            static double GetU0_byAx(double c1, double c2, double d) => GAGKGNDJHNIMKIGAHICCLGOHLAGKHIAPHLMG(c1, c2, 0);
+            static double GetU0_byAx(double c1, double c2, double d) => RectangularControlPerimeter(c1, c2, 0);
 
             /// <summary>
             /// beta = 1 + k MEd/VEd u1/W1 for a c1 x c2 column (6.4.3(3), (6.39)), W1 of (6.41).
             /// </summary>
             static double GetBeta(double c1, double c2, double mEd, double d, double u1, double vEd) =>
-                1 + GetRatioCoefficient(c1, c2) * mEd / vEd * u1 / (2 * HGGPCDGPMDPECJJNGJDFLEBONCOCJJNDCHIK(c1, c2, d));
+                1 + GetRatioCoefficient(c1, c2) * mEd / vEd * u1 / (2 * HalfW1(c1, c2, d));
 
             /// <summary>
             /// beta of a square column of side c.
@@ -306,7 +306,7 @@ namespace EC7.Calculation
             /// rhoL = sqrt(rhoX rhoY) up to 0.02, k = 1 + sqrt(200/d) up to 2 and k1 = 0.1; CRd,c, k
             /// and vmin are the national annex's. Its factors are kept on the check.
             /// </summary>
-            static double NAGFLFAAGJHBHGJPJGLABABMABACEDLIMKBC(BendingMoments bending, WorkModel model, PunchingShearCheck check, double sigmaCp)
+            static double PunchingResistanceVRdc(BendingMoments bending, WorkModel model, PunchingShearCheck check, double sigmaCp)
             {
                 var annex = EC7.NationalAnnex.NationalAnnexContext.GetAnnex();
                 check.k = annex.ShearCoefficientK(check.d);
