@@ -37,7 +37,7 @@ namespace EC7.Tests
         public void HiddenStringLookupWithoutTheTableIsEmpty()
         {
             var gamma = new OnActionsGEO { Ygneg = 1.35, Ygpos = 1.0, Yqneg = 1.5 };
-            var c = Calc.CalcLoadsModel.ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN(100, 50, 0, 0, new CorrelationSafetyFactors(), gamma, false,
+            var c = Calc.CalcLoadsModel.CombineLiveLoadFunc(100, 50, 0, 0, new CorrelationSafetyFactors(), gamma, false,
                 new LoadCombinationsAccording { isActive610b = true }, false);
             Assert.Equal("0.851.35", c.combination.Dead);
         }

@@ -37,81 +37,81 @@ namespace EC7.Calculation
             /// The int and EForces arguments select which loads are totalled; the same collection
             /// gives different sums for different selections.
             /// </summary>
-            public static Func<ObservableCollection<Load>, int, EC7.Models.EForces, double> FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI = TrySumActiveLoads;
+            public static Func<ObservableCollection<Load>, int, EC7.Models.EForces, double> TrySumActiveLoadsFunc = TrySumActiveLoads;
 
             /// <summary>
             /// Unlike LoadSum, this returns one value per matching load instead of a single total,
             /// so callers can apply factors to each term.
             /// </summary>
-            public static Func<ObservableCollection<Load>, EC7.Models.ELifeLoadsAct, int, EC7.Models.EForces, List<double>> BPOIJHAEPMFAPHJINDJDPMEMOGCBDNEDMPON = GetLoadVariations;
+            public static Func<ObservableCollection<Load>, EC7.Models.ELifeLoadsAct, int, EC7.Models.EForces, List<double>> GetLoadVariationsFunc = GetLoadVariations;
 
-            public static Func<ObservableCollection<Load>, int, EC7.Models.EForces, List<double>> DMIPOBDHGMMLFADPLNDFIIIKLCBAGKNBHHOI = GetActiveLoadValues;
+            public static Func<ObservableCollection<Load>, int, EC7.Models.EForces, List<double>> GetActiveLoadValuesFunc = GetActiveLoadValues;
 
             /// <summary>
             /// Takes the same arguments as LoadSum but is kept as a separate delegate, so the two
             /// may total the same loads differently.
             /// </summary>
-            public static Func<ObservableCollection<Load>, int, EC7.Models.EForces, double> MJNBMFHMHPBLCJBLMDBEPFBPHOGOHABBIGCC = SumActiveLoads;
+            public static Func<ObservableCollection<Load>, int, EC7.Models.EForces, double> SumActiveLoadsFunc = SumActiveLoads;
 
             /// <summary>
             /// All thirteen ULS combination delegates share one signature, so callers can keep them
             /// in a list and call them in turn (keys 1-13 of FillMethodsULS610).
             /// </summary>
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> NCKDAJNBPKAHHLKIHKOMNOGHOGFIKPAKAHKM = BuildSafetyCombination;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> BuildSafetyCombinationFunc = BuildSafetyCombination;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> GGOAECEMBCCKBLOPKCADOIHPDKEBPNPKFEPJ = CalculateStateLimit610aSet12_2;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> CalculateStateLimit610aSet12_2Func = CalculateStateLimit610aSet12_2;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> NKCEBIHHJGMIKMPNMHCKDBIDFAFJDMEGGFMK = CalculateStateLimit610bSet3_2;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> CalculateStateLimit610bSet3_2Func = CalculateStateLimit610bSet3_2;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> LNLOIJPFBENGEJLLPBEKLPGCEKBJIDOKPCFD = CalculateStateLimit610bSet3_4;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> CalculateStateLimit610bSet3_4Func = CalculateStateLimit610bSet3_4;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA = BuildGeoCombination5;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> BuildGeoCombination5Func = BuildGeoCombination5;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF = BuildGeoCombination6;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> BuildGeoCombination6Func = BuildGeoCombination6;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG = BuildGeoCombination7;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> BuildGeoCombination7Func = BuildGeoCombination7;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG = CombineWindLeading;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> CombineWindLeadingFunc = CombineWindLeading;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> EMNBDFFPCAFEHGFJAIADFBAENEJFAOEGKOCF = CombineSnowLeading;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> CombineSnowLeadingFunc = CombineSnowLeading;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN = CombineLiveLoad;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> CombineLiveLoadFunc = CombineLiveLoad;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> JBFDIJIMIGFNNADBIKMCDEELKNKMJMKLFABO = CombineWind;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> CombineWindFunc = CombineWind;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> HJABGINCKLACLPDOAIDCAEDOJPPEONOGADEL = CombineSnow;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> CombineSnowFunc = CombineSnow;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI = GetDeadLoadCombination;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, EC7.Models.OnActionsGEO, bool, EC7.Models.LoadCombinationsAccording, bool, EC7.Models.SafetyCombination> GetDeadLoadCombinationFunc = GetDeadLoadCombination;
 
             /// <summary>
             /// These thirteen take no OnActionsGEO, LoadCombinationsAccording or second bool, so
             /// they cannot vary with those settings the way the GeoCombination set can.
             /// </summary>
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> HCDNJLGMHDBGGFFMLONNNACPLOPFLMOIKBNE = GetLiveLeadingCombination;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> GetLiveLeadingCombinationFunc = GetLiveLeadingCombination;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> KDIMGHBKFOGAHLLDHJEBBGPJPBBNEGCDPCIB = GetWindLeadingCombination;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> GetWindLeadingCombinationFunc = GetWindLeadingCombination;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> EABCLAACCCDFPMPNFINIEEECHPPHKPKBMDLC = GetSnowLeadingCombination;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> GetSnowLeadingCombinationFunc = GetSnowLeadingCombination;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> IPAIDCPEAPLBGFMKHHEBIGPGENGGCGENFECL = GetLiveLeadingWindOnlyCombination;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> GetLiveLeadingWindOnlyCombinationFunc = GetLiveLeadingWindOnlyCombination;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> DBOIKJMJDLJMHNGFIEBPBHAOICBOMBMGGFBI = GetWindLeadingLiveOnlyCombination;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> GetWindLeadingLiveOnlyCombinationFunc = GetWindLeadingLiveOnlyCombination;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> LMKCEDEDOKGOLEAKIMAAPLPNNGENKKIHDGEN = GetLiveLeadingSnowOnlyCombination;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> GetLiveLeadingSnowOnlyCombinationFunc = GetLiveLeadingSnowOnlyCombination;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> FEPDEJFEOBIPPAMDNKJFPNOGJKHIILHBAHHO = GetSnowLeadingLiveOnlyCombination;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> GetSnowLeadingLiveOnlyCombinationFunc = GetSnowLeadingLiveOnlyCombination;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> HNFJFIALMFOOKNJEEOJEMOLGPDHIKAIIDJGO = GetWindLeadingSnowOnlyCombination;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> GetWindLeadingSnowOnlyCombinationFunc = GetWindLeadingSnowOnlyCombination;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> MDPICOMCCFNLMMOACIGOHHFCIEBJFDICAIFN = CombinationSnowWind;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> CombinationSnowWindFunc = CombinationSnowWind;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> EAJNOIFIGBNGJOMAKAFDODGMAMNIBNFJEMHM = CombinationLive;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> CombinationLiveFunc = CombinationLive;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> HBLDNBKGKKDKJBNGIOMLLIMNHLBKGMHIHNEP = CombinationWind;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> CombinationWindFunc = CombinationWind;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> NDPEJICNJAJGPKFADEFBMGHJCCPEKDHKCOBK = CombinationSnow;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> CombinationSnowFunc = CombinationSnow;
 
-            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> GBHPPMKAGGBMFIMAEAHEGIMOCDBIAHGPBPCJ = CombinationPermanent;
+            public static Func<double, double, double, double, EC7.Models.CorrelationSafetyFactors, bool, EC7.Models.SafetyCombination> CombinationPermanentFunc = CombinationPermanent;
              }
     }
 }

@@ -34,74 +34,74 @@ namespace EC7.Calculation
                 {
                     // Add throws on a key already present, so the dictionary should hold none of
                     // keys 51 to 63 on entry.
-                    combinations.Add(51, HCDNJLGMHDBGGFFMLONNNACPLOPFLMOIKBNE);
-                    combinations.Add(52, KDIMGHBKFOGAHLLDHJEBBGPJPBBNEGCDPCIB);
-                    combinations.Add(53, EABCLAACCCDFPMPNFINIEEECHPPHKPKBMDLC);
-                    combinations.Add(54, IPAIDCPEAPLBGFMKHHEBIGPGENGGCGENFECL);
-                    combinations.Add(55, DBOIKJMJDLJMHNGFIEBPBHAOICBOMBMGGFBI);
-                    combinations.Add(56, LMKCEDEDOKGOLEAKIMAAPLPNNGENKKIHDGEN);
-                    combinations.Add(57, FEPDEJFEOBIPPAMDNKJFPNOGJKHIILHBAHHO);
-                    combinations.Add(58, HNFJFIALMFOOKNJEEOJEMOLGPDHIKAIIDJGO);
-                    combinations.Add(59, MDPICOMCCFNLMMOACIGOHHFCIEBJFDICAIFN);
-                    combinations.Add(60, EAJNOIFIGBNGJOMAKAFDODGMAMNIBNFJEMHM);
-                    combinations.Add(61, HBLDNBKGKKDKJBNGIOMLLIMNHLBKGMHIHNEP);
-                    combinations.Add(62, NDPEJICNJAJGPKFADEFBMGHJCCPEKDHKCOBK);
-                    combinations.Add(63, GBHPPMKAGGBMFIMAEAHEGIMOCDBIAHGPBPCJ);
+                    combinations.Add(51, GetLiveLeadingCombinationFunc);
+                    combinations.Add(52, GetWindLeadingCombinationFunc);
+                    combinations.Add(53, GetSnowLeadingCombinationFunc);
+                    combinations.Add(54, GetLiveLeadingWindOnlyCombinationFunc);
+                    combinations.Add(55, GetWindLeadingLiveOnlyCombinationFunc);
+                    combinations.Add(56, GetLiveLeadingSnowOnlyCombinationFunc);
+                    combinations.Add(57, GetSnowLeadingLiveOnlyCombinationFunc);
+                    combinations.Add(58, GetWindLeadingSnowOnlyCombinationFunc);
+                    combinations.Add(59, CombinationSnowWindFunc);
+                    combinations.Add(60, CombinationLiveFunc);
+                    combinations.Add(61, CombinationWindFunc);
+                    combinations.Add(62, CombinationSnowFunc);
+                    combinations.Add(63, CombinationPermanentFunc);
                 }
                 else if (dead && life && !snow && wind)
                 {
-                    combinations.Add(54, IPAIDCPEAPLBGFMKHHEBIGPGENGGCGENFECL);
-                    combinations.Add(55, DBOIKJMJDLJMHNGFIEBPBHAOICBOMBMGGFBI);
-                    combinations.Add(60, EAJNOIFIGBNGJOMAKAFDODGMAMNIBNFJEMHM);
-                    combinations.Add(61, HBLDNBKGKKDKJBNGIOMLLIMNHLBKGMHIHNEP);
-                    combinations.Add(63, GBHPPMKAGGBMFIMAEAHEGIMOCDBIAHGPBPCJ);
+                    combinations.Add(54, GetLiveLeadingWindOnlyCombinationFunc);
+                    combinations.Add(55, GetWindLeadingLiveOnlyCombinationFunc);
+                    combinations.Add(60, CombinationLiveFunc);
+                    combinations.Add(61, CombinationWindFunc);
+                    combinations.Add(63, CombinationPermanentFunc);
                 }
                 else if (dead && life && snow && !wind)
                 {
-                    combinations.Add(56, LMKCEDEDOKGOLEAKIMAAPLPNNGENKKIHDGEN);
-                    combinations.Add(57, FEPDEJFEOBIPPAMDNKJFPNOGJKHIILHBAHHO);
-                    combinations.Add(60, EAJNOIFIGBNGJOMAKAFDODGMAMNIBNFJEMHM);
-                    combinations.Add(62, NDPEJICNJAJGPKFADEFBMGHJCCPEKDHKCOBK);
-                    combinations.Add(63, GBHPPMKAGGBMFIMAEAHEGIMOCDBIAHGPBPCJ);
+                    combinations.Add(56, GetLiveLeadingSnowOnlyCombinationFunc);
+                    combinations.Add(57, GetSnowLeadingLiveOnlyCombinationFunc);
+                    combinations.Add(60, CombinationLiveFunc);
+                    combinations.Add(62, CombinationSnowFunc);
+                    combinations.Add(63, CombinationPermanentFunc);
                 }
                 else if (dead && !life && snow && wind)
                 {
-                    combinations.Add(58, HNFJFIALMFOOKNJEEOJEMOLGPDHIKAIIDJGO);
-                    combinations.Add(59, MDPICOMCCFNLMMOACIGOHHFCIEBJFDICAIFN);
-                    combinations.Add(61, HBLDNBKGKKDKJBNGIOMLLIMNHLBKGMHIHNEP);
-                    combinations.Add(62, NDPEJICNJAJGPKFADEFBMGHJCCPEKDHKCOBK);
-                    combinations.Add(63, GBHPPMKAGGBMFIMAEAHEGIMOCDBIAHGPBPCJ);
+                    combinations.Add(58, GetWindLeadingSnowOnlyCombinationFunc);
+                    combinations.Add(59, CombinationSnowWindFunc);
+                    combinations.Add(61, CombinationWindFunc);
+                    combinations.Add(62, CombinationSnowFunc);
+                    combinations.Add(63, CombinationPermanentFunc);
                 }
                 else if (dead && life && !snow && !wind)
                 {
-                    combinations.Add(60, EAJNOIFIGBNGJOMAKAFDODGMAMNIBNFJEMHM);
-                    combinations.Add(63, GBHPPMKAGGBMFIMAEAHEGIMOCDBIAHGPBPCJ);
+                    combinations.Add(60, CombinationLiveFunc);
+                    combinations.Add(63, CombinationPermanentFunc);
                 }
                 else if (dead && !life && !snow && wind)
                 {
-                    combinations.Add(61, HBLDNBKGKKDKJBNGIOMLLIMNHLBKGMHIHNEP);
-                    combinations.Add(63, GBHPPMKAGGBMFIMAEAHEGIMOCDBIAHGPBPCJ);
+                    combinations.Add(61, CombinationWindFunc);
+                    combinations.Add(63, CombinationPermanentFunc);
                 }
                 else if (dead && !life && snow && !wind)
                 {
-                    combinations.Add(62, NDPEJICNJAJGPKFADEFBMGHJCCPEKDHKCOBK);
-                    combinations.Add(63, GBHPPMKAGGBMFIMAEAHEGIMOCDBIAHGPBPCJ);
+                    combinations.Add(62, CombinationSnowFunc);
+                    combinations.Add(63, CombinationPermanentFunc);
                 }
                 else if (dead && !life && !snow && !wind)
                 {
-                    combinations.Add(63, GBHPPMKAGGBMFIMAEAHEGIMOCDBIAHGPBPCJ);
+                    combinations.Add(63, CombinationPermanentFunc);
                 }
                 else if (!dead && life && !snow && !wind)
                 {
-                    combinations.Add(60, EAJNOIFIGBNGJOMAKAFDODGMAMNIBNFJEMHM);
+                    combinations.Add(60, CombinationLiveFunc);
                 }
                 else if (!dead && !life && snow && !wind)
                 {
-                    combinations.Add(62, NDPEJICNJAJGPKFADEFBMGHJCCPEKDHKCOBK);
+                    combinations.Add(62, CombinationSnowFunc);
                 }
                 else if (!dead && !life && !snow && wind)
                 {
-                    combinations.Add(61, HBLDNBKGKKDKJBNGIOMLLIMNHLBKGMHIHNEP);
+                    combinations.Add(61, CombinationWindFunc);
                 }
             }
             #endregion
@@ -132,10 +132,10 @@ namespace EC7.Calculation
                         return;
                     }
 
-                    lastLoadValues.Add(FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(loads_combination, j, force));
-                    lastLoadCombinationValues.Add(MJNBMFHMHPBLCJBLMDBEPFBPHOGOHABBIGCC(loads_combination, j, force));
-                    lifeLoadValues.Add(BPOIJHAEPMFAPHJINDJDPMEMOGCBDNEDMPON(loads_combination, lifeLoadsAct, j, force));
-                    previousLoadValues.Add(DMIPOBDHGMMLFADPLNDFIIIKLCBAGKNBHHOI(loads_combination, j, force));
+                    lastLoadValues.Add(TrySumActiveLoadsFunc(loads_combination, j, force));
+                    lastLoadCombinationValues.Add(SumActiveLoadsFunc(loads_combination, j, force));
+                    lifeLoadValues.Add(GetLoadVariationsFunc(loads_combination, lifeLoadsAct, j, force));
+                    previousLoadValues.Add(GetActiveLoadValuesFunc(loads_combination, j, force));
 
                 }
             }

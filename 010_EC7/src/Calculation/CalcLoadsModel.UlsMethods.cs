@@ -36,121 +36,121 @@ namespace EC7.Calculation
                 {
                     // Dictionary.Add throws on a duplicate key, so the table must arrive without
                     // these numbers already present; calling this twice on the same table fails.
-                    combinations.Add(1, NCKDAJNBPKAHHLKIHKOMNOGHOGFIKPAKAHKM);
-                    combinations.Add(2, GGOAECEMBCCKBLOPKCADOIHPDKEBPNPKFEPJ);
-                    combinations.Add(3, NKCEBIHHJGMIKMPNMHCKDBIDFAFJDMEGGFMK);
-                    combinations.Add(4, LNLOIJPFBENGEJLLPBEKLPGCEKBJIDOKPCFD);
-                    combinations.Add(5, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(6, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
-                    combinations.Add(7, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
-                    combinations.Add(8, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
-                    combinations.Add(9, EMNBDFFPCAFEHGFJAIADFBAENEJFAOEGKOCF);
-                    combinations.Add(10, ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN);
-                    combinations.Add(11, JBFDIJIMIGFNNADBIKMCDEELKNKMJMKLFABO);
-                    combinations.Add(12, HJABGINCKLACLPDOAIDCAEDOJPPEONOGADEL);
-                    combinations.Add(13, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
-                    combinations.Add(14, NCKDAJNBPKAHHLKIHKOMNOGHOGFIKPAKAHKM);
-                    combinations.Add(15, GGOAECEMBCCKBLOPKCADOIHPDKEBPNPKFEPJ);
-                    combinations.Add(16, NKCEBIHHJGMIKMPNMHCKDBIDFAFJDMEGGFMK);
-                    combinations.Add(17, LNLOIJPFBENGEJLLPBEKLPGCEKBJIDOKPCFD);
-                    combinations.Add(18, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(19, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
-                    combinations.Add(20, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
-                    combinations.Add(21, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
-                    combinations.Add(22, EMNBDFFPCAFEHGFJAIADFBAENEJFAOEGKOCF);
-                    combinations.Add(23, ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN);
-                    combinations.Add(24, JBFDIJIMIGFNNADBIKMCDEELKNKMJMKLFABO);
-                    combinations.Add(25, HJABGINCKLACLPDOAIDCAEDOJPPEONOGADEL);
-                    combinations.Add(26, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
+                    combinations.Add(1, BuildSafetyCombinationFunc);
+                    combinations.Add(2, CalculateStateLimit610aSet12_2Func);
+                    combinations.Add(3, CalculateStateLimit610bSet3_2Func);
+                    combinations.Add(4, CalculateStateLimit610bSet3_4Func);
+                    combinations.Add(5, BuildGeoCombination5Func);
+                    combinations.Add(6, BuildGeoCombination6Func);
+                    combinations.Add(7, BuildGeoCombination7Func);
+                    combinations.Add(8, CombineWindLeadingFunc);
+                    combinations.Add(9, CombineSnowLeadingFunc);
+                    combinations.Add(10, CombineLiveLoadFunc);
+                    combinations.Add(11, CombineWindFunc);
+                    combinations.Add(12, CombineSnowFunc);
+                    combinations.Add(13, GetDeadLoadCombinationFunc);
+                    combinations.Add(14, BuildSafetyCombinationFunc);
+                    combinations.Add(15, CalculateStateLimit610aSet12_2Func);
+                    combinations.Add(16, CalculateStateLimit610bSet3_2Func);
+                    combinations.Add(17, CalculateStateLimit610bSet3_4Func);
+                    combinations.Add(18, BuildGeoCombination5Func);
+                    combinations.Add(19, BuildGeoCombination6Func);
+                    combinations.Add(20, BuildGeoCombination7Func);
+                    combinations.Add(21, CombineWindLeadingFunc);
+                    combinations.Add(22, CombineSnowLeadingFunc);
+                    combinations.Add(23, CombineLiveLoadFunc);
+                    combinations.Add(24, CombineWindFunc);
+                    combinations.Add(25, CombineSnowFunc);
+                    combinations.Add(26, GetDeadLoadCombinationFunc);
                 }
 
                 // Without snow only the formulas free of snow remain, still paired as n and n+13.
                 if (dead && life && !snow && wind)
                 {
-                    combinations.Add(4, LNLOIJPFBENGEJLLPBEKLPGCEKBJIDOKPCFD);
-                    combinations.Add(5, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(10, ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN);
-                    combinations.Add(11, JBFDIJIMIGFNNADBIKMCDEELKNKMJMKLFABO);
-                    combinations.Add(13, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
-                    combinations.Add(17, LNLOIJPFBENGEJLLPBEKLPGCEKBJIDOKPCFD);
-                    combinations.Add(18, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(23, ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN);
-                    combinations.Add(24, JBFDIJIMIGFNNADBIKMCDEELKNKMJMKLFABO);
-                    combinations.Add(26, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
+                    combinations.Add(4, CalculateStateLimit610bSet3_4Func);
+                    combinations.Add(5, BuildGeoCombination5Func);
+                    combinations.Add(10, CombineLiveLoadFunc);
+                    combinations.Add(11, CombineWindFunc);
+                    combinations.Add(13, GetDeadLoadCombinationFunc);
+                    combinations.Add(17, CalculateStateLimit610bSet3_4Func);
+                    combinations.Add(18, BuildGeoCombination5Func);
+                    combinations.Add(23, CombineLiveLoadFunc);
+                    combinations.Add(24, CombineWindFunc);
+                    combinations.Add(26, GetDeadLoadCombinationFunc);
                 }
 
                 // Without wind only the formulas free of wind remain, still paired as n and n+13.
                 if (dead && life && snow && !wind)
                 {
-                    combinations.Add(6, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
-                    combinations.Add(7, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
-                    combinations.Add(10, ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN);
-                    combinations.Add(12, HJABGINCKLACLPDOAIDCAEDOJPPEONOGADEL);
-                    combinations.Add(13, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
-                    combinations.Add(19, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
-                    combinations.Add(20, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
-                    combinations.Add(23, ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN);
-                    combinations.Add(25, HJABGINCKLACLPDOAIDCAEDOJPPEONOGADEL);
-                    combinations.Add(26, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
+                    combinations.Add(6, BuildGeoCombination6Func);
+                    combinations.Add(7, BuildGeoCombination7Func);
+                    combinations.Add(10, CombineLiveLoadFunc);
+                    combinations.Add(12, CombineSnowFunc);
+                    combinations.Add(13, GetDeadLoadCombinationFunc);
+                    combinations.Add(19, BuildGeoCombination6Func);
+                    combinations.Add(20, BuildGeoCombination7Func);
+                    combinations.Add(23, CombineLiveLoadFunc);
+                    combinations.Add(25, CombineSnowFunc);
+                    combinations.Add(26, GetDeadLoadCombinationFunc);
                 }
 
                 if (dead && !life && snow && wind)
                 {
-                    combinations.Add(8, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
-                    combinations.Add(9, EMNBDFFPCAFEHGFJAIADFBAENEJFAOEGKOCF);
-                    combinations.Add(11, JBFDIJIMIGFNNADBIKMCDEELKNKMJMKLFABO);
-                    combinations.Add(12, HJABGINCKLACLPDOAIDCAEDOJPPEONOGADEL);
-                    combinations.Add(13, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
-                    combinations.Add(21, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
-                    combinations.Add(22, EMNBDFFPCAFEHGFJAIADFBAENEJFAOEGKOCF);
-                    combinations.Add(24, JBFDIJIMIGFNNADBIKMCDEELKNKMJMKLFABO);
-                    combinations.Add(25, HJABGINCKLACLPDOAIDCAEDOJPPEONOGADEL);
-                    combinations.Add(26, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
+                    combinations.Add(8, CombineWindLeadingFunc);
+                    combinations.Add(9, CombineSnowLeadingFunc);
+                    combinations.Add(11, CombineWindFunc);
+                    combinations.Add(12, CombineSnowFunc);
+                    combinations.Add(13, GetDeadLoadCombinationFunc);
+                    combinations.Add(21, CombineWindLeadingFunc);
+                    combinations.Add(22, CombineSnowLeadingFunc);
+                    combinations.Add(24, CombineWindFunc);
+                    combinations.Add(25, CombineSnowFunc);
+                    combinations.Add(26, GetDeadLoadCombinationFunc);
                 }
 
                 // Permanent plus imposed loads: formulas 10 and 13, each under both its lower and
                 // upper number.
                 if (dead && life && !snow && !wind)
                 {
-                    combinations.Add(10, ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN);
-                    combinations.Add(13, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
-                    combinations.Add(23, ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN);
-                    combinations.Add(26, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
+                    combinations.Add(10, CombineLiveLoadFunc);
+                    combinations.Add(13, GetDeadLoadCombinationFunc);
+                    combinations.Add(23, CombineLiveLoadFunc);
+                    combinations.Add(26, GetDeadLoadCombinationFunc);
                 }
 
                 if (dead && !life && !snow && wind)
                 {
-                    combinations.Add(11, JBFDIJIMIGFNNADBIKMCDEELKNKMJMKLFABO);
-                    combinations.Add(13, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
-                    combinations.Add(24, JBFDIJIMIGFNNADBIKMCDEELKNKMJMKLFABO);
-                    combinations.Add(26, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
+                    combinations.Add(11, CombineWindFunc);
+                    combinations.Add(13, GetDeadLoadCombinationFunc);
+                    combinations.Add(24, CombineWindFunc);
+                    combinations.Add(26, GetDeadLoadCombinationFunc);
                 }
 
                 if (dead && !life && snow && !wind)
                 {
-                    combinations.Add(12, HJABGINCKLACLPDOAIDCAEDOJPPEONOGADEL);
-                    combinations.Add(13, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
-                    combinations.Add(25, HJABGINCKLACLPDOAIDCAEDOJPPEONOGADEL);
-                    combinations.Add(26, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
+                    combinations.Add(12, CombineSnowFunc);
+                    combinations.Add(13, GetDeadLoadCombinationFunc);
+                    combinations.Add(25, CombineSnowFunc);
+                    combinations.Add(26, GetDeadLoadCombinationFunc);
                 }
 
                 // Permanent loads alone keep only formula 13, under keys 13 and 26.
                 if (dead && !life && !snow && !wind)
                 {
-                    combinations.Add(13, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
-                    combinations.Add(26, EEIKFMGDNDIHENMPDHKKPIKJBBDEOFKHDCHI);
+                    combinations.Add(13, GetDeadLoadCombinationFunc);
+                    combinations.Add(26, GetDeadLoadCombinationFunc);
                 }
 
                 // A single variable load kind without permanent loads gets one key only; any other
                 // mix without permanent loads, including none at all, leaves the table empty.
                 if (!dead && life && !snow && !wind)
-                    combinations.Add(10, ALPGPBENKKECAFICEHFFMAGMNPKFJPPJGBCN);
+                    combinations.Add(10, CombineLiveLoadFunc);
 
                 if (!dead && !life && snow && !wind)
-                    combinations.Add(12, HJABGINCKLACLPDOAIDCAEDOJPPEONOGADEL);
+                    combinations.Add(12, CombineSnowFunc);
 
                 if (!dead && !life && !snow && wind)
-                    combinations.Add(11, JBFDIJIMIGFNNADBIKMCDEELKNKMJMKLFABO);
+                    combinations.Add(11, CombineWindFunc);
             }
         }
     }

@@ -30,22 +30,22 @@ namespace EC7.Calculation
                 // 13 shares 5's delegate and 16 shares 8's.
                 if (isDead && isLive && isSnow && isWind)
                 {
-                    combinations.Add(1, NCKDAJNBPKAHHLKIHKOMNOGHOGFIKPAKAHKM);
-                    combinations.Add(2, GGOAECEMBCCKBLOPKCADOIHPDKEBPNPKFEPJ);
-                    combinations.Add(3, NKCEBIHHJGMIKMPNMHCKDBIDFAFJDMEGGFMK);
-                    combinations.Add(4, LNLOIJPFBENGEJLLPBEKLPGCEKBJIDOKPCFD);
-                    combinations.Add(5, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(6, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
-                    combinations.Add(7, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
-                    combinations.Add(8, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
-                    combinations.Add(9, NCKDAJNBPKAHHLKIHKOMNOGHOGFIKPAKAHKM);
-                    combinations.Add(10, GGOAECEMBCCKBLOPKCADOIHPDKEBPNPKFEPJ);
-                    combinations.Add(11, NKCEBIHHJGMIKMPNMHCKDBIDFAFJDMEGGFMK);
-                    combinations.Add(12, LNLOIJPFBENGEJLLPBEKLPGCEKBJIDOKPCFD);
-                    combinations.Add(13, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(14, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
-                    combinations.Add(15, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
-                    combinations.Add(16, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
+                    combinations.Add(1, BuildSafetyCombinationFunc);
+                    combinations.Add(2, CalculateStateLimit610aSet12_2Func);
+                    combinations.Add(3, CalculateStateLimit610bSet3_2Func);
+                    combinations.Add(4, CalculateStateLimit610bSet3_4Func);
+                    combinations.Add(5, BuildGeoCombination5Func);
+                    combinations.Add(6, BuildGeoCombination6Func);
+                    combinations.Add(7, BuildGeoCombination7Func);
+                    combinations.Add(8, CombineWindLeadingFunc);
+                    combinations.Add(9, BuildSafetyCombinationFunc);
+                    combinations.Add(10, CalculateStateLimit610aSet12_2Func);
+                    combinations.Add(11, CalculateStateLimit610bSet3_2Func);
+                    combinations.Add(12, CalculateStateLimit610bSet3_4Func);
+                    combinations.Add(13, BuildGeoCombination5Func);
+                    combinations.Add(14, BuildGeoCombination6Func);
+                    combinations.Add(15, BuildGeoCombination7Func);
+                    combinations.Add(16, CombineWindLeadingFunc);
                 }
 
                 // With dead loads present, each key below 9 marks one subset of the variable
@@ -54,87 +54,87 @@ namespace EC7.Calculation
                 // every subset it contains, plus the same keys raised by 8.
                 if (isDead && isLive && !isSnow && isWind)
                 {
-                    combinations.Add(2, GGOAECEMBCCKBLOPKCADOIHPDKEBPNPKFEPJ);
-                    combinations.Add(5, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(6, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
-                    combinations.Add(8, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
-                    combinations.Add(10, GGOAECEMBCCKBLOPKCADOIHPDKEBPNPKFEPJ);
-                    combinations.Add(13, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(14, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
-                    combinations.Add(16, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
+                    combinations.Add(2, CalculateStateLimit610aSet12_2Func);
+                    combinations.Add(5, BuildGeoCombination5Func);
+                    combinations.Add(6, BuildGeoCombination6Func);
+                    combinations.Add(8, CombineWindLeadingFunc);
+                    combinations.Add(10, CalculateStateLimit610aSet12_2Func);
+                    combinations.Add(13, BuildGeoCombination5Func);
+                    combinations.Add(14, BuildGeoCombination6Func);
+                    combinations.Add(16, CombineWindLeadingFunc);
                 }
 
                 if (isDead && isLive && isSnow && !isWind)
                 {
-                    combinations.Add(3, NKCEBIHHJGMIKMPNMHCKDBIDFAFJDMEGGFMK);
-                    combinations.Add(5, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(7, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
-                    combinations.Add(8, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
-                    combinations.Add(11, NKCEBIHHJGMIKMPNMHCKDBIDFAFJDMEGGFMK);
-                    combinations.Add(13, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(15, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
-                    combinations.Add(16, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
+                    combinations.Add(3, CalculateStateLimit610bSet3_2Func);
+                    combinations.Add(5, BuildGeoCombination5Func);
+                    combinations.Add(7, BuildGeoCombination7Func);
+                    combinations.Add(8, CombineWindLeadingFunc);
+                    combinations.Add(11, CalculateStateLimit610bSet3_2Func);
+                    combinations.Add(13, BuildGeoCombination5Func);
+                    combinations.Add(15, BuildGeoCombination7Func);
+                    combinations.Add(16, CombineWindLeadingFunc);
                 }
 
                 if (isDead && !isLive && isSnow && isWind)
                 {
-                    combinations.Add(4, LNLOIJPFBENGEJLLPBEKLPGCEKBJIDOKPCFD);
-                    combinations.Add(6, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
-                    combinations.Add(7, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
-                    combinations.Add(8, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
-                    combinations.Add(12, LNLOIJPFBENGEJLLPBEKLPGCEKBJIDOKPCFD);
-                    combinations.Add(14, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
-                    combinations.Add(15, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
-                    combinations.Add(16, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
+                    combinations.Add(4, CalculateStateLimit610bSet3_4Func);
+                    combinations.Add(6, BuildGeoCombination6Func);
+                    combinations.Add(7, BuildGeoCombination7Func);
+                    combinations.Add(8, CombineWindLeadingFunc);
+                    combinations.Add(12, CalculateStateLimit610bSet3_4Func);
+                    combinations.Add(14, BuildGeoCombination6Func);
+                    combinations.Add(15, BuildGeoCombination7Func);
+                    combinations.Add(16, CombineWindLeadingFunc);
                 }
 
                 // Only live loads are variable here, so the subsets are live (5) and none (8).
                 if (isDead && isLive && !isSnow && !isWind)
                 {
-                    combinations.Add(5, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(8, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
-                    combinations.Add(13, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
-                    combinations.Add(16, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
+                    combinations.Add(5, BuildGeoCombination5Func);
+                    combinations.Add(8, CombineWindLeadingFunc);
+                    combinations.Add(13, BuildGeoCombination5Func);
+                    combinations.Add(16, CombineWindLeadingFunc);
                 }
 
                 if (isDead && !isLive && !isSnow && isWind)
                 {
-                    combinations.Add(6, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
-                    combinations.Add(8, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
-                    combinations.Add(14, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
-                    combinations.Add(16, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
+                    combinations.Add(6, BuildGeoCombination6Func);
+                    combinations.Add(8, CombineWindLeadingFunc);
+                    combinations.Add(14, BuildGeoCombination6Func);
+                    combinations.Add(16, CombineWindLeadingFunc);
                 }
 
                 if (isDead && !isLive && isSnow && !isWind)
                 {
-                    combinations.Add(7, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
-                    combinations.Add(8, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
-                    combinations.Add(15, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
-                    combinations.Add(16, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
+                    combinations.Add(7, BuildGeoCombination7Func);
+                    combinations.Add(8, CombineWindLeadingFunc);
+                    combinations.Add(15, BuildGeoCombination7Func);
+                    combinations.Add(16, CombineWindLeadingFunc);
                 }
 
                 // With no variable loads, only the none subset (8, 16) applies.
                 if (isDead && !isLive && !isSnow && !isWind)
                 {
-                    combinations.Add(8, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
-                    combinations.Add(16, FBAFLICHIEHFNBMFNFHHLJAEIFAHIODJJPBG);
+                    combinations.Add(8, CombineWindLeadingFunc);
+                    combinations.Add(16, CombineWindLeadingFunc);
                 }
 
                 // Without dead loads, only single-load mixes are handled. They get just the key of
                 // that load, with no none entry and no copy raised by 8.
                 if (!isDead && isLive && !isSnow && !isWind)
                 {
-                    combinations.Add(5, EEFCKIDMOIFADLLCINNEONHKFONONOOEMDGA);
+                    combinations.Add(5, BuildGeoCombination5Func);
                 }
 
                 if (!isDead && !isLive && isSnow && !isWind)
                 {
-                    combinations.Add(7, EEIGGGLGLBIHPEMLMKIBHIOMMEJEBGBPKBAG);
+                    combinations.Add(7, BuildGeoCombination7Func);
                 }
 
                 if (!isDead && !isLive && !isSnow && isWind)
                 {
-                    combinations.Add(6, LEHMCCCKGAMKPFKEEOBPLDAKGNBEDDLLJADF);
+                    combinations.Add(6, BuildGeoCombination6Func);
                 }
             }
         }
