@@ -21,7 +21,7 @@ namespace EC7.Calculation
                         return -666.666;
                     if (w.FoundationModel.eConnectionType == EConnectionType.Circular)
                         return 0;
-                    return MathExtensions.RoundUp((CalcDesignParamModel.B(w, false) - 2 * w.ReinforcementParamModel.ReinforcementParameters.Cnom) / ((DesignReinforcementParameters)w.ReinforcementParamModel.ReinforcementParameters).BotXSpacing) + 1;
+                    return MathExtensions.RoundUp((CalcDesignParamModel.B(w, false) - 2 * w.ReinforcementParamModel.ReinforcementParameters.Cnom) / w.ReinforcementParamModel.ReinforcementParameters.BotXSpacing) + 1;
                 };
                 bottomBarsY = w =>
                 {
@@ -29,7 +29,7 @@ namespace EC7.Calculation
                         return -666.666;
                     if (w.FoundationModel.eConnectionType == EConnectionType.Circular)
                         return 0;
-                    return MathExtensions.RoundUp((CalcDesignParamModel.L(w, false) - 2 * w.ReinforcementParamModel.ReinforcementParameters.Cnom) / ((DesignReinforcementParameters)w.ReinforcementParamModel.ReinforcementParameters).BotYSpacing) + 1;
+                    return MathExtensions.RoundUp((CalcDesignParamModel.L(w, false) - 2 * w.ReinforcementParamModel.ReinforcementParameters.Cnom) / w.ReinforcementParamModel.ReinforcementParameters.BotYSpacing) + 1;
                 };
                 topBarsY = w =>
                 {
@@ -38,7 +38,7 @@ namespace EC7.Calculation
                     // Twin-column footings count top Y bars across L1 less both covers instead of
                     // across the whole footing.
                     if (w.FoundationModel.eColumnType == EColumnType.Two)
-                        return MathExtensions.RoundUp((w.FoundationModel.L1 - 2 * w.ReinforcementParamModel.ReinforcementParameters.Cnom) / ((DesignReinforcementParameters)w.ReinforcementParamModel.ReinforcementParameters).TopYSpacing) + 1;
+                        return MathExtensions.RoundUp((w.FoundationModel.L1 - 2 * w.ReinforcementParamModel.ReinforcementParameters.Cnom) / w.ReinforcementParamModel.ReinforcementParameters.TopYSpacing) + 1;
                     return bottomBarsY(w);
                 };
                 topBarsX = w =>
@@ -48,7 +48,7 @@ namespace EC7.Calculation
                     // Unlike the other counts, no cover is subtracted here and the width is capped
                     // at B1.
                     if (w.FoundationModel.eColumnType == EColumnType.Two)
-                        return MathExtensions.RoundUp(System.Math.Min(CalcDesignParamModel.B(w, false), w.FoundationModel.B1) / ((DesignReinforcementParameters)w.ReinforcementParamModel.ReinforcementParameters).TopXSpacing) + 1;
+                        return MathExtensions.RoundUp(System.Math.Min(CalcDesignParamModel.B(w, false), w.FoundationModel.B1) / w.ReinforcementParamModel.ReinforcementParameters.TopXSpacing) + 1;
                     return bottomBarsX(w);
                 };
                 AsprovBotX = w =>
@@ -56,27 +56,27 @@ namespace EC7.Calculation
                     // For strip foundations the X area is spread over the Y spacing, not the X
                     // spacing.
                     if (w.FoundationModel.eConnectionType == EConnectionType.Strip)
-                        return System.Math.PI * System.Math.Pow(w.ReinforcementParamModel.ReinforcementParameters.BotXDiam, 2) / (4 * ((DesignReinforcementParameters)w.ReinforcementParamModel.ReinforcementParameters).BotYSpacing);
+                        return System.Math.PI * System.Math.Pow(w.ReinforcementParamModel.ReinforcementParameters.BotXDiam, 2) / (4 * w.ReinforcementParamModel.ReinforcementParameters.BotYSpacing);
                     else
-                        return System.Math.PI * System.Math.Pow(w.ReinforcementParamModel.ReinforcementParameters.BotXDiam, 2) / (4 * ((DesignReinforcementParameters)w.ReinforcementParamModel.ReinforcementParameters).BotXSpacing);
+                        return System.Math.PI * System.Math.Pow(w.ReinforcementParamModel.ReinforcementParameters.BotXDiam, 2) / (4 * w.ReinforcementParamModel.ReinforcementParameters.BotXSpacing);
                 };
                 AsprovBotY = w =>
                 {
-                    return System.Math.PI * System.Math.Pow(w.ReinforcementParamModel.ReinforcementParameters.BotYDiam, 2) / (4 * ((DesignReinforcementParameters)w.ReinforcementParamModel.ReinforcementParameters).BotYSpacing);
+                    return System.Math.PI * System.Math.Pow(w.ReinforcementParamModel.ReinforcementParameters.BotYDiam, 2) / (4 * w.ReinforcementParamModel.ReinforcementParameters.BotYSpacing);
                 };
                 // Single-column footings reuse the bottom values, so top and bottom layers report
                 // the same steel area.
                 AsprovToptX = w =>
                 {
                     if (w.FoundationModel.eColumnType == EColumnType.Two)
-                        return System.Math.PI * System.Math.Pow(w.ReinforcementParamModel.ReinforcementParameters.TopXDiam, 2) / (4 * ((DesignReinforcementParameters)w.ReinforcementParamModel.ReinforcementParameters).TopXSpacing);
+                        return System.Math.PI * System.Math.Pow(w.ReinforcementParamModel.ReinforcementParameters.TopXDiam, 2) / (4 * w.ReinforcementParamModel.ReinforcementParameters.TopXSpacing);
                     else
                         return AsprovBotX(w);
                 };
                 AsprovTopY = w =>
                 {
                     if (w.FoundationModel.eColumnType == EColumnType.Two)
-                        return System.Math.PI * System.Math.Pow(w.ReinforcementParamModel.ReinforcementParameters.TopYDiam, 2) / (4 * ((DesignReinforcementParameters)w.ReinforcementParamModel.ReinforcementParameters).TopYSpacing);
+                        return System.Math.PI * System.Math.Pow(w.ReinforcementParamModel.ReinforcementParameters.TopYDiam, 2) / (4 * w.ReinforcementParamModel.ReinforcementParameters.TopYSpacing);
                     else
                         return AsprovBotY(w);
                 };

@@ -204,7 +204,7 @@ namespace EC7.Calculation
             [MethodImpl(MethodImplOptions.NoInlining)]
             static void CheckLayersinFoundation(Models.WorkModel a)
             {
-                var f = (Models.GeometryModel)(a.FoundationModel);
+                var f = a.FoundationModel;
                 double ktrap = (f.SelectionType == ViewModels.SelectionTypes.Strip || f.SelectionType == ViewModels.SelectionTypes.StepStrip || f.SelectionType == ViewModels.SelectionTypes.TrapezStrip) ? 1d : f.L;
                 double delt = f.SelectionType == ViewModels.SelectionTypes.CircPadOne ? 4d * f.R : Math.Max(2d * f.B, 2d * ktrap);
 

@@ -138,7 +138,7 @@ namespace EC7.Calculation
                     catch (Exception ex) { throw; }
                     // определяем параметры нагрузки
                     layeredSubstrataModel.e2Tx = ComputeEccentricity(L.CollectionColumnLoads[0].Fz,
-                        Math.Abs(((GeometryModel)work_model.FoundationModel).ex),
+                        Math.Abs(work_model.FoundationModel.ex),
                         0d,
                         0d,
                         L.CollectionColumnLoads[0].Mx,
@@ -148,7 +148,7 @@ namespace EC7.Calculation
                         Calc.CalcDesignParamModel.h(work_model, E.Value) + Hpodpod,
                         layeredSubstrataModel.V);
                     layeredSubstrataModel.e2Ty = ComputeSharedEccentricity(L.CollectionColumnLoads[0].Fz,
-                        ((GeometryModel)work_model.FoundationModel).ey,
+                        work_model.FoundationModel.ey,
                         0d,
                         L.CollectionColumnLoads[0].My,
                         0d,
@@ -188,9 +188,9 @@ namespace EC7.Calculation
                 // определяем параметры нагрузки
                 layeredSubstrataModel.e2Tx = work_model.FoundationModel.eConnectionType == EConnectionType.Rectangular ?
                     ComputeEccentricity(L.CollectionColumnLoads[0].Fz,
-                    ((GeometryModel)work_model.FoundationModel).ex,
+                    work_model.FoundationModel.ex,
                     L.CollectionColumnLoads.Count > 1 ? L.CollectionColumnLoads[1].Fz : 0d,
-                    L.CollectionColumnLoads.Count > 1 ? ((GeometryModel)work_model.FoundationModel).ex2 : 0d,
+                    L.CollectionColumnLoads.Count > 1 ? work_model.FoundationModel.ex2 : 0d,
                     L.CollectionColumnLoads[0].Mx,
                     L.CollectionColumnLoads.Count > 1 ? L.CollectionColumnLoads[1].Mx : 0d,
                     L.CollectionColumnLoads[0].Hx,
@@ -201,7 +201,7 @@ namespace EC7.Calculation
                 // at the level of the deeper layer rather than at the base.
                 layeredSubstrataModel.e2Ty = work_model.FoundationModel.eConnectionType == EConnectionType.Rectangular ?
                     ComputeSharedEccentricity(L.CollectionColumnLoads[0].Fz,
-                    ((GeometryModel)work_model.FoundationModel).ey,
+                    work_model.FoundationModel.ey,
                     L.CollectionColumnLoads.Count > 1 ? L.CollectionColumnLoads[1].Fz : 0d,
                     L.CollectionColumnLoads[0].My,
                     L.CollectionColumnLoads.Count > 1 ? L.CollectionColumnLoads[1].My : 0d,

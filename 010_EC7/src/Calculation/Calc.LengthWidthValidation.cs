@@ -153,7 +153,7 @@ namespace EC7.Calculation
                     // just that field.
                     return new ValidationResult(Properties.Resources.Validation_AreaOutsideFoundation, new string[]
                     {
-                        (string)validationContext.MemberName
+                        validationContext.MemberName
                     });
                 }
 
@@ -254,7 +254,7 @@ namespace EC7.Calculation
                     }
                     return new ValidationResult(Properties.Resources.Validation_AreaOutsideFoundation, new string[]
                     {
-                        (string)validationContext.MemberName
+                        validationContext.MemberName
                     });
                 }
             }

@@ -14,7 +14,7 @@ namespace EC7.Calculation
 		/// Минимальный частный коэффициент для угла внутреннего трения по всем сочетаниям
 		/// </summary>
 		public static Func<WorkModel, double> Yfi_Max = a =>
-			((DesignSettingModel)a.DesignSettingModel).SetCombinationSetsDesignApproach.Min(x => x.soil.Yfi);
+			a.DesignSettingModel.SetCombinationSetsDesignApproach.Min(x => x.soil.Yfi);
 
 		/// <summary>
 		/// Минимальный частный коэффициент для эффективного сцепления по всем сочетаниям
@@ -26,13 +26,13 @@ namespace EC7.Calculation
 		/// Минимальный частный коэффициент для недренированной прочности по всем сочетаниям
 		/// </summary>
 		public static Func<WorkModel, double> Ycu_Max = a =>
-			((DesignSettingModel)a.DesignSettingModel).SetCombinationSetsDesignApproach.Min(x => x.soil.Ycu);
+			a.DesignSettingModel.SetCombinationSetsDesignApproach.Min(x => x.soil.Ycu);
 
 		/// <summary>
 		/// Минимальный частный коэффициент для удельного веса по всем сочетаниям
 		/// </summary>
 		public static Func<WorkModel, double> Yy_Max = a =>
-			((DesignSettingModel)a.DesignSettingModel).SetCombinationSetsDesignApproach.Min(x => x.soil.Yy);
+			a.DesignSettingModel.SetCombinationSetsDesignApproach.Min(x => x.soil.Yy);
 
 		/// <summary>
 		/// Статическое свойство хранит количество имеющихся рекомендаций

@@ -52,7 +52,7 @@ namespace EC7.Calculation
                     else if (model.FoundationModel is CircularModel)
                     {
                         vn = ((CircularModel)model.FoundationModel).D;
-                        ((CircularModel)model.FoundationModel).D = Calc.CalcCircularModel.fb(model, vn, ((GeometryModel)model.FoundationModel).B1, ((GeometryModel)model.FoundationModel).Ll);
+                        ((CircularModel)model.FoundationModel).D = Calc.CalcCircularModel.fb(model, vn, model.FoundationModel.B1, model.FoundationModel.Ll);
                     }
 
                     // The negative moments follow the face moments, as in the one-column branch.
@@ -103,7 +103,7 @@ namespace EC7.Calculation
                     else if (model.FoundationModel is CircularModel)
                     {
                         vn = ((CircularModel)model.FoundationModel).D;
-                        ((CircularModel)model.FoundationModel).D = Calc.CalcCircularModel.fb(model, vn, ((GeometryModel)model.FoundationModel).B1, ((GeometryModel)model.FoundationModel).Ll);
+                        ((CircularModel)model.FoundationModel).D = Calc.CalcCircularModel.fb(model, vn, model.FoundationModel.B1, model.FoundationModel.Ll);
                     }
                     // Negative moments are computed while the adjusted geometry is in place, and
                     // the minimum reinforcement check follows while it is still in place, so both

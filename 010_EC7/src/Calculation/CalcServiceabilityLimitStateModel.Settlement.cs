@@ -22,7 +22,7 @@ namespace EC7.Calculation
                     return new SettlementCheck();
 
                 // Works on a clone so the slice loop cannot alter the caller's load case.
-                var critical = (UltimateLimitStateCriticalLC)lc.Clone();
+                var critical = lc.Clone();
 
                 // The influence factors under the centre of the base, as DifferentialSettlement takes
                 // them: a circle's at x = z/R, a rectangle's at L/B = x and z/B = y; both fall from 1

@@ -45,7 +45,7 @@ namespace EC7.Calculation
                     // When no Concrete is selected, the value falls back to 24.53. Otherwise it is
                     // the concrete's unit weight, SelfWeight divided by 1000 (as Qswt reads it); for
                     // example, 25000 gives 25.
-                    double c = ((wm.GeometryModel.ConcreteMaterial as Selector<Material>).Selected as Material) == null ? 24.53 : (double)((wm.GeometryModel.ConcreteMaterial as Selector<Material>).Selected as Material).SelfWeight / 1000;
+                    double c = wm.GeometryModel.ConcreteMaterial.Selected == null ? 24.53 : (double)wm.GeometryModel.ConcreteMaterial.Selected.SelfWeight / 1000;
                     
                     double Fswt = CalcLoadsModel.Fswt(
                         c,

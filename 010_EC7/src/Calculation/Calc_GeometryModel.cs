@@ -51,7 +51,7 @@ namespace EC7.Calculation
                     }
                     else if (_gmd != null)
                     {
-                        string name = (string)validationContext.MemberName;
+                        string name = validationContext.MemberName;
                         double value1 = 0;
                         double value2 = 0;
                         double value3 = 0;

@@ -26,7 +26,7 @@ namespace EC7.Calculation
                 double polygonArea = 0;
                 Point? centroid;
 
-                var geometry = (GeometryModel)model.FoundationModel;
+                var geometry = model.FoundationModel;
                 var Lg = geometry.L;
                 var xMid = geometry.L / 2.0;
                 var Bg = geometry.B;
@@ -280,7 +280,7 @@ namespace EC7.Calculation
             /// </summary>
             internal static void SetSection(WorkModel model, BendingMoments bending)
             {
-                var reinforcement = (DesignReinforcementParameters)model.ReinforcementParamModel.ReinforcementParameters;
+                var reinforcement = model.ReinforcementParamModel.ReinforcementParameters;
                 var phi = reinforcement.BotXDiam;
                 var phiTopX = reinforcement.TopXDiam;
                 var phi2 = reinforcement.BotYDiam;

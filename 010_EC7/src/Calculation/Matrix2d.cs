@@ -75,7 +75,7 @@ namespace EC7.Calculation
         {
             XAxis = new Vector2d(vX);
             // YAxis is the negated PerpVector of vX, so the frame is fully set by one direction.
-            YAxis = (Vector2d)(-(Vector2d)vX.PerpVector());
+            YAxis = -vX.PerpVector();
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace EC7.Calculation
         /// <returns>mx * val</returns>
         public static Matrix2d operator *(Matrix2d mx, double val)
         {
-            return new Matrix2d((Vector2d)(mx.XAxis * val), (Vector2d)(mx.YAxis * val));
+            return new Matrix2d(mx.XAxis * val, mx.YAxis * val);
         }
 
         /// <summary>
