@@ -48,7 +48,6 @@ namespace EC7.Calculation
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             static double InfluenceFactorStrip(double a)
             {
-                double tmp_So;
                 // A zero ratio returns the same -666.666 sentinel as the rectangle factor rather
                 // than a computed value.
                 if (a == 0)
@@ -56,9 +55,7 @@ namespace EC7.Calculation
                 // For a not equal to ±1 this reduces to 0.5 · (1 + a² / (1 - a²)). Worked value: a
                 // = 0.5 gives 0.1875 / 0.5625 = 0.333 and a result of 0.667. At a = ±1 both the
                 // numerator and denominator are zero and the result is NaN.
-                tmp_So = (0.5 * (1 + Math.Pow(a, 2) * (1 - Math.Pow(a, 2)) / Math.Pow(1 - Math.Pow(a, 2), 2)));
-
-                return tmp_So;
+                return (0.5 * (1 + Math.Pow(a, 2) * (1 - Math.Pow(a, 2)) / Math.Pow(1 - Math.Pow(a, 2), 2)));
             }
 
             /// <summary>

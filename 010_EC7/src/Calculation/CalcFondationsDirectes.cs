@@ -362,9 +362,7 @@ namespace EC7.Calculation
                 // each direction.
                 double res = HalfW1(fb, fbr, d);
                 double psi = HalfW1(fbr, fb, d);
-                double ret = 1.0 + c1 * e2 * e1 / psi + a1 * b1 * e1 / res;
-
-                return ret;
+                return 1.0 + c1 * e2 * e1 / psi + a1 * b1 * e1 / res;
             }
         }
 

@@ -90,8 +90,6 @@ namespace EC7.Calculation
            /// </summary>
            public static double Qswt(EC7.Models.WorkModel model)
            {
-               double Result;
-
                if(model == null)
                {
                    return -666.666;
@@ -116,10 +114,7 @@ namespace EC7.Calculation
                }
 
 
-               Result = Calc.CalcDesignParamModel.h(model, false) * Density;
-
-
-               return Result;
+               return Calc.CalcDesignParamModel.h(model, false) * Density;
            }
 
            /// <summary>
@@ -128,9 +123,7 @@ namespace EC7.Calculation
            /// </summary>
            public static double Qsoil(EC7.Models.WorkModel model, double soilLVL)
            {
-               double Result = 0;
-               Result = Calc.CalcDesignParamModel.Calculate_qLevel(model, soilLVL, true);
-               return Result;
+               return Calc.CalcDesignParamModel.Calculate_qLevel(model, soilLVL, true);
            }
 
            /// <summary>

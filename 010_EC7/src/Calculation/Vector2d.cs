@@ -130,8 +130,7 @@ namespace EC7.Calculation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Vector2d operator / (Vector2d v, double div)
         {
-            Vector2d vRes = new Vector2d(v.X / div, v.Y / div);
-            return vRes;
+            return new Vector2d(v.X / div, v.Y / div);
         }
 
         /// <summary>
