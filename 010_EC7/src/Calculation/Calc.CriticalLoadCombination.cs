@@ -202,39 +202,39 @@ namespace EC7.Calculation
 
             // Удалить слои, которые не входят в зону влияния фундамента.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            static void CheckLayersinFoundation(Models.WorkModel a)
+            static void CheckLayersinFoundation(Models.WorkModel model)
             {
-                var f = a.FoundationModel;
+                var f = model.FoundationModel;
                 double ktrap = (f.SelectionType == ViewModels.SelectionTypes.Strip || f.SelectionType == ViewModels.SelectionTypes.StepStrip || f.SelectionType == ViewModels.SelectionTypes.TrapezStrip) ? 1d : f.L;
                 double delt = f.SelectionType == ViewModels.SelectionTypes.CircPadOne ? 4d * f.R : Math.Max(2d * f.B, 2d * ktrap);
 
                 List<Models.SoilLayer> errorLayer = new List<Models.SoilLayer>();
-                for (int i = 0; i < a.SoilModel.CollectionSoilLayer.Count; i++)
+                for (int i = 0; i < model.SoilModel.CollectionSoilLayer.Count; i++)
                 {
-                    Models.SoilLayer layer = a.SoilModel.CollectionSoilLayer[i];
+                    Models.SoilLayer layer = model.SoilModel.CollectionSoilLayer[i];
 
-                    if (a.SoilModel.CollectionSoilLayer.Count <= 1)
+                    if (model.SoilModel.CollectionSoilLayer.Count <= 1)
                         continue;
 
                     double tempZ = layer.Z + layer.H;
-                    double AFL = Math.Max(a.SoilModel.FormationLevel_z - tempZ, 0);
+                    double AFL = Math.Max(model.SoilModel.FormationLevel_z - tempZ, 0);
                     if (AFL >= delt)
                     {
                         errorLayer.Add(layer);
                         continue;
                     }
 
-                    if (Math.Abs(layer.Z - a.SoilModel.FormationLevel_z) > delt)
+                    if (Math.Abs(layer.Z - model.SoilModel.FormationLevel_z) > delt)
                     {
                         double oldZ = layer.Z;
-                        layer.Z = (-1d * delt) + a.SoilModel.FormationLevel_z;
+                        layer.Z = (-1d * delt) + model.SoilModel.FormationLevel_z;
                         layer.H = layer.H - Math.Abs(oldZ - layer.Z);
                     }
                 }
 
                 foreach (Models.SoilLayer l in errorLayer)
                 {
-                    a.SoilModel.CollectionSoilLayer.Remove(l);
+                    model.SoilModel.CollectionSoilLayer.Remove(l);
                 }
             }
 

@@ -220,7 +220,7 @@ namespace EC7.Calculation
             }
 
             // VTxy
-            private static bool VVV(double a, double b, double c, double d)
+            private static bool IsInsideEllipticalKern(double a, double b, double c, double d)
             {
                 // Elliptical check: (d/a)² + (c/b)² ≤ 1/9. With a = 3, b = 2, d = 0.6 and c = 0.4,
                 // f = 0.04 + 0.04 = 0.08, which passes.
@@ -229,7 +229,7 @@ namespace EC7.Calculation
             }
 
             // MTxy
-            private static bool MMM(double a, double b, double c, double d)
+            private static bool IsInsideLinearKern(double a, double b, double c, double d)
             {
                 // Linear (kern) check: |d|/a + |c|/b ≤ 1/6. With a = 3, b = 2, d = 0.25 and c =
                 // 0.15, f ≈ 0.083 + 0.075 = 0.158, which passes.

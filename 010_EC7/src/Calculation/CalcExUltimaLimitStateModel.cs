@@ -110,7 +110,7 @@ namespace EC7.Calculation
                     // effective-area branch changes only the pressures, not Area.
                     stressdist.Area = loadeccentricity.A;
 
-                    if (MMM(Bu, Lu, loadeccentricity.eTx, loadeccentricity.eTy))
+                    if (IsInsideLinearKern(Bu, Lu, loadeccentricity.eTx, loadeccentricity.eTy))
                     {
                         _s_fUseEffectiveArea = true;
 
@@ -125,7 +125,7 @@ namespace EC7.Calculation
                         stressdist.qmax = k;
                         stressdist.qmin = k;
                     }
-                    else if (VVV(Bu, Lu, loadeccentricity.eTx, loadeccentricity.eTy))
+                    else if (IsInsideEllipticalKern(Bu, Lu, loadeccentricity.eTx, loadeccentricity.eTy))
                     {
                         // Whole-edge cases, where two corners on one side are negative, are
                         // checked before the single-corner case. If the order changes, an edge
