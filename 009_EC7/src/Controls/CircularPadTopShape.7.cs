@@ -1,6 +1,0 @@
-namespace EC7.Controls
-{
-    public partial class CircularPadTopShape : PadTopShape
-    {
-    }
-}
