@@ -25,7 +25,7 @@ namespace EC7.Common.Connectors
             // no connector is active, Location stays null and Distance is 0.
             double maxDistance = double.MinValue;
             double distance = 0.0;
-            ConnectorLocation farthestConnector = (ConnectorLocation)null;
+            ConnectorLocation farthestConnector = null;
             for (int index = 0; index < this.Count; ++index)
             {
                 if (this[index].IsActive)
@@ -96,24 +96,24 @@ namespace EC7.Common.Connectors
         public int GetNumberOfItemsInRow(int rowId)
         {
             return Enumerable.Count(Enumerable.Where(
-              (IEnumerable<ConnectorLocation>) this,
-              (Func<ConnectorLocation, bool>)(loc => ValueConversionUtils.ComplexEq((double)rowId, (double)loc.Row) && loc.IsActive)));
+              this,
+              loc => ValueConversionUtils.ComplexEq(rowId, loc.Row) && loc.IsActive));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetNumberOfItemsInColumn(int colId)
         {
             return Enumerable.Count(Enumerable.Where(
-              (IEnumerable<ConnectorLocation>) this,
-              (Func<ConnectorLocation, bool>)(loc => ValueConversionUtils.ComplexEq((double)colId, (double)loc.Column) && loc.IsActive)));
+              this,
+              loc => ValueConversionUtils.ComplexEq(colId, loc.Column) && loc.IsActive));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int ActiveCount()
         {
             return Enumerable.Count(Enumerable.Where(
-              (IEnumerable<ConnectorLocation>) this,
-              (Func<ConnectorLocation, bool>)(loc => loc.IsActive)));
+              this,
+              loc => loc.IsActive));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -124,9 +124,9 @@ namespace EC7.Common.Connectors
             return Enumerable.Max<int>(
               Enumerable.Select<ConnectorLocation, int>(
                 Enumerable.Where<ConnectorLocation>(
-                  (IEnumerable<ConnectorLocation>) this,
-                  (Func<ConnectorLocation, bool>)(loc => loc.IsActive)),
-                (Func<ConnectorLocation, int>)(loc => loc.Row)));
+                  this,
+                  loc => loc.IsActive),
+                loc => loc.Row));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -159,9 +159,9 @@ namespace EC7.Common.Connectors
                 return identicalXcountList;
             List<double> list = Enumerable.ToList<double>(Enumerable.Select<ConnectorLocation, double>(
               Enumerable.Where<ConnectorLocation>(
-                (IEnumerable<ConnectorLocation>) this,
-                (Func<ConnectorLocation, bool>)(loc => loc.IsActive)),
-              (Func<ConnectorLocation, double>)(loc => loc.X)));
+                this,
+                loc => loc.IsActive),
+              loc => loc.X));
             list.Sort();
             // The double.MinValue start makes the first sorted X always open a new group.
             double currentX = double.MinValue;
@@ -194,9 +194,9 @@ namespace EC7.Common.Connectors
         {
             return Enumerable.Select<ConnectorLocation, double>(
               Enumerable.Where<ConnectorLocation>(
-                (IEnumerable<ConnectorLocation>) this,
-                (Func<ConnectorLocation, bool>)(loc => loc.IsActive)),
-              (Func<ConnectorLocation, double>)(loc => loc.Z));
+                this,
+                loc => loc.IsActive),
+              loc => loc.Z);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -209,10 +209,10 @@ namespace EC7.Common.Connectors
             // Only active locations whose X2plusY2 matches r squared within ComplexEq count as
             // farthest. With r = 5, a location at (3, 4) qualifies.
             IEnumerable<ConnectorLocation> source = Enumerable.Where(
-               (IEnumerable<ConnectorLocation>) this,
-               (Func<ConnectorLocation, bool>)(loc => ValueConversionUtils.ComplexEq(loc.X2plusY2, Math.Pow(r, 2.0)) && loc.IsActive));
+               this,
+               loc => ValueConversionUtils.ComplexEq(loc.X2plusY2, Math.Pow(r, 2.0)) && loc.IsActive);
             int maxCount = 0;
-            ConnectorLocation connectorLocation = (ConnectorLocation)null;
+            ConnectorLocation connectorLocation = null;
             foreach (ConnectorLocation loc in source)
             {
                 int numberOfItemsInColumn = this.GetNumberOfItemsInColumn(loc.Column);
@@ -232,7 +232,7 @@ namespace EC7.Common.Connectors
         internal void AddLocations(
           ConnectorLocationsCollection locations)
         {
-            this.AddCollection((ObservableCollectionEx<ConnectorLocation>)locations);
+            this.AddCollection(locations);
         }
 
         protected int ActiveN1
@@ -243,9 +243,9 @@ namespace EC7.Common.Connectors
                 // This counts distinct row ids among active locations, not the largest row id.
                 return Enumerable.Count<int>(Enumerable.Distinct<int>(Enumerable.Select<ConnectorLocation, int>(
                   Enumerable.Where<ConnectorLocation>(
-                    (IEnumerable<ConnectorLocation>) this,
-                    (Func<ConnectorLocation, bool>)(loc => loc.IsActive)),
-                  (Func<ConnectorLocation, int>)(loc => loc.Row))));
+                    this,
+                    loc => loc.IsActive),
+                  loc => loc.Row)));
             }
         }
 
@@ -256,9 +256,9 @@ namespace EC7.Common.Connectors
             {
                 return Enumerable.Count<int>(Enumerable.Distinct<int>(Enumerable.Select<ConnectorLocation, int>(
                   Enumerable.Where<ConnectorLocation>(
-                    (IEnumerable<ConnectorLocation>) this,
-                    (Func<ConnectorLocation, bool>)(loc => loc.IsActive)),
-                  (Func<ConnectorLocation, int>)(loc => loc.Column))));
+                    this,
+                    loc => loc.IsActive),
+                  loc => loc.Column)));
             }
         }
 
@@ -321,7 +321,7 @@ namespace EC7.Common.Connectors
             // An empty collection gives null rather than an empty collection, so callers must
             // check for null.
             if (this.Count == 0)
-                return (ConnectorLocationsCollection)null;
+                return null;
             ConnectorLocationsCollection rotatedCollection = new ConnectorLocationsCollection();
             Point point = new Point();
             Dictionary<int, Point> rotatedPoints = new Dictionary<int, Point>();
@@ -344,7 +344,7 @@ namespace EC7.Common.Connectors
             // Rows are assigned by sorting the rotated points on Y before the shift is applied;
             // the index key maps each sorted entry back to its item in rotatedCollection, which
             // was filled in the same enumeration order.
-            List<KeyValuePair<int, Point>> list1 = Enumerable.ToList<KeyValuePair<int, Point>>(Enumerable.OrderBy<KeyValuePair<int, Point>, double>(rotatedPoints, (Func<KeyValuePair<int, Point>, double>)(n => n.Value.Y)));
+            List<KeyValuePair<int, Point>> list1 = Enumerable.ToList<KeyValuePair<int, Point>>(Enumerable.OrderBy<KeyValuePair<int, Point>, double>(rotatedPoints, n => n.Value.Y));
             // This indexing is reached only with at least one item, because an empty collection
             // returns null above.
             double previousY = list1[0].Value.Y;
@@ -368,7 +368,7 @@ namespace EC7.Common.Connectors
             id = 0;
             // Columns are numbered the same way as rows but on rotated X, starting from zero at
             // the smallest X.
-            List<KeyValuePair<int, Point>> list2 = Enumerable.ToList<KeyValuePair<int, Point>>(Enumerable.OrderBy<KeyValuePair<int, Point>, double>(rotatedPoints, (Func<KeyValuePair<int, Point>, double>)(n => n.Value.X)));
+            List<KeyValuePair<int, Point>> list2 = Enumerable.ToList<KeyValuePair<int, Point>>(Enumerable.OrderBy<KeyValuePair<int, Point>, double>(rotatedPoints, n => n.Value.X));
             double previousX = list2[0].Value.X;
             using (List<KeyValuePair<int, Point>>.Enumerator enumerator = list2.GetEnumerator())
             {
