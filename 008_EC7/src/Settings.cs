@@ -210,27 +210,27 @@ namespace EC7
                 _dictionnary = new Dictionary<string, XElement>();
                 // Section size, connector size and bookmark length all start from the same Length
                 // group default. They can be changed independently afterwards.
-                _ElementSectionUnit = (XElement)UnitsHelper.GetDefaultUnit(GroupsEnum.Length, false);
+                _ElementSectionUnit = UnitsHelper.GetDefaultUnit(GroupsEnum.Length, false);
                 _dictionnary.Add(EC7.Common.Resources.UnitNames.ElementSectionUnit, this.ElementSectionUnit);
-                _ElementSectionAreaUnit = (XElement)UnitsHelper.GetDefaultUnit(GroupsEnum.Area, false);
+                _ElementSectionAreaUnit = UnitsHelper.GetDefaultUnit(GroupsEnum.Area, false);
                 _dictionnary.Add(EC7.Common.Resources.UnitNames.ElementSectionAreaUnit, this.ElementSectionAreaUnit);
-                _ConnectorDimensionUnit = (XElement)UnitsHelper.GetDefaultUnit(GroupsEnum.Length, false);
+                _ConnectorDimensionUnit = UnitsHelper.GetDefaultUnit(GroupsEnum.Length, false);
                 _dictionnary.Add(EC7.Common.Resources.UnitNames.ConnectorDimensionUnit, this.ConnectorDimensionUnit);
-                _ForceUnit = (XElement)UnitsHelper.GetDefaultUnit(GroupsEnum.Force, false);
+                _ForceUnit = UnitsHelper.GetDefaultUnit(GroupsEnum.Force, false);
                 _dictionnary.Add(EC7.Common.Resources.UnitNames.ForceUnit, this.ForceUnit);
-                _TorqueUnit = (XElement)UnitsHelper.GetDefaultUnit(GroupsEnum.Torque, false);
+                _TorqueUnit = UnitsHelper.GetDefaultUnit(GroupsEnum.Torque, false);
                 _dictionnary.Add(EC7.Common.Resources.UnitNames.TorqueUnit, this.TorqueUnit);
-                _StressUnit = (XElement)UnitsHelper.GetDefaultUnit(GroupsEnum.Stress, false);
+                _StressUnit = UnitsHelper.GetDefaultUnit(GroupsEnum.Stress, false);
                 _dictionnary.Add(EC7.Common.Resources.UnitNames.StressUnit, this.StressUnit);
-                _AngleUnit = (XElement)UnitsHelper.GetDefaultUnit(GroupsEnum.Angle, false);
+                _AngleUnit = UnitsHelper.GetDefaultUnit(GroupsEnum.Angle, false);
                 _dictionnary.Add(EC7.Common.Resources.UnitNames.AngleUnit, this.AngleUnit);
-                _BookmarkLengthUnit = (XElement)UnitsHelper.GetDefaultUnit(GroupsEnum.Length, false);
+                _BookmarkLengthUnit = UnitsHelper.GetDefaultUnit(GroupsEnum.Length, false);
                 _dictionnary.Add(EC7.Common.Resources.UnitNames.BookmarkLengthUnit, this.BookmarkLengthUnit);
-                _WoodDensityUnit = (XElement)UnitsHelper.GetDefaultUnit(GroupsEnum.Density, false);
+                _WoodDensityUnit = UnitsHelper.GetDefaultUnit(GroupsEnum.Density, false);
                 _dictionnary.Add(EC7.Common.Resources.UnitNames.WoodDensityUnit, this.WoodDensityUnit);
-                _NoUnit = (XElement)UnitsHelper.GetDefaultUnit(GroupsEnum.NoUnit, false);
+                _NoUnit = UnitsHelper.GetDefaultUnit(GroupsEnum.NoUnit, false);
                 _dictionnary.Add(EC7.Common.Resources.UnitNames.NoUnit, this.NoUnit);
-                _NoUnitInt = (XElement)UnitsHelper.GetDefaultUnit(GroupsEnum.Integer, false);
+                _NoUnitInt = UnitsHelper.GetDefaultUnit(GroupsEnum.Integer, false);
                 _dictionnary.Add(EC7.Common.Resources.UnitNames.NoUnitInt, this.NoUnitInt);
                 // Set last, so a throw from UnitsHelper or a duplicate key leaves it false and the
                 // next constructor tries again.
