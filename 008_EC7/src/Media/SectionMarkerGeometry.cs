@@ -481,7 +481,7 @@ namespace EC7.Media
 
          // Opening the context starts a fresh stream. The figures from the previous update are
          // replaced once it is closed.
-         var geometryContext = (StreamGeometryContext)geometry.Open();
+         var geometryContext = geometry.Open();
          using (geometryContext)
          {
             // The figure is open and unfilled, so the marker is drawn only as a stroke.

@@ -85,10 +85,10 @@ namespace EC7.Media
 		private void Prepare(Rect rect1, Rect rect2, TrapezoidSide side)
 		{
 			Point point1, point2, point3, point4;
-			// The geometry field is cast to StreamGeometry and reopened each time; opening a
+			// The StreamGeometry field is reopened each time; opening a
 			// StreamGeometry context replaces its previous content, so each call rebuilds the
 			// outline from scratch rather than appending to it.
-			using (var context = ((StreamGeometry)geometry).Open())
+			using (var context = geometry.Open())
 			{
 				switch (side)
 				{
