@@ -149,7 +149,7 @@ namespace EC7.Common.Elements
             {
                 // The int class is compared through ComplexEq on doubles so all numeric properties
                 // share one equality rule.
-                if (!((double)_Rkl).ComplexEq((double)value))
+                if (!((double)_Rkl).ComplexEq(value))
                     NotifyOnValueChanged("Element.RKl");
 
                 _Rkl = value;
@@ -218,7 +218,7 @@ namespace EC7.Common.Elements
         {
             // Report keys get the element index appended so several elements can fill one report
             // without clashing; a null index leaves the bare key. Needs settings to be set first.
-            parser["Element.B" + _elementIndex] = UnitsHelper.GetDisplay((Double)this.B, settings.ElementSectionUnit).ToString();
+            parser["Element.B" + _elementIndex] = UnitsHelper.GetDisplay(this.B, settings.ElementSectionUnit).ToString();
             parser["Element.H" + _elementIndex] = UnitsHelper.GetDisplay(this.H, settings.ElementSectionUnit).ToString();
             // The wood class is written as a plain integer with no unit conversion.
             parser["Element.Rkl" + _elementIndex] = this.L.ToString();

@@ -97,7 +97,7 @@ namespace EC7.Common.Results
             parser[$"M_RD_{_index}"] = UnitsHelper.GetDisplay(McRd, S.TorqueUnit).ToString();
             parser[$"W_pl_{_index}"] = UnitsHelper.GetDisplay(Wpl, S.NoUnit).ToString();
             parser[$"W_eff_{_index}"] = UnitsHelper.GetDisplay(Wel, S.NoUnit).ToString();
-            parser[$"M_class_{_index}"] = UnitsHelper.GetDisplay((double)BendingClass, S.NoUnitInt).ToString();
+            parser[$"M_class_{_index}"] = UnitsHelper.GetDisplay(BendingClass, S.NoUnitInt).ToString();
         }
 
 

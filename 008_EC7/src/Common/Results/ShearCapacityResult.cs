@@ -172,10 +172,10 @@ namespace EC7.Common.Results
       parser["" + this._index + ""] = UnitsHelper.GetDisplay(this.Tbd, this.S.StressUnit).ToString();
       parser["" + this._index + ""] = UnitsHelper.GetDisplay(this.Tcd, this.S.StressUnit).ToString();
       parser["" + this._index + ""] = UnitsHelper.GetDisplay(this.wShear, this.S.NoUnit).ToString();
-      parser["" + this._index + ""] = UnitsHelper.GetDisplay((double) this.Nr1, this.S.NoUnitInt).ToString();
+      parser["" + this._index + ""] = UnitsHelper.GetDisplay(this.Nr1, this.S.NoUnitInt).ToString();
       parser["" + this._index + ""] = UnitsHelper.GetDisplay(this.Nrmax, this.S.NoUnitInt).ToString();
       parser["" + this._index + ""] = UnitsHelper.GetDisplay(this.F1vVdmax, this.S.ForceUnit).ToString();
-      parser["" + this._index + ""] = UnitsHelper.GetDisplay((double) this.kValue, this.S.NoUnitInt).ToString();
+      parser["" + this._index + ""] = UnitsHelper.GetDisplay(this.kValue, this.S.NoUnitInt).ToString();
       parser["" + this._index + ""] = UnitsHelper.GetDisplay(this.F1vVd, this.S.ForceUnit).ToString();
       parser["" + this._index + ""] = UnitsHelper.GetDisplay(this.xr1, this.S.ElementSectionUnit).ToString();
     }

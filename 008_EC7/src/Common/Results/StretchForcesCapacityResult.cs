@@ -150,7 +150,7 @@ namespace EC7.Common.Results
             parser["Ad" + _index + "_S1"] = UnitsHelper.GetDisplay(Ad, S.ElementSectionAreaUnit).ToString();
             // npmax is cast to double only to fit the GetDisplay signature; the NoUnitInt unit is
             // used for it.
-            parser["npmax" + _index + "_S1"] = UnitsHelper.GetDisplay((double)npmax, S.NoUnitInt).ToString();
+            parser["npmax" + _index + "_S1"] = UnitsHelper.GetDisplay(npmax, S.NoUnitInt).ToString();
         }
 
         public override double GetWspolczynnikWytezenia()
