@@ -70,8 +70,7 @@ namespace EC7.MathT
         
         public double DistanceBetweenTwoPoints(double x1, double y1, double z1, double x2, double y2, double z2)
         {
-            double distance = Math.Sqrt(Math.Pow(x1 - x2, 2) + Math.Pow(y1 - y2, 2) + Math.Pow(z1 - z2, 2));
-            return distance;
+            return Math.Sqrt(Math.Pow(x1 - x2, 2) + Math.Pow(y1 - y2, 2) + Math.Pow(z1 - z2, 2));
         }
                 
     }

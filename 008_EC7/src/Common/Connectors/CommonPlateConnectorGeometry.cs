@@ -63,8 +63,7 @@ namespace EC7.Common.Connectors {
 		public override bool IsValid() {
 			// Non-short-circuit & evaluates every check, so base.IsValid and both ranges are
 			// always queried even after one fails; each of A32 and A42 must be non-null here.
-			var res = base.IsValid() & A32.IsValid & A42.IsValid;
-			return res;
+			return base.IsValid() & A32.IsValid & A42.IsValid;
 		}
 		#endregion
 	}

@@ -170,8 +170,7 @@ namespace EC7.Common.Results
          {
              get
              {
-                 var wspolczynnik = GetWspolczynnikWytezenia();
-                 return wspolczynnik;
+                 return GetWspolczynnikWytezenia();
              }
              set
              {

@@ -203,8 +203,7 @@ namespace EC7.Common.Results
         // utilisation; for example Td = 120 and Fvd = 150 give 0.8. With Fvd at zero the double
         // division gives infinity or NaN rather than throwing, and the result is passed through
         // ValidateValue.
-        double num = this.ValidateValue(Math.Abs(this.Td / this.Fvd));
-        return num;
+        return this.ValidateValue(Math.Abs(this.Td / this.Fvd));
       }
     }
   }
