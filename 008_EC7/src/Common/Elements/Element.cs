@@ -51,7 +51,7 @@ namespace EC7.Common.Elements
         /// <summary>
         /// Klasa elementu drewnianego
         /// </summary>
-        private string K;
+        private string _KlasaDrewna;
 
         private event ValueChanged _OnValueChanged;
 
@@ -205,11 +205,11 @@ namespace EC7.Common.Elements
         public String KlasaDrewna
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return K; }
+            get { return _KlasaDrewna; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                K = value;
+                _KlasaDrewna = value;
             }
         }
 
