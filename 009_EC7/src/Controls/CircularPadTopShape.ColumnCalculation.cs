@@ -27,8 +27,8 @@ namespace EC7.Controls
             {
                 // Each offset is scaled by its own direction cosine, so the marker moves by
                 // OffsetX*dx/l in X and OffsetY*dy/l in Y, not a fixed distance along the line.
-                ox = ((dynamic)data).OffsetX * dx / l;
-                oy = ((dynamic)data).OffsetY * dy / l;
+                ox = data.OffsetX * dx / l;
+                oy = data.OffsetY * dy / l;
             }
 
             pinPoint9.Point = new Point(

@@ -168,8 +168,8 @@ namespace EC7.Controls
             // The old scaled value is read from data before it is overwritten, so the two-argument
             // overload gets both the old and the new scaled ey. data must already be set and
             // expose an ey member; the dynamic access fails at run time otherwise.
-            double oldScaledValue = ((dynamic)data).ey;
-            ((dynamic)data).ey = scaledValue;
+            double oldScaledValue = data.ey;
+            data.ey = scaledValue;
             OneyChanged(oldScaledValue, scaledValue);
         }
         protected virtual void OneyChanged(double oldValue, double newValue) { }
@@ -291,7 +291,7 @@ namespace EC7.Controls
             return value;
         }
         protected virtual void UpdateScaledData(double scale) {
-            ((dynamic)data).ey = ScaleValue(ey);
+            data.ey = ScaleValue(ey);
         }
         protected override void OnTotalScaleChanged(double oldValue, double newValue) {
             // Scaled data is refreshed before UpdateSize, so size calculations see values that

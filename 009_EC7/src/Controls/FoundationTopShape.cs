@@ -149,8 +149,8 @@ namespace EC7.Controls {
 			// Stores the scaled value, not the raw one. The old scaled value is read before it is
 			// overwritten so the overload receives both values.
 			double scaled = this.ScaleValue(newValue);
-			double oldValue = ((dynamic)this.data).b1;
-			((dynamic)this.data).b1 = scaled;
+			double oldValue = this.data.b1;
+			this.data.b1 = scaled;
 			this.Onb1Changed(oldValue, scaled);
 		}
 
@@ -202,7 +202,7 @@ namespace EC7.Controls {
 			// The raw b1 stays in the dependency property and only the scaled copy is stored in
 			// data. It is recomputed whenever the scale changes, because Onb1Changed fires only
 			// when b1 itself changes.
-			((dynamic)this.data).b1 = this.ScaleValue(this.b1);
+			this.data.b1 = this.ScaleValue(this.b1);
 		}
 	}
 }

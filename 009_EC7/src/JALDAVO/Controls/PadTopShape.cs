@@ -13,7 +13,7 @@ namespace EC7.Controls
         }
 
         /// <summary>
-        /// This hook does nothing here. Subclasses override it to react after ((dynamic)data).ex1 has already
+        /// This hook does nothing here. Subclasses override it to react after data.ex1 has already
         /// been updated.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -31,8 +31,8 @@ namespace EC7.Controls
             double newValue = base.ScaleValue(value);
             // The old value is read from the data model before the write, so the hook gets the
             // previous scaled value, not the previous property value.
-            double oldValue = ((dynamic)data).ex1;
-            ((dynamic)data).ex1 = newValue;
+            double oldValue = data.ex1;
+            data.ex1 = newValue;
             // Subclasses see both values in the model's scaled units, never the raw property
             // value.
             this.Onex1Changed(oldValue, newValue);
@@ -74,8 +74,8 @@ namespace EC7.Controls
         private void Onl1Changed1(double value)
         {
             double newValue = base.ScaleValue(value);
-            double oldValue = ((dynamic)data).l1;
-            ((dynamic)data).l1 = newValue;
+            double oldValue = data.l1;
+            data.l1 = newValue;
             this.Onl1Changed(oldValue, newValue);
         }
 
@@ -110,8 +110,8 @@ namespace EC7.Controls
         private void Onr1Changed1(double value)
         {
             double newValue = base.ScaleValue(value);
-            double oldValue = ((dynamic)data).r1;
-            ((dynamic)data).r1 = newValue;
+            double oldValue = data.r1;
+            data.r1 = newValue;
             this.Onr1Changed(oldValue, newValue);
         }
 
@@ -147,8 +147,8 @@ namespace EC7.Controls
         {
             // The flag is copied unscaled because scale does not apply to a boolean.
             bool newValue = value;
-            bool oldValue = ((dynamic)data).isCircCol;
-            ((dynamic)data).isCircCol = newValue;
+            bool oldValue = data.isCircCol;
+            data.isCircCol = newValue;
             this.OnisCircColChanged(oldValue, newValue);
         }
 
@@ -184,8 +184,8 @@ namespace EC7.Controls
             // ex1 and l1 in the data model from them after the base class has updated its own data
             // for the new scale.
             base.UpdateScaledData(scale);
-            ((dynamic)data).ex1 = base.ScaleValue(this.ex1);
-            ((dynamic)data).l1 = base.ScaleValue(this.l1);
+            data.ex1 = base.ScaleValue(this.ex1);
+            data.l1 = base.ScaleValue(this.l1);
         }
 
         public static readonly DependencyProperty ex1Property;
