@@ -106,12 +106,12 @@ namespace EC7.Controls
                 if (sign > 0 ^ (SectionSide == Media.SectionSide.Left))
                 {
                     ((ILabel)labelPart)?.ShiftDirection = ShiftDirection.Inward;
-                    ((DimensionBase)eyDimension).IsMirrored = false;
+                    eyDimension.IsMirrored = false;
                 }
                 else
                 {
                     ((ILabel)labelPart)?.ShiftDirection = ShiftDirection.Outward;
-                    ((DimensionBase)eyDimension).IsMirrored = true;
+                    eyDimension.IsMirrored = true;
                 }
             }
 

@@ -110,10 +110,10 @@ namespace EC7.Controls
                 // On the right the h1 dimension runs from the block's top-right down to the
                 // bottom-right. On the left it runs bottom-left to top-left, mirroring it.
                 case SectionSide.Right:
-                    h1Dimension = CreateDimension<Dimension>(CreateDimension, dimensions, h1DimensionName, (ILabel)dimensionLabels.FindByName(h1DimensionName), geometryTopRightPinPoint, bottomRightPinPoint, null);
+                    h1Dimension = CreateDimension<Dimension>(CreateDimension, dimensions, h1DimensionName, dimensionLabels.FindByName(h1DimensionName), geometryTopRightPinPoint, bottomRightPinPoint, null);
                     break;
                 case SectionSide.Left:
-                    h1Dimension = CreateDimension<Dimension>(CreateDimension, dimensions, h1DimensionName, (ILabel)dimensionLabels.FindByName(h1DimensionName), bottomLeftPinPoint, geometryTopLeftPinPoint, null);
+                    h1Dimension = CreateDimension<Dimension>(CreateDimension, dimensions, h1DimensionName, dimensionLabels.FindByName(h1DimensionName), bottomLeftPinPoint, geometryTopLeftPinPoint, null);
                     break;
             }
             // The base runs last, after the h1 dimension is back in the collection.

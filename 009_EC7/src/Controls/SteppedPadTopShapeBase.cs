@@ -496,7 +496,7 @@ namespace EC7.Controls {
             // The old dimensions are dropped before new ones are created, so none of the earlier
             // ones survive a rebuild.
             dimensions.Clear();
-            ObservableDimensionCollection dynamicDimensionCollection = (ObservableDimensionCollection)dimensionDrawer.Dimensions;
+            ObservableDimensionCollection dynamicDimensionCollection = dimensionDrawer.Dimensions;
             // Read before eyDimension is removed and replaced, because the replacement would
             // otherwise lose this state.
             bool eyMirrored = eyDimension.IsMirrored;
@@ -519,17 +519,17 @@ namespace EC7.Controls {
             // line is drawn on.
             if (newValueSign < 0) {
                 shiftedLabel.ShiftDirection = (ShiftDirection)1;
-                eyDimension = DimensionableShape.CreateDimension<Dimension>(new Func<string, ILabel, PinPoint, PinPoint, Vector?, Dimension>(DimensionableShape.CreateDimension), (ISet<DimensionBase>)dynamicDimensionCollection, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9232), eyLabel, column1CenterPinPoint, centerPinPoint, new Vector(0d, 1d));
+                eyDimension = DimensionableShape.CreateDimension<Dimension>(new Func<string, ILabel, PinPoint, PinPoint, Vector?, Dimension>(DimensionableShape.CreateDimension), dynamicDimensionCollection, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9232), eyLabel, column1CenterPinPoint, centerPinPoint, new Vector(0d, 1d));
                 eyDimension.IsMirrored = eyMirrored;
-                b1Dimension = DimensionableShape.CreateDimension<Dimension>(new Func<string, ILabel, PinPoint, PinPoint, Vector?, Dimension>(DimensionableShape.CreateDimension), (ISet<DimensionBase>)dynamicDimensionCollection, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9240), b1Label, column1BottomLeftPinPoint, column1TopLeftPinPoint, null);
-                B1Dimension = DimensionableShape.CreateDimension<Dimension>(new Func<string, ILabel, PinPoint, PinPoint, Vector?, Dimension>(DimensionableShape.CreateDimension), (ISet<DimensionBase>)dynamicDimensionCollection, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9248), baseB1Label, baseTopLeftPinPoint, baseBottomLeftPinPoint, null);
+                b1Dimension = DimensionableShape.CreateDimension<Dimension>(new Func<string, ILabel, PinPoint, PinPoint, Vector?, Dimension>(DimensionableShape.CreateDimension), dynamicDimensionCollection, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9240), b1Label, column1BottomLeftPinPoint, column1TopLeftPinPoint, null);
+                B1Dimension = DimensionableShape.CreateDimension<Dimension>(new Func<string, ILabel, PinPoint, PinPoint, Vector?, Dimension>(DimensionableShape.CreateDimension), dynamicDimensionCollection, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9248), baseB1Label, baseTopLeftPinPoint, baseBottomLeftPinPoint, null);
             } else {
                 // Shift direction values 1 and 5 are the two settings this method switches the
                 // label between.
                 shiftedLabel.ShiftDirection = (ShiftDirection)5;
-                eyDimension = DimensionableShape.CreateDimension<Dimension>(new Func<string, ILabel, PinPoint, PinPoint, Vector?, Dimension>(DimensionableShape.CreateDimension), (ISet<DimensionBase>)dynamicDimensionCollection, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9208), eyLabel, centerPinPoint, column1CenterPinPoint, new Vector(0d, 1d));
-                b1Dimension = DimensionableShape.CreateDimension<Dimension>(new Func<string, ILabel, PinPoint, PinPoint, Vector?, Dimension>(DimensionableShape.CreateDimension), (ISet<DimensionBase>)dynamicDimensionCollection, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9216), b1Label, column1TopRightPinPoint, column1BottomRightPinPoint, null);
-                B1Dimension = DimensionableShape.CreateDimension<Dimension>(new Func<string, ILabel, PinPoint, PinPoint, Vector?, Dimension>(DimensionableShape.CreateDimension), (ISet<DimensionBase>)dynamicDimensionCollection, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9224), baseB1Label, baseBottomLeftPinPoint, baseTopLeftPinPoint, null);
+                eyDimension = DimensionableShape.CreateDimension<Dimension>(new Func<string, ILabel, PinPoint, PinPoint, Vector?, Dimension>(DimensionableShape.CreateDimension), dynamicDimensionCollection, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9208), eyLabel, centerPinPoint, column1CenterPinPoint, new Vector(0d, 1d));
+                b1Dimension = DimensionableShape.CreateDimension<Dimension>(new Func<string, ILabel, PinPoint, PinPoint, Vector?, Dimension>(DimensionableShape.CreateDimension), dynamicDimensionCollection, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9216), b1Label, column1TopRightPinPoint, column1BottomRightPinPoint, null);
+                B1Dimension = DimensionableShape.CreateDimension<Dimension>(new Func<string, ILabel, PinPoint, PinPoint, Vector?, Dimension>(DimensionableShape.CreateDimension), dynamicDimensionCollection, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9224), baseB1Label, baseBottomLeftPinPoint, baseTopLeftPinPoint, null);
             }
         }
 
