@@ -26,24 +26,24 @@ namespace EC7.Controls
             // callbacks without forcing a new layout pass.
             RProperty =
                 DependencyProperty.Register("R", typeof(double), typeof(CircularPadDiagonalSectionShape),
-                    new FrameworkPropertyMetadata(50.0, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange,
+                    new FrameworkPropertyMetadata(defaultR, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange,
                         new PropertyChangedCallback(OnRChanged), new CoerceValueCallback(OnCoerceR)));
 
             // Defaults l1 = 15, b1 = 10 and ex1 = 15 sit inside the default pad radius of 50, so a
             // freshly created control draws a column that fits on the pad.
             l1Property =
                 DependencyProperty.Register("l1", typeof(double), typeof(CircularPadDiagonalSectionShape),
-                    new FrameworkPropertyMetadata(15.0,
+                    new FrameworkPropertyMetadata(defaultl1,
                         new PropertyChangedCallback(Onl1Changed), new CoerceValueCallback(OnCoercel1)));
 
             b1Property =
                 DependencyProperty.Register("b1", typeof(double), typeof(CircularPadDiagonalSectionShape),
-                    new FrameworkPropertyMetadata(10.0,
+                    new FrameworkPropertyMetadata(defaultb1,
                         new PropertyChangedCallback(Onb1Changed), new CoerceValueCallback(OnCoerceb1)));
 
             ex1Property =
                 DependencyProperty.Register("ex1", typeof(double), typeof(CircularPadDiagonalSectionShape),
-                    new FrameworkPropertyMetadata(15.0,
+                    new FrameworkPropertyMetadata(defaultex1,
                         new PropertyChangedCallback(Onex1Changed), new CoerceValueCallback(OnCoerceex1)));
 
             // r1 is coerced like the other column dimensions (OnCoercer1), and its default comes from the defaultr1 field, which must be

@@ -15,7 +15,7 @@ namespace EC7.Controls
     /// <summary>
     /// Identifies the R dependency property
     /// </summary>
-    public static readonly DependencyProperty RProperty = DependencyProperty.Register("R", typeof(double), typeof(CircularPadTopShape), new FrameworkPropertyMetadata(50d, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange, new PropertyChangedCallback(OnRChanged), new CoerceValueCallback(OnCoerceR)));
+    public static readonly DependencyProperty RProperty = DependencyProperty.Register("R", typeof(double), typeof(CircularPadTopShape), new FrameworkPropertyMetadata(defaultR, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange, new PropertyChangedCallback(OnRChanged), new CoerceValueCallback(OnCoerceR)));
 
     /// <summary>
     /// The R value, in millimeters (等效半径)

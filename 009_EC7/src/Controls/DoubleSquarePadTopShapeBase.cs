@@ -51,7 +51,7 @@ namespace EC7.Controls
         #region "Column2 ex Property"
         public static readonly DependencyProperty ex2Property =
             DependencyProperty.Register("ex2", typeof(double), typeof(DoubleSquarePadTopShapeBase),
-                new FrameworkPropertyMetadata(15d, new PropertyChangedCallback(OnEx2PropertyChanged),
+                new FrameworkPropertyMetadata(defaultex2, new PropertyChangedCallback(OnEx2PropertyChanged),
                     (DependencyObject d, object value) => FoundationShape.CoerceZeroableDimension((double)value)));
 
         private static void OnEx2PropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -90,7 +90,7 @@ namespace EC7.Controls
         #region "Column2 l Property"
         public static readonly DependencyProperty l2Property =
             DependencyProperty.Register("l2", typeof(double), typeof(DoubleSquarePadTopShapeBase),
-                new FrameworkPropertyMetadata(15d, new PropertyChangedCallback(OnL2PropertyChanged),
+                new FrameworkPropertyMetadata(defaultl2, new PropertyChangedCallback(OnL2PropertyChanged),
                     (DependencyObject d, object value) => FoundationShape.CoerceDimension((double)value)));
 
         private static void OnL2PropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -127,7 +127,7 @@ namespace EC7.Controls
         #region "Column2 b Property"
         public static readonly DependencyProperty b2Property =
             DependencyProperty.Register("b2", typeof(double), typeof(DoubleSquarePadTopShapeBase),
-                new FrameworkPropertyMetadata(10d, new PropertyChangedCallback(OnB2PropertyChanged),
+                new FrameworkPropertyMetadata(defaultb2, new PropertyChangedCallback(OnB2PropertyChanged),
                     (DependencyObject d, object value) => FoundationShape.CoerceDimension((double)value)));
 
         private static void OnB2PropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

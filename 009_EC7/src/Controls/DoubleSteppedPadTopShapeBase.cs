@@ -107,7 +107,7 @@ namespace EC7.Controls
         /// <value>Gets or sets the step section length.</value>
         public static readonly DependencyProperty B1Property =
             DependencyProperty.Register("B1", typeof(double), typeof(DoubleSteppedPadTopShapeBase),
-                new FrameworkPropertyMetadata(40d, OnB1PropertyChanged, CoerceB1));
+                new FrameworkPropertyMetadata(defaultB1, OnB1PropertyChanged, CoerceB1));
 
         /// <value>Gets or sets the step section height.</value>
         public double B1

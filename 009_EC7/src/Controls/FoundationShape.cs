@@ -215,7 +215,7 @@ namespace EC7.Controls
             AxialLineStrokeProperty = DependencyProperty.Register("AxialLineStroke", typeof(Brush),
                 typeof(FoundationShape), new FrameworkPropertyMetadata(Brushes.Gray, OnAxialLineStrokePropertyChanged, CoerceAxialLineStroke));
             AxesStrokeThicknessProperty = DependencyProperty.Register("AxesStrokeThickness", typeof(double),
-                typeof(FoundationShape), new FrameworkPropertyMetadata(1.0, OnAxesStrokeThicknessPropertyChanged, CoerceAxesStrokeThickness));
+                typeof(FoundationShape), new FrameworkPropertyMetadata(defaultStrokeThikness, OnAxesStrokeThicknessPropertyChanged, CoerceAxesStrokeThickness));
 
             // Overriding only the callback keeps the base default Fill. Every fill change is
             // copied onto all geometries.

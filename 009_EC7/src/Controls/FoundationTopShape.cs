@@ -47,7 +47,7 @@ namespace EC7.Controls {
 
 			// The default of 10 is an unscaled dimension and is coerced like any other set value.
 			b1Property = DependencyProperty.Register("b1", typeof(double), typeof(FoundationTopShape),
-				new FrameworkPropertyMetadata((double)10, Onb1Changed, Coerceb1));
+				new FrameworkPropertyMetadata(defaultb1, Onb1Changed, Coerceb1));
 		}
 
 		/// <summary>The x and y axes and their labels are shown among the decorations.</summary>

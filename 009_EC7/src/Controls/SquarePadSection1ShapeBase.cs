@@ -23,7 +23,7 @@ namespace EC7.Controls
         public static readonly DependencyProperty b1Property = DependencyProperty.Register("b1"
            , typeof(double)
            , typeof(SquarePadSection1ShapeBase)
-           , new FrameworkPropertyMetadata(10d, (s, e) => (s as SquarePadSection1ShapeBase)?.Updateb1((double)e.NewValue), (s, value) => FoundationShape.CoerceDimension((double)value)));
+           , new FrameworkPropertyMetadata(defaultb1, (s, e) => (s as SquarePadSection1ShapeBase)?.Updateb1((double)e.NewValue), (s, value) => FoundationShape.CoerceDimension((double)value)));
 
         #endregion
 

@@ -34,7 +34,7 @@ namespace EC7.Controls
 
         public static readonly DependencyProperty b2Property = 
             DependencyProperty.Register("b2", typeof(double), typeof(SquarePadSection2ShapeBase),
-                new FrameworkPropertyMetadata(10.0, OnSynchronizePropertyChanged, OnCoerceSynchronizeProperty));
+                new FrameworkPropertyMetadata(defaultb2, OnSynchronizePropertyChanged, OnCoerceSynchronizeProperty));
 
         static object OnCoerceSynchronizeProperty(DependencyObject d, object value)
         {

@@ -12,10 +12,10 @@ namespace EC7.Controls
     public abstract class SteppedPadSection1ShapeBase : SquarePadSection1ShapeBase
     {
         /// <summary>Identifies the <see cref="B1" /> dependency property.</summary>
-        public static readonly DependencyProperty B1Property = DependencyProperty.Register("B1", typeof(double), typeof(SteppedPadSection1ShapeBase), new FrameworkPropertyMetadata((double)40, FrameworkPropertyMetadataOptions.AffectsRender, new PropertyChangedCallback(B1PropertyChangedCallback), new CoerceValueCallback(B1CoerceValue)));
+        public static readonly DependencyProperty B1Property = DependencyProperty.Register("B1", typeof(double), typeof(SteppedPadSection1ShapeBase), new FrameworkPropertyMetadata(defaultB1, FrameworkPropertyMetadataOptions.AffectsRender, new PropertyChangedCallback(B1PropertyChangedCallback), new CoerceValueCallback(B1CoerceValue)));
         /// <summary>Identifies the <see cref="h1" /> dependency property.</summary>
         public static readonly DependencyProperty h1Property = DependencyProperty.Register("h1", typeof(double), 
-            typeof(SteppedPadSection1ShapeBase), new FrameworkPropertyMetadata((double)10, FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.AffectsMeasure, new PropertyChangedCallback(h1PropertyChangedCallback), new CoerceValueCallback(h1CoerceValue)));
+            typeof(SteppedPadSection1ShapeBase), new FrameworkPropertyMetadata(defaulth1, FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.AffectsMeasure, new PropertyChangedCallback(h1PropertyChangedCallback), new CoerceValueCallback(h1CoerceValue)));
         /// <summary>
         /// This hides the base Data to add the step fields B1 and h1 beside B, b1, h and ey.
         /// </summary>

@@ -782,8 +782,8 @@ namespace EC7.Controls {
             // Runs before the properties are registered, so anything it prepares is ready before
             // the Register calls on the next lines.
             PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
-            L1Property = DependencyProperty.Register(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9540), typeof(double), typeof(SteppedPadTopShapeBase), new FrameworkPropertyMetadata(25d, new PropertyChangedCallback(OnL1PropertyChanged), new CoerceValueCallback(CoerceL1)));
-            B1Property = DependencyProperty.Register(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9548), typeof(double), typeof(SteppedPadTopShapeBase), new FrameworkPropertyMetadata(40d, new PropertyChangedCallback(OnB1PropertyChanged), new CoerceValueCallback(CoerceB1)));
+            L1Property = DependencyProperty.Register(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9540), typeof(double), typeof(SteppedPadTopShapeBase), new FrameworkPropertyMetadata(defaultL1, new PropertyChangedCallback(OnL1PropertyChanged), new CoerceValueCallback(CoerceL1)));
+            B1Property = DependencyProperty.Register(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9548), typeof(double), typeof(SteppedPadTopShapeBase), new FrameworkPropertyMetadata(defaultB1, new PropertyChangedCallback(OnB1PropertyChanged), new CoerceValueCallback(CoerceB1)));
         }
     }
 }

@@ -28,7 +28,7 @@ namespace EC7.Controls
 		public static readonly DependencyProperty B1Property =
 			DependencyProperty.Register(
 				     nameof(B1), typeof(double), typeof(SteppedStripTopShape), new FrameworkPropertyMetadata(
-					     40d, OnB1PropertyChanged, CoerceB1));
+					     defaultB1, OnB1PropertyChanged, CoerceB1));
 
 		private static object CoerceB1(DependencyObject d, object baseValue) =>
 			FoundationShape.CoerceDimension((double)baseValue);

@@ -25,7 +25,7 @@ namespace EC7.Controls
         /// <summary>
         /// Identifies b1 dependency property.
         /// </summary>
-        public static readonly DependencyProperty b1Property = DependencyProperty.Register("b1", typeof(double), typeof(StripSectionShapeBase), new FrameworkPropertyMetadata(10.0, Onb1PropertyChanged, Coerceb1));
+        public static readonly DependencyProperty b1Property = DependencyProperty.Register("b1", typeof(double), typeof(StripSectionShapeBase), new FrameworkPropertyMetadata(defaultb1, Onb1PropertyChanged, Coerceb1));
 
         private static object Coerceb1(DependencyObject d, object value)
         {

@@ -16,7 +16,7 @@ namespace EC7.Controls {
 			typeof(double),
 			typeof(StripTopShapeBase),
 			new FrameworkPropertyMetadata(
-				100d,
+				defaultL,
 				FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsRender,
 				OnLPropertyChanged,
 				OnLPropertyCoerceValue));
@@ -26,7 +26,7 @@ namespace EC7.Controls {
 			typeof(double),
 			typeof(StripTopShapeBase),
 			new FrameworkPropertyMetadata(
-				80d,
+				defaultB,
 				FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsRender,
 				OnBPropertyChanged,
 				OnBPropertyCoerceValue));

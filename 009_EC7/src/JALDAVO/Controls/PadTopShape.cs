@@ -198,8 +198,8 @@ namespace EC7.Controls
         {
             // The default 15.0 is an unscaled property value. Coercion runs before the changed
             // callback, so the data model only ever receives coerced values.
-            ex1Property = DependencyProperty.Register("ex1", typeof(double), typeof(PadTopShape), new FrameworkPropertyMetadata(15.0, new PropertyChangedCallback(PadTopShape.ex1Property_Changed), new CoerceValueCallback(PadTopShape.ex1Property_Validate)));
-            l1Property = DependencyProperty.Register("l1", typeof(double), typeof(PadTopShape), new FrameworkPropertyMetadata(15.0, new PropertyChangedCallback(PadTopShape.l1Property_Changed), new CoerceValueCallback(PadTopShape.l1Property_Validate)));
+            ex1Property = DependencyProperty.Register("ex1", typeof(double), typeof(PadTopShape), new FrameworkPropertyMetadata(defaultex1, new PropertyChangedCallback(PadTopShape.ex1Property_Changed), new CoerceValueCallback(PadTopShape.ex1Property_Validate)));
+            l1Property = DependencyProperty.Register("l1", typeof(double), typeof(PadTopShape), new FrameworkPropertyMetadata(defaultl1, new PropertyChangedCallback(PadTopShape.l1Property_Changed), new CoerceValueCallback(PadTopShape.l1Property_Validate)));
             r1Property = DependencyProperty.Register("r1", typeof(double), typeof(PadTopShape), new FrameworkPropertyMetadata(defaultr1, new PropertyChangedCallback(PadTopShape.r1Property_Changed), new CoerceValueCallback(PadTopShape.r1Property_Validate)));
             isCircColProperty = DependencyProperty.Register("isCircCol", typeof(bool), typeof(PadTopShape), new FrameworkPropertyMetadata(false, new PropertyChangedCallback(PadTopShape.isCircColProperty_Changed), new CoerceValueCallback(PadTopShape.isCircColProperty_Validate)));
         }
