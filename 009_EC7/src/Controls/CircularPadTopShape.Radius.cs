@@ -48,7 +48,7 @@ namespace EC7.Controls
 
       // The marker sits 20 units outside the scaled circle, e.g. a scaled radius of 50 gives a
       // padding of 70 on both sides.
-      double r = data.R + 20;
+      double r = data.R + defaultSmallSectionPadding;
       sectionMarkerVisual.Padding2 = r;
       sectionMarkerVisual.Padding1 = r;
     }

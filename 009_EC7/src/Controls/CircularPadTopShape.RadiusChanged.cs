@@ -15,7 +15,7 @@ namespace EC7.Controls {
             outerCircleGeometry.RadiusY = newValue;
             // The section marker spacing sits 20 units beyond the radius; for R = 50 it becomes
             // 70.
-            sectionMarkerVisual.Padding2 = newValue + 20;
+            sectionMarkerVisual.Padding2 = newValue + defaultSmallSectionPadding;
             // The pad's centre is (R, R), so the column is placed again from the new radius.
             if(isCircCol) {
                 ColumnCirc = CalculateCircColumn(newValue, data.ex1, data.ey, data.r1);

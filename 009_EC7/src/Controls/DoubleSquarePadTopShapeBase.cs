@@ -203,8 +203,8 @@ namespace EC7.Controls
 
             section2Visual.Center = new Point(column2CenterPinPoint.Point.X, yPlanePosition);
 
-            section2Visual.Padding1 = yPlanePosition + 40;
-            section2Visual.Padding2 = yPlanePosition + 20;
+            section2Visual.Padding1 = yPlanePosition + defaultLargeSectionPadding;
+            section2Visual.Padding2 = yPlanePosition + defaultSmallSectionPadding;
         }
 
         protected virtual void UpdateColumn2Dimensions()

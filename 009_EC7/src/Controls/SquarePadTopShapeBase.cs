@@ -135,8 +135,8 @@ namespace EC7.Controls
         {
             double yPlanePosition = GeometryRect.Height / 2;
             section1Visual.Center = new Point(column1CenterPinPoint.Point.X, yPlanePosition);
-            section1Visual.Padding1 = yPlanePosition + 40;
-            section1Visual.Padding2 = yPlanePosition + 20;
+            section1Visual.Padding1 = yPlanePosition + defaultLargeSectionPadding;
+            section1Visual.Padding2 = yPlanePosition + defaultSmallSectionPadding;
         }
 
         protected override void UpdateSize()

@@ -259,7 +259,7 @@ namespace EC7.Controls {
 			sectionVisual.Center = AxesCenter;
 			// Both paddings are set to the same value: half of the data value plus 20. Example: a
 			// value of 60 gives 50.
-			sectionVisual.Padding1 = sectionVisual.Padding2 = GetDataValue( GetString( 7054 ) ) / 2d + 20d;
+			sectionVisual.Padding1 = sectionVisual.Padding2 = GetDataValue( GetString( 7054 ) ) / 2d + defaultSmallSectionPadding;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
