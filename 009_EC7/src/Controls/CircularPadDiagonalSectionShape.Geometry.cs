@@ -38,8 +38,8 @@ namespace EC7.Controls
             Rect r = GeometryRect;
 
             // The pad outline sits 30 below the column band, so its pins are placed from y = 30.
-            r.Location = new Point(0, 30);
-            centerPin.Point = new Point(data.R, data.h + 30);
+            r.Location = new Point(0, defaultColumnHeight);
+            centerPin.Point = new Point(data.R, data.h + defaultColumnHeight);
             rightPin.Point = r.BottomRight;
             leftPin.Point = r.BottomLeft;
             topPin.Point = r.TopRight;
@@ -64,7 +64,7 @@ namespace EC7.Controls
 
             // Centred on R, the pad's mid-width, then shifted by the offset. The column band is
             // always 30 high at the top.
-            return new Rect(R - dsa + dx, 0, width, 30);
+            return new Rect(R - dsa + dx, 0, width, defaultColumnHeight);
         }
         public static Rect CalculateColumnRect(double R, double ex1, double ey, double r1)
         {
@@ -76,7 +76,7 @@ namespace EC7.Controls
                 dx = -dx;
             double dsa = (width / 2);
 
-            return new Rect(R - dsa + dx, 0, width, 30);
+            return new Rect(R - dsa + dx, 0, width, defaultColumnHeight);
         }
     }
 }

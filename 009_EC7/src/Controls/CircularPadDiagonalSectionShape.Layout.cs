@@ -19,7 +19,7 @@ namespace EC7.Controls
 
             // The 30 added to h matches the 30 reserved in MeasureOverride, so the space asked for
             // covers the shifted axes.
-            AxesCenter = new Point(gwt, glt + 30);
+            AxesCenter = new Point(gwt, glt + defaultColumnHeight);
             GeometryRect = CalculateGeometryRect(AxesCenter, gwt, glt);
             return result;
         }
@@ -35,7 +35,7 @@ namespace EC7.Controls
             var size = measureRect.Size;
             var ext = StrokeThickness;
             // Extra height reserved for the axes offset used in ArrangeOverride.
-            size.Height += 30;
+            size.Height += defaultColumnHeight;
             size.Width += ext;
             size.Height += ext;
             return size;

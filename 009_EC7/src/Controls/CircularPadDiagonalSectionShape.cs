@@ -64,7 +64,7 @@ namespace EC7.Controls
             double h = data.h;
             // The section's bottom centre is (R, h + 30): the pad spans 0 to 2R under the 30 high
             // column. For example, R = 500 and h = 300 give origin (0, 30) and size 1000 × 300.
-            GeometryRect = CalculateGeometryRect(new Point(newValue, h + 30), newValue, h);
+            GeometryRect = CalculateGeometryRect(new Point(newValue, h + defaultColumnHeight), newValue, h);
         }
 
         public double R
@@ -78,7 +78,7 @@ namespace EC7.Controls
             double r = data.R;
             // This rebuilds the same rectangle as OnRChanged from the stored R, so a change to
             // either R or h gives an identical outline.
-            GeometryRect = CalculateGeometryRect(new Point(r, newValue + 30), r, newValue);
+            GeometryRect = CalculateGeometryRect(new Point(r, newValue + defaultColumnHeight), r, newValue);
         }
 
         protected static object OnCoercel1(DependencyObject o, Object value)

@@ -222,7 +222,7 @@ namespace EC7.Controls
 
             // The pin points use a local frame with a top margin of 30. For example, B 100, B1 40
             // and ey 5 give a step left edge at 35.
-            rect.Location = new Point((data.B - data.B1) / 2 + ey, 30);
+            rect.Location = new Point((data.B - data.B1) / 2 + ey, defaultColumnHeight);
             stepTopLeftPinPoint.Point = rect.TopLeft;
             stepTopRightPinPoint.Point = rect.TopRight;
         }
@@ -256,15 +256,15 @@ namespace EC7.Controls
             var rect = geometryRect;
             // The block is placed under the step before the union, so the measured size covers
             // both bodies stacked.
-            rect.Location = new Point(geometryRect.X, 30 + StepRect.Height);
+            rect.Location = new Point(geometryRect.X, defaultColumnHeight + StepRect.Height);
             var e = StepRect;
-            e.Location = new Point(e.X, 30);
+            e.Location = new Point(e.X, defaultColumnHeight);
             rect.Union(e);
             var o = rect.Size;
             double r = StrokeThickness;
             // The 30 adds back the top margin, and the stroke thickness keeps the outline from
             // being clipped.
-            o.Height += 30;
+            o.Height += defaultColumnHeight;
             o.Width += r;
             o.Height += r; return o;
         }
@@ -280,7 +280,7 @@ namespace EC7.Controls
             var b = GeometryRect;
 
             // The lower block starts under the margin and the step, at 30 + (h - h1).
-            b.Location = new Point(0, 30 + data.h - data.h1);
+            b.Location = new Point(0, defaultColumnHeight + data.h - data.h1);
 
             bottomLeftPinPoint.Point = b.BottomLeft;
             bottomRightPinPoint.Point = b.BottomRight;
