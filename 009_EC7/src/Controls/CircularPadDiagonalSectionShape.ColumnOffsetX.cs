@@ -17,18 +17,18 @@ namespace EC7.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void Onex1Changed(double oldValue, double newValue)
         {
-            var dx = System.Math.Sign(oldValue);
-            var hx = System.Math.Sign(newValue);
+            var oldSign = System.Math.Sign(oldValue);
+            var newSign = System.Math.Sign(newValue);
             // The dimension and label are cleared only when the offset goes from nonzero to zero
             // while ey is also zero; with ey nonzero they stay as they are.
-            if (ey == 0 && hx == 0 && dx != 0)
+            if (ey == 0 && newSign == 0 && oldSign != 0)
             {
                 dimensions.FindByName(ModeExy)?.Pen = null;
                 dimensionLabels.FindByName(ModeExy).Foreground = null;
             }
             // They are restored only on the zero-to-nonzero change, so repeated nonzero edits
             // don't reassign them.
-            if (ey == 0 && hx != 0 && dx == 0)
+            if (ey == 0 && newSign != 0 && oldSign == 0)
             {
                 dimensions.FindByName(ModeExy)?.Pen = DimensionPen;
                 dimensionLabels.FindByName(ModeExy).Foreground = Foreground;

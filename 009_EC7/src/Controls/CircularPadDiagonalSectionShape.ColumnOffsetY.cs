@@ -18,18 +18,18 @@ namespace EC7.Controls
         {
             base.OneyChanged(oldValue, newValue);
 
-            var olddecimalPoints = Math.Sign(oldValue);
-            var newdecimalPoints = Math.Sign(newValue);
+            var oldSign = Math.Sign(oldValue);
+            var newSign = Math.Sign(newValue);
 
             // The dimension and its label are hidden only while ex1 is also zero, and only on a
             // crossing to or from zero.
-            if (ex1 == 0 && newdecimalPoints == 0 && olddecimalPoints != 0)
+            if (ex1 == 0 && newSign == 0 && oldSign != 0)
             {
                 dimensions.FindByName(ModeExy)?.Pen = null;
                 dimensionLabels.FindByName(ModeExy).Foreground = null;
             }
 
-            if (ex1 == 0 && newdecimalPoints != 0 && olddecimalPoints == 0)
+            if (ex1 == 0 && newSign != 0 && oldSign == 0)
             {
                 dimensions.FindByName(ModeExy)?.Pen = DimensionPen;
                 dimensionLabels.FindByName(ModeExy).Foreground = Foreground;
@@ -37,10 +37,10 @@ namespace EC7.Controls
 
             // The label and the mirror flag change only when the sign has changed, and are left
             // alone when the offset becomes zero.
-            if (newdecimalPoints != 0 && newdecimalPoints != olddecimalPoints)
+            if (newSign != 0 && newSign != oldSign)
             {
                 var label = dimensionLabels.FindByName(ModeExy);
-                if (newdecimalPoints < 0)
+                if (newSign < 0)
                 {
                     label.ShiftDirection = ShiftDirection.Right;
                     e1Dimension.IsMirrored = true;

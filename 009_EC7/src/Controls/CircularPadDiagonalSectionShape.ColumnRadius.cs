@@ -40,17 +40,17 @@ namespace EC7.Controls
         /// <summary>
         /// Returns the value unchanged, so coercion never alters it.
         /// </summary>
-        private static object CoerceUnchanged(DependencyObject b, object e)
+        private static object CoerceUnchanged(DependencyObject d, object value)
         {
-            return e;
+            return value;
         }
 
-        private static void OnFlagChanged(DependencyObject b, DependencyPropertyChangedEventArgs e)
+        private static void OnFlagChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var o = b as CircularPadDiagonalSectionShape;
-            if (o != null)
+            var shape = d as CircularPadDiagonalSectionShape;
+            if (shape != null)
             {
-                o.OnFlagChanged((bool)e.NewValue);
+                shape.OnFlagChanged((bool)e.NewValue);
             }
         }
     }

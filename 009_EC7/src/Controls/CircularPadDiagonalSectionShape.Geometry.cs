@@ -60,11 +60,11 @@ namespace EC7.Controls
             double dx = Math.Sqrt(ex1 * ex1 + ey * ey);
             if (Math.Sign(ey) < 0)
                 dx = -dx;
-            double dsa = (width / 2);
+            double halfWidth = (width / 2);
 
             // Centred on R, the pad's mid-width, then shifted by the offset. The column band is
             // always 30 high at the top.
-            return new Rect(R - dsa + dx, 0, width, defaultColumnHeight);
+            return new Rect(R - halfWidth + dx, 0, width, defaultColumnHeight);
         }
         public static Rect CalculateColumnRect(double R, double ex1, double ey, double r1)
         {
@@ -74,9 +74,9 @@ namespace EC7.Controls
             dx = Math.Sqrt(ex1 * ex1 + ey * ey);
             if (Math.Sign(ey) < 0)
                 dx = -dx;
-            double dsa = (width / 2);
+            double halfWidth = (width / 2);
 
-            return new Rect(R - dsa + dx, 0, width, defaultColumnHeight);
+            return new Rect(R - halfWidth + dx, 0, width, defaultColumnHeight);
         }
     }
 }

@@ -14,13 +14,13 @@ namespace EC7.Controls
         protected override Size ArrangeOverride(Size finalSize)
         {
             var result = base.ArrangeOverride(finalSize);
-            double gwt = data.R;
-            double glt = data.h;
+            double radius = data.R;
+            double height = data.h;
 
             // The 30 added to h matches the 30 reserved in MeasureOverride, so the space asked for
             // covers the shifted axes.
-            AxesCenter = new Point(gwt, glt + defaultColumnHeight);
-            GeometryRect = CalculateGeometryRect(AxesCenter, gwt, glt);
+            AxesCenter = new Point(radius, height + defaultColumnHeight);
+            GeometryRect = CalculateGeometryRect(AxesCenter, radius, height);
             return result;
         }
 
