@@ -40,9 +40,9 @@ namespace EC7.Controls
         {
             // Y is measured downward, so eccentricity ey is subtracted; the column centre sits at
             // (r+ex1, r-ey), and the rectangle starts half its size back.
-            double a = (r + ex1 - (double)l1/2);
-            double o = (r - ey - (double)b1/2);
-            return new Rect(a, o, l1, b1);
+            double left = (r + ex1 - (double)l1/2);
+            double top = (r - ey - (double)b1/2);
+            return new Rect(left, top, l1, b1);
         }
 
         public static EllipseGeometry CalculateCircColumn(double r, double ex1, double ey, double r1)
