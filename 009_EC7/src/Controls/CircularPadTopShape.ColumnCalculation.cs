@@ -40,8 +40,8 @@ namespace EC7.Controls
         {
             // Y is measured downward, so eccentricity ey is subtracted; the column centre sits at
             // (r+ex1, r-ey), and the rectangle starts half its size back.
-            double left = (r + ex1 - (double)l1/2);
-            double top = (r - ey - (double)b1/2);
+            double left = (r + ex1 - l1/2);
+            double top = (r - ey - b1/2);
             return new Rect(left, top, l1, b1);
         }
 
