@@ -132,26 +132,26 @@ namespace EC7.Controls
         /// <summary>
         /// B1 is coerced through the same rule as the other pad dimensions.
         /// </summary>
-        private static object B1CoerceValue(DependencyObject b, object e)
+        private static object B1CoerceValue(DependencyObject d, object value)
         {
-            return CoerceDimension((double)e);
+            return CoerceDimension((double)value);
         }
 
-        private static void B1PropertyChangedCallback(DependencyObject b, DependencyPropertyChangedEventArgs e)
+        private static void B1PropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var o = b as SteppedPadSection1ShapeBase;
-            if (o != null)
-                o.B1PropertyChangedCallback((double)e.NewValue);
+            var shape = d as SteppedPadSection1ShapeBase;
+            if (shape != null)
+                shape.B1PropertyChangedCallback((double)e.NewValue);
         }
 
-        private void B1PropertyChangedCallback(double b)
+        private void B1PropertyChangedCallback(double value)
         {
-            double e = ScaleValue(b);
-            double o = data.B1;
+            double newValue = ScaleValue(value);
+            double oldValue = data.B1;
             // The scaled value is stored before OnB1Changed runs, so overrides read the new value
             // from data.
-            data.B1 = e;
-            OnB1Changed(o, e);
+            data.B1 = newValue;
+            OnB1Changed(oldValue, newValue);
         }
 
         /// <summary>
@@ -163,25 +163,25 @@ namespace EC7.Controls
             set => SetValue(h1Property, value);
         }
 
-        private static object h1CoerceValue(DependencyObject b, object e)
+        private static object h1CoerceValue(DependencyObject d, object value)
         {
-            return CoerceDimension((double)e);
+            return CoerceDimension((double)value);
         }
 
-        private static void h1PropertyChangedCallback(DependencyObject b, DependencyPropertyChangedEventArgs e)
+        private static void h1PropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var o = b as SteppedPadSection1ShapeBase;
-            if (o != null)
-                o.h1PropertyChangedCallback((double)e.NewValue);
+            var shape = d as SteppedPadSection1ShapeBase;
+            if (shape != null)
+                shape.h1PropertyChangedCallback((double)e.NewValue);
         }
 
-        private void h1PropertyChangedCallback(double b)
+        private void h1PropertyChangedCallback(double value)
         {
             // The value is scaled into drawing units before it is stored.
-            double e = ScaleValue(b);
-            double o = data.h1;
-            data.h1 = e;
-            Onh1Changed(o, e);
+            double newValue = ScaleValue(value);
+            double oldValue = data.h1;
+            data.h1 = newValue;
+            Onh1Changed(oldValue, newValue);
         }
 
         protected virtual void OnB1Changed(double oldValue, double newValue)
@@ -257,16 +257,16 @@ namespace EC7.Controls
             // The block is placed under the step before the union, so the measured size covers
             // both bodies stacked.
             rect.Location = new Point(geometryRect.X, defaultColumnHeight + StepRect.Height);
-            var e = StepRect;
-            e.Location = new Point(e.X, defaultColumnHeight);
-            rect.Union(e);
-            var o = rect.Size;
-            double r = StrokeThickness;
-            // The 30 adds back the top margin, and the stroke thickness keeps the outline from
+            var step = StepRect;
+            step.Location = new Point(step.X, defaultColumnHeight);
+            rect.Union(step);
+            var size = rect.Size;
+            double thickness = StrokeThickness;
+            // defaultColumnHeight adds back the top margin, and the stroke thickness keeps the outline from
             // being clipped.
-            o.Height += defaultColumnHeight;
-            o.Width += r;
-            o.Height += r; return o;
+            size.Height += defaultColumnHeight;
+            size.Width += thickness;
+            size.Height += thickness; return size;
         }
 
         protected override void OnGeometryRectChanged(Rect oldValue, Rect newValue)
@@ -277,16 +277,16 @@ namespace EC7.Controls
 
         protected override void UpdateGeometryDimensions()
         {
-            var b = GeometryRect;
+            var rect = GeometryRect;
 
             // The lower block starts under the margin and the step, at 30 + (h - h1).
-            b.Location = new Point(0, defaultColumnHeight + data.h - data.h1);
+            rect.Location = new Point(0, defaultColumnHeight + data.h - data.h1);
 
-            bottomLeftPinPoint.Point = b.BottomLeft;
-            bottomRightPinPoint.Point = b.BottomRight;
-            geometryTopLeftPinPoint.Point = b.TopLeft;
-            geometryTopRightPinPoint.Point = b.TopRight;
-            bottomCenterPinPoint.Point = new Point(b.Width / 2, b.Bottom);
+            bottomLeftPinPoint.Point = rect.BottomLeft;
+            bottomRightPinPoint.Point = rect.BottomRight;
+            geometryTopLeftPinPoint.Point = rect.TopLeft;
+            geometryTopRightPinPoint.Point = rect.TopRight;
+            bottomCenterPinPoint.Point = new Point(rect.Width / 2, rect.Bottom);
         }
 
         protected override void UpdateScaledData(double scale)
