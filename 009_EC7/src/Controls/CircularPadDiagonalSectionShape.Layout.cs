@@ -31,8 +31,7 @@ namespace EC7.Controls
 
         protected override Size MeasureOverride(Size availableSize)
         {
-            var measureRect = geometryRect;
-            var size = measureRect.Size;
+            var size = geometryRect.Size;
             var ext = StrokeThickness;
             // Extra height reserved for the axes offset used in ArrangeOverride.
             size.Height += defaultColumnHeight;

@@ -43,10 +43,9 @@ namespace EC7.Controls
                 InputShape.AddShapePart(new KeyValuePair<string, Geometry>(@"Rect", rectangleGeometry), AxialLinePen, Fill, geometries);
             }
             {
-                var g = AxialLinePen;
                 // The centre cross reuses the axial line pen so both are drawn with the same
                 // stroke.
-                decorations.Add(new GeometryShapePart(@"Cross", crossGeometry) { Pen = g });
+                decorations.Add(new GeometryShapePart(@"Cross", crossGeometry) { Pen = AxialLinePen });
                 decorations.Add(new VisualShapePart(@"AxialLine", sectionMarkerVisual));
             }
             if (circular)
