@@ -556,9 +556,9 @@ namespace EC7.Media
             }
         }
 
-        private const double BdefaultBigProtuberance = 16.0;
-        private const double PdefaultProtuberance = 4.0;
-        private const double DdefaultProtuberance = 8.0;
+        private const double DefaultBigProtuberance = 16.0;
+        private const double DefaultDirectionalProtuberance = 4.0;
+        private const double DefaultPerpendicularProtuberance = 8.0;
         /// <summary>
         /// The reference axis for the angle test in UpdateContent.
         /// </summary>
