@@ -211,7 +211,7 @@ namespace EC7.Media
                 "BigProtuberance",
                 typeof(double),
                 typeof(SectionMarkerVisual),
-                new UIPropertyMetadata(16.0, BigProtuberanceChanged, CoerceBigProtuberance));
+                new UIPropertyMetadata(DefaultBigProtuberance, BigProtuberanceChanged, CoerceBigProtuberance));
 
         private static object CoerceBigProtuberance(DependencyObject d, object value)
         {
@@ -255,7 +255,7 @@ namespace EC7.Media
                 "DirectionalProtuberance",
                 typeof(double),
                 typeof(SectionMarkerVisual),
-                new UIPropertyMetadata(4.0, DirectionalProtuberanceChanged, CoerceDirectionalProtuberance));
+                new UIPropertyMetadata(DefaultDirectionalProtuberance, DirectionalProtuberanceChanged, CoerceDirectionalProtuberance));
 
         private static object CoerceDirectionalProtuberance(DependencyObject d, object value)
         {
@@ -299,7 +299,7 @@ namespace EC7.Media
                 "PerpendicularProtuberance",
                 typeof(double),
                 typeof(SectionMarkerVisual),
-                new UIPropertyMetadata(8.0, PerpendicularProtuberanceChanged, CoercePerpendicularProtuberance));
+                new UIPropertyMetadata(DefaultPerpendicularProtuberance, PerpendicularProtuberanceChanged, CoercePerpendicularProtuberance));
 
         private static object CoercePerpendicularProtuberance(DependencyObject d, object value)
         {
