@@ -1,8 +1,0 @@
-namespace BraveRex.TechnicalDrawing
-{
-    using System.Windows.Forms;
-
-    public partial class CFormApp : Form
-    {
-    }
-}
