@@ -33,7 +33,7 @@ public partial class CFormApp
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
     {
-        ((CProject)Project).Print(e.Graphics);
+        Project.Print(e.Graphics);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -67,7 +67,7 @@ public partial class CFormApp
             // finished image instead of each intermediate stroke.
             Graphics graphics = this.CreateBuffer(out buffer);
 
-            ((CProject)Project).Draw(graphics);
+            Project.Draw(graphics);
 
             this.ShowBuffer(buffer);
             graphics.Dispose();

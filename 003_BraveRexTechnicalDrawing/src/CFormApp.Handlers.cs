@@ -191,7 +191,7 @@ namespace BraveRex.TechnicalDrawing
 			// The canvas paints through a buffer of its own, so the drawing goes into that buffer,
 			// on top of the background just painted.
 			if (fInitialized)
-				((CProject)Project).Draw(((PaintEventArgs)e).Graphics);
+				Project.Draw(((PaintEventArgs)e).Graphics);
 		}
 		void OnPictureBox_MouseDoubleClick(object sender, MouseEventArgs e)
 		{

@@ -28,20 +28,20 @@ namespace BraveRex.TechnicalDrawing
 			if (ActProjectIx < 0)
 				return "";
 			coProjects[CMain.ActProjectIx].SetActTool(iTool);
-            return ((BraveRex.TechnicalDrawing.Tools.CTool.CState)CMain.GetActTool().GetActState()).sComment;
+            return CMain.GetActTool().GetActState().sComment;
 		}
 
 		public static BraveRex.TechnicalDrawing.Tools.CTool GetActTool()
 		{
 			if (CMain.ActProjectIx < 0)
 				return null;
-            return (BraveRex.TechnicalDrawing.Tools.CTool)CMain.coProjects[CMain.ActProjectIx].GetActTool();
+            return CMain.coProjects[CMain.ActProjectIx].GetActTool();
 		}
 
 		public static void CloseTopActTool()
 		{
 			if (CMain.ActProjectIx >= 0)
-                ((BraveRex.TechnicalDrawing.CProject) CMain.coProjects[CMain.ActProjectIx]).CloseTopActTool();
+                CMain.coProjects[CMain.ActProjectIx].CloseTopActTool();
 		}
 
 		/// <summary>
@@ -77,7 +77,7 @@ namespace BraveRex.TechnicalDrawing
             CMain.coProjects.RemoveAt(CMain.ActProjectIx);
 			if (CMain.ActProjectIx == 0)
 			{
-				CMain.coProjects.Add(new BraveRex.TechnicalDrawing.CProject((string) BraveRex.TechnicalDrawing.Properties.Resources.Project + (string) OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0) + (CMain.coProjects.Count + 1), iWidth, iHeight, CMain.DefaultPaper));
+				CMain.coProjects.Add(new BraveRex.TechnicalDrawing.CProject(BraveRex.TechnicalDrawing.Properties.Resources.Project + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0) + (CMain.coProjects.Count + 1), iWidth, iHeight, CMain.DefaultPaper));
 				return;
 			}
 			// When the last project in the list was closed, the index steps back onto the new last
@@ -151,7 +151,7 @@ namespace BraveRex.TechnicalDrawing
 			// mean something.
 			if (cx <= 0.0f || cy <= 0.0f)
 			{
-				paper = CMain.FindPaper((string) OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(6), 0.0f, 0.0f);
+				paper = CMain.FindPaper(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(6), 0.0f, 0.0f);
 				if (paper != null)
 					return paper;
 				cx = 1.0f;
@@ -219,7 +219,7 @@ namespace BraveRex.TechnicalDrawing
 
 			sName = data.sName;
 			if (sName == null)
-				sName = (string) OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(14);
+				sName = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(14);
 			paper = CMain.FindPaper(data.Paper.sName, data.Paper.cx, data.Paper.cy);
 			if (paper == null)
 				paper = CMain.FindPaperBySize(data.Paper.cx, data.Paper.cy);
@@ -243,9 +243,9 @@ namespace BraveRex.TechnicalDrawing
 					// Any pen type other than solid is read as dashed so that its dash lengths can
 					// be passed on.
 					if (exPen.eT != BraveRex.TechnicalDrawing.CExchangeData.CPen.ET.ET_Solid)
-						((BraveRex.TechnicalDrawing.Graphical_elements.CPen) project.AddPen(pen = new BraveRex.TechnicalDrawing.Graphical_elements.CPen(exPen.sName, exPen.c, exPen.ftThickness, ((BraveRex.TechnicalDrawing.CExchangeData.CPen_Dashed) exPen).aftLengths))).SetOtherStyles();
+						project.AddPen(pen = new BraveRex.TechnicalDrawing.Graphical_elements.CPen(exPen.sName, exPen.c, exPen.ftThickness, ((BraveRex.TechnicalDrawing.CExchangeData.CPen_Dashed) exPen).aftLengths)).SetOtherStyles();
 					else
-						((BraveRex.TechnicalDrawing.Graphical_elements.CPen) project.AddPen(pen = new BraveRex.TechnicalDrawing.Graphical_elements.CPen(exPen.sName, exPen.c, exPen.ftThickness))).SetOtherStyles();
+						project.AddPen(pen = new BraveRex.TechnicalDrawing.Graphical_elements.CPen(exPen.sName, exPen.c, exPen.ftThickness)).SetOtherStyles();
 					pen.SetOtherStyles();
 					aiPenIxs.Add(project.coPens.Count - 1);
 				}
@@ -259,7 +259,7 @@ namespace BraveRex.TechnicalDrawing
 				exView = data.coViews[ix++];
 				// The view pen and each geometry pen are resolved through aiPenIxs into
 				// project.coPens.
-				view = (BraveRex.TechnicalDrawing.CProject.CView) project.AddView(new BraveRex.TechnicalDrawing.CProject.CView(project.Page, exView.x, exView.y, exView.cx, exView.cy, exView.sName, project.coPens[aiPenIxs[data.ViewsDrawingPenIx]]));
+				view = project.AddView(new BraveRex.TechnicalDrawing.CProject.CView(project.Page, exView.x, exView.y, exView.cx, exView.cy, exView.sName, project.coPens[aiPenIxs[data.ViewsDrawingPenIx]]));
 				view.ftScale = exView.ftScale;
 
 				for (iGeometry = 0; iGeometry < exView.coGeometries.Count; )

@@ -59,7 +59,7 @@ namespace BraveRex.TechnicalDrawing
                 if (eT == default(EPropT))
                     continue;
 
-                CProp o_ = (CProp)oTracked.GetProperty(i);
+                CProp o_ = oTracked.GetProperty(i);
 
                 // A label goes in the left column and its box in the right. Both are 20 high, so
                 // each row lines up across the two panels.
@@ -149,22 +149,22 @@ namespace BraveRex.TechnicalDrawing
                 if (eT == default(EPropT))
                     continue;
 
-                CProp o_ = (CProp)oTracked.GetProperty(i);
+                CProp o_ = oTracked.GetProperty(i);
 
                 // Each box is found by counting the boxes in RightPanel.Controls, so this
                 // relies on the box order that Set produced.
                 switch (eT)
                 {
                     case EPropT.EPropT_String:
-                        ((Control)RightPanel.Controls[iBox++]).Text = ((CProp_String)o_).s;
+                        RightPanel.Controls[iBox++].Text = ((CProp_String)o_).s;
                         break;
 
                     case EPropT.EPropT_Int:
-                        ((Control)RightPanel.Controls[iBox++]).Text = ((CProp_Int)o_).i.ToString();
+                        RightPanel.Controls[iBox++].Text = ((CProp_Int)o_).i.ToString();
                         break;
 
                     case EPropT.EPropT_Float:
-                        ((Control)RightPanel.Controls[iBox++]).Text = ((CProp_Float)o_).ft.ToString();
+                        RightPanel.Controls[iBox++].Text = ((CProp_Float)o_).ft.ToString();
                         break;
 
                     default:
