@@ -14,19 +14,19 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements {
     #endregion
     #region Overrides
     public override void Draw( Graphics g, float ftScale ) {
-      float ftScreenScale = ( ( ICoordsReferable )oPnt ).GetActualScreenScale();
-      float ftRefConvFactor = ( ( ICoordsReferable )oPnt ).GetRealConversionFactor();
-      PointF oRefPosition = ( ( ICoordsReferable )oPnt ).GetAbsoluteScreenCoordinates();
+      float ftScreenScale = oPnt.GetActualScreenScale();
+      float ftRefConvFactor = oPnt.GetRealConversionFactor();
+      PointF oRefPosition = oPnt.GetAbsoluteScreenCoordinates();
       // Screen size of one drawing unit: screen scale times real conversion factor times the
       // caller's scale; e.g. 2 * 1.5 * 0.5 gives 1.5 pixels per unit.
       float ftPhysicalResolution = ftScreenScale * ftRefConvFactor * ftScale;
       switch( fFilled ) {
         case true:
-          g.FillEllipse( ( ( CBrush )b ).Get(), oRefPosition.X + ( coPts[ 0 ].X - xR ) * ftPhysicalResolution,
+          g.FillEllipse( b.Get(), oRefPosition.X + ( coPts[ 0 ].X - xR ) * ftPhysicalResolution,
             oRefPosition.Y + ( coPts[ 0 ].Y - yR ) * ftPhysicalResolution, xR * 2 * ftPhysicalResolution, yR * 2 * ftPhysicalResolution );
           break;
         case false: break; }
-      g.DrawEllipse( ( ( CPen )p ).Get( fSelected ? CPen.EState.Selected : CPen.EState.NormalState, 0 ),
+      g.DrawEllipse( p.Get( fSelected ? CPen.EState.Selected : CPen.EState.NormalState, 0 ),
         oRefPosition.X + ( coPts[ 0 ].X - xR ) * ftPhysicalResolution, oRefPosition.Y + ( coPts[ 0 ].Y - yR ) * ftPhysicalResolution, xR * 2 * ftPhysicalResolution,
         yR * 2 * ftPhysicalResolution );
     }//EOM
@@ -34,17 +34,17 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements {
       // Multiplier applied after scaling to turn physical coordinates into printer units for
       // Print.
       float ftToMMConversion = 3.937008f;
-      PointF oRefPosition = ( ( ICoordsReferable )oPnt ).GetAbsolutePhysicalCoordinates();
+      PointF oRefPosition = oPnt.GetAbsolutePhysicalCoordinates();
       //drawingpath
       switch( fFilled ) {
         case true:
-          g.FillEllipse( ( ( CBrush )b ).Get(), ( oRefPosition.X + ( coPts[ 0 ].X - xR ) * ftScale ) * ftToMMConversion,
+          g.FillEllipse( b.Get(), ( oRefPosition.X + ( coPts[ 0 ].X - xR ) * ftScale ) * ftToMMConversion,
             ( oRefPosition.Y + ( coPts[ 0 ].Y - yR ) * ftScale ) * ftToMMConversion, xR * 2 * ftScale * ftToMMConversion, yR * 2 * ftScale * ftToMMConversion );
           break;
         case false: break; }
       // The outline is always drawn after any fill so it stays visible on top; pen variant 1 is
       // the print pen, Draw uses 0.
-      g.DrawEllipse( ( ( CPen )p ).Get( fSelected ? CPen.EState.Selected : CPen.EState.NormalState, 1 ),
+      g.DrawEllipse( p.Get( fSelected ? CPen.EState.Selected : CPen.EState.NormalState, 1 ),
         ( oRefPosition.X + ( coPts[ 0 ].X - xR ) * ftScale ) * ftToMMConversion, ( oRefPosition.Y + ( coPts[ 0 ].Y - yR ) * ftScale ) * ftToMMConversion,
         xR * 2 * ftScale * ftToMMConversion, yR * 2 * ftScale * ftToMMConversion );
     }//EOM
@@ -58,10 +58,10 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements {
       // returned.
       switch( coPts.Count != 0 ) { case false: return new RectangleF( 0, 0, 0, 0 ); case true: break; }
       //usedboundingbox
-      float ftScaleFactor = ( ( ICoordsReferable )oPnt ).GetActualScreenScale(), ftPhysScale;
+      float ftScaleFactor = oPnt.GetActualScreenScale(), ftPhysScale;
       // Only physical objects take the physical scale from oPnt; others use 1.
-      switch( fPhysicalObject ) { case false: ftPhysScale = 1; break; default: ftPhysScale = ( ( IPhysicalScalable )oPnt ).GetActualPhysicalScale(); break; }
-      float ftConvFactor = ( ( ICoordsReferable )oPnt ).GetRealConversionFactor();
+      switch( fPhysicalObject ) { case false: ftPhysScale = 1; break; default: ftPhysScale = oPnt.GetActualPhysicalScale(); break; }
+      float ftConvFactor = oPnt.GetRealConversionFactor();
       float ftScale = ftScaleFactor * ftConvFactor * ftPhysScale;
       PointF oCoordinates = coPts[ 0 ];
       // The box is centred on coPts[0] and spans twice each radius; e.g. centre (10,5) with radii

@@ -146,7 +146,7 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 			PointF[] oPt = new PointF[8];
 			StringFormat sf = new StringFormat();
 			CFont f = CProject._s_DefFont_forViewScales;
-			Brush b = (Brush)CProject._s_DefBrush_forSectionSymbolNames.Get();
+			Brush b = CProject._s_DefBrush_forSectionSymbolNames.Get();
 			sf.Alignment = StringAlignment.Center;
 			float xCoord = 0.0f;
 			float yCoord = 0.0f;
@@ -225,14 +225,14 @@ namespace BraveRex.TechnicalDrawing.Graphical_elements
 				xdCoord = xRef + oPt[4].X;
 				ydCoord = yRef + oPt[4].Y - ftSideMargin;
 			}
-			g.DrawString(sName, (Font)f.Get(), b, xCoord, yCoord, sf);
-			g.DrawString(sName, (Font)f.Get(), b, xdCoord, ydCoord, sf);
+			g.DrawString(sName, f.Get(), b, xCoord, yCoord, sf);
+			g.DrawString(sName, f.Get(), b, xdCoord, ydCoord, sf);
 			// Each pass draws segment i to i+1 for both arrows. i stops at 2 because i+1 and 5+i
 			// must stay within the 8 points.
 			for (int i = 0; i < 3; i++)
 			{
-				g.DrawLine((Pen)p.Get(CPen.EState.ES_Normal, 0.0f), xRef + oPt[i].X, yRef + oPt[i].Y, xRef + oPt[i + 1].X, yRef + oPt[i + 1].Y);
-				g.DrawLine((Pen)p.Get(CPen.EState.ES_Normal, 0.0f), xRef + oPt[4 + i].X, yRef + oPt[4 + i].Y, xRef + oPt[5 + i].X, yRef + oPt[5 + i].Y);
+				g.DrawLine(p.Get(CPen.EState.ES_Normal, 0.0f), xRef + oPt[i].X, yRef + oPt[i].Y, xRef + oPt[i + 1].X, yRef + oPt[i + 1].Y);
+				g.DrawLine(p.Get(CPen.EState.ES_Normal, 0.0f), xRef + oPt[4 + i].X, yRef + oPt[4 + i].Y, xRef + oPt[5 + i].X, yRef + oPt[5 + i].Y);
 			}
 		}
 	}
