@@ -39,7 +39,7 @@ namespace BraveRex.TechnicalDrawing.Tools
         public override int DoState(EEvent eEv, EventArgs ea, CProject prj)
         {
             // A view that is not a CProject.CView makes this cast throw.
-            var a = (CProject.CView)prj.GetActView();
+            var a = prj.GetActView();
 
             SetCursor();
 

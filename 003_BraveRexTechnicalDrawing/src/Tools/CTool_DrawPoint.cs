@@ -27,7 +27,7 @@ namespace BraveRex.TechnicalDrawing.Tools
 
         public override int DoState(EEvent eEv, EventArgs ea, CProject prj)
         {
-            var a = (CProject.CView)prj.GetActView();
+            var a = prj.GetActView();
 
             SetCursor();
 

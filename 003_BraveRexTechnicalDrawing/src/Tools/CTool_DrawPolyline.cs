@@ -37,7 +37,7 @@ namespace BraveRex.TechnicalDrawing.Tools
         }
         public override int DoState(EEvent eEv, EventArgs ea, CProject prj)
         {
-            CProject.CView v = (CProject.CView)prj.GetActView();
+            CProject.CView v = prj.GetActView();
             CElement_Polyline pl;
             SetCursor();
             switch (ActStateIx)

@@ -39,7 +39,7 @@ namespace BraveRex.TechnicalDrawing.Tools
 
         public override int DoState(EEvent eEv, EventArgs ea, CProject prj)
         {
-            CProject.CView v = (CProject.CView)prj.GetActView();
+            CProject.CView v = prj.GetActView();
             PointF pt;
             CElement_Rectangle r;
             float f1, f2, mx, my;

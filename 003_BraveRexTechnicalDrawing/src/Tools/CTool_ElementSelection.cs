@@ -229,8 +229,8 @@ namespace BraveRex.TechnicalDrawing.Tools
             float scrScale;
             float xScr = 0, yScr = 0;
             scrScale = prj.Page.GetActualScreenScale();
-            xScr = (float)(((MouseEventArgs)ea).X);
-            yScr = (float)(((MouseEventArgs)ea).Y);
+            xScr = ((MouseEventArgs)ea).X;
+            yScr = ((MouseEventArgs)ea).Y;
             // Screen pixels are divided by the screen scale to get logical units, e.g. a 20 px
             // drag at scale 2 shifts the page reference by 10.
             prj.Page.xLogRef += (xScr - xRef) * (1 / scrScale);
@@ -245,8 +245,8 @@ namespace BraveRex.TechnicalDrawing.Tools
             float xScr = 0, yScr = 0;
             CProject.CView view = null;
             float scale;
-            xScr = (float)(((MouseEventArgs)ea).X);
-            yScr = (float)(((MouseEventArgs)ea).Y);
+            xScr = ((MouseEventArgs)ea).X;
+            yScr = ((MouseEventArgs)ea).Y;
             for (int i = 0; i <= prj.coViews.Count - 1; i++)
             {
                 if (prj.coViews[i].fDuringEdit)
@@ -272,7 +272,7 @@ namespace BraveRex.TechnicalDrawing.Tools
             // Only screen-to-relative conversion is applied here, with no logical-to-physical
             // step, and the view is looked up at the converted point rather than the screen point.
             ptF = prj.ConvertScreenToRelative(((MouseEventArgs)ea).X, ((MouseEventArgs)ea).Y);
-            view = (CProject.CView)prj.FindView(ptF.X, ptF.Y);
+            view = prj.FindView(ptF.X, ptF.Y);
             if (view == null)
                 return 0;
             for (i = 0; i <= view.coSelectedElementIxs.Count - 1; i++)

@@ -44,7 +44,7 @@ namespace BraveRex.TechnicalDrawing.Tools
             // Every event is assumed to carry MouseEventArgs; any other argument type throws here.
             mea = (MouseEventArgs)ea;
             x = mea.X; y = mea.Y;
-            actv = (CProject.CView)prj.FindView(x, y);
+            actv = prj.FindView(x, y);
             // Leaving all views, or hovering a view with no elements, drops back to state 0, even
             // in the middle of a drag.
             if (actv == null)
@@ -64,7 +64,7 @@ namespace BraveRex.TechnicalDrawing.Tools
             {
                 return ActStateIx;
             }
-            itmSel = (CElement)actv.FindElement(x, y, true);
+            itmSel = actv.FindElement(x, y, true);
 
             switch (ActStateIx)
             {
