@@ -123,10 +123,10 @@ namespace CommonControls
                     return;
                 // The hit column's bound property name is recorded for use by the menu item
                 // handlers.
-                this.HitColumnPropertyName = info.ColumnIndex < 0 ? null : (string)(grid.Columns[info.ColumnIndex] as DataGridViewColumn).DataPropertyName;
+                this.HitColumnPropertyName = info.ColumnIndex < 0 ? null : grid.Columns[info.ColumnIndex].DataPropertyName;
                 // The mouse position is relative to the grid and is converted through this
                 // control's screen origin to place the menu.
-                System.Windows.Point screenCoordinate = this.PointToScreen(new System.Windows.Point((int)e.X, (int)e.Y));
+                System.Windows.Point screenCoordinate = this.PointToScreen(new System.Windows.Point(e.X, e.Y));
 
                 // Menu layouts are keyed on item count: with four items the first is hidden and
                 // the rest shown, with one item it is hidden, and any other count shows no menu.

@@ -37,7 +37,7 @@ namespace CommonControls.Communication
                     return;
                 }
 
-                m_lparam = value as object;
+                m_lparam = value;
             }
         }
 

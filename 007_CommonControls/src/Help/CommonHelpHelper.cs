@@ -16,7 +16,7 @@ namespace CommonControls.Help
         // Help.ShowHelp needs a parent control with a handle, so a hidden form is created for it.
         Form form = new Form();
         form.CreateControl();
-        System.Windows.Forms.Help.ShowHelp((Control) form, "file://" + chmFile);
+        System.Windows.Forms.Help.ShowHelp(form, "file://" + chmFile);
       }
       catch
       {

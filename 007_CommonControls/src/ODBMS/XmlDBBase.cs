@@ -30,7 +30,7 @@ namespace CommonControls.ODBMS
 
     public void Delete(bool deep)
     {
-      XmlDBState.Delete((IXmlDBSerializable) this, deep);
+      XmlDBState.Delete(this, deep);
     }
 
     public void Save()
@@ -41,7 +41,7 @@ namespace CommonControls.ODBMS
 
     public void Save(bool persistData)
     {
-      XmlDBState.SaveObject((IXmlDBSerializable) this, persistData);
+      XmlDBState.SaveObject(this, persistData);
     }
 
     public static List<DynamicType> Search<DynamicType>(Predicate<DynamicType> searchFunction) where DynamicType : IXmlDBSerializable
