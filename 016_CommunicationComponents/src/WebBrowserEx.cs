@@ -50,7 +50,7 @@ namespace CommunicationComponents
             sink = new WebBrowserEventSink(this);
             // The cookie ties the sink to the browser's DWebBrowserEvents2 connection point. It
             // must be kept in a field so that DetachSink can disconnect it later.
-            cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(((System.Windows.Forms.WebBrowserBase)(this)).ActiveXInstance, sink, typeof(DWebBrowserEvents2));
+            cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ActiveXInstance, sink, typeof(DWebBrowserEvents2));
         }
         [PermissionSet(SecurityAction.LinkDemand, Name = "FullTrust")]
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
