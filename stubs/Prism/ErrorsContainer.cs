@@ -31,7 +31,7 @@ namespace Microsoft.Practices.Prism.ViewModel
         public IEnumerable<T> GetErrors(string propertyName)
         {
             List<T> errors;
-            return validationResults.TryGetValue(propertyName ?? string.Empty, out errors) ? errors : (IEnumerable<T>)noErrors;
+            return validationResults.TryGetValue(propertyName ?? string.Empty, out errors) ? errors : noErrors;
         }
 
         public void ClearErrors(string propertyName)
