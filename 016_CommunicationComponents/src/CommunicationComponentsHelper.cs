@@ -222,8 +222,7 @@ namespace CommunicationComponents
             zippedStream.Position = 0;
             byte[] zippedSeq = new byte[zippedStream.Length];
             zippedStream.Read(zippedSeq, 0, zippedSeq.Length);
-            string value = Convert.ToBase64String(zippedSeq);
-            return value;
+            return Convert.ToBase64String(zippedSeq);
         }
 
         /// <summary>Compresses a string <paramref name="text"/>using GZipStream.</summary>
@@ -327,15 +326,13 @@ namespace CommunicationComponents
         private static string StreamToXmlString(MemoryStream stream)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            string xml = encoding.GetString(stream.ToArray());
-            return xml;
+            return encoding.GetString(stream.ToArray());
         }
 
         private static byte[] XmlStringToBytes(string xml)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            Byte[] bytes = encoding.GetBytes(xml);
-            return bytes;
+            return encoding.GetBytes(xml);
         }
 
         /// <summary>Serialize an Object to an XML string.</summary>

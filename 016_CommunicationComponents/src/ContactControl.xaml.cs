@@ -29,8 +29,7 @@ namespace CommunicationComponents
         {
             // Non-ASCII characters become '?' before encoding, so they cannot be recovered.
             byte[] toEncodeAsBytes = System.Text.Encoding.ASCII.GetBytes(toEncode);
-            string returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
-            return returnValue;
+            return System.Convert.ToBase64String(toEncodeAsBytes);
         }
 
         /// <summary>
