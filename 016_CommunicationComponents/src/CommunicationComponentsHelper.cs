@@ -253,7 +253,7 @@ namespace CommunicationComponents
             using (var ms = new MemoryStream())
             {
                 ms.Write(gzBuffer, 0, gzBuffer.Length);
-                var buffer0 = new List<byte>();
+                var decompressed = new List<byte>();
                 var buffer = new byte[256];
                 var read = 0;
                 ms.Position = 0;
@@ -272,11 +272,11 @@ namespace CommunicationComponents
                             // Appends byte by byte into a growing list. An empty but valid GZip
                             // payload yields an empty array, while input that is not GZip makes
                             // Read throw.
-                            buffer0.Add(buffer[loop]);
+                            decompressed.Add(buffer[loop]);
                             ++loop;
                         }
                     } while (read > 0);
-                return buffer0.ToArray();
+                return decompressed.ToArray();
             }
         }
 
