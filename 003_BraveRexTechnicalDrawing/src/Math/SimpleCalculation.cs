@@ -228,10 +228,10 @@ namespace BraveRex.TechnicalDrawing.Math
 
     private bool IsPointOnPolygonBorder(List<PointF> polygon, PointF a)
     {
-      bool flag1 = false;
-      bool flag2 = false;
-      bool flag3 = false;
-      bool flag4 = false;
+      bool vertexAtOrBelow = false;
+      bool vertexAtOrAbove = false;
+      bool vertexAtOrRight = false;
+      bool vertexAtOrLeft = false;
 
       foreach (var item in polygon)
       {
@@ -239,8 +239,8 @@ namespace BraveRex.TechnicalDrawing.Math
         {
           foreach (var item2 in polygon)
           {
-            flag1 = flag1 || a.Y >= item2.Y;
-            flag2 = flag2 || a.Y <= item2.Y;
+            vertexAtOrBelow = vertexAtOrBelow || a.Y >= item2.Y;
+            vertexAtOrAbove = vertexAtOrAbove || a.Y <= item2.Y;
           }
         }
 
@@ -248,13 +248,13 @@ namespace BraveRex.TechnicalDrawing.Math
         {
           foreach (var item2 in polygon)
           {
-            flag3 = flag3 || a.X <= item2.X;
-            flag4 = flag4 || a.X >= item2.X;
+            vertexAtOrRight = vertexAtOrRight || a.X <= item2.X;
+            vertexAtOrLeft = vertexAtOrLeft || a.X >= item2.X;
           }
         }
       }
 
-      if ((flag1 && flag2) || (flag3 && flag4))
+      if ((vertexAtOrBelow && vertexAtOrAbove) || (vertexAtOrRight && vertexAtOrLeft))
         return true;
 
       return false;
@@ -326,20 +326,20 @@ namespace BraveRex.TechnicalDrawing.Math
     private bool IsPointAtEnd(PointF? nullablePoint, PointF a)
     {
       float variation = 0.002f;
-      bool flag1;
-      bool flag2;
+      bool withinX;
+      bool withinY;
 
       if (!nullablePoint.HasValue)
         return false;
 
       // The point counts as an end when it lies inside a 0.004-wide square centred on that end.
-      flag1 = (nullablePoint.Value.X >= a.X - variation) &
+      withinX = (nullablePoint.Value.X >= a.X - variation) &
         (nullablePoint.Value.X <= a.X + variation);
 
-      flag2 = (nullablePoint.Value.Y >= a.Y - variation) &
+      withinY = (nullablePoint.Value.Y >= a.Y - variation) &
         (nullablePoint.Value.Y <= a.Y + variation);
 
-      if (flag1 && flag2)
+      if (withinX && withinY)
       {
         return true;
       }
