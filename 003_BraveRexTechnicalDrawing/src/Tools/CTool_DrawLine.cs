@@ -38,8 +38,7 @@ namespace BraveRex.TechnicalDrawing.Tools
 
         public override int DoState(EEvent eEv, EventArgs ea, CProject prj)
         {
-            // A view that is not a CProject.CView makes this cast throw.
-            var a = prj.GetActView();
+            var view = prj.GetActView();
 
             SetCursor();
 
@@ -51,7 +50,7 @@ namespace BraveRex.TechnicalDrawing.Tools
 
                 // The temporary line starts at the click, in the view's own coordinates; state 1
                 // moves its second point, so coPts must hold at least two points.
-                a.t_Element = new CElement_Line(null, a, a.GetConvertedReferencePoint(((MouseEventArgs)ea).X, ((MouseEventArgs)ea).Y), p);
+                view.t_Element = new CElement_Line(null, view, view.GetConvertedReferencePoint(((MouseEventArgs)ea).X, ((MouseEventArgs)ea).Y), p);
 
                 return base.DoState(eEv, ea, prj);
             }
@@ -61,8 +60,8 @@ namespace BraveRex.TechnicalDrawing.Tools
                 case EEvent.EEv_MM:
                     {
                         // The end point follows the mouse
-                        ((CElement_Line)a.t_Element).coPts[1] =
-                            a.GetConvertedReferencePoint(
+                        ((CElement_Line)view.t_Element).coPts[1] =
+                            view.GetConvertedReferencePoint(
                                 ((MouseEventArgs)ea).X,
                                 ((MouseEventArgs)ea).Y);
                         return ActStateIx;

@@ -27,16 +27,16 @@ namespace BraveRex.TechnicalDrawing.Tools
 
         public override int DoState(EEvent eEv, EventArgs ea, CProject prj)
         {
-            var a = prj.GetActView();
+            var view = prj.GetActView();
 
             SetCursor();
 
             if (eEv != EEvent.EEv_MC)
                 return ActStateIx = -1;
 
-            a.t_Element = new CElement_Point(
-                null, a,
-                a.GetConvertedReferencePoint(((MouseEventArgs)ea).X, ((MouseEventArgs)ea).Y),
+            view.t_Element = new CElement_Point(
+                null, view,
+                view.GetConvertedReferencePoint(((MouseEventArgs)ea).X, ((MouseEventArgs)ea).Y),
                 p, b);
 
             // The point is accepted at once; no temporary preview step exists.
