@@ -79,7 +79,7 @@ namespace EC7.TmpViewer
                 // StrokeThickness. The constructor has to use a radius of 1 because no thickness
                 // is set yet.
                 lineLength = distance(startPoint, endPoint);
-                filletRadius = (double)this.StrokeThickness;
+                filletRadius = this.StrokeThickness;
                 UpdateBarLengths();
                 GenerateDashPoints();
                 UpdatePahtFigure();

@@ -226,7 +226,7 @@ namespace EC7.TmpViewer
         /// </summary>
         private static void DrawOptimized(GeometryModel entity, Canvas canvas, System.Windows.Point startPoint, double scale)
         {
-            OptimizationModal modal = (OptimizationModal)App.mainProject.Data.Element.ElementModel.OptimizationModal;
+            OptimizationModal modal = App.mainProject.Data.Element.ElementModel.OptimizationModal;
             DrawFoundation(entity.R, entity.B, entity.L, entity.h, entity, modal, canvas, startPoint, scale);
         }
     }

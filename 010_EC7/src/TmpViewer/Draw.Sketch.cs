@@ -51,48 +51,48 @@ namespace EC7.TmpViewer
       // Rect.Point is used as the shape's centre: the axes and dimensions below span Point ± W/2
       // and Point ± H/2. In the example the plan centre is (250, 200).
       RectBaseColumn.Point = new Point(Distance + L / 2.0, num2 - b1 / 2.0);
-      RectBaseColumn.Stroke = (Brush) Brushes.Black;
-      RectBaseColumn.Fill = (Brush) Brushes.LightGray;
-      drawarea.Children.Add((UIElement) RectBaseColumn);
+      RectBaseColumn.Stroke = Brushes.Black;
+      RectBaseColumn.Fill = Brushes.LightGray;
+      drawarea.Children.Add(RectBaseColumn);
       Rect RectOwnColumn = new Rect();
       RectOwnColumn.H = b;
       RectOwnColumn.W = l2;
       // The column is offset from the pad centre by ex1 in x and by -ey in y. A zero eccentricity
       // centres it.
       RectOwnColumn.Point = new Point(RectBaseColumn.Point.X + l1, RectBaseColumn.Point.Y - ey);
-      RectOwnColumn.Stroke = (Brush) Brushes.Black;
-      RectOwnColumn.Fill = (Brush) Brushes.LightGray;
-      drawarea.Children.Add((UIElement) RectOwnColumn);
+      RectOwnColumn.Stroke = Brushes.Black;
+      RectOwnColumn.Fill = Brushes.LightGray;
+      drawarea.Children.Add(RectOwnColumn);
       // The two dashed axes through the pad centre are the reference lines for the half-dimensions
       // that follow.
       DashedLine dashedLine1 = new DashedLine(new Point(RectBaseColumn.Point.X - RectBaseColumn.W / 2.0, RectBaseColumn.Point.Y), new Point(RectBaseColumn.Point.X + RectBaseColumn.W / 2.0, RectBaseColumn.Point.Y));
-      dashedLine1.Stroke = (Brush) Brushes.Black;
-      drawarea.Children.Add((UIElement) dashedLine1);
+      dashedLine1.Stroke = Brushes.Black;
+      drawarea.Children.Add(dashedLine1);
       DashedLine dashedLine2 = new DashedLine(new Point(RectBaseColumn.Point.X, RectBaseColumn.Point.Y - RectBaseColumn.H / 2.0), new Point(RectBaseColumn.Point.X, RectBaseColumn.Point.Y + RectBaseColumn.H / 2.0));
-      dashedLine2.Stroke = (Brush) Brushes.Black;
-      drawarea.Children.Add((UIElement) dashedLine2);
+      dashedLine2.Stroke = Brushes.Black;
+      drawarea.Children.Add(dashedLine2);
       Rect rect = new Rect();
       rect.H = h;
       rect.W = b1;
       // The section sits one margin to the right of the plan's right edge. In the example its
       // centre is (250+100+150+50, 250-20) = (550, 230).
       rect.Point = new Point(RectBaseColumn.Point.X + L / 2.0 + Distance + b1 / 2.0, num2 - h / 2.0);
-      rect.Stroke = (Brush) Brushes.Black;
-      rect.Fill = (Brush) Brushes.LightGray;
-      drawarea.Children.Add((UIElement) rect);
+      rect.Stroke = Brushes.Black;
+      rect.Fill = Brushes.LightGray;
+      drawarea.Children.Add(rect);
       OpenRect openRect = new OpenRect();
       openRect.H = h;
       openRect.W = b;
       // The column stub above the section is shifted by ey, so its offset matches the plan view.
       openRect.Point = new Point(rect.Point.X + ey, rect.Point.Y - h);
-      openRect.Stroke = (Brush) Brushes.Black;
-      drawarea.Children.Add((UIElement) openRect);
+      openRect.Stroke = Brushes.Black;
+      drawarea.Children.Add(openRect);
       GapLine gapLine = new GapLine(new Point(openRect.Point.X - openRect.W / 2.0, openRect.Point.Y - openRect.H / 2.0), new Point(openRect.Point.X + openRect.W / 2.0, openRect.Point.Y - openRect.H / 2.0));
-      gapLine.Stroke = (Brush) Brushes.Black;
-      drawarea.Children.Add((UIElement) gapLine);
+      gapLine.Stroke = Brushes.Black;
+      drawarea.Children.Add(gapLine);
       DashedLine dashedLine3 = new DashedLine(new Point(openRect.Point.X, openRect.Point.Y - openRect.H / 2.0), new Point(openRect.Point.X, openRect.Point.Y + openRect.H));
-      dashedLine3.Stroke = (Brush) Brushes.Black;
-      drawarea.Children.Add((UIElement) dashedLine3);
+      dashedLine3.Stroke = Brushes.Black;
+      drawarea.Children.Add(dashedLine3);
       Point point1 = RectBaseColumn.Point;
       // The full-width dimension uses an offset of 2/3 of Distance (100). The two half dimensions
       // use 1/3 (50), so the overall dimension sits outside them and they do not overlap.

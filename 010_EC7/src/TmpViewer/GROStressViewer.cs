@@ -51,7 +51,7 @@ namespace EC7.TmpViewer
                 this.Children.Remove(oElement);
             _stressElements.Clear();
 
-            LevelLine lineFormation = (LevelLine)formationLine;
+            LevelLine lineFormation = formationLine;
             // The negated test also rejects a NaN Y coordinate.
             if (!(lineFormation.YCoord > 0))
                 return;
@@ -59,7 +59,7 @@ namespace EC7.TmpViewer
             SoilViewModel objSVw = null;
             SoilParametersViewModel objSPVw = DataContext as SoilParametersViewModel;
             if (objSPVw != null)
-                objSVw = (SoilViewModel)objSPVw.SoilViewModel;
+                objSVw = objSPVw.SoilViewModel;
             else
                 objSVw = DataContext as SoilViewModel;
             if (objSVw == null)

@@ -115,7 +115,7 @@ namespace EC7.TmpViewer
 
                 // The label takes the colour of the first Line among the level line shapes, and
                 // keeps its default colour if there is none.
-                foreach (var i in ((LevelLine)waterLine).GetLevelLineShapes())
+                foreach (var i in waterLine.GetLevelLineShapes())
                 {
                     if (i is Line)
                     {
@@ -126,7 +126,7 @@ namespace EC7.TmpViewer
 
                 // Offsets place the label just above and left of the line's right end.
                 Canvas.SetTop(groundLevelLabel, waterLine.YCoord - 22);
-                Canvas.SetLeft(groundLevelLabel, ((LevelLine)waterLine).X2 - 27);
+                Canvas.SetLeft(groundLevelLabel, waterLine.X2 - 27);
 
                 Panel.SetZIndex(groundLevelLabel, 9998);
                 Children.Add(groundLevelLabel);
@@ -137,7 +137,7 @@ namespace EC7.TmpViewer
 
             foundationLabel.Text = App.LangClientTest.GetLocalizatedString(42908);
 
-            foreach (var i in ((LevelLine)formationLine).GetLevelLineShapes())
+            foreach (var i in formationLine.GetLevelLineShapes())
             {
                 if (i is Line)
                 {
