@@ -20,9 +20,8 @@ namespace EC7.TmpViewer
         {
             // Builds a report image purely from a styled resource: the style must set Source,
             // since it is read straight back from the new Image without any layout pass.
-            Image naps = null;
             var convert = new BitmapImageToByteArrayConverter();
-            naps = new Image { Style = App.mainWindow.FindResource("NIMT3Style") as Style };
+            Image naps = new Image { Style = App.mainWindow.FindResource("NIMT3Style") as Style };
             return (byte[])convert.ConvertBack(naps.Source, typeof(byte[]), null, null);
         }
 
@@ -32,8 +31,7 @@ namespace EC7.TmpViewer
         /// <returns>Tablica bajtów zawierająca reprezentację graficzną widoku.</returns>
         public static byte[] SoilDrawViewImage2()
         {
-            Image naps = null;
-            naps = new Image { Style = App.mainWindow.FindResource("SoilReportImage") as Style };
+            Image naps = new Image { Style = App.mainWindow.FindResource("SoilReportImage") as Style };
 
             var convert = new BitmapImageToByteArrayConverter();
             return (byte[])convert.ConvertBack(naps.Source, typeof(byte[]), null, null);
@@ -114,8 +112,7 @@ namespace EC7.TmpViewer
         /// <returns>Tablica bajtów zawierająca reprezentację graficzną widoku.</returns>
         public static byte[] DrawSubstratImage()
         {
-            Image naps = null;
-            naps = new Image { Style = App.mainWindow.FindResource("SettlementReportImage") as Style };
+            Image naps = new Image { Style = App.mainWindow.FindResource("SettlementReportImage") as Style };
 
             var convert = new BitmapImageToByteArrayConverter();
             return (byte[])convert.ConvertBack(naps.Source, typeof(byte[]), null, null);
