@@ -77,7 +77,7 @@ namespace EC7.DrawingDataConversions
         {
 
 			//Get element from data set
-			EC7.Models.GeometryModel Geometry = (EC7.Models.GeometryModel)App.mainProject.Data.Element.ElementModel.FoundationModel;
+			EC7.Models.GeometryModel Geometry = App.mainProject.Data.Element.ElementModel.FoundationModel;
 
 			float ftR, ftA, ftEy, ftCNom, ftL1, ftB1, ftR1, ftColumnHeight;
             float ftX0, ftY0;
@@ -182,16 +182,16 @@ namespace EC7.DrawingDataConversions
             ftColumnY = ftYC - ftEy - (IsColumnCircular == true ? 0 : ftB / 2f);
 
             //foundation (outer circle)
-            ViewFromTop.Add((CExchangeData.CGeometry)new CExchangeData.CEllipse(new PointF(ftXC, ftYC), ftR, ftR, CutoutPenIx, false));
+            ViewFromTop.Add(new CExchangeData.CEllipse(new PointF(ftXC, ftYC), ftR, ftR, CutoutPenIx, false));
 
             //column
             if (IsColumnCircular == true)
             {
-                ViewFromTop.Add((CExchangeData.CGeometry)new CExchangeData.CEllipse(new PointF(ftColumnX, ftColumnY), ftL, ftB, BackPenIx, false));
+                ViewFromTop.Add(new CExchangeData.CEllipse(new PointF(ftColumnX, ftColumnY), ftL, ftB, BackPenIx, false));
             }
             else
             {
-                ViewFromTop.Add((CExchangeData.CGeometry)new CExchangeData.CRectangle(new PointF(ftColumnX, ftColumnY), ftL, ftB, BackPenIx, false));
+                ViewFromTop.Add(new CExchangeData.CRectangle(new PointF(ftColumnX, ftColumnY), ftL, ftB, BackPenIx, false));
             }
 
 			return true;
@@ -242,7 +242,7 @@ namespace EC7.DrawingDataConversions
             ViewFromFront.Add(foundationArc);
 
             //line between column and foundation
-            ViewFromFront.Add((CExchangeData.CGeometry)new CExchangeData.CLine(new PointF(ftColumnX0, ftFoundationTopY), new PointF(ftColumnX0 + ftL, ftFoundationTopY), BackPenIx));
+            ViewFromFront.Add(new CExchangeData.CLine(new PointF(ftColumnX0, ftFoundationTopY), new PointF(ftColumnX0 + ftL, ftFoundationTopY), BackPenIx));
 
             return true;
 		}

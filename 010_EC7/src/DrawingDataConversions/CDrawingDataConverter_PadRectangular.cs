@@ -67,7 +67,7 @@ namespace EC7.DrawingDataConversions
             int LeftViewIx, RightViewIx;
             CExchangeData.CView v;
 
-            gmFT = (GeometryModel)App.mainProject.Data.Element.ElementModel.FoundationModel;
+            gmFT = App.mainProject.Data.Element.ElementModel.FoundationModel;
 
             // Each view index used below must exist in coViews; with fewer than three views no
             // drawing is produced and the caller gets null.

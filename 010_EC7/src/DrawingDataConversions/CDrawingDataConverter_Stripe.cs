@@ -40,7 +40,7 @@ namespace EC7.DrawingDataConversions
 
     public override CExchangeData Convert()
     {
-      GeometryModel clGeometryModel = (GeometryModel)App.mainProject.Data.Element.ElementModel.FoundationModel;
+      GeometryModel clGeometryModel = App.mainProject.Data.Element.ElementModel.FoundationModel;
 
       // Both the top view and the side view are indexed below, so fewer than two views gives null
       // instead of drawing.
