@@ -54,7 +54,7 @@ namespace EC2.Data
 
         public override string ToString()
         {
-            return gdoubleDataToStringConverter.Convert((double)base.Value, typeof(string), null, null) as string;
+            return gdoubleDataToStringConverter.Convert(base.Value, typeof(string), null, null) as string;
         }
     }
 }

@@ -857,7 +857,7 @@ namespace EC2.Data
                     case CalculationData.EnviromentClass1.XS2:
                         // This compares the national annex name, not ConstructionStandard, so the
                         // two sources can disagree.
-                        if ((string)BraveRex.Culture.CurrentNationalAnnexName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(4734))
+                        if (BraveRex.Culture.CurrentNationalAnnexName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(4734))
                         {
                             return new DataCell(0.0002d);
                         }
@@ -921,7 +921,7 @@ namespace EC2.Data
         /// </summary>
         public void SetConcreteMaterial(Material mat)
         {
-            if ((object)mat == null)
+            if (mat == null)
             {
                 return;
             }
@@ -945,22 +945,22 @@ namespace EC2.Data
         public void OnMaterialChanged(object sender, BraveRex.Data.SelectionChangedEventArgs<BraveRex.Data.Material> e)
         {
             {
-                if ((object)e == null && (double)this.m_Cnom > 0d)
+                if (e == null && (double)this.m_Cnom > 0d)
                 {
                     return;
                 }
 
-                Material a = (object)e == null ? null : e.NewItem;
-                if ((object)a == null)
+                Material a = e == null ? null : e.NewItem;
+                if (a == null)
                 {
                     MaterialSelector b = sender as MaterialSelector;
-                    if ((object)b == null)
+                    if (b == null)
                     {
                         return;
                     }
 
-                    a = ((Selector<Material>)b).SelectedClone;
-                    if ((object)a == null)
+                    a = b.SelectedClone;
+                    if (a == null)
                     {
                         return;
                     }
@@ -981,22 +981,22 @@ namespace EC2.Data
         /// </summary>
         public void OnThicknessChanged(object sender, BraveRex.Data.SelectionChangedEventArgs<BarThickness> e)
         {
-            if ((object)e == null && (double)this.m_Cnom > 0d)
+            if (e == null && (double)this.m_Cnom > 0d)
             {
                 return;
             }
 
-            BarThickness a = (object)e == null ? null : e.NewItem;
-            if ((object)a == null)
+            BarThickness a = e == null ? null : e.NewItem;
+            if (a == null)
             {
                 BarThicknessSelector b = sender as BarThicknessSelector;
-                if ((object)b == null)
+                if (b == null)
                 {
                     return;
                 }
 
                 a = b.SelectedClone;
-                if ((object)a == null)
+                if (a == null)
                 {
                     return;
                 }
