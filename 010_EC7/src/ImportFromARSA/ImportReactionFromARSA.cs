@@ -702,7 +702,7 @@ namespace EC7.ImportFromARSA
             // Only the first selected node is read. Callers reach this only with a single node.
             int currentNode = selection.Get(1);
             IRobotNode node = RobotAPP.Project.Structure.Nodes.Get(currentNode) as IRobotNode;
-            IRobotCaseCollection cases = RobotAPP.Project.Structure.Cases.GetAll() as IRobotCaseCollection;
+            IRobotCaseCollection cases = RobotAPP.Project.Structure.Cases.GetAll();
 
             for (int i = 1; i <= cases.Count; i++)
             {
@@ -825,7 +825,7 @@ namespace EC7.ImportFromARSA
             // Cases come from the current case selection in the model, not from the node
             // selection.
             RobotSelection selection = RobotAPP.Project.Structure.Selections.Get(IRobotObjectType.I_OT_CASE);
-            IRobotCaseCollection cases = RobotAPP.Project.Structure.Cases.GetMany(selection) as IRobotCaseCollection;
+            IRobotCaseCollection cases = RobotAPP.Project.Structure.Cases.GetMany(selection);
 
             // Each selected case is imported once.
             for (int i = 1; i <= cases.Count; i++)
@@ -883,7 +883,7 @@ namespace EC7.ImportFromARSA
         private int ImportCase(ObservableCollection<Models.Load> loadList, int countCaseLoad,
             IRobotApplication RobotAPP, IRobotNode node, int i, bool showOnlyCombinationCode)
         {
-            RobotCaseCollection cases = RobotAPP.Project.Structure.Cases.GetAll() as RobotCaseCollection;
+            RobotCaseCollection cases = RobotAPP.Project.Structure.Cases.GetAll();
             IRobotCase Case = cases.Get(i) as IRobotCase;
             int currentCase = Case.Number;
             //Comprueba que la hipótesis sea de combinación normativa o de combinación y además elimina las
