@@ -208,10 +208,10 @@ namespace EC7.Reports
 
             // Casts the sliding model to DesignSlidingResistance, so a model of any other type
             // throws InvalidCastException here.
-            if (((DesignSlidingResistance)(model.DesignSlidingResistance)).PassiveOfSoil)
+            if (model.DesignSlidingResistance.PassiveOfSoil)
             {
                 StringReplacer innerData = new StringReplacer();
-                innerData.AddReplacementString("EMBEDMENT_DEPTH", ((DesignSlidingResistance)(model.DesignSlidingResistance)).Hsoil);
+                innerData.AddReplacementString("EMBEDMENT_DEPTH", model.DesignSlidingResistance.Hsoil);
                 main.AddDynamicBlock("SLIDING_BY_SOIL", innerData);
             }
             // A real timestamp is printed only for cast-in-situ models created by EC7FD. All other
