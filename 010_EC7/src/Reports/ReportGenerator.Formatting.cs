@@ -73,11 +73,9 @@ namespace EC7.Reports
 
         public static double IsRounded(this double input)
         {
-            double isRounded = 0.0;
             // Rounds to 5 decimals so floating noise does not reach the report, e.g. 0.1+0.2 gives
             // 0.3.
-            isRounded = Math.Round(input, 5);
-            return isRounded;
+            return Math.Round(input, 5);
         }
         public static string FormatToString(this double input)
         {

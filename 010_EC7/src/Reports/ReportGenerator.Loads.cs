@@ -44,11 +44,10 @@ namespace EC7.Reports
     private static void AddLoadsBlock(WorkModel work, IEnumerable<Load> load, ref StringReplacer replacer)
     {
       StringReplacer block = new StringReplacer();
-      DesignLoadsModel<Load> loadsModel = new DesignLoadsModel<Load>();
       // The combination and design tables are read from the design or characteristic model
       // according to DesignCasesLoads, while the per-load table comes from the load argument; the
       // two sources can hold different loads.
-      loadsModel = work.LoadsModel.DesignCasesLoads ? work.LoadsModel.DesignLoads : work.LoadsModel.NatureLoads;
+      DesignLoadsModel<Load> loadsModel = work.LoadsModel.DesignCasesLoads ? work.LoadsModel.DesignLoads : work.LoadsModel.NatureLoads;
       String blockName = "";
       // Two-column rectangular, one-column rectangular or circular, and strip foundations each use
       // their own template section. Any other connection type leaves blockName empty.

@@ -21,11 +21,9 @@ public static partial class ReportGenerator
         // If anything throws, the loads gathered so far are returned.
         try
         {
-            var lc = load;
-
             // GroupBy keeps first-appearance order and uses Load's equality, so each distinct
             // critical load appears once in the order it was first seen.
-            var group = lc.GroupBy(x => x.CurrentLC);
+            var group = load.GroupBy(x => x.CurrentLC);
 
             foreach (var item in group)
             {
