@@ -87,7 +87,7 @@ namespace EC7.Reports
         {
             public static List<Load> GetSlsCriticalLCList(WorkModel model)
             {
-                return SpreadLoadCrComObXmaxByDA2BC(Calc.CalcServiceabilityLimitStateModel.CriticalLoadCombination(model)).ToList();
+                return GetLoads(Calc.CalcServiceabilityLimitStateModel.CriticalLoadCombination(model)).ToList();
             }
         }
 

@@ -14,7 +14,7 @@ namespace EC7.Reports;
 public static partial class ReportGenerator
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private static IEnumerable<Load> SpreadLoadCrComObXmaxByDA2BC(List<ServiceabilityLimitStateCriticalLC> load)
+    private static IEnumerable<Load> GetLoads(List<ServiceabilityLimitStateCriticalLC> load)
     {
         List<Load> processedLoad = [];
 
