@@ -12,181 +12,181 @@ namespace EC7.Reports
     /// argument throws InvalidCastException and a null argument throws NullReferenceException when
     /// the member is read; nothing is checked beforehand.
     /// </summary>
-    internal static object GetSoilName(object a)
+    internal static object GetSoilName(object model)
     {
-        return ((EC7.Models.SoilQult)a).nameSoil;
+        return ((EC7.Models.SoilQult)model).nameSoil;
     }
 
-    internal static object GetLoadEccentricity(object a)
+    internal static object GetLoadEccentricity(object model)
     {
-        return ((EC7.Models.UltimateLimitStateCriticalLC)a).Load_eccentricity;
+        return ((EC7.Models.UltimateLimitStateCriticalLC)model).Load_eccentricity;
     }
 
     /// <summary>
     /// The flag is read from the critical load combination itself, not from the eccentricity model
     /// it holds.
     /// </summary>
-    internal static bool GetIsBelowLayer(object a)
+    internal static bool GetIsBelowLayer(object model)
     {
-        return ((EC7.Models.UltimateLimitStateCriticalLC)a).IsBelowLayer;
+        return ((EC7.Models.UltimateLimitStateCriticalLC)model).IsBelowLayer;
     }
 
-    internal static bool GetIsBaseReactionB(object a)
+    internal static bool GetIsBaseReactionB(object model)
     {
-        return ((EC7.Models.LoadEccentricity)a).IsBaseReactionB;
+        return ((EC7.Models.LoadEccentricity)model).IsBaseReactionB;
     }
 
-    internal static bool GetIsBaseReaction(object a)
+    internal static bool GetIsBaseReaction(object model)
     {
-        return ((EC7.Models.LoadEccentricity)a).IsBaseReaction;
+        return ((EC7.Models.LoadEccentricity)model).IsBaseReaction;
     }
 
-    internal static object GetLargeEccentricity(object a)
+    internal static object GetLargeEccentricity(object model)
     {
-        return ((EC7.Models.DesignParamModel)a).LargeEccentricity;
+        return ((EC7.Models.DesignParamModel)model).LargeEccentricity;
     }
 
-    internal static bool GetWorkTolerance(object a)
+    internal static bool GetWorkTolerance(object model)
     {
-        return ((EC7.Models.DesignLargeEccentricity)a).WorkTolerance;
+        return ((EC7.Models.DesignLargeEccentricity)model).WorkTolerance;
     }
 
     /// <summary>
     /// The overturning members are read in pairs: each acting moment, its resisting moment and the
     /// result of the check between them.
     /// </summary>
-    internal static double GetMOT(object a)
+    internal static double GetMOT(object model)
     {
-        return ((EC7.Models.OverturningCheck)a).MOT;
+        return ((EC7.Models.OverturningCheck)model).MOT;
     }
 
-    internal static object GetOverturningCheck(object a)
+    internal static object GetOverturningCheck(object model)
     {
-        return ((EC7.Models.UltimateLimitStateCriticalLC)a).Overturningcheck;
+        return ((EC7.Models.UltimateLimitStateCriticalLC)model).Overturningcheck;
     }
 
-    internal static double GetMres(object a)
+    internal static double GetMres(object model)
     {
-        return ((EC7.Models.OverturningCheck)a).Mres;
+        return ((EC7.Models.OverturningCheck)model).Mres;
     }
 
-    internal static bool GetMOTCondition(object a)
+    internal static bool GetMOTCondition(object model)
     {
-        return ((EC7.Models.OverturningCheck)a).MOTCondition;
+        return ((EC7.Models.OverturningCheck)model).MOTCondition;
     }
 
-    internal static bool IsNullOrEmptyString(object a)
+    internal static bool IsNullOrEmptyString(object value)
     {
         // A non-string argument throws InvalidCastException rather than returning false; only null
         // and a zero-length string count as empty, so whitespace is not empty.
-        return string.IsNullOrEmpty((string)a);
+        return string.IsNullOrEmpty((string)value);
     }
 
-    internal static double GetMxOT(object a)
+    internal static double GetMxOT(object model)
     {
-        return ((EC7.Models.OverturningCheck)a).MxOT;
+        return ((EC7.Models.OverturningCheck)model).MxOT;
     }
 
-    internal static double GetMxres(object a)
+    internal static double GetMxres(object model)
     {
-        return ((EC7.Models.OverturningCheck)a).Mxres;
+        return ((EC7.Models.OverturningCheck)model).Mxres;
     }
 
-    internal static bool GetMxOTCondition(object a)
+    internal static bool GetMxOTCondition(object model)
     {
-        return ((EC7.Models.OverturningCheck)a).MxOTCondition;
+        return ((EC7.Models.OverturningCheck)model).MxOTCondition;
     }
 
-    internal static double GetMyOT(object a)
+    internal static double GetMyOT(object model)
     {
-        return ((EC7.Models.OverturningCheck)a).MyOT;
+        return ((EC7.Models.OverturningCheck)model).MyOT;
     }
 
-    internal static double GetMyres(object a)
+    internal static double GetMyres(object model)
     {
-        return ((EC7.Models.OverturningCheck)a).Myres;
+        return ((EC7.Models.OverturningCheck)model).Myres;
     }
 
-    internal static bool GetMyOTCondition(object a)
+    internal static bool GetMyOTCondition(object model)
     {
-        return ((EC7.Models.OverturningCheck)a).MyOTCondition;
+        return ((EC7.Models.OverturningCheck)model).MyOTCondition;
     }
 
-    internal static object GetFailureByUplift(object a)
+    internal static object GetFailureByUplift(object model)
     {
-        return ((EC7.Models.UltimateLimitStateCriticalLC)a).Failurebyuplift;
+        return ((EC7.Models.UltimateLimitStateCriticalLC)model).Failurebyuplift;
     }
 
     /// <summary>
     /// The uplift values come in a triple: the destabilising action, the stabilising action and the
     /// result of the check between them.
     /// </summary>
-    internal static double GetVdstd(object a)
+    internal static double GetVdstd(object model)
     {
-        return ((EC7.Models.FailureByUplift)a).Vdstd;
+        return ((EC7.Models.FailureByUplift)model).Vdstd;
     }
 
-    internal static double GetGstbd(object a)
+    internal static double GetGstbd(object model)
     {
-        return ((EC7.Models.FailureByUplift)a).Gstbd;
+        return ((EC7.Models.FailureByUplift)model).Gstbd;
     }
 
-    internal static bool GetVdstdCondition(object a)
+    internal static bool GetVdstdCondition(object model)
     {
-        return ((EC7.Models.FailureByUplift)a).VdstdCondition;
+        return ((EC7.Models.FailureByUplift)model).VdstdCondition;
     }
 
-    internal static double GetQult(object a)
+    internal static double GetQult(object model)
     {
-        return ((EC7.Models.SoilQult)a).qult;
+        return ((EC7.Models.SoilQult)model).qult;
     }
 
-    internal static bool GetIsBaseReactionL(object a)
+    internal static bool GetIsBaseReactionL(object model)
     {
-        return ((EC7.Models.LoadEccentricity)a).IsBaseReactionL;
+        return ((EC7.Models.LoadEccentricity)model).IsBaseReactionL;
     }
 
-    internal static object GetServiceabilityLimitStateModel(object a)
+    internal static object GetServiceabilityLimitStateModel(object model)
     {
-        return ((EC7.Models.WorkModel)a).ServiceabilityLimitStateModel;
+        return ((EC7.Models.WorkModel)model).ServiceabilityLimitStateModel;
     }
 
     /// <summary>
     /// The return type is the enum itself rather than object, so callers can compare it directly
     /// without unboxing.
     /// </summary>
-    internal static EC7.Models.ECriticalLoadCombinationsServiceability GetServiceabilityCriticalLoadCombinations(object a)
+    internal static EC7.Models.ECriticalLoadCombinationsServiceability GetServiceabilityCriticalLoadCombinations(object model)
     {
-        return ((EC7.Models.ServiceabilityLimitStateCriticalLC)a).CriticalLoadCombinations;
+        return ((EC7.Models.ServiceabilityLimitStateCriticalLC)model).CriticalLoadCombinations;
     }
 
-    internal static object GetSettlementValid(object a)
+    internal static object GetSettlementValid(object model)
     {
-        return ((EC7.Models.ServiceabilityLimitStateCriticalLC)a).SettlementValid;
+        return ((EC7.Models.ServiceabilityLimitStateCriticalLC)model).SettlementValid;
     }
 
-    internal static object GetServiceabilityCurrentLC(object a)
+    internal static object GetServiceabilityCurrentLC(object model)
     {
-        return ((EC7.Models.ServiceabilityLimitStateCriticalLC)a).CurrentLC;
+        return ((EC7.Models.ServiceabilityLimitStateCriticalLC)model).CurrentLC;
     }
 
     /// <summary>
     /// The settlement, the allowed settlement and the check result are read separately, so the
     /// report can show both numbers next to the verdict.
     /// </summary>
-    internal static double GetSettlement(object a)
+    internal static double GetSettlement(object model)
     {
-        return ((EC7.Models.SettlementCheck)a).S;
+        return ((EC7.Models.SettlementCheck)model).S;
     }
 
-    internal static double GetSettlementAllow(object a)
+    internal static double GetSettlementAllow(object model)
     {
-        return ((EC7.Models.SettlementCheck)a).Sallow;
+        return ((EC7.Models.SettlementCheck)model).Sallow;
     }
 
-    internal static bool GetSettlementCondition(object a)
+    internal static bool GetSettlementCondition(object model)
     {
-        return ((EC7.Models.SettlementCheck)a).SCondition;
+        return ((EC7.Models.SettlementCheck)model).SCondition;
     }
 
     /// <summary>
@@ -197,74 +197,74 @@ namespace EC7.Reports
         return FormatToString(input);
     }
 
-    internal static double GetStressZ(object a)
+    internal static double GetStressZ(object model)
     {
-        return ((EC7.Models.StressesSettlement)a).Z;
+        return ((EC7.Models.StressesSettlement)model).Z;
     }
 
-    internal static double GetStressHi(object a)
+    internal static double GetStressHi(object model)
     {
-        return ((EC7.Models.StressesSettlement)a).hi;
+        return ((EC7.Models.StressesSettlement)model).hi;
     }
 
-    internal static double GetSigmaZp(object a)
+    internal static double GetSigmaZp(object model)
     {
-        return ((EC7.Models.StressesSettlement)a).sigmazp;
+        return ((EC7.Models.StressesSettlement)model).sigmazp;
     }
 
-    internal static double GetSigmaZpPrim(object a)
+    internal static double GetSigmaZpPrim(object model)
     {
-        return ((EC7.Models.StressesSettlement)a).sigmazp_i_prim;
+        return ((EC7.Models.StressesSettlement)model).sigmazp_i_prim;
     }
 
-    internal static double GetSigmaZq(object a)
+    internal static double GetSigmaZq(object model)
     {
-        return ((EC7.Models.StressesSettlement)a).sigmazq;
+        return ((EC7.Models.StressesSettlement)model).sigmazq;
     }
 
-    internal static double GetSigmaZsi(object a)
+    internal static double GetSigmaZsi(object model)
     {
-        return ((EC7.Models.StressesSettlement)a).sigmazsi;
+        return ((EC7.Models.StressesSettlement)model).sigmazsi;
     }
 
-    internal static double GetSigmaZdi(object a)
+    internal static double GetSigmaZdi(object model)
     {
-        return ((EC7.Models.StressesSettlement)a).sigmazdi;
+        return ((EC7.Models.StressesSettlement)model).sigmazdi;
     }
 
     /// <summary>
     /// The maximum, minimum and difference are read separately from the result of the differential
     /// settlement check.
     /// </summary>
-    internal static double GetSmax(object a)
+    internal static double GetSmax(object model)
     {
-        return ((EC7.Models.DifferentialSettlementCheck)a).Smax;
+        return ((EC7.Models.DifferentialSettlementCheck)model).Smax;
     }
 
-    internal static object GetDifferentialSettlementValid(object a)
+    internal static object GetDifferentialSettlementValid(object model)
     {
-        return ((EC7.Models.ServiceabilityLimitStateCriticalLC)a).DifferentialSettlementValid;
+        return ((EC7.Models.ServiceabilityLimitStateCriticalLC)model).DifferentialSettlementValid;
     }
 
-    internal static double GetSmin(object a)
+    internal static double GetSmin(object model)
     {
-        return ((EC7.Models.DifferentialSettlementCheck)a).Smin;
+        return ((EC7.Models.DifferentialSettlementCheck)model).Smin;
     }
 
-    internal static double GetSdiff(object a)
+    internal static double GetSdiff(object model)
     {
-        return ((EC7.Models.DifferentialSettlementCheck)a).Sdiff;
+        return ((EC7.Models.DifferentialSettlementCheck)model).Sdiff;
     }
 
-    internal static bool GetDifferentialSettlementCondition(object a)
+    internal static bool GetDifferentialSettlementCondition(object model)
     {
-        return ((EC7.Models.DifferentialSettlementCheck)a).SCondition;
+        return ((EC7.Models.DifferentialSettlementCheck)model).SCondition;
     }
 
-    internal static object GetExceptionMessage(object a)
+    internal static object GetExceptionMessage(object exception)
     {
         // Only the top-level message is returned; inner exceptions are not included.
-        return ((System.Exception)a).Message;
+        return ((System.Exception)exception).Message;
     }
 
     internal static object GetReinforcementCalculationStopText()
@@ -276,27 +276,27 @@ namespace EC7.Reports
     /// The last argument is the default result, returned unchanged to the caller together with the
     /// button the user chose.
     /// </summary>
-    internal static System.Windows.MessageBoxResult ShowMessageBox(object a, object b, System.Windows.MessageBoxButton c, System.Windows.MessageBoxImage d, System.Windows.MessageBoxResult e)
+    internal static System.Windows.MessageBoxResult ShowMessageBox(object text, object caption, System.Windows.MessageBoxButton button, System.Windows.MessageBoxImage icon, System.Windows.MessageBoxResult defaultResult)
     {
         // The string casts pass a null caption or text through unchanged, but any non-string
         // argument throws InvalidCastException before the box is shown. The call blocks until the
         // user closes the box and must run on the WPF UI thread.
-        return System.Windows.MessageBox.Show((string)a, (string)b, c, d, e);
+        return System.Windows.MessageBox.Show((string)text, (string)caption, button, icon, defaultResult);
     }
 
-    internal static object GetReinforcementModel(object a)
+    internal static object GetReinforcementModel(object model)
     {
-        return ((EC7.Models.WorkModel)a).ReinforcementModel;
+        return ((EC7.Models.WorkModel)model).ReinforcementModel;
     }
 
-    internal static object GetBendingMomentsValid(object a)
+    internal static object GetBendingMomentsValid(object model)
     {
-        return ((EC7.Models.ReinforcementCriticalLC)a).BendingMomentsValid;
+        return ((EC7.Models.ReinforcementCriticalLC)model).BendingMomentsValid;
     }
 
-    internal static double GetD1x(object a)
+    internal static double GetD1x(object model)
     {
-        return ((EC7.Models.BendingMoments)a).d1x;
+        return ((EC7.Models.BendingMoments)model).d1x;
     }
 
     /// <summary>
@@ -307,86 +307,86 @@ namespace EC7.Reports
         return FormatToString3(input);
     }
 
-    internal static double GetD1y(object a)
+    internal static double GetD1y(object model)
     {
-        return ((EC7.Models.BendingMoments)a).d1y;
+        return ((EC7.Models.BendingMoments)model).d1y;
     }
 
-    internal static object GetConcrete(object a)
+    internal static object GetConcrete(object model)
     {
-        return ((EC7.Models.BendingMoments)a).Concrete;
+        return ((EC7.Models.BendingMoments)model).Concrete;
     }
 
-    internal static object GetSteel(object a)
+    internal static object GetSteel(object model)
     {
-        return ((EC7.Models.BendingMoments)a).Steel;
+        return ((EC7.Models.BendingMoments)model).Steel;
     }
 
-    internal static bool GetIsCriticalLoadCombinations(object a)
+    internal static bool GetIsCriticalLoadCombinations(object model)
     {
-        return ((EC7.Models.ReinforcementCriticalLC)a).IsCriticalLoadCombinations;
+        return ((EC7.Models.ReinforcementCriticalLC)model).IsCriticalLoadCombinations;
     }
 
     /// <summary>
     /// The return type is the enum itself, in the same way as the serviceability accessor.
     /// </summary>
-    internal static EC7.Models.ECriticalLoadCombinationsReinforcment GetReinforcementCriticalLoadCombinations(object a)
+    internal static EC7.Models.ECriticalLoadCombinationsReinforcment GetReinforcementCriticalLoadCombinations(object model)
     {
-        return ((EC7.Models.ReinforcementCriticalLC)a).CriticalLoadCombinations;
+        return ((EC7.Models.ReinforcementCriticalLC)model).CriticalLoadCombinations;
     }
 
-    internal static object GetReinforcementCondition(object a)
+    internal static object GetReinforcementCondition(object model)
     {
-        return ((EC7.Models.BendingMoments)a).reinforcementCondition;
+        return ((EC7.Models.BendingMoments)model).reinforcementCondition;
     }
 
-    internal static double GetAsMin(object a)
+    internal static double GetAsMin(object model)
     {
-        return ((EC7.Models.ReinforcementCondition)a).As_min;
+        return ((EC7.Models.ReinforcementCondition)model).As_min;
     }
 
-    internal static bool GetIsTopReinforcement(object a)
+    internal static bool GetIsTopReinforcement(object model)
     {
-        return ((EC7.Models.ReinforcementCriticalLC)a).IsTopReinforcement;
+        return ((EC7.Models.ReinforcementCriticalLC)model).IsTopReinforcement;
     }
 
-    internal static object GetReinforcementCurrentLC(object a)
+    internal static object GetReinforcementCurrentLC(object model)
     {
-        return ((EC7.Models.ReinforcementCriticalLC)a).CurrentLC;
+        return ((EC7.Models.ReinforcementCriticalLC)model).CurrentLC;
     }
 
     /// <summary>
     /// For each direction the report needs the required area, the provided area and the check
     /// result.
     /// </summary>
-    internal static double GetAsxProv(object a)
+    internal static double GetAsxProv(object model)
     {
-        return ((EC7.Models.BendingMoments)a).Asxprov;
+        return ((EC7.Models.BendingMoments)model).Asxprov;
     }
 
-    internal static bool GetAsxReqCondition(object a)
+    internal static bool GetAsxReqCondition(object model)
     {
-        return ((EC7.Models.BendingMoments)a).AsxreqCondition;
+        return ((EC7.Models.BendingMoments)model).AsxreqCondition;
     }
 
-    internal static double GetAsxReq(object a)
+    internal static double GetAsxReq(object model)
     {
-        return ((EC7.Models.BendingMoments)a).Asxreq;
+        return ((EC7.Models.BendingMoments)model).Asxreq;
     }
 
-    internal static double GetAsyReq(object a)
+    internal static double GetAsyReq(object model)
     {
-        return ((EC7.Models.BendingMoments)a).Asyreq;
+        return ((EC7.Models.BendingMoments)model).Asyreq;
     }
 
-    internal static bool GetAsyReqCondition(object a)
+    internal static bool GetAsyReqCondition(object model)
     {
-        return ((EC7.Models.BendingMoments)a).AsyreqCondition;
+        return ((EC7.Models.BendingMoments)model).AsyreqCondition;
     }
 
-    internal static double GetAsyProv(object a)
+    internal static double GetAsyProv(object model)
     {
-        return ((EC7.Models.BendingMoments)a).Asyprov;
+        return ((EC7.Models.BendingMoments)model).Asyprov;
     }
 
     /// <summary>
@@ -397,221 +397,221 @@ namespace EC7.Reports
         return EC7.TmpViewer.Draw.StressDrawViewImage();
     }
 
-    internal static object GetPunchingShearValid(object a)
+    internal static object GetPunchingShearValid(object model)
     {
-        return ((EC7.Models.ReinforcementCriticalLC)a).PunchingShearValid;
+        return ((EC7.Models.ReinforcementCriticalLC)model).PunchingShearValid;
     }
 
     /// <summary>
     /// The punching shear values and the check result are read separately so the report can print
     /// each one.
     /// </summary>
-    internal static double GetVRdc(object a)
+    internal static double GetVRdc(object model)
     {
-        return ((EC7.Models.PunchingShearCheck)a).VRdc;
+        return ((EC7.Models.PunchingShearCheck)model).VRdc;
     }
 
-    internal static double GetVEdPrim(object a)
+    internal static double GetVEdPrim(object model)
     {
-        return ((EC7.Models.PunchingShearCheck)a).VEdPrim;
+        return ((EC7.Models.PunchingShearCheck)model).VEdPrim;
     }
 
-    internal static double GetVRdcMax(object a)
+    internal static double GetVRdcMax(object model)
     {
-        return ((EC7.Models.PunchingShearCheck)a).VRdcMax;
+        return ((EC7.Models.PunchingShearCheck)model).VRdcMax;
     }
 
-    internal static bool GetVRdcCondition(object a)
+    internal static bool GetVRdcCondition(object model)
     {
-        return ((EC7.Models.PunchingShearCheck)a).VRdcCondition;
+        return ((EC7.Models.PunchingShearCheck)model).VRdcCondition;
     }
 
-    internal static double GetVEd(object a)
+    internal static double GetVEd(object model)
     {
-        return ((EC7.Models.PunchingShearCheck)a).VEd;
+        return ((EC7.Models.PunchingShearCheck)model).VEd;
     }
 
-    internal static object GetStressesDistribution(object a)
+    internal static object GetStressesDistribution(object model)
     {
-        return ((EC7.Models.BendingMoments)a).StressesDistribution;
+        return ((EC7.Models.BendingMoments)model).StressesDistribution;
     }
 
-    internal static object GetLoadsModel(object a)
+    internal static object GetLoadsModel(object model)
     {
-        return ((EC7.Models.WorkModel)a).LoadsModel;
+        return ((EC7.Models.WorkModel)model).LoadsModel;
     }
 
-    internal static bool GetDesignCasesLoads(object a)
+    internal static bool GetDesignCasesLoads(object model)
     {
-        return ((EC7.Models.LoadsModel)a).DesignCasesLoads;
+        return ((EC7.Models.LoadsModel)model).DesignCasesLoads;
     }
 
     /// <summary>
     /// The enum is returned directly so that callers can filter loads by limit state without
     /// unboxing.
     /// </summary>
-    internal static EC7.Models.ELimiteStateNature GetLoadLimiteState(object a)
+    internal static EC7.Models.ELimiteStateNature GetLoadLimiteState(object model)
     {
-        return ((EC7.Models.Load)a).LimiteState;
+        return ((EC7.Models.Load)model).LimiteState;
     }
 
-    internal static void FillLoadRowProxy(object a, int b, object c, object d)
+    internal static void FillLoadRowProxy(object replacer, int index, object load, object loadReplacer)
     {
         // Both replacers and the load are cast before AddLoadBlock runs, so a type mismatch fails
         // here and no row is written.
-        AddLoadBlock((BraveRex.Reporting.StringReplacer)a, b, (EC7.Models.Load)c, (BraveRex.Reporting.StringReplacer)d);
+        AddLoadBlock((BraveRex.Reporting.StringReplacer)replacer, index, (EC7.Models.Load)load, (BraveRex.Reporting.StringReplacer)loadReplacer);
     }
 
     /// <summary>
     /// The enum is returned directly so that callers can filter combinations by limit state without
     /// unboxing.
     /// </summary>
-    internal static EC7.Models.ELimiteStateNature GetCombinationLimiteState(object a)
+    internal static EC7.Models.ELimiteStateNature GetCombinationLimiteState(object model)
     {
-        return ((EC7.Models.Combination)a).LimiteState;
+        return ((EC7.Models.Combination)model).LimiteState;
     }
 
-    internal static void FillCombinationRowProxy(object a, int b, object c, object d)
+    internal static void FillCombinationRowProxy(object replacer, int index, object combination, object combinationReplacer)
     {
         // As with the load row, every argument is cast first, so a mismatch stops the call before
         // any combination row is written.
-        FillCombinationRow((BraveRex.Reporting.StringReplacer)a, b, (EC7.Models.Combination)c, (BraveRex.Reporting.StringReplacer)d);
+        FillCombinationRow((BraveRex.Reporting.StringReplacer)replacer, index, (EC7.Models.Combination)combination, (BraveRex.Reporting.StringReplacer)combinationReplacer);
     }
 
-    internal static object FormatStringValue(object a)
+    internal static object FormatStringValue(object value)
     {
         // The value must be a string or null; any other type throws InvalidCastException here
         // rather than in the formatter.
-        return FormatToString((string)a);
+        return FormatToString((string)value);
     }
 
-    internal static double GetVB(object a)
+    internal static double GetVB(object model)
     {
-        return ((EC7.Models.Load)a).VB;
+        return ((EC7.Models.Load)model).VB;
     }
 
-    internal static double GetHxA(object a)
+    internal static double GetHxA(object model)
     {
-        return ((EC7.Models.Load)a).HxA;
+        return ((EC7.Models.Load)model).HxA;
     }
 
-    internal static double GetHxB(object a)
+    internal static double GetHxB(object model)
     {
-        return ((EC7.Models.Load)a).HxB;
+        return ((EC7.Models.Load)model).HxB;
     }
 
-    internal static double GetHyA(object a)
+    internal static double GetHyA(object model)
     {
-        return ((EC7.Models.Load)a).HyA;
+        return ((EC7.Models.Load)model).HyA;
     }
 
-    internal static double GetHyB(object a)
+    internal static double GetHyB(object model)
     {
-        return ((EC7.Models.Load)a).HyB;
+        return ((EC7.Models.Load)model).HyB;
     }
 
-    internal static double GetMyA(object a)
+    internal static double GetMyA(object model)
     {
-        return ((EC7.Models.Load)a).MyA;
+        return ((EC7.Models.Load)model).MyA;
     }
 
-    internal static double GetMyB(object a)
+    internal static double GetMyB(object model)
     {
-        return ((EC7.Models.Load)a).MyB;
+        return ((EC7.Models.Load)model).MyB;
     }
 
-    internal static double GetMxA(object a)
+    internal static double GetMxA(object model)
     {
-        return ((EC7.Models.Load)a).MxA;
+        return ((EC7.Models.Load)model).MxA;
     }
 
-    internal static double GetMxB(object a)
+    internal static double GetMxB(object model)
     {
-        return ((EC7.Models.Load)a).MxB;
+        return ((EC7.Models.Load)model).MxB;
     }
 
-    internal static double GetQsur(object a)
+    internal static double GetQsur(object model)
     {
-        return ((EC7.Models.Load)a).qsur;
+        return ((EC7.Models.Load)model).qsur;
     }
 
-    internal static object GetCombinationName(object a)
+    internal static object GetCombinationName(object model)
     {
-        return ((EC7.Models.Combination)a).Name;
+        return ((EC7.Models.Combination)model).Name;
     }
 
-    internal static object GetDead(object a)
+    internal static object GetDead(object model)
     {
-        return ((EC7.Models.Combination)a).Dead;
+        return ((EC7.Models.Combination)model).Dead;
     }
 
-    internal static object GetLife1(object a)
+    internal static object GetLife1(object model)
     {
-        return ((EC7.Models.Combination)a).Life1;
+        return ((EC7.Models.Combination)model).Life1;
     }
 
-    internal static object GetLife2(object a)
+    internal static object GetLife2(object model)
     {
-        return ((EC7.Models.Combination)a).Life2;
+        return ((EC7.Models.Combination)model).Life2;
     }
 
-    internal static object GetLife3(object a)
+    internal static object GetLife3(object model)
     {
-        return ((EC7.Models.Combination)a).Life3;
+        return ((EC7.Models.Combination)model).Life3;
     }
 
-    internal static object GetLife4(object a)
+    internal static object GetLife4(object model)
     {
-        return ((EC7.Models.Combination)a).Life4;
+        return ((EC7.Models.Combination)model).Life4;
     }
 
-    internal static object GetWind(object a)
+    internal static object GetWind(object model)
     {
-        return ((EC7.Models.Combination)a).Wind;
+        return ((EC7.Models.Combination)model).Wind;
     }
 
-    internal static object GetSnow(object a)
+    internal static object GetSnow(object model)
     {
-        return ((EC7.Models.Combination)a).Snow;
+        return ((EC7.Models.Combination)model).Snow;
     }
 
-    internal static object GetLimitStateReport(object a)
+    internal static object GetLimitStateReport(object model)
     {
-        return ((EC7.Models.Load)a).LimitStateReport;
+        return ((EC7.Models.Load)model).LimitStateReport;
     }
 
-    internal static double GetVA(object a)
+    internal static double GetVA(object model)
     {
-        return ((EC7.Models.Load)a).VA;
+        return ((EC7.Models.Load)model).VA;
     }
 
-    internal static bool GetIsOptimization(object a)
+    internal static bool GetIsOptimization(object model)
     {
-        return ((EC7.Models.OptimizationModal)a).IsOptimization;
+        return ((EC7.Models.OptimizationModal)model).IsOptimization;
     }
 
-    internal static EC7.ViewModels.SelectionTypes GetSelectionType(object a)
+    internal static EC7.ViewModels.SelectionTypes GetSelectionType(object model)
     {
-        return ((EC7.Models.GeometryModel)a).SelectionType;
+        return ((EC7.Models.GeometryModel)model).SelectionType;
     }
 
     /// <summary>
     /// Each geometry dimension has an isFix flag, a current value on GeometryModel and a starting
     /// value on OptimizationModal; the report reads all three.
     /// </summary>
-    internal static bool GetIsFixR(object a)
+    internal static bool GetIsFixR(object model)
     {
-        return ((EC7.Models.GeometryModel)a).isFixR;
+        return ((EC7.Models.GeometryModel)model).isFixR;
     }
 
-    internal static double GetR(object a)
+    internal static double GetR(object model)
     {
-        return ((EC7.Models.GeometryModel)a).R;
+        return ((EC7.Models.GeometryModel)model).R;
     }
 
-    internal static double GetR0(object a)
+    internal static double GetR0(object model)
     {
-        return ((EC7.Models.OptimizationModal)a).R0;
+        return ((EC7.Models.OptimizationModal)model).R0;
     }
 
     internal static object GetGeomFixedText()
@@ -619,129 +619,129 @@ namespace EC7.Reports
         return EC7.Properties.Resources.GeomFixed;
     }
 
-    internal static object ConcatStrings(object a, object b)
+    internal static object ConcatStrings(object first, object second)
     {
         // A null argument is treated as an empty string by string.Concat, so the result is never
         // null; a non-string argument throws InvalidCastException.
-        return string.Concat((string)a, (string)b);
+        return string.Concat((string)first, (string)second);
     }
 
-    internal static double GetH0(object a)
+    internal static double GetH0(object model)
     {
-        return ((EC7.Models.OptimizationModal)a).h0;
+        return ((EC7.Models.OptimizationModal)model).h0;
     }
 
-    internal static bool GetIsFixH(object a)
+    internal static bool GetIsFixH(object model)
     {
-        return ((EC7.Models.GeometryModel)a).isFixh;
+        return ((EC7.Models.GeometryModel)model).isFixh;
     }
 
-    internal static double GetH(object a)
+    internal static double GetH(object model)
     {
-        return ((EC7.Models.GeometryModel)a).h;
+        return ((EC7.Models.GeometryModel)model).h;
     }
 
-    internal static object GetOptimization(object a)
+    internal static object GetOptimization(object model)
     {
-        return ((EC7.Models.DesignParamModel)a).Optimization;
+        return ((EC7.Models.DesignParamModel)model).Optimization;
     }
 
     /// <summary>
     /// This is read from the optimisation settings in DesignParamModel, not from OptimizationModal.
     /// </summary>
-    internal static bool GetRestrictionInOneWay(object a)
+    internal static bool GetRestrictionInOneWay(object model)
     {
-        return ((EC7.Models.DesignOptimization)a).RestrictionInOneWay;
+        return ((EC7.Models.DesignOptimization)model).RestrictionInOneWay;
     }
 
-    internal static double GetDe0(object a)
+    internal static double GetDe0(object model)
     {
-        return ((EC7.Models.OptimizationModal)a).De0;
+        return ((EC7.Models.OptimizationModal)model).De0;
     }
 
-    internal static bool GetIsFixDe(object a)
+    internal static bool GetIsFixDe(object model)
     {
-        return ((EC7.Models.GeometryModel)a).isFixDe;
+        return ((EC7.Models.GeometryModel)model).isFixDe;
     }
 
-    internal static bool GetIsFixB(object a)
+    internal static bool GetIsFixB(object model)
     {
-        return ((EC7.Models.GeometryModel)a).isFixB;
+        return ((EC7.Models.GeometryModel)model).isFixB;
     }
 
-    internal static double GetB(object a)
+    internal static double GetB(object model)
     {
-        return ((EC7.Models.GeometryModel)a).B;
+        return ((EC7.Models.GeometryModel)model).B;
     }
 
-    internal static double GetB0(object a)
+    internal static double GetB0(object model)
     {
-        return ((EC7.Models.OptimizationModal)a).B0;
+        return ((EC7.Models.OptimizationModal)model).B0;
     }
 
-    internal static bool GetIsFixL(object a)
+    internal static bool GetIsFixL(object model)
     {
-        return ((EC7.Models.GeometryModel)a).isFixL;
+        return ((EC7.Models.GeometryModel)model).isFixL;
     }
 
-    internal static double GetL(object a)
+    internal static double GetL(object model)
     {
-        return ((EC7.Models.GeometryModel)a).L;
+        return ((EC7.Models.GeometryModel)model).L;
     }
 
-    internal static double GetL0(object a)
+    internal static double GetL0(object model)
     {
-        return ((EC7.Models.OptimizationModal)a).L0;
+        return ((EC7.Models.OptimizationModal)model).L0;
     }
 
-    internal static double GetB10(object a)
+    internal static double GetB10(object model)
     {
-        return ((EC7.Models.OptimizationModal)a).B10;
+        return ((EC7.Models.OptimizationModal)model).B10;
     }
 
-    internal static double GetL10(object a)
+    internal static double GetL10(object model)
     {
-        return ((EC7.Models.OptimizationModal)a).L10;
+        return ((EC7.Models.OptimizationModal)model).L10;
     }
 
-    internal static double GetH10(object a)
+    internal static double GetH10(object model)
     {
-        return ((EC7.Models.OptimizationModal)a).h10;
+        return ((EC7.Models.OptimizationModal)model).h10;
     }
 
-    internal static double GetBu0(object a)
+    internal static double GetBu0(object model)
     {
-        return ((EC7.Models.OptimizationModal)a).Bu0;
+        return ((EC7.Models.OptimizationModal)model).Bu0;
     }
 
-    internal static bool GetIsFixBu(object a)
+    internal static bool GetIsFixBu(object model)
     {
-        return ((EC7.Models.GeometryModel)a).isFixBu;
+        return ((EC7.Models.GeometryModel)model).isFixBu;
     }
 
-    internal static double GetBb0(object a)
+    internal static double GetBb0(object model)
     {
-        return ((EC7.Models.OptimizationModal)a).Bb0;
+        return ((EC7.Models.OptimizationModal)model).Bb0;
     }
 
-    internal static bool GetIsFixBb(object a)
+    internal static bool GetIsFixBb(object model)
     {
-        return ((EC7.Models.GeometryModel)a).isFixBb;
+        return ((EC7.Models.GeometryModel)model).isFixBb;
     }
 
-    internal static double GetBb(object a)
+    internal static double GetBb(object model)
     {
-        return ((EC7.Models.GeometryModel)a).Bb;
+        return ((EC7.Models.GeometryModel)model).Bb;
     }
 
-    internal static bool GetIsFixLl(object a)
+    internal static bool GetIsFixLl(object model)
     {
-        return ((EC7.Models.GeometryModel)a).isFixLl;
+        return ((EC7.Models.GeometryModel)model).isFixLl;
     }
 
-    internal static double GetLl0(object a)
+    internal static double GetLl0(object model)
     {
-        return ((EC7.Models.OptimizationModal)a).Ll0;
+        return ((EC7.Models.OptimizationModal)model).Ll0;
     }
   }
 }
