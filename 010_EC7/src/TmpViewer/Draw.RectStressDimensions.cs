@@ -13,39 +13,39 @@ namespace EC7.TmpViewer
         /// first matching case runs, so the order of the checks sets which edges win when several
         /// corner loads are zero.
         /// </summary>
-        private static void DrawRectStressDimensions(RectStress a, Canvas b)
+        private static void DrawRectStressDimensions(RectStress stress, Canvas canvas)
         {
             System.Windows.Point p;
 
             // Circular pads get the outline only, with no dimension lines.
-            if (a.Type == SelectionTypes.CircPadOne)
+            if (stress.Type == SelectionTypes.CircPadOne)
             {
-                DrawLoadEKNew(a, b);
+                DrawLoadEKNew(stress, canvas);
                 return;
             }
             // All strip variants get the profile only, so the corner and offset checks below never
             // apply to them.
-            if (a.Type == SelectionTypes.Strip || a.Type == SelectionTypes.StepStrip || a.Type == SelectionTypes.TrapezStrip)
+            if (stress.Type == SelectionTypes.Strip || stress.Type == SelectionTypes.StepStrip || stress.Type == SelectionTypes.TrapezStrip)
             {
-                DrawFoundationDimensions(a, b);
+                DrawFoundationDimensions(stress, canvas);
                 return;
             }
 
             // Q1 and Q2 zero with X1 above X2. The edge line runs from the lower right corner down
-            // to the bottom of the canvas (b.Height).
-            if (a.Q1 == 0 && a.Q2 == 0 && a.X1 > a.X2)
+            // to the bottom of the canvas (canvas.Height).
+            if (stress.Q1 == 0 && stress.Q2 == 0 && stress.X1 > stress.X2)
             {
-                DrawLoadEKNew(a, b);
-                p = a.Point;
-                DashedLine edge = new DashedLine(new System.Windows.Point(p.X + a.W / 2, p.Y + a.H / 2), new System.Windows.Point(p.X + a.W / 2, b.Height));
+                DrawLoadEKNew(stress, canvas);
+                p = stress.Point;
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X + stress.W / 2, p.Y + stress.H / 2), new System.Windows.Point(p.X + stress.W / 2, canvas.Height));
                 edge.Stroke = Brushes.Black;
-                b.Children.Add(edge);
+                canvas.Children.Add(edge);
 
                 // The sloped line goes from X1 in from the right edge at the top to X2 in at the
                 // bottom. For example, with W = 10, X1 = 4 and X2 = 1, it starts at p.X + 1 and
                 // ends at p.X + 4.
-                System.Windows.Point start = new System.Windows.Point(p.X + a.W / 2 - a.X1, p.Y - a.H / 2);
-                System.Windows.Point end = new System.Windows.Point(p.X + a.W / 2 - a.X2, p.Y + a.H / 2);
+                System.Windows.Point start = new System.Windows.Point(p.X + stress.W / 2 - stress.X1, p.Y - stress.H / 2);
+                System.Windows.Point end = new System.Windows.Point(p.X + stress.W / 2 - stress.X2, p.Y + stress.H / 2);
                 Vector direction = end - start;
                 // Normalize leaves NaN components when start and end coincide. The branch
                 // conditions with X1 != X2 and the H offset keep the two points apart only while H
@@ -53,152 +53,152 @@ namespace EC7.TmpViewer
                 direction.Normalize();
                 // The line is carried past the end by half the canvas height, so it reaches the
                 // canvas edge at typical scales.
-                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Height / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, canvas.Height / 2));
                 line.Stroke = Brushes.Black;
-                b.Children.Add(line);
+                canvas.Children.Add(line);
                 return;
             }
 
             // This is the mirror of the case above with X1 below X2. The edge rises from the upper
             // right corner to the top of the canvas (Y = 0).
-            if (a.Q1 == 0 && a.Q2 == 0 && a.X1 < a.X2)
+            if (stress.Q1 == 0 && stress.Q2 == 0 && stress.X1 < stress.X2)
             {
-                DrawLoadEKNew(a, b);
-                p = a.Point;
-                DashedLine edge = new DashedLine(new System.Windows.Point(p.X + a.W / 2, p.Y - a.H / 2), new System.Windows.Point(p.X + a.W / 2, 0));
+                DrawLoadEKNew(stress, canvas);
+                p = stress.Point;
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X + stress.W / 2, p.Y - stress.H / 2), new System.Windows.Point(p.X + stress.W / 2, 0));
                 edge.Stroke = Brushes.Black;
-                b.Children.Add(edge);
+                canvas.Children.Add(edge);
 
-                System.Windows.Point start = new System.Windows.Point(p.X + a.W / 2 - a.X2, p.Y + a.H / 2);
-                System.Windows.Point end = new System.Windows.Point(p.X + a.W / 2 - a.X1, p.Y - a.H / 2);
+                System.Windows.Point start = new System.Windows.Point(p.X + stress.W / 2 - stress.X2, p.Y + stress.H / 2);
+                System.Windows.Point end = new System.Windows.Point(p.X + stress.W / 2 - stress.X1, p.Y - stress.H / 2);
                 Vector direction = end - start;
                 direction.Normalize();
-                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Height / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, canvas.Height / 2));
                 line.Stroke = Brushes.Black;
-                b.Children.Add(line);
+                canvas.Children.Add(line);
                 return;
             }
 
             // Q4 and Q3 zero: the offsets are measured from the left edge, so X1 and X2 are added
             // to p.X - W/2.
-            if (a.Q4 == 0 && a.Q3 == 0 && a.X1 > a.X2)
+            if (stress.Q4 == 0 && stress.Q3 == 0 && stress.X1 > stress.X2)
             {
-                DrawLoadEKNew(a, b);
-                p = a.Point;
+                DrawLoadEKNew(stress, canvas);
+                p = stress.Point;
                 // The end X uses p.X + W/2 while the start uses p.X - W/2, so this edge line is
                 // diagonal, unlike the vertical edge in the first cases.
-                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - a.W / 2, p.Y + a.H / 2), new System.Windows.Point(p.X + a.W / 2, b.Height));
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - stress.W / 2, p.Y + stress.H / 2), new System.Windows.Point(p.X + stress.W / 2, canvas.Height));
                 edge.Stroke = Brushes.Black;
-                b.Children.Add(edge);
+                canvas.Children.Add(edge);
 
-                System.Windows.Point start = new System.Windows.Point(p.X - a.W / 2 + a.X1, p.Y - a.H / 2);
-                System.Windows.Point end = new System.Windows.Point(p.X - a.W / 2 + a.X2, p.Y + a.H / 2);
+                System.Windows.Point start = new System.Windows.Point(p.X - stress.W / 2 + stress.X1, p.Y - stress.H / 2);
+                System.Windows.Point end = new System.Windows.Point(p.X - stress.W / 2 + stress.X2, p.Y + stress.H / 2);
                 Vector direction = end - start;
                 direction.Normalize();
-                                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Height / 2));
+                                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, canvas.Height / 2));
                 line.Stroke = Brushes.Black;
-                b.Children.Add(line);
+                canvas.Children.Add(line);
                 return;
             }
 
-            if (a.Q4 == 0 && a.Q3 == 0 && a.X1 < a.X2)
+            if (stress.Q4 == 0 && stress.Q3 == 0 && stress.X1 < stress.X2)
             {
-                DrawLoadEKNew(a, b);
-                p = a.Point;
-                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - a.W / 2, p.Y - a.H / 2), new System.Windows.Point(p.X + a.W / 2, 0));
+                DrawLoadEKNew(stress, canvas);
+                p = stress.Point;
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - stress.W / 2, p.Y - stress.H / 2), new System.Windows.Point(p.X + stress.W / 2, 0));
                 edge.Stroke = Brushes.Black;
-                b.Children.Add(edge);
+                canvas.Children.Add(edge);
 
-                System.Windows.Point start = new System.Windows.Point(p.X - a.W / 2 + a.X2, p.Y + a.H / 2);
-                System.Windows.Point end = new System.Windows.Point(p.X - a.W / 2 + a.X1, p.Y - a.H / 2);
+                System.Windows.Point start = new System.Windows.Point(p.X - stress.W / 2 + stress.X2, p.Y + stress.H / 2);
+                System.Windows.Point end = new System.Windows.Point(p.X - stress.W / 2 + stress.X1, p.Y - stress.H / 2);
                 Vector direction = end - start;
                 direction.Normalize();
-                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Height / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, canvas.Height / 2));
                 line.Stroke = Brushes.Black;
-                b.Children.Add(line);
+                canvas.Children.Add(line);
                 return;
             }
 
             // Q1 and Q3 zero: the offsets are vertical. Y1 is measured down from the top edge at
             // the left side, and Y2 at the right side. These cases draw the profile rather than
             // the outline.
-            if (a.Q1 == 0 && a.Q3 == 0 && a.Y1 < a.Y2)
+            if (stress.Q1 == 0 && stress.Q3 == 0 && stress.Y1 < stress.Y2)
             {
-                DrawFoundationDimensions(a, b);
-                p = a.Point;
+                DrawFoundationDimensions(stress, canvas);
+                p = stress.Point;
                 // The horizontal edge line runs from the top left corner to the left canvas border
                 // (X = 0).
-                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - a.W / 2, p.Y - a.H / 2), new System.Windows.Point(0, p.Y - a.H / 2));
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - stress.W / 2, p.Y - stress.H / 2), new System.Windows.Point(0, p.Y - stress.H / 2));
                 edge.Stroke = Brushes.Black;
-                b.Children.Add(edge);
+                canvas.Children.Add(edge);
 
-                System.Windows.Point start = new System.Windows.Point(p.X + a.W / 2, p.Y - a.H / 2 + a.Y2);
-                System.Windows.Point end = new System.Windows.Point(p.X - a.W / 2, p.Y - a.H / 2 + a.Y1);
+                System.Windows.Point start = new System.Windows.Point(p.X + stress.W / 2, p.Y - stress.H / 2 + stress.Y2);
+                System.Windows.Point end = new System.Windows.Point(p.X - stress.W / 2, p.Y - stress.H / 2 + stress.Y1);
                 Vector direction = end - start;
                 direction.Normalize();
                 // The Y cases extend by half the canvas width, because the line runs mostly
                 // horizontally.
-                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Width / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, canvas.Width / 2));
                 line.Stroke = Brushes.Black;
-                b.Children.Add(line);
+                canvas.Children.Add(line);
                 return;
             }
 
-            if (a.Q1 == 0 && a.Q3 == 0 && a.Y1 > a.Y2)
+            if (stress.Q1 == 0 && stress.Q3 == 0 && stress.Y1 > stress.Y2)
             {
-                DrawFoundationDimensions(a, b);
-                p = a.Point;
-                DashedLine edge = new DashedLine(new System.Windows.Point(p.X + a.W / 2, p.Y - a.H / 2), new System.Windows.Point(b.Width, p.Y - a.H / 2));
+                DrawFoundationDimensions(stress, canvas);
+                p = stress.Point;
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X + stress.W / 2, p.Y - stress.H / 2), new System.Windows.Point(canvas.Width, p.Y - stress.H / 2));
                 edge.Stroke = Brushes.Black;
-                b.Children.Add(edge);
+                canvas.Children.Add(edge);
 
-                System.Windows.Point start = new System.Windows.Point(p.X - a.W / 2, p.Y - a.H / 2 + a.Y1);
-                System.Windows.Point end = new System.Windows.Point(p.X + a.W / 2, p.Y - a.H / 2 + a.Y2);
+                System.Windows.Point start = new System.Windows.Point(p.X - stress.W / 2, p.Y - stress.H / 2 + stress.Y1);
+                System.Windows.Point end = new System.Windows.Point(p.X + stress.W / 2, p.Y - stress.H / 2 + stress.Y2);
                 Vector direction = end - start;
                 direction.Normalize();
-                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Width / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, canvas.Width / 2));
                 line.Stroke = Brushes.Black;
-                b.Children.Add(line);
+                canvas.Children.Add(line);
                 return;
             }
 
             // Q2 and Q4 zero: Y1 and Y2 are measured up from the bottom edge, so they are
             // subtracted from p.Y + H/2.
-            if (a.Q2 == 0 && a.Q4 == 0 && a.Y1 < a.Y2)
+            if (stress.Q2 == 0 && stress.Q4 == 0 && stress.Y1 < stress.Y2)
             {
-                DrawFoundationDimensions(a, b);
-                p = a.Point;
-                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - a.W / 2, p.Y + a.H / 2), new System.Windows.Point(0, p.Y + a.H / 2));
+                DrawFoundationDimensions(stress, canvas);
+                p = stress.Point;
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - stress.W / 2, p.Y + stress.H / 2), new System.Windows.Point(0, p.Y + stress.H / 2));
                 edge.Stroke = Brushes.Black;
-                b.Children.Add(edge);
+                canvas.Children.Add(edge);
 
-                System.Windows.Point start = new System.Windows.Point(p.X + a.W / 2, p.Y + a.H / 2 - a.Y2);
-                System.Windows.Point end = new System.Windows.Point(p.X - a.W / 2, p.Y + a.H / 2 - a.Y1);
+                System.Windows.Point start = new System.Windows.Point(p.X + stress.W / 2, p.Y + stress.H / 2 - stress.Y2);
+                System.Windows.Point end = new System.Windows.Point(p.X - stress.W / 2, p.Y + stress.H / 2 - stress.Y1);
                 Vector direction = end - start;
                 direction.Normalize();
-                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Width / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, canvas.Width / 2));
                 line.Stroke = Brushes.Black;
-                b.Children.Add(line);
+                canvas.Children.Add(line);
                 return;
             }
 
             // If no case matches, including Y1 == Y2 or X1 == X2 in every pairing, nothing is
             // drawn and nothing is added to the canvas.
-            if (a.Q2 == 0 && a.Q4 == 0 && a.Y1 > a.Y2)
+            if (stress.Q2 == 0 && stress.Q4 == 0 && stress.Y1 > stress.Y2)
             {
-                DrawFoundationDimensions(a, b);
-                p = a.Point;
-                DashedLine edge = new DashedLine(new System.Windows.Point(p.X + a.W / 2, p.Y + a.H / 2), new System.Windows.Point(b.Width, p.Y + a.H / 2));
+                DrawFoundationDimensions(stress, canvas);
+                p = stress.Point;
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X + stress.W / 2, p.Y + stress.H / 2), new System.Windows.Point(canvas.Width, p.Y + stress.H / 2));
                 edge.Stroke = Brushes.Black;
-                b.Children.Add(edge);
+                canvas.Children.Add(edge);
 
-                System.Windows.Point start = new System.Windows.Point(p.X - a.W / 2, p.Y + a.H / 2 - a.Y1);
-                System.Windows.Point end = new System.Windows.Point(p.X + a.W / 2, p.Y + a.H / 2 - a.Y2);
+                System.Windows.Point start = new System.Windows.Point(p.X - stress.W / 2, p.Y + stress.H / 2 - stress.Y1);
+                System.Windows.Point end = new System.Windows.Point(p.X + stress.W / 2, p.Y + stress.H / 2 - stress.Y2);
                 Vector direction = end - start;
                 direction.Normalize();
-                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, b.Width / 2));
+                DashedLine line = new DashedLine(start, ReturnNextPoint(direction, end, canvas.Width / 2));
                 line.Stroke = Brushes.Black;
-                b.Children.Add(line);
+                canvas.Children.Add(line);
             }
         }
 
