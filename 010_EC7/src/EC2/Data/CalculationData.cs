@@ -203,8 +203,7 @@ namespace EC2.Data
         {
             get
             {
-                CalculationData.ReinforcementType a = this.m_Reinforcement;
-                if (a == CalculationData.ReinforcementType.Beam)
+                if (this.m_Reinforcement == CalculationData.ReinforcementType.Beam)
                 {
                     return new DataCell(0.0012d);
                 }
@@ -234,8 +233,7 @@ namespace EC2.Data
         {
             get
             {
-                CalculationData.ReinforcementType a = this.m_Reinforcement;
-                if (a == CalculationData.ReinforcementType.Beam)
+                if (this.m_Reinforcement == CalculationData.ReinforcementType.Beam)
                 {
                     return new DataCell(0.04d);
                 }
