@@ -948,27 +948,27 @@ namespace EC2.Data
                     return;
                 }
 
-                Material a = e == null ? null : e.NewItem;
-                if (a == null)
+                Material material = e == null ? null : e.NewItem;
+                if (material == null)
                 {
-                    MaterialSelector b = sender as MaterialSelector;
-                    if (b == null)
+                    MaterialSelector selector = sender as MaterialSelector;
+                    if (selector == null)
                     {
                         return;
                     }
 
-                    a = b.SelectedClone;
-                    if (a == null)
+                    material = selector.SelectedClone;
+                    if (material == null)
                     {
                         return;
                     }
                 }
 
-                this.IsConstructionClassCriteria2Manual = !a.IsEuroConcrete;
+                this.IsConstructionClassCriteria2Manual = !material.IsEuroConcrete;
                 if (!this.m_IsConstructionClassCriteria2Manual)
                 {
                     string materialClass = this.CurrentEnviromentClassMaterial;
-                    this.ConstructionClassCriteria2 = a.Name.CompareTo(materialClass) >= 0;
+                    this.ConstructionClassCriteria2 = material.Name.CompareTo(materialClass) >= 0;
                 }
             }
         }
@@ -984,17 +984,17 @@ namespace EC2.Data
                 return;
             }
 
-            BarThickness a = e == null ? null : e.NewItem;
-            if (a == null)
+            BarThickness thickness = e == null ? null : e.NewItem;
+            if (thickness == null)
             {
-                BarThicknessSelector b = sender as BarThicknessSelector;
-                if (b == null)
+                BarThicknessSelector selector = sender as BarThicknessSelector;
+                if (selector == null)
                 {
                     return;
                 }
 
-                a = b.SelectedClone;
-                if (a == null)
+                thickness = selector.SelectedClone;
+                if (thickness == null)
                 {
                     return;
                 }
@@ -1002,7 +1002,7 @@ namespace EC2.Data
 
             // The diameter must be stored before ComputeCnom runs, because ComputeCmin reads
             // m_BarThickness.
-            this.m_BarThickness = a.Value;
+            this.m_BarThickness = thickness.Value;
 
             this.Cnom = (DataCell)this.ComputeCnom(this.ConstructionClass, this.Enviroment1, this.ConstructionStandard);
         }
