@@ -91,14 +91,14 @@ namespace EC7.DrawingDataConversions
                 return null;
             }
 
-			ftR = (float)Geometry.R * 1000f;
+			ftR = (float)Geometry.R * c_ftMilimetersInMeter;
 
 			//Foundation height
-			ftCNom = (float)Geometry.h * 1000f;
+			ftCNom = (float)Geometry.h * c_ftMilimetersInMeter;
 
-			ftL1 = (float)Geometry.l1 * 1000f;
-			ftB1 = (float)Geometry.b1 * 1000f;
-			ftR1 = (float)Geometry.r1 * 1000f;
+			ftL1 = (float)Geometry.l1 * c_ftMilimetersInMeter;
+			ftB1 = (float)Geometry.b1 * c_ftMilimetersInMeter;
+			ftR1 = (float)Geometry.r1 * c_ftMilimetersInMeter;
 
 			// A circular column has only r1, so both sizes take it. The plan ellipse then gets r1
 			// as both radii.
@@ -111,8 +111,8 @@ namespace EC7.DrawingDataConversions
 
 			ftColumnHeight = c_ftColumnHeight;
 
-			ftA = (float)Geometry.ex1 * 1000f;
-			ftEy = (float)Geometry.ey * 1000f;
+			ftA = (float)Geometry.ex1 * c_ftMilimetersInMeter;
+			ftEy = (float)Geometry.ey * c_ftMilimetersInMeter;
 
             //Bottom
             ViewFromPlan = ExData.coViews[ToBottomViewIx];

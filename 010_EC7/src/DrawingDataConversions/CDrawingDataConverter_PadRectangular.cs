@@ -77,22 +77,22 @@ namespace EC7.DrawingDataConversions
             }
 
             //2. Pad
-            cxF = ((float)gmFT.L) * 1000f;
-            cyF = ((float)gmFT.B) * 1000f;
-            cPadH = (float)gmFT.h * 1000f;
+            cxF = ((float)gmFT.L) * c_ftMilimetersInMeter;
+            cyF = ((float)gmFT.B) * c_ftMilimetersInMeter;
+            cPadH = (float)gmFT.h * c_ftMilimetersInMeter;
 
             //3. Columns
-            l1 = (float)gmFT.l1 * 1000f;
+            l1 = (float)gmFT.l1 * c_ftMilimetersInMeter;
             // With a single column the second column's sizes and eccentricity are forced to zero.
             // Later steps test cXCol2 > 0 and cxCol2 > 0 to decide whether to draw a second
             // column.
-            l2 = (gmFT.eColumnType == EColumnType.One) ? 0f : (float)gmFT.l2 * 1000f;
-            b1 = (float)gmFT.b1 * 1000f;
-            b2 = (gmFT.eColumnType == EColumnType.One) ? 0f : (float)gmFT.b2 * 1000f;
+            l2 = (gmFT.eColumnType == EColumnType.One) ? 0f : (float)gmFT.l2 * c_ftMilimetersInMeter;
+            b1 = (float)gmFT.b1 * c_ftMilimetersInMeter;
+            b2 = (gmFT.eColumnType == EColumnType.One) ? 0f : (float)gmFT.b2 * c_ftMilimetersInMeter;
             cColH = c_ftColumnHeight;
-            ex1 = (float)gmFT.ex1 * 1000f;
-            ex2 = (gmFT.eColumnType == EColumnType.One) ? 0f : (float)gmFT.ex2 * 1000f;
-            ey = (float)gmFT.ey * 1000f;
+            ex1 = (float)gmFT.ex1 * c_ftMilimetersInMeter;
+            ex2 = (gmFT.eColumnType == EColumnType.One) ? 0f : (float)gmFT.ex2 * c_ftMilimetersInMeter;
+            ey = (float)gmFT.ey * c_ftMilimetersInMeter;
 
             //4. Upper part of the pad (stepped or trapezoidal)
             cxT = 0f;
@@ -104,10 +104,10 @@ namespace EC7.DrawingDataConversions
             {
                 // For stepped and trapezoidal types, cPadH becomes only the lower block (h1) and
                 // the rest of h goes to cTrapH, so cPadH + cTrapH still equals h in mm.
-                cPadH = (float)gmFT.h1 * 1000f;
-                cxT = (float)gmFT.L1 * 1000f;
-                cyT = (float)gmFT.B1 * 1000f;
-                cTrapH = (float)(gmFT.h - gmFT.h1) * 1000f;
+                cPadH = (float)gmFT.h1 * c_ftMilimetersInMeter;
+                cxT = (float)gmFT.L1 * c_ftMilimetersInMeter;
+                cyT = (float)gmFT.B1 * c_ftMilimetersInMeter;
+                cTrapH = (float)(gmFT.h - gmFT.h1) * c_ftMilimetersInMeter;
                 if (gmFT.eColumnType == EColumnType.One)
                 {
                     xTOffset = ex1;

@@ -47,11 +47,11 @@ namespace EC7.DrawingDataConversions
       if (ExData.coViews.Count >= 2)
       {
         // Model dimensions are in metres; drawing units are millimetres.
-        float ftElementWidth = (float)clGeometryModel.B * 1000;
-        float ftFoundationHeight = (float)clGeometryModel.h * 1000;
-        float ftColumnWidth = (float)clGeometryModel.b1 * 1000;
+        float ftElementWidth = (float)clGeometryModel.B * c_ftMilimetersInMeter;
+        float ftFoundationHeight = (float)clGeometryModel.h * c_ftMilimetersInMeter;
+        float ftColumnWidth = (float)clGeometryModel.b1 * c_ftMilimetersInMeter;
         float ftColumnHeight = c_ftColumnHeight;
-        float ftColumnOffset = (float)clGeometryModel.ey * 1000;
+        float ftColumnOffset = (float)clGeometryModel.ey * c_ftMilimetersInMeter;
         float ftBeamWidth = 0;
         float ftBeamHeight = 0;
         bool bIsTrapezoidal = clGeometryModel.eFoundationType == EFoundationType.Trapezoidal;
@@ -59,9 +59,9 @@ namespace EC7.DrawingDataConversions
         {
           // For non-pad types h is the total depth including the beam, so the slab keeps only h1
           // and the beam takes h - h1; a pad keeps h and no beam.
-          ftFoundationHeight = (float)clGeometryModel.h1 * 1000;
-          ftBeamWidth = (float)clGeometryModel.B1 * 1000;
-          ftBeamHeight = (float)(clGeometryModel.h - clGeometryModel.h1) * 1000;
+          ftFoundationHeight = (float)clGeometryModel.h1 * c_ftMilimetersInMeter;
+          ftBeamWidth = (float)clGeometryModel.B1 * c_ftMilimetersInMeter;
+          ftBeamHeight = (float)(clGeometryModel.h - clGeometryModel.h1) * c_ftMilimetersInMeter;
         }
 
         //-----> View from top.
