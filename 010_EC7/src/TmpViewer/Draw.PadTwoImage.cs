@@ -25,36 +25,36 @@ public static partial class Draw
 		var canvas = new Canvas();
 
 		/* 放大系数 */
-		var num = 100.0;
+		var scale = 100.0;
 
-		// Margin between drawing parts, 1.5 model units. With num = 100 it is 150 px; every
+		// Margin between drawing parts, 1.5 model units. With scale = 100 it is 150 px; every
 		// dimension offset below is a fraction of it.
-		var num2 = 1.5 * num;
+		var margin = 1.5 * scale;
 		// Every model value is multiplied by the same factor, so proportions are kept. For
 		// example, B = 0.5 gives 50 px.
-		var thickness = vmodel.B * num;
-		var sideHeight = vmodel.H * num;
-		var leftOffset = vmodel.e1 * num;
-		var rightOffset = vmodel.e2 * num;
-		var rise = vmodel.h1 * num;
-		var length = vmodel.D2 * num;
-		var leftHeight = vmodel.b1 * num;
-		var leftWidth = vmodel.a1 * num;
-		var rightHeight = vmodel.b2 * num;
-		var rightWidth = vmodel.a2 * num;
+		var thickness = vmodel.B * scale;
+		var sideHeight = vmodel.H * scale;
+		var leftOffset = vmodel.e1 * scale;
+		var rightOffset = vmodel.e2 * scale;
+		var rise = vmodel.h1 * scale;
+		var length = vmodel.D2 * scale;
+		var leftHeight = vmodel.b1 * scale;
+		var leftWidth = vmodel.a1 * scale;
+		var rightHeight = vmodel.b2 * scale;
+		var rightWidth = vmodel.a2 * scale;
 
 		canvas.Children.Clear();
-		// Same example: 2 × 150 + Max(50, 100) = 400. The top and bottom margins are each num2;
+		// Same example: 2 × 150 + Max(50, 100) = 400. The top and bottom margins are each one margin;
 		// the middle band is the taller of the footing and 2.5 × sideHeight.
-		canvas.Height = 2.0 * num2 + Max(thickness, sideHeight * 2.5);
+		canvas.Height = 2.0 * margin + Max(thickness, sideHeight * 2.5);
 		// Room for the footing, both side parts (each as wide as the footing thickness) and four
-		// num2 margins. With D2 = 3 and B = 0.5 this is 600 + 300 + 100 = 1000.
-		canvas.Width = 4.0 * num2 + length + 2.0 * thickness;
+		// margins. With D2 = 3 and B = 0.5 this is 600 + 300 + 100 = 1000.
+		canvas.Width = 4.0 * margin + length + 2.0 * thickness;
 
 		// The bottom edge of the footing and both side parts sits on this line. It is the top
 		// margin plus the taller of the footing and 2.5 times the side height, so the side
 		// outlines drawn above the side parts stay inside the canvas.
-		var baseLine = num2 + Max(thickness, sideHeight * 2.5);
+		var baseLine = margin + Max(thickness, sideHeight * 2.5);
 
 		/* 基础 */
 		var footing = new Rect();
@@ -108,9 +108,9 @@ public static partial class Draw
 		var leftPart = new Rect();
 		leftPart.H = sideHeight;
 		leftPart.W = thickness;
-		// Centre of the left part is past the footing's left edge by the num2 margin plus half its
+		// Centre of the left part is past the footing's left edge by the margin plus half its
 		// own width. Its bottom is on baseLine.
-		leftPart.Point = new Point(footing.Point.X - length / 2.0 - num2 - thickness / 2.0, baseLine - sideHeight / 2.0);
+		leftPart.Point = new Point(footing.Point.X - length / 2.0 - margin - thickness / 2.0, baseLine - sideHeight / 2.0);
 		leftPart.Stroke = Brushes.Black;
 		leftPart.Fill = Brushes.Gray;
 		canvas.Children.Add(leftPart);
@@ -142,7 +142,7 @@ public static partial class Draw
 		var rightPart = new Rect();
 		rightPart.H = sideHeight;
 		rightPart.W = thickness;
-		rightPart.Point = new Point(footing.Point.X + length / 2.0 + num2 + thickness / 2.0, baseLine - sideHeight / 2.0);
+		rightPart.Point = new Point(footing.Point.X + length / 2.0 + margin + thickness / 2.0, baseLine - sideHeight / 2.0);
 		rightPart.Stroke = Brushes.Black;
 		rightPart.Fill = Brushes.Gray;
 		canvas.Children.Add(rightPart);
@@ -180,27 +180,27 @@ public static partial class Draw
 		AddDimension(
 			new Point(footing.Point.X + footing.W / 2.0, footing.Point.Y - footing.H / 2.0),
 			new Point(footing.Point.X + footing.W / 2.0, footing.Point.Y + footing.H / 2.0),
-			num2 / 3.0 * 2.0, Dimension.DimmLocation.VerticalRight);
+			margin / 3.0 * 2.0, Dimension.DimmLocation.VerticalRight);
 		AddDimension(
 			new Point(footing.Point.X + footing.W / 2.0, footing.Point.Y - footing.H / 2.0),
 			new Point(footing.Point.X + footing.W / 2.0, footing.Point.Y),
-			num2 / 3.0, Dimension.DimmLocation.VerticalRight);
+			margin / 3.0, Dimension.DimmLocation.VerticalRight);
 		AddDimension(
 			new Point(footing.Point.X + footing.W / 2.0, footing.Point.Y),
 			new Point(footing.Point.X + footing.W / 2.0, footing.Point.Y + footing.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.VerticalRight);
+			margin / 3.0, Dimension.DimmLocation.VerticalRight);
 		AddDimension(
 			new Point(footing.Point.X - footing.W / 2.0, footing.Point.Y + footing.H / 2.0),
 			new Point(footing.Point.X + footing.W / 2.0, footing.Point.Y + footing.H / 2.0),
-			num2 / 3.0 * 2.0, Dimension.DimmLocation.HorizontDown);
+			margin / 3.0 * 2.0, Dimension.DimmLocation.HorizontDown);
 		AddDimension(
 			new Point(footing.Point.X, footing.Point.Y + footing.H / 2.0),
 			new Point(footing.Point.X + footing.W / 2.0, footing.Point.Y + footing.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.HorizontDown);
+			margin / 3.0, Dimension.DimmLocation.HorizontDown);
 		AddDimension(
 			new Point(footing.Point.X - footing.W / 2.0, footing.Point.Y + footing.H / 2.0),
 			new Point(footing.Point.X, footing.Point.Y + footing.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.HorizontDown);
+			margin / 3.0, Dimension.DimmLocation.HorizontDown);
 
 		/* ---------- 柱 ---------- 标注 */
 		var dimensionHeight = Max(rightColumn.H, leftColumn.H);
@@ -209,20 +209,20 @@ public static partial class Draw
 		AddDimension(
 			new Point(leftColumn.Point.X, columnLevel),
 			new Point(footing.Point.X, columnLevel),
-			num2 / 3.0, Dimension.DimmLocation.HorizontDown);
+			margin / 3.0, Dimension.DimmLocation.HorizontDown);
 		AddDimension(
 			new Point(footing.Point.X, columnLevel),
 			new Point(rightColumn.Point.X, columnLevel),
-			num2 / 3.0, Dimension.DimmLocation.HorizontDown);
+			margin / 3.0, Dimension.DimmLocation.HorizontDown);
 		AddDimension(
 			new Point(leftColumn.Point.X, columnLevel),
 			new Point(rightColumn.Point.X, columnLevel),
-			num2 / 3.0 * 2.0, Dimension.DimmLocation.HorizontDown);
+			margin / 3.0 * 2.0, Dimension.DimmLocation.HorizontDown);
 		// Measures the rise of the right column from its centre to the footing's mid-height.
 		AddDimension(
 			new Point(rightColumn.Point.X + rightColumn.W / 2.0, rightColumn.Point.Y),
 			new Point(rightColumn.Point.X + rightColumn.W / 2.0, footing.Point.Y),
-			num2 / 4.0, Dimension.DimmLocation.VerticalRight);
+			margin / 4.0, Dimension.DimmLocation.VerticalRight);
 
 		/* ---------- 侧面 ---------- 标注 */
 		AddDimension(
@@ -237,56 +237,56 @@ public static partial class Draw
 		AddDimension(
 			new Point(leftPart.Point.X - leftPart.W / 2.0, leftPart.Point.Y + leftPart.H / 2.0),
 			new Point(leftPart.Point.X + leftPart.W / 2.0, leftPart.Point.Y + leftPart.H / 2.0),
-			num2 / 3.0 * 2.0, Dimension.DimmLocation.HorizontDown);
+			margin / 3.0 * 2.0, Dimension.DimmLocation.HorizontDown);
 		AddDimension(
 			new Point(leftPart.Point.X, leftPart.Point.Y + leftPart.H / 2.0),
 			new Point(leftPart.Point.X + leftPart.W / 2.0, leftPart.Point.Y + leftPart.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.HorizontDown);
+			margin / 3.0, Dimension.DimmLocation.HorizontDown);
 		AddDimension(
 			new Point(leftPart.Point.X - leftPart.W / 2.0, leftPart.Point.Y + leftPart.H / 2.0),
 			new Point(leftPart.Point.X, leftPart.Point.Y + leftPart.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.HorizontDown);
+			margin / 3.0, Dimension.DimmLocation.HorizontDown);
 
 		AddDimension(
 			new Point(rightPart.Point.X - rightPart.W / 2.0, rightPart.Point.Y + rightPart.H / 2.0),
 			new Point(rightPart.Point.X + rightPart.W / 2.0, rightPart.Point.Y + rightPart.H / 2.0),
-			num2 / 3.0 * 2.0, Dimension.DimmLocation.HorizontDown);
+			margin / 3.0 * 2.0, Dimension.DimmLocation.HorizontDown);
 		AddDimension(
 			new Point(rightPart.Point.X, rightPart.Point.Y + rightPart.H / 2.0),
 			new Point(rightPart.Point.X + rightPart.W / 2.0, rightPart.Point.Y + rightPart.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.HorizontDown);
+			margin / 3.0, Dimension.DimmLocation.HorizontDown);
 		AddDimension(
 			new Point(rightPart.Point.X - rightPart.W / 2.0, rightPart.Point.Y + rightPart.H / 2.0),
 			new Point(rightPart.Point.X, rightPart.Point.Y + rightPart.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.HorizontDown);
+			margin / 3.0, Dimension.DimmLocation.HorizontDown);
 		AddDimension(
 			new Point(rightPart.Point.X + rightPart.W / 2.0, rightPart.Point.Y - rightPart.H / 2.0),
 			new Point(rightPart.Point.X + rightPart.W / 2.0, rightPart.Point.Y + rightPart.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.VerticalRight);
+			margin / 3.0, Dimension.DimmLocation.VerticalRight);
 		// This dimension runs from bottom to top. The one for the right part runs from top to
 		// bottom.
 		AddDimension(
 			new Point(leftPart.Point.X - leftPart.W / 2.0, leftPart.Point.Y + leftPart.H / 2.0),
 			new Point(leftPart.Point.X - leftPart.W / 2.0, leftPart.Point.Y - leftPart.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.VerticalLeft);
+			margin / 3.0, Dimension.DimmLocation.VerticalLeft);
 
 		/* ---------- 上方 ---------- 标注 */
 		AddDimension(
 			new Point(leftColumn.Point.X - leftColumn.W / 2.0, footing.Point.Y - footing.H / 2.0),
 			new Point(leftColumn.Point.X + leftColumn.W / 2.0, footing.Point.Y - footing.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.HorizontUp);
+			margin / 3.0, Dimension.DimmLocation.HorizontUp);
 		AddDimension(
 			new Point(rightColumn.Point.X - rightColumn.W / 2.0, footing.Point.Y - footing.H / 2.0),
 			new Point(rightColumn.Point.X + rightColumn.W / 2.0, footing.Point.Y - footing.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.HorizontUp);
+			margin / 3.0, Dimension.DimmLocation.HorizontUp);
 		AddDimension(
 			new Point(leftOpen.Point.X - leftOpen.W / 2.0, leftOpen.Point.Y - leftOpen.H / 2.0),
 			new Point(leftOpen.Point.X + leftOpen.W / 2.0, leftOpen.Point.Y - leftOpen.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.HorizontUp);
+			margin / 3.0, Dimension.DimmLocation.HorizontUp);
 		AddDimension(
 			new Point(rightOpen.Point.X - rightOpen.W / 2.0, rightOpen.Point.Y - rightOpen.H / 2.0),
 			new Point(rightOpen.Point.X + rightOpen.W / 2.0, rightOpen.Point.Y - rightOpen.H / 2.0),
-			num2 / 3.0, Dimension.DimmLocation.HorizontUp);
+			margin / 3.0, Dimension.DimmLocation.HorizontUp);
 
 		/* 导出图片 */
 		var viewbox = ImageGeneratorBase.GetViewboxFromCanvas(canvas);
