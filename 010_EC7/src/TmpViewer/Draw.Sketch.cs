@@ -22,17 +22,17 @@ namespace EC7.TmpViewer
         return;
       // Scale factor applied to every model length. At 1.0, model units map one-to-one to canvas
       // units.
-      double num = 1.0;
-      double Distance = 150.0 * num;
-      double b1 = pad.B * num;
-      double h = pad.h * num;
+      double scale = 1.0;
+      double Distance = 150.0 * scale;
+      double b1 = pad.B * scale;
+      double h = pad.h * scale;
       // The local names do not match the model fields: b1 is pad.B, l1 is pad.ex1, b is pad.b1 and
       // l2 is pad.l1.
-      double l1 = pad.ex1 * num;
-      double ey = pad.ey * num;
-      double L = pad.L * num;
-      double b = pad.b1 * num;
-      double l2 = pad.l1 * num;
+      double l1 = pad.ex1 * scale;
+      double ey = pad.ey * scale;
+      double L = pad.L * scale;
+      double b = pad.b1 * scale;
+      double l2 = pad.l1 * scale;
       // This check comes after the model values are read, so a null canvas still returns before
       // anything is cleared.
       if (drawarea == null)
@@ -44,13 +44,13 @@ namespace EC7.TmpViewer
       drawarea.Width = 3.0 * Distance + L + b1;
       // Shared baseline for both views, one margin plus the taller view below the top (250 in the
       // example above).
-      double num2 = Distance + Math.Max(b1, h * 2.5);
+      double baseLine = Distance + Math.Max(b1, h * 2.5);
       Rect RectBaseColumn = new Rect();
       RectBaseColumn.H = b1;
       RectBaseColumn.W = L;
       // Rect.Point is used as the shape's centre: the axes and dimensions below span Point ± W/2
       // and Point ± H/2. In the example the plan centre is (250, 200).
-      RectBaseColumn.Point = new Point(Distance + L / 2.0, num2 - b1 / 2.0);
+      RectBaseColumn.Point = new Point(Distance + L / 2.0, baseLine - b1 / 2.0);
       RectBaseColumn.Stroke = Brushes.Black;
       RectBaseColumn.Fill = Brushes.LightGray;
       drawarea.Children.Add(RectBaseColumn);
@@ -76,7 +76,7 @@ namespace EC7.TmpViewer
       rect.W = b1;
       // The section sits one margin to the right of the plan's right edge. In the example its
       // centre is (250+100+150+50, 250-20) = (550, 230).
-      rect.Point = new Point(RectBaseColumn.Point.X + L / 2.0 + Distance + b1 / 2.0, num2 - h / 2.0);
+      rect.Point = new Point(RectBaseColumn.Point.X + L / 2.0 + Distance + b1 / 2.0, baseLine - h / 2.0);
       rect.Stroke = Brushes.Black;
       rect.Fill = Brushes.LightGray;
       drawarea.Children.Add(rect);
