@@ -28,33 +28,33 @@ namespace EC7.TmpViewer
 				double w = W;
 				// Scales the ticks and arrowheads with StrokeThickness, so thicker pens get
 				// proportionally larger marks.
-				double num = 20;
+				double markScale = 20;
 				Point point = Point;
 				PathFigure pathFigure;
 
 				pathFigure = new PathFigure();
 				// Right end tick, reaching StrokeThickness * 20 above and below the line.
-				pathFigure.StartPoint = new Point(point.X + w / 2 - (w / 20), point.Y - (h / 4) + (StrokeThickness * num));
-				pathFigure.Segments.Add(new LineSegment(new Point(point.X + w / 2 - (w / 20), point.Y - (h / 4) - (StrokeThickness * num)), true));
+				pathFigure.StartPoint = new Point(point.X + w / 2 - (w / 20), point.Y - (h / 4) + (StrokeThickness * markScale));
+				pathFigure.Segments.Add(new LineSegment(new Point(point.X + w / 2 - (w / 20), point.Y - (h / 4) - (StrokeThickness * markScale)), true));
 				pathGeometry.Figures.Add(pathFigure);
 
 				pathFigure = new PathFigure();
-				pathFigure.StartPoint = new Point(point.X - w / 2 + (w / 20), point.Y - (h / 4) + (StrokeThickness * num));
-				pathFigure.Segments.Add(new LineSegment(new Point(point.X - w / 2 + (w / 20), point.Y - (h / 4) - (StrokeThickness * num)), true));
+				pathFigure.StartPoint = new Point(point.X - w / 2 + (w / 20), point.Y - (h / 4) + (StrokeThickness * markScale));
+				pathFigure.Segments.Add(new LineSegment(new Point(point.X - w / 2 + (w / 20), point.Y - (h / 4) - (StrokeThickness * markScale)), true));
 				pathGeometry.Figures.Add(pathFigure);
 
 				pathFigure = new PathFigure();
 				// Left arrowhead opens rightward: length StrokeThickness * 20/3, half-spread
 				// StrokeThickness * 20/6. At thickness 1 that is about 6.67 by 3.33.
-				pathFigure.StartPoint = new Point(point.X - w / 2 + (w / 20) + (StrokeThickness * num / 3), point.Y - (h / 4) - (StrokeThickness * num / 6));
+				pathFigure.StartPoint = new Point(point.X - w / 2 + (w / 20) + (StrokeThickness * markScale / 3), point.Y - (h / 4) - (StrokeThickness * markScale / 6));
 				pathFigure.Segments.Add(new LineSegment(new Point(point.X - w / 2 + (w / 20), point.Y - (h / 4)), true));
-				pathFigure.Segments.Add(new LineSegment(new Point(point.X - w / 2 + (w / 20) + (StrokeThickness * num / 3), point.Y - (h / 4) + (StrokeThickness * num / 6)), true));
+				pathFigure.Segments.Add(new LineSegment(new Point(point.X - w / 2 + (w / 20) + (StrokeThickness * markScale / 3), point.Y - (h / 4) + (StrokeThickness * markScale / 6)), true));
 				pathGeometry.Figures.Add(pathFigure);
 
 				pathFigure = new PathFigure();
-				pathFigure.StartPoint = new Point(point.X + w / 2 - (w / 20) - (StrokeThickness * num / 3), point.Y - (h / 4) - (StrokeThickness * num / 6));
+				pathFigure.StartPoint = new Point(point.X + w / 2 - (w / 20) - (StrokeThickness * markScale / 3), point.Y - (h / 4) - (StrokeThickness * markScale / 6));
 				pathFigure.Segments.Add(new LineSegment(new Point(point.X + w / 2 - (w / 20), point.Y - (h / 4)), true));
-				pathFigure.Segments.Add(new LineSegment(new Point(point.X + w / 2 - (w / 20) - (StrokeThickness * num / 3), point.Y - (h / 4) + (StrokeThickness * num / 6)), true));
+				pathFigure.Segments.Add(new LineSegment(new Point(point.X + w / 2 - (w / 20) - (StrokeThickness * markScale / 3), point.Y - (h / 4) + (StrokeThickness * markScale / 6)), true));
 				pathGeometry.Figures.Add(pathFigure);
 
 				pathFigure = new PathFigure();
@@ -65,12 +65,12 @@ namespace EC7.TmpViewer
 				pathGeometry.Figures.Add(pathFigure);
 
 				pathFigure = new PathFigure();
-				// Square of side 2 (num/20 = 1 either way) centred at Point.X - W/5. Unlike the
+				// Square of side 2 (markScale/20 = 1 either way) centred at Point.X - W/5. Unlike the
 				// ticks, it ignores StrokeThickness.
-				pathFigure.StartPoint = new Point(point.X - (w / 5) + (num / 20), point.Y - (h / 4) + (num / 20));
-				pathFigure.Segments.Add(new LineSegment(new Point(point.X - (w / 5) + (num / 20), point.Y - (h / 4) - (num / 20)), true));
-				pathFigure.Segments.Add(new LineSegment(new Point(point.X - (w / 5) - (num / 20), point.Y - (h / 4) - (num / 20)), true));
-				pathFigure.Segments.Add(new LineSegment(new Point(point.X - (w / 5) - (num / 20), point.Y - (h / 4) + (num / 20)), true));
+				pathFigure.StartPoint = new Point(point.X - (w / 5) + (markScale / 20), point.Y - (h / 4) + (markScale / 20));
+				pathFigure.Segments.Add(new LineSegment(new Point(point.X - (w / 5) + (markScale / 20), point.Y - (h / 4) - (markScale / 20)), true));
+				pathFigure.Segments.Add(new LineSegment(new Point(point.X - (w / 5) - (markScale / 20), point.Y - (h / 4) - (markScale / 20)), true));
+				pathFigure.Segments.Add(new LineSegment(new Point(point.X - (w / 5) - (markScale / 20), point.Y - (h / 4) + (markScale / 20)), true));
 				pathFigure.IsClosed = true;
 				pathGeometry.Figures.Add(pathFigure);
 				return pathGeometry;
