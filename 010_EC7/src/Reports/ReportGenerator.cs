@@ -206,8 +206,6 @@ namespace EC7.Reports
                 reportBlock.AddDynamicBlock("CALCULATION_CASE", outerData);
             }
 
-            // Casts the sliding model to DesignSlidingResistance, so a model of any other type
-            // throws InvalidCastException here.
             if (model.DesignSlidingResistance.PassiveOfSoil)
             {
                 StringReplacer innerData = new StringReplacer();

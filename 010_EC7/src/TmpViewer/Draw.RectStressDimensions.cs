@@ -222,7 +222,7 @@ namespace EC7.TmpViewer
 
         /// <summary>
         /// Reads the modal from the global project, so App.mainProject and its element's OptimizationModal
-        /// must already be loaded. The cast throws if the modal is of another type.
+        /// must already be loaded.
         /// </summary>
         private static void DrawOptimized(GeometryModel entity, Canvas canvas, System.Windows.Point startPoint, double scale)
         {
