@@ -4,7 +4,7 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using BraveRex.Extensions;
 
-namespace HBJOKAOAKCKCBCHHLHPPGILMEJOGMDAHBHKA
+namespace BraveRex.OldControls.Primitives
 {
 	internal partial class SegmentMarker : IEquatable<SegmentMarker>
 	{
