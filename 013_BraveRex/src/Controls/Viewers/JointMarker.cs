@@ -3,7 +3,7 @@ using System;
 using System.Windows;
 using System.Windows.Media;
 
-namespace IMNIMMCAOGHFIFOPOAKKJNPFBGCHGIKNGMAK
+namespace BraveRex.Controls.Viewers
 {
     class JointMarker : IEquatable<JointMarker>
     {
