@@ -22,11 +22,11 @@ namespace BraveRex.Reporting.rMigraDoc {
 
             // Without settings or a reporter there is nothing to lay out, so the report keeps no
             // header or footer.
-            if (Personalization == null || CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD == null) {
+            if (Personalization == null || mDocument == null) {
                 return;
             }
 
-            Reporter reporter = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD;
+            Reporter reporter = mDocument;
 
             try {
                 KeyValuePair<string, PersonalizationItem> kvp;

@@ -16,9 +16,9 @@ namespace BraveRex.Reporting.rMigraDoc
         {
             PathToPDF = path;
 
-            HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB = CallbackParser.eGenerate.egPDF;
+            mGenerate = CallbackParser.eGenerate.egPDF;
             GenerateDocument();
-            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.RenderPDF(path);
+            mDocument.RenderPDF(path);
         }
 
         /// <summary>
@@ -28,32 +28,32 @@ namespace BraveRex.Reporting.rMigraDoc
         {
             PathToRTF = path;
 
-            HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB = CallbackParser.eGenerate.egRTF;
+            mGenerate = CallbackParser.eGenerate.egRTF;
             GenerateDocument();
-            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.RenderRTF(path);
+            mDocument.RenderRTF(path);
         }
 
         private void GenerateDocument()
         {
             SetAllReplacersMode(!CalcNotePage.IsVisible);
 
-            if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD != null)
+            if (mDocument != null)
             {
-                CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Dispose();
-                CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD = null;
+                mDocument.Dispose();
+                mDocument = null;
             }
 
-            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD = new Reporter();
-            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.OwnerPassword = GenerateRandomString(32);
-            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Font = new Font(StringTable.Get(19802), 16);
+            mDocument = new Reporter();
+            mDocument.OwnerPassword = GenerateRandomString(32);
+            mDocument.Font = new Font(StringTable.Get(19802), 16);
             // The personalised header and footer, as the iText factory makes them for its PDF.
             GenerateHeaderAndFooter(true);
             GenerateHeaderAndFooter(false);
 
 
-            CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.CreateDocument();
+            mDocument.CreateDocument();
 
-            Document document = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.mDocument;
+            Document document = mDocument.mDocument;
 
             double width = 0;
             Section section = null;
@@ -71,13 +71,13 @@ namespace BraveRex.Reporting.rMigraDoc
 
             // Header and footer are placed only when CreateDocument produced a document with a
             // section; otherwise only the content blocks are rendered.
-            if (section != null && CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header != null)
+            if (section != null && mDocument.Header != null)
             {
-                Table headerTable = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.GetAsTable(width, false);
+                Table headerTable = mDocument.Header.GetAsTable(width, false);
 
                 if (headerTable != null)
                 {
-                    if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.IsHeaderOnEachPage)
+                    if (mDocument.IsHeaderOnEachPage)
                     {
                         Point headerSize = PdfDocumentRenderer.GetObjDimension(section, headerTable);
                         // A repeated header is drawn inside the top margin, so the margin is
@@ -120,13 +120,13 @@ namespace BraveRex.Reporting.rMigraDoc
                 paragraph.AddFormattedText(StringTable.Get(19830), font);
             }
 
-            if (section != null && CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer != null)
+            if (section != null && mDocument.Footer != null)
             {
-                Table footerTable = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.GetAsTable(width, false);
+                Table footerTable = mDocument.Footer.GetAsTable(width, false);
 
                 if (footerTable != null)
                 {
-                    if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.IsFooterOnEachPage)
+                    if (mDocument.IsFooterOnEachPage)
                     {
                         Point footerSize = PdfDocumentRenderer.GetObjDimension(section, footerTable);
                         // The bottom margin is widened by the footer height for the same reason,

@@ -5,8 +5,8 @@ namespace BraveRex.Reporting.rMigraDoc
 {
     /// <summary>
     /// Members of the MigraDoc factory that its fragments use and that no fragment declares: the
-    /// names under which the fragments read its reporters, its mode and its font cache, and the
-    /// font helpers they call.
+    /// name under which the preview of the header and footer reads its reporter, and the font
+    /// helpers they call.
     /// </summary>
     public partial class ReportFactory
     {
@@ -21,16 +21,6 @@ namespace BraveRex.Reporting.rMigraDoc
         /// preview of the header and footer sets it before it renders that area.
         /// </summary>
         private bool mAssembleDocumentArea { set { GenerateHeaderAndFooter(value); } }
-
-        /// <summary>The reporter of the full document.</summary>
-        private Reporter CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD { get { return mDocument; } set { mDocument = value; } }
-
-        /// <summary>The reporter of the simple document of the preview.</summary>
-        private Reporter HIMIINCLGMOJHADHGNAOHDDCOFJKGFMKKJJG { get { return mCurDocument; } set { mCurDocument = value; } }
-
-        private CallbackParser.eGenerate HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB { get { return mGenerate; } set { mGenerate = value; } }
-
-        private static Dictionary<string, FontsCash> AFGDJOGDPCJNHIEFLBHCJHKNIKAJLDMDJGAB { get { return FontFamilyies; } set { FontFamilyies = value; } }
 
         /// <summary>The style bits of the parser's fonts.</summary>
         public static class FontStyle

@@ -21,7 +21,7 @@ namespace BraveRex.Reporting.rMigraDoc {
         protected override void GenerateHeaderAndFooter(bool isHeader)
         {
             // Without a target document or saved settings nothing is built and no error is shown.
-            if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD == null || Personalization == null) return;
+            if (mDocument == null || Personalization == null) return;
 
             // The default font is set up before the header or footer font is created from
             // fontName.
@@ -33,23 +33,23 @@ namespace BraveRex.Reporting.rMigraDoc {
                 {
                     // A new header replaces any earlier one, so a repeated call does not add
                     // columns twice.
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.CreateHeader();
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.Font = new Font(fontName, 12);
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.BorderColor = new Color(128, 128, 128);
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.BorderWidth = 1f;
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.CreateColumn();
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.CreateColumn();
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.CreateColumn();
+                    mDocument.CreateHeader();
+                    mDocument.Header.Font = new Font(fontName, 12);
+                    mDocument.Header.BorderColor = new Color(128, 128, 128);
+                    mDocument.Header.BorderWidth = 1f;
+                    mDocument.Header.CreateColumn();
+                    mDocument.Header.CreateColumn();
+                    mDocument.Header.CreateColumn();
                 }
                 else
                 {
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.CreateFooter();
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.Font = new Font(fontName, 12);
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.BorderColor = new Color(128, 128, 128);
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.BorderWidth = 1f;
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.CreateColumn();
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.CreateColumn();
-                    CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.CreateColumn();
+                    mDocument.CreateFooter();
+                    mDocument.Footer.Font = new Font(fontName, 12);
+                    mDocument.Footer.BorderColor = new Color(128, 128, 128);
+                    mDocument.Footer.BorderWidth = 1f;
+                    mDocument.Footer.CreateColumn();
+                    mDocument.Footer.CreateColumn();
+                    mDocument.Footer.CreateColumn();
                 }
 
                 PersonalizationList ppl = Personalization.GetData();
@@ -77,9 +77,9 @@ namespace BraveRex.Reporting.rMigraDoc {
                     // Each call fills only one of the two, so an item whose Location does not
                     // match this pass is skipped by the continue below, not dropped for good.
                     if (isHeader && item.Value.Placement == BraveRex.Data.Personalization.Location.Header)
-                        process = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header;
+                        process = mDocument.Header;
                     else if (!isHeader && item.Value.Placement == BraveRex.Data.Personalization.Location.Footer)
-                        process = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer;
+                        process = mDocument.Footer;
 
                     if (process == null) continue;
 
@@ -120,8 +120,8 @@ namespace BraveRex.Reporting.rMigraDoc {
                 // paragraphs inside each column to match it: column 0 left, 1 centre, 2 right.
                 if (isHeader)
                 {
-                    for (int i = 0; i < CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header.Count; i++)
-                        foreach (StemElement p in ((ColumnElement)CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Header[i]))
+                    for (int i = 0; i < mDocument.Header.Count; i++)
+                        foreach (StemElement p in ((ColumnElement)mDocument.Header[i]))
                         {
                             switch (i)
                             {
@@ -139,8 +139,8 @@ namespace BraveRex.Reporting.rMigraDoc {
                 }
                 else
                 {
-                    for (int i = 0; i < CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer.Count; i++)
-                        foreach (StemElement p in ((ColumnElement)CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.Footer[i]))
+                    for (int i = 0; i < mDocument.Footer.Count; i++)
+                        foreach (StemElement p in ((ColumnElement)mDocument.Footer[i]))
                         {
                             switch (i)
                             {
@@ -198,7 +198,7 @@ namespace BraveRex.Reporting.rMigraDoc {
 
             String curPath = path;
 
-            CallbackParser cp = new CallbackParser(this, CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD, curReplacer, HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB);
+            CallbackParser cp = new CallbackParser(this, mDocument, curReplacer, mGenerate);
 
             // BasePath is set to the text before the last backslash. When the string has none, or
             // only a leading one, BasePath is left as it was.
@@ -207,8 +207,8 @@ namespace BraveRex.Reporting.rMigraDoc {
                 cp.pathToTemplate = curPath.Substring(0, colonPosition);
 
             // The preview reporter is handed over only in RTF preview mode.
-            if (HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB == CallbackParser.eGenerate.egRTFPreview)
-                cp.PreviewReporter = HIMIINCLGMOJHADHGNAOHDDCOFJKGFMKKJJG;
+            if (mGenerate == CallbackParser.eGenerate.egRTFPreview)
+                cp.PreviewReporter = mCurDocument;
 
             HTMLParser hp;
             ReportLocalizator lc = new ReportLocalizator(curPath);

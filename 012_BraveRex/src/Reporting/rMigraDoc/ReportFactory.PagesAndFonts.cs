@@ -22,15 +22,15 @@ namespace BraveRex.Reporting.rMigraDoc
 
             // Parse results go to the parser through the ComeElement2 callback; images it collects
             // are returned after parsing.
-            CallbackParser parser = new CallbackParser(this, CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD, curReplacer, HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB);
+            CallbackParser parser = new CallbackParser(this, mDocument, curReplacer, mGenerate);
 
             // A path with no backslash, or one only at index 0, leaves HtmlDirectory unset.
             int find = htmlFile.LastIndexOf('\\');
             if (find > 0)
                 parser.pathToTemplate = htmlFile.Substring(0, find);
 
-            if (HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB == CallbackParser.eGenerate.egRTFPreview)
-                parser.PreviewReporter = HIMIINCLGMOJHADHGNAOHDDCOFJKGFMKKJJG;
+            if (mGenerate == CallbackParser.eGenerate.egRTFPreview)
+                parser.PreviewReporter = mCurDocument;
 
             ReportLocalizator localizator = new ReportLocalizator(htmlFile, packageName);
             HTMLParser parserHTML;
@@ -92,7 +92,7 @@ namespace BraveRex.Reporting.rMigraDoc
         /// </summary>
         static ReportFactory()
         {
-            AFGDJOGDPCJNHIEFLBHCJHKNIKAJLDMDJGAB = new Dictionary<string, FontsCash>();
+            FontFamilyies = new Dictionary<string, FontsCash>();
         }
 
         /// <summary>
@@ -105,11 +105,11 @@ namespace BraveRex.Reporting.rMigraDoc
             MigraDocCore.DocumentObjectModel.Font result = null;
 
             FontsCash fonts;
-            if (!AFGDJOGDPCJNHIEFLBHCJHKNIKAJLDMDJGAB.TryGetValue(fontName, out fonts))
+            if (!FontFamilyies.TryGetValue(fontName, out fonts))
             {
                 fonts = new FontsCash();
 
-                AFGDJOGDPCJNHIEFLBHCJHKNIKAJLDMDJGAB[fontName] = fonts;
+                FontFamilyies[fontName] = fonts;
             }
 
             // Fonts are cached per name first, then by size and style within that name's
