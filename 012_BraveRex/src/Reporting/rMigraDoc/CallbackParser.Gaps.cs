@@ -60,24 +60,11 @@ namespace BraveRex.Reporting.rMigraDoc
             replacerPushedStack = new Stack<bool>();
         }
 
-        private static float OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE { get { return defaultFontSize; } set { defaultFontSize = value; } }
-
-        private static int LNCANHNFPHFOHFDOFJDEIELIBBJKLEKHKELP { get { return defaultFontStyle; } set { defaultFontStyle = value; } }
-
-        private static char ODOLAIJMKBLECGNIKOILBOJEPAEKOFEAMPAA { get { return lineChar; } set { lineChar = value; } }
-
-        /// <summary>Number of the last in-memory image package.</summary>
-        private static int DDHIIIOKNIBCPOCJCCLHMIHENIHFPOPCJFCI { get { return imageCounter; } set { imageCounter = value; } }
-
-        private Stack<StyleEntry> OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF { get { return styleStack; } }
-
-        private ReportFactory OOMEDHMHAPNGPGLDNPGCEHLEGOIBPIPPLNDI { get { return reportFactory; } }
-
         /// <summary>The decimal separator that number formats are brought to.</summary>
-        private static string KNNLOLLILBCPIMCOFHEDIANPHDGPFDHKGMAM { get { return NumberFormatInfo.CurrentInfo.NumberDecimalSeparator; } }
+        private static string DecimalSeparator { get { return NumberFormatInfo.CurrentInfo.NumberDecimalSeparator; } }
 
         /// <summary>The separators a number format may hold instead of the current one.</summary>
-        private static readonly char[] DGJGEDBFMKPLBBCOMHNOIDCEMDMBGMEEDLFK = { '.', ',' };
+        private static readonly char[] SeparatorChars = { '.', ',' };
 
         /// <summary>Width of the page between its margins, in points.</summary>
         private float pageWidth
@@ -188,11 +175,7 @@ namespace BraveRex.Reporting.rMigraDoc
             public void SetFont(Font value) { font = value; }
 
             /// <summary>Appends text to the style's text.</summary>
-            public void AGCLPFLBKIACMJDLDBMJBMBOKKNCIGJHEJJK(string value) { text = text + value; }
-
-            public void AFIGGABFOHHLJFFJLCGMMCOADMHPJDPHIJLB(Font value) { font = value; }
-
-            public string LMIIKKOANLFPBBDIPOLOKNLNBJNFAHHMLGCH() { return text; }
+            public void AppendText(string value) { text = text + value; }
         }
     }
 }

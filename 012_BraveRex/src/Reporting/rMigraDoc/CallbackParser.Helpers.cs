@@ -66,15 +66,15 @@ namespace BraveRex.Reporting.rMigraDoc
             bool foundSize = false;
             bool foundColor = false;
 
-            float fontSize = OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE;
+            float fontSize = defaultFontSize;
 
             int renderColor = 0;
 
-            if (OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF.Count > 0)
+            if (styleStack.Count > 0)
             {
                 // Panels are checked in order, so the first container that sets a value decides
                 // it.
-                foreach (var panel in OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF)
+                foreach (var panel in styleStack)
                 {
                     if (panel.SelectedFont == null)
                     {
@@ -137,11 +137,11 @@ namespace BraveRex.Reporting.rMigraDoc
                 // Without a taken-over font, the font is built from the collected size and color,
                 // which fall back to the start values if unset.
                 if (result == null)
-                    result = (MIGRA.Font)OOMEDHMHAPNGPGLDNPGCEHLEGOIBPIPPLNDI.GetFont(fontSize, renderColor);
+                    result = (MIGRA.Font)reportFactory.GetFont(fontSize, renderColor);
             }
             else
             {
-                result = (MIGRA.Font)OOMEDHMHAPNGPGLDNPGCEHLEGOIBPIPPLNDI.GetFont(OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE, LNCANHNFPHFOHFDOFJDEIELIBBJKLEKHKELP);
+                result = (MIGRA.Font)reportFactory.GetFont(defaultFontSize, defaultFontStyle);
             }
 
             return result;
@@ -149,11 +149,11 @@ namespace BraveRex.Reporting.rMigraDoc
 
         private float GetMaxFontHeight()
         {
-            float result = OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE;
+            float result = defaultFontSize;
 
-            if (OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF.Count > 0)
+            if (styleStack.Count > 0)
             {
-                foreach (var panel in OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF)
+                foreach (var panel in styleStack)
                 {
                     // Die erste gesetzte Fonthöhe gilt
                     if (panel.SelectedFont != null)
@@ -185,7 +185,7 @@ namespace BraveRex.Reporting.rMigraDoc
             fp = fp.Trim();
 
             // Input that already contains this text is returned trimmed and otherwise unchanged.
-            if (fp.IndexOf(KNNLOLLILBCPIMCOFHEDIANPHDGPFDHKGMAM) != -1)
+            if (fp.IndexOf(DecimalSeparator) != -1)
                 return fp;
 
             // Counts the run of characters from the set at the start of the text. idx equals count
@@ -193,7 +193,7 @@ namespace BraveRex.Reporting.rMigraDoc
             // which also ends the loop.
             while (idx < fp.Length)
             {
-                idx = fp.IndexOfAny(DGJGEDBFMKPLBBCOMHNOIDCEMDMBGMEEDLFK, idx);
+                idx = fp.IndexOfAny(SeparatorChars, idx);
                 idx++;
                 count++;
                 if (idx != count)
@@ -201,7 +201,7 @@ namespace BraveRex.Reporting.rMigraDoc
             }
 
             if (idx != count)
-                fp = fp.Replace(fp[count - 1], KNNLOLLILBCPIMCOFHEDIANPHDGPFDHKGMAM[0]);
+                fp = fp.Replace(fp[count - 1], DecimalSeparator[0]);
 
             return fp;
         }
@@ -237,15 +237,15 @@ namespace BraveRex.Reporting.rMigraDoc
 
             // The counter keeps each package URI distinct. PackageStore.AddPackage throws if a URI
             // is already registered.
-            DDHIIIOKNIBCPOCJCCLHMIHENIHFPOPCJFCI++;
+            imageCounter++;
 
-            System.Uri rel_path = new Uri("pack://application:,,,/component/PNG/file.png" + DDHIIIOKNIBCPOCJCCLHMIHENIHFPOPCJFCI.ToString());
+            System.Uri rel_path = new Uri("pack://application:,,,/component/PNG/file.png" + imageCounter.ToString());
 
             // The package and its memory stream stay registered in PackageStore after this
             // returns, which keeps the part readable through the pack URI.
             PackageStore.AddPackage(rel_path, pkg);
 
-            uriFull = new Uri("/in_memory_image" + DDHIIIOKNIBCPOCJCCLHMIHENIHFPOPCJFCI.ToString() + ".png", UriKind.Relative);
+            uriFull = new Uri("/in_memory_image" + imageCounter.ToString() + ".png", UriKind.Relative);
             packagePart = pkg.CreatePart(uriFull, "");
 
             // Serialize

@@ -27,12 +27,12 @@ namespace BraveRex.Reporting.rMigraDoc
             // result is not truncated to an integer.
             scaleImage = 1000.0 / 740.0;
             // A char literal. The fields below are set to plain int and float constants.
-            ODOLAIJMKBLECGNIKOILBOJEPAEKOFEAMPAA = '_';
-            LNCANHNFPHFOHFDOFJDEIELIBBJKLEKHKELP = 0;
+            lineChar = '_';
+            defaultFontStyle = 0;
             // The f suffix makes this a float, so it is stored as 10.0 with no conversion at run
             // time.
-            OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE = 10f;
-            DDHIIIOKNIBCPOCJCCLHMIHENIHFPOPCJFCI = 0;
+            defaultFontSize = 10f;
+            imageCounter = 0;
         }
 
         #region CallbackOfCallbackParser Methods
@@ -200,7 +200,7 @@ namespace BraveRex.Reporting.rMigraDoc
 
         internal static void AddBreak(CallbackParser.StyleEntry pFormatStack, string HTMLText)
         {
-            pFormatStack.AGCLPFLBKIACMJDLDBMJBMBOKKNCIGJHEJJK(HTMLText);
+            pFormatStack.AppendText(HTMLText);
         }
 
         internal static float ParseFloat(string pStr)
@@ -210,7 +210,7 @@ namespace BraveRex.Reporting.rMigraDoc
 
         internal static void PushFont(CallbackParser.StyleEntry pFormatStack, Font Font)
         {
-            pFormatStack.AFIGGABFOHHLJFFJLCGMMCOADMHPJDPHIJLB(Font);
+            pFormatStack.SetFont(Font);
         }
 
         internal static MigraDocCore.DocumentObjectModel.Unit GetSize(Font pFont)
@@ -443,7 +443,7 @@ namespace BraveRex.Reporting.rMigraDoc
 
         internal static string GetCurrentText(CallbackParser.StyleEntry pFormatStack)
         {
-            return pFormatStack.LMIIKKOANLFPBBDIPOLOKNLNBJNFAHHMLGCH();
+            return pFormatStack.Text;
         }
 
         internal static bool IsDifferentString(string pLastString, string pLastSoftLineBreak)
