@@ -16,7 +16,7 @@ namespace BraveRex.Reporting.rTextSharp
         private const float DefaultFontSize = 10f;
 
         /// <summary>Styles of the open template elements, innermost on top.</summary>
-        private readonly Stack<StyleEntry> OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF = new Stack<StyleEntry>();
+        private readonly Stack<StyleEntry> styleStack = new Stack<StyleEntry>();
 
         private bool trackTags;
         private Paragraph simpleParagraph;
@@ -35,21 +35,13 @@ namespace BraveRex.Reporting.rTextSharp
             generateMode = mode;
         }
 
-        private eGenerate HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB { get { return generateMode; } }
-
-        private Reporter CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD { get { return currentReport; } }
-
-        private ReportFactory OOMEDHMHAPNGPGLDNPGCEHLEGOIBPIPPLNDI { get { return reportInstance; } }
-
-        private float OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE { get { return DefaultFontSize; } }
-
-        private int LNCANHNFPHFOHFDOFJDEIELIBBJKLEKHKELP { get { return Font.NORMAL; } }
+        private int DefaultFontStyle { get { return Font.NORMAL; } }
 
         /// <summary>The decimal separator that number formats are brought to.</summary>
-        private string KNNLOLLILBCPIMCOFHEDIANPHDGPFDHKGMAM { get { return NumberFormatInfo.CurrentInfo.NumberDecimalSeparator; } }
+        private string DecimalSeparator { get { return NumberFormatInfo.CurrentInfo.NumberDecimalSeparator; } }
 
         /// <summary>The separators a number format may hold instead of the current one.</summary>
-        private static readonly char[] DGJGEDBFMKPLBBCOMHNOIDCEMDMBGMEEDLFK = { '.', ',' };
+        private static readonly char[] SeparatorChars = { '.', ',' };
 
         /// <summary>
         /// Takes one element of the template walk: paragraphs, their text with the block's values
@@ -78,16 +70,16 @@ namespace BraveRex.Reporting.rTextSharp
                     if (replacerPushedStack.Pop())
                         stringReplacers.Pop();
                 }
-                if ((trackTags || tagName == StringTable.Get(18656)) && OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF.Count > 0)
-                    OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF.Pop();
+                if ((trackTags || tagName == StringTable.Get(18656)) && styleStack.Count > 0)
+                    styleStack.Pop();
                 return;
             }
 
             if (tagName == StringTable.Get(17690))
                 trackTags = true;
-            StyleEntry parent = OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF.Count > 0 ? OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF.Peek() : null;
-            var style = new StyleEntry(tagName, parent == null ? LNCANHNFPHFOHFDOFJDEIELIBBJKLEKHKELP : parent.JHKDHOMMDMPEJCNMLPHHNHEOFGLCELAAHLKK(),
-                parent == null ? OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE : parent.NHIPNIHENDOOMLMIGKHDJEGCIPGNHLAOAOCK());
+            StyleEntry parent = styleStack.Count > 0 ? styleStack.Peek() : null;
+            var style = new StyleEntry(tagName, parent == null ? DefaultFontStyle : parent.GetStyle(),
+                parent == null ? DefaultFontSize : parent.GetSize());
 
             if (tagName == StringTable.Get(17730))
             {
@@ -121,7 +113,7 @@ namespace BraveRex.Reporting.rTextSharp
                 OpenDynamicBlock(node);
 
             if (trackTags)
-                OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF.Push(style);
+                styleStack.Push(style);
         }
 
         /// <summary>The document the report writes in this mode.</summary>
@@ -345,11 +337,11 @@ namespace BraveRex.Reporting.rTextSharp
 
             public void SetSize(float fontSize) { size = fontSize; }
 
-            internal Font MMOLIAKCBPBHEOELDMADNMDEPNPCOELMPNEF { get { return font; } }
+            internal Font SelectedFont { get { return font; } }
 
-            internal int? JHKDHOMMDMPEJCNMLPHHNHEOFGLCELAAHLKK() { return number; }
+            internal int? GetStyle() { return number; }
 
-            internal float? NHIPNIHENDOOMLMIGKHDJEGCIPGNHLAOAOCK() { return size; }
+            internal float? GetSize() { return size; }
 
             public void SetValue(string text) { value = text; }
 

@@ -24,11 +24,11 @@ namespace BraveRex.Reporting.rTextSharp
 
             // Returns 0 when not generating PDF or when there is no writer, so callers get 0
             // rather than an exception.
-            if (HDKFBOMOEBLHFPAMHGMGDDGLGICCLOJBOKEB != eGenerate.egPDF)
+            if (generateMode != eGenerate.egPDF)
                 position = 0;
-            else if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD != null)
+            else if (currentReport != null)
             {
-                writer = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.PDFWriter;
+                writer = currentReport.PDFWriter;
 
                 position = writer.GetVerticalPosition(ensureNewLine);
             }
@@ -51,11 +51,11 @@ namespace BraveRex.Reporting.rTextSharp
 
             position = GetPositionOnPDFPage(true);
 
-            // Without CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD nothing fits, so the result stays
+            // Without currentReport nothing fits, so the result stays
             // false.
-            if (CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD != null)
+            if (currentReport != null)
             {
-                bottom = CEDOBLCLJGIMALHJCLENKFBAMEOFGGMMKFKD.PDFDocument.Bottom;
+                bottom = currentReport.PDFDocument.Bottom;
                 // Vertical positions decrease down the page, so the free space is the current
                 // position minus the bottom margin. For example, position 500 and bottom 36 leave
                 // 464, so height 400 fits and height 464 does not, because the test is strict.
@@ -122,44 +122,44 @@ namespace BraveRex.Reporting.rTextSharp
 
             font = null;
 
-            if (OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF.Count > 0)
+            if (styleStack.Count > 0)
             {
                 styleFound = false;
                 sizeFound = false;
                 style = 0;
-                size = OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE;
+                size = DefaultFontSize;
 
                 // Walks the stack in enumeration order. Style and size are taken from the first
                 // items that supply them.
-                foreach (StyleEntry item in OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF)
+                foreach (StyleEntry item in styleStack)
                 {
-                    if (item.MMOLIAKCBPBHEOELDMADNMDEPNPCOELMPNEF != null)
+                    if (item.SelectedFont != null)
                     {
                         // An item carrying a whole font is used unchanged only if nothing has been
                         // found yet. Otherwise it fills the missing parts and the walk stops.
                         if ((!styleFound) && (!sizeFound))
                         {
-                            font = item.MMOLIAKCBPBHEOELDMADNMDEPNPCOELMPNEF;
+                            font = item.SelectedFont;
                             break;
                         }
 
                         if (!styleFound)
                         {
                             styleFound = true;
-                            style = item.MMOLIAKCBPBHEOELDMADNMDEPNPCOELMPNEF.Style;
+                            style = item.SelectedFont.Style;
                         }
 
                         if (!sizeFound)
                         {
                             sizeFound = true;
-                            size = item.MMOLIAKCBPBHEOELDMADNMDEPNPCOELMPNEF.Size;
+                            size = item.SelectedFont.Size;
                         }
                         break;
                     }
 
                     if (!styleFound)
                     {
-                        itemStyle = item.JHKDHOMMDMPEJCNMLPHHNHEOFGLCELAAHLKK();
+                        itemStyle = item.GetStyle();
                         if (itemStyle != null)
                         {
                             style = itemStyle.Value;
@@ -169,7 +169,7 @@ namespace BraveRex.Reporting.rTextSharp
 
                     if (!sizeFound)
                     {
-                        itemSize = item.NHIPNIHENDOOMLMIGKHDJEGCIPGNHLAOAOCK();
+                        itemSize = item.GetSize();
                         if (itemSize != null)
                         {
                             size = itemSize.Value;
@@ -184,12 +184,12 @@ namespace BraveRex.Reporting.rTextSharp
                 // The font is built from the collected size and style. A part that was never found
                 // keeps its starting value.
                 if (font == null)
-                    font = OOMEDHMHAPNGPGLDNPGCEHLEGOIBPIPPLNDI.GetFont(size, style);
+                    font = reportInstance.GetFont(size, style);
             }
 
-            // An empty stack uses the default size and LNCANHNFPHFOHFDOFJDEIELIBBJKLEKHKELP.
+            // An empty stack uses the default size and DefaultFontStyle.
             if (font == null)
-                font = OOMEDHMHAPNGPGLDNPGCEHLEGOIBPIPPLNDI.GetFont(OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE, LNCANHNFPHFOHFDOFJDEIELIBBJKLEKHKELP);
+                font = reportInstance.GetFont(DefaultFontSize, DefaultFontStyle);
 
             return font;
         }
@@ -203,14 +203,14 @@ namespace BraveRex.Reporting.rTextSharp
         {
             float size;
 
-            size = OMCPMDOBIONIGBJKOJCAEKHFHNALDKCBMOGE; 
+            size = DefaultFontSize; 
             // The first item that has either a font or its own size decides the size. An empty
             // stack keeps the default.
-            foreach (StyleEntry item in OHCEMEGIEIPPAFANGCMJABHDMPJJBCGGFEMF)
+            foreach (StyleEntry item in styleStack)
             {
-                if (item.MMOLIAKCBPBHEOELDMADNMDEPNPCOELMPNEF == null)
+                if (item.SelectedFont == null)
                 {
-                    var itemSize = item.NHIPNIHENDOOMLMIGKHDJEGCIPGNHLAOAOCK();
+                    var itemSize = item.GetSize();
 
                     if (itemSize != null)
                     {
@@ -221,7 +221,7 @@ namespace BraveRex.Reporting.rTextSharp
                 }
                 else
                 {
-                    size = item.MMOLIAKCBPBHEOELDMADNMDEPNPCOELMPNEF.Size;
+                    size = item.SelectedFont.Size;
                     
                     break;
                 }
@@ -244,20 +244,20 @@ namespace BraveRex.Reporting.rTextSharp
 
             format = format.Trim();
 
-            // A format that already contains KNNLOLLILBCPIMCOFHEDIANPHDGPFDHKGMAM is returned only
+            // A format that already contains DecimalSeparator is returned only
             // trimmed. An empty format skips the loop and comes back empty.
-            if (format.IndexOf(KNNLOLLILBCPIMCOFHEDIANPHDGPFDHKGMAM) == -1)
+            if (format.IndexOf(DecimalSeparator) == -1)
             {
                 position = 0;
                 count = 0;
 
-                // Counts leading characters found in DGJGEDBFMKPLBBCOMHNOIDCEMDMBGMEEDLFK. If
+                // Counts leading characters found in SeparatorChars. If
                 // IndexOfAny returns -1, position becomes 0, which differs from count, so the loop
                 // also stops there. If every character is in the set, position equals count at the
                 // end and the format is left as is.
                 while (position < format.Length)
                 {
-                    position = format.IndexOfAny(DGJGEDBFMKPLBBCOMHNOIDCEMDMBGMEEDLFK, position);
+                    position = format.IndexOfAny(SeparatorChars, position);
                     position += 1;
                     count += 1;
 
@@ -266,11 +266,11 @@ namespace BraveRex.Reporting.rTextSharp
                 }
 
                 // The first character that breaks the run of leading characters from
-                // DGJGEDBFMKPLBBCOMHNOIDCEMDMBGMEEDLFK is taken as the format's decimal separator,
+                // SeparatorChars is taken as the format's decimal separator,
                 // and every occurrence of it is replaced with the first character of
-                // KNNLOLLILBCPIMCOFHEDIANPHDGPFDHKGMAM.
+                // DecimalSeparator.
                 if (position != count)
-                    format = format.Replace(format[count - 1], KNNLOLLILBCPIMCOFHEDIANPHDGPFDHKGMAM[0]);
+                    format = format.Replace(format[count - 1], DecimalSeparator[0]);
             }
             return format;
         }
