@@ -42,7 +42,7 @@ namespace BraveRex.Reporting
                     if (myCommonData == null)
                         return null;
 				}
-                return (ReportFactory)(myCommonData.ReportFactory);
+                return myCommonData.ReportFactory;
 			}
 		}
 
@@ -52,7 +52,7 @@ namespace BraveRex.Reporting
 			InitializeComponent();
 
 			if (Workspace.GetApplicationName() == "Bugs~Light")
-				foreach (FrameworkElement tb in ((sButtons as Panel).Children))
+				foreach (FrameworkElement tb in sButtons.Children)
 				{
 					if (tb is Button)
 						tb.Style = (Application.Current.Resources[LocRep.FullRTB]) as System.Windows.Style;
@@ -82,7 +82,7 @@ namespace BraveRex.Reporting
 
 		public void ParseSubSupElements()
 		{
-			var fDoc = (FlowDocument)richTextBox1.Document;
+			var fDoc = richTextBox1.Document;
 			if (ReportFactory == null || ReportFactory.IsTextSharp())
 			{
 				FlowDocumentExtentions.ConvertSubSupToRTBFormat(fDoc.Blocks);
@@ -112,12 +112,12 @@ namespace BraveRex.Reporting
 				// Throws if neither radio button is checked, because IsChecked is then null.
 				if (state.Value == true)
 				{
-					FullDoc = (FlowDocument)richTextBox1.Document;
+					FullDoc = richTextBox1.Document;
 					SimpleDoc = new FlowDocument();
 				}
 				else
 				{
-					SimpleDoc = (FlowDocument)richTextBox1.Document;
+					SimpleDoc = richTextBox1.Document;
 					FullDoc = new FlowDocument();
 				}
 				// Unlike the other paths this does not test ReportFactory for null, so the first

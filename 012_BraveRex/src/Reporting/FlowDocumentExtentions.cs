@@ -52,7 +52,7 @@ namespace BraveRex.Reporting
                     var imgs = section.Blocks.Images();
                     foreach (var im in imgs)
                     {
-                        var iml = im as Image;
+                        var iml = im;
                         list.Add(iml);
                     }
 
@@ -72,7 +72,7 @@ namespace BraveRex.Reporting
                                 var imgs = tableCell.Blocks.Images();
                                 foreach (var im in imgs)
                                 {
-                                    var iml = im as Image;
+                                    var iml = im;
                                     list.Add(iml);
                                 }
                             }
@@ -88,7 +88,7 @@ namespace BraveRex.Reporting
                     var imgs = para.Inlines.Images();
                     foreach (var im in imgs)
                     {
-                        var iml = im as Image;
+                        var iml = im;
                         list.Add(iml);
                     }
 

@@ -107,7 +107,7 @@ namespace BraveRex.Reporting
 
         public void ParseSubSupElements()
         {
-            FlowDocument doc = (FlowDocument)richTextBox1.Document;
+            FlowDocument doc = richTextBox1.Document;
 
             // A null factory is handled the same way as TextSharp. If the factory is neither
             // TextSharp nor MigraDoc, no conversion is done.
@@ -146,12 +146,12 @@ namespace BraveRex.Reporting
                 // initially, so at load this branch treats the shown document as the simple one.
                 if (!fullButton.IsChecked.Value)
                 {
-                    SimpleDoc = (FlowDocument)richTextBox1.Document;
+                    SimpleDoc = richTextBox1.Document;
                     FullDoc = new FlowDocument();
                 }
                 else
                 {
-                    FullDoc = (FlowDocument)richTextBox1.Document;
+                    FullDoc = richTextBox1.Document;
                     SimpleDoc = new FlowDocument();
                 }
 

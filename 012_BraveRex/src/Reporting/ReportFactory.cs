@@ -209,7 +209,7 @@ namespace BraveRex.Reporting
         {
             const int BufferLength = 255;
 
-            const int CSIDL_FONTS = (int)0x0014;
+            const int CSIDL_FONTS = 0x0014;
 
             StringBuilder sb;
             sb = new StringBuilder(BufferLength);
@@ -410,11 +410,11 @@ namespace BraveRex.Reporting
                 FlowDocument doc;
                 if (i == 0)
                 {
-                    doc = (CalcNotePage.FullDoc as FlowDocument);
+                    doc = CalcNotePage.FullDoc;
                 }
                 else
                 {
-                    doc = (CalcNotePage.SimpleDoc as FlowDocument);
+                    doc = CalcNotePage.SimpleDoc;
                 }
 
                 Section[] sections = FlowDocumentExtentions.Sections(doc.Blocks);
@@ -507,7 +507,7 @@ namespace BraveRex.Reporting
             {
                 return;
             }
-            FlowDocument document = (FlowDocument)CalcNotePage.richTextBox1.Document;
+            FlowDocument document = CalcNotePage.richTextBox1.Document;
             Section[] sections = FlowDocumentExtentions.Sections(document.Blocks);
             int cnt = sections.Length;
             for (int i = 0; i < cnt; ++i)
@@ -562,12 +562,12 @@ namespace BraveRex.Reporting
             if (PreviewModeIsPartial)
             {
                 Section section;
-                if (FlowDocumentExtentions.ContainSection((CalcNotePage.FullDoc as FlowDocument).Blocks, from, out section))
+                if (FlowDocumentExtentions.ContainSection(CalcNotePage.FullDoc.Blocks, from, out section))
                 {
                     section.Tag = to;
                 }
 
-                if (FlowDocumentExtentions.ContainSection((CalcNotePage.SimpleDoc as FlowDocument).Blocks, from, out section))
+                if (FlowDocumentExtentions.ContainSection(CalcNotePage.SimpleDoc.Blocks, from, out section))
                 {
                     section.Tag = to;
                 }
@@ -905,8 +905,8 @@ namespace BraveRex.Reporting
             // удаление секций
             if (PreviewModeIsPartial && replacer != null)
             {
-                FlowDocumentExtentions.RemoveSection((CalcNotePage.FullDoc as FlowDocument).Blocks, name);
-                FlowDocumentExtentions.RemoveSection((CalcNotePage.SimpleDoc as FlowDocument).Blocks, name);
+                FlowDocumentExtentions.RemoveSection(CalcNotePage.FullDoc.Blocks, name);
+                FlowDocumentExtentions.RemoveSection(CalcNotePage.SimpleDoc.Blocks, name);
             }
 
             if (previousBlock != null)
@@ -947,8 +947,8 @@ namespace BraveRex.Reporting
             // удаление секций
             if (PreviewModeIsPartial && replacer != null)
             {
-                FlowDocumentExtentions.RemoveSection((CalcNotePage.FullDoc as FlowDocument).Blocks, replacer.Name);
-                FlowDocumentExtentions.RemoveSection((CalcNotePage.SimpleDoc as FlowDocument).Blocks, replacer.Name);
+                FlowDocumentExtentions.RemoveSection(CalcNotePage.FullDoc.Blocks, replacer.Name);
+                FlowDocumentExtentions.RemoveSection(CalcNotePage.SimpleDoc.Blocks, replacer.Name);
             }
 
             return (replacer != null);
@@ -972,8 +972,8 @@ namespace BraveRex.Reporting
             }
 
             // очистка документов
-            (CalcNotePage.FullDoc as FlowDocument).Blocks.Clear();
-            (CalcNotePage.SimpleDoc as FlowDocument).Blocks.Clear();
+            CalcNotePage.FullDoc.Blocks.Clear();
+            CalcNotePage.SimpleDoc.Blocks.Clear();
         }
 
         /// <summary>
@@ -1025,8 +1025,8 @@ namespace BraveRex.Reporting
 
             if (PreviewModeIsPartial)
             {
-                FlowDocumentExtentions.MoveSectionUp((CalcNotePage.FullDoc as FlowDocument).Blocks, name);
-                FlowDocumentExtentions.MoveSectionUp((CalcNotePage.SimpleDoc as FlowDocument).Blocks, name);
+                FlowDocumentExtentions.MoveSectionUp(CalcNotePage.FullDoc.Blocks, name);
+                FlowDocumentExtentions.MoveSectionUp(CalcNotePage.SimpleDoc.Blocks, name);
             }
 
             // The current block is set again so that styles and the movable flags follow the new
@@ -1057,8 +1057,8 @@ namespace BraveRex.Reporting
 
             if (PreviewModeIsPartial)
             {
-                FlowDocumentExtentions.MoveSectionDown((CalcNotePage.FullDoc as FlowDocument).Blocks, name);
-                FlowDocumentExtentions.MoveSectionDown((CalcNotePage.SimpleDoc as FlowDocument).Blocks, name);
+                FlowDocumentExtentions.MoveSectionDown(CalcNotePage.FullDoc.Blocks, name);
+                FlowDocumentExtentions.MoveSectionDown(CalcNotePage.SimpleDoc.Blocks, name);
             }
 
             CurrentBlock = currName;
@@ -1119,8 +1119,8 @@ namespace BraveRex.Reporting
 
                 if (PreviewModeIsPartial)
                 {
-                    FlowDocumentExtentions.RemoveSection(((FlowDocument)CalcNotePage.FullDoc).Blocks, rep.Name);
-                    FlowDocumentExtentions.RemoveSection(((FlowDocument)CalcNotePage.SimpleDoc).Blocks, rep.Name);
+                    FlowDocumentExtentions.RemoveSection(CalcNotePage.FullDoc.Blocks, rep.Name);
+                    FlowDocumentExtentions.RemoveSection(CalcNotePage.SimpleDoc.Blocks, rep.Name);
                 }
             }
 
@@ -1397,7 +1397,7 @@ namespace BraveRex.Reporting
                 {
                     // выделяем секцию
                     Section section;
-                    if (FlowDocumentExtentions.ContainSection(((FlowDocument)CalcNotePage.FullDoc).Blocks,
+                    if (FlowDocumentExtentions.ContainSection(CalcNotePage.FullDoc.Blocks,
                                                       name, out section))
                     {
                         // получаем список картинок

@@ -71,7 +71,7 @@ namespace BraveRex.Reporting
         sgmlReader.InputStream = reader;
 
         // The reader is disposed in finally only after the document has been fully built.
-        return (sgmlReader as XmlReader).AsXDocument();
+        return sgmlReader.AsXDocument();
       }
       finally
       {

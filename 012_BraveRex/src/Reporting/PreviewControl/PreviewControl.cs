@@ -283,12 +283,12 @@ namespace BraveRex.Reporting.PreviewControl
                 // IsChecked.Value throws if the radio button's state is null.
                 if (fullButton.IsChecked.Value == false) // simple
                 {
-                    SimpleDoc = (FlowDocument)richTextBox1.Document;
+                    SimpleDoc = richTextBox1.Document;
                     FullDoc = new FlowDocument();
                 }
                 else // full
                 {
-                    FullDoc = (FlowDocument)richTextBox1.Document;
+                    FullDoc = richTextBox1.Document;
                     SimpleDoc = new FlowDocument();
                 }
 
@@ -355,7 +355,7 @@ namespace BraveRex.Reporting.PreviewControl
         {
             get
             {
-                return (ResourceDictionary)this.Resources;
+                return this.Resources;
             }
         }
 

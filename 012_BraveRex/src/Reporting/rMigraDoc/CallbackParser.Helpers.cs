@@ -137,11 +137,11 @@ namespace BraveRex.Reporting.rMigraDoc
                 // Without a taken-over font, the font is built from the collected size and color,
                 // which fall back to the start values if unset.
                 if (result == null)
-                    result = (MIGRA.Font)reportFactory.GetFont(fontSize, renderColor);
+                    result = reportFactory.GetFont(fontSize, renderColor);
             }
             else
             {
-                result = (MIGRA.Font)reportFactory.GetFont(defaultFontSize, defaultFontStyle);
+                result = reportFactory.GetFont(defaultFontSize, defaultFontStyle);
             }
 
             return result;
@@ -233,7 +233,7 @@ namespace BraveRex.Reporting.rMigraDoc
             Uri pkg_img_path = null;
 
             ms = new MemoryStream();
-            pkg = (Package)Package.Open(ms, FileMode.Create, FileAccess.ReadWrite);
+            pkg = Package.Open(ms, FileMode.Create, FileAccess.ReadWrite);
 
             // The counter keeps each package URI distinct. PackageStore.AddPackage throws if a URI
             // is already registered.
@@ -263,7 +263,7 @@ namespace BraveRex.Reporting.rMigraDoc
             BitmapImage source = new BitmapImage(uri);
 
             // A constructor never returns null, so the converter branch is always taken.
-            if ((Object)source == null)
+            if (source == null)
             {
                 data = null;
             }

@@ -378,14 +378,14 @@ namespace BraveRex.Reporting.rMigraDoc {
 							byte[] res = null;
 							// Image bytes are looked up by the element's path. When none are
 							// found, an empty paragraph keeps the cell from having no content.
-							if (ImageStore.Contains((string)this[column][row].Path))
-								res = (byte[])ReportFactory.Images[(string)this[column][row].Path];
+							if (ImageStore.Contains(this[column][row].Path))
+								res = ReportFactory.Images[this[column][row].Path];
 
 							if (res == null) {
 								cell.AddParagraph("");
 							} else {
 								int Size = res.Length;
-								Uri uri = (Uri)CallbackParser.CreateMemoryResourceUri(res, Size);
+								Uri uri = CallbackParser.CreateMemoryResourceUri(res, Size);
 
 								BitmapImage bi = new BitmapImage(uri);
 								double width = bi.Width;

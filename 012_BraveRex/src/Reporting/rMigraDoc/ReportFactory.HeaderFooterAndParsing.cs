@@ -85,7 +85,7 @@ namespace BraveRex.Reporting.rMigraDoc {
 
                     // Indexing relies on exactly three columns having been created for the current
                     // header or footer.
-                    ColumnElement column = (ColumnElement)process[collumnNum];
+                    ColumnElement column = process[collumnNum];
 
                     if (item.Value.Item is string)
                     {
@@ -121,7 +121,7 @@ namespace BraveRex.Reporting.rMigraDoc {
                 if (isHeader)
                 {
                     for (int i = 0; i < mDocument.Header.Count; i++)
-                        foreach (StemElement p in ((ColumnElement)mDocument.Header[i]))
+                        foreach (StemElement p in mDocument.Header[i])
                         {
                             switch (i)
                             {
@@ -140,7 +140,7 @@ namespace BraveRex.Reporting.rMigraDoc {
                 else
                 {
                     for (int i = 0; i < mDocument.Footer.Count; i++)
-                        foreach (StemElement p in ((ColumnElement)mDocument.Footer[i]))
+                        foreach (StemElement p in mDocument.Footer[i])
                         {
                             switch (i)
                             {

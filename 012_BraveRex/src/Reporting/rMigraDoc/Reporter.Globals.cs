@@ -77,7 +77,7 @@ namespace BraveRex.Reporting.rMigraDoc
 			brush1 = new XSolidBrush(XColor.FromArgb(255, 0, 128, 255));
 			pen = new XPen(XColor.FromArgb(255, 128, 0, 0));
 
-			pages = (PdfPages)b.Pages;
+			pages = b.Pages;
 
 			foreach (PdfPage tempLoopVar_page in pages)
 			{

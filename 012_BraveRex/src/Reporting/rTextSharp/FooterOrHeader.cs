@@ -161,7 +161,7 @@ namespace BraveRex.Reporting.rTextSharp
                 {
                     // Items of a column are cast to StemElement, so every item in a column must be
                     // one.
-                    element = (StemElement)columns[j][i];
+                    element = columns[j][i];
                     if (element.ControlMark == controlMark)
                     {
                         column = j;
@@ -180,7 +180,7 @@ namespace BraveRex.Reporting.rTextSharp
 
         public StemElement EraseElement(int column, int row)
         {
-            return (StemElement)columns[column].EraseElement(row);
+            return columns[column].EraseElement(row);
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace BraveRex.Reporting.rTextSharp
 
                     if (j < columns[i].Count)
                     {
-                        StemElement element = (StemElement)columns[i][j];
+                        StemElement element = columns[i][j];
 
                         if (element.Type == StemElement.ElementType.etText)
                         {
@@ -253,7 +253,7 @@ namespace BraveRex.Reporting.rTextSharp
                             // Image bytes are read from ReportFactory.Images only when ImageStore
                             // reports the path; otherwise the cell is left empty.
                             if (ImageStore.Contains(element.Path))
-                                img_data = (byte[])ReportFactory.Images[element.Path];
+                                img_data = ReportFactory.Images[element.Path];
 
                             if (img_data == null)
                                 cell = new Cell(string.Empty);
@@ -348,7 +348,7 @@ namespace BraveRex.Reporting.rTextSharp
 
                     if (j < columns[i].Count)
                     {
-                        element = (StemElement)columns[i][j];
+                        element = columns[i][j];
 
                         if (element.Type == StemElement.ElementType.etText)
                         {
@@ -368,7 +368,7 @@ namespace BraveRex.Reporting.rTextSharp
                         {
                             if (ImageStore.Contains(element.Path))
                             {
-                                Image img = Image.GetInstance((byte[])ReportFactory.Images[element.Path]);
+                                Image img = Image.GetInstance(ReportFactory.Images[element.Path]);
                                 // false keeps the image at its own size instead of scaling it to
                                 // fit the cell.
                                 cell = new PdfPCell(img, false);
@@ -493,7 +493,7 @@ namespace BraveRex.Reporting.rTextSharp
 
                     if (i < columns[j].Count)
                     {
-                        element = (StemElement)columns[j][i];
+                        element = columns[j][i];
 
                         if (element.Type == StemElement.ElementType.etText)
                         {
@@ -511,7 +511,7 @@ namespace BraveRex.Reporting.rTextSharp
                         {
                             if (ImageStore.Contains(element.Path))
                             {
-                                Image img = Image.GetInstance((byte[])ReportFactory.Images[element.Path]);
+                                Image img = Image.GetInstance(ReportFactory.Images[element.Path]);
                                 cell = new PdfPCell(img, false);
                                 isImage = true;
                             }

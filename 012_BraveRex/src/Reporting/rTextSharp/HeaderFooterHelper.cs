@@ -87,7 +87,7 @@ namespace BraveRex.Reporting.rTextSharp
                                                 // Rows[0] throws if the line table has no rows. That
                                                 // exception is not a DocumentException, so the catch
                                                 // below does not stop it and it leaves OnEndPage.
-                                                PdfPRow rowInTable = tableLine.Rows[0] as PdfPRow;
+                                                PdfPRow rowInTable = tableLine.Rows[0];
                                                 if (null != rowInTable)
                                                 {
                                                     PdfPCell cellInTable = rowInTable.GetCells()[0];
@@ -170,7 +170,7 @@ namespace BraveRex.Reporting.rTextSharp
                                         try
                                         {
                                             tableLine.TotalWidth = across;
-                                            PdfPRow rowInTable = tableLine.Rows[0] as PdfPRow;
+                                            PdfPRow rowInTable = tableLine.Rows[0];
                                             if (null != rowInTable)
                                             {
                                                 PdfPCell cellInTable = rowInTable.GetCells()[0];

@@ -270,7 +270,7 @@ namespace BraveRex.Reporting.rTextSharp
 
                     if (this.mReporter.Header != null && Document != null)
                     {
-                        iTextSharp.text.Table tbl = (iTextSharp.text.Table)this.mReporter.Header.GetAsRTFTable();
+                        iTextSharp.text.Table tbl = this.mReporter.Header.GetAsRTFTable();
 
                         // Табличная "шапка"
                         if (tbl != null)
@@ -342,7 +342,7 @@ namespace BraveRex.Reporting.rTextSharp
 
                     if (this.mReporter.Footer != null && Document != null)
                     {
-                        iTextSharp.text.Table ftr = (iTextSharp.text.Table)this.mReporter.Footer.GetAsRTFTable();
+                        iTextSharp.text.Table ftr = this.mReporter.Footer.GetAsRTFTable();
                         if (ftr != null)
                         {
                             Document.Add(ftr);
@@ -612,7 +612,7 @@ namespace BraveRex.Reporting.rTextSharp
 
                 if (this.mReporter.Header != null)
                 {
-                    iTextSharp.text.Table tbl = (iTextSharp.text.Table)this.mReporter.Header.GetAsRTFTable();
+                    iTextSharp.text.Table tbl = this.mReporter.Header.GetAsRTFTable();
                     if (tbl != null)
                     {
                         Document.Add(tbl);
@@ -629,7 +629,7 @@ namespace BraveRex.Reporting.rTextSharp
 
             if (Document != null && !this.mReporter.IsFooterOnEachPage && this.mReporter.Footer != null)
             {
-                iTextSharp.text.Table tblFooter = (iTextSharp.text.Table)this.mReporter.Footer.GetAsRTFTable();
+                iTextSharp.text.Table tblFooter = this.mReporter.Footer.GetAsRTFTable();
                 if (tblFooter != null)
                 {
                     Document.Add(tblFooter);
@@ -669,7 +669,7 @@ namespace BraveRex.Reporting.rTextSharp
             // Табличная "шапка"
             if (Document != null && !this.mReporter.IsHeaderOnEachPage && this.mReporter.Header != null)
             {
-                var tblFull = (PdfPTable)this.mReporter.Header.GetAsPDFTable(true);
+                var tblFull = this.mReporter.Header.GetAsPDFTable(true);
                 if (tblFull != null)
                 {
                     Document.Add(tblFull);
@@ -690,7 +690,7 @@ namespace BraveRex.Reporting.rTextSharp
 
             if (Document != null && !this.mReporter.IsFooterOnEachPage && this.mReporter.Footer != null)
             {
-                var tblFooter = (PdfPTable)this.mReporter.Footer.GetAsPDFTable(true);
+                var tblFooter = this.mReporter.Footer.GetAsPDFTable(true);
                 if (tblFooter != null)
                 {
                     Document.Add(new iTextSharp.text.Paragraph(" "));
@@ -733,9 +733,9 @@ namespace BraveRex.Reporting.rTextSharp
                 // По три колонки в заголовке и подвале
                 mReporter.Header.CreateColumn();
                 mReporter.Header.CreateColumn();
-                ((FooterOrHeader) mReporter.Header).CreateColumn();
-                ((FooterOrHeader) mReporter.Footer).CreateColumn();
-                ((FooterOrHeader) mReporter.Footer).CreateColumn();
+                mReporter.Header.CreateColumn();
+                mReporter.Footer.CreateColumn();
+                mReporter.Footer.CreateColumn();
                 mReporter.Footer.CreateColumn();
 
                 mReporter.IsHeaderOnEachPage = this.Personalization.HeaderOnEachPage;
@@ -756,11 +756,11 @@ namespace BraveRex.Reporting.rTextSharp
                     }
                     if (location == BraveRex.Data.Personalization.Location.Header)
                     {
-                        curTbl = (FooterOrHeader)mReporter.Header;
+                        curTbl = mReporter.Header;
                     }
                     else if (location == BraveRex.Data.Personalization.Location.Footer)
                     {
-                        curTbl = (FooterOrHeader)mReporter.Footer;
+                        curTbl = mReporter.Footer;
                     }
 
                     if (curTbl == null)
@@ -787,7 +787,7 @@ namespace BraveRex.Reporting.rTextSharp
                         {
                             elementID = ElementIDAutomatic;
                         }
-                        ((ColumnElement)curTbl[alignIndex]).AddText(kvp.Key, elementID);
+                        curTbl[alignIndex].AddText(kvp.Key, elementID);
                     }
                     // Дата
                     else if (item.ItemType == typeof(DateTime))
@@ -796,18 +796,18 @@ namespace BraveRex.Reporting.rTextSharp
                         dtst.FormatType = "dd.MM.yyyy HH:mm:ss";
                         String str = (String)dtst.Convert(item.Date, typeof(String), null, null);
 
-                        ((ColumnElement)curTbl[alignIndex]).AddText(kvp.Key, str);
+                        curTbl[alignIndex].AddText(kvp.Key, str);
                     }
                     // бинарники
                     else if (item.ItemType == typeof(Byte[]))
                     {
-                        if (((byte[])item.Bitmap).Length <= 0)
+                        if (item.Bitmap.Length <= 0)
                             continue;
 
-                        if (!ImageStore.PutImage(BraveRex.Reporting.ReportFactory.LogoName, (byte[])item.Bitmap))
+                        if (!ImageStore.PutImage(BraveRex.Reporting.ReportFactory.LogoName, item.Bitmap))
                             continue;
 
-                        ((ColumnElement)curTbl[alignIndex]).AddImage(kvp.Key, BraveRex.Reporting.ReportFactory.LogoName);
+                        curTbl[alignIndex].AddImage(kvp.Key, BraveRex.Reporting.ReportFactory.LogoName);
                     }
                 }
 
@@ -817,7 +817,7 @@ namespace BraveRex.Reporting.rTextSharp
                     int count = this.mReporter.Header.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        foreach (StemElement elm in (ColumnElement)mReporter.Header[i])
+                        foreach (StemElement elm in mReporter.Header[i])
                         {
                             if (i == 0)
                                 elm.HAlign = Element.ALIGN_LEFT;
@@ -834,7 +834,7 @@ namespace BraveRex.Reporting.rTextSharp
                     int count = this.mReporter.Footer.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        foreach (StemElement elm in (ColumnElement)mReporter.Footer[i])
+                        foreach (StemElement elm in mReporter.Footer[i])
                         {
                             if (i == 0)
                                 elm.HAlign = Element.ALIGN_LEFT;
@@ -876,9 +876,9 @@ namespace BraveRex.Reporting.rTextSharp
                     mReporter.Header.BorderColor = new iTextSharp.text.BaseColor(128, 128, 128);
                     mReporter.Header.BorderWidth = 1f;
 
-                    ((FooterOrHeader) mReporter.Header).CreateColumn();
-                    ((FooterOrHeader) mReporter.Header).CreateColumn();
-                    ((FooterOrHeader) mReporter.Header).CreateColumn();
+                    mReporter.Header.CreateColumn();
+                    mReporter.Header.CreateColumn();
+                    mReporter.Header.CreateColumn();
                 }
                 // Подвал
                 else
@@ -889,9 +889,9 @@ namespace BraveRex.Reporting.rTextSharp
                     mReporter.Footer.BorderColor = new iTextSharp.text.BaseColor(128, 128, 128);
                     mReporter.Footer.BorderWidth = 1f;
 
-                    ((FooterOrHeader) mReporter.Footer).CreateColumn();
-                    ((FooterOrHeader) mReporter.Footer).CreateColumn();
-                    ((FooterOrHeader) mReporter.Footer).CreateColumn();
+                    mReporter.Footer.CreateColumn();
+                    mReporter.Footer.CreateColumn();
+                    mReporter.Footer.CreateColumn();
                 }
 
                 PersonalizationList list = this.Personalization.GetData();
@@ -911,14 +911,14 @@ namespace BraveRex.Reporting.rTextSharp
                         if (!isHeader)
                             continue;
 
-                        curTbl = (FooterOrHeader)this.mReporter.Header;
+                        curTbl = this.mReporter.Header;
                     }
                     else if (location == BraveRex.Data.Personalization.Location.Footer)
                     {
                         if (isHeader)
                             continue;
 
-                        curTbl = (FooterOrHeader)this.mReporter.Footer;
+                        curTbl = this.mReporter.Footer;
                     }
 
                     if (curTbl == null)
@@ -943,7 +943,7 @@ namespace BraveRex.Reporting.rTextSharp
                         {
                             elementID = ElementIDAutomatic;
                         }
-                        ((ColumnElement)curTbl[alignIndex]).AddText(kvp.Key, elementID);
+                        curTbl[alignIndex].AddText(kvp.Key, elementID);
                     }
                     // Дата
                     else if (item.ItemType == typeof(DateTime))
@@ -952,19 +952,19 @@ namespace BraveRex.Reporting.rTextSharp
                         dtst.FormatType = "dd.MM.yyyy HH:mm:ss";
                         String str = (String) dtst.Convert(item.Date, typeof(String), null, null);
 
-                        ((ColumnElement)curTbl[alignIndex]).AddText(kvp.Key, str);
+                        curTbl[alignIndex].AddText(kvp.Key, str);
                     }
                     // бинарники
                     else if (item.ItemType == typeof(Byte[]))
                     {
-                        if (((Byte[])item.Bitmap).Length <= 0)
+                        if (item.Bitmap.Length <= 0)
                             continue;
 
                         // бинарник сохраняется под именем логотипа
-                        if (!ImageStore.PutImage(BraveRex.Reporting.ReportFactory.LogoName, (byte[])item.Bitmap))
+                        if (!ImageStore.PutImage(BraveRex.Reporting.ReportFactory.LogoName, item.Bitmap))
                             continue;
 
-                        ((ColumnElement)curTbl[alignIndex]).AddImage(kvp.Key, BraveRex.Reporting.ReportFactory.LogoName);
+                        curTbl[alignIndex].AddImage(kvp.Key, BraveRex.Reporting.ReportFactory.LogoName);
                     }
                 }
 
@@ -974,7 +974,7 @@ namespace BraveRex.Reporting.rTextSharp
                     int count = this.mReporter.Header.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        foreach (StemElement elm in (ColumnElement)mReporter.Header[i])
+                        foreach (StemElement elm in mReporter.Header[i])
                         {
                             if (i == 0)
                                 elm.HAlign = Element.ALIGN_LEFT;
@@ -990,7 +990,7 @@ namespace BraveRex.Reporting.rTextSharp
                     int count = this.mReporter.Footer.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        foreach (StemElement elm in (ColumnElement)mReporter.Footer[i])
+                        foreach (StemElement elm in mReporter.Footer[i])
                         {
                             if (i == 0)
                                 elm.HAlign = Element.ALIGN_LEFT;

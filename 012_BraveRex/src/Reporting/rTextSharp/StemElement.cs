@@ -118,7 +118,7 @@ namespace BraveRex.Reporting.rTextSharp
 		/// </summary>
 		private Font OwnerFont()
 		{
-			return ((FooterOrHeader)FOwner.Owner).Font;
+			return FOwner.Owner.Font;
 		}
 
 		/// <summary>
