@@ -96,19 +96,19 @@ namespace BraveRex
 
         public static CultureInfo CurrentCulture
         {
-            get { return (CultureInfo)GetCurrentCulture(CultureType.UICulture); }
+            get { return GetCurrentCulture(CultureType.UICulture); }
             set { SetCurrentCulture(value, CultureType.UICulture); }
         }
 
         public static CultureInfo CurrentReportCulture
         {
-            get { return (CultureInfo)GetCurrentCulture(CultureType.ReportCulture); }
+            get { return GetCurrentCulture(CultureType.ReportCulture); }
             set { SetCurrentCulture(value, CultureType.ReportCulture); }
         }
 
         public static CultureInfo CurrentNationalAnnex
         {
-            get { return (CultureInfo)GetCurrentCulture(CultureType.NationalAnnex); }
+            get { return GetCurrentCulture(CultureType.NationalAnnex); }
             set { SetCurrentCulture(value, CultureType.NationalAnnex); }
         }
 

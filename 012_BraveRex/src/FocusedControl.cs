@@ -35,7 +35,7 @@ namespace BraveRex
             }
             set
             {
-                IInputElement element = value as IInputElement;
+                IInputElement element = value;
 
                 Keyboard.Focus(element);
             }

@@ -50,7 +50,7 @@ namespace BraveRex.Data
 			// Default selection is the second entry, so the list built above must keep at least
 			// two units; its factor is copied in the next line so unit and factor start out
 			// matching.
-			_ForceUnit = (string)ComboBoxForceUnit [1].Name;
+			_ForceUnit = ComboBoxForceUnit [1].Name;
 			ForceFactor = (double)ComboBoxForceUnit [1].Factor;
 			ForceDigits = 3;
 		}
@@ -71,12 +71,12 @@ namespace BraveRex.Data
 			set {
 				// An unknown or null unit name is ignored, leaving the unit, the factor and
 				// listeners untouched.
-				var xx = ComboBoxForceUnit.FirstOrDefault (n => (string)n.Name == value);
+				var xx = ComboBoxForceUnit.FirstOrDefault (n => n.Name == value);
 
 				if (xx == null)
 					return;
 
-				_ForceUnit = (string)xx.Name;
+				_ForceUnit = xx.Name;
 				// Writes through Instance rather than this, so a non-singleton copy still updates
 				// the shared factor.
 				Instance.ForceFactor = (double)xx.Factor;

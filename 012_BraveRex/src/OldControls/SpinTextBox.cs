@@ -423,7 +423,7 @@ namespace BraveRex.OldControls
 
             // Update the internal, intermediate store which holds the value
             // while the user is typing.
-            userInput = (string)textTb.Text;
+            userInput = textTb.Text;
             debounce = false;
         }
 

@@ -92,7 +92,7 @@ namespace BraveRex.Serialize
                         // The position is set to the current end because cutting shortens the
                         // stream without moving its position back.
                         stream.Seek(startPos, SeekOrigin.Begin);
-                        serializers[index].Serialize((Stream)stream, objs[index]);
+                        serializers[index].Serialize(stream, objs[index]);
                         if (exclude)
                         {
                             if (dumpBeforeExclusion)
@@ -108,7 +108,7 @@ namespace BraveRex.Serialize
                     }
                     // The hash covers the whole stream, meaning every object's XML after cutting,
                     // in array order.
-                    hash = CalculateHash<T>((Stream)stream);
+                    hash = CalculateHash<T>(stream);
                     if (dumpAfterComputing)
                     {
                         WriteStream(stream, action);
@@ -147,7 +147,7 @@ namespace BraveRex.Serialize
                 XmlSerializer serializer = new XmlSerializer(obj.GetType());
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    serializer.Serialize((Stream)stream, obj);
+                    serializer.Serialize(stream, obj);
                     if (exclude)
                     {
                         if (dumpBeforeExclusion)
@@ -161,7 +161,7 @@ namespace BraveRex.Serialize
                             WriteStream(stream, action);
                         }
                     }
-                    hash = CalculateHash<T>((Stream)stream);
+                    hash = CalculateHash<T>(stream);
                     if (dumpAfterComputing)
                     {
                         WriteStream(stream, action);

@@ -771,11 +771,11 @@ namespace BraveRex.SideMenu
             // The item's page is looked up by the current ProjectIndex, so one tile can show a
             // different page per project; when the tile has no page for this project, the page of
             // the last tile that had one is reused.
-            itemPage = selectedItem == null ? null : (Page)selectedItem.Pages[ProjectIndex];
+            itemPage = selectedItem == null ? null : selectedItem.Pages[ProjectIndex];
             page = itemPage;
 
             if (page == null && prevSelectedItem != null)
-                page = (Page)prevSelectedItem.Pages[ProjectIndex];
+                page = prevSelectedItem.Pages[ProjectIndex];
 
             // PageChanged is raised before the null check, so handlers also hear about a change to
             // no page, with the new page passed as null and the frame left unchanged.
@@ -795,7 +795,7 @@ namespace BraveRex.SideMenu
 
             if (selectedItem != null)
             {
-                navData = (NavigationBaseData)selectedItem.NavData[ProjectIndex];
+                navData = selectedItem.NavData[ProjectIndex];
             }
             else
             {

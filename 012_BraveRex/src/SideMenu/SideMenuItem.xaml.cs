@@ -230,7 +230,7 @@ namespace BraveRex.SideMenu
             // visible item above it, and only then to one below.
             for (int indexItem = indexThis - 1; indexItem >= 0; indexItem--)
             {
-               item = parentGroup[indexItem] as SideMenuItem;
+               item = parentGroup[indexItem];
                if ((item == null) || (item.Visibility != Visibility.Visible)) continue;
 
                parentGroup.ParentMenu.SelectedItem = item;
@@ -242,7 +242,7 @@ namespace BraveRex.SideMenu
             // selection.
             for (int indexItem = indexThis + 1; ; indexItem++)
             {
-               item = parentGroup[indexItem] as SideMenuItem;
+               item = parentGroup[indexItem];
                if (item == null) return;
                if (item.Visibility != Visibility.Visible) continue;
 
@@ -406,7 +406,7 @@ namespace BraveRex.SideMenu
          SideMenuControl parent = ParentMenu;
 
          if (parent != null)
-            parent.SelectedItem = (this as SideMenuItem);
+            parent.SelectedItem = this;
       }
 
       protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
@@ -414,7 +414,7 @@ namespace BraveRex.SideMenu
          base.OnPropertyChanged(e);
 
          // Test for Label property changing (affects child elements)
-         if ((string)e.Property.Name == "Label")
+         if (e.Property.Name == "Label")
          {
             // Appends the item's own Name to each child name whenever a Label property changes, so
             // repeated changes keep lengthening the names.
