@@ -35,7 +35,7 @@ namespace BraveRex.Controls
         protected readonly ShapePartContainer<LabelShapePart> dimensionLabels;
         protected readonly DimensionDrawer dimensionDrawer;
 
-        public static readonly DependencyProperty DimensionStrokeProperty = DependencyProperty.Register("DimensionStroke", typeof(Brush), typeof(DimensionableShape), new UIPropertyMetadata((object)null, OnDimensionStrokeChanged));
+        public static readonly DependencyProperty DimensionStrokeProperty = DependencyProperty.Register("DimensionStroke", typeof(Brush), typeof(DimensionableShape), new UIPropertyMetadata(null, OnDimensionStrokeChanged));
         public static readonly DependencyProperty DimensionStrokeThicknessProperty = DependencyProperty.Register("DimensionStrokeThickness", typeof(double), typeof(DimensionableShape), new UIPropertyMetadata(0.0, OnDimensionStrokeThicknessChanged, CoerceDimensionStrokeThikness));
         public static readonly DependencyProperty DimensionStrokeStartLineCapProperty = DependencyProperty.Register("DimensionStrokeStartLineCap", typeof(PenLineCap), typeof(DimensionableShape), new UIPropertyMetadata(PenLineCap.Flat, OnDimensionStrokeStartLineCapChanged));
         public static readonly DependencyProperty DimensionStrokeEndLineCapProperty = DependencyProperty.Register("DimensionStrokeEndLineCap", typeof(PenLineCap), typeof(DimensionableShape), new UIPropertyMetadata(PenLineCap.Flat, OnDimensionStrokeEndLineCapChanged));
@@ -330,7 +330,7 @@ namespace BraveRex.Controls
             // the property. It is picked up later when an array is set.
             if (dimensionPen.DashStyle != null)
             {
-                (dimensionPen.DashStyle as DashStyle).Offset = newValue;
+                dimensionPen.DashStyle.Offset = newValue;
             }
             OnDimensionPenChanged();
         }

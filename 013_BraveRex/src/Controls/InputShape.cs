@@ -129,7 +129,7 @@ namespace BraveRex.Controls
         protected virtual object OnCoerceHoveredFill(Brush value)
         {
             if (value == null) return value;
-            if (value.IsFrozen) value = (Brush)value.Clone();
+            if (value.IsFrozen) value = value.Clone();
             return value;
         }
 
@@ -191,7 +191,7 @@ namespace BraveRex.Controls
         protected virtual object OnCoerceHoveredStroke(Brush value)
         {
             if (value == null) return value;
-            if (value.IsFrozen) value = (Brush)value.Clone();
+            if (value.IsFrozen) value = value.Clone();
             return value;
         }
 
@@ -288,7 +288,7 @@ namespace BraveRex.Controls
         {
             if (value != null && value.IsFrozen)
             {
-                value = (Brush)value.Clone();
+                value = value.Clone();
             }
             return value;
         }
@@ -351,7 +351,7 @@ namespace BraveRex.Controls
         protected virtual object OnCoerceHoveredForeground(Brush value)
         {
             if (value == null) return value;
-            if (value.IsFrozen) value = (Brush)value.Clone();
+            if (value.IsFrozen) value = value.Clone();
             return value;
         }
 

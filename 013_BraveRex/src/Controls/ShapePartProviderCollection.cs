@@ -290,7 +290,7 @@ namespace BraveRex.Controls
 				// never logically parented twice at the same index.
 				m_LogicalParent.RemoveLogicalChild(oldItem);
 
-				m_VisualCollection  [index] = (Visual)value;
+				m_VisualCollection  [index] = value;
 				m_LogicalParent.AddLogicalChild   (value);
 
 				m_LogicalCollection [index] =        value;

@@ -173,7 +173,7 @@ namespace BraveRex.Controls.Primitives
             }
             // A null orientation lets GetVector follow the pins directly; otherwise the stored
             // direction is kept.
-            Vector? orientation = isAligned ? (Vector?)null : Orientation;
+            Vector? orientation = isAligned ? null : Orientation;
             PinPoint start, end;
             // Mirroring swaps which pin becomes the start, which also swaps which extension line
             // holds the NextDimension link.

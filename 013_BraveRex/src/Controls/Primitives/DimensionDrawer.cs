@@ -441,8 +441,7 @@ namespace BraveRex.Controls.Primitives
         IDimension dimensionSegment = dimensionSegments[i];
         for (int j = 0; j < i; j++)
         {
-          switch (((Geometry) dimensionSegment.Geometry).StrokeContainsWithDetail(_hitTestPen,
-                                                                                  (Geometry)
+          switch (dimensionSegment.Geometry.StrokeContainsWithDetail(_hitTestPen,
                                                                                   dimensionSegments[j].Geometry))
           {
             // Full containment moves the segment by a whole Padding and a partial intersection by

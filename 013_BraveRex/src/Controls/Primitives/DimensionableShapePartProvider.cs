@@ -29,7 +29,7 @@ namespace BraveRex.Controls.Primitives
         /// can mutate in place. Everything handed out is a clone of this instance, so it is never
         /// shared directly.
         /// </summary>
-        readonly Pen dimensionPen = (Pen)new Pen().Clone();
+        readonly Pen dimensionPen = new Pen().Clone();
 
 
         #region DependencyProperties
@@ -96,7 +96,7 @@ namespace BraveRex.Controls.Primitives
         /// <summary>
         /// Gets a pen for drawing dimension lines.
         /// </summary>
-        public Pen DimensionPen { get { return (Pen)dimensionPen.Clone(); } }
+        public Pen DimensionPen { get { return dimensionPen.Clone(); } }
 
         /// <summary>
         /// Gets or sets a brush that specifies how the dimension lines are painted.

@@ -50,7 +50,7 @@ namespace BraveRex.Controls.Primitives
             // Once an extension line exists, its pin-point is returned instead of the stored
             // field. The setter only writes the field, so a value set here is not seen while an
             // extension line is attached.
-            get { return ExtensionLine1 != null ? (PinPoint)(ExtensionLine1.PinPoint) : pinPoint1; }
+            get { return ExtensionLine1 != null ? ExtensionLine1.PinPoint : pinPoint1; }
             set { pinPoint1 = value; }
         }
 
@@ -60,7 +60,7 @@ namespace BraveRex.Controls.Primitives
         /// <value>The second pin-point of the dimension.</value>
         public PinPoint PinPoint2
         {
-            get { return ExtensionLine2 != null ? (PinPoint)(ExtensionLine2.PinPoint) : pinPoint2; }
+            get { return ExtensionLine2 != null ? ExtensionLine2.PinPoint : pinPoint2; }
             set { pinPoint2 = value; }
         }
 

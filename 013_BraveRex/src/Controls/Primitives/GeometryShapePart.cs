@@ -121,7 +121,7 @@ namespace BraveRex.Controls.Primitives
         /// <summary>
         /// Initializes a new instance of the <see cref="GeometryShapePart"/> class.
         /// </summary>
-        public GeometryShapePart(string name) : this(name, (Geometry[])null)
+        public GeometryShapePart(string name) : this(name, null)
         {
         }
 

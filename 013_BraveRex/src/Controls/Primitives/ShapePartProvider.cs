@@ -107,7 +107,7 @@ namespace BraveRex.Controls.Primitives
 			var container = result.Container;
 			containerVisuals.Add(container);
 			AddLogicalChild(container);
-			hitTestableShapeParts.Add(container, (IShapePartContainer<IShapePart>)result);
+			hitTestableShapeParts.Add(container, result);
 			return result;
 		}
 
@@ -155,11 +155,11 @@ namespace BraveRex.Controls.Primitives
 		/// </summary>
 		protected internal IShapePart GetShapePart(DependencyObject visualPart)
 		{
-			var parent = (DependencyObject)LogicalTreeHelper.GetParent(this);
+			var parent = LogicalTreeHelper.GetParent(this);
 			DependencyObject current = null;
 			while (current != parent)
 			{
-				current = (DependencyObject)VisualTreeHelper.GetParent(visualPart);
+				current = VisualTreeHelper.GetParent(visualPart);
 				var container = current as ContainerVisual;
 				if (container != null)
 				{

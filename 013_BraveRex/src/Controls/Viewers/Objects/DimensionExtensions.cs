@@ -28,9 +28,9 @@ namespace BraveRex.Controls.Viewers.Objects
             // Both casts read the same Geometry, so the start and end are shifted on one
             // LineGeometry; a geometry of any other type makes the cast throw
             // InvalidCastException.
-            LineGeometry startGeometry = (LineGeometry)dimension.Geometry;
+            LineGeometry startGeometry = dimension.Geometry;
             startGeometry.StartPoint = startGeometry.StartPoint + displacement;
-            LineGeometry endGeometry = (LineGeometry)dimension.Geometry;
+            LineGeometry endGeometry = dimension.Geometry;
             endGeometry.EndPoint = endGeometry.EndPoint + displacement;
         }
     }
