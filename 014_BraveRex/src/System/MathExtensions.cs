@@ -1473,7 +1473,7 @@ namespace System
             // bound and never passes it.
             var step = start <= bound ? (short)1 : (short)-1;
             for (var i = start; step > 0 ? i < bound : i > bound; i += step)
-                yield return (short)i;
+                yield return i;
         }
 
         /// <summary>
@@ -1495,7 +1495,7 @@ namespace System
             // A start at or above bound gives an empty sequence, and step must be positive for it
             // to end. The sum of i and step is converted back to short on each pass.
             for (var i = start; i < bound; i += step)
-                yield return (short)i;
+                yield return i;
         }
     }
 }

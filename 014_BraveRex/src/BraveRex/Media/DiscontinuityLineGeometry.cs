@@ -21,7 +21,7 @@ namespace BraveRex.Media
         {
             var geometry = dependencyObject as DiscontinuityLineGeometry;
             // The object cast checks for null by reference, so an overloaded == is not used.
-            if ((object)geometry == null) return;
+            if (geometry == null) return;
             geometry.OnStartPointChanged((Point)dependencyPropertyChangedEventArgs.OldValue,
                                              (Point)dependencyPropertyChangedEventArgs.NewValue);
         }
@@ -60,7 +60,7 @@ namespace BraveRex.Media
                                                             DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
         {
             var geometry = dependencyObject as DiscontinuityLineGeometry;
-            if ((object)geometry == null) return;
+            if (geometry == null) return;
             geometry.OnEndPointChanged((Point)dependencyPropertyChangedEventArgs.OldValue,
                                            (Point)dependencyPropertyChangedEventArgs.NewValue);
         }
@@ -92,7 +92,7 @@ namespace BraveRex.Media
         private static object HeightPropertyCoerceValueCallback(DependencyObject dependencyObject, object value)
         {
             var geometry = dependencyObject as DiscontinuityLineGeometry;
-            if ((object)geometry != null)
+            if (geometry != null)
             {
                 return geometry.OnCoerceHeight((double)value);
             }
@@ -105,7 +105,7 @@ namespace BraveRex.Media
                                                               dependencyPropertyChangedEventArgs)
         {
             var geometry = dependencyObject as DiscontinuityLineGeometry;
-            if ((object)geometry == null) return;
+            if (geometry == null) return;
             geometry.OnHeightChanged((double)dependencyPropertyChangedEventArgs.OldValue,
                                          (double)dependencyPropertyChangedEventArgs.NewValue);
         }

@@ -100,7 +100,7 @@ namespace BraveRex.Media.Animation
                 case KeyTimeType.Paced:
                     // Uniform or Paced frames are spaced evenly by their position in the list. For
                     // example, 4 frames over 2000 ms give 500, 1000, 1500 and 2000 ms.
-                    return TimeSpan.FromMilliseconds(duration.TotalMilliseconds * (((IList)this.KeyFrames).IndexOf(keyFrame) + 1) / ((double)keyFrameCount));
+                    return TimeSpan.FromMilliseconds(duration.TotalMilliseconds * (((IList)this.KeyFrames).IndexOf(keyFrame) + 1) / keyFrameCount);
             }
             return TimeSpan.FromMilliseconds(0.0);
         }
@@ -182,13 +182,13 @@ namespace BraveRex.Media.Animation
             else if (nextKeyFrame == null)
             {
                 interpolatedKeyFrame = prevKeyFrame;
-                first = (PointCollection)prevKeyFrame.Value;
+                first = prevKeyFrame.Value;
                 interpolatedKeyFrameProgress = 1.0;
             }
             else
             {
                 interpolatedKeyFrame = nextKeyFrame;
-                first = (PointCollection)prevKeyFrame.Value;
+                first = prevKeyFrame.Value;
                 double prevTime = this.InterpolatedDurationOf(prevKeyFrame, duration, keyFrameCount).TotalMilliseconds;
                 double nextTime = this.InterpolatedDurationOf(nextKeyFrame, duration, keyFrameCount).TotalMilliseconds;
                 // For example, with frames at 1000 and 3000 ms and time at 1500 ms, progress is
@@ -197,7 +197,7 @@ namespace BraveRex.Media.Animation
             }
 
             // The later additive, cumulative and offset steps write into this returned collection.
-            PointCollection collection = (PointCollection)interpolatedKeyFrame.InterpolateValue(first, interpolatedKeyFrameProgress);
+            PointCollection collection = interpolatedKeyFrame.InterpolateValue(first, interpolatedKeyFrameProgress);
 
             // The first segment already starts from the base value, so adding it again is skipped
             // there. Only indexes present in both collections change.
@@ -222,7 +222,7 @@ namespace BraveRex.Media.Animation
                     // This is the frame with the greatest resolved time above zero. Its value is
                     // added once for every completed repeat. For example, in repeat 3 a point
                     // (10,0) adds (20,0).
-                    PointCollection lastValue = (PointCollection)this.PreviousKeyFrameOf(duration).Value;
+                    PointCollection lastValue = this.PreviousKeyFrameOf(duration).Value;
                     int count = Math.Min(collection.Count, lastValue.Count);
                     for (int index = 0; index < count; index++)
                     {
