@@ -84,7 +84,7 @@ namespace BraveRex.Controls {
       // cause a null call.
       DependencyPropertyChangedEventHandler handler = ZoomChanged;
       if (handler != null) {
-        DependencyPropertyChangedEventArgs e = new DependencyPropertyChangedEventArgs(ZoomProperty, ((object)(oldValue)), ((object)(newValue)));
+        DependencyPropertyChangedEventArgs e = new DependencyPropertyChangedEventArgs(ZoomProperty, oldValue, newValue);
         handler(this, e);
       }
     }
@@ -94,7 +94,7 @@ namespace BraveRex.Controls {
         return ((double)(GetValue(ZoomProperty)));
       }
       set {
-        SetValue(ZoomProperty, ((object)(value)));
+        SetValue(ZoomProperty, value);
       }
     }
 #endregion
@@ -122,7 +122,7 @@ namespace BraveRex.Controls {
         return ((ZoomMode)(GetValue(ZoomModeProperty)));
       }
       set {
-        SetValue(ZoomModeProperty, ((object)(value)));
+        SetValue(ZoomModeProperty, value);
       }
     }
 
@@ -179,7 +179,7 @@ namespace BraveRex.Controls {
         return ((double)(GetValue(MinimumProperty)));
       }
       set {
-        SetValue(MinimumProperty, ((object)(value)));
+        SetValue(MinimumProperty, value);
       }
     }
 #endregion
@@ -219,7 +219,7 @@ namespace BraveRex.Controls {
         return ((double)(GetValue(MaximumProperty)));
       }
       set {
-        SetValue(MaximumProperty, ((object)(value)));
+        SetValue(MaximumProperty, value);
       }
     }
 #endregion
@@ -255,7 +255,7 @@ namespace BraveRex.Controls {
         return ((double)(GetValue(SmallChangeProperty)));
       }
       set {
-        SetValue(SmallChangeProperty, ((object)(value)));
+        SetValue(SmallChangeProperty, value);
       }
     }
 #endregion
@@ -291,7 +291,7 @@ namespace BraveRex.Controls {
         return ((double)(GetValue(LargeChangeProperty)));
       }
       set {
-        SetValue(LargeChangeProperty, ((object)(value)));
+        SetValue(LargeChangeProperty, value);
       }
     }
 #endregion
@@ -316,7 +316,7 @@ namespace BraveRex.Controls {
         return ((ModifierKeys)(GetValue(WheelZoomModifierProperty)));
       }
       set {
-        SetValue(WheelZoomModifierProperty, ((object)(value)));
+        SetValue(WheelZoomModifierProperty, value);
       }
     }
 #endregion
