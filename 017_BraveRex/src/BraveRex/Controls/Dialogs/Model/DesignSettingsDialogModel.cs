@@ -19,8 +19,8 @@ namespace BraveRex.Controls.Dialogs.Model
 			approachList = new List<Approach>();
 			// Index 0 is the default and index 1 the user approach; the index field starts at 0,
 			// so the default is selected.
-			approachList.Add(CreateApproach((string)BraveRex.Controls.Dialogs.Properties.Resources.DSDefault));
-			approachList.Add(CreateApproach((string)BraveRex.Controls.Dialogs.Properties.Resources.DSUser));
+			approachList.Add(CreateApproach(BraveRex.Controls.Dialogs.Properties.Resources.DSDefault));
+			approachList.Add(CreateApproach(BraveRex.Controls.Dialogs.Properties.Resources.DSUser));
 		}
 
 		/// <summary>
@@ -94,7 +94,7 @@ namespace BraveRex.Controls.Dialogs.Model
 				if (approachList.Count > 0 && currentApproachIdx >= 0 && currentApproachIdx < approachList.Count) {
 					return approachList[currentApproachIdx];
 				}
-				return CreateApproach((string)BraveRex.Controls.Dialogs.Properties.Resources.DSDefault);
+				return CreateApproach(BraveRex.Controls.Dialogs.Properties.Resources.DSDefault);
 			}
 		}
 
