@@ -175,8 +175,7 @@ namespace BraveRex.Data
                 issue,
                 element
             };
-            var calculated = MD5Calculator.CalculateMD5Hash( calculation, "<calculated-mark>", action );
-            return calculated;
+            return MD5Calculator.CalculateMD5Hash( calculation, "<calculated-mark>", action );
         }
 
         #endregion HASH
