@@ -158,8 +158,7 @@ namespace BraveRex.OldControls
 
         Point AddVector(Vector v, Point p, double d)
         {
-            Point endPoint = new Point(p.X + (v.X * d), p.Y + (v.Y * d));
-            return endPoint;
+            return new Point(p.X + (v.X * d), p.Y + (v.Y * d));
         }
 
         double Distance(Point a, Point b)

@@ -147,16 +147,14 @@ namespace BraveRex.OldControls {
         {
             // Turns the unit direction by 90 degrees, which keeps the length at 1 for the zigzag
             // offsets.
-            Vector result = new Vector(b.Y * -1, b.X);
-            return result;
+            return new Vector(b.Y * -1, b.X);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private Point OffsetPoint(Vector b, Point c, double d)
         {
             // Moves c by d units along b. A negative d moves against b.
-            Point point = new Point(c.X + b.X * d, c.Y + b.Y * d);
-            return point;
+            return new Point(c.X + b.X * d, c.Y + b.Y * d);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -164,8 +162,7 @@ namespace BraveRex.OldControls {
 			Point result2 = default(Point);
 			result2.X = (pnt1.X + pnt2.X) / 2;
 			result2.Y = (pnt1.Y + pnt2.Y) / 2;
-			Point result = result2;
-			return result;
+			return result2;
 		}
 	}
 }

@@ -328,8 +328,7 @@ namespace BraveRex.OldControls
         /// <param name="value">The new value.</param>
         protected virtual double OnCoerceMinimum(double value)
         {
-            double result = value;
-            return result;
+            return value;
         }
 
         /// <summary>
@@ -380,8 +379,7 @@ namespace BraveRex.OldControls
         /// <param name="value">The new value.</param>
         protected virtual double OnCoerceMaximum(double value)
         {
-            double result = value;
-            return result;
+            return value;
         }
 
         /// <summary>
@@ -432,8 +430,7 @@ namespace BraveRex.OldControls
         /// <param name="value">The new value.</param>
         protected virtual double OnCoerceSmallChange(double value)
         {
-            double result = value;
-            return result;
+            return value;
         }
 
         /// <summary>
@@ -484,8 +481,7 @@ namespace BraveRex.OldControls
         /// <param name="value">The new value.</param>
         protected virtual double OnCoerceLargeChange(double value)
         {
-            double result = value;
-            return result;
+            return value;
         }
 
         /// <summary>

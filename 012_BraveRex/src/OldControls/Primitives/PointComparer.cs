@@ -31,8 +31,7 @@ namespace BraveRex.OldControls.Primitives
 
             // The difference is rounded to Int32, so distances within half a unit of each other
             // compare as equal.
-            int fnCmp = Convert.ToInt32(vP1.LengthSquared - vP2.LengthSquared);
-            return fnCmp;
+            return Convert.ToInt32(vP1.LengthSquared - vP2.LengthSquared);
         } 
 
         #endregion
