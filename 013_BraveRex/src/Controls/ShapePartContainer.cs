@@ -114,8 +114,7 @@ namespace BraveRex.Controls
             visualChildren.Remove(visual);
             itemsByName.Remove(item.Name);
             itemsByVisual.Remove(visual);
-            var retval = items.Remove(item);
-            return retval;
+            return items.Remove(item);
         }
 
         /// <summary>
