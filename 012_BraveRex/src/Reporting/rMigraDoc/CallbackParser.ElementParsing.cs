@@ -222,23 +222,23 @@ namespace BraveRex.Reporting.rMigraDoc
                 // The five tags OR one bit each (1, 2, 4, 8, 16) into the inherited font style, so
                 // nested tags combine. For example, 1 inside 2 gives 3. Peek assumes the stack is
                 // not empty, which holds only while tracking is on.
-                style.SetFontStyle(styleStack.Peek().GetFontStyle() | 1);
+                style.SetFontStyle(styleStack.Peek().GetFontStyle() | ReportFactory.FontStyle.Bold);
             }
             else if (tagName == StringTable.Get(17782))
             {
-                style.SetFontStyle(styleStack.Peek().GetFontStyle() | 2);
+                style.SetFontStyle(styleStack.Peek().GetFontStyle() | ReportFactory.FontStyle.Italic);
             }
             else if (tagName == StringTable.Get(17788))
             {
-                style.SetFontStyle(styleStack.Peek().GetFontStyle() | 4);
+                style.SetFontStyle(styleStack.Peek().GetFontStyle() | ReportFactory.FontStyle.Underlined);
             }
             else if (tagName == StringTable.Get(17794))
             {
-                style.SetFontStyle(styleStack.Peek().GetFontStyle() | 8);
+                style.SetFontStyle(styleStack.Peek().GetFontStyle() | ReportFactory.FontStyle.Subscript);
             }
             else if (tagName == StringTable.Get(17804))
             {
-                style.SetFontStyle(styleStack.Peek().GetFontStyle() | 16);
+                style.SetFontStyle(styleStack.Peek().GetFontStyle() | ReportFactory.FontStyle.Superscript);
             }
             else if (tagName == StringTable.Get(17814))
             {
