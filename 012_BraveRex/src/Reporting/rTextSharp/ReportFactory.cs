@@ -578,7 +578,7 @@ namespace BraveRex.Reporting.rTextSharp
             }
 
             this.mReporter = new Reporter();
-            this.mReporter.Font = GetFont(36f, 1);
+            this.mReporter.Font = GetFont(36f, iTextSharp.text.Font.BOLD);
             this.mReporter.CreateRTFDocument(path);
 
             this.GenerateHeaderAndFooter();
