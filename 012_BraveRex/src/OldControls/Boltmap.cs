@@ -800,13 +800,13 @@ namespace BraveRex.OldControls
 			}
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void DrawHole(Point b)
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void DrawHole(Point origin)
 		{
 			// The hole is sized by holeDiam, while the centre lines are sized by boltDiam.
-			EllipseGeometry hole = new EllipseGeometry(b, holeDiam / 2, holeDiam / 2);
+			EllipseGeometry hole = new EllipseGeometry(origin, holeDiam / 2, holeDiam / 2);
 			strokeShape.Children.Add(hole);
 
-			pathPoints.Add(b);
+			pathPoints.Add(origin);
 		}
 		/// <summary>
 		/// For a simple bolt, the head is an 11 wide block to the left of the point. The shank runs
@@ -866,17 +866,17 @@ namespace BraveRex.OldControls
 
 			pathPoints.Add(tmpPoint);
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void DrawCenterLines(Point b)
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void DrawCenterLines(Point origin)
 		{
 			// The centre lines reach 5 past the bolt radius each way. For example, boltDiam 10
 			// gives lines 20 long.
-			Point first = new Point(b.X, b.Y - (boltDiam / 2 + 5)),
-			second = new Point(b.X, b.Y + (boltDiam / 2 + 5));
+			Point first = new Point(origin.X, origin.Y - (boltDiam / 2 + 5)),
+			second = new Point(origin.X, origin.Y + (boltDiam / 2 + 5));
 
 			LineGeometry verticalLine = new LineGeometry(first, second);
 
-			first = new Point(b.X - (boltDiam / 2 + 5), b.Y);
-			second = new Point(b.X + (boltDiam / 2 + 5), b.Y);
+			first = new Point(origin.X - (boltDiam / 2 + 5), origin.Y);
+			second = new Point(origin.X + (boltDiam / 2 + 5), origin.Y);
 
 			LineGeometry horizontalLine = new LineGeometry(first, second);
 
@@ -884,9 +884,9 @@ namespace BraveRex.OldControls
 			selectionShape.Children.Add(horizontalLine);
 
 			// A front-view bolt is recorded twice, once here and once in DrawHole.
-			pathPoints.Add(b);
+			pathPoints.Add(origin);
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void DrawAxisLine(Point b)
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void DrawAxisLine(Point origin)
 		{
 			Point first,
 			second;
@@ -896,21 +896,21 @@ namespace BraveRex.OldControls
 				// These ends match the anchor shank span, X - aS to X + effLen.
 				double aS = len - effLen;
 
-				first = new Point(b.X - aS, b.Y);
-				second = new Point(b.X + effLen, b.Y);
+				first = new Point(origin.X - aS, origin.Y);
+				second = new Point(origin.X + effLen, origin.Y);
 			}
 			else
 			{
 				// Extends 5 beyond the head on the left and 5 beyond the simple-bolt shank end on
 				// the right.
-				first = new Point(b.X - 11 - 5, b.Y);
-				second = new Point(b.X + len + 11 + 7 + 5, b.Y);
+				first = new Point(origin.X - 11 - 5, origin.Y);
+				second = new Point(origin.X + len + 11 + 7 + 5, origin.Y);
 			}
 
 			LineGeometry lineGeometry = new LineGeometry(first, second);
 			selectionShape.Children.Add(lineGeometry);
 
-			pathPoints.Add(b);
+			pathPoints.Add(origin);
 		}
 		/// <summary>
 		/// Highlighting happens only when IsSensitive is set. It paints both stroke and fill in the

@@ -143,18 +143,18 @@ namespace BraveRex.OldControls {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Vector Perpendicular(Vector b)
+        private Vector Perpendicular(Vector direction)
         {
             // Turns the unit direction by 90 degrees, which keeps the length at 1 for the zigzag
             // offsets.
-            return new Vector(b.Y * -1, b.X);
+            return new Vector(direction.Y * -1, direction.X);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Point OffsetPoint(Vector b, Point c, double d)
+        private Point OffsetPoint(Vector direction, Point point, double distance)
         {
-            // Moves c by d units along b. A negative d moves against b.
-            return new Point(c.X + b.X * d, c.Y + b.Y * d);
+            // Moves point by distance units along direction. A negative distance moves against direction.
+            return new Point(point.X + direction.X * distance, point.Y + direction.Y * distance);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
