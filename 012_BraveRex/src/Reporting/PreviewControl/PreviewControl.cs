@@ -43,9 +43,9 @@ namespace BraveRex.Reporting.PreviewControl
         public static readonly DependencyProperty ReplacerProperty =
             DependencyProperty.Register("Replacer", typeof(StringReplacer), typeof(PreviewControl),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender,
-            delegate(DependencyObject b, DependencyPropertyChangedEventArgs c)
+            delegate(DependencyObject d, DependencyPropertyChangedEventArgs e)
             {
-                var pc = b as PreviewControl;
+                var pc = d as PreviewControl;
                 if (pc != null)
                     pc.Update();
             }));
@@ -104,9 +104,9 @@ namespace BraveRex.Reporting.PreviewControl
         public static readonly DependencyProperty ShowSaveToDXFProperty =
             DependencyProperty.Register("ShowSaveToDXF", typeof(bool), typeof(PreviewControl),
                 new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsRender,
-                    delegate(DependencyObject b, DependencyPropertyChangedEventArgs c)
+                    delegate(DependencyObject d, DependencyPropertyChangedEventArgs e)
                     {
-                        var pc = b as PreviewControl;
+                        var pc = d as PreviewControl;
                         if (pc != null)
                         {
                             if (pc.ShowSaveToDXF == false)
