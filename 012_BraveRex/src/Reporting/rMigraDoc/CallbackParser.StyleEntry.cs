@@ -39,9 +39,9 @@ namespace BraveRex.Reporting.rMigraDoc
             private Font font;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public StyleEntry(string b)
+            public StyleEntry(string name)
             {
-                this.name = b;
+                this.name = name;
             }
 
             public string Name

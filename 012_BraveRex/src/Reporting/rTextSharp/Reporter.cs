@@ -203,7 +203,7 @@ namespace BraveRex.Reporting.rTextSharp
         }
 
         /// <summary>Inits RTF document</summary>
-        private bool InitRTFDocument(Stream b)
+        private bool InitRTFDocument(Stream stream)
         {
             bool bReturn;
 
@@ -214,7 +214,7 @@ namespace BraveRex.Reporting.rTextSharp
 
             try
             {
-                RTFWriter = RtfWriter2.GetInstance(RTFDocument, b);
+                RTFWriter = RtfWriter2.GetInstance(RTFDocument, stream);
                 IsRTFInitialised = true;
             }
             catch (DocumentException de)
