@@ -1104,17 +1104,17 @@ namespace System
             // The margin scales the double machine epsilon (2^-52, about 2.2e-16), so values that
             // differ only by rounding are close. For 1 and 1 + 2^-52 the margin is about
             // 12 × 2.2e-16 ≈ 2.7e-15, larger than the difference, so the two are close.
-            var a = (MathAbs(value) + MathAbs(otherValue) + 10.0) * 2.2204460492503131e-016;
+            var tolerance = (MathAbs(value) + MathAbs(otherValue) + 10.0) * 2.2204460492503131e-016;
             // For values of opposite sign near double.MaxValue this difference becomes infinity
-            // and the margin also becomes infinity, so a > b is false and the result is false.
-            var b = value - otherValue;
+            // and the margin also becomes infinity, so tolerance > difference is false and the result is false.
+            var difference = value - otherValue;
             // The equality test has to come first. For two equal infinities the margin is infinite
             // and the difference is NaN, so the range test alone would be false; with the equality
             // test, equal infinities count as close. NaN is never close to anything, itself
             // included, because NaN == NaN is false and both range comparisons are false.
             return value == otherValue
                 ? true
-                : -a < b && a > b;
+                : -tolerance < difference && tolerance > difference;
         }
 
         /// <summary>
@@ -1127,13 +1127,13 @@ namespace System
         {
             // The margin scales the float machine epsilon (2^-23, about 1.19e-7). For 1f and
             // 1f + 2^-23 the margin is about 12 × 1.19e-7 ≈ 1.4e-6, so the two are close.
-            var a = (MathAbs(value) + MathAbs(otherValue) + 10f) * 1.1920929E-07f;
-            var b = value - otherValue;
+            var tolerance = (MathAbs(value) + MathAbs(otherValue) + 10f) * 1.1920929E-07f;
+            var difference = value - otherValue;
             // As for doubles, equal infinities are only caught by the equality test, and NaN is
             // never close to any value, including NaN.
             return value == otherValue
                 ? true
-                : -a < b && a > b;
+                : -tolerance < difference && tolerance > difference;
         }
 
         /// <summary>
