@@ -58,13 +58,13 @@ namespace EC7.Common.Connectors
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public double SumSquaredLocations(double xOffset, double zOffset)
         {
-            double num = 0.0;
+            double sumOfSquares = 0.0;
             for (int index = 0; index < this.Count; ++index)
             {
                 if (this[index].IsActive)
-                    num += this.CalculateSquaredDistanceToPoint(this[index], xOffset, zOffset);
+                    sumOfSquares += this.CalculateSquaredDistanceToPoint(this[index], xOffset, zOffset);
             }
-            return num;
+            return sumOfSquares;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -344,11 +344,11 @@ namespace EC7.Common.Connectors
             // Rows are assigned by sorting the rotated points on Y before the shift is applied;
             // the index key maps each sorted entry back to its item in rotatedCollection, which
             // was filled in the same enumeration order.
-            List<KeyValuePair<int, Point>> list1 = Enumerable.ToList<KeyValuePair<int, Point>>(Enumerable.OrderBy<KeyValuePair<int, Point>, double>(rotatedPoints, n => n.Value.Y));
+            List<KeyValuePair<int, Point>> sortedByY = Enumerable.ToList<KeyValuePair<int, Point>>(Enumerable.OrderBy<KeyValuePair<int, Point>, double>(rotatedPoints, n => n.Value.Y));
             // This indexing is reached only with at least one item, because an empty collection
             // returns null above.
-            double previousY = list1[0].Value.Y;
-            using (List<KeyValuePair<int, Point>>.Enumerator enumerator = list1.GetEnumerator())
+            double previousY = sortedByY[0].Value.Y;
+            using (List<KeyValuePair<int, Point>>.Enumerator enumerator = sortedByY.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
@@ -368,9 +368,9 @@ namespace EC7.Common.Connectors
             id = 0;
             // Columns are numbered the same way as rows but on rotated X, starting from zero at
             // the smallest X.
-            List<KeyValuePair<int, Point>> list2 = Enumerable.ToList<KeyValuePair<int, Point>>(Enumerable.OrderBy<KeyValuePair<int, Point>, double>(rotatedPoints, n => n.Value.X));
-            double previousX = list2[0].Value.X;
-            using (List<KeyValuePair<int, Point>>.Enumerator enumerator = list2.GetEnumerator())
+            List<KeyValuePair<int, Point>> sortedByX = Enumerable.ToList<KeyValuePair<int, Point>>(Enumerable.OrderBy<KeyValuePair<int, Point>, double>(rotatedPoints, n => n.Value.X));
+            double previousX = sortedByX[0].Value.X;
+            using (List<KeyValuePair<int, Point>>.Enumerator enumerator = sortedByX.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
