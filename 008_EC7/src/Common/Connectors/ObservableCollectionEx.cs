@@ -28,33 +28,33 @@ namespace EC7.Common.Connectors
             [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
-                NotifyCollectionChangedEventHandler notifyCollectionChangedEventHandler;
-                NotifyCollectionChangedEventHandler notifyCollectionChangedEventHandler2 = this.collectionChanged;
+                NotifyCollectionChangedEventHandler snapshot;
+                NotifyCollectionChangedEventHandler current = this.collectionChanged;
                 do
                 {
-                    notifyCollectionChangedEventHandler = notifyCollectionChangedEventHandler2;
-                    NotifyCollectionChangedEventHandler value2 = (NotifyCollectionChangedEventHandler)Delegate.Combine(notifyCollectionChangedEventHandler, value);
+                    snapshot = current;
+                    NotifyCollectionChangedEventHandler combined = (NotifyCollectionChangedEventHandler)Delegate.Combine(snapshot, value);
                     // Lock-free add: the combined delegate is stored only if the field still holds
                     // the snapshot. Otherwise the loop retries with the newer value, so a
                     // concurrent add or remove is never lost.
-                    notifyCollectionChangedEventHandler2 = Interlocked.CompareExchange<NotifyCollectionChangedEventHandler>(ref this.collectionChanged, value2, notifyCollectionChangedEventHandler);
+                    current = Interlocked.CompareExchange<NotifyCollectionChangedEventHandler>(ref this.collectionChanged, combined, snapshot);
                 }
-                while (notifyCollectionChangedEventHandler2 != notifyCollectionChangedEventHandler);
+                while (current != snapshot);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
-                NotifyCollectionChangedEventHandler notifyCollectionChangedEventHandler;
-                NotifyCollectionChangedEventHandler notifyCollectionChangedEventHandler2 = this.collectionChanged;
+                NotifyCollectionChangedEventHandler snapshot;
+                NotifyCollectionChangedEventHandler current = this.collectionChanged;
                 do
                 {
-                    notifyCollectionChangedEventHandler = notifyCollectionChangedEventHandler2;
+                    snapshot = current;
                     // Same compare-and-swap retry as add. Removing a handler that is not
                     // subscribed leaves the list unchanged.
-                    NotifyCollectionChangedEventHandler value2 = (NotifyCollectionChangedEventHandler)Delegate.Remove(notifyCollectionChangedEventHandler, value);
-                    notifyCollectionChangedEventHandler2 = Interlocked.CompareExchange<NotifyCollectionChangedEventHandler>(ref this.collectionChanged, value2, notifyCollectionChangedEventHandler);
+                    NotifyCollectionChangedEventHandler reduced = (NotifyCollectionChangedEventHandler)Delegate.Remove(snapshot, value);
+                    current = Interlocked.CompareExchange<NotifyCollectionChangedEventHandler>(ref this.collectionChanged, reduced, snapshot);
                 }
-                while (notifyCollectionChangedEventHandler2 != notifyCollectionChangedEventHandler);
+                while (current != snapshot);
             }
         }
         #endregion
