@@ -52,62 +52,62 @@ namespace EC7.Calculation
                     else if (_gmd != null)
                     {
                         string name = validationContext.MemberName;
-                        double value1 = 0;
-                        double value2 = 0;
-                        double value3 = 0;
-                        double value4 = 0;
-                        double value5 = 0;
+                        double radius = 0;
+                        double ex1 = 0;
+                        double l1 = 0;
+                        double ey = 0;
+                        double b1 = 0;
 
                         // Each branch takes the edited value from the validator in place of its
                         // stored copy and reads the other four from the view model, so the check
                         // sees the geometry as it will be after the edit.
                         if (name == "UNREADABLE_STRING_2654")
                         {
-                            value1 = (double)value;
-                            value2 = _gmd.ex1;
-                            value3 = _gmd.l1;
-                            value4 = _gmd.ey;
-                            value5 = _gmd.b1;
+                            radius = (double)value;
+                            ex1 = _gmd.ex1;
+                            l1 = _gmd.l1;
+                            ey = _gmd.ey;
+                            b1 = _gmd.b1;
                         }
                         else if (name == "UNREADABLE_STRING_2660")
                         {
-                            value1 = _gmd.R;
-                            value2 = (double)value;
-                            value3 = _gmd.l1;
-                            value4 = _gmd.ey;
-                            value5 = _gmd.b1;
+                            radius = _gmd.R;
+                            ex1 = (double)value;
+                            l1 = _gmd.l1;
+                            ey = _gmd.ey;
+                            b1 = _gmd.b1;
                         }
                         else if (name == "UNREADABLE_STRING_2670")
                         {
-                            value1 = _gmd.R;
-                            value2 = _gmd.ex1;
-                            value3 = (double)value;
-                            value4 = _gmd.ey;
-                            value5 = _gmd.b1;
+                            radius = _gmd.R;
+                            ex1 = _gmd.ex1;
+                            l1 = (double)value;
+                            ey = _gmd.ey;
+                            b1 = _gmd.b1;
                         }
                         else if (name == "UNREADABLE_STRING_2678")
                         {
-                            value1 = _gmd.R;
-                            value2 = _gmd.ex1;
-                            value3 = _gmd.l1;
-                            value4 = (double)value;
-                            value5 = _gmd.b1;
+                            radius = _gmd.R;
+                            ex1 = _gmd.ex1;
+                            l1 = _gmd.l1;
+                            ey = (double)value;
+                            b1 = _gmd.b1;
                         }
                         else if (name == "UNREADABLE_STRING_2686")
                         {
-                            value1 = _gmd.R;
-                            value2 = _gmd.ex1;
-                            value3 = _gmd.l1;
-                            value4 = _gmd.ey;
-                            value5 = (double)value;
+                            radius = _gmd.R;
+                            ex1 = _gmd.ex1;
+                            l1 = _gmd.l1;
+                            ey = _gmd.ey;
+                            b1 = (double)value;
                         }
 
                         // The five arguments always go in the same order, whichever member is
                         // being edited.
-                        result = func.Invoke(value1, value2, value3, value4, value5);
+                        result = func.Invoke(radius, ex1, l1, ey, b1);
                         // A negative first value fails validation even when the condition check
                         // passes.
-                        if (value1 < 0)
+                        if (radius < 0)
                             result = false;
                     }
 
