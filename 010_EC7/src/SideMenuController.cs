@@ -165,7 +165,7 @@ namespace EC7
             // label, description, image and command. The menu position of each item, not the
             // counter, tells them apart, so the counter range fixes how many pile cap entries
             // appear after the strip foundations.
-            for (int num = 10; num <= 12; num++)
+            for (int i = 10; i <= 12; i++)
             {
                 SideMenuItem pileCapsItem = new SideMenuItem();
                 pileCapsItem.Label = EC7.Properties.Resources.Fundationtype;
