@@ -10,7 +10,7 @@ namespace EC7.Validations
         public override ValidationResult GetValidate(object value, CultureInfo cultureInfo)
         {
             List<double> nums = new List<double>();
-            string[] strArrays;
+            string[] items;
 
             // An empty input counts as a valid empty list; a string of only spaces also yields no
             // entries and passes.
@@ -21,26 +21,26 @@ namespace EC7.Validations
 
             try
             {
-                string[] strArrays2 = new string[1];
-                strArrays2[0] = " ";
+                string[] separators = new string[1];
+                separators[0] = " ";
                 // Only spaces separate items, and repeated spaces produce no empty entries; tabs
                 // stay inside an item and make it fail to parse.
-                strArrays = value.ToString().Split(strArrays2, StringSplitOptions.RemoveEmptyEntries);
-                for (int num = 0; num < strArrays.Length; num++)
+                items = value.ToString().Split(separators, StringSplitOptions.RemoveEmptyEntries);
+                for (int i = 0; i < items.Length; i++)
                 {
                     // One unparsable item rejects the whole list with the parser's message.
-                    nums.Add(double.Parse(this.CheckSeparator(strArrays[num])));
+                    nums.Add(double.Parse(this.CheckSeparator(items[i])));
                 }
             }
-            catch (Exception exception3)
+            catch (Exception exception)
             {
-                return new ValidationResult(false, string.Concat("This input is not a valid list ", exception3.Message));
+                return new ValidationResult(false, string.Concat("This input is not a valid list ", exception.Message));
             }
 
             // NaN parses without throwing, so each item is checked separately.
-            for (int num = 0; num < nums.Count; num++)
+            for (int i = 0; i < nums.Count; i++)
             {
-                if (double.IsNaN(nums[num]))
+                if (double.IsNaN(nums[i]))
                 {
                     return new ValidationResult(false, "This value is not a number");
                 }
