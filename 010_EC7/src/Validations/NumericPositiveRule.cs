@@ -10,11 +10,11 @@ namespace EC7.Validations
 
         public override ValidationResult GetValidate(object value, CultureInfo cultureInfo)
         {
-            double num = 0;
+            double number = 0;
             try
             {
                 // A null value throws here and is reported as not a number.
-                num = double.Parse(this.CheckSeparator(value.ToString()));
+                number = double.Parse(this.CheckSeparator(value.ToString()));
             }
             catch (Exception exception)
             {
@@ -23,13 +23,13 @@ namespace EC7.Validations
 
             // A negative value always fails; zero passes only when IncludeZero is true. The same
             // message covers a rejected zero.
-            if (num < 0 || (!this.IncludeZero && num <= 0))
+            if (number < 0 || (!this.IncludeZero && number <= 0))
             {
                 return new ValidationResult(false, "Negative value is not valid!");
             }
 
             // Comparisons with NaN are false, so NaN reaches this check after the sign test.
-            if (double.IsNaN(num))
+            if (double.IsNaN(number))
             {
                 return new ValidationResult(false, "This value is not a number");
             }
