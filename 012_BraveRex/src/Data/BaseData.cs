@@ -72,8 +72,8 @@ namespace BraveRex.Data
             // Copying to a local keeps a concurrent removal from nulling the field between the
             // check and the call.
             PropertyChangedEventHandler handler = this._propertyChanged;
-            bool flag = handler == null;
-            if (flag)
+            bool noHandler = handler == null;
+            if (noHandler)
             {
                 return;
             }
