@@ -123,11 +123,11 @@ namespace BraveRex.OldControls {
             // This is start minus end, so the vector is negated after normalizing to point from
             // start toward end. If both points coincide the length is zero and the components
             // become NaN.
-            double num = startPoint.X - endPoint.X;
-            double num2 = startPoint.Y - endPoint.Y;
+            double dx = startPoint.X - endPoint.X;
+            double dy = startPoint.Y - endPoint.Y;
             direction = default(System.Windows.Vector);
-            direction.X = num;
-            direction.Y = num2;
+            direction.X = dx;
+            direction.Y = dy;
             direction.Normalize();
             direction.Negate();
             normal = Perpendicular(direction);
