@@ -20,14 +20,14 @@ namespace BraveRex.Reporting
 
         private void ElementID_LostFocus(object sender, RoutedEventArgs e)
         {
-            bool flag = false;
+            bool hasText = false;
             // An empty Element ID switches Automatic on. Entering text leaves the checkbox as it
             // is.
             if (!string.IsNullOrEmpty(this.ElementID.Text))
             {
-                flag = true;
+                hasText = true;
             }
-            if (!flag)
+            if (!hasText)
             {
                 this.ElementIDAutomatic.IsChecked = true;
             }
@@ -39,15 +39,15 @@ namespace BraveRex.Reporting
             // The resource text is the description part of the filter entry, and the extension
             // pattern follows the "|".
             dialog.Filter = BraveRex.Properties.Resources.AllSupportedImages + "|*.gif;*.jpg;*.bmp;*.png;*.tif";
-            bool? nullable = dialog.ShowDialog();
-            if (nullable.HasValue && nullable.Value)
+            bool? dialogResult = dialog.ShowDialog();
+            if (dialogResult.HasValue && dialogResult.Value)
             {
                 string filename = dialog.FileName;
                 BitmapImage source = new BitmapImage(new Uri(filename));
                 // Width is in device-independent units, not pixels, so an image's pixel width and
                 // its DPI both affect this comparison.
-                double num = source.Width;
-                if (num <= MAXIMUM_LOGO_SIZE)
+                double width = source.Width;
+                if (width <= MAXIMUM_LOGO_SIZE)
                 {
                     this.Logo.Source = source;
                 }
@@ -126,9 +126,9 @@ namespace BraveRex.Reporting
                 // Collapsing gives the Element ID row Auto height so that it shrinks to nothing;
                 // showing it again copies the Company row's height, so both rows keep the same
                 // size.
-                int num = Grid.GetRow(this.ElementID);
-                int num2 = Grid.GetRow(this.Company);
-                RowDefinition definition = this.MainGrid.RowDefinitions[num2];
+                int elementIdRow = Grid.GetRow(this.ElementID);
+                int companyRow = Grid.GetRow(this.Company);
+                RowDefinition definition = this.MainGrid.RowDefinitions[companyRow];
                 GridLength height;
                 if (value == Visibility.Collapsed)
                 {
@@ -138,7 +138,7 @@ namespace BraveRex.Reporting
                 {
                     height = definition.Height;
                 }
-                this.MainGrid.RowDefinitions[num].Height = height;
+                this.MainGrid.RowDefinitions[elementIdRow].Height = height;
                 // The whole Element ID row is shown or hidden together, so every control placed in
                 // row 10 must be listed here.
                 this.ElementID.Visibility = value;
