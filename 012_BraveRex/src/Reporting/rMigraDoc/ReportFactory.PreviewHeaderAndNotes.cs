@@ -38,7 +38,7 @@ namespace BraveRex.Reporting.rMigraDoc
 			FlowDocumentExtentions.RemoveSection(CalcNotePage.SimpleDoc.Blocks, HeaderSectionName);
 			reporter = new Reporter();
 
-			double num = 0;
+			double contentWidth = 0;
 			MigraDocCore.DocumentObjectModel.Section section = null;
 			Document document = null;
 
@@ -53,13 +53,13 @@ namespace BraveRex.Reporting.rMigraDoc
 				document = reporter.mDocument;
 				if (document != null)
 				{
-					num = (float)document.DefaultPageSetup.PageWidth.Point - (float)document.DefaultPageSetup.LeftMargin.Point -
+					contentWidth = (float)document.DefaultPageSetup.PageWidth.Point - (float)document.DefaultPageSetup.LeftMargin.Point -
 					      (float)document.DefaultPageSetup.RightMargin.Point;
 					section = document.LastSection;
 				}
 				if (reporter.Header != null && section != null)
 				{
-					MigraDocCore.DocumentObjectModel.Tables.Table asTable = reporter.Header.GetAsTable(num, true, true);
+					MigraDocCore.DocumentObjectModel.Tables.Table asTable = reporter.Header.GetAsTable(contentWidth, true, true);
 					if (asTable != null)
 					{
 						section.Add(asTable);
@@ -126,17 +126,17 @@ namespace BraveRex.Reporting.rMigraDoc
 				reporter.mDocument.DefaultPageSetup.PageWidth = 716;
 				mAssembleDocumentArea = false;
 				document = reporter.mDocument;
-				num = 0;
+				contentWidth = 0;
 				section = null;
 				if (document != null)
 				{
-					num = (float)document.DefaultPageSetup.PageWidth.Point - (float)document.DefaultPageSetup.LeftMargin.Point -
+					contentWidth = (float)document.DefaultPageSetup.PageWidth.Point - (float)document.DefaultPageSetup.LeftMargin.Point -
 					      (float)document.DefaultPageSetup.RightMargin.Point;
 					section = document.LastSection;
 				}
 				if (reporter.Footer != null && document != null)
 				{
-					MigraDocCore.DocumentObjectModel.Tables.Table table = reporter.Footer.GetAsTable(num, true, true);
+					MigraDocCore.DocumentObjectModel.Tables.Table table = reporter.Footer.GetAsTable(contentWidth, true, true);
 					if (table != null)
 					{
 						section.Add(table);
@@ -203,7 +203,7 @@ namespace BraveRex.Reporting.rMigraDoc
 			{
 				long lSize = br.ReadInt64();
 				byte[] buffer = new byte[lSize];
-				int num = br.Read(buffer, 0, (int)lSize);
+				int bytesRead = br.Read(buffer, 0, (int)lSize);
                 ObservableCollection<SectionInfo> metaInfo = null;
 				using (MemoryStream ms = new MemoryStream(buffer))
 				{
@@ -240,7 +240,7 @@ namespace BraveRex.Reporting.rMigraDoc
 					}
 
 					buffer = new byte[lSize];
-					num = br.Read(buffer, 0, (int)lSize);
+					bytesRead = br.Read(buffer, 0, (int)lSize);
 					
 					using (MemoryStream ms = new MemoryStream(buffer))
 					{
