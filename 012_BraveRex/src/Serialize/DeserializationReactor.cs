@@ -78,17 +78,17 @@ namespace BraveRex.Serialize
         /// </summary>
         public virtual bool UnknownElement(XmlSerializer serializer, XmlElementEventArgs e)
         {
-            bool flag;
+            bool notHandled;
             if ((e.ObjectBeingDeserialized.GetType() == typeof(DataCell)))
             {
                 DataCell dataCell = ((DataCell)(e.ObjectBeingDeserialized));
-                flag = dataCell._DataCellVersion._ReadedVersion >= 1;
+                notHandled = dataCell._DataCellVersion._ReadedVersion >= 1;
             }
             else
             {
-                flag = true;
+                notHandled = true;
             }
-            if (flag)
+            if (notHandled)
             {
                 return false;
             }
