@@ -60,20 +60,20 @@ namespace BraveRex.Media.Animation
         private TimeSpan InternalDuration()
         {
             TimeSpan time = default(TimeSpan);
-            bool flag = false;
+            bool hasTimeSpanFrame = false;
             foreach (PointCollectionKeyFrame frame in this.KeyFrames)
             {
                 if (frame.KeyTime.Type == KeyTimeType.TimeSpan)
                 {
-                    TimeSpan span2 = frame.KeyTime.TimeSpan;
-                    if (span2 > time)
+                    TimeSpan frameTime = frame.KeyTime.TimeSpan;
+                    if (frameTime > time)
                     {
-                        time = span2;
-                        flag = true;
+                        time = frameTime;
+                        hasTimeSpanFrame = true;
                     }
                 }
             }
-            if (flag)
+            if (hasTimeSpanFrame)
             {
                 return time;
             }
@@ -226,10 +226,10 @@ namespace BraveRex.Media.Animation
                     int count = Math.Min(collection.Count, lastValue.Count);
                     for (int index = 0; index < count; index++)
                     {
-                        Point point2 = collection[index];
-                        point2.X += (iteration - 1) * lastValue[index].X;
-                        point2.Y += (iteration - 1) * lastValue[index].Y;
-                        collection[index] = point2;
+                        Point point = collection[index];
+                        point.X += (iteration - 1) * lastValue[index].X;
+                        point.Y += (iteration - 1) * lastValue[index].Y;
+                        collection[index] = point;
                     }
                 }
             }
@@ -244,10 +244,10 @@ namespace BraveRex.Media.Animation
                     int iteration = currentIteration.Value;
                     for (int index = 0; index < collection.Count; index++)
                     {
-                        Point point3 = collection[index];
-                        point3.X += (iteration - 1) * this.AccumulationPoint.X;
-                        point3.Y += (iteration - 1) * this.AccumulationPoint.Y;
-                        collection[index] = point3;
+                        Point point = collection[index];
+                        point.X += (iteration - 1) * this.AccumulationPoint.X;
+                        point.Y += (iteration - 1) * this.AccumulationPoint.Y;
+                        collection[index] = point;
                     }
                 }
             }
