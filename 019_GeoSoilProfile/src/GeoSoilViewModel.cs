@@ -644,7 +644,7 @@ namespace GeoSoilProfile
     protected virtual void ChangeSoils(object sender, PropertyChangedEventArgs e)
     {
       GeoSoilEntity souceEl;
-      bool flag;
+      bool fromUserDatabase;
 
       if (e.PropertyName == "G_Name")
       {
@@ -668,11 +668,11 @@ namespace GeoSoilProfile
         }
 
         souceEl = this.DataTable.Where(x => x.G_Name == this.DataTest[this._workingSelectedIndex].G_Name).FirstOrDefault();
-        flag = false;
+        fromUserDatabase = false;
         if (souceEl == null)
         {
           souceEl = this.UserDataBaseView.Where(m => m.G_Name == this.DataTest[this._workingSelectedIndex].G_Name).FirstOrDefault();
-          flag = souceEl != null;
+          fromUserDatabase = souceEl != null;
         }
 
         this.DataTest[this._workingSelectedIndex].SetPropertyValue("IsInitialized", true);
@@ -721,7 +721,7 @@ namespace GeoSoilProfile
           this.IsDrawingDisabled = false;
           this.DataTest[this._workingSelectedIndex].G_Color = souceEl.G_Color;
 
-          if (flag)
+          if (fromUserDatabase)
           {
             this.DataTest[this._workingSelectedIndex].G_Name = souceEl.G_Name;
             this.DataTest[this._workingSelectedIndex].G_C = souceEl.G_C;
@@ -1437,14 +1437,14 @@ namespace GeoSoilProfile
     {
       // moveup command
       GeoSoilDataModel geoDB;
-      bool flag;
+      bool wasLastLayer;
 
       this.IsDrawingDisabled = true;
       int selectedIndex = this.SelectedIndex;
-      flag = false;
+      wasLastLayer = false;
       if (this.DataTest[selectedIndex].IsLastLayer)
       {
-        flag = true;
+        wasLastLayer = true;
         this.DataTest[selectedIndex].IsLastLayer = false;
         this.DataTest[selectedIndex].H = this.DataTest[selectedIndex].GetPreviousModel().H;
         this.DataTest[selectedIndex].GetPreviousModel().IsLastLayer = true;
@@ -1458,7 +1458,7 @@ namespace GeoSoilProfile
       this.Data.ObColl_Move_SLWorkaround = false;
       this.SelectedIndex = selectedIndex - 1;
       this.IsDrawingDisabled = false;
-      if (flag)
+      if (wasLastLayer)
       {
         this.DataTest.Last().GetPreviousModel().H = (-GeoSoilDataModel.ProfileScale < this.DataTest.Last().GetPreviousModel().GetPreviousModel().Z) ? (GeoSoilDataModel.ProfileScale + this.DataTest.Last().GetPreviousModel().GetPreviousModel().Z) : 1;
       }
@@ -1474,12 +1474,12 @@ namespace GeoSoilProfile
       this.IsDrawingDisabled = true;
       int selectedIndex = this.SelectedIndex;
 
-      bool flag;
+      bool wasLastLayer;
       GeoSoilDataModel geoDB;
-      flag = false;
+      wasLastLayer = false;
       if (this.DataTest[selectedIndex + 1].IsLastLayer)
       {
-        flag = true;
+        wasLastLayer = true;
         this.DataTest[selectedIndex + 1].IsLastLayer = false;
         if ((object)this.DataTest[selectedIndex + 1].GetPreviousModel() != null)
         {
@@ -1501,7 +1501,7 @@ namespace GeoSoilProfile
       this.Data.ObColl_Move_SLWorkaround = false;
       this.SelectedIndex = selectedIndex + 1;
       this.IsDrawingDisabled = false;
-      if (flag)
+      if (wasLastLayer)
       {
         this.DataTest.Last().GetPreviousModel().H = (-GeoSoilDataModel.ProfileScale < this.DataTest.Last().GetPreviousModel().GetPreviousModel().Z) ? (GeoSoilDataModel.ProfileScale + this.DataTest.Last().GetPreviousModel().GetPreviousModel().Z) : 1;
       }
