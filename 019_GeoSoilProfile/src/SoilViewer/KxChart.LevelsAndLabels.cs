@@ -15,21 +15,21 @@ namespace GeoSoilProfile.SoilViewer
         {
             // The step is 3% of the last main level's Y, so a last Y of 400 gives 12 per key unit.
             // This throws if mainLevelLines is empty.
-            double num = 0.03 * mainLevelLines.Last().YCoord;
+            double stepPerKeyUnit = 0.03 * mainLevelLines.Last().YCoord;
 
-            double num2 = ((double)zeroLineBar.GetValue(Canvas.TopProperty) + 0.25);
+            double zeroLineTop = ((double)zeroLineBar.GetValue(Canvas.TopProperty) + 0.25);
 
-            int num3 = 0;
+            int lineIndex = 0;
             // Each entry's counter position picks the line it moves, so the line list needs at
             // least as many lines as there are entries.
             foreach (var item in backgroundValuesByStep)
             {
-                backgroundLines[num3].Y1 = num2 + num * item.Key;
+                backgroundLines[lineIndex].Y1 = zeroLineTop + stepPerKeyUnit * item.Key;
                 // X2 starts 0.5 to the right of the base X and grows with the entry's value
                 // divided by the scale field.
-                backgroundLines[num3].X2 = firstAxisX + 0.5 + item.Value / valueScale;
-                backgroundLines[num3].Y2 = num2 + num * item.Key;
-                num3++;
+                backgroundLines[lineIndex].X2 = firstAxisX + 0.5 + item.Value / valueScale;
+                backgroundLines[lineIndex].Y2 = zeroLineTop + stepPerKeyUnit * item.Key;
+                lineIndex++;
             }
         }
 
@@ -39,18 +39,18 @@ namespace GeoSoilProfile.SoilViewer
         /// </summary>
         private void CreateDepthLabels()
         {
-            int num3 = 0;
+            int labelIndex = 0;
             // There is one label per pair of points, and it shows the value at the pair's odd
             // index. With Count 5, i takes 0 and 2, giving two labels.
             for (int i = 0; i < firstAxisResults.Count - 1; i += 2)
             {
                 segmentEndLabels.Add(new TextBlock { Text = GetResultValue(i + 1).ToDisplay(chartUnits.RobotCoefficientOfSubgradeReactionByLength), Foreground = viewerSettings.chartTextBrush, FontSize = 10.0 });
-                segmentEndLabels[num3].SetValue(Panel.ZIndexProperty, 100);
+                segmentEndLabels[labelIndex].SetValue(Panel.ZIndexProperty, 100);
                 // The label sits 13 above its line, which keeps it clear of the label drawn at the
                 // line's own Y.
-                segmentEndLabels[num3].SetValue(Canvas.TopProperty, curveLines[num3].Y1 - 13.0);
-                segmentEndLabels[num3].SetValue(Canvas.LeftProperty, curveLines[num3].X1 + 8.0);
-                num3++;
+                segmentEndLabels[labelIndex].SetValue(Canvas.TopProperty, curveLines[labelIndex].Y1 - 13.0);
+                segmentEndLabels[labelIndex].SetValue(Canvas.LeftProperty, curveLines[labelIndex].X1 + 8.0);
+                labelIndex++;
             }
 
             segmentStartLabels.Add(new TextBlock { Text = GetResultValue(0).ToDisplay(chartUnits.RobotCoefficientOfSubgradeReactionByLength), Foreground = viewerSettings.chartTextBrush, FontSize = 10.0 });
@@ -58,83 +58,83 @@ namespace GeoSoilProfile.SoilViewer
             segmentStartLabels[0].SetValue(Canvas.TopProperty, curveLines[0].Y1);
             segmentStartLabels[0].SetValue(Canvas.LeftProperty, curveLines[0].X1 + 8.0);
 
-            num3 = 1;
-            int num4 = 1;
+            labelIndex = 1;
+            int lineIndex = 1;
             startLabelValuesByLine.Clear();
             // A value equal to the one just before it gets no label, so coinciding boundaries are
             // not labelled twice.
             for (int j = 2; j < firstAxisResults.Count - 1; j += 2)
             {
-                double num = GetResultValue(j);
-                if (num != GetResultValue(j - 1))
+                double startValue = GetResultValue(j);
+                if (startValue != GetResultValue(j - 1))
                 {
-                    segmentStartLabels.Add(new TextBlock { Text = num.ToDisplay(chartUnits.RobotCoefficientOfSubgradeReactionByLength), Foreground = viewerSettings.chartTextBrush, FontSize = 10.0 });
-                    segmentStartLabels[num3].SetValue(Panel.ZIndexProperty, 100);
-                    segmentStartLabels[num3].SetValue(Canvas.TopProperty, curveLines[num4].Y1);
-                    segmentStartLabels[num3].SetValue(Canvas.LeftProperty, curveLines[num4].X1 + 8.0);
+                    segmentStartLabels.Add(new TextBlock { Text = startValue.ToDisplay(chartUnits.RobotCoefficientOfSubgradeReactionByLength), Foreground = viewerSettings.chartTextBrush, FontSize = 10.0 });
+                    segmentStartLabels[labelIndex].SetValue(Panel.ZIndexProperty, 100);
+                    segmentStartLabels[labelIndex].SetValue(Canvas.TopProperty, curveLines[lineIndex].Y1);
+                    segmentStartLabels[labelIndex].SetValue(Canvas.LeftProperty, curveLines[lineIndex].X1 + 8.0);
                     // The line index is recorded so UpdateDepthLabels can move the same labels
                     // without repeating the comparison.
-                    startLabelValuesByLine.Add(num4, num);
-                    num3++;
+                    startLabelValuesByLine.Add(lineIndex, startValue);
+                    labelIndex++;
                 }
 
                 // This advances even when a label is skipped, so the index stays tied to the pair
                 // rather than to the label count.
-                num4++;
+                lineIndex++;
             }
         }
 
         private void UpdateDepthLabels()
         {
-            int num = 0;
+            int labelIndex = 0;
             for (int i = 0; i < firstAxisResults.Count - 1; i += 2)
             {
-                segmentEndLabels[num].SetValue(Canvas.TopProperty, curveLines[num].Y1 - 13.0);
-                segmentEndLabels[num].SetValue(Canvas.LeftProperty, curveLines[num].X1 + 8.0);
-                num++;
+                segmentEndLabels[labelIndex].SetValue(Canvas.TopProperty, curveLines[labelIndex].Y1 - 13.0);
+                segmentEndLabels[labelIndex].SetValue(Canvas.LeftProperty, curveLines[labelIndex].X1 + 8.0);
+                labelIndex++;
             }
 
             segmentStartLabels[0].SetValue(Canvas.TopProperty, curveLines[0].Y1);
             segmentStartLabels[0].SetValue(Canvas.LeftProperty, curveLines[0].X1 + 8.0);
 
-            num = 1;
+            labelIndex = 1;
             // This relies on the map enumerating in the order it was filled, matching the labels
             // from index 1.
             foreach (var item in startLabelValuesByLine)
             {
-                segmentStartLabels[num].SetValue(Canvas.TopProperty, curveLines[item.Key].Y1);
-                segmentStartLabels[num].SetValue(Canvas.LeftProperty, curveLines[item.Key].X1 + 8.0);
-                num++;
+                segmentStartLabels[labelIndex].SetValue(Canvas.TopProperty, curveLines[item.Key].Y1);
+                segmentStartLabels[labelIndex].SetValue(Canvas.LeftProperty, curveLines[item.Key].X1 + 8.0);
+                labelIndex++;
             }
         }
 
         private void CreateLevelLines(List<LevelLine> mainLevelLines)
         {
-            int num = 0;
+            int pointIndex = 0;
             for (int i = 0; i < curveLines.Count; i++)
             {
                 if (IsNotMainLevel(i, mainLevelLines))
                 {
                     // When not metric, Z is divided by 0.3048, so Z 3.0 shows as 9.843.
-                    chartLevelLines.Add(new LevelLine(30.0, firstAxisLine.X1, curveLines[i].Y1, ProjectProperties.GetThis.IsMetricStructureDimension ? firstAxisResults[num].Z.ToString("0.00", System.Globalization.CultureInfo.CurrentCulture.NumberFormat) : (firstAxisResults[num].Z / 0.3048).ToString("0.000", System.Globalization.CultureInfo.CurrentCulture.NumberFormat), viewerSettings));
+                    chartLevelLines.Add(new LevelLine(30.0, firstAxisLine.X1, curveLines[i].Y1, ProjectProperties.GetThis.IsMetricStructureDimension ? firstAxisResults[pointIndex].Z.ToString("0.00", System.Globalization.CultureInfo.CurrentCulture.NumberFormat) : (firstAxisResults[pointIndex].Z / 0.3048).ToString("0.000", System.Globalization.CultureInfo.CurrentCulture.NumberFormat), viewerSettings));
                 }
 
                 // This advances for main levels too, so line i always reads Z from point 2i.
-                num += 2;
+                pointIndex += 2;
             }
         }
 
         private void UpdateLevelLines(List<LevelLine> mainLevelLines)
         {
-            int num = 0;
+            int levelLineIndex = 0;
             for (int i = 0; i < curveLines.Count; i++)
             {
                 // Only lines that are not main levels advance the counter, so mainLevelLines must
                 // give the same set as at creation.
                 if (IsNotMainLevel(i, mainLevelLines))
                 {
-                    chartLevelLines[num].SetPosition(chartLevelLines[num].X1, curveLines[i].Y1, firstAxisLine.X1, curveLines[i].Y1);
-                    num++;
+                    chartLevelLines[levelLineIndex].SetPosition(chartLevelLines[levelLineIndex].X1, curveLines[i].Y1, firstAxisLine.X1, curveLines[i].Y1);
+                    levelLineIndex++;
                 }
             }
         }
@@ -156,33 +156,33 @@ namespace GeoSoilProfile.SoilViewer
 
         private void CreateObservedValueLabels()
         {
-            int num = 0;
+            int labelIndex = 0;
             // Only every second element, from index 1, gets a label.
             for (int i = 1; i < gridPoints.Count; i += 2)
             {
                 observedValueLabels.Add(new TextBlock
                 {
-                    Text = GetAlternateResultValue(num).ToDisplay(chartUnits.RobotForceBySquareLength),
+                    Text = GetAlternateResultValue(labelIndex).ToDisplay(chartUnits.RobotForceBySquareLength),
                     Foreground = viewerSettings.chartTextBrush,
                     FontSize = 10.0
                 });
                 // The Z-index is 99, one below the depth labels, which stay on top where they
                 // overlap.
-                observedValueLabels[num].SetValue(Panel.ZIndexProperty, 99);
-                observedValueLabels[num].SetValue(Canvas.TopProperty, (double)gridPoints[i].GetValue(Canvas.TopProperty) - 9.9);
-                observedValueLabels[num].SetValue(Canvas.LeftProperty, (double)gridPoints[i].GetValue(Canvas.LeftProperty) + 27.0);
-                num++;
+                observedValueLabels[labelIndex].SetValue(Panel.ZIndexProperty, 99);
+                observedValueLabels[labelIndex].SetValue(Canvas.TopProperty, (double)gridPoints[i].GetValue(Canvas.TopProperty) - 9.9);
+                observedValueLabels[labelIndex].SetValue(Canvas.LeftProperty, (double)gridPoints[i].GetValue(Canvas.LeftProperty) + 27.0);
+                labelIndex++;
             }
         }
 
         private void UpdateObservedValueLabels()
         {
-            int num = 0;
+            int labelIndex = 0;
             for (int i = 1; i < gridPoints.Count; i += 2)
             {
-                observedValueLabels[num].SetValue(Canvas.TopProperty, (double)gridPoints[i].GetValue(Canvas.TopProperty) - 9.9);
-                observedValueLabels[num].SetValue(Canvas.LeftProperty, (double)gridPoints[i].GetValue(Canvas.LeftProperty) + 27.0);
-                num++;
+                observedValueLabels[labelIndex].SetValue(Canvas.TopProperty, (double)gridPoints[i].GetValue(Canvas.TopProperty) - 9.9);
+                observedValueLabels[labelIndex].SetValue(Canvas.LeftProperty, (double)gridPoints[i].GetValue(Canvas.LeftProperty) + 27.0);
+                labelIndex++;
             }
         }
 
