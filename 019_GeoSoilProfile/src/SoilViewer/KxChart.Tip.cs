@@ -126,14 +126,14 @@ namespace GeoSoilProfile.SoilViewer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool TryGetBoundaryValue(double y, out double boundaryDepth, out double boundaryValue)
         {
-            for (int num = 0; num < this.scaleLines.Count; num++)
+            for (int i = 0; i < this.scaleLines.Count; i++)
             {
-                if (Math.Abs(y - this.scaleLines[num].Y1 + this.chartTopOffset) < 0.5)
+                if (Math.Abs(y - this.scaleLines[i].Y1 + this.chartTopOffset) < 0.5)
                 {
                     // Layer depths are stored as negative Z, so negating Z gives a
                     // positive depth.
-                    boundaryDepth = -this.firstAxisResults[num + 1].Z;
-                    boundaryValue = this.GetResultValue(num + 1);
+                    boundaryDepth = -this.firstAxisResults[i + 1].Z;
+                    boundaryValue = this.GetResultValue(i + 1);
                     return true;
                 }
             }
@@ -145,11 +145,11 @@ namespace GeoSoilProfile.SoilViewer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private Point FindLowerPoint(double depth)
         {
-            for (int num = 0; num < this.firstAxisResults.Count; num++)
+            for (int i = 0; i < this.firstAxisResults.Count; i++)
             {
-                if (num > 0 && -this.firstAxisResults[num].Z > depth)
+                if (i > 0 && -this.firstAxisResults[i].Z > depth)
                 {
-                    return new Point(-this.firstAxisResults[num - 1].Z, this.GetResultValue(num - 1));
+                    return new Point(-this.firstAxisResults[i - 1].Z, this.GetResultValue(i - 1));
                 }
             }
             return default(Point);
@@ -158,11 +158,11 @@ namespace GeoSoilProfile.SoilViewer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private Point FindUpperPoint(double depth)
         {
-            for (int num = 0; num < this.firstAxisResults.Count; num++)
+            for (int i = 0; i < this.firstAxisResults.Count; i++)
             {
-                if (-this.firstAxisResults[num].Z > depth)
+                if (-this.firstAxisResults[i].Z > depth)
                 {
-                    return new Point(-this.firstAxisResults[num].Z, this.GetResultValue(num));
+                    return new Point(-this.firstAxisResults[i].Z, this.GetResultValue(i));
                 }
             }
             return default(Point);
