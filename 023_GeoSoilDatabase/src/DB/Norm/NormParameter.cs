@@ -275,20 +275,20 @@ namespace GeoSoilDatabase.DB.Norm
                 }
                 double beta = (double)nonCohesiveProperty.ConsolidationIndex;
                 double poisson = (double)nonCohesiveProperty.Poisson;
-                double num = NormNonCohesiveCalc.GetNonCohesiveE0(nonCohesiveProperty, ID);
-                double e = NormCommonCalc.GetE(num, beta);
-                double m0 = NormCommonCalc.GetM0(num, poisson);
+                double e0 = NormNonCohesiveCalc.GetNonCohesiveE0(nonCohesiveProperty, ID);
+                double e = NormCommonCalc.GetE(e0, beta);
+                double m0 = NormCommonCalc.GetM0(e0, poisson);
                 double m2 = NormCommonCalc.GetM(m0, beta);
-                double num2 = NormNonCohesiveCalc.GetNonCohesiveFIU(nonCohesiveProperty, ID);
+                double fiU = NormNonCohesiveCalc.GetNonCohesiveFIU(nonCohesiveProperty, ID);
                 // Sb is fixed at 1 here, unlike the 1.1 used on the cohesive path.
-                double mi = NormCommonCalc.GetMiFrictionCoef(1d, num2);
+                double mi = NormCommonCalc.GetMiFrictionCoef(1d, fiU);
                 geoSoilEntity.G_Beta = beta;
                 geoSoilEntity.G_Ni = poisson;
-                geoSoilEntity.G_Eo = num;
+                geoSoilEntity.G_Eo = e0;
                 geoSoilEntity.G_E = e;
                 geoSoilEntity.G_Mo = m0;
                 geoSoilEntity.G_M = m2;
-                geoSoilEntity.G_FiU = num2;
+                geoSoilEntity.G_FiU = fiU;
                 geoSoilEntity.G_Mi = mi;
                 // Non-cohesive soils get zero cohesion; G_Cu is left as it was.
                 geoSoilEntity.G_C = 0d;
