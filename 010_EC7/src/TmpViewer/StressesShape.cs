@@ -115,10 +115,10 @@ namespace EC7.TmpViewer
             // The smoothness is divided by three, so the default of 0.5 moves control points about
             // 0.167 of the neighbouring chord away from each point.
             double factor = smoothness * 0.3333333333333333;
-            Point[] array = new Point[count];
+            Point[] bezierPoints = new Point[count];
             for (int i = 0; i < count; i++)
             {
-                array[i] = default(Point);
+                bezierPoints[i] = default(Point);
             }
             try
             {
@@ -129,8 +129,8 @@ namespace EC7.TmpViewer
                     // An open curve has no previous neighbour at its start, so its first control
                     // point lies a factor's fraction along the first chord.
                     Interpolate(points[0], points[1], factor, out point);
-                    array[0] = points[0];
-                    array[1] = point;
+                    bezierPoints[0] = points[0];
+                    bezierPoints[1] = point;
                 }
                 // An open curve stops two short because the last point has no next neighbour. The
                 // modulo wraps only when isClosed allows j+2 to reach Count.
@@ -142,9 +142,9 @@ namespace EC7.TmpViewer
                         points[j + 1],
                         points[(j + 2) % points.Count]
                     }, factor, out point, out point2);
-                    array[3 * j + 2] = point;
-                    array[3 * j + 3] = points[j + 1];
-                    array[3 * j + 4] = point2;
+                    bezierPoints[3 * j + 2] = point;
+                    bezierPoints[3 * j + 3] = points[j + 1];
+                    bezierPoints[3 * j + 4] = point2;
                 }
                 if (isClosed)
                 {
@@ -154,19 +154,19 @@ namespace EC7.TmpViewer
                         points[0],
                         points[1]
                     }, factor, out point, out point2);
-                    array[count - 2] = point;
-                    array[0] = points[0];
-                    array[1] = point2;
+                    bezierPoints[count - 2] = point;
+                    bezierPoints[0] = points[0];
+                    bezierPoints[1] = point2;
                     // Repeating the start point makes a closed curve end where it began.
-                    array[count - 1] = array[0];
+                    bezierPoints[count - 1] = bezierPoints[0];
                 }
                 else
                 {
                     // At the open end, the last control point is pulled from the final point back
                     // toward the one before it.
                     Interpolate(points[points.Count - 1], points[points.Count - 2], factor, out point);
-                    array[count - 2] = point;
-                    array[count - 1] = points[points.Count - 1];
+                    bezierPoints[count - 2] = point;
+                    bezierPoints[count - 1] = points[points.Count - 1];
                 }
             }
             catch (IndexOutOfRangeException)
@@ -175,7 +175,7 @@ namespace EC7.TmpViewer
             catch (ArgumentOutOfRangeException)
             {
             }
-            return new PointCollection(array);
+            return new PointCollection(bezierPoints);
         }
 
         private Point OffsetPoint(Vector direction, Point origin, double distance)
