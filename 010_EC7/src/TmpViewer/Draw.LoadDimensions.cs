@@ -42,7 +42,7 @@ namespace EC7.TmpViewer
             {
                 return;
             }
-            Point point2 = item.Point;
+            Point center = item.Point;
             // Top dimensions are drawn only when Q2 or H is set; when both are zero nothing is
             // drawn above.
             if (item.Q2 > 0.0)
@@ -52,7 +52,7 @@ namespace EC7.TmpViewer
                     // The line sits above the larger of Q2 and H so it clears both, e.g. Q2 = 0.3
                     // and H = 0.5 place it 0.5 higher.
                     double top = System.Math.Max(item.Q2, item.H);
-                    Dimension dimension3 = new Dimension(new Point(point2.X - item.W / 2, point2.Y - item.H / 2 - item.Gap - top), new Point(point2.X + item.W / 2, point2.Y - item.H / 2 - item.Gap - top), item.Gap * 2, App.LangClientTest.GetLocalizatedString(42566), Dimension.DimmLocation.HorizontUp);
+                    Dimension dimension3 = new Dimension(new Point(center.X - item.W / 2, center.Y - item.H / 2 - item.Gap - top), new Point(center.X + item.W / 2, center.Y - item.H / 2 - item.Gap - top), item.Gap * 2, App.LangClientTest.GetLocalizatedString(42566), Dimension.DimmLocation.HorizontUp);
                     dimension3.Location1 = Dimension.DimmLocation.HorizontUp;
                     dimension3.Draw(canvas);
                 }
@@ -60,14 +60,14 @@ namespace EC7.TmpViewer
                 {
                     // H is zero on this path, so the offset equals Q2.
                     double top2 = System.Math.Max(item.Q2, item.H);
-                    Dimension dimension4 = new Dimension(new Point(point2.X - item.W / 2, point2.Y - item.H / 2 - item.Gap - top2), new Point(point2.X - item.W / 2 + item.X1, point2.Y - item.H / 2 - item.Gap - top2), item.Gap * 2, App.LangClientTest.GetLocalizatedString(42582), Dimension.DimmLocation.HorizontUp);
+                    Dimension dimension4 = new Dimension(new Point(center.X - item.W / 2, center.Y - item.H / 2 - item.Gap - top2), new Point(center.X - item.W / 2 + item.X1, center.Y - item.H / 2 - item.Gap - top2), item.Gap * 2, App.LangClientTest.GetLocalizatedString(42582), Dimension.DimmLocation.HorizontUp);
                     dimension4.Location1 = Dimension.DimmLocation.HorizontUp;
                     dimension4.Draw(canvas);
                 }
             }
             else if (item.Q2 == 0.0 && item.H > 0.0 && item.X1 > 0.0)
             {
-                Dimension dimension5 = new Dimension(new Point(point2.X + item.W / 2 - item.X1, point2.Y - item.H / 2 - item.Gap - System.Math.Max(item.Q2, item.H)), new Point(point2.X + item.W / 2, point2.Y - item.H / 2 - item.Gap - System.Math.Max(item.Q2, item.H)), item.Gap * 2, App.LangClientTest.GetLocalizatedString(42574), Dimension.DimmLocation.HorizontUp);
+                Dimension dimension5 = new Dimension(new Point(center.X + item.W / 2 - item.X1, center.Y - item.H / 2 - item.Gap - System.Math.Max(item.Q2, item.H)), new Point(center.X + item.W / 2, center.Y - item.H / 2 - item.Gap - System.Math.Max(item.Q2, item.H)), item.Gap * 2, App.LangClientTest.GetLocalizatedString(42574), Dimension.DimmLocation.HorizontUp);
                 dimension5.Location1 = Dimension.DimmLocation.HorizontUp;
                 dimension5.Draw(canvas);
             }
@@ -78,20 +78,20 @@ namespace EC7.TmpViewer
             // below.
             if (item.Q1 > 0.0 && item.Q3 > 0.0)
             {
-                Dimension dimension6 = new Dimension(new Point(point2.X - item.W / 2, point2.Y + item.H / 2 + item.Gap + bottom), new Point(point2.X + item.W / 2, point2.Y + item.H / 2 + item.Gap + bottom), item.Gap * 2, App.LangClientTest.GetLocalizatedString(42590), Dimension.DimmLocation.HorizontDown);
+                Dimension dimension6 = new Dimension(new Point(center.X - item.W / 2, center.Y + item.H / 2 + item.Gap + bottom), new Point(center.X + item.W / 2, center.Y + item.H / 2 + item.Gap + bottom), item.Gap * 2, App.LangClientTest.GetLocalizatedString(42590), Dimension.DimmLocation.HorizontDown);
                 // Location1 is set to the same location passed to the constructor.
                 dimension6.Location1 = Dimension.DimmLocation.HorizontDown;
                 dimension6.Draw(canvas);
             }
             else if (item.Q1 == 0.0 && item.Q3 > 0.0 && item.X2 > 0.0)
             {
-                Dimension dimension7 = new Dimension(new Point(point2.X + item.W / 2 - item.X2, point2.Y + item.H / 2 + item.Gap + bottom), new Point(point2.X + item.W / 2, point2.Y + item.H / 2 + item.Gap + System.Math.Max(item.Q1, item.Q3)), item.Gap * 2, App.LangClientTest.GetLocalizatedString(42598), Dimension.DimmLocation.HorizontDown);
+                Dimension dimension7 = new Dimension(new Point(center.X + item.W / 2 - item.X2, center.Y + item.H / 2 + item.Gap + bottom), new Point(center.X + item.W / 2, center.Y + item.H / 2 + item.Gap + System.Math.Max(item.Q1, item.Q3)), item.Gap * 2, App.LangClientTest.GetLocalizatedString(42598), Dimension.DimmLocation.HorizontDown);
                 dimension7.Location1 = Dimension.DimmLocation.HorizontDown;
                 dimension7.Draw(canvas);
             }
             else if (item.Q1 > 0.0 && item.Q3 == 0.0 && item.X2 > 0.0)
             {
-                Dimension dimension8 = new Dimension(new Point(point2.X - item.W / 2, point2.Y + item.H / 2 + item.Gap + bottom), new Point(point2.X - item.W / 2 + item.X2, point2.Y + item.H / 2 + item.Gap + bottom), item.Gap * 2, App.LangClientTest.GetLocalizatedString(42606), Dimension.DimmLocation.HorizontDown);
+                Dimension dimension8 = new Dimension(new Point(center.X - item.W / 2, center.Y + item.H / 2 + item.Gap + bottom), new Point(center.X - item.W / 2 + item.X2, center.Y + item.H / 2 + item.Gap + bottom), item.Gap * 2, App.LangClientTest.GetLocalizatedString(42606), Dimension.DimmLocation.HorizontDown);
                 dimension8.Location1 = Dimension.DimmLocation.HorizontDown;
                 dimension8.Draw(canvas);
             }
