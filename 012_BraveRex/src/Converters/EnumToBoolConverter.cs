@@ -94,26 +94,26 @@ namespace BraveRex.Converters
 			{
 				return DependencyProperty.UnsetValue;
 			}
-			string[] array = text.Split(enumSplitter, StringSplitOptions.RemoveEmptyEntries);
-			if (array.Length == 0)
+			string[] names = text.Split(enumSplitter, StringSplitOptions.RemoveEmptyEntries);
+			if (names.Length == 0)
 			{
 				return DependencyProperty.UnsetValue;
 			}
-			Array array2 = Enum.GetValues(targetType);
-			if (array2.Length == 0)
+			Array enumValues = Enum.GetValues(targetType);
+			if (enumValues.Length == 0)
 			{
 				return DependencyProperty.UnsetValue;
 			}
 			// Only the first listed name is used going back; if it names no member, the first
 			// value from Enum.GetValues is returned.
-			for (int i = array2.Length - 1; i >= 0; i--)
+			for (int i = enumValues.Length - 1; i >= 0; i--)
 			{
-				if (array2.GetValue(i).ToString() == array[0])
+				if (enumValues.GetValue(i).ToString() == names[0])
 				{
-					return array2.GetValue(i);
+					return enumValues.GetValue(i);
 				}
 			}
-			return array2.GetValue(0);
+			return enumValues.GetValue(0);
 		}
 	}
 }
