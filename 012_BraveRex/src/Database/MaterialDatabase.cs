@@ -546,10 +546,10 @@ namespace BraveRex.Database
                     if (item != null && item != projectSelector)
                     {
                         // Select material.
-                        Material item1 = item.Selected;
+                        Material material = item.Selected;
 
                         // Check if name is the same.
-                        if (item1 != null && string.Equals(item1.Name, name))
+                        if (material != null && string.Equals(material.Name, name))
                         {
                             // Store index.
                             returnValue = i;
