@@ -221,9 +221,9 @@ namespace BraveRex.Reporting
 				value = result.ToString();
 			}
 
-			ColoredString value2;
+			ColoredString existing;
 			// Adding an existing name replaces its value and resets its colour to the default.
-			if (this.strings.TryGetValue(name, out value2) == false)
+			if (this.strings.TryGetValue(name, out existing) == false)
 				this.strings.Add(name, new ColoredString(value));
 			else
 				this.strings[name] = new ColoredString(value);
