@@ -28,26 +28,26 @@ namespace GeoSoilDatabase.DB.Norm
             {
                 // Count() followed by First() issues two queries; an ID with no row simply leaves
                 // userSoil null.
-                IQueryable<UserSoil> val2 = geoDBEntities.UserSoil.Where((UserSoil x) => x.UserSoilID == userSoilID);
-                if (val2.Count() > 0)
+                IQueryable<UserSoil> rows = geoDBEntities.UserSoil.Where((UserSoil x) => x.UserSoilID == userSoilID);
+                if (rows.Count() > 0)
                 {
-                    userSoil = val2.First();
+                    userSoil = rows.First();
                 }
             }
             else if (cultureDBName == LocalizationNameEnum.FR_033)
             {
-                IQueryable<UserSoil033> val3 = geoDBEntities.UserSoil033.Where((UserSoil033 x) => x.UserSoilID == userSoilID);
-                if (val3.Count() > 0)
+                IQueryable<UserSoil033> rows = geoDBEntities.UserSoil033.Where((UserSoil033 x) => x.UserSoilID == userSoilID);
+                if (rows.Count() > 0)
                 {
-                    userSoil = val3.First();
+                    userSoil = rows.First();
                 }
             }
             else if (cultureDBName == LocalizationNameEnum.RU_007 || cultureDBName == LocalizationNameEnum.US_001 || cultureDBName == LocalizationNameEnum.GB_044)
             {
-                IQueryable<UserSoil044> val4 = geoDBEntities.UserSoil044.Where((UserSoil044 x) => x.UserSoilID == userSoilID);
-                if (val4.Count() > 0)
+                IQueryable<UserSoil044> rows = geoDBEntities.UserSoil044.Where((UserSoil044 x) => x.UserSoilID == userSoilID);
+                if (rows.Count() > 0)
                 {
-                    userSoil = val4.First();
+                    userSoil = rows.First();
                 }
             }
             if (userSoil == null)
@@ -55,31 +55,31 @@ namespace GeoSoilDatabase.DB.Norm
                 return null;
             }
 
-            GeoSoilEntity val = new GeoSoilEntity();
-            val.G_MoistureType = "";
-            val.G_Consolid = "";
+            GeoSoilEntity geoSoilEntity = new GeoSoilEntity();
+            geoSoilEntity.G_MoistureType = "";
+            geoSoilEntity.G_Consolid = "";
             // Every nullable column is read with .Value, so a NULL in any of these fields throws
             // InvalidOperationException instead of producing a partial record.
-            val.G_GammaS = userSoil.SoilSolidDensity.Value;
-            val.G_GammaD = userSoil.WetDensity.Value;
-            val.G_NaturalMoisture = userSoil.Moisture.Value;
-            val.G_Ni = userSoil.Poisson.Value;
-            val.G_M = userSoil.ConsolidometerModulus.Value;
-            val.G_Mo = userSoil.InitialConsolidometerModulus.Value;
-            val.G_Beta = userSoil.ConsolidationIndex.Value;
-            val.G_E = userSoil.Young.Value;
-            val.G_Eo = userSoil.InitialYoung.Value;
-            val.G_FiU = userSoil.ShearAngle.Value;
+            geoSoilEntity.G_GammaS = userSoil.SoilSolidDensity.Value;
+            geoSoilEntity.G_GammaD = userSoil.WetDensity.Value;
+            geoSoilEntity.G_NaturalMoisture = userSoil.Moisture.Value;
+            geoSoilEntity.G_Ni = userSoil.Poisson.Value;
+            geoSoilEntity.G_M = userSoil.ConsolidometerModulus.Value;
+            geoSoilEntity.G_Mo = userSoil.InitialConsolidometerModulus.Value;
+            geoSoilEntity.G_Beta = userSoil.ConsolidationIndex.Value;
+            geoSoilEntity.G_E = userSoil.Young.Value;
+            geoSoilEntity.G_Eo = userSoil.InitialYoung.Value;
+            geoSoilEntity.G_FiU = userSoil.ShearAngle.Value;
             // The friction coefficient is derived from the shear angle just read, so G_FiU must be
             // set before this call.
-            val.G_Mi = NormCommonCalc.GetMiFrictionCoef(1.0, val.G_FiU);
+            geoSoilEntity.G_Mi = NormCommonCalc.GetMiFrictionCoef(1.0, geoSoilEntity.G_FiU);
             // The single stored cohesion fills both the undrained and the effective cohesion.
-            val.G_Cu = userSoil.Cohesion.Value;
-            val.G_C = userSoil.Cohesion.Value;
-            val.G_Type = userSoil.Type;
-            val.G_Name = userSoil.Name;
-            val.G_Symbol = userSoil.SoilSymbol;
-            val.G_IsCohesive = userSoil.CohesiveSoil.Value;
+            geoSoilEntity.G_Cu = userSoil.Cohesion.Value;
+            geoSoilEntity.G_C = userSoil.Cohesion.Value;
+            geoSoilEntity.G_Type = userSoil.Type;
+            geoSoilEntity.G_Name = userSoil.Name;
+            geoSoilEntity.G_Symbol = userSoil.SoilSymbol;
+            geoSoilEntity.G_IsCohesive = userSoil.CohesiveSoil.Value;
 
             int stateID = 0;
             // SoilState holds a numeric row ID as text; a non-numeric value leaves G_CompSoil
@@ -89,19 +89,19 @@ namespace GeoSoilDatabase.DB.Norm
                 SoilState soilState = NormRowStore.GetSoilStateRow(stateID, geoDBEntities);
                 if (soilState != null)
                 {
-                    val.G_CompSoil = soilState.SoilState1;
+                    geoSoilEntity.G_CompSoil = soilState.SoilState1;
                 }
             }
 
             // Cohesive soils carry a consolidation type and no moisture type; non-cohesive soils
             // carry the reverse.
-            if (val.G_IsCohesive)
+            if (geoSoilEntity.G_IsCohesive)
             {
-                val.G_MoistureType = "";
-                val.G_Consolid = userSoil.ConsolidationType;
-                if (val.G_Consolid == string.Empty)
+                geoSoilEntity.G_MoistureType = "";
+                geoSoilEntity.G_Consolid = userSoil.ConsolidationType;
+                if (geoSoilEntity.G_Consolid == string.Empty)
                 {
-                    val.G_Consolid = "";
+                    geoSoilEntity.G_Consolid = "";
                 }
             }
             else
@@ -111,16 +111,16 @@ namespace GeoSoilDatabase.DB.Norm
                 if (int.TryParse(userSoil.SoilState, out moistureID))
                 {
                     MoistureType moistureType = NormRowStore.GetMoistureTypeRow(moistureID, geoDBEntities);
-                    val.G_MoistureType = moistureType.MoistureType1;
-                    val.G_Consolid = "";
+                    geoSoilEntity.G_MoistureType = moistureType.MoistureType1;
+                    geoSoilEntity.G_Consolid = "";
                 }
             }
 
-            val.G_IDIL = userSoil.IL_S_ID.Value;
-            val.G_IsVisible = userSoil.Active.Value;
+            geoSoilEntity.G_IDIL = userSoil.IL_S_ID.Value;
+            geoSoilEntity.G_IsVisible = userSoil.Active.Value;
             // Each colour channel is cast to byte, so values above 255 wrap (for example 256
             // becomes 0).
-            val.G_Color = NormCommonCalc.GetUserColor((byte)userSoil.ColourR.Value, (byte)userSoil.ColourG.Value, (byte)userSoil.ColourB.Value);
+            geoSoilEntity.G_Color = NormCommonCalc.GetUserColor((byte)userSoil.ColourR.Value, (byte)userSoil.ColourG.Value, (byte)userSoil.ColourB.Value);
 
             string calcMethod = userSoil.GeoMethodType;
             // A null method type is normalised to an empty string.
@@ -128,12 +128,12 @@ namespace GeoSoilDatabase.DB.Norm
             {
                 calcMethod = "";
             }
-            val.G_CalcMet = calcMethod;
-            val.G_CapacityQ = userSoil.PileEndCapacity.Value;
-            val.G_CapacityT = userSoil.PileSurfCapacity.Value;
-            val.G_Group = string.Empty;
-            val.G_Zc = userSoil.CriticalDepth.Value;
-            return val;
+            geoSoilEntity.G_CalcMet = calcMethod;
+            geoSoilEntity.G_CapacityQ = userSoil.PileEndCapacity.Value;
+            geoSoilEntity.G_CapacityT = userSoil.PileSurfCapacity.Value;
+            geoSoilEntity.G_Group = string.Empty;
+            geoSoilEntity.G_Zc = userSoil.CriticalDepth.Value;
+            return geoSoilEntity;
         }
     }
 }
