@@ -291,9 +291,9 @@ namespace GeoRobot
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CopySupport(this RobotOM.RobotStructure robotStructure, int nodeID, double dx, double dy, double dz)
         {
-            RobotOM.RobotStructureEditTools val = robotStructure.Edit;
-            val.TranslateNode(nodeID, dx, dy, dz, RobotOM.IRobotTranslateOptions.I_TO_COPY, 1);
-            val = null;
+            RobotOM.RobotStructureEditTools editTools = robotStructure.Edit;
+            editTools.TranslateNode(nodeID, dx, dy, dz, RobotOM.IRobotTranslateOptions.I_TO_COPY, 1);
+            editTools = null;
         }
         /// <summary>
         /// 批量复制
@@ -304,17 +304,17 @@ namespace GeoRobot
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CopySupport(this RobotOM.RobotStructure robotStructure, List<int> nodesID, List<Point> moveVectors)
         {
-            var val = robotStructure.Edit;
+            var editTools = robotStructure.Edit;
             foreach (var item in nodesID)
             {
                 foreach (var offsetPoint in moveVectors)
                 {
                     // Only X and Y of each Point are used and the Z offset is always 0. Every node
                     // is copied once per vector, so 3 nodes and 2 vectors make 6 copies.
-                    val.TranslateNode(item, offsetPoint.X, offsetPoint.Y, 0, RobotOM.IRobotTranslateOptions.I_TO_COPY, 1);
+                    editTools.TranslateNode(item, offsetPoint.X, offsetPoint.Y, 0, RobotOM.IRobotTranslateOptions.I_TO_COPY, 1);
                 }
             }
-            val = null;
+            editTools = null;
         }
 
         /// <summary>
@@ -327,11 +327,11 @@ namespace GeoRobot
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CopySelectedSupport(this RobotOM.RobotStructure robotStructure, double dx, double dy, double dz)
         {
-            RobotOM.RobotStructureEditTools val = robotStructure.Edit;
+            RobotOM.RobotStructureEditTools editTools = robotStructure.Edit;
             // This acts on whatever is currently selected, so callers set the selection first, for
             // example with SelectingSupportByID.
-            val.SelTranslate(dx, dy, dz, RobotOM.IRobotTranslateOptions.I_TO_COPY, 1);
-            val = null;
+            editTools.SelTranslate(dx, dy, dz, RobotOM.IRobotTranslateOptions.I_TO_COPY, 1);
+            editTools = null;
         }
         /// <summary>
         /// 由支座ID选择
@@ -341,18 +341,18 @@ namespace GeoRobot
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SelectingSupportByID(this RobotOM.RobotStructure robotStructure, List<int> supportsID)
         {
-            RobotOM.RobotSelection val = robotStructure.Selections.Get(RobotOM.IRobotObjectType.I_OT_NODE);
-            if (val != null)
+            RobotOM.RobotSelection selection = robotStructure.Selections.Get(RobotOM.IRobotObjectType.I_OT_NODE);
+            if (selection != null)
             {
                 foreach (var item in supportsID)
                 {
                     // Ids are added to the existing node selection without clearing it first. Any
                     // nodes already selected stay selected.
-                    val.AddOne(item);
+                    selection.AddOne(item);
                 }
 
             }
-            val = null;
+            selection = null;
         }
 
         /// <summary>
