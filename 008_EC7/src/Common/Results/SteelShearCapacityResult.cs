@@ -169,10 +169,10 @@ namespace EC7.Common.Results
     {
       // This reports the governing utilisation as the larger of the two ratios. For example, 0.5
       // and 0.9 give 0.9.
-      double[] array = new double[2];
-      array[0] = this.wSteelShearCapacity1;
-      array[1] = this.wSteelShearCapacity2;
-      return array.Max();
+      double[] ratios = new double[2];
+      ratios[0] = this.wSteelShearCapacity1;
+      ratios[1] = this.wSteelShearCapacity2;
+      return ratios.Max();
     }
 
     public ConnectionResultEnum RVcRd1
