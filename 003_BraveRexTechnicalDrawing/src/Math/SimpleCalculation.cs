@@ -233,23 +233,23 @@ namespace BraveRex.TechnicalDrawing.Math
       bool vertexAtOrRight = false;
       bool vertexAtOrLeft = false;
 
-      foreach (var item in polygon)
+      foreach (var vertex in polygon)
       {
-        if (a.X == item.X)
+        if (a.X == vertex.X)
         {
-          foreach (var item2 in polygon)
+          foreach (var other in polygon)
           {
-            vertexAtOrBelow = vertexAtOrBelow || a.Y >= item2.Y;
-            vertexAtOrAbove = vertexAtOrAbove || a.Y <= item2.Y;
+            vertexAtOrBelow = vertexAtOrBelow || a.Y >= other.Y;
+            vertexAtOrAbove = vertexAtOrAbove || a.Y <= other.Y;
           }
         }
 
-        if (a.Y == item.Y)
+        if (a.Y == vertex.Y)
         {
-          foreach (var item2 in polygon)
+          foreach (var other in polygon)
           {
-            vertexAtOrRight = vertexAtOrRight || a.X <= item2.X;
-            vertexAtOrLeft = vertexAtOrLeft || a.X >= item2.X;
+            vertexAtOrRight = vertexAtOrRight || a.X <= other.X;
+            vertexAtOrLeft = vertexAtOrLeft || a.X >= other.X;
           }
         }
       }
