@@ -145,6 +145,22 @@ public class DrawingTests
     }
 
     [Fact]
+    public void MiddleClickWithoutMoveLeavesLaterMovesUnpanned()
+    {
+        using (CFormApp form = new CFormApp())
+        {
+            CProject prj = CMain.GetActProject();
+            Click(Field<ToolStripButton>(form, "toolStripButton5"));
+            float xRef = prj.Page.xLogRef;
+            Mouse(CTool.EEvent.EEv_MD, 600, 500, MouseButtons.Middle);
+            Mouse(CTool.EEvent.EEv_MU, 600, 500, MouseButtons.Middle);
+            Mouse(CTool.EEvent.EEv_MC, 600, 500, MouseButtons.Middle);
+            Mouse(CTool.EEvent.EEv_MM, 700, 500, MouseButtons.None);
+            Assert.Equal(xRef, prj.Page.xLogRef, 1);
+        }
+    }
+
+    [Fact]
     public void PropertyPanelWritesBackAndPrintSkipsSelection()
     {
         using (CFormApp form = new CFormApp())

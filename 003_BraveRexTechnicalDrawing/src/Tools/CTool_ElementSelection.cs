@@ -156,16 +156,12 @@ namespace BraveRex.TechnicalDrawing.Tools
             if (eEv == CTool.EEvent.EEv_MD)
                 return ActStateIx;
 
-            // Mouse-up leaves the state unchanged if the drag threshold was never reached, so a
-            // press that does not move keeps the tool in its drag state until a later drag and
-            // release.
+            // Mouse-up ends the drag state whether or not the drag threshold was reached, so a
+            // press that does not move leaves later moves without a button inert.
             if (eEv == CTool.EEvent.EEv_MU)
             {
-                if (fDragging)
-                {
-                    fDragging = false;
-                    ActStateIx = 0;
-                }
+                fDragging = false;
+                ActStateIx = 0;
                 return ActStateIx;
             }
 
