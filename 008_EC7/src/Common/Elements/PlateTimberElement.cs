@@ -23,7 +23,7 @@ namespace EC7.Common.Elements
 		{
 			switch (material)
 			{
-				case TimberMaterialEnum.plywood:
+				case TimberMaterialEnum.OSB:
 					// Digits are matched in the order shown, so a grade holding both 2 and 3 gives
 					// OSB_2. A grade with none of these digits, including an empty one, falls
 					// through to OSB_4. A null grade throws.
@@ -40,8 +40,8 @@ namespace EC7.Common.Elements
 						this.MaterialType = TimberPlatesTypesEnum.OSB_4;
 					}
 					break;
-				// OSB and any other material not listed leave MaterialType unchanged.
-				case TimberMaterialEnum.OSB:
+				// Plywood and any other material not listed leave MaterialType unchanged.
+				case TimberMaterialEnum.plywood:
 					break;
 				case TimberMaterialEnum.particleboard:
 					// The first digit from 1 to 6 that appears in the grade decides the type, so a
