@@ -74,7 +74,7 @@ public class ClientApp
 		this.clientId = clientId;
 		this.policy = policy;
 		PublicClientApp = PublicClientApplicationBuilder.Create(clientId).WithB2CAuthority(Authority(policy)).WithRedirectUri(redirectUri)
-			.WithLogging((LogCallback)Log, LogLevel.Info, enablePiiLogging: true)
+			.WithLogging((LogCallback)Log, LogLevel.Info, enablePiiLogging: false)
 			.Build();
 		tokenCacheHelper = new TokenCacheHelper(clientId, Path.Combine(welvidexUserDataFolder, "Cache" + clientId + ".bin"));
 		tokenCacheHelper.EnableSerialization(PublicClientApp.UserTokenCache);

@@ -155,6 +155,30 @@ namespace DalvoVex.Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, serializer.Data);
         }
 
+        [Fact]
+        public void RememberedUserIsNotWrittenToTheSignInLog()
+        {
+            using (var server = new RefusingServer())
+            {
+                ClientApp.AzureAdB2CHostname = server.BaseUrl.Substring("http://".Length);
+                // A user remembered in the token cache from an earlier sign-in.
+                string user = "\"home_account_id\":\"jane-b2c_1_signin.tenant\",\"environment\":\"127.0.0.1\"";
+                string json = "{\"Account\":{\"a\":{" + user + ",\"realm\":\"tenant\",\"local_account_id\":\"jane\",\"username\":\"jane@example.com\",\"authority_type\":\"MSSTS\"}},"
+                    + "\"RefreshToken\":{\"r\":{" + user + ",\"client_id\":\"pii-client\",\"credential_type\":\"RefreshToken\",\"secret\":\"rt\"}}}";
+                string cache = Path.Combine(ClientApp.welvidexUserDataFolder, "msal.cache.pii-client.dat");
+                Directory.CreateDirectory(ClientApp.welvidexUserDataFolder);
+                Invoke(new TokenCacheHelper("pii-client", cache), "AfterAccessNotification", new TokenCacheNotificationArgs(
+                    new Serializer { Data = System.Text.Encoding.UTF8.GetBytes(json) }, "pii-client", null, true, false, null, true, null, CancellationToken.None));
+                string log = Path.Combine(ClientApp.welvidexUserDataFolder, "msal.txt");
+                int start = File.Exists(log) ? File.ReadAllText(log).Length : 0;
+
+                Assert.Null(new NamedUserB2CAuthenticator("pii-client", "B2C_1_signin", "B2C_1_reset", "a").SilentlyAuthenticate().Item1);
+                string written = File.ReadAllText(log).Substring(start);
+                Assert.Contains("Found 1 cache accounts", written);
+                Assert.DoesNotContain("jane@example.com", written);
+            }
+        }
+
         private static void Invoke(object target, string name, TokenCacheNotificationArgs args)
         {
             target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { args });

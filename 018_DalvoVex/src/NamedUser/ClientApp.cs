@@ -64,7 +64,7 @@ namespace DalvoVex.NamedUser
             PublicClientApp = PublicClientApplicationBuilder.Create(clientId)
                 .WithB2CAuthority(Authority(policy))
                 .WithRedirectUri(redirectUri)
-                .WithLogging(Log, LogLevel.Info, true)
+                .WithLogging(Log, LogLevel.Info, false)
                 .Build();
 
             this.tokenCacheHelper = new TokenCacheHelper(clientId
