@@ -65,7 +65,7 @@ public class B2CAuthenticator
 		{
 			try
 			{
-				if (string.Equals(ex2.Message, "access_denied"))
+				if (ex2.Message.Contains("AADB2C90118"))
 				{
 					authResultMSAL = await publicClientApplication.AcquireTokenInteractive(Scopes).WithUseEmbeddedWebView(useEmbeddedWebView: false).WithPrompt(Prompt.SelectAccount).WithB2CAuthority(clientApp.Authority(clientApp.ResetPasswordPolicy))
 						.ExecuteAsync()

@@ -21,8 +21,8 @@ namespace DalvoVex.NamedUser
 
     internal static class ConstantesWeb
     {
-        /// <summary>The error B2C gives when the user leaves the sign-in page (for a forgotten password).</summary>
-        public const string ERROR_CODE_USER_CANCELLED = "access_denied";
+        /// <summary>The code B2C puts in the error message when the user leaves the sign-in page for a forgotten password.</summary>
+        public const string ERROR_CODE_FORGOT_PASSWORD = "AADB2C90118";
     }
 
     internal static class Log

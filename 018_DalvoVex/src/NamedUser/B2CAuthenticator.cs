@@ -75,7 +75,7 @@ namespace DalvoVex.NamedUser
             {
                 try
                 {
-                    if (ex.Message == ConstantesWeb.ERROR_CODE_USER_CANCELLED)
+                    if (ex.Message.Contains(ConstantesWeb.ERROR_CODE_FORGOT_PASSWORD))
                     {
                         authResult = await publicClientApp.AcquireTokenInteractive(scopes)
                             .WithUseEmbeddedWebView(false)
