@@ -73,6 +73,8 @@ public class ClientApp
 		AuthorityBase = $"https://{azureAdB2CHostname}/{tenant}/";
 		this.clientId = clientId;
 		this.policy = policy;
+		// The log and the token cache are written there from the first call on.
+		Directory.CreateDirectory(welvidexUserDataFolder);
 		PublicClientApp = PublicClientApplicationBuilder.Create(clientId).WithB2CAuthority(Authority(policy)).WithRedirectUri(redirectUri)
 			.WithLogging((LogCallback)Log, LogLevel.Info, enablePiiLogging: false)
 			.Build();
