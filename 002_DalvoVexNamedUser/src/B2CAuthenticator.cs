@@ -181,7 +181,14 @@ public class B2CAuthenticator
 
 	private static bool IsB2CDomainReachable()
 	{
-		return new Ping().Send("Welvidex-B2C.azurewebsites.net").Status == IPStatus.Success;
+		try
+		{
+			return new Ping().Send("Welvidex-B2C.azurewebsites.net").Status == IPStatus.Success;
+		}
+		catch (PingException)
+		{
+			return false;
+		}
 	}
 
 	private static bool IsOffline()
