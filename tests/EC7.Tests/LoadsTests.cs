@@ -77,6 +77,25 @@ namespace EC7.Tests
             Assert.Equal(18, combinations.Count(lc => lc.LimiteState == ELimiteStateNature.ULS));
         }
 
+        // Characteristic loads of all four kinds, with the combination factors as the factors
+        // dialog sets them (imposed 0.7, wind 0.6, snow 0.5): in the serviceability combinations
+        // an accompanying wind load takes the wind factor, imposed leading 500 + 200 + 100 * 0.6 +
+        // 50 * 0.5 = 785 and snow leading 500 + 200 * 0.7 + 100 * 0.6 + 50 = 750.
+        [Fact]
+        public void AccompanyingWindTakesTheWindFactorInSlsCombinations()
+        {
+            WorkModel work = NewIssue(out LoadsModel loads);
+            loads.NatureLoads.SafetyCorrelationCombination = new CorrelationSafetyFactors { PsiOE = 0.7, PsiOW = 0.6, PsiOS = 0.5 };
+            loads.NatureLoads.UserLoadsCombination.Add(PageLoad("G1", ELimiteStateNature.DeadLoads, 500));
+            loads.NatureLoads.UserLoadsCombination.Add(PageLoad("Q1", ELimiteStateNature.LifeLoads, 200));
+            loads.NatureLoads.UserLoadsCombination.Add(PageLoad("W1", ELimiteStateNature.WindLoads, 100));
+            loads.NatureLoads.UserLoadsCombination.Add(PageLoad("S1", ELimiteStateNature.SnowLoads, 50));
+            var sls = Calc.CalcLoadsModel.CalcCombination(work, false).Where(lc => lc.LimiteState == ELimiteStateNature.SLS).ToList();
+            Assert.Equal(785, sls[0].CollectionColumnLoads[0].V, 6);
+            Assert.Equal(750, sls[2].CollectionColumnLoads[0].V, 6);
+            Assert.Equal("0.6", loads.NatureLoads.CombinationCorrelation.First(c => c.Name == sls[0].Name).Wind);
+        }
+
         // A project read from the template (its design-settings part, as the project's serializer
         // reads it; the rest holds material selectors, WPF): the dialog model's own two approaches
         // come before the file's two; the main view's step on the read model keeps the file's.

@@ -51,7 +51,7 @@ namespace EC7.Calculation
 
             /// <summary>
             /// Imposed load leads at full value, while wind and snow are reduced by their
-            /// combination factors. For example, with dead 100, live 50, wind 20, snow 10, PsiOS
+            /// combination factors. For example, with dead 100, live 50, wind 20, snow 10, PsiOW
             /// 0.6 and PsiOS 0.5, the result is 100 + 50 + 12 + 5 = 167.
             /// </summary>
             private static SafetyCombination GetLiveLeadingCombination(double dead, double live, double wind, double snow,
@@ -62,10 +62,10 @@ namespace EC7.Calculation
                 // Dead and the leading action stay at full value, so their text is empty. The dead
                 // load passed in is taken as already factored.
                 SafetyC.combination.Dead = "";
-                SafetyC.combination.Wind = "" + factors.PsiOS;
+                SafetyC.combination.Wind = "" + factors.PsiOW;
                 SafetyC.combination.Snow = "" + factors.PsiOS;
                 SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "";
-                SafetyC.Value = dead + live + wind * factors.PsiOS + snow * factors.PsiOS;
+                SafetyC.Value = dead + live + wind * factors.PsiOW + snow * factors.PsiOS;
                 return SafetyC;
             }
 
@@ -88,7 +88,7 @@ namespace EC7.Calculation
             }
 
             /// <summary>
-            /// Snow leads at full value, and imposed and wind loads are reduced by PsiOE and PsiOS.
+            /// Snow leads at full value, and imposed and wind loads are reduced by PsiOE and PsiOW.
             /// </summary>
             private static SafetyCombination
                 GetSnowLeadingCombination(double dead, double live, double wind, double snow, CorrelationSafetyFactors factors, bool option)
@@ -96,10 +96,10 @@ namespace EC7.Calculation
                 SafetyCombination SafetyC;
                 SafetyC = new SafetyCombination();
                 SafetyC.combination.Dead = "";
-                SafetyC.combination.Wind = "" + factors.PsiOS;
+                SafetyC.combination.Wind = "" + factors.PsiOW;
                 SafetyC.combination.Snow = "";
                 SafetyC.combination.Life1 = SafetyC.combination.Life2 = SafetyC.combination.Life3 = SafetyC.combination.Life4 = "" + factors.PsiOE;
-                SafetyC.Value = dead + live * factors.PsiOE + wind * factors.PsiOS + snow;
+                SafetyC.Value = dead + live * factors.PsiOE + wind * factors.PsiOW + snow;
                 return SafetyC;
             }
 
