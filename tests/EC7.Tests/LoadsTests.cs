@@ -96,6 +96,20 @@ namespace EC7.Tests
             Assert.Equal("0.6", loads.NatureLoads.CombinationCorrelation.First(c => c.Name == sls[0].Name).Wind);
         }
 
+        // Equations 6.10 and 6.10b ticked together (the design settings' boxes are independent):
+        // each gives its own group besides the template's 6.10a, 4 combinations each for a dead
+        // and a live load.
+        [Fact]
+        public void Equations610And610bTogetherGiveAGroupEach()
+        {
+            WorkModel work = NewIssue(out LoadsModel loads);
+            work.DesignSettingModel.According.isActive610 = true;
+            loads.NatureLoads.UserLoadsCombination.Add(PageLoad("G1", ELimiteStateNature.DeadLoads, 500));
+            loads.NatureLoads.UserLoadsCombination.Add(PageLoad("Q1", ELimiteStateNature.LifeLoads, 200));
+            var combinations = Calc.CalcLoadsModel.CalcCombination(work, false);
+            Assert.Equal(12, combinations.Count(lc => lc.LimiteState == ELimiteStateNature.ULS));
+        }
+
         // A project read from the template (its design-settings part, as the project's serializer
         // reads it; the rest holds material selectors, WPF): the dialog model's own two approaches
         // come before the file's two; the main view's step on the read model keeps the file's.

@@ -77,7 +77,7 @@ namespace EC7.Calculation
                     }
                     if (model.DesignSettingModel.According.isActive610b)
                     {
-                        FillMethodsULS610(ref dicMetodCalcULS_U, g);
+                        FillMethodsULS610(ref dicMetodCalcULS_Fc, g);
                     }
                     // SLS methods are always filled, whatever the ULS settings, so serviceability
                     // combinations are produced whenever user loads exist.
@@ -308,8 +308,8 @@ namespace EC7.Calculation
 
                     }
 
-                    // The Fc group is built only from whatever dicMetodCalcULS_Fc already holds.
-                    // None of the fill calls above add to it.
+                    // The Fc group is built from the 6.10b methods filled into dicMetodCalcULS_Fc
+                    // above.
                     foreach (var set in dicMetodCalcULS_Fc)
                     {
                         for (int q = 0; q < FvQYV[0].Count; q++)

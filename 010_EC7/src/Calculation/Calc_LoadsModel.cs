@@ -13,7 +13,7 @@ namespace EC7.Calculation
             private static List<double> minVList, maxVList, minHxList, maxHxList, minHyList, maxHyList, minMyList, maxMyList, minMxList, maxMxList;
             private static List<List<double>> FvQXV, FvQYV, HxQXV, HxQYV, HyQXV, HyQYV, FmyQXV, FmyQYV, FmxQXV, FmxQYV;
 
-            // Combination rules per key: ULS for eq. 6.10 / 6.10b (U), 6.10a (GF), Fc; SLS (U).
+            // Combination rules per key: ULS for eq. 6.10 (U), 6.10a (GF), 6.10b (Fc); SLS (U).
             private static Dictionary<int, Func<double, double, double, double, CorrelationSafetyFactors, OnActionsGEO, bool, LoadCombinationsAccording, bool, SafetyCombination>> dicMetodCalcULS_U, dicMetodCalcULS_GF, dicMetodCalcULS_Fc;
             private static Dictionary<int, Func<double, double, double, double, CorrelationSafetyFactors, bool, SafetyCombination>> dicMetodCalcSLS_U;
 
