@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using System.Diagnostics;
 using EC7.Properties;
 using EC7.ViewModels;
 using Math = System.Math;
@@ -23,12 +22,7 @@ namespace EC7.Calculation {
           var valid = false;
           var viewModel = validationContext.ObjectInstance as GeometryDataViewModel;
 
-          // Without an attached debugger every entry is accepted, so the geometry checks below
-          // never run in an ordinary session.
-          if (!Debugger.IsAttached) {
-            valid = true;
-          }
-          else if (viewModel != null) {
+          if (viewModel != null) {
             // These four footing types are accepted without any check.
             switch (viewModel.Type) {
               case SelectionTypes.CircPadOne:
@@ -128,11 +122,7 @@ namespace EC7.Calculation {
           var valid = false;
           var viewModel = validationContext.ObjectInstance as GeometryDataViewModel;
 
-          // Without an attached debugger every entry is accepted.
-          if (!Debugger.IsAttached) {
-            valid = true;
-          }
-          else if (viewModel != null) {
+          if (viewModel != null) {
             switch (viewModel.Type) {
               case SelectionTypes.CircPadOne:
               case SelectionTypes.PadTwo:
@@ -194,11 +184,7 @@ namespace EC7.Calculation {
           var valid = false;
           var viewModel = validationContext.ObjectInstance as GeometryDataViewModel;
 
-          // Without an attached debugger every entry is accepted.
-          if (!Debugger.IsAttached) {
-            valid = true;
-          }
-          else if (viewModel != null) {
+          if (viewModel != null) {
             switch (viewModel.Type) {
               case SelectionTypes.CircPadOne:
               case SelectionTypes.PadTwo:
