@@ -74,6 +74,24 @@ namespace EC7.Tests
             Assert.Equal(1.6 + 4 * System.Math.PI * 0.556, check.U1_byAX, 9);
         }
 
+        // The critical combinations of the reinforcement, from each combination's bending and
+        // punching results: the one of the largest Mx governs bending in x (all criteria), and
+        // punching alone takes the largest vEd, then the smallest, not the list's first entries.
+        [Fact]
+        public void CriticalCombinationsAreTheGoverningOnes()
+        {
+            ReinforcementCriticalLC Result(string name, double mx, double vEd) => new ReinforcementCriticalLC
+            {
+                CurrentLC = new Load { Name = name }, BendingMomentsValid = new BendingMoments { Mx = mx }, PunchingShearValid = new PunchingShearCheck { VEd = vEd }
+            };
+            List<ReinforcementCriticalLC> Pick(ECriticalLoadCombinationsReinforcment criteria) =>
+                (List<ReinforcementCriticalLC>)typeof(Calc.CalcReinforcementModel).GetMethod("GetCriticalLoadCombinations", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, new object[] { Pad(), new List<ReinforcementCriticalLC> { Result("1", 100, 150), Result("2", 300, 100), Result("3", 200, 250) }, criteria, EConnectionType.Rectangular });
+            Assert.Equal("2", Pick(ECriticalLoadCombinationsReinforcment.RFCriticalLoadCombinations)[0].CurrentLC.Name);
+            var punching = Pick(ECriticalLoadCombinationsReinforcment.RFCriticalLCforPunchingShear);
+            Assert.Equal(new[] { "3", "2" }, new[] { punching[0].CurrentLC.Name, punching[1].CurrentLC.Name });
+        }
+
         // The whole path from a 2.5 x 3.0 x 0.6 m pad (column 0.4 x 0.4 m, base 1 m down on sand)
         // as the pages give it: its concrete and its bars (16 mm at 100 mm both ways) picked from
         // the project's C25/30 and B500B (the materials table's values), a design load V 1000 kN,

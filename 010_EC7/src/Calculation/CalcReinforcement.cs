@@ -42,11 +42,11 @@ namespace EC7.Calculation {
                         // change the caller's objects.
                         ReinforcementCriticalLC tmp =
                             _listRCLC
-                            .Where(a => !a.IsCriticalLoadCombinations)
+                            .Where(a => !a.IsCriticalLoadCombinations && a.BendingMomentsValid.Mx == min_s)
                             .Select(a => a).First();
                         // In combined mode this marks the element critical. Later
                         // !IsCriticalLoadCombinations filters then skip it, so each following pick
-                        // takes the next unmarked element.
+                        // chooses among the elements still unmarked.
                         tmp.IsCriticalLoadCombinations = criticalLoadCombinations == ECriticalLoadCombinationsReinforcment.RFCriticalLoadCombinations;
                         tmp.CriticalLoadCombinations = ECriticalLoadCombinationsReinforcment.RFCriticalLCforBendinginX;
                         ret.Add(tmp);
@@ -81,7 +81,7 @@ namespace EC7.Calculation {
 
                         ReinforcementCriticalLC tmp =
                             _listRCLC
-                            .Where(a => !a.IsCriticalLoadCombinations)
+                            .Where(a => !a.IsCriticalLoadCombinations && a.BendingMomentsValid.My == min_s)
                             .Select(a => a).First();
                         tmp.IsCriticalLoadCombinations = criticalLoadCombinations == ECriticalLoadCombinationsReinforcment.RFCriticalLoadCombinations;
                         tmp.CriticalLoadCombinations = ECriticalLoadCombinationsReinforcment.RFCriticalLCfornegativeBendinginX;
@@ -97,7 +97,7 @@ namespace EC7.Calculation {
                             // This pick is a Clone, so setting its criterion leaves the element in
                             // _listRCLC unchanged. The other picks use the elements themselves.
                             tmp = _listRCLC
-                                .Where(a => a.IsCriticalLoadCombinations)
+                                .Where(a => a.IsCriticalLoadCombinations && a.BendingMomentsValid.Mx == min_s)
                                 .First().Clone();
                             tmp.CriticalLoadCombinations = ECriticalLoadCombinationsReinforcment.RFCriticalLCfornegativeBendinginX;
                             ret.Add(tmp);
@@ -113,7 +113,7 @@ namespace EC7.Calculation {
 
                         ReinforcementCriticalLC tmp =
                             _listRCLC
-                            .Where(a => !a.IsCriticalLoadCombinations)
+                            .Where(a => !a.IsCriticalLoadCombinations && a.BendingMomentsValid.My == min_s)
                             .Select(a => a).First();
                         tmp.IsCriticalLoadCombinations = criticalLoadCombinations == ECriticalLoadCombinationsReinforcment.RFCriticalLoadCombinations;
                         tmp.CriticalLoadCombinations = ECriticalLoadCombinationsReinforcment.RFCriticalLCforBendinginY;
@@ -122,13 +122,13 @@ namespace EC7.Calculation {
 
                         //Critical negative bending MRy
                         try {
-                            _listRCLC
+                            min_s = _listRCLC
                                 .Where(a => !a.IsCriticalLoadCombinations)
                                 .Min(a => a.BendingMomentsValid.My);
 
                             tmp =
                                 _listRCLC
-                                .Where(a => !a.IsCriticalLoadCombinations)
+                                .Where(a => !a.IsCriticalLoadCombinations && a.BendingMomentsValid.My == min_s)
                                 .Select(a => a).First();
                             tmp.CriticalLoadCombinations = ECriticalLoadCombinationsReinforcment.RFCriticalLCforBendinginY;
                             ret.Add(tmp);
@@ -144,7 +144,7 @@ namespace EC7.Calculation {
 
                         ReinforcementCriticalLC tmp =
                             _listRCLC
-                            .Where(a => !a.IsCriticalLoadCombinations)
+                            .Where(a => !a.IsCriticalLoadCombinations && a.PunchingShearValid.VEd == min_s)
                             .Select(a => a).First();
                         // In combined mode this is the last element marked critical by this
                         // method. For example, with four unmarked elements the four first picks
@@ -161,7 +161,7 @@ namespace EC7.Calculation {
                                 .Min(a => a.PunchingShearValid.VEd);
 
                             tmp = _listRCLC
-                                .Where(a => !a.IsCriticalLoadCombinations)
+                                .Where(a => !a.IsCriticalLoadCombinations && a.PunchingShearValid.VEd == min_s)
                                 .Select(a => a).First();
                             tmp.CriticalLoadCombinations = ECriticalLoadCombinationsReinforcment.RFCriticalLCforPunchingShear;
                             ret.Add(tmp);
