@@ -127,5 +127,26 @@ namespace EC7.Tests
                 .Invoke(null, new object[] { pad, layer, 1.0, 200.0, 0.5, 0.5 });
             Assert.Equal(0.8 * 0.5 * 200 * 0.5 / layer.Moi_ToKilo, slice.Dsettlement, 9);
         }
+
+        // Settlement under the pad at 200 kPa (base 1 m down, B = 2 m: 1 m slices, cut-off
+        // 3 B = 6 m) on two 9 m layers: the slicing stops in the first layer at the slice passing
+        // 6 m, and the layer below adds none.
+        [Fact]
+        public void SettlementSlicingStopsAtTheCutOff()
+        {
+            var pad = Pad(Lc("1", 1000, 0, 0));
+            var upper = pad.SoilModel.CollectionSoilLayer[0];
+            upper.Z = -10; upper.H = 9; upper.Moi = 10;
+            var lower = new SoilLayer { Z = -19, H = 9, Y_d = 18, Y_s = 20, Moi = 10 };
+            pad.SoilModel.CollectionSoilLayer.Add(lower);
+            pad.SoilModel.FormationLevel_z = -1;
+            var pressure = new FactoryStressesDistribution().GetStressesDistribution(EConnectionType.Rectangular);
+            pressure.q1 = pressure.q2 = pressure.q3 = pressure.q4 = 200;
+            var lc = new UltimateLimitStateCriticalLC { CurrentLC = pad.LoadsModel.DesignLoads.LoadsCombination[0], Load_eccentricity = new RectangularLoadEccentricity(), Stresses_distribution = pressure };
+            var settlement = (SettlementCheck)typeof(Calc.CalcServiceabilityLimitStateModel).GetMethod("CalculateSettlement", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { pad, lc });
+            Assert.Equal(7, settlement.StressesSettlement.Sum(s => s.Hi), 9);
+            Assert.DoesNotContain(settlement.StressesSettlement, s => s.CurrentSoilLayer == lower);
+        }
     }
 }

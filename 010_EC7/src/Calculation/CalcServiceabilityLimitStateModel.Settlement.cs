@@ -178,6 +178,10 @@ namespace EC7.Calculation
 
                         h = false;
                     }
+
+                    // A stop check above ends the slicing of every deeper layer too.
+                    if (EHiCalc)
+                        break;
                 }
 
                 resultSettlement.Sci = work.SoilModel.Sci;
