@@ -147,8 +147,7 @@ namespace EC7.Calculation {
                             .Where(a => !a.IsCriticalLoadCombinations && a.PunchingShearValid.VEd == min_s)
                             .Select(a => a).First();
                         // In combined mode this is the last element marked critical by this
-                        // method. For example, with four unmarked elements the four first picks
-                        // mark elements 0 to 3.
+                        // method.
                         tmp.IsCriticalLoadCombinations = criticalLoadCombinations == ECriticalLoadCombinationsReinforcment.RFCriticalLoadCombinations;
                         tmp.CriticalLoadCombinations = ECriticalLoadCombinationsReinforcment.RFCriticalLCforPunchingShear;
                         ret.Add(tmp);
