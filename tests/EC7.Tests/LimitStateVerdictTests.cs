@@ -144,6 +144,21 @@ namespace EC7.Tests
             Assert.Equal(6 * 0.25 / 2.5, (q.q1 - q.q3) / (q.q1 + q.q3), 9);
         }
 
+        // A circular pad of R = 1.5 m lifting off (e > R/4): the base keeps the contact length
+        // 3 (R - e) from the pressed edge, so the chord lies d = 2R - 3e from the centre and the
+        // area is pi R^2 less the segment beyond it, R^2 acos(d/R) - d sqrt(R^2 - d^2).
+        [NeedsWpfFact]
+        public void CircularPadLiftingOffKeepsTheCircularSegment()
+        {
+            var work = Run(SelectionTypes.CircPadOne, Sand, Lc(600, 0, 0, 450));
+            work.FoundationModel.R = 1.5;
+            var lc = work.LoadsModel.DesignLoads.LoadsCombination[0];
+            var q = Calc.CalcUltimaLimitStateModel.GetStressesDistribution(Calc.CalcUltimaLimitStateModel.GetLoadEccentricity(work.FoundationModel, work, lc),
+                EConnectionType.Circular, work, lc, out _);
+            double r = 1.5, d = 2 * r - 3 * 0.75;
+            Assert.Equal(Math.PI * r * r - (r * r * Math.Acos(d / r) - d * Math.Sqrt(r * r - d * d)), q.Area, 9);
+        }
+
         // Columns at -/+0.6 m (400 kN, Mx 100 each), Hy 20 on A (counted once): MyO = 100 + 20 x
         // (hC + hS) = 112 against Myres = 800 x L/2 - 200 = 1000.
         [NeedsWpfFact]

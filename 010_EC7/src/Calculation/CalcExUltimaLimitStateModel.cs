@@ -160,7 +160,7 @@ namespace EC7.Calculation
                         // and x2.
                         stressdist.x1 = stressdist.x2 = 3 * (S_lim - Math.Abs(loadeccentricity.eTx));
 
-                        double angle = 2 * Math.Acos(stressdist.x1 - S_lim) / S_lim;
+                        double angle = 2 * Math.Acos((stressdist.x1 - S_lim) / S_lim);
                         // Math.Acos returns NaN when its argument falls outside [-1, 1]. In that
                         // case the angle is taken as pi, which gives an area of pi/2 R^2.
                         if (double.IsNaN(angle))
