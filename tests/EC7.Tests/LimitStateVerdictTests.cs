@@ -146,17 +146,22 @@ namespace EC7.Tests
 
         // A circular pad of R = 1.5 m lifting off (e > R/4): the base keeps the contact length
         // 3 (R - e) from the pressed edge, so the chord lies d = 2R - 3e from the centre and the
-        // area is pi R^2 less the segment beyond it, R^2 acos(d/R) - d sqrt(R^2 - d^2).
+        // area is pi R^2 less the segment beyond it, R^2 acos(d/R) - d sqrt(R^2 - d^2). With
+        // e = 0.45 m < R/3 the chord is past the far edge and the whole base stays (it was half).
         [NeedsWpfFact]
         public void CircularPadLiftingOffKeepsTheCircularSegment()
         {
-            var work = Run(SelectionTypes.CircPadOne, Sand, Lc(600, 0, 0, 450));
-            work.FoundationModel.R = 1.5;
-            var lc = work.LoadsModel.DesignLoads.LoadsCombination[0];
-            var q = Calc.CalcUltimaLimitStateModel.GetStressesDistribution(Calc.CalcUltimaLimitStateModel.GetLoadEccentricity(work.FoundationModel, work, lc),
-                EConnectionType.Circular, work, lc, out _);
+            double Area(double mx)
+            {
+                var work = Run(SelectionTypes.CircPadOne, Sand, Lc(600, 0, 0, mx));
+                work.FoundationModel.R = 1.5;
+                var lc = work.LoadsModel.DesignLoads.LoadsCombination[0];
+                return Calc.CalcUltimaLimitStateModel.GetStressesDistribution(Calc.CalcUltimaLimitStateModel.GetLoadEccentricity(work.FoundationModel, work, lc),
+                    EConnectionType.Circular, work, lc, out _).Area;
+            }
             double r = 1.5, d = 2 * r - 3 * 0.75;
-            Assert.Equal(Math.PI * r * r - (r * r * Math.Acos(d / r) - d * Math.Sqrt(r * r - d * d)), q.Area, 9);
+            Assert.Equal(Math.PI * r * r - (r * r * Math.Acos(d / r) - d * Math.Sqrt(r * r - d * d)), Area(450), 9);
+            Assert.Equal(Math.PI * r * r, Area(270), 9);
         }
 
         // Columns at -/+0.6 m (400 kN, Mx 100 each), Hy 20 on A (counted once): MyO = 100 + 20 x

@@ -161,10 +161,11 @@ namespace EC7.Calculation
                         stressdist.x1 = stressdist.x2 = 3 * (S_lim - Math.Abs(loadeccentricity.eTx));
 
                         double angle = 2 * Math.Acos((stressdist.x1 - S_lim) / S_lim);
-                        // Math.Acos returns NaN when its argument falls outside [-1, 1]. In that
-                        // case the angle is taken as pi, which gives an area of pi/2 R^2.
+                        // Math.Acos returns NaN when its argument falls outside [-1, 1]. A contact
+                        // length past the diameter (R/4 < e < R/3) keeps the whole base, angle 0;
+                        // a load beyond the edge takes pi, which gives an area of pi/2 R^2.
                         if (double.IsNaN(angle))
-                            angle = Math.PI;
+                            angle = stressdist.x1 > S_lim ? 0 : Math.PI;
 
                         stressdist.Area = Math.Pow(S_lim, 2) * (Math.PI - 0.5 * (angle - Math.Sin(angle)));
                         stressdist.q1 = 0;
