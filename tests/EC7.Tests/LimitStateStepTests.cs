@@ -101,6 +101,26 @@ namespace EC7.Tests
                 Assert.Equal("2", critical.Single(c => c.CriticalLoadCombinations == check).LCNameX);
         }
 
+        // Overturning names the combination whose eccentricity is largest in size, of either sign:
+        // Mx -300 on 1000 kN (e = -0.3 m) governs Mx 100 (e = 0.1 m), and with My -100 too (both
+        // eccentricities negative) the check is still kept (it named the 0.1 m one, or was lost).
+        [Fact]
+        public void OverturningTakesTheLargestEccentricityOfEitherSign()
+        {
+            string Overturning(params Load[] combinations)
+            {
+                var pad = Pad(combinations);
+                var results = combinations.Select(lc => new UltimateLimitStateCriticalLC { CurrentLC = lc, Load_eccentricity = Calc.CalcUltimaLimitStateModel.GetLoadEccentricity(pad.FoundationModel, pad, lc) }).ToList();
+                var critical = (IList<UltimateLimitStateCriticalLC>)Step("GetCriticalLCForEachULSCheckType", pad, results,
+                    ECriticalLoadCombinations.ULSCriticalLCforOverturningcheck, EConnectionType.Rectangular, new List<SoilQult>());
+                return critical.SingleOrDefault()?.LCNameX;
+            }
+            Assert.Equal("1", Overturning(Lc("1", 1000, -300, 0), Lc("2", 1000, 100, 0)));
+            var both = Lc("1", 1000, -300, 0);
+            both.CollectionColumnLoads[0].My = -100;
+            Assert.Equal("1", Overturning(both));
+        }
+
         // Reinforcement: the x moment of the negative-moment step is kept in MxM, which the
         // minimum-reinforcement step takes the largest of (it threw on an empty list).
         [Fact]

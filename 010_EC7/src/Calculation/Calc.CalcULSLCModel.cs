@@ -112,12 +112,10 @@ namespace EC7.Calculation
                         if (ConnectionType != EConnectionType.Circular)
                         {
 
-                            // Only the largest signed eTx and eTy are taken, but the match below
-                            // compares them against the absolute value. So a combination qualifies
-                            // only when its signed maximum is also non-negative. If both maxima
-                            // are negative, FirstOrDefault yields null and the next line throws.
-                            var max_X = listULSLC.Max(f => f.eTx);
-                            var max_Y = listULSLC.Max(f => f.eTy);
+                            // The largest eTx and eTy in size, either sign, which the match below
+                            // finds again by the absolute value.
+                            var max_X = listULSLC.Max(f => Math.Abs(f.eTx));
+                            var max_Y = listULSLC.Max(f => Math.Abs(f.eTy));
 
                             UltimateLimitStateCriticalLC prop = new UltimateLimitStateCriticalLC();
                             // The axis with the larger maximum eccentricity decides the critical
