@@ -121,6 +121,18 @@ namespace EC7.Tests
             Assert.Equal("1", Overturning(both));
         }
 
+        // A load past L/3 from the middle is a base reaction (the large-eccentricity warning and
+        // design) on either side: Mx +/-1000 on 1000 kN, |e| = 1.0 m > 2.5 / 3.
+        [Fact]
+        public void BaseReactionTakesTheEccentricityOfEitherSign()
+        {
+            foreach (var mx in new[] { 1000.0, -1000 })
+            {
+                var pad = Pad(Lc("1", 1000, mx, 0));
+                Assert.True(Calc.CalcUltimaLimitStateModel.GetLoadEccentricity(pad.FoundationModel, pad, pad.LoadsModel.DesignLoads.LoadsCombination[0]).IsBaseReaction);
+            }
+        }
+
         // Reinforcement: the x moment of the negative-moment step is kept in MxM, which the
         // minimum-reinforcement step takes the largest of (it threw on an empty list).
         [Fact]

@@ -238,8 +238,8 @@ namespace EC7.Calculation
                 // These ratios against L apply to every shape. The circular and rectangular blocks
                 // below can only add flags, never clear them. For example, L = 3 and eTx = 1.2
                 // gives 0.4, which is above 1/3 but not above 0.8.
-                LoadEccentricity.IsBaseReaction = LoadEccentricity.eTx / Calc.CalcDesignParamModel.L(model, false) > 1.0 / 3 ? true : false;
-                LoadEccentricity.IsVeryBaseReaction = LoadEccentricity.eTx / Calc.CalcDesignParamModel.L(model, false) > 0.8 ? true : false;
+                LoadEccentricity.IsBaseReaction = Math.Abs(LoadEccentricity.eTx) / Calc.CalcDesignParamModel.L(model, false) > 1.0 / 3 ? true : false;
+                LoadEccentricity.IsVeryBaseReaction = Math.Abs(LoadEccentricity.eTx) / Calc.CalcDesignParamModel.L(model, false) > 0.8 ? true : false;
 
                 if (geometryModel.eConnectionType == EConnectionType.Circular)      //地梁是否会滑开基础主体
                 {
@@ -254,9 +254,9 @@ namespace EC7.Calculation
                 {
                     // This repeats the L test above. The rectangular case adds B with |eTy| at
                     // 1/3, and tightens the very-large threshold to 0.5 on both axes.
-                    LoadEccentricity.IsBaseReaction |= LoadEccentricity.eTx / Calc.CalcDesignParamModel.L(model, false) > 1.0 / 3 ? true : false;
+                    LoadEccentricity.IsBaseReaction |= Math.Abs(LoadEccentricity.eTx) / Calc.CalcDesignParamModel.L(model, false) > 1.0 / 3 ? true : false;
                     LoadEccentricity.IsBaseReaction |= Math.Abs(LoadEccentricity.eTy) / Calc.CalcDesignParamModel.B(model, false) > 1.0 / 3 ? true : false;
-                    LoadEccentricity.IsVeryBaseReaction |= LoadEccentricity.eTx / Calc.CalcDesignParamModel.L(model, false) > 0.5 ? true : false;
+                    LoadEccentricity.IsVeryBaseReaction |= Math.Abs(LoadEccentricity.eTx) / Calc.CalcDesignParamModel.L(model, false) > 0.5 ? true : false;
                     LoadEccentricity.IsVeryBaseReaction |= Math.Abs(LoadEccentricity.eTy) / Calc.CalcDesignParamModel.B(model, false) > 0.5 ? true : false;
                 }
 
