@@ -870,7 +870,7 @@ namespace GeoSoilProfile
 			string filename = openFileDialog.FileName;
 			try
 			{
-				BinaryFormatter binaryFormatter = new BinaryFormatter();
+				BinaryFormatter binaryFormatter = new BinaryFormatter { Binder = new GeoDataServiceBinder() };
 				using (Stream stream = File.OpenRead(filename))
 				{
                     Data.DatabaseLanguage = GeoSettings.GetThis.DatabaseLanguage;

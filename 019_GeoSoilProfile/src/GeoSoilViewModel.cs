@@ -1284,7 +1284,7 @@ namespace GeoSoilProfile
 
       try
       {
-        BinaryFormatter bf = new BinaryFormatter();
+        BinaryFormatter bf = new BinaryFormatter { Binder = new GeoDataServiceBinder() };
         using (Stream stream = File.OpenRead(openFileDialog.FileName))
         {
           this.Data.DatabaseLanguage = GeoSettings.GetThis.DatabaseLanguage;

@@ -64,12 +64,21 @@ namespace GeoSoilProfile.Tests
             Assert.Equal(3, data.IloscOsiadajacych);
         }
 
-        private static GeoDataService SaveAndRead(GeoDataService saved)
+        // Saved as the save command writes a profile file, read as the load command reads one.
+        private static GeoDataService SaveAndRead(object saved)
         {
             var stream = new MemoryStream();
             new BinaryFormatter().Serialize(stream, saved);
             stream.Position = 0;
-            return (GeoDataService)new BinaryFormatter().Deserialize(stream);
+            return (GeoDataService)new BinaryFormatter { Binder = new GeoDataServiceBinder() }.Deserialize(stream);
+        }
+
+        // A profile file holding any other type than a profile's is refused, not built.
+        [Fact]
+        public void ProfileFileHoldingAnotherTypeIsRefused()
+        {
+            var table = new System.Collections.Hashtable { { "Clay", 2.0 } };
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => SaveAndRead(table));
         }
 
         [Fact]
