@@ -1,6 +1,10 @@
 using System;
+using System.Collections;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using BIMCommonUtils.Converters.Units;
 using EC7.Models;
 using EC7.ViewModels;
@@ -51,6 +55,18 @@ namespace EC7.Tests
             Assert.Equal(18000, layers[0].Y_d, 9);
             Assert.Equal(50000, layers[1].cu, 9);
             Assert.True(layers[1].IsCohesion);
+        }
+
+        // A project whose soil data holds another type than a soil profile's is refused when the
+        // soil page fills from it, not built.
+        [NeedsWpfFact]
+        public void SoilDataHoldingAnotherTypeIsRefused()
+        {
+            var model = new ElementModel().SoilModel;
+            var stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, new Hashtable { { "Clay", 2.0 } });
+            model.GeoData = stream.ToArray();
+            Assert.Throws<SerializationException>(() => new SoilParametersViewModel(model, new SoilViewModel(new GeoDataService())));
         }
     }
 }

@@ -18,7 +18,7 @@ namespace EC7.Tests
         public void NewProjectSoilModelHoldsTheSoilDataThePageFillsFrom()
         {
             SoilModel soil = new ElementModel().SoilModel;
-            var data = (GeoDataService)new BinaryFormatter().Deserialize(new MemoryStream(soil.GeoData));
+            var data = (GeoDataService)new BinaryFormatter { Binder = new GeoDataServiceBinder() }.Deserialize(new MemoryStream(soil.GeoData));
             Assert.Equal(LocalizationNameEnum.None, data.DatabaseLanguage);
             Assert.Null(Assert.Single(data.GetCollection()).G_Name);
             Assert.Empty(soil.CollectionSoilLayer);

@@ -228,7 +228,7 @@ namespace EC7.ViewModels
         {
             using (MemoryStream stream = new MemoryStream(data))
             {
-                BinaryFormatter formatter = new BinaryFormatter();
+                BinaryFormatter formatter = new BinaryFormatter { Binder = new GeoDataServiceBinder() };
                 stream.Position = 0;
                 Data.DatabaseLanguage = (GeoSettings.GetThis as GeoSettings).DatabaseLanguage;
                 GeoSoilProfile.GeoDataService temp = (GeoDataService)formatter.Deserialize(stream);

@@ -207,7 +207,7 @@ namespace EC7.ViewModels
             {
                 stream.Position = 0;
                 Data.DatabaseLanguage = GeoSettings.GetThis.DatabaseLanguage;
-                var tmp = (GeoDataService)new BinaryFormatter().Deserialize(stream);
+                var tmp = (GeoDataService)new BinaryFormatter { Binder = new GeoDataServiceBinder() }.Deserialize(stream);
                 if (tmp.DatabaseLanguage == LocalizationNameEnum.Unknown)
                     tmp.DatabaseLanguage = Data.DatabaseLanguage;
                 if (tmp.DatabaseLanguage == Data.DatabaseLanguage)

@@ -254,7 +254,7 @@ namespace EC7.ViewModels
             MemoryStream ms = null;
             try
             {
-                bf = new BinaryFormatter();
+                bf = new BinaryFormatter { Binder = new GeoDataServiceBinder() };
                 ms = new MemoryStream(data);
                 ms.Position = 0;
 
