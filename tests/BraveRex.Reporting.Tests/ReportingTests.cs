@@ -1,5 +1,10 @@
 using System;
+using System.Collections;
+using System.Collections.ObjectModel;
 using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using PdfSharpCore.Pdf.IO;
 using Xunit;
@@ -69,6 +74,26 @@ namespace BraveRex.Reporting.Tests
                 replacer.AddReplacementString("ElementName", name);
             }
             Assert.Equal("F3", replacer["ElementName"].Text);
+        }
+
+        // A project's notes begin with their section list as SaveNotes writes it, read by LoadNotes
+        // through the factory's binder: the list reads back, a list holding another type is refused.
+        [Fact]
+        public void NotesSectionListReadsBackAndAnotherTypeIsRefused()
+        {
+            Func<object, object> saveAndLoad = saved =>
+            {
+                var stream = new MemoryStream();
+                new BinaryFormatter().Serialize(stream, saved);
+                stream.Position = 0;
+                return new BinaryFormatter { Binder = new ReportFactory.SectionInfoBinder() }.Deserialize(stream);
+            };
+            var header = new ReportFactory.SectionInfo("Header");
+            header.Images.Add("Logo");
+            var read = (ObservableCollection<ReportFactory.SectionInfo>)saveAndLoad(new ObservableCollection<ReportFactory.SectionInfo> { header, new ReportFactory.SectionInfo("Footer") });
+            Assert.Equal(new[] { "Header", "Footer" }, read.Select(section => section.Name));
+            Assert.Equal("Logo", Assert.Single(read[0].Images));
+            Assert.Throws<SerializationException>(() => saveAndLoad(new Hashtable { { "Header", "Logo" } }));
         }
     }
 }

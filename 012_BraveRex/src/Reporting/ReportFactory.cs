@@ -289,6 +289,34 @@ namespace BraveRex.Reporting
         }
 
         /// <summary>
+        /// Binds only the types SaveNotes writes for the section list (the sections, their image
+        /// names and the collections they sit in), so notes whose list names any other type throw
+        /// instead of building it. Names are resolved first, so notes of other versions still bind.
+        /// </summary>
+        public sealed class SectionInfoBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] allowedTypes =
+            {
+                typeof(SectionInfo), typeof(ObservableCollection<SectionInfo>), typeof(List<SectionInfo>), Monitor(typeof(SectionInfo)),
+                typeof(ObservableCollection<string>), typeof(List<string>), Monitor(typeof(string)),
+            };
+
+            // An ObservableCollection is stored with its private reentrancy monitor.
+            private static Type Monitor(Type item)
+            {
+                return typeof(ObservableCollection<>).GetNestedType("SimpleMonitor", System.Reflection.BindingFlags.NonPublic).MakeGenericType(item);
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (Array.IndexOf(allowedTypes, type) < 0)
+                    throw new System.Runtime.Serialization.SerializationException("Type not allowed in the notes' section list: " + typeName);
+                return type;
+            }
+        }
+
+        /// <summary>
         /// Количество строк в блоке по умолчанию (если в вызывающей функции ничего не задали)
         /// </summary>
         private const int defLinesInBlock = 20;

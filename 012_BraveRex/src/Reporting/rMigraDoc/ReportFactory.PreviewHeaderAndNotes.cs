@@ -207,7 +207,7 @@ namespace BraveRex.Reporting.rMigraDoc
                 ObservableCollection<SectionInfo> metaInfo = null;
 				using (MemoryStream ms = new MemoryStream(buffer))
 				{
-					BinaryFormatter bf = new BinaryFormatter();
+					BinaryFormatter bf = new BinaryFormatter { Binder = new SectionInfoBinder() };
 					metaInfo = (ObservableCollection<SectionInfo>) bf.Deserialize(ms);
 				}
 

@@ -415,7 +415,7 @@ namespace BraveRex.Reporting.rTextSharp
                 using(System.IO.MemoryStream ms = new System.IO.MemoryStream(buffer))
                 {
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter =
-                        new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new SectionInfoBinder() };
                     sectionsInfo = (System.Collections.ObjectModel.ObservableCollection<BraveRex.Reporting.ReportFactory.SectionInfo>)
                         binaryFormatter.Deserialize(ms);
                 }
