@@ -118,7 +118,8 @@ public class DrawingTests
             Assert.Same(r, form.StdPropCtrl.Tracked);
             Mouse(CTool.EEvent.EEv_MM, 340, 180); Mouse(CTool.EEvent.EEv_MU, 340, 180);
             Assert.True(r.coPts[0].X > x0);
-            // Middle button pans the page; double click edits the view; the wheel zooms.
+            // Middle button pans the page, a still middle click pans nothing; double click edits
+            // the view; the wheel zooms.
             Click(Field<ToolStripButton>(form, "toolStripButton5"));
             float xRef = prj.Page.xLogRef;
             Mouse(CTool.EEvent.EEv_MD, 600, 500, MouseButtons.Middle);
@@ -126,6 +127,11 @@ public class DrawingTests
             Mouse(CTool.EEvent.EEv_MU, 620, 500, MouseButtons.Middle);
             Mouse(CTool.EEvent.EEv_MC, 620, 500, MouseButtons.Middle);
             Mouse(CTool.EEvent.EEv_MM, 700, 500, MouseButtons.None);
+            Assert.Equal(xRef + 20, prj.Page.xLogRef, 1);
+            Mouse(CTool.EEvent.EEv_MD, 700, 500, MouseButtons.Middle);
+            Mouse(CTool.EEvent.EEv_MU, 700, 500, MouseButtons.Middle);
+            Mouse(CTool.EEvent.EEv_MC, 700, 500, MouseButtons.Middle);
+            Mouse(CTool.EEvent.EEv_MM, 800, 500, MouseButtons.None);
             Assert.Equal(xRef + 20, prj.Page.xLogRef, 1);
             Mouse(CTool.EEvent.EEv_MDC, 330, 180);
             Assert.True(v.fDuringEdit);
@@ -141,22 +147,6 @@ public class DrawingTests
             Call(form, "ProcessDialogKey", Keys.Escape);
             Assert.Null(v.t_Element);
             Assert.IsType<CTool_ElementSelection>(CMain.GetActTool());
-        }
-    }
-
-    [Fact]
-    public void MiddleClickWithoutMoveLeavesLaterMovesUnpanned()
-    {
-        using (CFormApp form = new CFormApp())
-        {
-            CProject prj = CMain.GetActProject();
-            Click(Field<ToolStripButton>(form, "toolStripButton5"));
-            float xRef = prj.Page.xLogRef;
-            Mouse(CTool.EEvent.EEv_MD, 600, 500, MouseButtons.Middle);
-            Mouse(CTool.EEvent.EEv_MU, 600, 500, MouseButtons.Middle);
-            Mouse(CTool.EEvent.EEv_MC, 600, 500, MouseButtons.Middle);
-            Mouse(CTool.EEvent.EEv_MM, 700, 500, MouseButtons.None);
-            Assert.Equal(xRef, prj.Page.xLogRef, 1);
         }
     }
 
