@@ -40,7 +40,7 @@ namespace BraveRex.OldControls.Primitives {
 			}
 			if (hoveredBrush != null) {
 				foreach (var drawing in PLNIBPPIIADPMLOLIFKNGIBLMOBGBLEPDDBM.Children.OfType<GeometryDrawing>()) {
-					drawing.Brush = HoveredStroke;
+					drawing.Brush = HoveredFill;
 				}
 			}
 			EndInit();
