@@ -645,12 +645,11 @@ namespace BraveRex.SideMenu
         private bool ChangeProject(int newProjectIndex)
         {
             int oldProjectIndex = ProjectIndex;
+            // Read before the index write, whose callback syncs ProjectType to the new index.
+            Enum oldProjectType = ProjectType;
             ProjectIndex = newProjectIndex;
 
             Enum newProjectType = GetEnumTypeValueByIndex(ProjectIndex, ProjectType);
-            // Read after the index write, so the old type may already reflect the new index once
-            // the callback has synced it.
-            Enum oldProjectType = ProjectType;
 
             if (newProjectType != null)
                 ProjectType = newProjectType;
