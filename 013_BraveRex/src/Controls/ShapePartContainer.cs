@@ -96,14 +96,14 @@ namespace BraveRex.Controls
         }
 
         /// <summary>
-        /// Unlike Add, a duplicate name throws here. The index must lie between 0 and Count, as for
-        /// List.Insert.
+        /// Unlike Add, a duplicate name throws here, before the visual is inserted. The index must
+        /// lie between 0 and Count, as for List.Insert.
         /// </summary>
         public void Insert(int index, T item)
         {
             var visual = item.Visual;
-            visualChildren.Insert(index, visual);
             itemsByName.Add(item.Name, item);
+            visualChildren.Insert(index, visual);
             itemsByVisual.Add(visual, item);
             items.Insert(index, item);
         }
