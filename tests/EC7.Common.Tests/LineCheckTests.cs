@@ -9,6 +9,8 @@ namespace EC7.Common.Tests
     // foot at (2, 3, 0) (line direction (-2, -3, 0): z held at 0, 0/0 on that axis) and one at the
     // origin (every axis held) are on their line; with supports (0, 0, 0) and (4, 0, 0) selected, a
     // third at (2, 1, 0) is off it (y held at 0, the node at 1: 1/0). Both single feet were refused.
+    // A line set again, from along x to along y, takes (0, 2, 0): it was refused while the second
+    // line was appended after the first, which the check kept reading.
     public class LineCheckTests
     {
         private static bool? Check(double[] first, double[] second, double[] node)
@@ -25,6 +27,11 @@ namespace EC7.Common.Tests
             Assert.True(Check(foot, origin, foot));
             Assert.True(Check(origin, origin, origin));
             Assert.False(Check(origin, new double[] { 4, 0, 0 }, new double[] { 2, 1, 0 }));
+
+            var line = new ParametricLineEquation3D();
+            line.SetParametricEquation(0, 0, 0, 4, 0, 0);
+            line.SetParametricEquation(0, 0, 0, 0, 4, 0);
+            Assert.True(line.CheckPointIsOnLine(new List<double> { 0, 2, 0 }));
         }
     }
 }

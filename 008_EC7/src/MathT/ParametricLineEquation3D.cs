@@ -20,7 +20,8 @@ namespace EC7.MathT
         public void SetParametricEquation(double x1, double y1, double z1, double x2, double y2, double z2)
         {
             // Stored as [dx, x1, dy, y1, dz, z1]; CheckPointIsOnLine reads by these indices.
-            // Repeated calls append after earlier values.
+            // A repeated call replaces the earlier line.
+            EquationParameters.Clear();
             EquationParameters.Add(x2 - x1);
             EquationParameters.Add(x1);
             EquationParameters.Add(y2 - y1);
