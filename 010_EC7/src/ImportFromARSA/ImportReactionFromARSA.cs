@@ -390,14 +390,14 @@ namespace EC7.ImportFromARSA
 
                         // The first row of the matrix is zero, and rows 1 and 2 hold the two
                         // vectors. Each DeterminationOfVersor call takes the 2x2 minor of those
-                        // rows with one column dropped. The signs are taken as returned, with no
-                        // alternation.
+                        // rows with one column dropped. The middle minor changes sign, so each
+                        // vector is the cross product of the two rows.
                         FillVersorMatrix(versorZ, auxilyaryZ, versorDetMatrix);
 
 
                         Vector3D versorY = new Vector3D();
                         versorY.X = (double)DeterminationOfVersor(versorDetMatrix, 0);
-                        versorY.Y = (double)DeterminationOfVersor(versorDetMatrix, 1);
+                        versorY.Y = -(double)DeterminationOfVersor(versorDetMatrix, 1);
                         versorY.Z = (double)DeterminationOfVersor(versorDetMatrix, 2);
 
                         // The second frame vector is built from versorY and the line direction, in
@@ -405,7 +405,7 @@ namespace EC7.ImportFromARSA
                         FillVersorMatrix(versorY, versorZ, versorDetMatrix);
                         Vector3D versorX = new Vector3D();
                         versorX.X = (double)DeterminationOfVersor(versorDetMatrix, 0);
-                        versorX.Y = (double)DeterminationOfVersor(versorDetMatrix, 1);
+                        versorX.Y = -(double)DeterminationOfVersor(versorDetMatrix, 1);
                         versorX.Z = (double)DeterminationOfVersor(versorDetMatrix, 2);
 
                         for (int i = 0; i < pointsWithReactions.Count; i++)
