@@ -85,9 +85,9 @@ namespace EC7.TmpViewer
             {
                 DrawLoadEKNew(stress, canvas);
                 p = stress.Point;
-                // The end X uses p.X + W/2 while the start uses p.X - W/2, so this edge line is
-                // diagonal, unlike the vertical edge in the first cases.
-                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - stress.W / 2, p.Y + stress.H / 2), new System.Windows.Point(p.X + stress.W / 2, canvas.Height));
+                // The edge line runs from the lower left corner down to the bottom of the canvas,
+                // like the vertical edge in the first cases.
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - stress.W / 2, p.Y + stress.H / 2), new System.Windows.Point(p.X - stress.W / 2, canvas.Height));
                 edge.Stroke = Brushes.Black;
                 canvas.Children.Add(edge);
 
@@ -105,7 +105,7 @@ namespace EC7.TmpViewer
             {
                 DrawLoadEKNew(stress, canvas);
                 p = stress.Point;
-                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - stress.W / 2, p.Y - stress.H / 2), new System.Windows.Point(p.X + stress.W / 2, 0));
+                DashedLine edge = new DashedLine(new System.Windows.Point(p.X - stress.W / 2, p.Y - stress.H / 2), new System.Windows.Point(p.X - stress.W / 2, 0));
                 edge.Stroke = Brushes.Black;
                 canvas.Children.Add(edge);
 
