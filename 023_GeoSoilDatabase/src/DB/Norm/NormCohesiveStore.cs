@@ -99,7 +99,7 @@ namespace GeoSoilDatabase.DB.Norm
             // The friction coefficient is derived from the undrained friction angle computed on
             // the previous line, so their order matters; the first argument is passed as the
             // constant 1.
-            e.G_Mi = NormCommonCalc.GetMiFrictionCoef(1, e.G_FiU);//摩擦角系数
+            e.G_Mi = NormCommonCalc.GetMiFrictionCoef(1, e.G_FiU * 180 / Math.PI);//摩擦角系数
             e.G_Cu = NormCohesiveCalc.GetCohesiveC(prorperty, IL);
             // The same calculation gives side resistance when the flag is true and end resistance
             // when false.

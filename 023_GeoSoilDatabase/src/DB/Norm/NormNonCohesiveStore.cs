@@ -99,7 +99,7 @@ namespace GeoSoilDatabase.DB.Norm
                   soil.G_FiU = n;
                   // The friction coefficient is built from the angle just stored, so G_FiU must be
                   // assigned first.
-                  soil.G_Mi = NormCommonCalc.GetMiFrictionCoef(1d, soil.G_FiU);
+                  soil.G_Mi = NormCommonCalc.GetMiFrictionCoef(1d, soil.G_FiU * 180 / Math.PI);
                   // A non-cohesive soil carries no cohesion, so both C values are fixed at zero to
                   // match G_IsCohesive = false.
                   soil.G_Cu = 0.0; // по умолчанию значение С для связных G_IsCohesive = false

@@ -59,7 +59,7 @@ namespace GeoSoilDatabase.DB.Norm
                     double m0 = NormCommonCalc.GetM0(imageE0, poisson);
                     double imageM = NormCommonCalc.GetM(m0, beta);
                     double cohesiveFIU = NormCohesiveCalc.GetCohesiveFIU(cohesiveProperty, idil);
-                    double muFrictionCoef = NormCommonCalc.GetMiFrictionCoef(Sb, cohesiveFIU);
+                    double muFrictionCoef = NormCommonCalc.GetMiFrictionCoef(Sb, cohesiveFIU * 180 / Math.PI);
                     double cohesiveC = NormCohesiveCalc.GetCohesiveC(cohesiveProperty, idil);
                     geoSoilEntity.G_Consolid = g_Consolid;
                     geoSoilEntity.G_Beta = beta;
@@ -281,7 +281,7 @@ namespace GeoSoilDatabase.DB.Norm
                 double m2 = NormCommonCalc.GetM(m0, beta);
                 double fiU = NormNonCohesiveCalc.GetNonCohesiveFIU(nonCohesiveProperty, ID);
                 // Sb is fixed at 1 here, unlike the 1.1 used on the cohesive path.
-                double mi = NormCommonCalc.GetMiFrictionCoef(1d, fiU);
+                double mi = NormCommonCalc.GetMiFrictionCoef(1d, fiU * 180 / Math.PI);
                 geoSoilEntity.G_Beta = beta;
                 geoSoilEntity.G_Ni = poisson;
                 geoSoilEntity.G_Eo = e0;
