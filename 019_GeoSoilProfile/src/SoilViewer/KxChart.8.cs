@@ -124,11 +124,11 @@ namespace GeoSoilProfile.SoilViewer
       private void ComputeAxisLength()
       {
          // With all results zero or positive, the axis length is the largest value over the scale
-         // gap minus 10; e.g. max 300 and gap 2 give 140.
-         maxX = GetMaxValue() / scaleGap - 10;
-         // Exactly -10 means the largest value divided down to zero, so a default length of 100 is
-         // used instead of a negative axis.
-         if (maxX == -10)
+         // gap plus 10, as with negative results; e.g. max 300 and gap 2 give 160.
+         maxX = GetMaxValue() / scaleGap + 10;
+         // Exactly 10 means the largest value divided down to zero, so a default length of 100 is
+         // used instead.
+         if (maxX == 10)
          {
             maxX = 100;
          }

@@ -245,12 +245,12 @@ namespace GeoSoilProfile.SoilViewer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CalculateMaxScaleValue()
         {
-            // The top is the helper's result in display units minus 10. For example, 500 with
-            // a chart width of 10 gives 40, while 50 gives -5, which stops DrawKxChart from drawing.
-            valueScale = GetMaxResultValue() / chartMaxWidth - 10;
+            // The top is the helper's result in display units plus 10, as for mixed-sign data. For
+            // example, 500 with a chart width of 10 gives 60, and 50 gives 15.
+            valueScale = GetMaxResultValue() / chartMaxWidth + 10;
             // This is an exact comparison, so the fallback of 100 applies only when the helper's
             // result divides to exactly zero.
-            if (valueScale == -10)
+            if (valueScale == 10)
             {
                 valueScale = 100;
             }
