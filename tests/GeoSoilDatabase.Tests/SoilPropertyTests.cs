@@ -5,7 +5,7 @@ using Xunit;
 public class SoilPropertyTests
 {
     // The soil page's combos hand on their binding paths: a soil picked for a layer sets its name,
-    // consolidation state and moisture type, and each reads back under the same path.
+    // consolidation state, moisture type and colour, and each reads back under the same path.
     [Fact]
     public void PickedSoilSetsTheLayerUnderItsBindingPath()
     {
@@ -13,7 +13,9 @@ public class SoilPropertyTests
         layer.SetPropertyValue("G_Name", "Clay");
         layer.SetPropertyValue("G_Consolid", "B");
         layer.SetPropertyValue("G_MoistureType", "wet");
+        layer.SetPropertyValue("G_Color", 0xFF8800L);
         Assert.Equal("Clay", layer.G_Name);
+        Assert.Equal(0xFF8800, layer.G_Color);
         Assert.Equal("B", layer.GetStringValue("G_Consolid"));
         Assert.Equal("wet", layer.GetStringValue("G_MoistureType"));
     }

@@ -206,7 +206,7 @@ public class GeoSoilDataModel : GeoSoilEntity, IDisposable
                 break;
             case "Color":
             case "G_Color":
-                NotifyPropertyChanged(propertyName);
+                G_Color = (long)value;
                 break;
         }
     }
