@@ -34,6 +34,7 @@ namespace EC7.ViewModels
                     return;
                 _R = value;
                 RaisePropertyChanged("R");
+                RaisePropertyChanged("De");
                 // Bu and Bb are derived values but do not read R, so these notifications only
                 // prompt the form to re-read them.
                 RaisePropertyChanged("Bu");
