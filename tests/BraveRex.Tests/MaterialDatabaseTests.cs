@@ -52,6 +52,17 @@ namespace BraveRex.Tests
             Assert.Equal(30e6, (double)c30.Resistance);
         }
 
+        // Sections thicker than 0.04 get the reduced thick-plate maximum, thinner ones the stored one.
+        [Fact]
+        public void ThickSectionGetsTheThickMaximum()
+        {
+            var m = new Material { Database = "Eurocode", Name = "S355", Maximum = 510e6 };
+            Assert.Equal(510e6, m.GetMaximum(new Section { ES = 0.01 }));
+            Assert.Equal(m.GetThickMaximum(), m.GetMaximum(new Section { ES = 0.05 }));
+            Assert.Equal(m.GetThickMaximum(), m.GetMaximum(0.05));
+            Assert.NotEqual(510e6, m.GetThickMaximum());
+        }
+
         // A catalogue row with no stored plastic moduli (0) gets them from the H-section formulas.
         [Fact]
         public void HSectionWithoutStoredModuliGetsThePlasticModuli()

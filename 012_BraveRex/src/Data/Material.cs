@@ -552,17 +552,16 @@ namespace BraveRex.Data
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public double GetMaximum(Section section)
         {
-            // The test is inverted compared with GetResistance: ES above 0.04 returns the stored
-            // Maximum, and ES of 0.04 or less returns the thick value.
-            return section.ES > 0.04 ? _Maximum.Value : GetThickMaximum();
+            // ES above 0.04 returns the thick value, and ES of 0.04 or less the stored Maximum.
+            return section.ES > 0.04 ? GetThickMaximum() : _Maximum.Value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public double GetMaximum(double thickeness)
         {
-            // Same inverted rule as the Section overload: thicknesses above 0.04 keep Maximum,
-            // thinner ones get GetThickMaximum.
-            return thickeness > 0.04 ? _Maximum.Value : GetThickMaximum();
+            // Same rule as the Section overload: thicknesses above 0.04 get GetThickMaximum,
+            // thinner ones keep Maximum.
+            return thickeness > 0.04 ? GetThickMaximum() : _Maximum.Value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
