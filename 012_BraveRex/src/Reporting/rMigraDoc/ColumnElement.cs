@@ -13,8 +13,8 @@ namespace BraveRex.Reporting.rMigraDoc
         private List<StemElement> Stems = new List<StemElement>();
         private PointF positionSnap;
         /// <summary>
-        /// Never assigned in the shown code, so Owner returns null until something sets it, and
-        /// MyNumberIs then throws.
+        /// Set by the constructor to the footer or header that creates the column; MyNumberIs
+        /// looks the column up there.
         /// </summary>
         private FooterOrHeader Container;
 
