@@ -101,9 +101,10 @@ namespace BraveRex.Converters
             catch (Exception ex)
             {
                 ex = ex.GetBaseException();
-                // Text that cannot be parsed becomes today's date at midnight; nothing reports the
-                // error back to the binding.
-                returnValue = DateTime.Today;
+                // Text that cannot be parsed leaves the source date unchanged and shows as a
+                // conversion error on the binding.
+                result = DependencyProperty.UnsetValue;
+                return result;
             }
             result = returnValue;
             return result;
