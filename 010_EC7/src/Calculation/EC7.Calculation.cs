@@ -242,7 +242,7 @@ namespace EC7.Calculation
                 {
                     a.q1 = 0d;
                     a.q2 = c.P4;
-                    a.q3 = c.P3;
+                    a.q3 = c.P2;
                     a.q4 = c.P1;
                     a.x2 = c.DisX1;
                     a.y1 = c.DisY1;
@@ -259,7 +259,7 @@ namespace EC7.Calculation
                 else if (a.q3 < 0d)
                 {
                     a.q3 = 0d;
-                    a.q1 = c.P3;
+                    a.q1 = c.P2;
                     a.q2 = c.P1;
                     a.q4 = c.P4;
                     a.x2 = c.DisX1;
