@@ -84,21 +84,24 @@ namespace EC7.Tests
 
         // The governing combination of each check: the second has the larger eccentricity,
         // use of the sliding resistance (Hd / Rres) and uplift ratio, so sliding, overturning and
-        // uplift all name it.
+        // uplift all name it, on a rectangle and on a circle (whose overturning named the first).
         [Fact]
         public void GoverningCombinationIsChosenOverTheFirst()
         {
             UltimateLimitStateCriticalLC Result(string name, double e, double sliding, double stability) => new UltimateLimitStateCriticalLC
             {
-                CurrentLC = Lc(name, 1000, 0, 0), Load_eccentricity = new RectangularLoadEccentricity { eTx = e },
+                CurrentLC = Lc(name, 1000, 0, 0), Load_eccentricity = new RectangularLoadEccentricity { eTx = e, A = 5 },
                 Slidingcheck = new List<SlidingCheck> { new SlidingCheck { HdProportion = sliding } }, Failurebyuplift = new FailureByUplift { Stability = stability }
             };
             var pad = Pad(Lc("1", 1000, 0, 0));
-            var critical = (IList<UltimateLimitStateCriticalLC>)Step("GetCriticalLCForEachULSCheckType", pad,
-                new List<UltimateLimitStateCriticalLC> { Result("1", 0.05, 0.1, 0.1), Result("2", 0.3, 0.5, 0.5) },
-                ECriticalLoadCombinations.ULSCriticalLoadCombinations, EConnectionType.Rectangular, new List<SoilQult>());
-            foreach (var check in new[] { ECriticalLoadCombinations.ULSCriticalLCforSlidingcheck, ECriticalLoadCombinations.ULSCriticalLCforOverturningcheck, ECriticalLoadCombinations.ULSCriticalLCforUpliftcheck })
-                Assert.Equal("2", critical.Single(c => c.CriticalLoadCombinations == check).LCNameX);
+            foreach (var type in new[] { EConnectionType.Rectangular, EConnectionType.Circular })
+            {
+                var critical = (IList<UltimateLimitStateCriticalLC>)Step("GetCriticalLCForEachULSCheckType", pad,
+                    new List<UltimateLimitStateCriticalLC> { Result("1", 0.05, 0.1, 0.1), Result("2", 0.3, 0.5, 0.5) },
+                    ECriticalLoadCombinations.ULSCriticalLoadCombinations, type, new List<SoilQult>());
+                foreach (var check in new[] { ECriticalLoadCombinations.ULSCriticalLCforSlidingcheck, ECriticalLoadCombinations.ULSCriticalLCforOverturningcheck, ECriticalLoadCombinations.ULSCriticalLCforUpliftcheck })
+                    Assert.Equal("2", critical.Single(c => c.CriticalLoadCombinations == check).LCNameX);
+            }
         }
 
         // Overturning names the combination whose eccentricity is largest in size, of either sign:

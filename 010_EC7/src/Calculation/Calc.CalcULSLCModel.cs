@@ -137,20 +137,13 @@ namespace EC7.Calculation
                         }
                         else
                         {
-                            // Each combination is ranked by its summed reactions and G terms
-                            // divided by Area_A and then by the effective foundation thickness.
-                            // Zero area or zero thickness gives an infinity or NaN that joins the
-                            // Max.
-                            var max_qult = listULSLC.Max(f => (f.CRxpk + f.CRypk + f.G1xd + f.G1yd + f.G2xd + f.G2yd) / f.Area_A / Calc.CalcDesignParamModel.h(model));
+                            // The largest eccentricity, as for the rectangle above (a circular
+                            // base's eTx is the resultant moment over V).
+                            var max_e = listULSLC.Max(f => f.eTx);
 
                             UltimateLimitStateCriticalLC prop = new UltimateLimitStateCriticalLC();
 
-                            // The match compares only |CRxpk + CRypk| against the maximum of the
-                            // full expression, which also adds the G terms and divides by area and
-                            // thickness. So the match holds only when those extra factors happen
-                            // to cancel. With no match, prop is null and the next line throws into
-                            // the catch.
-                            prop = listULSLC.Where(y => Math.Abs(y.CRxpk + y.CRypk) == max_qult).Select(t => t).FirstOrDefault();
+                            prop = listULSLC.Where(y => y.eTx == max_e).Select(t => t).FirstOrDefault();
                             prop.CriticalLoadCombinations = ECriticalLoadCombinations.ULSCriticalLCforOverturningcheck;
                             prop.IsCriticalLoadCombinations = eCriticalLoadCombinations == ECriticalLoadCombinations.ULSCriticalLoadCombinations ? true : false;
                             prop.LCNameX = prop.CurrentLC.Name;
