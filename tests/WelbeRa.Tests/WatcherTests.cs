@@ -41,6 +41,20 @@ namespace WelbeRa.Tests
             finally { mutex.ReleaseMutex(); }
         }
 
+        [Fact]
+        public void CtrlCStopsTheWatcher()
+        {
+            var start = new ProcessStartInfo(appHost) { RedirectStandardError = true, UseShellExecute = false };
+            start.Environment["XDG_DATA_HOME"] = Directory.CreateTempSubdirectory().FullName;
+            using var process = Process.Start(start)!;
+            process.StandardError.ReadLine(); // its first round has run: Ctrl+C is handled
+            Process.Start("kill", $"-INT {process.Id}")!.WaitForExit();
+            bool stopped = process.WaitForExit(10000);
+            if (!stopped) process.Kill(true);
+            Assert.True(stopped);
+            Assert.Equal(0, process.ExitCode);
+        }
+
         // The sessions server refuses as its stand-in does; what it was asked is recorded.
         sealed class RefusingSessions : IDisposable
         {

@@ -143,10 +143,10 @@ namespace WelbeRa {
                 }
                 // where pipes carry no access rules, the pipe is kept to the current user
                 using (var server = pipeSecurity != null
-                    ? NamedPipeServerStreamAcl.Create(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.None, 1024, 1024, pipeSecurity)
+                    ? NamedPipeServerStreamAcl.Create(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, 1024, 1024, pipeSecurity)
                     : new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.CurrentUserOnly, 1024, 1024)) {
-                    server.WaitForConnection();
                     try {
+                        server.WaitForConnectionAsync(stoppingToken).GetAwaiter().GetResult();
                         using (var reader = new StreamReader(server)) {
                             string? line = reader.ReadLine();
                             string? result = HandlePipeMessage(line);
@@ -180,7 +180,7 @@ namespace WelbeRa {
                         }
                     }
 
-                    Thread.Sleep(tick);
+                    stoppingToken.WaitHandle.WaitOne(tick);
                     synch += tick;
                 }
             } catch (OperationCanceledException) {
