@@ -17,5 +17,19 @@ namespace DalvoVex.Tests
             var qlm = (QlmLicense)typeof(QLMWrapper).GetField("qlm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wrapper);
             Assert.Equal((7, "2.42"), (qlm.ProductId, qlm.AppVersion));
         }
+
+        [Fact]
+        public void UserSettingsKeepWhatIsSetWhenReadBeforeSaving()
+        {
+            // the user data folder LicenceTests sets
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LicenceTests).TypeHandle);
+            string name = "User " + System.Guid.NewGuid();
+            var settings = new UserSettings();
+            settings.UserFullName = name;
+            settings.UserEmail = "a@b.c";
+            Assert.Equal(name, settings.UserFullName);
+            settings.Save();
+            Assert.Equal(name, new UserSettings().UserFullName);
+        }
     }
 }

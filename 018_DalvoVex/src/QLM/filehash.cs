@@ -72,6 +72,8 @@ namespace DalvoVex.QLM
             set
             {
                 m_strings[_key] = value;
+                if ( !m_cached )
+                    Save();
             }
         }
 
