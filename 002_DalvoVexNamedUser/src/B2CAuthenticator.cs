@@ -163,7 +163,7 @@ public class B2CAuthenticator
 		{
 			idToken = idToken.Split('.')[1];
 			idToken = Base64UrlDecode(idToken);
-			return JObject.Parse(idToken)?["emails"]?.ToString();
+			return JObject.Parse(idToken)?["emails"]?[0]?.ToString();
 		}
 		catch
 		{
