@@ -19,6 +19,13 @@ namespace DalvoVex.Tests
         }
 
         [Fact]
+        public void TrimElipsisShortensToTheRangeWithDots()
+        {
+            Assert.Equal("abcd...", GeneralUtils.TrimElipsis("abcdefghijklmnop", 0, 6));
+            Assert.Equal("...lmnop", GeneralUtils.TrimElipsisReverse("abcdefghijklmnop", 8));
+        }
+
+        [Fact]
         public void UserSettingsKeepWhatIsSetWhenReadBeforeSaving()
         {
             // the user data folder LicenceTests sets

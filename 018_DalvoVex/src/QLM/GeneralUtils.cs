@@ -241,10 +241,10 @@ namespace DalvoVex.QLM
             string _ns = _str.Substring(_start,_l);
 
             if ( _start > 0 )
-                _ns = _ns + _str.Substring(_start,3) + "...";
+                _ns = "..." + _ns.Substring(3);
             
             if ( _end < _str.Length - 1)
-                _ns = _ns  + _ns.Substring(_ns.Length - 3,3) + "...";
+                _ns = _ns.Substring(0,_ns.Length - 3) + "...";
             
             return _ns;
         }
