@@ -76,7 +76,8 @@ namespace EC7.Tests
 
         // The critical combinations of the reinforcement, from each combination's bending and
         // punching results: the one of the largest Mx governs bending in x (all criteria), and
-        // punching alone takes the largest vEd, then the smallest, not the list's first entries.
+        // punching alone takes the largest vEd, then the smallest, not the list's first entries;
+        // negative bending in x takes the smallest Mx (the third, once the first's Mx is 400).
         [Fact]
         public void CriticalCombinationsAreTheGoverningOnes()
         {
@@ -84,12 +85,13 @@ namespace EC7.Tests
             {
                 CurrentLC = new Load { Name = name }, BendingMomentsValid = new BendingMoments { Mx = mx }, PunchingShearValid = new PunchingShearCheck { VEd = vEd }
             };
-            List<ReinforcementCriticalLC> Pick(ECriticalLoadCombinationsReinforcment criteria) =>
+            List<ReinforcementCriticalLC> Pick(ECriticalLoadCombinationsReinforcment criteria, double firstMx = 100) =>
                 (List<ReinforcementCriticalLC>)typeof(Calc.CalcReinforcementModel).GetMethod("GetCriticalLoadCombinations", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-                .Invoke(null, new object[] { Pad(), new List<ReinforcementCriticalLC> { Result("1", 100, 150), Result("2", 300, 100), Result("3", 200, 250) }, criteria, EConnectionType.Rectangular });
+                .Invoke(null, new object[] { Pad(), new List<ReinforcementCriticalLC> { Result("1", firstMx, 150), Result("2", 300, 100), Result("3", 200, 250) }, criteria, EConnectionType.Rectangular });
             Assert.Equal("2", Pick(ECriticalLoadCombinationsReinforcment.RFCriticalLoadCombinations)[0].CurrentLC.Name);
             var punching = Pick(ECriticalLoadCombinationsReinforcment.RFCriticalLCforPunchingShear);
             Assert.Equal(new[] { "3", "2" }, new[] { punching[0].CurrentLC.Name, punching[1].CurrentLC.Name });
+            Assert.Equal("3", Pick(ECriticalLoadCombinationsReinforcment.RFCriticalLCfornegativeBendinginX, 400)[0].CurrentLC.Name);
         }
 
         // The whole path from a 2.5 x 3.0 x 0.6 m pad (column 0.4 x 0.4 m, base 1 m down on sand)

@@ -77,11 +77,11 @@ namespace EC7.Calculation {
 
                         double min_s = _listRCLC
                             .Where(a => !a.IsCriticalLoadCombinations)
-                            .Min(a => a.BendingMomentsValid.My);
+                            .Min(a => a.BendingMomentsValid.Mx);
 
                         ReinforcementCriticalLC tmp =
                             _listRCLC
-                            .Where(a => !a.IsCriticalLoadCombinations && a.BendingMomentsValid.My == min_s)
+                            .Where(a => !a.IsCriticalLoadCombinations && a.BendingMomentsValid.Mx == min_s)
                             .Select(a => a).First();
                         tmp.IsCriticalLoadCombinations = criticalLoadCombinations == ECriticalLoadCombinationsReinforcment.RFCriticalLoadCombinations;
                         tmp.CriticalLoadCombinations = ECriticalLoadCombinationsReinforcment.RFCriticalLCfornegativeBendinginX;
