@@ -27,5 +27,18 @@ namespace EC7.Tests
             Assert.True(File.Exists(settings.ConfigurationPath));
             Directory.Delete(Path.GetDirectoryName(settings.ConfigurationPath), true);
         }
+
+        // A unit set through an instance nobody watches is still heard by the static listeners.
+        [Fact]
+        public void UnitChangeReachesStaticListeners()
+        {
+            var units = new EC7.ViewModels.UnitSettings();
+            int heard = 0;
+            EC7.ViewModels.UnitSettings.UnitsSettingsChangedEventHandler handler = (s, e) => heard++;
+            EC7.ViewModels.UnitSettings.OnUnitsSettingsChanged += handler;
+            units.ForceUnit = units.ForceUnit;
+            EC7.ViewModels.UnitSettings.OnUnitsSettingsChanged -= handler;
+            Assert.Equal(1, heard);
+        }
     }
 }

@@ -156,9 +156,9 @@ namespace EC7.ViewModels
         /// </summary>
         public static event UnitsSettingsChangedEventHandler OnUnitsSettingsChanged;
         /// <summary>
-        /// The dictionary write and both events happen only when this instance has a
-        /// PropertyChanged subscriber. Without one, the call does nothing. The static
-        /// OnUnitsSettingsChanged is raised only from an instance that has such a subscriber.
+        /// The dictionary write and PropertyChanged happen only when this instance has a
+        /// PropertyChanged subscriber. The static OnUnitsSettingsChanged is raised either way, so
+        /// its listeners hear a change made through any instance.
         /// </summary>
         public void NotifyPropertyChanged(String info, XElement newValue)
         {
@@ -172,10 +172,10 @@ namespace EC7.ViewModels
                 // The event name is the group key, not the CLR property name, for example
                 // "NONE_INT" rather than "NoUnitInt".
                 PropertyChanged(this, new PropertyChangedEventArgs(info));
-
-                if (OnUnitsSettingsChanged != null)
-                    OnUnitsSettingsChanged(this, new EventArgs());
             }
+
+            if (OnUnitsSettingsChanged != null)
+                OnUnitsSettingsChanged(this, new EventArgs());
         }
         public delegate void UnitsSettingsChangedEventHandler(object sender, EventArgs e);
         #endregion
