@@ -479,10 +479,10 @@ namespace BraveRex.OldControls
         #endregion
 
         /// <summary>
-        /// Rebuilds the mark from scratch on every call. Geometry groups and transform groups are
-        /// cleared first so a redraw does not stack new children on the old ones. The path and text
-        /// block are added to the given canvas on each call, so the caller decides what is removed
-        /// between draws.
+        /// Rebuilds the mark from scratch on every call. Geometry groups, transform groups and the
+        /// point list are cleared, and the orientations reset, first so a redraw does not stack new
+        /// children or points on the old ones. The path and text block are added to the given
+        /// canvas on each call, so the caller decides what is removed between draws.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Draw(Canvas c)
@@ -491,6 +491,9 @@ namespace BraveRex.OldControls
             dimensionLines.Children.Clear();
             transGroup.Children.Clear();
             transGroupT.Children.Clear();
+            points.Clear();
+            orientationHead = -1;
+            orientationTail = -1;
 
             markPath.Data = null;
             lineD.Data = null;
