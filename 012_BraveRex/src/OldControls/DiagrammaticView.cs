@@ -184,6 +184,51 @@ namespace BraveRex.OldControls
             }
         }
 
+        /// <summary>
+        /// A zoom viewer created in <see cref="OnApplyTemplate"/> is this control's own visual
+        /// child and is counted after the template's root.
+        /// </summary>
+        protected override int VisualChildrenCount
+        {
+            get
+            {
+                return base.VisualChildrenCount + (_zoomViewer != null && VisualTreeHelper.GetParent(_zoomViewer) == this ? 1 : 0);
+            }
+        }
+
+        /// <summary>
+        /// The index after the template's root returns the created zoom viewer.
+        /// </summary>
+        protected override Visual GetVisualChild(int index)
+        {
+            return index == base.VisualChildrenCount && index < VisualChildrenCount ? _zoomViewer : base.GetVisualChild(index);
+        }
+
+        /// <summary>
+        /// Control measures and arranges only the template's root, so a created zoom viewer is
+        /// measured and arranged here over the same area.
+        /// </summary>
+        protected override Size MeasureOverride(Size constraint)
+        {
+            Size size = base.MeasureOverride(constraint);
+
+            if (VisualChildrenCount > base.VisualChildrenCount)
+            {
+                _zoomViewer.Measure(constraint);
+                size = new Size(Math.Max(size.Width, _zoomViewer.DesiredSize.Width), Math.Max(size.Height, _zoomViewer.DesiredSize.Height));
+            }
+            return size;
+        }
+
+        protected override Size ArrangeOverride(Size arrangeBounds)
+        {
+            if (VisualChildrenCount > base.VisualChildrenCount)
+            {
+                _zoomViewer.Arrange(new Rect(arrangeBounds));
+            }
+            return base.ArrangeOverride(arrangeBounds);
+        }
+
         #endregion 受保护方法 **********************************************************************
 
         #region 私有方法 *************************************************************************
