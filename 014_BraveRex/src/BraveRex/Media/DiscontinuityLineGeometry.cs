@@ -153,8 +153,8 @@ namespace BraveRex.Media
 
         private void CalculateGeometry(Point start, Point end, double height)
         {
-            // Only indices 1 through 5 are read below, so CalculateDiscontinuityLine must return
-            // at least six points; index 0 is never drawn.
+            // Only indices 1 through 6 are read below, so CalculateDiscontinuityLine must return
+            // at least seven points; indices 0 and 7 are never drawn.
             Point[] subpathPoints = GeometryCalculator.CalculateDiscontinuityLine(start, end, height);
             // Opening the context replaces any earlier content, and disposing it commits the new
             // figure, so each change redraws from scratch rather than adding to the old shape.
@@ -163,8 +163,8 @@ namespace BraveRex.Media
                 // The figure is neither filled nor closed, so the marker stays an open polyline
                 // and does not gain a line back to its first point.
                 context.BeginFigure(subpathPoints[1], false, false);
-                // Four LineTo calls draw the segments from point 1 through point 5.
-                for (var x = 2; x < 6; x++)
+                // Five LineTo calls draw the segments from point 1 through point 6.
+                for (var x = 2; x < 7; x++)
                     context.LineTo(subpathPoints[x], true, true);
             }
         }
