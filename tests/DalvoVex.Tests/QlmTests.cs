@@ -26,6 +26,12 @@ namespace DalvoVex.Tests
         }
 
         [Fact]
+        public void CsvBuilderRemovesTheWholeEntryNotPartOfAnother()
+        {
+            Assert.Equal("abc", CsvBuilder.From("abc b").remove_from("b").Buffer);
+        }
+
+        [Fact]
         public void UserSettingsKeepWhatIsSetWhenReadBeforeSaving()
         {
             // the user data folder LicenceTests sets

@@ -105,7 +105,7 @@ namespace DalvoVex.QLM
 
         public CsvBuilder remove_from(string _value)
 		{
-			int idx = this.Buffer.IndexOf(_value);
+			int idx = (this.Separator + this.Buffer + this.Separator).IndexOf(this.Separator + _value + this.Separator);
 			if (idx < 0)
 				return(this);
 		
