@@ -183,7 +183,8 @@ public class B2CAuthenticator
 	{
 		try
 		{
-			return new Ping().Send("Welvidex-B2C.azurewebsites.net").Status == IPStatus.Success;
+			using Ping ping = new Ping();
+			return ping.Send("Welvidex-B2C.azurewebsites.net").Status == IPStatus.Success;
 		}
 		catch (PingException)
 		{
