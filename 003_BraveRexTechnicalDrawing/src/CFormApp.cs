@@ -202,9 +202,11 @@ namespace BraveRex.TechnicalDrawing
 			// position in coProjects.
 			CMain.ActProjectIx=CMain.coProjects.Count-1;
             // The constructor passes false because it adds the combo entry itself after calling
-            // prj.Initialize(), so the name would otherwise appear twice.
+            // prj.Initialize(), so the name would otherwise appear twice. The combo follows the
+            // list, so the replaced project's name goes with it.
             if(fSet)
             {
+                cmbProject.Items.Clear();
                 cmbProject.Items.Add(prj.sName);
                 cmbProject.SelectedIndex=cmbProject.Items.Count-1;
             }
@@ -220,9 +222,11 @@ namespace BraveRex.TechnicalDrawing
                 // box must already be laid out when this runs.
                 result = CMain.ImportExchangeData(d,pbDrawArea.Width,pbDrawArea.Height);
                 // The combo gets an entry only on a successful load; on failure the list and the
-                // selection stay unchanged.
+                // selection stay unchanged; on success the imported project replaces the held one
+                // in the combo as in the list.
                 if(result)
                 {
+                    cmbProject.Items.Clear();
                     cmbProject.Items.Add(d.sName);
                     cmbProject.SelectedIndex=cmbProject.Items.Count-1;
                 }

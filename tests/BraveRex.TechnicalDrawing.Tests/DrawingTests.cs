@@ -53,6 +53,14 @@ public class DrawingTests
             Field<ToolStripButton>(form, "toolStripButton13").PerformClick();
             Assert.Equal(CPaper.EOrientation.EO_Landscape, prj.Page.eO);
             Assert.True(prj.Page.cxLogOpt > prj.Page.cyLogOpt);
+            // A project set later replaces the first in the combo as in the list; picking it keeps it.
+            ToolStripComboBox projects = Field<ToolStripComboBox>(form, "cmbProject");
+            form.SetProject(Exchange());
+            Assert.Single(projects.Items);
+            CProject second = new CProject("B", 760, 520, CMain.DefaultPaper);
+            form.SetProject(second);
+            Call(form, "cmbProject_DropDownClosed", form, EventArgs.Empty);
+            Assert.Same(second, CMain.GetActProject());
         }
     }
 
