@@ -19,8 +19,8 @@ namespace EC7.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void Onl1Changed(double oldValue, double newValue)
 		{
-			// Uses newValue rather than data.l1, so the rectangle reflects the incoming value.
-			ColumnRect = CalculateColumnRect(data.R, data.ex1, data.ey, newValue, data.b1);
+			// data.l1 already holds newValue; a round column keeps its r1 size.
+			ColumnRect = CalculateColumn();
 		}
 
 		public double l1

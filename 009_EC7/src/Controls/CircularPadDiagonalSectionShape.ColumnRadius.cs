@@ -18,16 +18,13 @@ namespace EC7.Controls
 
 
         /// <summary>
-        /// Rebuilds ColumnRect from the pad radius and eccentricities using the new column radius;
+        /// Rebuilds ColumnRect from the pad radius and eccentricities using the new column radius
+        /// (already in data.r1) for a round column; a rectangular one keeps its l1 and b1 size.
         /// oldValue is not used.
         /// </summary>
         protected virtual void Onr1Changed(double oldValue, double newValue)
         {
-            ColumnRect 
-                = CalculateColumnRect(data.R, 
-                                data.ex1, 
-                                data.ey, 
-                                newValue);
+            ColumnRect = CalculateColumn();
 
         }
 

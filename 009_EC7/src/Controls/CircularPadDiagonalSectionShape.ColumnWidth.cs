@@ -8,8 +8,9 @@ namespace EC7.Controls
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected virtual void Onb1Changed(double oldValue, double newValue)
         {
-            // The column's section width across the diagonal is sqrt(l1² + b1²).
-            ColumnRect = CalculateColumnRect(data.R, data.ex1, data.ey, data.l1, newValue);
+            // A rectangular column's section width across the diagonal is sqrt(l1² + b1²); a round
+            // column keeps its r1 size.
+            ColumnRect = CalculateColumn();
         }
         #endregion
 
