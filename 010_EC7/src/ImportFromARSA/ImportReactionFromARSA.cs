@@ -408,6 +408,13 @@ namespace EC7.ImportFromARSA
                         versorX.Y = -(double)DeterminationOfVersor(versorDetMatrix, 1);
                         versorX.Z = (double)DeterminationOfVersor(versorDetMatrix, 2);
 
+                        // The loads came node after node, each node's cases together, so only the
+                        // first case of each node stays: one load for each point, as the strip
+                        // keeps a single case.
+                        int casesPerNode = loadList.Count / pointsWithReactions.Count;
+                        for (int i = loadList.Count - 1; i > 0; i--)
+                            if (i % casesPerNode != 0) loadList.RemoveAt(i);
+
                         for (int i = 0; i < pointsWithReactions.Count; i++)
                         {
                             // The arguments go in as (versorZ, versorY, versorX) to parameters
