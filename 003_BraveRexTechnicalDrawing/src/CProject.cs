@@ -837,8 +837,8 @@ namespace BraveRex.TechnicalDrawing
 			public bool IsIntersectingBounds(float x, float y)
 			{
 				PointF PhysicalCoords = GetAbsoluteScreenCoordinates();
-				PhysicalCoords = new PointF(PhysicalCoords.X * GetRealConversionFactor(), PhysicalCoords.Y * GetRealConversionFactor());
-				return CMath.IsIntersectingRectangleBounds(PhysicalCoords.X, PhysicalCoords.Y, cx, cy, x, y, CElement._s_iElementSearchTolerance);
+				float ftConversionFactor = oPnt.GetRealConversionFactor(), ftScreenScale = oPnt.GetActualScreenScale(); // Parent property information
+				return CMath.IsIntersectingRectangleBounds(PhysicalCoords.X, PhysicalCoords.Y, cx * ftConversionFactor * ftScreenScale, cy * ftConversionFactor * ftScreenScale, x, y, CElement._s_iElementSearchTolerance);
 			}
 
 			public float GetActualPhysicalScale() // Returns the scale in phyical mapping time
