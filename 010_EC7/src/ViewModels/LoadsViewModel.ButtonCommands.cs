@@ -253,6 +253,13 @@ namespace EC7.ViewModels
                         if (IsSelectedItem != null)
                         {
                             model.NatureLoads.UserLoadsCombination.Remove(IsSelectedItem);
+                            NumOrdering4RepeatedIDs(model.NatureLoads);
+                            if (StrRegulations.ExpToFD)
+                            {
+                                NumOrdering4RepeatedIDs(model.DesignLoads);
+                            }
+
+                            model.NatureLoads.LoadsCombination = CalcLoadsModel.CalcCombination(_workModel, false);
                         }
                     }
                 }
