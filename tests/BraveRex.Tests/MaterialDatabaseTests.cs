@@ -50,6 +50,7 @@ namespace BraveRex.Tests
             Assert.Equal("Eurocode", c30.Database);
             Assert.Equal(33e9, (double)c30.Young);
             Assert.Equal(30e6, (double)c30.Resistance);
+            Assert.Equal(38e6, (double)c30.f_cm);
         }
 
         // Sections thicker than 0.04 get the reduced thick-plate maximum, thinner ones the stored one.

@@ -394,34 +394,34 @@ namespace BraveRex.Data
             {
                 if (Type == MaterialType.Concrete)
                 {
-                    // Each step returns the upper band limit plus 8e6 above 20e6, e.g. Resistance
-                    // 30e6 gives 33e6.
+                    // Each step returns the upper band limit plus 8e6, e.g. Resistance 30e6 gives
+                    // 38e6; anything above 90e6 stays at 98e6.
                     if (Resistance <= 15e+6)
                         return 23e+6;
                     if (Resistance <= 20e+6)
-                        return 24e+6;
-                    if (Resistance <= 25e+6)
                         return 28e+6;
-                    if (Resistance <= 30e+6)
+                    if (Resistance <= 25e+6)
                         return 33e+6;
-                    if (Resistance <= 35e+6)
+                    if (Resistance <= 30e+6)
                         return 38e+6;
-                    if (Resistance <= 40e+6)
+                    if (Resistance <= 35e+6)
                         return 43e+6;
-                    if (Resistance <= 45e+6)
+                    if (Resistance <= 40e+6)
                         return 48e+6;
-                    if (Resistance <= 50e+6)
+                    if (Resistance <= 45e+6)
                         return 53e+6;
-                    if (Resistance <= 55e+6)
+                    if (Resistance <= 50e+6)
                         return 58e+6;
-                    if (Resistance <= 60e+6)
+                    if (Resistance <= 55e+6)
                         return 63e+6;
-                    if (Resistance <= 70e+6)
+                    if (Resistance <= 60e+6)
                         return 68e+6;
-                    if (Resistance <= 80e+6)
+                    if (Resistance <= 70e+6)
                         return 78e+6;
-                    if (Resistance <= 90e+6)
+                    if (Resistance <= 80e+6)
                         return 88e+6;
+                    if (Resistance <= 90e+6)
+                        return 98e+6;
                     return 98e+6;
                 }
                 else
