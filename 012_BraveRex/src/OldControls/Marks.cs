@@ -857,7 +857,7 @@ namespace BraveRex.OldControls
         {
             // The end nearer to p3 goes into slot 1, so the leader always leaves from the end
             // closest to the bend point. On a tie p2 goes into slot 1.
-            if (Distance(p3, p1) < Distance(p3, p2))
+            if (Distance(p3, p1) >= Distance(p3, p2))
             {
                 points.Add(p1);
                 points.Add(p2);
