@@ -46,6 +46,7 @@ namespace BraveRex.Tests
             Assert.True((bool)typeof(MaterialDatabase).GetMethod("DBConnect", Private).Invoke(db, null));
             Assert.Equal(4, list.Items.Count);
             Assert.All(list.Items, m => Assert.Equal(Material.MaterialType.Concrete, m.Type));
+            Assert.All(list.Items, m => Assert.Equal((double)m.Young, (double)m.E_cm));
             Material c30 = list.Items.Single(m => m.Name == "C30/37");
             Assert.Equal("Eurocode", c30.Database);
             Assert.Equal(33e9, (double)c30.Young);

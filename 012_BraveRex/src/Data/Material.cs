@@ -309,7 +309,7 @@ namespace BraveRex.Data
                     if (Resistance <= 25e+6)
                         return 31e9;
                     if (Resistance <= 30e+6)
-                        return 32e9;
+                        return 33e9;
                     if (Resistance <= 35e+6)
                         return 34e9;
                     if (Resistance <= 40e+6)
