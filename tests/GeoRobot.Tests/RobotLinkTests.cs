@@ -97,6 +97,10 @@ namespace GeoRobot.Tests
             Assert.Equal(IRobotProjectType.I_PT_FRAME_2D, launched.Project.Type);
             Assert.Equal(0, launched.Project.Structure.Nodes.GetAll().Count);
             Assert.True(RobotGeoManager.GetNewThis.IsRobotConnected);
+
+            // Launching again, now that the program is shown, keeps its open model.
+            launched.Project.Structure.Nodes.Create(1, 0, 0, 0);
+            Assert.Equal(1, RobotConnection.GetStructure(true).Nodes.GetAll().Count);
         }
 
         [Fact]

@@ -28,14 +28,14 @@ namespace GeoRobot
         {
             // Creating the COM object attaches to Robot or starts it.
             IRobotApplication robapp = (RobotApplication)Activator.CreateInstance(typeof(RobotApplication));
-            // A hidden instance is made interactive and shown before use.
+            // A hidden instance is made interactive and shown before use, and starts a new 2D
+            // frame project. A visible one keeps the project it has open.
             if (robapp.Visible == 0)
             {
                 robapp.Interactive = 1;
                 robapp.Visible = 1;
+                robapp.Project.New(IRobotProjectType.I_PT_FRAME_2D);
             }
-            // Starts a new 2D frame project, replacing whatever project the instance had open.
-            robapp.Project.New(IRobotProjectType.I_PT_FRAME_2D);
             return robapp;
         }
 

@@ -56,15 +56,14 @@ namespace GeoRobot
                      Type.GetTypeFromCLSID(new Guid(RobotGUID.APPLICATION_CLSID))
                 );
 
-            // Only a hidden instance is made interactive and visible. A visible one is left as it
-            // is.
+            // Only a hidden instance is made interactive and visible, and starts a new 2D frame
+            // project. A visible one is left as it is, with its open project.
             if (localApp.Visible == 0)
             {
                 localApp.Interactive = 1;
                 localApp.Visible = 1;
+                localApp.Project.New(RobotOM.IRobotProjectType.I_PT_FRAME_2D);
             }
-            // Every launch starts a new 2D frame project.
-            localApp.Project.New(RobotOM.IRobotProjectType.I_PT_FRAME_2D);
             return localApp;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
