@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Security.Cryptography;
+using System.Text;
 using static DalvoVex.QLM.CacheToken;
 
 namespace DalvoVex
@@ -17,9 +18,7 @@ namespace DalvoVex
             if (str == null || entropy == null) return null;
             try
             {
-                var chars = new byte[str.Length];
-                for (var i = 0; i < str.Length; i++)
-                    chars[i] = Convert.ToByte(str[i]);
+                var chars = Encoding.UTF8.GetBytes(str);
                 var encripted = ProtectedData.Protect(chars, entropy.ToArray(), userScope ? DataProtectionScope.CurrentUser : DataProtectionScope.LocalMachine);
                 List<char> list = new List<char>();
                 for (int i = 0; i < encripted.Length; i++)
@@ -49,12 +48,7 @@ namespace DalvoVex
                     chars[i] = Convert.ToByte(str[i]);
 
                 var encripted = ProtectedData.Unprotect(chars, entropy.ToArray(), userScope ? DataProtectionScope.CurrentUser : DataProtectionScope.LocalMachine);
-                List<char> list = new List<char>();
-                for (int i = 0; i < encripted.Length; i++)
-                {
-                    list.Add(Convert.ToChar(encripted[i]));
-                }
-                return new string(list.ToArray());
+                return Encoding.UTF8.GetString(encripted);
             }
             catch (CryptographicException)
             {

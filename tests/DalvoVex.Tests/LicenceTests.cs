@@ -153,6 +153,10 @@ namespace DalvoVex.Tests
             serializer.Data = null;
             Invoke(helper, "BeforeAccessNotification", new TokenCacheNotificationArgs(serializer, "client-id", null, false, false, null, true, null, CancellationToken.None));
             Assert.Equal(new byte[] { 1, 2, 3 }, serializer.Data);
+
+            // a name outside Latin-1 round-trips through the string protection too
+            var entropy = new List<byte> { 1, 2 };
+            Assert.Equal("Łukasz Ωmega", Utils.Unprotect(Utils.Protect("Łukasz Ωmega", entropy), entropy));
         }
 
         [Fact]
