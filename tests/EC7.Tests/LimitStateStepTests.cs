@@ -164,8 +164,9 @@ namespace EC7.Tests
         }
 
         // Settlement under the pad at 200 kPa (base 1 m down, B = 2 m: 1 m slices, cut-off
-        // 3 B = 6 m) on two 9 m layers: the slicing stops in the first layer at the slice passing
-        // 6 m, and the layer below adds none.
+        // 3 B = 6 m) on two 9 m layers below a 1 m top layer ending at the base: the slicing starts
+        // in the first layer below the base (the top one, above it, takes no slice), stops there at
+        // the slice passing 6 m, and the layer below adds none.
         [Fact]
         public void SettlementSlicingStopsAtTheCutOff()
         {
@@ -173,7 +174,9 @@ namespace EC7.Tests
             var upper = pad.SoilModel.CollectionSoilLayer[0];
             upper.Z = -10; upper.H = 9; upper.Moi = 10;
             var lower = new SoilLayer { Z = -19, H = 9, Y_d = 18, Y_s = 20, Moi = 10 };
+            var top = new SoilLayer { Z = -1, H = 1, Y_d = 18, Y_s = 20, Moi = 10 };
             pad.SoilModel.CollectionSoilLayer.Add(lower);
+            pad.SoilModel.CollectionSoilLayer.Insert(0, top);
             pad.SoilModel.FormationLevel_z = -1;
             var pressure = new FactoryStressesDistribution().GetStressesDistribution(EConnectionType.Rectangular);
             pressure.q1 = pressure.q2 = pressure.q3 = pressure.q4 = 200;
@@ -182,6 +185,10 @@ namespace EC7.Tests
                 .Invoke(null, new object[] { pad, lc });
             Assert.Equal(7, settlement.StressesSettlement.Sum(s => s.Hi), 9);
             Assert.DoesNotContain(settlement.StressesSettlement, s => s.CurrentSoilLayer == lower);
+            Assert.DoesNotContain(settlement.StressesSettlement, s => s.CurrentSoilLayer == top);
+            var differential = (DifferentialSettlementCheck)typeof(Calc.CalcServiceabilityLimitStateModel).GetMethod("DifferentialSettlement", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { pad, lc });
+            Assert.DoesNotContain(differential.StressesSettlementMax, s => s.CurrentSoilLayer == top);
         }
     }
 }

@@ -44,9 +44,9 @@ namespace EC7.Calculation
                 foreach (Models.SoilLayer couche in Data.SoilModel.CollectionSoilLayer)
                 {
                     if (arretCalcul) break;
-                    // With several layers, layers whose base lies above the level Wb are skipped.
+                    // With several layers, layers whose base lies above or at the level Wb are skipped.
                     // A single layer is always used.
-                    if (Data.SoilModel.CollectionSoilLayer.Count > 1 && Math.Abs(couche.CoteFin) < Math.Abs(Data.SoilModel.Wb)) continue;
+                    if (Data.SoilModel.CollectionSoilLayer.Count > 1 && Math.Abs(couche.CoteFin) <= Math.Abs(Data.SoilModel.Wb)) continue;
 
                     bool continuer = true;
                     double zi;

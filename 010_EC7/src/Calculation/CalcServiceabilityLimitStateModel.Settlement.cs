@@ -53,10 +53,10 @@ namespace EC7.Calculation
 
                 foreach (var layer in work.SoilModel.CollectionSoilLayer)
                 {
-                    // With more than one layer, layers whose Z lies above the base depth are
+                    // With more than one layer, layers whose Z lies above or at the base depth are
                     // skipped.
                     if (work.SoilModel.CollectionSoilLayer.Count > 1 &&
-                        Math.Abs(layer.Z) < Math.Abs(work.SoilModel.MasterOutBottomFloor))
+                        Math.Abs(layer.Z) <= Math.Abs(work.SoilModel.MasterOutBottomFloor))
                         continue;
 
                     double EHi;
