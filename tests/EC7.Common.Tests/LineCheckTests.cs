@@ -10,7 +10,8 @@ namespace EC7.Common.Tests
     // origin (every axis held) are on their line; with supports (0, 0, 0) and (4, 0, 0) selected, a
     // third at (2, 1, 0) is off it (y held at 0, the node at 1: 1/0). Both single feet were refused.
     // A line set again, from along x to along y, takes (0, 2, 0): it was refused while the second
-    // line was appended after the first, which the check kept reading.
+    // line was appended after the first, which the check kept reading. Supports at (1.1, 2.2, 0) and
+    // (3.3, 4.4, 0) take the one at (2.2, 3.3, 0) between them, whose x and y parameters round apart.
     public class LineCheckTests
     {
         private static bool? Check(double[] first, double[] second, double[] node)
@@ -32,6 +33,7 @@ namespace EC7.Common.Tests
             line.SetParametricEquation(0, 0, 0, 4, 0, 0);
             line.SetParametricEquation(0, 0, 0, 0, 4, 0);
             Assert.True(line.CheckPointIsOnLine(new List<double> { 0, 2, 0 }));
+            Assert.True(Check(new double[] { 1.1, 2.2, 0 }, new double[] { 3.3, 4.4, 0 }, new double[] { 2.2, 3.3, 0 }));
         }
     }
 }

@@ -57,8 +57,8 @@ namespace EC7.MathT
                 if (double.IsNaN(M2)) M2 = M3;
                 if (double.IsNaN(M3)) M3 = M1;
 
-                // Exact equality; floating-point rounding can reject points on the line.
-                result = (result && (M1 == M2) && (M1 == M3));
+                // Equal within 1e-9, so floating-point rounding does not reject points on the line.
+                result = (result && Math.Abs(M1 - M2) < 1e-9 && Math.Abs(M1 - M3) < 1e-9);
 
                 return result;
             }
