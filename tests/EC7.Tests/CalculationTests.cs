@@ -99,5 +99,14 @@ namespace EC7.Tests
             Assert.Equal(14, Calc.CalcReinforcementModel.GetBarsQty(2.0, 0.05, 0.15, false));
             Assert.Equal(0, Calc.CalcReinforcementModel.GetBarsQty(2.0, 0.05, 0));
         }
+
+        // A point's direction angle keeps its quadrant: (-1, 1) lies at 3 pi/4 (not -pi/4, the angle
+        // of (1, -1)); the origin gives 0.
+        [Fact]
+        public void PointDirectionAngleKeepsTheQuadrant()
+        {
+            Assert.Equal(3 * System.Math.PI / 4, new Point2d(-1, 1).GetAngleToX(), 9);
+            Assert.Equal(0, new Point2d(0, 0).GetAngleToX(), 9);
+        }
     }
 }

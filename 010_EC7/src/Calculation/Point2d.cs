@@ -209,9 +209,8 @@ namespace EC7.Calculation
         /// </summary>
         public Double GetAngleToX()
         {
-            // Atan gives -π/2..π/2 only, so opposite directions give the same angle; X of 0
-            // divides by zero.
-            return Math.Atan(Y / X);
+            // Atan2 keeps the quadrant (-π..π); the origin gives 0.
+            return Math.Atan2(Y, X);
         }
 
         /// <summary>
