@@ -77,13 +77,14 @@ namespace EC7.Tests
         // The critical combinations of the reinforcement, from each combination's bending and
         // punching results: the one of the largest Mx governs bending in x (all criteria), and
         // punching alone takes the largest vEd, then the smallest, not the list's first entries;
-        // negative bending in x takes the smallest Mx (the third, once the first's Mx is 400).
+        // negative bending in x takes the smallest Mx (the third, once the first's Mx is 400);
+        // bending in y alone takes the largest My (here equal to Mx), then the smallest.
         [Fact]
         public void CriticalCombinationsAreTheGoverningOnes()
         {
             ReinforcementCriticalLC Result(string name, double mx, double vEd) => new ReinforcementCriticalLC
             {
-                CurrentLC = new Load { Name = name }, BendingMomentsValid = new BendingMoments { Mx = mx }, PunchingShearValid = new PunchingShearCheck { VEd = vEd }
+                CurrentLC = new Load { Name = name }, BendingMomentsValid = new BendingMoments { Mx = mx, My = mx }, PunchingShearValid = new PunchingShearCheck { VEd = vEd }
             };
             List<ReinforcementCriticalLC> Pick(ECriticalLoadCombinationsReinforcment criteria, double firstMx = 100) =>
                 (List<ReinforcementCriticalLC>)typeof(Calc.CalcReinforcementModel).GetMethod("GetCriticalLoadCombinations", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
@@ -92,6 +93,8 @@ namespace EC7.Tests
             var punching = Pick(ECriticalLoadCombinationsReinforcment.RFCriticalLCforPunchingShear);
             Assert.Equal(new[] { "3", "2" }, new[] { punching[0].CurrentLC.Name, punching[1].CurrentLC.Name });
             Assert.Equal("3", Pick(ECriticalLoadCombinationsReinforcment.RFCriticalLCfornegativeBendinginX, 400)[0].CurrentLC.Name);
+            var bendingY = Pick(ECriticalLoadCombinationsReinforcment.RFCriticalLCforBendinginY);
+            Assert.Equal(new[] { "2", "1" }, new[] { bendingY[0].CurrentLC.Name, bendingY[1].CurrentLC.Name });
         }
 
         // The whole path from a 2.5 x 3.0 x 0.6 m pad (column 0.4 x 0.4 m, base 1 m down on sand)

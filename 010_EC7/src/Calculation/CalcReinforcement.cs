@@ -109,7 +109,7 @@ namespace EC7.Calculation {
                         //Critical positive bending MRy
                         double min_s = _listRCLC
                             .Where(a => !a.IsCriticalLoadCombinations)
-                            .Min(a => a.BendingMomentsValid.My);
+                            .Max(a => a.BendingMomentsValid.My);
 
                         ReinforcementCriticalLC tmp =
                             _listRCLC
