@@ -202,7 +202,7 @@ namespace EC7.Calculation
                     {
                         centroid = EC7.MathT.MathT.CalcPolygonCentroid(points, polygonArea);
                         if (centroid.HasValue)
-                            MxBottom = polygonArea * qd * (centroid.Value.Y - bottomLeft.Y);
+                            MxBottom = polygonArea * qd * Math.Abs(centroid.Value.Y - bottomLeft.Y);
                     }
                     points.Clear();
 
